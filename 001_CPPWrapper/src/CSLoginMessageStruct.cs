@@ -1,0 +1,35 @@
+using System;
+
+namespace CPPWrapper
+{
+    /// <summary>
+    /// Server name returned by login, with a model code in front.
+    /// </summary>
+    public class CSLoginMessageStruct
+    {
+        public Int32 model;
+        public SByte[] server;                                  // Max length 64
+
+        public void Init()
+        {
+            model = 0;
+            server = new SByte[64];
+        }
+
+        public unsafe void Import(LoginMessageStruct* _pLoginMsgStruct)
+        {
+            model = *(Int32*)_pLoginMsgStruct;
+            Module1.fq((SByte*)((byte*)_pLoginMsgStruct + 4), server);
+        }
+
+        /// <summary>
+        /// 4-byte model plus 64-byte server name = 68.
+        /// </summary>
+        public UInt32 SizeOfUnmanagedStruct() //unmanage size
+        {
+            UInt32 nSize = 0;
+            nSize = 68;
+            return nSize;
+        }
+    };
+}

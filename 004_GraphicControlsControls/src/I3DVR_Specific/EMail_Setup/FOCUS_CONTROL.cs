@@ -1,0 +1,22 @@
+using System.Windows.Forms;
+using System.Resources;
+
+using CSEnvironment;
+
+namespace GraphicControls.Controls.I3DVR_Specific.EMail_Setup {
+	#region Enums
+
+	/// <summary>
+	/// Selects which e-mail setup field gets focus. The order follows the form's fields.
+	/// </summary>
+	public enum FOCUS_CONTROL : int {
+		FOCUS_TOEMAIL = 0,
+		FOCUS_FROMEMAIL,
+		FOCUS_IP,
+		FOCUS_PORT,
+	}
+
+	#endregion
+
+
+}

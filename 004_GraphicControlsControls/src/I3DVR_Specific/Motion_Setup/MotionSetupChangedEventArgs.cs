@@ -1,0 +1,20 @@
+using System;
+using System.Windows.Forms;
+using GraphicControls.InitObjects;
+using GraphicControls.Themes;
+
+namespace GraphicControls.Controls.I3DVR_Specific.Motion_Setup
+{
+    /// <summary>
+    /// Event data raised to listeners to report which motion setup action took place; it carries no
+    /// detection areas.
+    /// </summary>
+    public class MotionSetupChangedEventArgs : EventArgs
+    {
+        public MOTION_SETUP_ACTION Action;
+        public MotionSetupChangedEventArgs(MOTION_SETUP_ACTION _action)
+        {
+            Action = _action;
+        }
+    }
+}

@@ -1,0 +1,29 @@
+using System.Windows.Forms;
+using GraphicControls.Win32;
+using CPPWrapper;
+
+namespace GraphicControls.Controls.I3DVR_Specific.User_Management
+{
+	#region Delegates, Enumerations
+	internal delegate void ThreadUMEventDelegate( object sender, ThreadUMEventArgs e );
+	#endregion
+
+	#region Enumerations
+	/// <summary>
+	/// These are single-bit flags, so they can be combined into one permission mask. UNDEFINED = 0
+	/// means no privilege is set.
+	/// </summary>
+	public enum PERMISSION_PRIVILEGE		{	UNDEFINED	= 0,		DISABLE		= 0x01,	VIEW	= 0x02,	PTZ		= 0x04,	MODIFY		= 0x08,		ENABLE		= 0x10	};
+	/// <summary>
+	/// This must equal the number of non-zero flags in PERMISSION_PRIVILEGE (5), and it must be
+	/// updated together with that enum.
+	/// </summary>
+	internal enum PERMISSION_PRIVILEGE_CNT	{	VALUE		= 0x05	};	// no. of permision privileges defined
+	/// <summary>
+	/// Values are explicit, so a stored category number keeps its meaning if entries move.
+	/// </summary>
+	public enum PERMISSION_CATEGORY			{	LIVE		= 0,	SEARCH	= 1,	SETUP	= 2,	PAC		= 3,	IN_CAMEO_PTZ = 4,	PANIC = 5   };
+	internal enum UM_ACTION					{   ADD,		REMOVE_USERS,	REMOVE_GROUPS,	REMOVE_PERMISSIONS,	REMOVE_ALL,			RELOAD_PERMISSION_TREE,	RELOAD_USER_TREE,	CAPTURE_CARD_TYPE};
+	public enum UM_NODE_TYPE				{	PERMISSION	= 0,	PERMISSION_GROUP	= 1,	GROUP	= 2,	USER	= 3	};
+	#endregion
+}

@@ -1,0 +1,6 @@
+namespace GraphicControls.Controls.I3DVR_Specific.Video_Display.ImageProcessing
+{
+	#region ENUMERATIONS
+	public enum InterpolationMethod	{ NearestNeighbor = 0, Bilinear, Bicubic };
+	#endregion
+}

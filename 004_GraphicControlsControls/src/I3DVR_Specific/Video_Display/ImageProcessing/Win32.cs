@@ -1,0 +1,20 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace GraphicControls.Controls.I3DVR_Specific.Video_Display.ImageProcessing
+{
+	internal class Win32
+	{
+		/// <summary>
+		/// C runtime entry points exported by ntdll.dll. Count is in bytes.
+		/// </summary>
+		[DllImportAttribute("ntdll.dll", EntryPoint = "memcpy")]
+		public static extern IntPtr memcpy(IntPtr dst, IntPtr src, int count);
+
+		[DllImportAttribute("ntdll.dll", EntryPoint = "memcpy")]
+		public unsafe static extern byte * memcpy( byte* dst, byte* src, int count);
+
+		[DllImportAttribute("ntdll.dll", EntryPoint="memset")]
+		public static extern IntPtr memset(IntPtr dst, int filler, int count);
+	}
+}

@@ -1,0 +1,24 @@
+using System;
+using System.Windows.Forms;
+using GraphicControls.Controls.PELBETRO_Specific.Parent;
+
+namespace GraphicControls.Controls.PELBETRO_Specific.Hardware_Setup
+{
+	internal class IndexCheckBox : ParentCheckBox
+	{
+		internal int index;
+
+		internal IndexCheckBox()
+		{
+			try
+			{
+				// Text that does not parse as an integer gives -1.
+				index = Convert.ToInt32(Text);
+			}
+			catch
+			{
+				index = -1;
+			}
+		}
+	}
+}

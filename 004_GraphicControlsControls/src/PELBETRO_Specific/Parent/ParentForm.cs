@@ -1,0 +1,61 @@
+using System;
+using System.Windows.Forms;
+using System.ComponentModel;
+
+namespace GraphicControls.Controls.PELBETRO_Specific.Parent {
+    // ********************************* ParentForm **********************************
+    // Date: 02/07/2006
+    // Purpose: This is a parent just in case the form needs to be reparented to
+    //          a different control, specifically unmanaged ones.
+    public class ParentForm : System.Windows.Forms.Form {
+        #region declarations
+        /// <summary>
+        /// These flags are protected, so only derived forms can set them. All default to false.
+        /// </summary>
+        protected bool isLiteVersion;
+        protected bool isULVersion;
+        protected bool isRealDataCaptureVersion;
+        #endregion
+
+        #region custom create_param invocation
+        /// <summary>
+        /// Reading Parent.Handle creates the parent's window if needed, then this form's handle is
+        /// recreated for the new parent.
+        /// </summary>
+        protected override void OnParentChanged(EventArgs e) {
+            if (this.Parent != null) {
+                this.CreateParams.Parent = this.Parent.Handle;
+                this.RecreateHandle();
+            }
+            base.OnParentChanged(e);
+        }
+        #endregion
+
+        public bool IsRealDataCaptureVersion {
+            get {
+                return this.isRealDataCaptureVersion;
+            }
+        }
+
+        public bool IsLiteVersion {
+            get {
+                return this.isLiteVersion;
+            }
+        }
+
+        public bool IsULVersion {
+            get {
+                return this.isULVersion;
+            }
+        }
+
+        /// <summary>
+        /// The form hides before Closing handlers run, so it stays hidden even if a handler cancels
+        /// the close.
+        /// </summary>
+        protected override void OnClosing(System.ComponentModel.CancelEventArgs e) {
+            this.Hide();
+            base.OnClosing(e);
+        }
+    }
+}

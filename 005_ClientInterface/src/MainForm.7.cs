@@ -1,0 +1,25 @@
+using System.Windows.Forms;
+using Resources;
+using CSEnvironment;
+using GraphicControls.Controls.PELBETRO_Specific.ClientStreaming;
+using GraphicControls.Controls.PELBETRO_Specific.Setup_Form;
+using GraphicControls.Controls.PELBETRO_Specific.Information_Form;
+using GraphicControls.Controls.PELBETRO_Specific.Address_Form;
+using GraphicControls.Controls.PELBETRO_Specific.SourceWarningMessages_Form;
+using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
+using GraphicControls.Controls.PELBETRO_Specific.Dump_Form;
+using GraphicControls.Controls.PELBETRO_Specific.Playback_Form;
+using GraphicControls.Controls.PELBETRO_Specific;
+using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
+
+namespace ClientInterface
+{
+	public partial class MainForm : GraphicControls.Controls.PELBETRO_Specific.Main_Form.MainForm, GlobalizationInterface	{
+		/// <summary>
+		/// Private event, so only this form can raise it or attach handlers to it. A raise finds no
+		/// subscriber unless a handler has been attached first, and raising it then without a null
+		/// check throws.
+		/// </summary>
+		private event DumpForm.ShowDumpFormDialogDelegate ShowDumpFormMessageBox;
+    }
+}
