@@ -7,23 +7,23 @@ using System.Windows.Forms;
 using GraphicControls.Utils;
 using GraphicControls.Controls;
 using GraphicControls.Controls.Buttons;
-using GraphicControls.Controls.I3DVR_Specific.Time_Line;
-using GraphicControls.Controls.I3DVR_Specific.Main_Form;
-using GraphicControls.Controls.I3DVR_Specific.Message;
-using GraphicControls.Controls.I3DVR_Specific.Video_Layout;
-using GraphicControls.Controls.I3DVR_Specific.Video_Display;
-using GraphicControls.Controls.I3DVR_Specific.Text_Overlay;
-using GraphicControls.Controls.I3DVR_Specific.Text_Overlay.Text_Overlay_Setup;
-using GraphicControls.Controls.I3DVR_Specific.Login;
-using GraphicControls.Controls.I3DVR_Specific.Search_Control;
-using GraphicControls.Controls.I3DVR_Specific.Search.Time_Search;
-using GraphicControls.Controls.I3DVR_Specific.Display_Aspect_Ratio_Setup;
-using GraphicControls.Controls.I3DVR_Specific.Globalization_Interface;
+using GraphicControls.Controls.PELBETRO_Specific.Time_Line;
+using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
+using GraphicControls.Controls.PELBETRO_Specific.Message;
+using GraphicControls.Controls.PELBETRO_Specific.Video_Layout;
+using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
+using GraphicControls.Controls.PELBETRO_Specific.Text_Overlay;
+using GraphicControls.Controls.PELBETRO_Specific.Text_Overlay.Text_Overlay_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.Login;
+using GraphicControls.Controls.PELBETRO_Specific.Search_Control;
+using GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search;
+using GraphicControls.Controls.PELBETRO_Specific.Display_Aspect_Ratio_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 using GraphicControls.Controls.KeyboardNumber;
 using GraphicControls.Controls.TitlebarControlCenterRemote;
 using GraphicControls.Controls.File;
-using GraphicControls.Controls.I3DVR_Specific.Setup_Control;
-using GraphicControls.Controls.I3DVR_Specific.PTZ;
+using GraphicControls.Controls.PELBETRO_Specific.Setup_Control;
+using GraphicControls.Controls.PELBETRO_Specific.PTZ;
 using GraphicControls.Controls.Panels;
 using GraphicControls.Controls.StatusDisplay;
 
@@ -35,7 +35,7 @@ using setting = rensatia.Properties.Settings;
 
 namespace ClientInterface
 {
-	public partial class MainForm : GraphicControls.Controls.I3DVR_Specific.Main_Form.MainForm, GlobalizationInterface
+	public partial class MainForm : GraphicControls.Controls.PELBETRO_Specific.Main_Form.MainForm, GlobalizationInterface
 	{
 		#region GlobalizationInterface Members
 

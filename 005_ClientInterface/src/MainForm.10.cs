@@ -5,18 +5,18 @@ namespace ClientInterface
 	using System.Windows.Forms;
 
 	using GraphicControls.Controls.Misc;
-	using GraphicControls.Controls.I3DVR_Specific.Main_Form;
-	using GraphicControls.Controls.I3DVR_Specific.OutlookTitlebar;
-	using GraphicControls.Controls.I3DVR_Specific.Video_Display;
-	using GraphicControls.Controls.I3DVR_Specific.Dump_Form;
+	using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
+	using GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar;
+	using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
+	using GraphicControls.Controls.PELBETRO_Specific.Dump_Form;
 	using GraphicControls.Controls.TabControls;
-	using GraphicControls.Controls.I3DVR_Specific.IntelliZone_Setup;
-	using GraphicControls.Controls.I3DVR_Specific.CheckConfiguration;
+	using GraphicControls.Controls.PELBETRO_Specific.IntelliZone_Setup;
+	using GraphicControls.Controls.PELBETRO_Specific.CheckConfiguration;
 
 	using CPPWrapper;
 	using CSEnvironment;
 
-	public partial class MainForm : GraphicControls.Controls.I3DVR_Specific.Main_Form.MainForm, GraphicControls.Controls.I3DVR_Specific.Globalization_Interface.GlobalizationInterface
+	public partial class MainForm : GraphicControls.Controls.PELBETRO_Specific.Main_Form.MainForm, GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface.GlobalizationInterface
 	{
 		private void PreLogoutChecking(string strServerIP)
 		{

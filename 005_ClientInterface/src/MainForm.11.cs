@@ -4,8 +4,8 @@ using System;
 using System.Windows.Forms;
 
 using ApplicationResource = rensatia.i3DVR_Resource;
-using GCMain = GraphicControls.Controls.I3DVR_Specific.Main_Form;
-using GCI3DVR = GraphicControls.Controls.I3DVR_Specific;
+using GCMain = GraphicControls.Controls.PELBETRO_Specific.Main_Form;
+using GCI3DVR = GraphicControls.Controls.PELBETRO_Specific;
 using GCMisc = GraphicControls.Controls.Misc;
 using InternalCSEnv = CSEnvironment;
 using CSRemote = CPPWrapper;

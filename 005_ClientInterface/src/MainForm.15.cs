@@ -6,27 +6,27 @@ using System.Resources;
 using System.Windows.Forms;
 using GraphicControls.Controls;
 using CPPWrapper;
-using GraphicControls.Controls.I3DVR_Specific.Main_Form;
-using GraphicControls.Controls.I3DVR_Specific.Setup;
-using GraphicControls.Controls.I3DVR_Specific.Video_Display;
+using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
+using GraphicControls.Controls.PELBETRO_Specific.Setup;
+using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
 using GraphicControls.Controls.Misc;
-using GraphicControls.Controls.I3DVR_Specific.Server_Info;
+using GraphicControls.Controls.PELBETRO_Specific.Server_Info;
 using CSEnvironment;
 using GraphicControls.Controls.Buttons;
-using GraphicControls.Controls.I3DVR_Specific.Backup;
-using GraphicControls.Controls.I3DVR_Specific.Screen_Capture;
-using GraphicControls.Controls.I3DVR_Specific.Parent;
-using GraphicControls.Controls.I3DVR_Specific.Time_Zone_Selector;
-using GraphicControls.Controls.I3DVR_Specific.Search.Time_Search;
-using GraphicControls.Controls.I3DVR_Specific.Search.CSM_search;
+using GraphicControls.Controls.PELBETRO_Specific.Backup;
+using GraphicControls.Controls.PELBETRO_Specific.Screen_Capture;
+using GraphicControls.Controls.PELBETRO_Specific.Parent;
+using GraphicControls.Controls.PELBETRO_Specific.Time_Zone_Selector;
+using GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search;
+using GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search;
 using GraphicControls.Controls.TabControls;
-using GraphicControls.Controls.I3DVR_Specific.Globalization_Interface;
-using GraphicControls.Controls.I3DVR_Specific.Dump_Form;
+using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
+using GraphicControls.Controls.PELBETRO_Specific.Dump_Form;
 
 
 namespace ClientInterface
 {
-	public partial class MainForm : GraphicControls.Controls.I3DVR_Specific.Main_Form.MainForm, GraphicControls.Controls.I3DVR_Specific.Globalization_Interface.GlobalizationInterface
+	public partial class MainForm : GraphicControls.Controls.PELBETRO_Specific.Main_Form.MainForm, GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface.GlobalizationInterface
     {
         /// <summary>
         /// Applies a playback state to the controls. NONE re-enables date, channel and result
@@ -608,19 +608,19 @@ namespace ClientInterface
                         // Detection checks the 60 seconds starting at the bookmark time, for
                         // example 1000 to 1060.
                         param.endTime = (int)e.BookMarkListViewItem.DateTimeInUTCSeconds + 60;
-                        I3Wrapper.ParameterFromCSharp((CS_MSG)GraphicControls.Controls.I3DVR_Specific.Search.Time_Search.MSG.CS_MSG_DETECT_DUMP_PERIODS, param);
+                        I3Wrapper.ParameterFromCSharp((CS_MSG)GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search.MSG.CS_MSG_DETECT_DUMP_PERIODS, param);
                         break;
                     }
                 case BOOKMARK_ACTION.BOOKMARK_ACTION_UPLOAD:
-                    I3Wrapper.ParameterFromCSharp((CS_MSG)GraphicControls.Controls.I3DVR_Specific.Search.Time_Search.MSG.CS_MSG_SET_ALL_BOOKMARKS, e.CSAllBookmarks);
+                    I3Wrapper.ParameterFromCSharp((CS_MSG)GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search.MSG.CS_MSG_SET_ALL_BOOKMARKS, e.CSAllBookmarks);
                     break;
             }
         }
 
         private void RequestAllBookmarks()
         {
-            this.bookMarkForm.SetChannelViews(global::GraphicControls.Controls.I3DVR_Specific.Video_Display.Display.DefaultViews);
-            I3Wrapper.ParameterFromCSharp((CS_MSG)GraphicControls.Controls.I3DVR_Specific.Search.Time_Search.MSG.CS_MSG_GET_ALL_BOOKMARKS, null);
+            this.bookMarkForm.SetChannelViews(global::GraphicControls.Controls.PELBETRO_Specific.Video_Display.Display.DefaultViews);
+            I3Wrapper.ParameterFromCSharp((CS_MSG)GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search.MSG.CS_MSG_GET_ALL_BOOKMARKS, null);
         }
 
         private void calendar_OnDateChangedHandler(object Sender, DateChangedEventArgs e)
@@ -674,7 +674,7 @@ namespace ClientInterface
                 this.bookMarkForm.SetChannelViews(this.displaySearch.Views);
                 this.bookMarkForm.Init(this.timeSearch.PlaybackTrackerGlobalPositionInUTCSeconds, this.timeSearch.SelectedChannelsMask, "Bookmark #" + (this.bookMarkForm.BookMarksCount + 1).ToString());
             }
-            if (this.searchSource == GraphicControls.Controls.I3DVR_Specific.Main_Form.SEARCH_SOURCE.SEARCH_FROM_CURR_SERVER)
+            if (this.searchSource == GraphicControls.Controls.PELBETRO_Specific.Main_Form.SEARCH_SOURCE.SEARCH_FROM_CURR_SERVER)
             {
                 this.csmSearchResult.Clear();
                 CSSearchSensorList searchSensorListParam = new CSSearchSensorList();
@@ -685,7 +685,7 @@ namespace ClientInterface
                 searchSensorListParam.type = 6;
                 searchSensorListParam.time = (int)this.calendar.ValueInUtcSeconds;
                 searchSensorListParam.channelMask = this.displaySearch.EnabledChannelsMask;
-                I3Wrapper.ParameterFromCSharp((CS_MSG)GraphicControls.Controls.I3DVR_Specific.Search.CSM_search.MSG.CS_MSG_SENSOR_LIST, searchSensorListParam);
+                I3Wrapper.ParameterFromCSharp((CS_MSG)GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.MSG.CS_MSG_SENSOR_LIST, searchSensorListParam);
             }
         }
 

@@ -12,24 +12,24 @@ using CPPWrapper;
 using CPPWrapper.Enum;
 using CSEnvironment;
 using GraphicControls.Controls.Buttons;
-using GraphicControls.Controls.I3DVR_Specific.Controls;
-using GraphicControls.Controls.I3DVR_Specific.Dump_Form;
-using GraphicControls.Controls.I3DVR_Specific.Globalization_Interface;
-using GraphicControls.Controls.I3DVR_Specific.Hardware_Setup;
-using GraphicControls.Controls.I3DVR_Specific.IP_Camera_Setup;
-using GraphicControls.Controls.I3DVR_Specific.Main_Form;
-using GraphicControls.Controls.I3DVR_Specific.OutlookTitlebar;
-using GraphicControls.Controls.I3DVR_Specific.Site_Information;
-using GraphicControls.Controls.I3DVR_Specific.Storage.Storage_Setup;
-using GraphicControls.Controls.I3DVR_Specific.Storage.Storage_Usage;
-using GraphicControls.Controls.I3DVR_Specific.System_Setup;
-using GraphicControls.Controls.I3DVR_Specific.User_Management;
+using GraphicControls.Controls.PELBETRO_Specific.Controls;
+using GraphicControls.Controls.PELBETRO_Specific.Dump_Form;
+using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
+using GraphicControls.Controls.PELBETRO_Specific.Hardware_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.IP_Camera_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
+using GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar;
+using GraphicControls.Controls.PELBETRO_Specific.Site_Information;
+using GraphicControls.Controls.PELBETRO_Specific.Storage.Storage_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.Storage.Storage_Usage;
+using GraphicControls.Controls.PELBETRO_Specific.System_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.User_Management;
 using GraphicControls.Controls.Misc;
 using GraphicControls.Resources;
 
 namespace ClientInterface
 {
-	public partial class MainForm : GraphicControls.Controls.I3DVR_Specific.Main_Form.MainForm, GlobalizationInterface
+	public partial class MainForm : GraphicControls.Controls.PELBETRO_Specific.Main_Form.MainForm, GlobalizationInterface
 	{
 		#region Hardware_Setup
 

@@ -11,26 +11,26 @@ using GraphicControls.Controls;
 using GraphicControls.Controls.Misc;
 using GraphicControls.Controls.DisplayControls;
 using GraphicControls.Controls.TabControls;
-using GraphicControls.Controls.I3DVR_Specific.Main_Form;
+using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
 
-using GraphicControls.Controls.I3DVR_Specific.Video_Display;
-using GraphicControls.Controls.I3DVR_Specific.Hardware_Setup;
-using GraphicControls.Controls.I3DVR_Specific.Text_Overlay;
-using GraphicControls.Controls.I3DVR_Specific.Globalization_Interface;
+using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
+using GraphicControls.Controls.PELBETRO_Specific.Hardware_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.Text_Overlay;
+using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 
 namespace ClientInterface
 {
-	public partial class MainForm : GraphicControls.Controls.I3DVR_Specific.Main_Form.MainForm, GraphicControls.Controls.I3DVR_Specific.Globalization_Interface.GlobalizationInterface
+	public partial class MainForm : GraphicControls.Controls.PELBETRO_Specific.Main_Form.MainForm, GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface.GlobalizationInterface
 	{
-		private void systemSetup_SystemSetupChanged(object sender, GraphicControls.Controls.I3DVR_Specific.System_Setup.ThreadSystemSetupEventArgs e)
+		private void systemSetup_SystemSetupChanged(object sender, GraphicControls.Controls.PELBETRO_Specific.System_Setup.ThreadSystemSetupEventArgs e)
 		{
 			switch(e.action)
 			{ 
-				case GraphicControls.Controls.I3DVR_Specific.System_Setup.SYSTEM_SETUP_ACTION.SYNCHRONIZE_CLOCK:
+				case GraphicControls.Controls.PELBETRO_Specific.System_Setup.SYSTEM_SETUP_ACTION.SYNCHRONIZE_CLOCK:
 				
 					I3Wrapper.ParameterFromCSharp(CS_MSG.SYNCHRONIZE_CLOCK, (int) 0, 0);
 					break;
-				case GraphicControls.Controls.I3DVR_Specific.System_Setup.SYSTEM_SETUP_ACTION.SET_TIME:
+				case GraphicControls.Controls.PELBETRO_Specific.System_Setup.SYSTEM_SETUP_ACTION.SET_TIME:
 					DisableUserInput();
 					CSSystemTime cSSystemTime	= new CSSystemTime();
 					cSSystemTime.wYear			= (ushort)systemSetup.ServerTimeInUtc.Year;
@@ -44,7 +44,7 @@ namespace ClientInterface
 					I3Wrapper.ParameterFromCSharp(CS_MSG.REQUEST_SET_TIME, cSSystemTime, 0);
 
 					break;
-				case GraphicControls.Controls.I3DVR_Specific.System_Setup.SYSTEM_SETUP_ACTION.END_SET_TIME:
+				case GraphicControls.Controls.PELBETRO_Specific.System_Setup.SYSTEM_SETUP_ACTION.END_SET_TIME:
 					EnableUserInput();
 					break;
 			}
@@ -169,12 +169,12 @@ namespace ClientInterface
 		/// Always returns null. The delegate signature allows settings to be returned, but this
 		/// handler only forwards actions.
 		/// </summary>
-		private GraphicControls.Controls.I3DVR_Specific.Capture_Card_Setup.Video_Setup.CaptureCardVideoInputSettings[] 
-			videoSetup_CaptureCardSetupChanged(object sender, GraphicControls.Controls.I3DVR_Specific.Capture_Card_Setup.Video_Setup.CaptureCardSetupEventArgs e)
+		private GraphicControls.Controls.PELBETRO_Specific.Capture_Card_Setup.Video_Setup.CaptureCardVideoInputSettings[] 
+			videoSetup_CaptureCardSetupChanged(object sender, GraphicControls.Controls.PELBETRO_Specific.Capture_Card_Setup.Video_Setup.CaptureCardSetupEventArgs e)
 		{
 			switch(e.Action)
 			{
-				case GraphicControls.Controls.I3DVR_Specific.Capture_Card_Setup.Video_Setup.VIDEO_SETUP_ACTION.PREVIEW_ID_CHANGED:
+				case GraphicControls.Controls.PELBETRO_Specific.Capture_Card_Setup.Video_Setup.VIDEO_SETUP_ACTION.PREVIEW_ID_CHANGED:
 				{
 					// A preview sends only brightness, contrast and hue per input. The other
 					// fields of the structure stay at their Init defaults, and the cached settings
@@ -194,7 +194,7 @@ namespace ClientInterface
 				
 					break;
 				}
-				case GraphicControls.Controls.I3DVR_Specific.Capture_Card_Setup.Video_Setup.VIDEO_SETUP_ACTION.UPDATE_CAPTURE_CARD_SETTINGS:
+				case GraphicControls.Controls.PELBETRO_Specific.Capture_Card_Setup.Video_Setup.VIDEO_SETUP_ACTION.UPDATE_CAPTURE_CARD_SETTINGS:
 					// UPDATE_CAPTURE_CARD_SETTINGS runs the same path as pressing Save, including
 					// the compare against the cached copy.
 					buttonVideoSetupSave_Click(this, System.EventArgs.Empty);
@@ -206,8 +206,8 @@ namespace ClientInterface
 
 		private void buttonVideoSetupSave_Click(object sender, System.EventArgs e)
 		{
-			GraphicControls.Controls.I3DVR_Specific.Capture_Card_Setup.Video_Setup.CaptureCardVideoInputSettings[] captureCardVideoInputSettings = videoSetup.AllVideoInputSettings;
-			GraphicControls.Controls.I3DVR_Specific.Recording_Display.CaptureCardVideoInputSettings[] recordingVideoInputSettings = recordingDisplaySetup.AllVideoInputSettings;
+			GraphicControls.Controls.PELBETRO_Specific.Capture_Card_Setup.Video_Setup.CaptureCardVideoInputSettings[] captureCardVideoInputSettings = videoSetup.AllVideoInputSettings;
+			GraphicControls.Controls.PELBETRO_Specific.Recording_Display.CaptureCardVideoInputSettings[] recordingVideoInputSettings = recordingDisplaySetup.AllVideoInputSettings;
 			CSCaptureCardVideoInputSettingsAll unmanagedCaptureCardVideoInputSettings = new CSCaptureCardVideoInputSettingsAll();
 			unmanagedCaptureCardVideoInputSettings.Init(captureCardVideoInputSettings.Length);
 			unmanagedCaptureCardVideoInputSettings.activeVideoInput		= videoSetup.ActiveVideoInput;
@@ -288,7 +288,7 @@ namespace ClientInterface
 			I3Wrapper.ParameterFromCSharp(CS_MSG.LOAD_VIDEO_PARAMETERS, null, 0);
 		}
 
-		private void logView_LogViewChanged(object sender, GraphicControls.Controls.I3DVR_Specific.Log_View.ThreadLogViewEventArgs e)
+		private void logView_LogViewChanged(object sender, GraphicControls.Controls.PELBETRO_Specific.Log_View.ThreadLogViewEventArgs e)
 		{
 			if(workMode == WORK_MODE.REMOTE)
 				DisableUserInput();
@@ -658,14 +658,14 @@ namespace ClientInterface
 		}
 
 
-		private void intelliGuard_ChannelEvent(object sender, GraphicControls.Controls.I3DVR_Specific.Intelligent_Guard.ChannelEventArgs e)
+		private void intelliGuard_ChannelEvent(object sender, GraphicControls.Controls.PELBETRO_Specific.Intelligent_Guard.ChannelEventArgs e)
 		{
 			CSAlarmChan cSAlarmChan = new CSAlarmChan();
 			cSAlarmChan.alarm		= e.AlarmChan;
 			I3Wrapper.ParameterFromCSharp(CS_MSG.ALARM_SELECT_CHANNEL, cSAlarmChan, 0);
 		}
 
-		private void intelliZoneSetup_ChannelChangedEvent(object sender, GraphicControls.Controls.I3DVR_Specific.IntelliZone_Setup.ChannelChangedEventArgs e)
+		private void intelliZoneSetup_ChannelChangedEvent(object sender, GraphicControls.Controls.PELBETRO_Specific.IntelliZone_Setup.ChannelChangedEventArgs e)
 		{
 			CSAlarmChan cSAlarmChan = new CSAlarmChan();
 			cSAlarmChan.alarm		= e.AlarmChan;

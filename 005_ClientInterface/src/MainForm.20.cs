@@ -4,12 +4,12 @@ using System.Windows.Forms;
 
 using GraphicControls;
 using GraphicControls.Controls;
-using GraphicControls.Controls.I3DVR_Specific.Recording_Display;
-using GraphicControls.Controls.I3DVR_Specific.Main_Form;
-using GraphicControls.Controls.I3DVR_Specific.Hardware_Setup;
-using GraphicControls.Controls.I3DVR_Specific.IP_Camera_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.Recording_Display;
+using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
+using GraphicControls.Controls.PELBETRO_Specific.Hardware_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.IP_Camera_Setup;
 using GraphicControls.Controls.Menu_n_Card_Views;
-using GraphicControls.Controls.I3DVR_Specific.Globalization_Interface;
+using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 using GraphicControls.Controls.Tabs;
 
 using CPPWrapper;
@@ -17,7 +17,7 @@ using CSEnvironment;
 
 namespace ClientInterface
 {
-    public partial class MainForm : GraphicControls.Controls.I3DVR_Specific.Main_Form.MainForm, GlobalizationInterface
+    public partial class MainForm : GraphicControls.Controls.PELBETRO_Specific.Main_Form.MainForm, GlobalizationInterface
     {
         public void ipCameraSetup_RequestChannel()
         {

@@ -11,25 +11,25 @@ using GraphicControls.Controls.Main_Form;
 using GraphicControls.Controls.Graph;
 using GraphicControls.Controls.Misc;
 using GraphicControls.Controls.Video_Display;
-using GraphicControls.Controls.I3DVR_Specific.Video_Display;
-using GraphicControls.Controls.I3DVR_Specific.Video_Display.MineNia;
-using GraphicControls.Controls.I3DVR_Specific.Network_Setup;
-using GraphicControls.Controls.I3DVR_Specific.Hardware_Setup;
-using GraphicControls.Controls.I3DVR_Specific.Global_Setup;
-using GraphicControls.Controls.I3DVR_Specific.Server_Setup;
-using GraphicControls.Controls.I3DVR_Specific.User_Management_Setup;
-using GraphicControls.Controls.I3DVR_Specific.DO_Setup;
-using GraphicControls.Controls.I3DVR_Specific.EMail_Setup;
-using GraphicControls.Controls.I3DVR_Specific.License_Setup;
-using GraphicControls.Controls.I3DVR_Specific.Main_Form;
-using GraphicControls.Controls.I3DVR_Specific.PromptForm;
-using GraphicControls.Controls.I3DVR_Specific.MineNia_Setup;
-using GraphicControls.Controls.I3DVR_Specific.VisionCount_Setup;
-using GraphicControls.Controls.I3DVR_Specific.Globalization_Interface;
-using GraphicControls.Controls.I3DVR_Specific.NetKeeper_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
+using GraphicControls.Controls.PELBETRO_Specific.Video_Display.MineNia;
+using GraphicControls.Controls.PELBETRO_Specific.Network_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.Hardware_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.Global_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.Server_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.User_Management_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.DO_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.EMail_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.License_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
+using GraphicControls.Controls.PELBETRO_Specific.PromptForm;
+using GraphicControls.Controls.PELBETRO_Specific.MineNia_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.VisionCount_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
+using GraphicControls.Controls.PELBETRO_Specific.NetKeeper_Setup;
 
 namespace ClientInterface {
-    public partial class MainForm : GraphicControls.Controls.I3DVR_Specific.Main_Form.MainForm, GlobalizationInterface {
+    public partial class MainForm : GraphicControls.Controls.PELBETRO_Specific.Main_Form.MainForm, GlobalizationInterface {
 
         /// <summary>
         /// Occur when user saved MineNia setup from form

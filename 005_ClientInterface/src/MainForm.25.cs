@@ -10,24 +10,24 @@ using System.Xml.Schema;
 using CPPWrapper;
 using CSEnvironment;
 using GraphicControls;
-using GraphicControls.Controls.I3DVR_Specific;
-using GraphicControls.Controls.I3DVR_Specific.Globalization_Interface;
-using GraphicControls.Controls.I3DVR_Specific.Event_Search;
-using GraphicControls.Controls.I3DVR_Specific.KPOS_Search;
-using GraphicControls.Controls.I3DVR_Specific.Session_Management;
-using GraphicControls.Controls.I3DVR_Specific.Connection_Management;
-using GraphicControls.Controls.I3DVR_Specific.I3Microscope;
-using GraphicControls.Controls.I3DVR_Specific.Main_Form;
-using GraphicControls.Controls.I3DVR_Specific.Preset;
-using GraphicControls.Controls.I3DVR_Specific.Profile;
-using GraphicControls.Controls.I3DVR_Specific.Reporting;
+using GraphicControls.Controls.PELBETRO_Specific;
+using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
+using GraphicControls.Controls.PELBETRO_Specific.Event_Search;
+using GraphicControls.Controls.PELBETRO_Specific.KPOS_Search;
+using GraphicControls.Controls.PELBETRO_Specific.Session_Management;
+using GraphicControls.Controls.PELBETRO_Specific.Connection_Management;
+using GraphicControls.Controls.PELBETRO_Specific.I3Microscope;
+using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
+using GraphicControls.Controls.PELBETRO_Specific.Preset;
+using GraphicControls.Controls.PELBETRO_Specific.Profile;
+using GraphicControls.Controls.PELBETRO_Specific.Reporting;
 using GraphicControls.Controls.Misc;
 
 namespace ClientInterface
 {
   public partial class MainForm:
-    GraphicControls.Controls.I3DVR_Specific.Main_Form.MainForm,
-    GraphicControls.Controls.I3DVR_Specific.Globalization_Interface.GlobalizationInterface
+    GraphicControls.Controls.PELBETRO_Specific.Main_Form.MainForm,
+    GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface.GlobalizationInterface
   {
     // -------------------------------------------------------------------------------
     // CALVIZA Search
@@ -316,7 +316,7 @@ namespace ClientInterface
 
         // disable current
         ArrayList alDisabledServer = new ArrayList();
-        GraphicControls.Controls.I3DVR_Specific.Video_Display.View_Descriptor[] views = displayLive.Views;
+        GraphicControls.Controls.PELBETRO_Specific.Video_Display.View_Descriptor[] views = displayLive.Views;
         // Assumes displayLive.Views has at least 64 entries. Each remote server is disabled once;
         // empty and "localhost" entries are skipped.
         for(int n=0; n<64; n++)
@@ -355,11 +355,11 @@ namespace ClientInterface
       bool bGoodChannel = false;
       // nChannel indexes pp and GetChannel unchecked. This relies on the earlier 0 to 63 range
       // test having chosen search mode.
-      GraphicControls.Controls.I3DVR_Specific.User_Management.PERMISSION_PRIVILEGE[] pp = userManagement.SearchModeChannels;
+      GraphicControls.Controls.PELBETRO_Specific.User_Management.PERMISSION_PRIVILEGE[] pp = userManagement.SearchModeChannels;
       if(
           (hardwareSetup.GetChannel(_csCALVIZA_History.nChannel).Enabled == true) &&
-          (pp[_csCALVIZA_History.nChannel] != GraphicControls.Controls.I3DVR_Specific.User_Management.PERMISSION_PRIVILEGE.DENY) &&
-          (pp[_csCALVIZA_History.nChannel] != GraphicControls.Controls.I3DVR_Specific.User_Management.PERMISSION_PRIVILEGE.NONE)
+          (pp[_csCALVIZA_History.nChannel] != GraphicControls.Controls.PELBETRO_Specific.User_Management.PERMISSION_PRIVILEGE.DENY) &&
+          (pp[_csCALVIZA_History.nChannel] != GraphicControls.Controls.PELBETRO_Specific.User_Management.PERMISSION_PRIVILEGE.NONE)
         )
       {
         bGoodChannel = true;
@@ -419,7 +419,7 @@ namespace ClientInterface
       }
 
       // set normal rotation mode
-      displaySearch.SetRotateDelegate(this, new GraphicControls.Controls.I3DVR_Specific.Video_Display.SetRotateEventArgs(GraphicControls.Controls.I3DVR_Specific.Video_Display.ROTATE_ACTION.RA_RESET_SEARCHCOMMAND, 0));
+      displaySearch.SetRotateDelegate(this, new GraphicControls.Controls.PELBETRO_Specific.Video_Display.SetRotateEventArgs(GraphicControls.Controls.PELBETRO_Specific.Video_Display.ROTATE_ACTION.RA_RESET_SEARCHCOMMAND, 0));
 
       // set date
       if(bCALVIZA_NeedCheckDate)
@@ -662,7 +662,7 @@ namespace ClientInterface
       if(_csKSearch_History == null) return;
 
       string serverName = StringUtils.CopySbyteArrayToString(_csKSearch_History.chServerIP);
-      string serverIP = GraphicControls.Controls.I3DVR_Specific.Connection_Management.Util.GetIPAddressFromDNS(serverName);
+      string serverIP = GraphicControls.Controls.PELBETRO_Specific.Connection_Management.Util.GetIPAddressFromDNS(serverName);
 
       // Move preceedings to front
       ExtApplication _extApp = new ExtApplication(null, null, this.Text);
@@ -864,11 +864,11 @@ namespace ClientInterface
       }
 
       bool bGoodChannel = false;
-      GraphicControls.Controls.I3DVR_Specific.User_Management.PERMISSION_PRIVILEGE[] pp = userManagement.SearchModeChannels;
+      GraphicControls.Controls.PELBETRO_Specific.User_Management.PERMISSION_PRIVILEGE[] pp = userManagement.SearchModeChannels;
       if(
           (hardwareSetup.GetChannel(_csKSearch_History.nChannel).Enabled == true) &&
-          (pp[_csKSearch_History.nChannel] != GraphicControls.Controls.I3DVR_Specific.User_Management.PERMISSION_PRIVILEGE.DENY) &&
-          (pp[_csKSearch_History.nChannel] != GraphicControls.Controls.I3DVR_Specific.User_Management.PERMISSION_PRIVILEGE.NONE)
+          (pp[_csKSearch_History.nChannel] != GraphicControls.Controls.PELBETRO_Specific.User_Management.PERMISSION_PRIVILEGE.DENY) &&
+          (pp[_csKSearch_History.nChannel] != GraphicControls.Controls.PELBETRO_Specific.User_Management.PERMISSION_PRIVILEGE.NONE)
         )
       {
         bGoodChannel = true;
@@ -919,7 +919,7 @@ namespace ClientInterface
       }
 
       // set normal rotation mode
-      displaySearch.SetRotateDelegate(this, new GraphicControls.Controls.I3DVR_Specific.Video_Display.SetRotateEventArgs(GraphicControls.Controls.I3DVR_Specific.Video_Display.ROTATE_ACTION.RA_RESET_SEARCHCOMMAND, 0));
+      displaySearch.SetRotateDelegate(this, new GraphicControls.Controls.PELBETRO_Specific.Video_Display.SetRotateEventArgs(GraphicControls.Controls.PELBETRO_Specific.Video_Display.ROTATE_ACTION.RA_RESET_SEARCHCOMMAND, 0));
 
       // set date
       if(bKSearch_NeedCheckDate)

@@ -10,26 +10,26 @@ using GraphicControls.Controls.ComboBoxes.ComboBoxFlat;
 using GraphicControls.Controls.Misc;
 using GraphicControls.Controls.MenuEX;
 using GraphicControls.Controls.TabControls;
-using GraphicControls.Controls.I3DVR_Specific.Connection_Management;
-using GraphicControls.Controls.I3DVR_Specific.Dump_Form;
-using GraphicControls.Controls.I3DVR_Specific.Hardware_Setup;
-using GraphicControls.Controls.I3DVR_Specific.OutlookTitlebar;
-using GraphicControls.Controls.I3DVR_Specific.PAC_Database_Download;
-using GraphicControls.Controls.I3DVR_Specific.Parent;
-using GraphicControls.Controls.I3DVR_Specific.Remote_Setup;
-using GraphicControls.Controls.I3DVR_Specific.Search.Smart_Search;
-using GraphicControls.Controls.I3DVR_Specific.Search.Time_Search;
-using GraphicControls.Controls.I3DVR_Specific.Site_Information;
-using GraphicControls.Controls.I3DVR_Specific.User_Management;
-using GraphicControls.Controls.I3DVR_Specific.Main_Form;
+using GraphicControls.Controls.PELBETRO_Specific.Connection_Management;
+using GraphicControls.Controls.PELBETRO_Specific.Dump_Form;
+using GraphicControls.Controls.PELBETRO_Specific.Hardware_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar;
+using GraphicControls.Controls.PELBETRO_Specific.PAC_Database_Download;
+using GraphicControls.Controls.PELBETRO_Specific.Parent;
+using GraphicControls.Controls.PELBETRO_Specific.Remote_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.Search.Smart_Search;
+using GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search;
+using GraphicControls.Controls.PELBETRO_Specific.Site_Information;
+using GraphicControls.Controls.PELBETRO_Specific.User_Management;
+using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
 using Resources;
 using CSEnvironment;
 using CPPWrapper;
-using Connection_Management = GraphicControls.Controls.I3DVR_Specific.Connection_Management;
+using Connection_Management = GraphicControls.Controls.PELBETRO_Specific.Connection_Management;
 
 namespace ClientInterface
 {
-	public partial class MainForm : GraphicControls.Controls.I3DVR_Specific.Main_Form.MainForm, GraphicControls.Controls.I3DVR_Specific.Globalization_Interface.GlobalizationInterface
+	public partial class MainForm : GraphicControls.Controls.PELBETRO_Specific.Main_Form.MainForm, GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface.GlobalizationInterface
 	{
 		/// <summary>
 		/// Discards the queued event-history entry only when it belongs to the named server. The
@@ -186,7 +186,7 @@ namespace ClientInterface
 			{
 				// Playback from an entry only works against a network search source. Other sources
 				// discard it.
-				if(searchSource != GraphicControls.Controls.I3DVR_Specific.Main_Form.SEARCH_SOURCE.NETWORK)
+				if(searchSource != GraphicControls.Controls.PELBETRO_Specific.Main_Form.SEARCH_SOURCE.NETWORK)
 				{
 					DiscardEMSSearchCommand();
 					return;
@@ -416,7 +416,7 @@ namespace ClientInterface
 					bEMS_NeedStopPreviousChannel = false;
 				}
 
-				displaySearch.SetRotateDelegate( this, new GraphicControls.Controls.I3DVR_Specific.Video_Display.SetRotateEventArgs(GraphicControls.Controls.I3DVR_Specific.Video_Display.ROTATE_ACTION.SET_REFERENCE, 0));
+				displaySearch.SetRotateDelegate( this, new GraphicControls.Controls.PELBETRO_Specific.Video_Display.SetRotateEventArgs(GraphicControls.Controls.PELBETRO_Specific.Video_Display.ROTATE_ACTION.SET_REFERENCE, 0));
 
 				// The first pass moves the calendar to the entry's date and returns. A later pass
 				// that still sees another date discards the entry. Entries dated UTC_START_DATE
@@ -659,7 +659,7 @@ namespace ClientInterface
 		{
 			if(workMode == WORK_MODE.LIVE)
 			{
-				displayLive.DisplayLayout = (GraphicControls.Controls.I3DVR_Specific.Video_Display.DISPLAY_LAYOUT)tag;
+				displayLive.DisplayLayout = (GraphicControls.Controls.PELBETRO_Specific.Video_Display.DISPLAY_LAYOUT)tag;
 
 				CPPWrapper.CSCurrentLiveAudioChannel CSCurrentLiveAudioChannel = new CPPWrapper.CSCurrentLiveAudioChannel();
 				CSCurrentLiveAudioChannel.Init();

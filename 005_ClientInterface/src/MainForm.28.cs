@@ -8,31 +8,31 @@ using CPPWrapper;
 using CSEnvironment;
 
 using GraphicControls;
-using GraphicControls.Controls.I3DVR_Specific.Acount_Management;
-using GraphicControls.Controls.I3DVR_Specific.Clock;
-using GraphicControls.Controls.I3DVR_Specific.Connection_Management;
-using GraphicControls.Controls.I3DVR_Specific.Dump_Form;
-using GraphicControls.Controls.I3DVR_Specific.Globalization_Interface;
-using GraphicControls.Controls.I3DVR_Specific.Hardware_Setup;
-using GraphicControls.Controls.I3DVR_Specific.IntelliZone_Setup;
-using GraphicControls.Controls.I3DVR_Specific.Main_Form;
-using GraphicControls.Controls.I3DVR_Specific.Network_Setup;
-using GraphicControls.Controls.I3DVR_Specific.OutlookTitlebar;
-using GraphicControls.Controls.I3DVR_Specific.Search.Time_Search;
-using GraphicControls.Controls.I3DVR_Specific.SearchToolBar;
-using GraphicControls.Controls.I3DVR_Specific.SetupMode;
-using GraphicControls.Controls.I3DVR_Specific.Shared_Form;
-using GraphicControls.Controls.I3DVR_Specific.Title_Bar;
-using GraphicControls.Controls.I3DVR_Specific.User_Management;
-using GraphicControls.Controls.I3DVR_Specific.Video_Display;
-using GraphicControls.Controls.I3DVR_Specific.VisionCount_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.Acount_Management;
+using GraphicControls.Controls.PELBETRO_Specific.Clock;
+using GraphicControls.Controls.PELBETRO_Specific.Connection_Management;
+using GraphicControls.Controls.PELBETRO_Specific.Dump_Form;
+using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
+using GraphicControls.Controls.PELBETRO_Specific.Hardware_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.IntelliZone_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
+using GraphicControls.Controls.PELBETRO_Specific.Network_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar;
+using GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search;
+using GraphicControls.Controls.PELBETRO_Specific.SearchToolBar;
+using GraphicControls.Controls.PELBETRO_Specific.SetupMode;
+using GraphicControls.Controls.PELBETRO_Specific.Shared_Form;
+using GraphicControls.Controls.PELBETRO_Specific.Title_Bar;
+using GraphicControls.Controls.PELBETRO_Specific.User_Management;
+using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
+using GraphicControls.Controls.PELBETRO_Specific.VisionCount_Setup;
 
 using System.Net.Mail;
 using System.Runtime.Remoting.Messaging;
 
 namespace ClientInterface
 {
-	public partial class MainForm : GraphicControls.Controls.I3DVR_Specific.Main_Form.MainForm, GraphicControls.Controls.I3DVR_Specific.Globalization_Interface.GlobalizationInterface
+	public partial class MainForm : GraphicControls.Controls.PELBETRO_Specific.Main_Form.MainForm, GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface.GlobalizationInterface
 	{
         private void buttonNoiseReduction_Click(object sender, System.EventArgs e)
         {
@@ -217,7 +217,7 @@ namespace ClientInterface
                 SetMainForm(this, new ThreadMainFormEventArgs(MAIN_FORM_ACTION.I3_MSG_SET_CHANGE_CSC_INDICATORS_STATE, csI3IndicatorParams));
         }
 
-        private void onCSCControlNodeClick(object sender, GraphicControls.Controls.I3DVR_Specific.Connection_Management.CSI3CSCButtonIndicatorsArgs e)
+        private void onCSCControlNodeClick(object sender, GraphicControls.Controls.PELBETRO_Specific.Connection_Management.CSI3CSCButtonIndicatorsArgs e)
         {
             CSI3CSCButtonIndicatorsParams csI3IndicatorParams = new CSI3CSCButtonIndicatorsParams();
             csI3IndicatorParams.Init();
@@ -252,7 +252,7 @@ namespace ClientInterface
             this.menuItemSetup.Enabled = bEnable;
         }
 
-        private void onActiveServerChanged(object sender, GraphicControls.Controls.I3DVR_Specific.Connection_Management.ServerTreeNode e)
+        private void onActiveServerChanged(object sender, GraphicControls.Controls.PELBETRO_Specific.Connection_Management.ServerTreeNode e)
         {
             // Changing the active server is refused while archive playback holds data; the user is
             // told to stop playback first and nothing else changes.
@@ -263,7 +263,7 @@ namespace ClientInterface
                 if (!this.msgBox.IsClose)
                     this.msgBox.Close();
 
-                this.msgBox = new GraphicControls.Controls.I3DVR_Specific.Dump_Form.SimpleMsgBox(this.strStopPlaybackBeforeChangeActiveServerMsg, this.strStopPlaybackBeforeChangeActiveServerMsgTitle, null);
+                this.msgBox = new GraphicControls.Controls.PELBETRO_Specific.Dump_Form.SimpleMsgBox(this.strStopPlaybackBeforeChangeActiveServerMsg, this.strStopPlaybackBeforeChangeActiveServerMsgTitle, null);
                 this.msgBox.Show();
                 this.msgBox.TopMost = true;
 
@@ -464,7 +464,7 @@ namespace ClientInterface
                             // The tree node is marked as in use when the channel already has a
                             // view.
                             this.outlookTitlebarWorkMode.ConnectionManagement.AddChannel(serverNode.ServerIp,
-                                new GraphicControls.Controls.I3DVR_Specific.Connection_Management.ChannelTreeNode(videoSource, hw, channelName, channelDesc, serverNode.ServerIp, true, NODE_DESCRIPTION.STATE_DISCONNECTED, (viewNumber == -1) ? false : true, ""));
+                                new GraphicControls.Controls.PELBETRO_Specific.Connection_Management.ChannelTreeNode(videoSource, hw, channelName, channelDesc, serverNode.ServerIp, true, NODE_DESCRIPTION.STATE_DISCONNECTED, (viewNumber == -1) ? false : true, ""));
                         }
                         else
                         {
@@ -488,7 +488,7 @@ namespace ClientInterface
                             }
 
                             this.outlookTitlebarWorkMode.ConnectionManagement.RemoveChannel(serverNode.ServerIp,
-                                new GraphicControls.Controls.I3DVR_Specific.Connection_Management.ChannelTreeNode(hw, channelName, channelDesc, serverNode.ServerIp, true, NODE_DESCRIPTION.STATE_DISCONNECTED, false, ""));
+                                new GraphicControls.Controls.PELBETRO_Specific.Connection_Management.ChannelTreeNode(hw, channelName, channelDesc, serverNode.ServerIp, true, NODE_DESCRIPTION.STATE_DISCONNECTED, false, ""));
                         }
 
                     }

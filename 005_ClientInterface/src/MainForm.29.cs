@@ -6,34 +6,34 @@ using System.Windows.Forms;
 using System.Resources;
 
 using GraphicControls.Controls.Misc;
-using GraphicControls.Controls.I3DVR_Specific.OutlookTitlebar;
-using GraphicControls.Controls.I3DVR_Specific.Video_Display;
-using GraphicControls.Controls.I3DVR_Specific.PTZControlTool;
-using GraphicControls.Controls.I3DVR_Specific.Main_Form;
-using GraphicControls.Controls.I3DVR_Specific.Channel_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar;
+using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
+using GraphicControls.Controls.PELBETRO_Specific.PTZControlTool;
+using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
+using GraphicControls.Controls.PELBETRO_Specific.Channel_Setup;
 using GraphicControls.Common_Class;
-using GraphicControls.Controls.I3DVR_Specific.Connection_Management;
+using GraphicControls.Controls.PELBETRO_Specific.Connection_Management;
 using GraphicControls.Controls.Video_Playback;
-using GraphicControls.Controls.I3DVR_Specific.Export_Settings;
-using GraphicControls.Controls.I3DVR_Specific.System_Tree;
-using GraphicControls.Controls.I3DVR_Specific.RD_Options;
+using GraphicControls.Controls.PELBETRO_Specific.Export_Settings;
+using GraphicControls.Controls.PELBETRO_Specific.System_Tree;
+using GraphicControls.Controls.PELBETRO_Specific.RD_Options;
 using GraphicControls.Utils;
-using GraphicControls.Controls.I3DVR_Specific.Window_Message;
-using GraphicControls.Controls.I3DVR_Specific.Sequence_Adapter;
-using GraphicControls.Controls.I3DVR_Specific.Title_Bar;
-using GraphicControls.Controls.I3DVR_Specific.IPCameraSetup;
-using GraphicControls.Controls.I3DVR_Specific.Misc;
-using GraphicControls.Controls.I3DVR_Specific.Notification;
-using GraphicControls.Controls.I3DVR_Specific.PAC_Search;
+using GraphicControls.Controls.PELBETRO_Specific.Window_Message;
+using GraphicControls.Controls.PELBETRO_Specific.Sequence_Adapter;
+using GraphicControls.Controls.PELBETRO_Specific.Title_Bar;
+using GraphicControls.Controls.PELBETRO_Specific.IPCameraSetup;
+using GraphicControls.Controls.PELBETRO_Specific.Misc;
+using GraphicControls.Controls.PELBETRO_Specific.Notification;
+using GraphicControls.Controls.PELBETRO_Specific.PAC_Search;
 using GraphicControls.Controls.Misc;
 using GraphicControls.Controls.GraphicButtonLibrary;
 using GraphicControls.Controls.GraphicPanelLibrary;
-using GraphicControls.Controls.I3DVR_Specific.Globalization_Interface;
-using GraphicControls.Controls.I3DVR_Specific.Dump_Form;
-using GraphicControls.Controls.I3DVR_Specific.EMS_Search;
+using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
+using GraphicControls.Controls.PELBETRO_Specific.Dump_Form;
+using GraphicControls.Controls.PELBETRO_Specific.EMS_Search;
 using GraphicControls.Controls.GraphicTreeViewLibrary;
-using GraphicControls.Controls.I3DVR_Specific.VideoPlaybackFilterOptions;
-using GraphicControls.Controls.I3DVR_Specific.Trial_Login_Message;
+using GraphicControls.Controls.PELBETRO_Specific.VideoPlaybackFilterOptions;
+using GraphicControls.Controls.PELBETRO_Specific.Trial_Login_Message;
 
 using CPPWrapper;
 using CSEnvironment;
@@ -46,7 +46,7 @@ namespace ClientInterface
     /// This is effectively the interface between the UI and the underlying objects repsonsible for
     /// the application logic and the control of all system sub-components.
     /// </summary>
-    public partial class MainForm : GraphicControls.Controls.I3DVR_Specific.Main_Form.MainForm, GraphicControls.Controls.I3DVR_Specific.Globalization_Interface.GlobalizationInterface
+    public partial class MainForm : GraphicControls.Controls.PELBETRO_Specific.Main_Form.MainForm, GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface.GlobalizationInterface
     {
         /// <summary>
         /// 这个方法不能用try catch捕捉异常。

@@ -2,13 +2,13 @@ using System;
 using CPPWrapper;
 using CSEnvironment;
 using GraphicControls.Controls.Misc;
-using GraphicControls.Controls.I3DVR_Specific.Video_Display;
-using GraphicControls.Controls.I3DVR_Specific.Search.Time_Search;
-using GraphicControls.Controls.I3DVR_Specific.Globalization_Interface;
+using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
+using GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search;
+using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 
 namespace ClientInterface
 {
-    public partial class MainForm : GraphicControls.Controls.I3DVR_Specific.Main_Form.MainForm, GlobalizationInterface
+    public partial class MainForm : GraphicControls.Controls.PELBETRO_Specific.Main_Form.MainForm, GlobalizationInterface
     {
         #region Classes and data structures
         private partial class SearchModeSettings

@@ -10,9 +10,9 @@ using System.Windows.Forms;
 using GraphicControls;
 using GraphicControls.Controls;
 using GraphicControls.Controls.Buttons;
-using GraphicControls.Controls.I3DVR_Specific.Main_Form;
-using GraphicControls.Controls.I3DVR_Specific.Video_Display;
-using GraphicControls.Controls.I3DVR_Specific.Globalization_Interface;
+using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
+using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
+using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 
 using CPPWrapper;
 
@@ -23,7 +23,7 @@ namespace ClientInterface
     // This partial class contains the (long) InitializeComponent method
     public partial class MainForm :
         // Base class of this form
-        GraphicControls.Controls.I3DVR_Specific.Main_Form.MainForm,
+        GraphicControls.Controls.PELBETRO_Specific.Main_Form.MainForm,
         // Interface allowing the child form to call the globalizing method from this form
         GlobalizationInterface
     {
@@ -216,7 +216,7 @@ namespace ClientInterface
             this.motionSetup.Name = "motionSetup";
             this.motionSetup.Size = new System.Drawing.Size(824, 560);
             this.motionSetup.TabIndex = 36;
-            this.motionSetup.OnCommunicationFrameRateChangedHandler += new GraphicControls.Controls.I3DVR_Specific.Video_Display.CommunicationFrameRateChangedHandler(OnCommunicationFrameRateChangedHandler);
+            this.motionSetup.OnCommunicationFrameRateChangedHandler += new GraphicControls.Controls.PELBETRO_Specific.Video_Display.CommunicationFrameRateChangedHandler(OnCommunicationFrameRateChangedHandler);
             // 
             // buttonMotionSetupOSK
             // 

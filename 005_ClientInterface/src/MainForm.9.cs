@@ -7,14 +7,14 @@ using System.Runtime.Remoting;
 
 using GraphicControls.Controls;
 using GraphicControls.Controls.ListBox;
-using GraphicControls.Controls.I3DVR_Specific;
-using GraphicControls.Controls.I3DVR_Specific.Main_Form;
-using GraphicControls.Controls.I3DVR_Specific.PTZ_Control;
-using GraphicControls.Controls.I3DVR_Specific.Globalization_Interface;
-using GraphicControls.Controls.I3DVR_Specific.Calendar.Event_Args;
-using GraphicControls.Controls.I3DVR_Specific.Login_Dialog;
-using GraphicControls.Controls.I3DVR_Specific.Video_Display;
-using GraphicControls.Controls.I3DVR_Specific.Search.Smart_Search;
+using GraphicControls.Controls.PELBETRO_Specific;
+using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
+using GraphicControls.Controls.PELBETRO_Specific.PTZ_Control;
+using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
+using GraphicControls.Controls.PELBETRO_Specific.Calendar.Event_Args;
+using GraphicControls.Controls.PELBETRO_Specific.Login_Dialog;
+using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
+using GraphicControls.Controls.PELBETRO_Specific.Search.Smart_Search;
 using Resources;
 using CPPWrapper;
 using CSEnvironment;
@@ -28,7 +28,7 @@ namespace ClientInterface
     /// Main form of the HYBRID DVR client program.
     /// 
 
-    public partial class MainForm : GraphicControls.Controls.I3DVR_Specific.Main_Form.MainForm, GlobalizationInterface
+    public partial class MainForm : GraphicControls.Controls.PELBETRO_Specific.Main_Form.MainForm, GlobalizationInterface
     {
         private void buttonLayoutSearch_EnabledChanged( object sender, System.EventArgs e )
         {

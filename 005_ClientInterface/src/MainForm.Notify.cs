@@ -5,10 +5,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using CPPWrapper;
 using CSEnvironment;
-using GraphicControls.Controls.I3DVR_Specific.Main_Form;
-using GraphicControls.Controls.I3DVR_Specific.User_Management;
-using GraphicControls.Controls.I3DVR_Specific.Video_Display;
-using GraphicControls.Controls.I3DVR_Specific.Globalization_Interface;
+using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
+using GraphicControls.Controls.PELBETRO_Specific.User_Management;
+using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
+using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 using GraphicControls.Classes;
 using GraphicControls.Controls.Misc;
 using GraphicControls.Localization;
@@ -36,7 +36,7 @@ namespace ClientInterface
 
 	#region DISPLAY
 
-	public partial class MainForm : GraphicControls.Controls.I3DVR_Specific.Main_Form.MainForm, GlobalizationInterface
+	public partial class MainForm : GraphicControls.Controls.PELBETRO_Specific.Main_Form.MainForm, GlobalizationInterface
 	{
         /// <summary>
         /// Builds the per-server support record on every notification, but pushes the I/O card data
@@ -151,11 +151,11 @@ namespace ClientInterface
 			    {
                     // ADAM cards use 9600 baud on the watchdog port; every other card model in
                     // this range uses 19200.
-                    systemSetup.SetPtzWatchdogSetup(new GraphicControls.Controls.I3DVR_Specific.System_Setup.PTZ_WatchdogSetup(strCOM, 9600));
+                    systemSetup.SetPtzWatchdogSetup(new GraphicControls.Controls.PELBETRO_Specific.System_Setup.PTZ_WatchdogSetup(strCOM, 9600));
 			    }
 			    else
 			    {
-                    systemSetup.SetPtzWatchdogSetup(new GraphicControls.Controls.I3DVR_Specific.System_Setup.PTZ_WatchdogSetup(strCOM, 19200));
+                    systemSetup.SetPtzWatchdogSetup(new GraphicControls.Controls.PELBETRO_Specific.System_Setup.PTZ_WatchdogSetup(strCOM, 19200));
 			    }
             }
             else if (ServerVersion <= 1009 && ServerVersion > 1006 || // combo card server from 1006 to 1009

@@ -10,31 +10,31 @@ using VideoOSD;
 using GraphicControls;
 using GraphicControls.Controls;
 using GraphicControls.Controls.Video_Display;
-using GraphicControls.Controls.I3DVR_Specific.Video_Display;
+using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
 using GraphicControls.Controls.Tree_n_List_Views;
-using GraphicControls.Controls.I3DVR_Specific.Version_Info;
-using GraphicControls.Controls.I3DVR_Specific.Button_Bar.Left_Menu;
-using GraphicControls.Controls.I3DVR_Specific.Recording;
-using GraphicControls.Controls.I3DVR_Specific.Capture_Card_Setup.Video_Setup;
-using GraphicControls.Controls.I3DVR_Specific.PTZ_Setup;
-using GraphicControls.Controls.I3DVR_Specific.IP_Camera_Setup;
-using GraphicControls.Controls.I3DVR_Specific.Hardware_Setup;
-using GraphicControls.Controls.I3DVR_Specific.Hardware_Event_Setup;
-using GraphicControls.Controls.I3DVR_Specific.Playback;
-using GraphicControls.Controls.I3DVR_Specific.Export;
-using GraphicControls.Controls.I3DVR_Specific.Log;
-using GraphicControls.Controls.I3DVR_Specific.Messages;
-using GraphicControls.Controls.I3DVR_Specific.HelpInfo;
-using GraphicControls.Controls.I3DVR_Specific.System_Setup;
-using GraphicControls.Controls.I3DVR_Specific.Language_Setup;
-using GraphicControls.Controls.I3DVR_Specific.Network_Setup;
-using GraphicControls.Controls.I3DVR_Specific.Registration;
-using GraphicControls.Controls.I3DVR_Specific.Recording_Display;
-using GraphicControls.Controls.I3DVR_Specific.Main_Form;
+using GraphicControls.Controls.PELBETRO_Specific.Version_Info;
+using GraphicControls.Controls.PELBETRO_Specific.Button_Bar.Left_Menu;
+using GraphicControls.Controls.PELBETRO_Specific.Recording;
+using GraphicControls.Controls.PELBETRO_Specific.Capture_Card_Setup.Video_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.PTZ_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.IP_Camera_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.Hardware_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.Hardware_Event_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.Playback;
+using GraphicControls.Controls.PELBETRO_Specific.Export;
+using GraphicControls.Controls.PELBETRO_Specific.Log;
+using GraphicControls.Controls.PELBETRO_Specific.Messages;
+using GraphicControls.Controls.PELBETRO_Specific.HelpInfo;
+using GraphicControls.Controls.PELBETRO_Specific.System_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.Language_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.Network_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.Registration;
+using GraphicControls.Controls.PELBETRO_Specific.Recording_Display;
+using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
 
 namespace ClientInterface
 {
-	public partial class MainForm : GraphicControls.Controls.I3DVR_Specific.Main_Form.MainForm
+	public partial class MainForm : GraphicControls.Controls.PELBETRO_Specific.Main_Form.MainForm
 	{	
 		/// <summary>
 		/// Rebuilds each hardware channel's PTZ choices from the models visible in the IP camera
@@ -156,9 +156,9 @@ namespace ClientInterface
 		/// </summary>
 		private void buttonRecordingDisplaySetupSave_Click(object sender, System.EventArgs e)
 		{
-			GraphicControls.Controls.I3DVR_Specific.Recording_Display.CaptureCardVideoInputSettings[] captureCardVideoInputSettingsList_new
+			GraphicControls.Controls.PELBETRO_Specific.Recording_Display.CaptureCardVideoInputSettings[] captureCardVideoInputSettingsList_new
 				= this.recordingDisplaySetup.AllVideoInputSettings;
-			GraphicControls.Controls.I3DVR_Specific.Capture_Card_Setup.Video_Setup.CaptureCardVideoInputSettings[] captureCardVideoInputSettings4NonSupportField
+			GraphicControls.Controls.PELBETRO_Specific.Capture_Card_Setup.Video_Setup.CaptureCardVideoInputSettings[] captureCardVideoInputSettings4NonSupportField
 				= this.videoSetup.AllVideoInputSettings;
 			CSCaptureCardVideoInputSettingsAll captureCardVideoInputSettingsAll_last
 				= (CSCaptureCardVideoInputSettingsAll)this.videoSetup.LastLoadedOrSavedSettings;

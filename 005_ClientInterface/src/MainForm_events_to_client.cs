@@ -2,53 +2,53 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Diagnostics;
-using GraphicControls.Controls.I3DVR_Specific.Dump_Form;
+using GraphicControls.Controls.PELBETRO_Specific.Dump_Form;
 using CPPWrapper;
 using CSEnvironment;
 using ChannelCameraInfo;
 using IMask;
 using GraphicControls.Controls.Misc;
-using GraphicControls.Controls.I3DVR_Specific.Remote_Device;
-using GraphicControls.Controls.I3DVR_Specific.Dialog_Form;
-using GraphicControls.Controls.I3DVR_Specific.Search.Setup_Attributes;
-using GraphicControls.Controls.I3DVR_Specific.Setup_Attributes;
-using GraphicControls.Controls.I3DVR_Specific.Monitor_Attributes;
-using GraphicControls.Controls.I3DVR_Specific.Connection_Management;
-using GraphicControls.Controls.I3DVR_Specific.Search.Licenses;
-using GraphicControls.Controls.I3DVR_Specific.Main_Form;
-using GraphicControls.Controls.I3DVR_Specific.AdvancedSearch;
-using GraphicControls.Controls.I3DVR_Specific.Progress_Indicator;
-using GraphicControls.Controls.I3DVR_Specific.Import_Export;
-using GraphicControls.Controls.I3DVR_Specific.PTZCommanderForm;
-using GraphicControls.Controls.I3DVR_Specific.SetupIndicator;
-using GraphicControls.Controls.I3DVR_Specific.Video_Display;
-using GraphicControls.Controls.I3DVR_Specific.Three_Dimension_View;
+using GraphicControls.Controls.PELBETRO_Specific.Remote_Device;
+using GraphicControls.Controls.PELBETRO_Specific.Dialog_Form;
+using GraphicControls.Controls.PELBETRO_Specific.Search.Setup_Attributes;
+using GraphicControls.Controls.PELBETRO_Specific.Setup_Attributes;
+using GraphicControls.Controls.PELBETRO_Specific.Monitor_Attributes;
+using GraphicControls.Controls.PELBETRO_Specific.Connection_Management;
+using GraphicControls.Controls.PELBETRO_Specific.Search.Licenses;
+using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
+using GraphicControls.Controls.PELBETRO_Specific.AdvancedSearch;
+using GraphicControls.Controls.PELBETRO_Specific.Progress_Indicator;
+using GraphicControls.Controls.PELBETRO_Specific.Import_Export;
+using GraphicControls.Controls.PELBETRO_Specific.PTZCommanderForm;
+using GraphicControls.Controls.PELBETRO_Specific.SetupIndicator;
+using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
+using GraphicControls.Controls.PELBETRO_Specific.Three_Dimension_View;
 using GraphicControls.Controls.Buttons;
-using GraphicControls.Controls.I3DVR_Specific.MsgBox;
-using GraphicControls.Controls.I3DVR_Specific.Plugins;
-using GraphicControls.Controls.I3DVR_Specific.Monitor_Attributes.Field_Display;
-using GraphicControls.Controls.I3DVR_Specific.Camera_Control;
-using GraphicControls.Controls.I3DVR_Specific.Monitor_Attributes.Audio;
-using GraphicControls.Controls.I3DVR_Specific.Monitor_Layout;
-using GraphicControls.Controls.I3DVR_Specific.OutlookTitlebar;
-using GraphicControls.Controls.I3DVR_Specific.ChannelTreeViewerControl;
-using GraphicControls.Controls.I3DVR_Specific.User_Management;
+using GraphicControls.Controls.PELBETRO_Specific.MsgBox;
+using GraphicControls.Controls.PELBETRO_Specific.Plugins;
+using GraphicControls.Controls.PELBETRO_Specific.Monitor_Attributes.Field_Display;
+using GraphicControls.Controls.PELBETRO_Specific.Camera_Control;
+using GraphicControls.Controls.PELBETRO_Specific.Monitor_Attributes.Audio;
+using GraphicControls.Controls.PELBETRO_Specific.Monitor_Layout;
+using GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar;
+using GraphicControls.Controls.PELBETRO_Specific.ChannelTreeViewerControl;
+using GraphicControls.Controls.PELBETRO_Specific.User_Management;
 
 namespace ClientInterface
 {
-	public partial class MainForm : GraphicControls.Controls.I3DVR_Specific.Main_Form.MainForm, GraphicControls.Controls.I3DVR_Specific.Globalization_Interface.GlobalizationInterface
+	public partial class MainForm : GraphicControls.Controls.PELBETRO_Specific.Main_Form.MainForm, GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface.GlobalizationInterface
 	{
 		#region OnSmartSearchChanged
 		
-		private void smartSearch_SmartSearchChanged(object sender, GraphicControls.Controls.I3DVR_Specific.Search.Smart_Search.SmartSearchChangedEventArgs e)
+		private void smartSearch_SmartSearchChanged(object sender, GraphicControls.Controls.PELBETRO_Specific.Search.Smart_Search.SmartSearchChangedEventArgs e)
 		{
 			switch (e.Action)
 			{
 				//--------------------
-				case GraphicControls.Controls.I3DVR_Specific.Search.Smart_Search.SMART_SEARCH_CHANGE_ACTION.START:
+				case GraphicControls.Controls.PELBETRO_Specific.Search.Smart_Search.SMART_SEARCH_CHANGE_ACTION.START:
 				{
-					GraphicControls.Controls.I3DVR_Specific.Search.Smart_Search.SetSmartSearchTimeEventArgs e1 =
-						(GraphicControls.Controls.I3DVR_Specific.Search.Smart_Search.SetSmartSearchTimeEventArgs) e;
+					GraphicControls.Controls.PELBETRO_Specific.Search.Smart_Search.SetSmartSearchTimeEventArgs e1 =
+						(GraphicControls.Controls.PELBETRO_Specific.Search.Smart_Search.SetSmartSearchTimeEventArgs) e;
 
 					Rectangle[] rectangles = displaySearch.SmartSearchRectangles;
 					// Smart search needs at least one region; with none the user is told and no
@@ -118,7 +118,7 @@ namespace ClientInterface
 					break;
 				}
 				//--------------------
-				case GraphicControls.Controls.I3DVR_Specific.Search.Smart_Search.SMART_SEARCH_CHANGE_ACTION.STOP:
+				case GraphicControls.Controls.PELBETRO_Specific.Search.Smart_Search.SMART_SEARCH_CHANGE_ACTION.STOP:
 				{
 					// create response message
 					CSSearch_CommonMsg msg = new CSSearch_CommonMsg();
@@ -143,27 +143,27 @@ namespace ClientInterface
 					break;
 				}
 				//--------------------
-				case GraphicControls.Controls.I3DVR_Specific.Search.Smart_Search.SMART_SEARCH_CHANGE_ACTION.GET_RESULT:
+				case GraphicControls.Controls.PELBETRO_Specific.Search.Smart_Search.SMART_SEARCH_CHANGE_ACTION.GET_RESULT:
 				{
 					I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_SMART_SEARCH_GET_RESULT, null);
 					break;
 				}
 				//--------------------
-				case GraphicControls.Controls.I3DVR_Specific.Search.Smart_Search.SMART_SEARCH_CHANGE_ACTION.STOP_TO_PLAY:
+				case GraphicControls.Controls.PELBETRO_Specific.Search.Smart_Search.SMART_SEARCH_CHANGE_ACTION.STOP_TO_PLAY:
 				{
 					ChageToSmartSearch(false);
 
 					I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_SMART_SEARCH_STOP_TO_PLAY, null);
 					break;
 				}
-				case GraphicControls.Controls.I3DVR_Specific.Search.Smart_Search.SMART_SEARCH_CHANGE_ACTION.SNAPSHOT:
+				case GraphicControls.Controls.PELBETRO_Specific.Search.Smart_Search.SMART_SEARCH_CHANGE_ACTION.SNAPSHOT:
 				{
 					// Marks that a position-setting request is pending, so the result of the
 					// snapshot search can be recognised when it comes back.
 					isRequestSetPos = true;
 
-					GraphicControls.Controls.I3DVR_Specific.Search.Smart_Search.SelectedImageEventArgs args =
-						(GraphicControls.Controls.I3DVR_Specific.Search.Smart_Search.SelectedImageEventArgs)e;
+					GraphicControls.Controls.PELBETRO_Specific.Search.Smart_Search.SelectedImageEventArgs args =
+						(GraphicControls.Controls.PELBETRO_Specific.Search.Smart_Search.SelectedImageEventArgs)e;
 
 					//在IndexSnapshot窗口，当前就处于Search status 。
 					CSSearch_CommonMsg msg = new CSSearch_CommonMsg();
@@ -520,9 +520,9 @@ namespace ClientInterface
 		private void EnableButtonDumpForm(bool _value)
 		{
 			bool enabled = (userManagement.SearchModeDump != 
-				GraphicControls.Controls.I3DVR_Specific.User_Management.PERMISSION_PRIVILEGE.DENY &&
+				GraphicControls.Controls.PELBETRO_Specific.User_Management.PERMISSION_PRIVILEGE.DENY &&
 				userManagement.SearchModeDump !=
-				GraphicControls.Controls.I3DVR_Specific.User_Management.PERMISSION_PRIVILEGE.INVISIBLE);
+				GraphicControls.Controls.PELBETRO_Specific.User_Management.PERMISSION_PRIVILEGE.INVISIBLE);
 			// The backup button needs the caller's request, a dump permission that is neither deny
 			// nor invisible, and at least one enabled view. Offline search ignores permission and
 			// views and uses the request alone.

@@ -2,33 +2,33 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using CSEnvironment;
-using GraphicControls.Controls.I3DVR_Specific.Dialog_Boxes;
-using GraphicControls.Controls.I3DVR_Specific.Globalization_Interface;
-using GraphicControls.Controls.I3DVR_Specific.IO_Alert;
-using GraphicControls.Controls.I3DVR_Specific.Video_Window;
+using GraphicControls.Controls.PELBETRO_Specific.Dialog_Boxes;
+using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
+using GraphicControls.Controls.PELBETRO_Specific.IO_Alert;
+using GraphicControls.Controls.PELBETRO_Specific.Video_Window;
 using CPPWrapper;
-using GraphicControls.Controls.I3DVR_Specific.Connection_Management;
+using GraphicControls.Controls.PELBETRO_Specific.Connection_Management;
 using GraphicControls.Controls.Buttons;
-using GraphicControls.Controls.I3DVR_Specific.Status;
-using GraphicControls.Controls.I3DVR_Specific.Schedule;
-using GraphicControls.Controls.I3DVR_Specific.Mobile;
-using GraphicControls.Controls.I3DVR_Specific.Quick_Time;
-using GraphicControls.Controls.I3DVR_Specific.Plate_List;
-using GraphicControls.Controls.I3DVR_Specific.Memo;
-using GraphicControls.Controls.I3DVR_Specific.Video_Display;
-using GraphicControls.Controls.I3DVR_Specific.Storage.Storage_Usage;
-using GraphicControls.Controls.I3DVR_Specific.Main_Form;
-using GraphicControls.Controls.I3DVR_Specific.View;
-using GraphicControls.Controls.I3DVR_Specific.Polygon;
-using GraphicControls.Controls.I3DVR_Specific.TextOverlay;
-using GraphicControls.Controls.I3DVR_Specific.Misc;
+using GraphicControls.Controls.PELBETRO_Specific.Status;
+using GraphicControls.Controls.PELBETRO_Specific.Schedule;
+using GraphicControls.Controls.PELBETRO_Specific.Mobile;
+using GraphicControls.Controls.PELBETRO_Specific.Quick_Time;
+using GraphicControls.Controls.PELBETRO_Specific.Plate_List;
+using GraphicControls.Controls.PELBETRO_Specific.Memo;
+using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
+using GraphicControls.Controls.PELBETRO_Specific.Storage.Storage_Usage;
+using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
+using GraphicControls.Controls.PELBETRO_Specific.View;
+using GraphicControls.Controls.PELBETRO_Specific.Polygon;
+using GraphicControls.Controls.PELBETRO_Specific.TextOverlay;
+using GraphicControls.Controls.PELBETRO_Specific.Misc;
 
 namespace ClientInterface
 {
 	/// <summary>  
 	/// Summary description for MainForm.  
 	/// </summary>  
-	public partial class MainForm : GraphicControls.Controls.I3DVR_Specific.Main_Form.MainForm, GlobalizationInterface
+	public partial class MainForm : GraphicControls.Controls.PELBETRO_Specific.Main_Form.MainForm, GlobalizationInterface
     {
         #region Hardware Setup
         public CAPTURE_CARD_SERIES GetCaptureCardSeries()
@@ -135,8 +135,8 @@ namespace ClientInterface
 
                     // Recorders with fewer than 16 channels cannot use layouts above 10 cells, so
                     // the playback layout is clamped to DISPLAY_LAYOUT_10.
-                    if (m_nMaxChannelSupport < 16 && displaySearch.DisplayLayout > GraphicControls.Controls.I3DVR_Specific.Video_Display.DISPLAY_LAYOUT.DISPLAY_LAYOUT_10)
-                        displaySearch.DisplayLayout = GraphicControls.Controls.I3DVR_Specific.Video_Display.DISPLAY_LAYOUT.DISPLAY_LAYOUT_10;
+                    if (m_nMaxChannelSupport < 16 && displaySearch.DisplayLayout > GraphicControls.Controls.PELBETRO_Specific.Video_Display.DISPLAY_LAYOUT.DISPLAY_LAYOUT_10)
+                        displaySearch.DisplayLayout = GraphicControls.Controls.PELBETRO_Specific.Video_Display.DISPLAY_LAYOUT.DISPLAY_LAYOUT_10;
 
                     // The channel selection from the previous recorder does not apply to the new
                     // one, so it is cleared before the views are reset.
@@ -425,8 +425,8 @@ namespace ClientInterface
             if (this.WorkMode == WORK_MODE.WORK_MODE_SEARCH)
             {
                 GraphicControls.Controls.Misc.ImageListPopupEventArgs pe =
-                    new GraphicControls.Controls.Misc.ImageListPopupEventArgs((int)GraphicControls.Controls.I3DVR_Specific.Video_Display.DISPLAY_LAYOUT.DISPLAY_LAYOUT_FULL);
-                pe.SelectedItem = (int)GraphicControls.Controls.I3DVR_Specific.Video_Display.DISPLAY_LAYOUT.DISPLAY_LAYOUT_FULL;
+                    new GraphicControls.Controls.Misc.ImageListPopupEventArgs((int)GraphicControls.Controls.PELBETRO_Specific.Video_Display.DISPLAY_LAYOUT.DISPLAY_LAYOUT_FULL);
+                pe.SelectedItem = (int)GraphicControls.Controls.PELBETRO_Specific.Video_Display.DISPLAY_LAYOUT.DISPLAY_LAYOUT_FULL;
                 buttonLayoutSearch_PopupImageClicked(sender, pe);
             }
         }
@@ -441,8 +441,8 @@ namespace ClientInterface
                 if (this.WorkMode == WORK_MODE.WORK_MODE_SEARCH)
                 {
                     GraphicControls.Controls.Misc.ImageListPopupEventArgs pe =
-                        new GraphicControls.Controls.Misc.ImageListPopupEventArgs((int)GraphicControls.Controls.I3DVR_Specific.Video_Display.DISPLAY_LAYOUT.DISPLAY_LAYOUT_FULL);
-                    pe.SelectedItem = (int)GraphicControls.Controls.I3DVR_Specific.Video_Display.DISPLAY_LAYOUT.DISPLAY_LAYOUT_FULL;
+                        new GraphicControls.Controls.Misc.ImageListPopupEventArgs((int)GraphicControls.Controls.PELBETRO_Specific.Video_Display.DISPLAY_LAYOUT.DISPLAY_LAYOUT_FULL);
+                    pe.SelectedItem = (int)GraphicControls.Controls.PELBETRO_Specific.Video_Display.DISPLAY_LAYOUT.DISPLAY_LAYOUT_FULL;
                     buttonLayoutSearch_PopupImageClicked(sender, pe);
                 }
                 else

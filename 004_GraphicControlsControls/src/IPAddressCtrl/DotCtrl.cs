@@ -1,6 +1,6 @@
 using System.Drawing;
 using System.Windows.Forms;
-using GraphicControls.Controls.I3DVR_Specific.Parent;
+using GraphicControls.Controls.PELBETRO_Specific.Parent;
 
 namespace GraphicControls.Controls.IPAddressCtrl
 {

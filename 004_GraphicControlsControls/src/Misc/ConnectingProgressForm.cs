@@ -1,7 +1,7 @@
 namespace GraphicControls.Controls.Misc
 {
-	using GraphicControls.Controls.I3DVR_Specific.Globalization_Interface;
-	using GraphicControls.Controls.I3DVR_Specific.Parent;
+	using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
+	using GraphicControls.Controls.PELBETRO_Specific.Parent;
 	using GraphicControls.Utils;
 	using System;
 	using System.Globalization;

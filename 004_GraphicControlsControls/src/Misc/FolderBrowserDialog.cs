@@ -12,9 +12,9 @@ using System.Windows.Forms;
 
 using GraphicControls;
 using GraphicControls.Controls;
-using GraphicControls.Controls.I3DVR_Specific.Parent;
-using GraphicControls.Controls.I3DVR_Specific.Main_Form;
-using GraphicControls.Controls.I3DVR_Specific.Globalization_Interface;
+using GraphicControls.Controls.PELBETRO_Specific.Parent;
+using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
+using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 using GraphicControls.Utils;
 using GraphicControls.Win32;
 
@@ -1377,7 +1377,7 @@ namespace GraphicControls.Controls.Misc {
                     // the machine's time zone to the clip's, while a local one only warns and
                     // stops. A mismatch with an empty name falls through, and the clip is opened
                     // anyway.
-                    if ( ! GraphicControls.Controls.I3DVR_Specific.Record_Mode.TimeZoneLookupTable.IsI3ClipTimeZoneMatchLocalTimeZone(selectedFolder, ref timeZoneName) ) {
+                    if ( ! GraphicControls.Controls.PELBETRO_Specific.Record_Mode.TimeZoneLookupTable.IsI3ClipTimeZoneMatchLocalTimeZone(selectedFolder, ref timeZoneName) ) {
                         if (timeZoneName.Length != 0) {
                             if ( this.isRemote ) {
                                 // The remote switch needs the clip's record.cfg; without it the
@@ -1387,7 +1387,7 @@ namespace GraphicControls.Controls.Misc {
                                     return;
                                 }
 
-                                GraphicControls.Win32.TIME_ZONE_INFORMATION timeZone = GraphicControls.Controls.I3DVR_Specific.Record_Mode.TimeZoneLookupTable.GetTimeZoneStructFromBackupClip(this.selectedFolder);
+                                GraphicControls.Win32.TIME_ZONE_INFORMATION timeZone = GraphicControls.Controls.PELBETRO_Specific.Record_Mode.TimeZoneLookupTable.GetTimeZoneStructFromBackupClip(this.selectedFolder);
                                 GraphicControls.Win32.User32.SetTimeZoneInformation_Privilege(ref timeZone);
                             } else {
                                 MessageBox.Show(this, strTimeZoneInfoNotMatchMsg, strTimeZoneInfoNotMatchMsgTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk );

@@ -6,10 +6,10 @@ namespace GraphicControls.Controls.Misc
 	using System.ComponentModel;
 	using System.Windows.Forms;
 
-	using GraphicControls.Controls.I3DVR_Specific.Parent;
+	using GraphicControls.Controls.PELBETRO_Specific.Parent;
 
 	[System.ComponentModel.ToolboxItem(true)]
-	public class ListView : GraphicControls.Controls.I3DVR_Specific.Parent.ParentListView
+	public class ListView : GraphicControls.Controls.PELBETRO_Specific.Parent.ParentListView
 	{
 		private Image symbolImage = null;
 		private bool autosizeLastColumn = false;

@@ -1,4 +1,4 @@
-using GraphicControls.Controls.I3DVR_Specific.Parent;
+using GraphicControls.Controls.PELBETRO_Specific.Parent;
 using GraphicControls.Utils;
 using GraphicControls.Utils.DrawHelper;
 using System;

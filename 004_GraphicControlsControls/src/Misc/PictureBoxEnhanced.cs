@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using GraphicControls.Controls.I3DVR_Specific.Parent;
+using GraphicControls.Controls.PELBETRO_Specific.Parent;
 using System.ComponentModel;
 using System.Drawing;
 

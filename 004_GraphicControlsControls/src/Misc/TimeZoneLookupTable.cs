@@ -134,8 +134,8 @@ namespace GraphicControls.Controls.Misc
             // tz_i receives the local machine's current zone.
             User32.GetTimeZoneInformation(out tz_i);
 
-            GraphicControls.Controls.I3DVR_Specific.Storage.Format_Form.DriveStorage di;
-            di = new GraphicControls.Controls.I3DVR_Specific.Storage.Format_Form.DriveStorage();
+            GraphicControls.Controls.PELBETRO_Specific.Storage.Format_Form.DriveStorage di;
+            di = new GraphicControls.Controls.PELBETRO_Specific.Storage.Format_Form.DriveStorage();
 
             FileStream fs = new FileStream(pathToProfile, FileMode.Open, FileAccess.Read);
 
@@ -163,7 +163,7 @@ namespace GraphicControls.Controls.Misc
             Marshal.Copy(content, 0, buf, size);
             // The bytes are copied into unmanaged memory and marshalled back into the managed
             // struct. The buffer is freed straight after.
-            di = (GraphicControls.Controls.I3DVR_Specific.Storage.Format_Form.DriveStorage)Marshal.PtrToStructure(buf, di.GetType());
+            di = (GraphicControls.Controls.PELBETRO_Specific.Storage.Format_Form.DriveStorage)Marshal.PtrToStructure(buf, di.GetType());
             Marshal.FreeHGlobal(buf);
 
             br.Close();
@@ -188,8 +188,8 @@ namespace GraphicControls.Controls.Misc
         {
             string pathToProfile = pathToRecordProfile + @"\record.cfg";
 
-            GraphicControls.Controls.I3DVR_Specific.Storage.Format_Form.DriveStorage di;
-            di = new GraphicControls.Controls.I3DVR_Specific.Storage.Format_Form.DriveStorage();
+            GraphicControls.Controls.PELBETRO_Specific.Storage.Format_Form.DriveStorage di;
+            di = new GraphicControls.Controls.PELBETRO_Specific.Storage.Format_Form.DriveStorage();
 
             FileStream fs = new FileStream(pathToProfile, FileMode.Open, FileAccess.Read);
 
@@ -199,7 +199,7 @@ namespace GraphicControls.Controls.Misc
             byte[] content = br.ReadBytes(size);
 
             Marshal.Copy(content, 0, buf, size);
-            di = (GraphicControls.Controls.I3DVR_Specific.Storage.Format_Form.DriveStorage)Marshal.PtrToStructure(buf, di.GetType());
+            di = (GraphicControls.Controls.PELBETRO_Specific.Storage.Format_Form.DriveStorage)Marshal.PtrToStructure(buf, di.GetType());
             Marshal.FreeHGlobal(buf);
 
             br.Close();

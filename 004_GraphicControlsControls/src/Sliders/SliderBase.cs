@@ -12,7 +12,7 @@ namespace GraphicControls.Controls.Sliders
     /// This is a base class for graphic sliders.
     /// </summary>
 	[ToolboxItem(false)]
-	public class SliderBase : GraphicControls.Controls.I3DVR_Specific.Parent.ParentControl
+	public class SliderBase : GraphicControls.Controls.PELBETRO_Specific.Parent.ParentControl
 	{
 		/// <summary>
 		/// Holds the tracker image cut into frames by AddStrip. Each frame has the size stored in

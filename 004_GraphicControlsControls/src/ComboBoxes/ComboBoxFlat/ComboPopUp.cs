@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using GraphicControls.Controls.I3DVR_Specific.Parent;
+using GraphicControls.Controls.PELBETRO_Specific.Parent;
 
 namespace GraphicControls.Controls.ComboBoxes.ComboBoxFlat
 {

@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using GraphicControls.Utils;
-using GraphicControls.Controls.I3DVR_Specific.Parent;
+using GraphicControls.Controls.PELBETRO_Specific.Parent;
 
 namespace GraphicControls.Controls.ComboBoxes.ComboCheckedBoxFlat
 {

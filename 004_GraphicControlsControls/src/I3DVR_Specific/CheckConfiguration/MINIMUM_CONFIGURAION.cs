@@ -1,6 +1,6 @@
 using System;
 
-namespace GraphicControls.Controls.I3DVR_Specific.CheckConfiguration
+namespace GraphicControls.Controls.PELBETRO_Specific.CheckConfiguration
 {
     /// <summary>
     /// Holds only constants. Changing a value changes both the checked threshold and, for the TEXT

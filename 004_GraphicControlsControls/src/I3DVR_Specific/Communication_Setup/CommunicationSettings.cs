@@ -1,4 +1,4 @@
-namespace GraphicControls.Controls.I3DVR_Specific.Communication_Setup
+namespace GraphicControls.Controls.PELBETRO_Specific.Communication_Setup
 {
     /// <summary>
     /// Read-only after construction: no member here writes a field outside the constructor, so one

@@ -1,4 +1,4 @@
-namespace GraphicControls.Controls.I3DVR_Specific.Communication_Setup
+namespace GraphicControls.Controls.PELBETRO_Specific.Communication_Setup
 {
     public class EmergencySettings
     {

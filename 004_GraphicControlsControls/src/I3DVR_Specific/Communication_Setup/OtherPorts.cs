@@ -13,9 +13,9 @@ using Resources;
 using GraphicControls.Utils;
 using GraphicControls.Controls.Buttons;
 using GraphicControls.Controls.TextBoxes;
-using GraphicControls.Controls.I3DVR_Specific.Parent;
+using GraphicControls.Controls.PELBETRO_Specific.Parent;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Communication_Setup
+namespace GraphicControls.Controls.PELBETRO_Specific.Communication_Setup
 {
 	/// <summary>
 	/// Dialog for editing six ports. setPorts must run before the OK button is clicked, because the

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Communication_Setup
+namespace GraphicControls.Controls.PELBETRO_Specific.Communication_Setup
 {
     internal class ThreadCommunicationSetupEventArgs : EventArgs
     {   

@@ -13,11 +13,11 @@ using GraphicControls.Controls.TextBoxes;
 using GraphicControls.Controls.Misc;
 using GraphicControls.Controls.Buttons;
 using DotNetMagic.Controls;
-using GraphicControls.Controls.I3DVR_Specific.Globalization_Interface;
-using GraphicControls.Controls.I3DVR_Specific.Parent;
+using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
+using GraphicControls.Controls.PELBETRO_Specific.Parent;
 
 
-namespace GraphicControls.Controls.I3DVR_Specific.Connection_Management
+namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 {
 	/// <summary>
 	/// Summary description for NewSiteForm.

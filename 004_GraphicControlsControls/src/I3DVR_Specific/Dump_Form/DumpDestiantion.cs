@@ -16,10 +16,10 @@ using GraphicControls.Collections;
 using GraphicControls.Controls.Buttons;
 using GraphicControls.Controls.CheckBoxes;
 using GraphicControls.Controls.ComboBoxes;
-using GraphicControls.Controls.I3DVR_Specific;
-using GraphicControls.Controls.I3DVR_Specific.Parent;
-using GraphicControls.Controls.I3DVR_Specific.Globalization_Interface;
-using GraphicControls.Controls.I3DVR_Specific.Main_Panel;
+using GraphicControls.Controls.PELBETRO_Specific;
+using GraphicControls.Controls.PELBETRO_Specific.Parent;
+using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
+using GraphicControls.Controls.PELBETRO_Specific.Main_Panel;
 using GraphicControls.Controls.Misc;
 using GraphicControls.Controls.Misc.ColorSelector;
 using GraphicControls.Controls.Misc.ColorSelector.Collections;
@@ -33,20 +33,20 @@ using GraphicControls.Controls.Toolbars.Collections;
 using GraphicControls.Controls.TreeViews;
 using GraphicControls.Controls.TreeViews.Collections;
 using GraphicControls.Controls.TreeViews.ShellBrowser;
-using GraphicControls.Controls.I3DVR_Specific.Camera_Select;
-using GraphicControls.Controls.I3DVR_Specific.Camera_Select.Collections;
-using GraphicControls.Controls.I3DVR_Specific.Camera_Select.Utils;
+using GraphicControls.Controls.PELBETRO_Specific.Camera_Select;
+using GraphicControls.Controls.PELBETRO_Specific.Camera_Select.Collections;
+using GraphicControls.Controls.PELBETRO_Specific.Camera_Select.Utils;
 using GraphicControls.Controls.Misc.Searcher;
 using GraphicControls.Controls.Misc.Searcher.Collections;
-using GraphicControls.Controls.I3DVR_Specific.Main_Panel.Config_Mode.Collections;
-using GraphicControls.Controls.I3DVR_Specific.Main_Panel.Config_Mode;
-using GraphicControls.Controls.I3DVR_Specific.Main_Panel.Config_Mode.Events;
-using GraphicControls.Controls.I3DVR_Specific.Main_Panel.View_Mode;
-using GraphicControls.Controls.I3DVR_Specific.Main_Panel.View_Mode.Collections;
-using GraphicControls.Controls.I3DVR_Specific.Main_Panel.Search_Mode.Dump_Form;
-using GraphicControls.Controls.I3DVR_Specific.Main_Panel.Search_Mode;
+using GraphicControls.Controls.PELBETRO_Specific.Main_Panel.Config_Mode.Collections;
+using GraphicControls.Controls.PELBETRO_Specific.Main_Panel.Config_Mode;
+using GraphicControls.Controls.PELBETRO_Specific.Main_Panel.Config_Mode.Events;
+using GraphicControls.Controls.PELBETRO_Specific.Main_Panel.View_Mode;
+using GraphicControls.Controls.PELBETRO_Specific.Main_Panel.View_Mode.Collections;
+using GraphicControls.Controls.PELBETRO_Specific.Main_Panel.Search_Mode.Dump_Form;
+using GraphicControls.Controls.PELBETRO_Specific.Main_Panel.Search_Mode;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Dump_Form {
+namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form {
 	[ToolboxItem(false)]
 	internal class DumpExportDestination : ParentUserControl, GlobalizationInterface {
 		/// <summary>

@@ -17,24 +17,24 @@ using System.Management;
 using System.Windows.Forms;
 
 using CPPWrapper;
-using GraphicControls.Controls.I3DVR_Specific.Email.EmailTransmitter_3DVR_Version;
-using GraphicControls.Controls.I3DVR_Specific.Dump.BackupAux_CPPWrapper;
-using GraphicControls.Controls.I3DVR_Specific.Video_Display;
-using GraphicControls.Controls.I3DVR_Specific.Dump.Backup_Session;
-using GraphicControls.Controls.I3DVR_Specific.Dump.Backup_Session.Session_DB_Helper;
-using GraphicControls.Controls.I3DVR_Specific.EMail_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.Email.EmailTransmitter_3DVR_Version;
+using GraphicControls.Controls.PELBETRO_Specific.Dump.BackupAux_CPPWrapper;
+using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
+using GraphicControls.Controls.PELBETRO_Specific.Dump.Backup_Session;
+using GraphicControls.Controls.PELBETRO_Specific.Dump.Backup_Session.Session_DB_Helper;
+using GraphicControls.Controls.PELBETRO_Specific.EMail_Setup;
 
 using GraphicControls.Controls;
-using GraphicControls.Controls.I3DVR_Specific.Optional_Component;
-using GraphicControls.Controls.I3DVR_Specific.Optional_Component.Apply_Cancel_Bar;
-using GraphicControls.Controls.I3DVR_Specific.Control_Base;
-using GraphicControls.Controls.I3DVR_Specific.Control_Positioner;
-using GraphicControls.Controls.I3DVR_Specific.Dump.Dump_Time_Search;
-using GraphicControls.Controls.I3DVR_Specific.Parent;
-using GraphicControls.Controls.I3DVR_Specific.Dump_Time_Search;
-using GraphicControls.Controls.I3DVR_Specific.Password_Dialog.Backup_Password;
-using GraphicControls.Controls.I3DVR_Specific.Stream_Backup;
-using GraphicControls.Controls.I3DVR_Specific.List_View;
+using GraphicControls.Controls.PELBETRO_Specific.Optional_Component;
+using GraphicControls.Controls.PELBETRO_Specific.Optional_Component.Apply_Cancel_Bar;
+using GraphicControls.Controls.PELBETRO_Specific.Control_Base;
+using GraphicControls.Controls.PELBETRO_Specific.Control_Positioner;
+using GraphicControls.Controls.PELBETRO_Specific.Dump.Dump_Time_Search;
+using GraphicControls.Controls.PELBETRO_Specific.Parent;
+using GraphicControls.Controls.PELBETRO_Specific.Dump_Time_Search;
+using GraphicControls.Controls.PELBETRO_Specific.Password_Dialog.Backup_Password;
+using GraphicControls.Controls.PELBETRO_Specific.Stream_Backup;
+using GraphicControls.Controls.PELBETRO_Specific.List_View;
 
 using GraphicControls.Utils.Hardware.IO;
 
@@ -43,14 +43,14 @@ using Resources;
 using KeyboardControl;
 
 using CSEnvironment;
-using GraphicControls.Controls.I3DVR_Specific.Globalization_Interface;
+using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 using GraphicControls.Utils;
 
 using System.Runtime.Serialization.Formatters.Binary;
 
 #endregion
 
-namespace GraphicControls.Controls.I3DVR_Specific.Dump_Form
+namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 {
     public partial class DumpForm : ParentForm, GlobalizationInterface
     {

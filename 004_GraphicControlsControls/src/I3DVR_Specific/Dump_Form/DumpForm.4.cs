@@ -9,20 +9,20 @@ using System.Runtime.InteropServices;
 using System.IO;
 using GraphicControls;
 using GraphicControls.Controls;
-using GraphicControls.Controls.I3DVR_Specific;
-using GraphicControls.Controls.I3DVR_Specific.Globalization_Interface;
+using GraphicControls.Controls.PELBETRO_Specific;
+using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 using CSEnvironment;
 using CPPWrapper;
 
-using DumpSessionListViewItem = GraphicControls.Controls.I3DVR_Specific.Dump_Form.DumpSessionListViewItem;
-using CheckedListBoxItem = GraphicControls.Controls.I3DVR_Specific.Dump_Form.CheckedListBoxChannel;
-using GraphicControls.Controls.I3DVR_Specific.Dump_Form;
+using DumpSessionListViewItem = GraphicControls.Controls.PELBETRO_Specific.Dump_Form.DumpSessionListViewItem;
+using CheckedListBoxItem = GraphicControls.Controls.PELBETRO_Specific.Dump_Form.CheckedListBoxChannel;
+using GraphicControls.Controls.PELBETRO_Specific.Dump_Form;
 using System.Management;
 using System.Media;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Dump_Form
+namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 {
-	public partial class DumpForm : GraphicControls.Controls.I3DVR_Specific.Parent.ParentForm, GlobalizationInterface
+	public partial class DumpForm : GraphicControls.Controls.PELBETRO_Specific.Parent.ParentForm, GlobalizationInterface
 	{
 		internal static GraphicControls.Controls.Misc.TimeZoneExtended timeZone = new GraphicControls.Controls.Misc.TimeZoneExtended();
 
@@ -904,7 +904,7 @@ namespace GraphicControls.Controls.I3DVR_Specific.Dump_Form
         private delegate void DumpFormStartPanicBackupDelegate();
 
         public delegate void ShowDumpFormDialogDelegate(object sender, 
-                GraphicControls.Controls.I3DVR_Specific.Dump_Form.DumpFormShowMessageBoxEventArgs e);
+                GraphicControls.Controls.PELBETRO_Specific.Dump_Form.DumpFormShowMessageBoxEventArgs e);
 
         // Add delegate for showing message box after cancel a session
         public delegate void ThreadDumpBackupHelp();

@@ -1,4 +1,4 @@
-namespace GraphicControls.Controls.I3DVR_Specific.Dump_Form
+namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 {
 	using System;
 	using System.Drawing;
@@ -18,14 +18,14 @@ namespace GraphicControls.Controls.I3DVR_Specific.Dump_Form
 	using System.Windows.Forms;
 	using GraphicControls.Utils;
 	using I3Library.I3ProducerConsumer;
-	using GraphicControls.Controls.I3DVR_Specific.Misc_LED;
-	using GraphicControls.Controls.I3DVR_Specific.EMail_Setup.EMailSetup;
-	using GraphicControls.Controls.I3DVR_Specific.Video_Display;
-	using GraphicControls.Controls.I3DVR_Specific.Parent;
-	using GraphicControls.Controls.I3DVR_Specific.Time_Translator;
+	using GraphicControls.Controls.PELBETRO_Specific.Misc_LED;
+	using GraphicControls.Controls.PELBETRO_Specific.EMail_Setup.EMailSetup;
+	using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
+	using GraphicControls.Controls.PELBETRO_Specific.Parent;
+	using GraphicControls.Controls.PELBETRO_Specific.Time_Translator;
 	using GraphicControls.Controls.Misc.ListViewExtendedEditor;
-	using GraphicControls.Controls.I3DVR_Specific.Media_Inspector;
-	using GraphicControls.Controls.I3DVR_Specific.Search_Dialog;
+	using GraphicControls.Controls.PELBETRO_Specific.Media_Inspector;
+	using GraphicControls.Controls.PELBETRO_Specific.Search_Dialog;
 
 	///<summary>
 	///This forms calls the DumpForm form  in 3DVR application.  In that form a user can  dump media from the DVR using  Date/Incident; 

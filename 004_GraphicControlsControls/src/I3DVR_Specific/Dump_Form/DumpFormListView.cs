@@ -3,11 +3,11 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
-using GraphicControls.Controls.I3DVR_Specific.GlobalConf;
-using GraphicControls.Controls.I3DVR_Specific.Parent;
+using GraphicControls.Controls.PELBETRO_Specific.GlobalConf;
+using GraphicControls.Controls.PELBETRO_Specific.Parent;
 using System.ComponentModel;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Dump_Form
+namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 {    
     /// <summary>
     /// List view that routes selection changes from mouse and keys to CheckBeforeChangesDelegate,
@@ -15,7 +15,7 @@ namespace GraphicControls.Controls.I3DVR_Specific.Dump_Form
     /// handling.
     /// </summary>
     [ToolboxItem(true)]
-    public class DumpFormListView : I3DVR_Specific.Parent.ParentListView
+    public class DumpFormListView : PELBETRO_Specific.Parent.ParentListView
 	{
 		private const int WM_KEYDOWN = 0x0100;
 		private const int WM_LBUTTONDOWN = 0x0201;

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using CSEnvironment;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Dump_Form 
+namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form 
 {
 	public class DumpSessionListViewItem : ListViewItem
 	{

@@ -7,7 +7,7 @@ using CSEnvironment;
 using CPPWrapper;
 using Resources;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Dump_Form {
+namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form {
 	#region Enums
 
 	/// <summary>
@@ -127,7 +127,7 @@ namespace GraphicControls.Controls.I3DVR_Specific.Dump_Form {
 
 	#region Event delegates
 
-	public delegate void SetEmailSettingDelegate( object sender, Controls.I3DVR_Specific.EMail_Setup.EMailSetup.SendValueParams e );
+	public delegate void SetEmailSettingDelegate( object sender, Controls.PELBETRO_Specific.EMail_Setup.EMailSetup.SendValueParams e );
 
 	public delegate void DumpTimeSearchChangedEventHandler( object Sender, DumpTimeSearchChangedEventArgs e );
 

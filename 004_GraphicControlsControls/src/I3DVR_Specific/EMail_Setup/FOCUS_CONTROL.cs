@@ -3,7 +3,7 @@ using System.Resources;
 
 using CSEnvironment;
 
-namespace GraphicControls.Controls.I3DVR_Specific.EMail_Setup {
+namespace GraphicControls.Controls.PELBETRO_Specific.EMail_Setup {
 	#region Enums
 
 	/// <summary>

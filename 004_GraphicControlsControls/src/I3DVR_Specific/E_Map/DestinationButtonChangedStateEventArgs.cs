@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using GraphicControls.Globals;
 
-namespace GraphicControls.Controls.I3DVR_Specific.E_Map
+namespace GraphicControls.Controls.PELBETRO_Specific.E_Map
 {
     /// <summary>
     /// Event data for a destination button's state change. Values are fixed at construction and

@@ -5,19 +5,19 @@ using System.Windows.Forms;
 
 using GraphicControls.Controls;
 using GraphicControls.Controls.Buttons;
-using GraphicControls.Controls.I3DVR_Specific.E_Map;
-using GraphicControls.Controls.I3DVR_Specific.GlobalConf;
-using GraphicControls.Controls.I3DVR_Specific.GlobalConf.Services;
-using GraphicControls.Controls.I3DVR_Specific.Parent;
+using GraphicControls.Controls.PELBETRO_Specific.E_Map;
+using GraphicControls.Controls.PELBETRO_Specific.GlobalConf;
+using GraphicControls.Controls.PELBETRO_Specific.GlobalConf.Services;
+using GraphicControls.Controls.PELBETRO_Specific.Parent;
 
 using GraphicControls.Controls.EMap;
 using GraphicControls.Controls.System.ComponentModel;
 using GraphicControls.Logger;
-using GraphicControls.Controls.I3DVR_Specific.Dump_Form;
-using GraphicControls.Controls.I3DVR_Specific.E_Map.Source.Services;
+using GraphicControls.Controls.PELBETRO_Specific.Dump_Form;
+using GraphicControls.Controls.PELBETRO_Specific.E_Map.Source.Services;
 using GraphicControls.Win32;
 
-namespace GraphicControls.Controls.I3DVR_Specific.E_Map
+namespace GraphicControls.Controls.PELBETRO_Specific.E_Map
 {
     /// <summary>
     /// Borderless, see-through window that carries the item image during a drag. It follows the

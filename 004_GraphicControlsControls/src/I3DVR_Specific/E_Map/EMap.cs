@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Collections;
 using System.Windows.Forms;
 
-namespace GraphicControls.Controls.I3DVR_Specific.E_Map
+namespace GraphicControls.Controls.PELBETRO_Specific.E_Map
 {
 	/// <summary>
 	/// Represents an E-Map (Electronic map).

@@ -7,10 +7,10 @@ using System.Collections;
 using System.Runtime.CompilerServices;
 using GraphicControls.Utils;
 using GraphicControls.Controls.TabControls;
-using GraphicControls.Controls.I3DVR_Specific.Globalization_Interface;
-using GraphicControls.Controls.I3DVR_Specific.Parent;
+using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
+using GraphicControls.Controls.PELBETRO_Specific.Parent;
 
-namespace GraphicControls.Controls.I3DVR_Specific.E_Map
+namespace GraphicControls.Controls.PELBETRO_Specific.E_Map
 {
 	/// <summary>
 	/// A class for emap control view & edit modes.

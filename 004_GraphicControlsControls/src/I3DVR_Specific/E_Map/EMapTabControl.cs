@@ -11,7 +11,7 @@ using CSEnvironment;
 using Misc;
 #endregion
 
-namespace GraphicControls.Controls.I3DVR_Specific.E_Map
+namespace GraphicControls.Controls.PELBETRO_Specific.E_Map
 {
 	/// <summary>
 	/// Summary description for EMapTabControl.

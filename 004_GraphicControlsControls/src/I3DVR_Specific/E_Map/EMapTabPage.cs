@@ -23,7 +23,7 @@ using MiscGlobal;
 using UI;
 #endregion
 
-namespace GraphicControls.Controls.I3DVR_Specific.E_Map
+namespace GraphicControls.Controls.PELBETRO_Specific.E_Map
 {
 	/// <summary>
 	/// Summary description for EMapTabPage.

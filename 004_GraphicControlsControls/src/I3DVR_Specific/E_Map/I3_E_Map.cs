@@ -4,7 +4,7 @@ using CSEnvironment;
 using CPPWrapper;
 using Resources;
 
-namespace GraphicControls.Controls.I3DVR_Specific.E_Map {
+namespace GraphicControls.Controls.PELBETRO_Specific.E_Map {
 	#region Enums
 
 	/// <summary>

@@ -4,23 +4,23 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using GraphicControls.Controls;
-using GraphicControls.Controls.I3DVR_Specific;
-using GraphicControls.Controls.I3DVR_Specific.GlobalConf;
-using GraphicControls.Controls.I3DVR_Specific.Parent;
+using GraphicControls.Controls.PELBETRO_Specific;
+using GraphicControls.Controls.PELBETRO_Specific.GlobalConf;
+using GraphicControls.Controls.PELBETRO_Specific.Parent;
 using GraphicControls.Controls.Buttons;
 
 using GraphicControls.Controls.EMap;
-using GraphicControls.Controls.I3DVR_Specific.I3D_Form_Library;
-using GraphicControls.Controls.I3DVR_Specific.E_Map;
+using GraphicControls.Controls.PELBETRO_Specific.I3D_Form_Library;
+using GraphicControls.Controls.PELBETRO_Specific.E_Map;
 
 using GraphicControls.Win32;
 
 using GraphicControls.Controls.System.Reflection;
 
 using GraphicControls.Logger;
-using GraphicControls.Controls.I3DVR_Specific.GlobalConf.Services;
+using GraphicControls.Controls.PELBETRO_Specific.GlobalConf.Services;
 
-namespace GraphicControls.Controls.I3DVR_Specific.E_Map {
+namespace GraphicControls.Controls.PELBETRO_Specific.E_Map {
 	/// <summary>
 	/// Class that allows instatiations of buttons (icons)
 	/// on the related EMapTabPage.
@@ -39,7 +39,7 @@ namespace GraphicControls.Controls.I3DVR_Specific.E_Map {
 		/// the TabPage on the DestinationConfiguration, on which the ItemDestinationButton
 		/// is shown.
 		/// </summary>
-		internal event GraphicControls.Controls.I3DVR_Specific.E_Map.DestinationButtonChangedStateEventHandler OnDestinationButtonChangedState;
+		internal event GraphicControls.Controls.PELBETRO_Specific.E_Map.DestinationButtonChangedStateEventHandler OnDestinationButtonChangedState;
 		#endregion
 		
 		

@@ -3,10 +3,10 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using GraphicControls.Controls.Buttons;
-using GraphicControls.Controls.I3DVR_Specific.Player;
+using GraphicControls.Controls.PELBETRO_Specific.Player;
 using GraphicControls.Utils;
 
-namespace GraphicControls.Controls.I3DVR_Specific.E_Map
+namespace GraphicControls.Controls.PELBETRO_Specific.E_Map
 {
     #region ItemSourceButton Implementation
     /// <summary>

@@ -6,8 +6,8 @@ using System.Windows.Forms;
 using System.Globalization;
 using System.Reflection;
 
-using GraphicControls.Controls.I3DVR_Specific.Parent;
-using GraphicControls.Controls.I3DVR_Specific.Globalization_Interface;
+using GraphicControls.Controls.PELBETRO_Specific.Parent;
+using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 
 using GraphicControls.Controls.Buttons;
 using GraphicControls.Utils.Drawing;
@@ -15,7 +15,7 @@ using Resources;
 
 using GraphicControls.Utils;
 
-namespace GraphicControls.Controls.I3DVR_Specific.E_Map
+namespace GraphicControls.Controls.PELBETRO_Specific.E_Map
 {
     /// <summary>
     /// Side panel holding one source button per channel (64), sensor (32) and control (32);

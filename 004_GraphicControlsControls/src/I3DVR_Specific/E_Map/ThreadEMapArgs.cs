@@ -3,7 +3,7 @@ using System.Collections;
 
 using GraphicControls.Controls.Misc;
 
-namespace GraphicControls.Controls.I3DVR_Specific.E_Map
+namespace GraphicControls.Controls.PELBETRO_Specific.E_Map
 {
     internal class ThreadEMapEventArgs : EventArgs
     {

@@ -2,7 +2,7 @@ using System.Windows.Forms;
 using System.Globalization;
 using SystemResourceManager = Resources.SystemResourceManager;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Globalization_Interface {
+namespace GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface {
 	/// <summary>
 	/// Implemented by forms that can switch language while running. Set CurrentUICulture first,
 	/// then call ApplyCurrentUICulture to relabel the form.

@@ -1,4 +1,4 @@
-namespace GraphicControls.Controls.I3DVR_Specific.Hardware_Setup {
+namespace GraphicControls.Controls.PELBETRO_Specific.Hardware_Setup {
 	using System.Windows.Forms;
 
 	using Resources;

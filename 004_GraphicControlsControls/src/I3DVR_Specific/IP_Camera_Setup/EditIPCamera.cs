@@ -13,14 +13,14 @@ using GraphicControls.Controls.TextBoxes;
 using GraphicControls.Controls.ComboBoxes;
 using GraphicControls.Controls.ComboBoxes.ComboBoxFlat;
 using GraphicControls.Controls.ComboBoxes.ComboCheckedBoxFlat;
-using GraphicControls.Controls.I3DVR_Specific.Parent;
-using GraphicControls.Controls.I3DVR_Specific.Globalization_Interface;
+using GraphicControls.Controls.PELBETRO_Specific.Parent;
+using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 
 using CPPWrapper;
 using CSEnvironment;
 using Resources;
 
-namespace GraphicControls.Controls.I3DVR_Specific.IP_Camera_Setup
+namespace GraphicControls.Controls.PELBETRO_Specific.IP_Camera_Setup
 {
 	///////////////////////////////////////////////////////////////////////////////
 	// Class information for EditIPCamera

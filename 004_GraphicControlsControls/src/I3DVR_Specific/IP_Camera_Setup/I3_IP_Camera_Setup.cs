@@ -1,6 +1,6 @@
 using CSEnvironment;
 
-namespace GraphicControls.Controls.I3DVR_Specific.IP_Camera_Setup {
+namespace GraphicControls.Controls.PELBETRO_Specific.IP_Camera_Setup {
 	#region Enums
 
 	/// <summary>

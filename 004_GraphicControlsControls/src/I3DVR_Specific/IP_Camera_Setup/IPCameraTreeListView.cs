@@ -7,7 +7,7 @@ using CPPWrapper;
 using GraphicControls.Controls.Tree_n_List_Views;
 using GraphicControls.Business_Layers.IP_Cameras;
 
-namespace GraphicControls.Controls.I3DVR_Specific.IP_Camera_Setup
+namespace GraphicControls.Controls.PELBETRO_Specific.IP_Camera_Setup
 {
     #region IPCameraTreeListView
     /// <summary>

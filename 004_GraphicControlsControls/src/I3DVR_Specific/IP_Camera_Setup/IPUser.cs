@@ -1,13 +1,13 @@
 using System;
 using System.Windows.Forms;
 
-namespace GraphicControls.Controls.I3DVR_Specific.IP_Camera_Setup
+namespace GraphicControls.Controls.PELBETRO_Specific.IP_Camera_Setup
 {
 	/// <summary>
 	/// Summary description for IPUser.
 	///  Used to get IP User and Password
 	/// </summary>
-	public class IPUser : GraphicControls.Controls.I3DVR_Specific.Parent.ParentForm, GraphicControls.Controls.I3DVR_Specific.Globalization_Interface.GlobalizationInterface
+	public class IPUser : GraphicControls.Controls.PELBETRO_Specific.Parent.ParentForm, GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface.GlobalizationInterface
 	{
 		/// <summary>
 		/// Only ADD changes the layout. COUNT is the number of modes and is not used as a mode.
@@ -66,7 +66,7 @@ namespace GraphicControls.Controls.I3DVR_Specific.IP_Camera_Setup
 		{
 			InitializeComponent();
 			// Only this constructor replaces the designer icon.
-			this.Icon = GraphicControls.Utils.ResourceHelper.LoadIcon( Resources.ResourcesInterface.Assembly , GraphicControls.Controls.I3DVR_Specific.Main_Form.MainForm.strAppIconsInResource );
+			this.Icon = GraphicControls.Utils.ResourceHelper.LoadIcon( Resources.ResourcesInterface.Assembly , GraphicControls.Controls.PELBETRO_Specific.Main_Form.MainForm.strAppIconsInResource );
 		}
 		public IPUser( string camType )
 		{

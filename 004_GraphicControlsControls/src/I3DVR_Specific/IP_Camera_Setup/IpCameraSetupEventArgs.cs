@@ -2,7 +2,7 @@ using System;
 using CPPWrapper;
 using GraphicControls.Business_Layers.IP_Cameras;
 
-namespace GraphicControls.Controls.I3DVR_Specific.IP_Camera_Setup
+namespace GraphicControls.Controls.PELBETRO_Specific.IP_Camera_Setup
 {
     #region IpMessageEventArgs
     /// <summary>

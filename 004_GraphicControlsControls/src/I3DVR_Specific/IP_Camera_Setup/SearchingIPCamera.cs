@@ -6,8 +6,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Globalization;
 
-using GraphicControls.Controls.I3DVR_Specific.Globalization_Interface;
-using GraphicControls.Controls.I3DVR_Specific.Parent;
+using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
+using GraphicControls.Controls.PELBETRO_Specific.Parent;
 
 using Buttons = GraphicControls.Controls.Buttons;
 using ComboBoxFlat = GraphicControls.Controls.ComboBoxes.ComboBoxFlat;
@@ -29,7 +29,7 @@ using Resources;
 
 #endregion Using Directives
 
-namespace GraphicControls.Controls.I3DVR_Specific.IP_Camera_Setup
+namespace GraphicControls.Controls.PELBETRO_Specific.IP_Camera_Setup
 {
     /// <summary>
     /// Modal dialog that searches the local network for cameras of one model and adds the chosen

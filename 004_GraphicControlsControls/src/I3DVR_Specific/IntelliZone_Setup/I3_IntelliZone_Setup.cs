@@ -1,4 +1,4 @@
-namespace GraphicControls.Controls.I3DVR_Specific.IntelliZone_Setup {
+namespace GraphicControls.Controls.PELBETRO_Specific.IntelliZone_Setup {
 	using System.Collections;
 	using System.Windows.Forms;
 	using CSEnvironment;

@@ -4,16 +4,16 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Reflection;
 using System.Globalization;
-using GraphicControls.Controls.I3DVR_Specific.Parent;
+using GraphicControls.Controls.PELBETRO_Specific.Parent;
 using GraphicControls.Controls.ComboBoxes.ComboCheckedBoxFlat;
 using GraphicControls.Controls.ComboBoxes.ComboBoxFlat;
-using GraphicControls.Controls.I3DVR_Specific.Globalization_Interface;
+using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 using GCUtils = GraphicControls.Utils;
 using CPPWrapper;
 using CSEnvironment;
 using Resources;
 
-namespace GraphicControls.Controls.I3DVR_Specific.IntelliZone_Setup
+namespace GraphicControls.Controls.PELBETRO_Specific.IntelliZone_Setup
 {
 	/// <summary>
 	/// This dialog edits motion tracking settings for up to 64 channels, one channel page at a
@@ -59,7 +59,7 @@ namespace GraphicControls.Controls.I3DVR_Specific.IntelliZone_Setup
 		private System.Windows.Forms.Label labelColon2;
 		private GraphicControls.Controls.ComboBoxes.ComboBoxFlat.ComboBox comboBoxEndMinute;
 		private System.Windows.Forms.CheckBox checkBoxDisablePtzMode;
-		public GraphicControls.Controls.I3DVR_Specific.Video_Display.DisplayPreview displayPreview;
+		public GraphicControls.Controls.PELBETRO_Specific.Video_Display.DisplayPreview displayPreview;
 		private System.Windows.Forms.GroupBox groupBoxEnableCamera;
 		private GraphicControls.Controls.Buttons.Button buttonTiltMinimum;
 		private GraphicControls.Controls.Buttons.Button buttonPanRight;
@@ -167,32 +167,32 @@ namespace GraphicControls.Controls.I3DVR_Specific.IntelliZone_Setup
 
 			groupBoxEnableCamera.Controls.Add(comboBoxEnableCameraList);
 
-			for (int i=0; i<GraphicControls.Controls.I3DVR_Specific.IntelliZone_Setup.MotionTrackingSetting.hours.Length; i++)
+			for (int i=0; i<GraphicControls.Controls.PELBETRO_Specific.IntelliZone_Setup.MotionTrackingSetting.hours.Length; i++)
 			{
 				// The second argument is the item's index. The settings store that index
 				// (SelectedIndex), not the displayed text.
-				comboBoxEndHour.Items.Add(GraphicControls.Controls.I3DVR_Specific.IntelliZone_Setup.MotionTrackingSetting.hours[i], i);
-				comboBoxStartHour.Items.Add(GraphicControls.Controls.I3DVR_Specific.IntelliZone_Setup.MotionTrackingSetting.hours[i], i);
+				comboBoxEndHour.Items.Add(GraphicControls.Controls.PELBETRO_Specific.IntelliZone_Setup.MotionTrackingSetting.hours[i], i);
+				comboBoxStartHour.Items.Add(GraphicControls.Controls.PELBETRO_Specific.IntelliZone_Setup.MotionTrackingSetting.hours[i], i);
 			}
-			for (int i=0; i<GraphicControls.Controls.I3DVR_Specific.IntelliZone_Setup.MotionTrackingSetting.minutes.Length; i++)
+			for (int i=0; i<GraphicControls.Controls.PELBETRO_Specific.IntelliZone_Setup.MotionTrackingSetting.minutes.Length; i++)
 			{
-				comboBoxEndMinute.Items.Add(GraphicControls.Controls.I3DVR_Specific.IntelliZone_Setup.MotionTrackingSetting.minutes[i], i);
-				comboBoxStartMinute.Items.Add(GraphicControls.Controls.I3DVR_Specific.IntelliZone_Setup.MotionTrackingSetting.minutes[i], i);
+				comboBoxEndMinute.Items.Add(GraphicControls.Controls.PELBETRO_Specific.IntelliZone_Setup.MotionTrackingSetting.minutes[i], i);
+				comboBoxStartMinute.Items.Add(GraphicControls.Controls.PELBETRO_Specific.IntelliZone_Setup.MotionTrackingSetting.minutes[i], i);
 			}
-			for (int i=0; i<GraphicControls.Controls.I3DVR_Specific.IntelliZone_Setup.MotionTrackingSetting.startPosition.Length; i++)
+			for (int i=0; i<GraphicControls.Controls.PELBETRO_Specific.IntelliZone_Setup.MotionTrackingSetting.startPosition.Length; i++)
 			{
-				comboBoxPanStartPosition.Items.Add(GraphicControls.Controls.I3DVR_Specific.IntelliZone_Setup.MotionTrackingSetting.startPosition[i], i);
-				comboBoxTiltStartPosition.Items.Add(GraphicControls.Controls.I3DVR_Specific.IntelliZone_Setup.MotionTrackingSetting.startPosition[i], i);
-				comboBoxTiltMinimum.Items.Add(GraphicControls.Controls.I3DVR_Specific.IntelliZone_Setup.MotionTrackingSetting.startPosition[i], i);
+				comboBoxPanStartPosition.Items.Add(GraphicControls.Controls.PELBETRO_Specific.IntelliZone_Setup.MotionTrackingSetting.startPosition[i], i);
+				comboBoxTiltStartPosition.Items.Add(GraphicControls.Controls.PELBETRO_Specific.IntelliZone_Setup.MotionTrackingSetting.startPosition[i], i);
+				comboBoxTiltMinimum.Items.Add(GraphicControls.Controls.PELBETRO_Specific.IntelliZone_Setup.MotionTrackingSetting.startPosition[i], i);
 			}
-			for (int i=0; i<GraphicControls.Controls.I3DVR_Specific.IntelliZone_Setup.MotionTrackingSetting.range.Length; i++)
+			for (int i=0; i<GraphicControls.Controls.PELBETRO_Specific.IntelliZone_Setup.MotionTrackingSetting.range.Length; i++)
 			{
-				comboBoxPanLeft.Items.Add(GraphicControls.Controls.I3DVR_Specific.IntelliZone_Setup.MotionTrackingSetting.range[i], i);
-				comboBoxPanRight.Items.Add(GraphicControls.Controls.I3DVR_Specific.IntelliZone_Setup.MotionTrackingSetting.range[i], i);
+				comboBoxPanLeft.Items.Add(GraphicControls.Controls.PELBETRO_Specific.IntelliZone_Setup.MotionTrackingSetting.range[i], i);
+				comboBoxPanRight.Items.Add(GraphicControls.Controls.PELBETRO_Specific.IntelliZone_Setup.MotionTrackingSetting.range[i], i);
 			}
-			for (int i=0; i<GraphicControls.Controls.I3DVR_Specific.IntelliZone_Setup.MotionTrackingSetting.returnAfter.Length; i++)
+			for (int i=0; i<GraphicControls.Controls.PELBETRO_Specific.IntelliZone_Setup.MotionTrackingSetting.returnAfter.Length; i++)
 			{
-				comboBoxReturnStartPosition.Items.Add(GraphicControls.Controls.I3DVR_Specific.IntelliZone_Setup.MotionTrackingSetting.returnAfter[i], i);
+				comboBoxReturnStartPosition.Items.Add(GraphicControls.Controls.PELBETRO_Specific.IntelliZone_Setup.MotionTrackingSetting.returnAfter[i], i);
 			}
 
 			displayPreview.ActiveChannel = 0;
@@ -262,7 +262,7 @@ namespace GraphicControls.Controls.I3DVR_Specific.IntelliZone_Setup
 			this.checkBoxAll = new System.Windows.Forms.CheckBox();
 			this.checkBoxDisablePtzMode = new System.Windows.Forms.CheckBox();
 			this.panelPreview = new System.Windows.Forms.Panel();
-			this.displayPreview = new GraphicControls.Controls.I3DVR_Specific.Video_Display.DisplayPreview();
+			this.displayPreview = new GraphicControls.Controls.PELBETRO_Specific.Video_Display.DisplayPreview();
 			this.groupBoxEnableCamera = new System.Windows.Forms.GroupBox();
 			this.comboBoxTest = new GraphicControls.Controls.ComboBoxes.ComboBoxFlat.ComboBox();
 			this.labelEnableChannel = new System.Windows.Forms.Label();

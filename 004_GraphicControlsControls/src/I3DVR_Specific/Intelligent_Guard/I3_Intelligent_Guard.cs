@@ -1,4 +1,4 @@
-namespace GraphicControls.Controls.I3DVR_Specific.Intelligent_Guard {
+namespace GraphicControls.Controls.PELBETRO_Specific.Intelligent_Guard {
 	using System.Collections;
 	using System.Windows.Forms;
 	using CSEnvironment;

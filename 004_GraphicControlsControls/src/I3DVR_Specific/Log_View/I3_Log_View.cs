@@ -1,4 +1,4 @@
-namespace GraphicControls.Controls.I3DVR_Specific.Log_View {
+namespace GraphicControls.Controls.PELBETRO_Specific.Log_View {
 	using System.Windows.Forms;
 
 	using Resources;

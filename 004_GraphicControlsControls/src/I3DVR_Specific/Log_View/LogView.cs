@@ -3,11 +3,11 @@ using System;
 using System.Windows.Forms;
 using System.Resources;
 using CSEnvironment;
-using GraphicControls.Controls.I3DVR_Specific.Parent;
+using GraphicControls.Controls.PELBETRO_Specific.Parent;
 using GraphicControls.Utils;
 #endregion
 
-namespace GraphicControls.Controls.I3DVR_Specific.Log_View
+namespace GraphicControls.Controls.PELBETRO_Specific.Log_View
 {
     #region ThreadLogViewEventArgs
     /// <summary>
@@ -203,7 +203,7 @@ namespace GraphicControls.Controls.I3DVR_Specific.Log_View
                 // Converts the local time to UTC through LogView.timeZone and counts seconds from
                 // UTC_START_DATE. A time 90 seconds after that start gives 90.0, and an earlier
                 // time gives a negative value.
-                TimeSpan s = GraphicControls.Controls.I3DVR_Specific.Log_View.LogView.timeZone.ToUniversalTime(time).Subtract(ENV_CONSTS.UTC_START_DATE);
+                TimeSpan s = GraphicControls.Controls.PELBETRO_Specific.Log_View.LogView.timeZone.ToUniversalTime(time).Subtract(ENV_CONSTS.UTC_START_DATE);
                 return s.TotalSeconds; 
             }
         }

@@ -3,14 +3,14 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Reflection;
-using GraphicControls.Controls.I3DVR_Specific.Parent;
-using GraphicControls.Controls.I3DVR_Specific.Globalization_Interface;
+using GraphicControls.Controls.PELBETRO_Specific.Parent;
+using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 using System.Globalization;
 using GraphicControls.Utils;
 using GraphicControls.Controls.TextBoxes;
 
 
-namespace GraphicControls.Controls.I3DVR_Specific.Login_Form
+namespace GraphicControls.Controls.PELBETRO_Specific.Login_Form
 {
 	/// <summary>
 	/// Summary description for ActiveUserPasswordForm.
@@ -295,7 +295,7 @@ namespace GraphicControls.Controls.I3DVR_Specific.Login_Form
 
 		private void InitializeComponent()
 		{
-            System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(GraphicControls.Controls.I3DVR_Specific.Login_Form.ActiveUserPasswordForm));
+            System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(GraphicControls.Controls.PELBETRO_Specific.Login_Form.ActiveUserPasswordForm));
             this.labelUserName = new System.Windows.Forms.Label();
             this.buttonOk = new GraphicControls.Controls.Buttons.Button();
             this.buttonCancel = new GraphicControls.Controls.Buttons.Button();

@@ -1,4 +1,4 @@
-namespace GraphicControls.Controls.I3DVR_Specific.Login_Form {
+namespace GraphicControls.Controls.PELBETRO_Specific.Login_Form {
 	using System.Windows.Forms;
 
 	using CSEnvironment;

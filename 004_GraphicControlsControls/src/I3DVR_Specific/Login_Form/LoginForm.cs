@@ -10,11 +10,11 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using Resources;
 using GraphicControls.Controls.Buttons;
-using GraphicControls.Controls.I3DVR_Specific.Parent;
-using GraphicControls.Controls.I3DVR_Specific.Globalization_Interface;
+using GraphicControls.Controls.PELBETRO_Specific.Parent;
+using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 using GraphicControls.Utils;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Login_Form
+namespace GraphicControls.Controls.PELBETRO_Specific.Login_Form
 {
 	/// <summary>
 	/// Summary description for LoginForm.

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Login_Form
+namespace GraphicControls.Controls.PELBETRO_Specific.Login_Form
 {
     /// <summary>
     /// Event data passed when a login-dialog action is requested from another thread. Action and

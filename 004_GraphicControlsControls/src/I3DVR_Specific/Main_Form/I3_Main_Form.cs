@@ -1,4 +1,4 @@
-namespace GraphicControls.Controls.I3DVR_Specific.Main_Form {
+namespace GraphicControls.Controls.PELBETRO_Specific.Main_Form {
 	using System.Windows.Forms;
 	using System.Security.Cryptography;
 	using CSEnvironment;

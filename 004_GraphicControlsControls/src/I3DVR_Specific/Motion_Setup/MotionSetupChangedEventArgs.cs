@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using GraphicControls.InitObjects;
 using GraphicControls.Themes;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Motion_Setup
+namespace GraphicControls.Controls.PELBETRO_Specific.Motion_Setup
 {
     /// <summary>
     /// Event data raised to listeners to report which motion setup action took place; it carries no

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using GraphicControls.InitObjects;
 using GraphicControls.Themes;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Motion_Setup
+namespace GraphicControls.Controls.PELBETRO_Specific.Motion_Setup
 {
     internal class ThreadMotionSetupEventArgs : EventArgs
     {

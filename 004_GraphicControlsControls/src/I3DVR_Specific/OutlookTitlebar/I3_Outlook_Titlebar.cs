@@ -1,4 +1,4 @@
-namespace GraphicControls.Controls.I3DVR_Specific.OutlookTitlebar {
+namespace GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar {
 	using System.Windows.Forms;
 	
 	using CSEnvironment;

@@ -10,8 +10,8 @@ using System.Resources;
 
 using GraphicControls.Utils;
 using GraphicControls.Controls.Misc;
-using GraphicControls.Controls.I3DVR_Specific.Utils;
-using GraphicControls.Controls.I3DVR_Specific.UserEditor;
+using GraphicControls.Controls.PELBETRO_Specific.Utils;
+using GraphicControls.Controls.PELBETRO_Specific.UserEditor;
 
 using Crownwood.DotNetMagic.Controls;
 using Crownwood.DotNetMagic.Docking;
@@ -24,7 +24,7 @@ using FolderBrowserDialog = GraphicControls.Controls.Misc.FolderBrowserDialog;
 #endregion // NameSpaces
 
 
-namespace GraphicControls.Controls.I3DVR_Specific.OutlookTitlebar
+namespace GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar
 {
 	#region OutlookTitlebarArchieve
 

@@ -6,7 +6,7 @@ using System.ComponentModel;
 using Crownwood.DotNetMagic.Controls;
 using Crownwood.DotNetMagic.Common;
 
-namespace GraphicControls.Controls.I3DVR_Specific.OutlookTitlebar
+namespace GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar
 {
 	/// <summary>
 	/// Summary description for OutlookTitlebarPEE.
@@ -15,7 +15,7 @@ namespace GraphicControls.Controls.I3DVR_Specific.OutlookTitlebar
 	{
 		private System.ComponentModel.Container components = null;
 
-		private GraphicControls.Controls.I3DVR_Specific.PTZ.PTZ	ptzControl1;
+		private GraphicControls.Controls.PELBETRO_Specific.PTZ.PTZ	ptzControl1;
 		private System.Windows.Forms.Form formMonitors;
 		private System.Windows.Forms.Form formEMap;
 		private OutlookTitlebarPanel parentControl;
@@ -42,7 +42,7 @@ namespace GraphicControls.Controls.I3DVR_Specific.OutlookTitlebar
 			this.Controls.Add(TabControl);
 			
 			this.TabControl.SelectionChanged +=new SelectTabHandler(OnSelectionChanged);
-			this.ptzControl1 = new GraphicControls.Controls.I3DVR_Specific.PTZ.PTZ();
+			this.ptzControl1 = new GraphicControls.Controls.PELBETRO_Specific.PTZ.PTZ();
 			this.formMonitors = new System.Windows.Forms.Form();
 			this.formEMap = new Form();
 
@@ -119,7 +119,7 @@ namespace GraphicControls.Controls.I3DVR_Specific.OutlookTitlebar
 			pageEMap.ToolTip = pageEMap.Title 		= GraphicControls.Utils.ResourceHelper.LoadString(resourceAssembly, stringResourceFileName, "strTabPageEmap", CurrentUICulture);
 		}
 
-		public GraphicControls.Controls.I3DVR_Specific.PTZ.PTZ PTZControl
+		public GraphicControls.Controls.PELBETRO_Specific.PTZ.PTZ PTZControl
 		{
 			get	
 			{

@@ -7,11 +7,11 @@ using System.Windows.Forms;
 using Crownwood.DotNetMagic.Controls;
 using Crownwood.DotNetMagic.Docking;
 using Crownwood.DotNetMagic.Common;
-using GraphicControls.Controls.I3DVR_Specific.Connection_Management;
+using GraphicControls.Controls.PELBETRO_Specific.Connection_Management;
 
 #endregion
 
-namespace GraphicControls.Controls.I3DVR_Specific.OutlookTitlebar
+namespace GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar
 {
 	/// <summary>
 	/// Summary description for OutlookTitlebarTree.
@@ -37,7 +37,7 @@ namespace GraphicControls.Controls.I3DVR_Specific.OutlookTitlebar
 		private Crownwood.DotNetMagic.Controls.TabPage pageCSC;
 		private Crownwood.DotNetMagic.Controls.TabPage pageConnection;
 
-		private GraphicControls.Controls.I3DVR_Specific.Connection_Management.ConnectionManagement connectionManagement;
+		private GraphicControls.Controls.PELBETRO_Specific.Connection_Management.ConnectionManagement connectionManagement;
 
 		public OutlookTitlebarTree( string preText, string text, string postText, Crownwood.DotNetMagic.Controls.ArrowButton arrow, System.EventHandler arrowClick, OutlookTitlebarPanel _parentControl) : base(preText, text, postText, arrow, arrowClick)
 		{
@@ -106,7 +106,7 @@ namespace GraphicControls.Controls.I3DVR_Specific.OutlookTitlebar
 			// Something changed in CSC status
 			cscIndicators1.OnButtonsIndicatorHandler += new GraphicControls.Controls.Misc.CSCOperationChangedEventHandler(cameraStatusBar_OnButtonsIndicator);
 			// Something change in control tree!!!
-			treeForm1.OnTreeControlIndicatorsChangedFREventHandler += new Controls.I3DVR_Specific.OutlookTitlebar.TreeControlIndicatorsChangedFRHandler(this.onControlNodeClick);
+			treeForm1.OnTreeControlIndicatorsChangedFREventHandler += new Controls.PELBETRO_Specific.OutlookTitlebar.TreeControlIndicatorsChangedFRHandler(this.onControlNodeClick);
 			//Form level
 			connectionManagement.CurrentUICulture = new System.Globalization.CultureInfo("");
 		}
@@ -179,7 +179,7 @@ namespace GraphicControls.Controls.I3DVR_Specific.OutlookTitlebar
 			}
 		}
 
-		public GraphicControls.Controls.I3DVR_Specific.Connection_Management.ConnectionManagement ConnectionManagement
+		public GraphicControls.Controls.PELBETRO_Specific.Connection_Management.ConnectionManagement ConnectionManagement
 		{
 			get { return connectionManagement; }
 		}

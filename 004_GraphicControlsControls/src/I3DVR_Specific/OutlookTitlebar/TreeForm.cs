@@ -1,14 +1,14 @@
 using System;
 using System.Windows.Forms;
-using GraphicControls.Controls.I3DVR_Specific.Hardware_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.Hardware_Setup;
 using Crownwood.DotNetMagic.Controls;
 using Crownwood.DotNetMagic.Common;
 using System.Drawing;
 using GraphicControls.Controls.Misc;
-using GraphicControls.Controls.I3DVR_Specific.Teleconferencing;
-using GraphicControls.Controls.I3DVR_Specific.Parent;
+using GraphicControls.Controls.PELBETRO_Specific.Teleconferencing;
+using GraphicControls.Controls.PELBETRO_Specific.Parent;
 using CPPWrapper;
-namespace GraphicControls.Controls.I3DVR_Specific.OutlookTitlebar
+namespace GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar
 {
 	/// <summary>
 	/// Summary description for TreeForm.

@@ -1,4 +1,4 @@
-namespace GraphicControls.Controls.I3DVR_Specific.PAC_Database_Download {
+namespace GraphicControls.Controls.PELBETRO_Specific.PAC_Database_Download {
 	using System.Windows.Forms;
 	using CSEnvironment;
 	using CPPWrapper;

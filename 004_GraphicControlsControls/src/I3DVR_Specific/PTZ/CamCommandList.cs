@@ -5,7 +5,7 @@ using System.Globalization;
 using System.Collections;
 using GraphicControls.Utils;
 
-namespace GraphicControls.Controls.I3DVR_Specific.PTZ
+namespace GraphicControls.Controls.PELBETRO_Specific.PTZ
 {
     // The commands of each camera is defined by MCU
     // The commands of each camera at field may be updated to new one

@@ -1,4 +1,4 @@
-namespace GraphicControls.Controls.I3DVR_Specific.PTZ {
+namespace GraphicControls.Controls.PELBETRO_Specific.PTZ {
 	using System.Windows.Forms;
 	using CSEnvironment;
 	using CPPWrapper;

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Parent
+namespace GraphicControls.Controls.PELBETRO_Specific.Parent
 {
   /// <summary>
   /// The version flags are protected fields with getters only, so only derived classes can set

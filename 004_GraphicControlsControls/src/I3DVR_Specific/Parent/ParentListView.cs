@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Parent
+namespace GraphicControls.Controls.PELBETRO_Specific.Parent
 {
     /// <summary>
     /// ListView that overrides the OnParentChanged method and recreates its

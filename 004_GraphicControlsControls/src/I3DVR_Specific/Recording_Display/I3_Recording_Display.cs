@@ -1,4 +1,4 @@
-namespace GraphicControls.Controls.I3DVR_Specific.Recording_Display {
+namespace GraphicControls.Controls.PELBETRO_Specific.Recording_Display {
 	#region Enums
 
 	/// <summary>

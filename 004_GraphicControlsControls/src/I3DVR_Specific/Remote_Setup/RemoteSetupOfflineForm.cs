@@ -5,12 +5,12 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using CSEnvironment;
 using Resources;
-using GraphicControls.Controls.I3DVR_Specific.Main_Form;
-using GraphicControls.Controls.I3DVR_Specific.Globalization_Interface;
-using GraphicControls.Controls.I3DVR_Specific.Parent;
+using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
+using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
+using GraphicControls.Controls.PELBETRO_Specific.Parent;
 using GraphicControls.Utils;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Remote_Setup
+namespace GraphicControls.Controls.PELBETRO_Specific.Remote_Setup
 {
 	/// <summary>
 	/// Offline setup of the remote display mode and password start option.

@@ -1,4 +1,4 @@
-namespace GraphicControls.Controls.I3DVR_Specific.Ruler {
+namespace GraphicControls.Controls.PELBETRO_Specific.Ruler {
 	using System.Collections;
 
 	using Resources;

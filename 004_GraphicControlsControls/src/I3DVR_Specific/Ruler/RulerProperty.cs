@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Ruler
+namespace GraphicControls.Controls.PELBETRO_Specific.Ruler
 {
 	#region Event Args.
 

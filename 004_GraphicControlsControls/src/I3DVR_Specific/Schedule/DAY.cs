@@ -1,7 +1,7 @@
-namespace GraphicControls.Controls.I3DVR_Specific.Schedule
+namespace GraphicControls.Controls.PELBETRO_Specific.Schedule
 {
 	using System;
-    using GraphicControls.Controls.I3DVR_Specific.Search.Time_Search;
+    using GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search;
 
     /// <summary>
     /// A row of cellMatrix. Row doubles as the DayOfWeek value, where 0 is Sunday.

@@ -1,8 +1,8 @@
-namespace GraphicControls.Controls.I3DVR_Specific.Schedule
+namespace GraphicControls.Controls.PELBETRO_Specific.Schedule
 {
 	using System;
 	using System.Collections;
-	using GraphicControls.Controls.I3DVR_Specific.Search.Time_Search;
+	using GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search;
 	using GraphicControls.Controls.Misc;
 
 	/// <summary>

@@ -1,4 +1,4 @@
-namespace GraphicControls.Controls.I3DVR_Specific.Schedule {
+namespace GraphicControls.Controls.PELBETRO_Specific.Schedule {
 	using System.Collections;
 	using System.Windows.Forms;
 

@@ -1,6 +1,6 @@
-namespace GraphicControls.Controls.I3DVR_Specific.Schedule
+namespace GraphicControls.Controls.PELBETRO_Specific.Schedule
 {
-    using GraphicControls.Controls.I3DVR_Specific.Search.Time_Search;
+    using GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search;
 
     /// <summary>
     /// The corner cell that stands for the whole NumberOfRows by NumberOfColumns grid.

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Schedule
+namespace GraphicControls.Controls.PELBETRO_Specific.Schedule
 {
     /// <summary>
     /// Event data passed from background schedule work to the setup screen.

@@ -1,4 +1,4 @@
-namespace GraphicControls.Controls.I3DVR_Specific.Schedule_Backup {
+namespace GraphicControls.Controls.PELBETRO_Specific.Schedule_Backup {
 	using System.Windows.Forms;
 	using CSEnvironment;
 	using CPPWrapper;

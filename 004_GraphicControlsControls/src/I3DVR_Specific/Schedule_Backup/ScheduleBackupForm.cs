@@ -1,4 +1,4 @@
-namespace GraphicControls.Controls.I3DVR_Specific.Schedule_Backup
+namespace GraphicControls.Controls.PELBETRO_Specific.Schedule_Backup
 {
     using System;
     using System.Drawing;
@@ -10,11 +10,11 @@ namespace GraphicControls.Controls.I3DVR_Specific.Schedule_Backup
     using GraphicControls.Utils;
     using GraphicControls.Controls.Buttons;
     using GraphicControls.Controls.Misc;
-    using GraphicControls.Controls.I3DVR_Specific.Main_Form;
-    using GraphicControls.Controls.I3DVR_Specific.Dump_Form;
-    using GraphicControls.Controls.I3DVR_Specific.EMail_Setup;
-    using GraphicControls.Controls.I3DVR_Specific.Parent;
-    using GraphicControls.Controls.I3DVR_Specific.Globalization_Interface;
+    using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
+    using GraphicControls.Controls.PELBETRO_Specific.Dump_Form;
+    using GraphicControls.Controls.PELBETRO_Specific.EMail_Setup;
+    using GraphicControls.Controls.PELBETRO_Specific.Parent;
+    using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 
     /// <summary>
     /// Summary description for ScheduleBackupForm.
@@ -71,7 +71,7 @@ namespace GraphicControls.Controls.I3DVR_Specific.Schedule_Backup
         private ThreadScheduleBackupHelp threadScheduleBackupHelp;
         private GraphicControls.Controls.Buttons.Button buttonScheduleBackupHelp;
 
-        private GraphicControls.Controls.I3DVR_Specific.EMail_Setup.EMailSetup.SendValueParams emailParam;
+        private GraphicControls.Controls.PELBETRO_Specific.EMail_Setup.EMailSetup.SendValueParams emailParam;
         /// <summary>
         /// Starts as the invariant culture. Until a different culture is assigned, no localized
         /// images or texts are loaded, and the designer texts stay in place.
@@ -153,7 +153,7 @@ namespace GraphicControls.Controls.I3DVR_Specific.Schedule_Backup
             SetEnabledChannelHandler		= new SetEnabledChannelDelegate(OnSetEnabledChannelHandler);
 
             // Built here so enableEmail can be read before the first SetEmailParam call.
-            emailParam						= new GraphicControls.Controls.I3DVR_Specific.EMail_Setup.EMailSetup.SendValueParams();
+            emailParam						= new GraphicControls.Controls.PELBETRO_Specific.EMail_Setup.EMailSetup.SendValueParams();
             SetEmailSettingHandler			+= new SetEmailSettingDelegate(SetEmailSetting);
             // Placeholders with null entries. ApplyCurrentUICulture replaces these arrays with the
             // loaded texts.
@@ -723,7 +723,7 @@ namespace GraphicControls.Controls.I3DVR_Specific.Schedule_Backup
             }
         }
 
-        public void SetEmailParam(GraphicControls.Controls.I3DVR_Specific.EMail_Setup.EMailSetup.SendValueParams e)
+        public void SetEmailParam(GraphicControls.Controls.PELBETRO_Specific.EMail_Setup.EMailSetup.SendValueParams e)
         {
             if ( this.InvokeRequired )
             {
@@ -731,7 +731,7 @@ namespace GraphicControls.Controls.I3DVR_Specific.Schedule_Backup
                 {
                     // Invoke blocks the calling thread until the UI thread has applied the
                     // setting.
-                    this.Invoke(SetEmailSettingHandler, new Object[] { this, new GraphicControls.Controls.I3DVR_Specific.EMail_Setup.EMailSetup.SendValueParams(e) });
+                    this.Invoke(SetEmailSettingHandler, new Object[] { this, new GraphicControls.Controls.PELBETRO_Specific.EMail_Setup.EMailSetup.SendValueParams(e) });
                 }
             }
             else
@@ -1139,9 +1139,9 @@ namespace GraphicControls.Controls.I3DVR_Specific.Schedule_Backup
             }
         }
 
-        private void SetEmailSetting(object sender, GraphicControls.Controls.I3DVR_Specific.EMail_Setup.EMailSetup.SendValueParams e)
+        private void SetEmailSetting(object sender, GraphicControls.Controls.PELBETRO_Specific.EMail_Setup.EMailSetup.SendValueParams e)
         {
-            this.emailParam = new GraphicControls.Controls.I3DVR_Specific.EMail_Setup.EMailSetup.SendValueParams(e);
+            this.emailParam = new GraphicControls.Controls.PELBETRO_Specific.EMail_Setup.EMailSetup.SendValueParams(e);
 
             String sendTo_EmailAddress = String.Empty;
             // While e-mail is disabled, this stays empty and the matching jobs get an empty

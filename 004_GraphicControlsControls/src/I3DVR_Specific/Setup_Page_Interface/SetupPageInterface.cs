@@ -1,8 +1,8 @@
 using System.Windows.Forms;
 
-using GraphicControls.Controls.I3DVR_Specific.User_Management;
+using GraphicControls.Controls.PELBETRO_Specific.User_Management;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Setup_Page_Interface
+namespace GraphicControls.Controls.PELBETRO_Specific.Setup_Page_Interface
 {
 	internal interface SetupPageInterface
 	{

@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Setup_Page_Interface
+namespace GraphicControls.Controls.PELBETRO_Specific.Setup_Page_Interface
 {
     class SetupPageLastSettings : SetupPageInterface
     {

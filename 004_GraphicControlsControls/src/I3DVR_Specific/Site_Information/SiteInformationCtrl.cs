@@ -9,7 +9,7 @@ using System.Management;
 
 using Crownwood.Magic.Docking;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Site_Information
+namespace GraphicControls.Controls.PELBETRO_Specific.Site_Information
 {
 	// Component for displaying Disk Drives on the machine
 	public class TreeNodeDiskDrive : TreeNode

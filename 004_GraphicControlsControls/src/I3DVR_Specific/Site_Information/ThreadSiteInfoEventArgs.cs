@@ -1,7 +1,7 @@
 using System;
 using System.Globalization;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Site_Information
+namespace GraphicControls.Controls.PELBETRO_Specific.Site_Information
 {
     // ------------------------------------
     public class ThreadSiteInfoEventArgs : EventArgs

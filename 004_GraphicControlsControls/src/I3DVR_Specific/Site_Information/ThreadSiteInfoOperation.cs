@@ -1,7 +1,7 @@
 using CPPWrapper;
-using GraphicControls.Controls.I3DVR_Specific.VisionCount_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.VisionCount_Setup;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Site_Information
+namespace GraphicControls.Controls.PELBETRO_Specific.Site_Information
 {
 	#region Delegates, Enumerations
 	public delegate void ThreadSiteInfoEventDelegate ( object sender, ThreadSiteInfoEventArgs e );

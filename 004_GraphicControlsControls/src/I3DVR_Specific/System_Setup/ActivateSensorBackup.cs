@@ -4,13 +4,13 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Resources;
 using System.Globalization;
-using GraphicControls.Controls.I3DVR_Specific.Parent;
-using GraphicControls.Controls.I3DVR_Specific.Misc;
+using GraphicControls.Controls.PELBETRO_Specific.Parent;
+using GraphicControls.Controls.PELBETRO_Specific.Misc;
 using CPPWrapper;
 using GraphicControls.Utils;
-using GraphicControls.Controls.I3DVR_Specific.Globalization_Interface;
+using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 
-namespace GraphicControls.Controls.I3DVR_Specific.System_Setup
+namespace GraphicControls.Controls.PELBETRO_Specific.System_Setup
 {
 	/// <summary>
 	/// This is the setup dialog that picks the sensors starting a CD backup and the post-activation

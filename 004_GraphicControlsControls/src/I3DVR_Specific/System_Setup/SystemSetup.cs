@@ -9,19 +9,19 @@ using System.Globalization;
 using System.Security;
 
 using GraphicControls.Common;
-using GraphicControls.Controls.I3DVR_Specific.Setup_Page_Interface;
-using GraphicControls.Controls.I3DVR_Specific.Globalization_Interface;
-using GraphicControls.Controls.I3DVR_Specific.User_Management;
-using GraphicControls.Controls.I3DVR_Specific.Login_Management;
-using GraphicControls.Controls.I3DVR_Specific.Login_Management.Management;
-using GraphicControls.Controls.I3DVR_Specific.Main_Panel.Setup_Mode;
-using GraphicControls.Controls.I3DVR_Specific.Multiple_Display;
-using GraphicControls.Controls.I3DVR_Specific.Alarm_Info;
+using GraphicControls.Controls.PELBETRO_Specific.Setup_Page_Interface;
+using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
+using GraphicControls.Controls.PELBETRO_Specific.User_Management;
+using GraphicControls.Controls.PELBETRO_Specific.Login_Management;
+using GraphicControls.Controls.PELBETRO_Specific.Login_Management.Management;
+using GraphicControls.Controls.PELBETRO_Specific.Main_Panel.Setup_Mode;
+using GraphicControls.Controls.PELBETRO_Specific.Multiple_Display;
+using GraphicControls.Controls.PELBETRO_Specific.Alarm_Info;
 using DDWrapper;
 using CSEnvironment;
 using GCHotkey;
 using GraphicControls.CompareReport;
-using GraphicControls.Controls.I3DVR_Specific.Dump_Form;
+using GraphicControls.Controls.PELBETRO_Specific.Dump_Form;
 using GraphicControls.Controls.Buttons;
 using GraphicControls.Controls;
 using GraphicControls.Controls.Misc;
@@ -30,12 +30,12 @@ using Resources;
 
 #endregion using
 
-namespace GraphicControls.Controls.I3DVR_Specific.System_Setup
+namespace GraphicControls.Controls.PELBETRO_Specific.System_Setup
 {
     [Designer(typeof(SystemSetup.Designer))]
-    public partial class SystemSetup : GraphicControls.Controls.I3DVR_Specific.Parent.ParentUserControl, SetupPageInterface, IApplyUserProfile, GlobalizationInterface, GraphicControls.Controls.Misc.TimeZoneInterface
+    public partial class SystemSetup : GraphicControls.Controls.PELBETRO_Specific.Parent.ParentUserControl, SetupPageInterface, IApplyUserProfile, GlobalizationInterface, GraphicControls.Controls.Misc.TimeZoneInterface
     {
-        private GraphicControls.Controls.I3DVR_Specific.Dump_Form.SimpleMsgBox msgBox = new GraphicControls.Controls.I3DVR_Specific.Dump_Form.SimpleMsgBox();
+        private GraphicControls.Controls.PELBETRO_Specific.Dump_Form.SimpleMsgBox msgBox = new GraphicControls.Controls.PELBETRO_Specific.Dump_Form.SimpleMsgBox();
 
         /// <summary>
         /// One flag per sensor. The array stays null until it is assigned.

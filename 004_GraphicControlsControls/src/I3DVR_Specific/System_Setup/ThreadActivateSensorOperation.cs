@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using CPPWrapper;
 
-namespace GraphicControls.Controls.I3DVR_Specific.System_Setup
+namespace GraphicControls.Controls.PELBETRO_Specific.System_Setup
 {
 	#region Delegates, Enumerations
 	internal delegate void ThreadActivateSensorEventDelegate( object sender, ThreadActivateSensorEventArgs e );

@@ -1,8 +1,8 @@
 using System.Windows.Forms;
 using CPPWrapper;
-using GraphicControls.Controls.I3DVR_Specific.VisionCount_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.VisionCount_Setup;
 
-namespace GraphicControls.Controls.I3DVR_Specific.System_Setup
+namespace GraphicControls.Controls.PELBETRO_Specific.System_Setup
 {
 	#region Delegates, Enumerations
 	public delegate void ThreadSystemSetupEventDelegate( object sender, ThreadSystemSetupEventArgs e );

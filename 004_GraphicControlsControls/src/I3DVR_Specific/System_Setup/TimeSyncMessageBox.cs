@@ -5,9 +5,9 @@ using System.Drawing;
 using CSEnvironment;
 
 
-namespace GraphicControls.Controls.I3DVR_Specific.System_Setup
+namespace GraphicControls.Controls.PELBETRO_Specific.System_Setup
 {
-	public class TimeSyncMessageBox : GraphicControls.Controls.I3DVR_Specific.Parent.ParentForm, GraphicControls.Controls.I3DVR_Specific.Globalization_Interface.GlobalizationInterface
+	public class TimeSyncMessageBox : GraphicControls.Controls.PELBETRO_Specific.Parent.ParentForm, GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface.GlobalizationInterface
 	{
 		private System.Windows.Forms.Label lblTimeSyncMessage;
 		private System.ComponentModel.Container components;

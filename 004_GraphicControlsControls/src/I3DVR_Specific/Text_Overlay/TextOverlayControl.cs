@@ -5,7 +5,7 @@ using System.Drawing.Text;
 using TorleNor.Globalization;
 using TorleNor.Run;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Text_Overlay
+namespace GraphicControls.Controls.PELBETRO_Specific.Text_Overlay
 {
     /// <summary>
     /// Each constructor sets only the action and its own payload, so the unused fields keep their

@@ -2,7 +2,7 @@ using System.Collections;
 
 using CPPWrapper;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Text_Overlay
+namespace GraphicControls.Controls.PELBETRO_Specific.Text_Overlay
 {
 	#region Delegates, Enumerations
 	/// <summary>

@@ -8,20 +8,20 @@ using System.Windows.Forms;
 using GraphicControls.Controls.Buttons;
 using GraphicControls.Utils;
 
-namespace GraphicControls.Controls.I3DVR_Specific.User_Management
+namespace GraphicControls.Controls.PELBETRO_Specific.User_Management
 {
 	/// <summary>
 	/// Summary description for PermissionForm.
 	/// </summary>
     [ToolboxItem(false)]
-	public class PermissionForm : GraphicControls.Controls.I3DVR_Specific.Parent.ParentForm
+	public class PermissionForm : GraphicControls.Controls.PELBETRO_Specific.Parent.ParentForm
 	{
         private CultureInfo cultureInfo = CultureInfo.InvariantCulture;
         private readonly Assembly resourceAssembly = Resources.ResourcesInterface.Assembly;
         private readonly String graphicResourceSharedFileName = "Resources.Resources.Main_Panel.Setup_Mode.SetupMode";
         private readonly String stringResourceFileName = "Resources.Resources.Main_Panel.Setup_Mode.User_Management_Setup.UserManagementSetup";
 
-		internal GraphicControls.Controls.I3DVR_Specific.User_Management.TreeViewUM treeViewUM;
+		internal GraphicControls.Controls.PELBETRO_Specific.User_Management.TreeViewUM treeViewUM;
 		private System.Windows.Forms.Label labelPermissions;
 		private GraphicControls.Controls.Buttons.Button buttonOk;
 		private GraphicControls.Controls.Buttons.Button buttonCancel;

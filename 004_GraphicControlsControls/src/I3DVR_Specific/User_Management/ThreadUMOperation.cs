@@ -2,7 +2,7 @@ using System.Windows.Forms;
 using GraphicControls.Win32;
 using CPPWrapper;
 
-namespace GraphicControls.Controls.I3DVR_Specific.User_Management
+namespace GraphicControls.Controls.PELBETRO_Specific.User_Management
 {
 	#region Delegates, Enumerations
 	internal delegate void ThreadUMEventDelegate( object sender, ThreadUMEventArgs e );

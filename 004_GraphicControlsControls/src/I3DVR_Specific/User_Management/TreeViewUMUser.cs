@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using GraphicControls;
 
-namespace GraphicControls.Controls.I3DVR_Specific.User_Management
+namespace GraphicControls.Controls.PELBETRO_Specific.User_Management
 {
     class TreeViewUMUser : TreeViewUM
     {

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 using CSEnvironment;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Video_Display
+namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 {
 	#region DELEGATES AND EVENTS
 	public delegate void DisplayActiveChannelHandler( int index );

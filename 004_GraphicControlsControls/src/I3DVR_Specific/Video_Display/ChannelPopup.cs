@@ -1,4 +1,4 @@
-namespace GraphicControls.Controls.I3DVR_Specific.Video_Display
+namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 {
 	using System;
 	using System.ComponentModel;
@@ -6,7 +6,7 @@ namespace GraphicControls.Controls.I3DVR_Specific.Video_Display
 	using System.Windows.Forms;
     using System.Collections;
     using GraphicControls.Utils.DrawHelper;
-    using GraphicControls.Controls.I3DVR_Specific.Parent;
+    using GraphicControls.Controls.PELBETRO_Specific.Parent;
 
     /// <summary>
     /// ChannelPopup topmost global form.

@@ -3,12 +3,12 @@ using System.Collections;
 using System.Drawing ;
 using System.Windows.Forms ;
 using CPPWrapper;
-using GraphicControls.Controls.I3DVR_Specific.Globalization_Interface;
-using GraphicControls.Controls.I3DVR_Specific.Parent;
-using GraphicControls.Controls.I3DVR_Specific.MineNia_Setup;
-using GraphicControls.Controls.I3DVR_Specific.VisionCount_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
+using GraphicControls.Controls.PELBETRO_Specific.Parent;
+using GraphicControls.Controls.PELBETRO_Specific.MineNia_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.VisionCount_Setup;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Video_Display
+namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 {
 	#region Declare Class Display
 	public partial class Display : ParentUserControl, GlobalizationInterface

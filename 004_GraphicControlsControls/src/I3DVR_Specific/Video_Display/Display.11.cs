@@ -16,12 +16,12 @@ using CPPWrapper;
 using CSEnvironment;
 
 using Resources;
-using GraphicControls.Controls.I3DVR_Specific.Globalization_Interface;
-using GraphicControls.Controls.I3DVR_Specific.Parent;
-using GraphicControls.Controls.I3DVR_Specific.Zoom_Control;
-using GraphicControls.Controls.I3DVR_Specific.Enhancement_Control;
+using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
+using GraphicControls.Controls.PELBETRO_Specific.Parent;
+using GraphicControls.Controls.PELBETRO_Specific.Zoom_Control;
+using GraphicControls.Controls.PELBETRO_Specific.Enhancement_Control;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Video_Display
+namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 {
 	/// <summary>
 	/// Summary description for Display.
@@ -586,7 +586,7 @@ namespace GraphicControls.Controls.I3DVR_Specific.Video_Display
 
 			for ( int nIndex = 0; nIndex < nCount; nIndex ++ )
 			{
-				Controls.I3DVR_Specific.VisionCount_Setup.CSVSCConfigurationChannelSetup csSetup = (Controls.I3DVR_Specific.VisionCount_Setup.CSVSCConfigurationChannelSetup)arrayVSCConfigurationSetup[nIndex];
+				Controls.PELBETRO_Specific.VisionCount_Setup.CSVSCConfigurationChannelSetup csSetup = (Controls.PELBETRO_Specific.VisionCount_Setup.CSVSCConfigurationChannelSetup)arrayVSCConfigurationSetup[nIndex];
 
 				if ( null == csSetup )
 					continue;
@@ -636,8 +636,8 @@ namespace GraphicControls.Controls.I3DVR_Specific.Video_Display
 										break;
 
 									
-									Controls.I3DVR_Specific.VisionCount_Setup.CSVSCConfigurationSetupShape areaTrack =
-										(Controls.I3DVR_Specific.VisionCount_Setup.CSVSCConfigurationSetupShape)csSetup.vctAreaTracker[i];
+									Controls.PELBETRO_Specific.VisionCount_Setup.CSVSCConfigurationSetupShape areaTrack =
+										(Controls.PELBETRO_Specific.VisionCount_Setup.CSVSCConfigurationSetupShape)csSetup.vctAreaTracker[i];
 
 									if (null != areaTrack)
 									{

@@ -14,20 +14,20 @@ using CSEnvironment;
 using DotNetMagic.Controls;
 using GraphicControls;
 using GraphicControls.Controls.Misc;
-using GraphicControls.Controls.I3DVR_Specific.Globalization_Interface;
-using GraphicControls.Controls.I3DVR_Specific.Parent;
-using GraphicControls.Controls.I3DVR_Specific.Associator;
-using GraphicControls.Controls.I3DVR_Specific.Publisher;
-using GraphicControls.Controls.I3DVR_Specific.BookmarksAndGallery;
+using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
+using GraphicControls.Controls.PELBETRO_Specific.Parent;
+using GraphicControls.Controls.PELBETRO_Specific.Associator;
+using GraphicControls.Controls.PELBETRO_Specific.Publisher;
+using GraphicControls.Controls.PELBETRO_Specific.BookmarksAndGallery;
 using I3DVR_Specific_Object;
 using System.Management;
-using GraphicControls.Controls.I3DVR_Specific.Login;
-using GraphicControls.Controls.I3DVR_Specific.ChannelsList;
-using GraphicControls.Controls.I3DVR_Specific.PanoramaMenu;
+using GraphicControls.Controls.PELBETRO_Specific.Login;
+using GraphicControls.Controls.PELBETRO_Specific.ChannelsList;
+using GraphicControls.Controls.PELBETRO_Specific.PanoramaMenu;
 
 #endregion
 
-namespace GraphicControls.Controls.I3DVR_Specific.Video_Display
+namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 {
 	public partial class Display : ParentUserControl, GlobalizationInterface
 	{

@@ -8,21 +8,21 @@ using GraphicControls.Common;
 using GraphicControls.Controls.I3DVR_Common;
 using GraphicControls.CSUtil;
 using GraphicControls.CSUtil.I3DVR;
-using GraphicControls.Controls.I3DVR_Specific.Globalization_Interface;
-using GraphicControls.Controls.I3DVR_Specific.Video_Line;
-using GraphicControls.Controls.I3DVR_Specific.Video_Unit;
-using GraphicControls.Controls.I3DVR_Specific.Video_State;
-using GraphicControls.Controls.I3DVR_Specific.PTZ_Auto;
-using GraphicControls.Controls.I3DVR_Specific.Video_PopupMenu;
-using GraphicControls.Controls.I3DVR_Specific.ImageLabel;
-using GraphicControls.Controls.I3DVR_Specific.MenuIcon;
-using GraphicControls.Controls.I3DVR_Specific.Parent;
-using GraphicControls.Controls.I3DVR_Specific.Video_Display_Additional;
-using GraphicControls.Controls.I3DVR_Specific.Video_Control;
+using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
+using GraphicControls.Controls.PELBETRO_Specific.Video_Line;
+using GraphicControls.Controls.PELBETRO_Specific.Video_Unit;
+using GraphicControls.Controls.PELBETRO_Specific.Video_State;
+using GraphicControls.Controls.PELBETRO_Specific.PTZ_Auto;
+using GraphicControls.Controls.PELBETRO_Specific.Video_PopupMenu;
+using GraphicControls.Controls.PELBETRO_Specific.ImageLabel;
+using GraphicControls.Controls.PELBETRO_Specific.MenuIcon;
+using GraphicControls.Controls.PELBETRO_Specific.Parent;
+using GraphicControls.Controls.PELBETRO_Specific.Video_Display_Additional;
+using GraphicControls.Controls.PELBETRO_Specific.Video_Control;
 using DD;
 using Spider;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Video_Display
+namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 {
 	public partial class Display : ParentUserControl, GlobalizationInterface
 	{

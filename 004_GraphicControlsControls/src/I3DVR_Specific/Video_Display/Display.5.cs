@@ -3,13 +3,13 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Resources;
 
-using GraphicControls.Controls.I3DVR_Specific.Globalization_Interface;
-using GraphicControls.Controls.I3DVR_Specific.Parent;
-using GraphicControls.Controls.I3DVR_Specific.SOLBENEXLabel;
-using GraphicControls.Controls.I3DVR_Specific.VSCLabel;
+using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
+using GraphicControls.Controls.PELBETRO_Specific.Parent;
+using GraphicControls.Controls.PELBETRO_Specific.SOLBENEXLabel;
+using GraphicControls.Controls.PELBETRO_Specific.VSCLabel;
 using CSEnvironment;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Video_Display
+namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 {
     public partial class Display : ParentUserControl, GlobalizationInterface
     {

@@ -4,12 +4,12 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using CPPWrapper;
 using CSEnvironment;
-using GraphicControls.Controls.I3DVR_Specific.Globalization_Interface;
-using GraphicControls.Controls.I3DVR_Specific.Parent;
-using GraphicControls.Controls.I3DVR_Specific.PTZ;
+using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
+using GraphicControls.Controls.PELBETRO_Specific.Parent;
+using GraphicControls.Controls.PELBETRO_Specific.PTZ;
 using dotNetMagicLocal;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Video_Display {
+namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display {
     public partial class Display : ParentUserControl, GlobalizationInterface {
         #region Members
 

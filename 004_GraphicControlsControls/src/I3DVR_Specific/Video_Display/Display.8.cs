@@ -6,15 +6,15 @@ using System.Drawing.Drawing2D;
 using GraphicControls.Win32;
 using System.ComponentModel.Design;
 using System.Linq;
-using GraphicControls.Controls.I3DVR_Specific.Parent;
-using GraphicControls.Controls.I3DVR_Specific.PTZ;
-using GraphicControls.Controls.I3DVR_Specific.Globalization_Interface;
-using GraphicControls.Controls.I3DVR_Specific.Video_Surveillance;
+using GraphicControls.Controls.PELBETRO_Specific.Parent;
+using GraphicControls.Controls.PELBETRO_Specific.PTZ;
+using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
+using GraphicControls.Controls.PELBETRO_Specific.Video_Surveillance;
 using CSEnvironment;
 using Cursor = System.Windows.Forms.Cursor;
 using Control = System.Windows.Forms.Control;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Video_Display {
+namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display {
 	public partial class Display : ParentUserControl, GlobalizationInterface {
 		#region --------------------------------   Display Canvas Handlers-------------------------------
 

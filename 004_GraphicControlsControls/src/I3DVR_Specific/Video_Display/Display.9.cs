@@ -10,18 +10,18 @@ using CSCPPWrapper;
 
 using GraphicControls.Utils;
 using GraphicControls.Controls.Misc;
-using GraphicControls.Controls.I3DVR_Specific.Parent;
-using GraphicControls.Controls.I3DVR_Specific.Misc;
-using GraphicControls.Controls.I3DVR_Specific.Videos;
-using GraphicControls.Controls.I3DVR_Specific.Parent.PanelPositions;
-using GraphicControls.Controls.I3DVR_Specific.Connection_Management;
-using GraphicControls.Controls.I3DVR_Specific.OutlookTitlebar;
-using GraphicControls.Controls.I3DVR_Specific.Globalization_Interface;
-using GraphicControls.Controls.I3DVR_Specific.PTZ_Configuration;
+using GraphicControls.Controls.PELBETRO_Specific.Parent;
+using GraphicControls.Controls.PELBETRO_Specific.Misc;
+using GraphicControls.Controls.PELBETRO_Specific.Videos;
+using GraphicControls.Controls.PELBETRO_Specific.Parent.PanelPositions;
+using GraphicControls.Controls.PELBETRO_Specific.Connection_Management;
+using GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar;
+using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
+using GraphicControls.Controls.PELBETRO_Specific.PTZ_Configuration;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Video_Display
+namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 {
-	public partial class Display : GraphicControls.Controls.I3DVR_Specific.Parent.ParentUserControl, GlobalizationInterface
+	public partial class Display : GraphicControls.Controls.PELBETRO_Specific.Parent.ParentUserControl, GlobalizationInterface
 	{
 		#region Overriden functions
 		protected override void OnResize(EventArgs e)
@@ -161,9 +161,9 @@ namespace GraphicControls.Controls.I3DVR_Specific.Video_Display
 			// A node of ChannelTree selected. 
 			if (this.workMode == WORK_MODE.AS_SERVER_WORK_MODE)
 			{
-				if(e.Data.GetDataPresent("GraphicControls.Controls.I3DVR_Specific.Connection_Management.ChannelTreeNode", false))
+				if(e.Data.GetDataPresent("GraphicControls.Controls.PELBETRO_Specific.Connection_Management.ChannelTreeNode", false))
 				{
-					NewNode = (ChannelTreeNode)e.Data.GetData("GraphicControls.Controls.I3DVR_Specific.Connection_Management.ChannelTreeNode");
+					NewNode = (ChannelTreeNode)e.Data.GetData("GraphicControls.Controls.PELBETRO_Specific.Connection_Management.ChannelTreeNode");
 					// Server mode accepts only channels whose grandparent is a server and groups
 					// whose parent is a server.
 					if (!(NewNode.Parent.Parent is ServerTreeNode))
@@ -172,9 +172,9 @@ namespace GraphicControls.Controls.I3DVR_Specific.Video_Display
 						return ;
 					}
 				}
-				else if(e.Data.GetDataPresent("GraphicControls.Controls.I3DVR_Specific.Connection_Management.GroupTreeNode", false))
+				else if(e.Data.GetDataPresent("GraphicControls.Controls.PELBETRO_Specific.Connection_Management.GroupTreeNode", false))
 				{
-					NewNode = (GroupTreeNode)e.Data.GetData("GraphicControls.Controls.I3DVR_Specific.Connection_Management.GroupTreeNode");
+					NewNode = (GroupTreeNode)e.Data.GetData("GraphicControls.Controls.PELBETRO_Specific.Connection_Management.GroupTreeNode");
 					if (!(NewNode.Parent is ServerTreeNode))
 					{
 						e.Effect = DragDropEffects.None;
@@ -262,7 +262,7 @@ namespace GraphicControls.Controls.I3DVR_Specific.Video_Display
 			if(e.Data.GetDataPresent("Crownwood.DotNetMagic.Controls.Node", false))
 			{	
 				// OutLookBar drag Node
-				System.Drawing.Point newP = ((GraphicControls.Controls.I3DVR_Specific.Video_Display.Display)sender).PointToClient(new System.Drawing.Point(e.X, e.Y));
+				System.Drawing.Point newP = ((GraphicControls.Controls.PELBETRO_Specific.Video_Display.Display)sender).PointToClient(new System.Drawing.Point(e.X, e.Y));
 				int nScreenNumber = this.GetScreenNumber(newP.X, newP.Y);
 
 				Crownwood.DotNetMagic.Controls.Node overNode = (Crownwood.DotNetMagic.Controls.Node)e.Data.GetData(
@@ -355,12 +355,12 @@ namespace GraphicControls.Controls.I3DVR_Specific.Video_Display
 						new DisplayChangedEventArgs(DISPLAY_ACTION.SCREENS_SWITCHED, true));
 				}
 			}
-			else if(e.Data.GetDataPresent("GraphicControls.Controls.I3DVR_Specific.Connection_Management.ChannelTreeNode", false) ||
-				(e.Data.GetDataPresent("GraphicControls.Controls.I3DVR_Specific.Connection_Management.GroupTreeNode", false)))
+			else if(e.Data.GetDataPresent("GraphicControls.Controls.PELBETRO_Specific.Connection_Management.ChannelTreeNode", false) ||
+				(e.Data.GetDataPresent("GraphicControls.Controls.PELBETRO_Specific.Connection_Management.GroupTreeNode", false)))
 			{
 				#region A node of TreeView drag
 				/* Get all Nodes selected by user and the server where these nodes belong to */
-				System.Drawing.Point newP = ((GraphicControls.Controls.I3DVR_Specific.Video_Display.Display)sender).PointToClient(new System.Drawing.Point(e.X, e.Y));
+				System.Drawing.Point newP = ((GraphicControls.Controls.PELBETRO_Specific.Video_Display.Display)sender).PointToClient(new System.Drawing.Point(e.X, e.Y));
 				// Drop target screen; ContinueDragDropTreeNode advances this field for each placed
 				// channel, so it must be set before that call.
 				switchSrcNum = this.GetScreenNumber(newP.X, newP.Y);
@@ -368,9 +368,9 @@ namespace GraphicControls.Controls.I3DVR_Specific.Video_Display
 				#region Get the New Server IP, New Nodes which was Dragged.
 				string newServerIp = string.Empty;
 				ArrayList arrServers = new ArrayList();
-				if(e.Data.GetDataPresent("GraphicControls.Controls.I3DVR_Specific.Connection_Management.ChannelTreeNode", false))
+				if(e.Data.GetDataPresent("GraphicControls.Controls.PELBETRO_Specific.Connection_Management.ChannelTreeNode", false))
 				{
-					NewNode = (ChannelTreeNode)e.Data.GetData("GraphicControls.Controls.I3DVR_Specific.Connection_Management.ChannelTreeNode");
+					NewNode = (ChannelTreeNode)e.Data.GetData("GraphicControls.Controls.PELBETRO_Specific.Connection_Management.ChannelTreeNode");
 
 					// The cast through object is needed because NewNode's declared type does not
 					// convert directly to ChannelTreeNode.
@@ -386,9 +386,9 @@ namespace GraphicControls.Controls.I3DVR_Specific.Video_Display
 						}
 					}
 				}
-				else if(e.Data.GetDataPresent("GraphicControls.Controls.I3DVR_Specific.Connection_Management.GroupTreeNode", false))
+				else if(e.Data.GetDataPresent("GraphicControls.Controls.PELBETRO_Specific.Connection_Management.GroupTreeNode", false))
 				{
-					NewNode = (GroupTreeNode)e.Data.GetData("GraphicControls.Controls.I3DVR_Specific.Connection_Management.GroupTreeNode");
+					NewNode = (GroupTreeNode)e.Data.GetData("GraphicControls.Controls.PELBETRO_Specific.Connection_Management.GroupTreeNode");
 					newServerIp = ((GroupTreeNode)(object)NewNode).ServerIP;
 
 					// An empty ServerIP marks a group that spans servers, so the servers of every
@@ -409,11 +409,11 @@ namespace GraphicControls.Controls.I3DVR_Specific.Video_Display
 				{
 					string nameOfServer = string.Empty;
 					
-					if(e.Data.GetDataPresent("GraphicControls.Controls.I3DVR_Specific.Connection_Management.ChannelTreeNode", false))
+					if(e.Data.GetDataPresent("GraphicControls.Controls.PELBETRO_Specific.Connection_Management.ChannelTreeNode", false))
 					{
 						nameOfServer = NewNode.Parent.Parent.Text;
 					}
-					else if(e.Data.GetDataPresent("GraphicControls.Controls.I3DVR_Specific.Connection_Management.GroupTreeNode", false))
+					else if(e.Data.GetDataPresent("GraphicControls.Controls.PELBETRO_Specific.Connection_Management.GroupTreeNode", false))
 					{
 						nameOfServer = NewNode.Parent.Text;
 					}
@@ -781,17 +781,17 @@ namespace GraphicControls.Controls.I3DVR_Specific.Video_Display
 			// A node of ChannelTree selected. 
 			if (this.workMode == WORK_MODE.AS_SERVER_WORK_MODE)
 			{
-				if(e.Data.GetDataPresent("GraphicControls.Controls.I3DVR_Specific.Connection_Management.ChannelTreeNode", false))
+				if(e.Data.GetDataPresent("GraphicControls.Controls.PELBETRO_Specific.Connection_Management.ChannelTreeNode", false))
 				{
-					NewNode = (ChannelTreeNode)e.Data.GetData("GraphicControls.Controls.I3DVR_Specific.Connection_Management.ChannelTreeNode");
+					NewNode = (ChannelTreeNode)e.Data.GetData("GraphicControls.Controls.PELBETRO_Specific.Connection_Management.ChannelTreeNode");
 					if (!(NewNode.Parent.Parent is ServerTreeNode))
 					{
 						return ;
 					}
 				}
-				else if(e.Data.GetDataPresent("GraphicControls.Controls.I3DVR_Specific.Connection_Management.GroupTreeNode", false))
+				else if(e.Data.GetDataPresent("GraphicControls.Controls.PELBETRO_Specific.Connection_Management.GroupTreeNode", false))
 				{
-					NewNode = (GroupTreeNode)e.Data.GetData("GraphicControls.Controls.I3DVR_Specific.Connection_Management.GroupTreeNode");
+					NewNode = (GroupTreeNode)e.Data.GetData("GraphicControls.Controls.PELBETRO_Specific.Connection_Management.GroupTreeNode");
 					if (!(NewNode.Parent is ServerTreeNode))
 					{
 						return ; 
@@ -804,7 +804,7 @@ namespace GraphicControls.Controls.I3DVR_Specific.Video_Display
 				this.transparentForm = new DragDropTransparentForm();
 			}
 				
-			System.Drawing.Point newP = ((GraphicControls.Controls.I3DVR_Specific.Video_Display.Display)sender).PointToClient(new System.Drawing.Point(e.X, e.Y));
+			System.Drawing.Point newP = ((GraphicControls.Controls.PELBETRO_Specific.Video_Display.Display)sender).PointToClient(new System.Drawing.Point(e.X, e.Y));
 			int screenNumber = this.GetScreenNumber(newP.X, newP.Y);
 			
 			this.transparentForm.ShowWithoutActivate();

@@ -13,17 +13,17 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 
 using GraphicControls.Controls.Misc;
-using GraphicControls.Controls.I3DVR_Specific.Parent;
-using GraphicControls.Controls.I3DVR_Specific.PTZ;
-using GraphicControls.Controls.I3DVR_Specific.Connection_Management;
-using GraphicControls.Controls.I3DVR_Specific.Video_Display;
-using GraphicControls.Controls.I3DVR_Specific.Application_Setting;
-using GraphicControls.Controls.I3DVR_Specific.Globalization_Interface;
+using GraphicControls.Controls.PELBETRO_Specific.Parent;
+using GraphicControls.Controls.PELBETRO_Specific.PTZ;
+using GraphicControls.Controls.PELBETRO_Specific.Connection_Management;
+using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
+using GraphicControls.Controls.PELBETRO_Specific.Application_Setting;
+using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 using Resources;
 
 using DirectDrawWrapper;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Video_Display
+namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 {
     /// <summary>
     /// Summary description for Display.

@@ -11,7 +11,7 @@ using GraphicControls.ImageStorage;
 using GraphicControls.Controls.Ascend_FI.Video_Display;
 using GraphicControls.Controls.Ascend_FI;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Video_Display
+namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 {
     [ToolboxItem(false)]
     public class DisplayIntelliZone : DisplayPreview
@@ -826,7 +826,7 @@ namespace GraphicControls.Controls.I3DVR_Specific.Video_Display
                             bool bCameraExistRelativeIz = false;
                                 for (int j = 0; j < vctPresetHolderAllCam.Count; j++)
                                 {
-                                    GraphicControls.Controls.I3DVR_Specific.PTZ.PresetHolder tmpPresetHolder = (GraphicControls.Controls.I3DVR_Specific.PTZ.PresetHolder)vctPresetHolderAllCam[j];
+                                    GraphicControls.Controls.PELBETRO_Specific.PTZ.PresetHolder tmpPresetHolder = (GraphicControls.Controls.PELBETRO_Specific.PTZ.PresetHolder)vctPresetHolderAllCam[j];
                                     if (nPresetIDIz >= 0)
                                     {
                                         if (tmpPresetHolder.Channel == i)
@@ -834,7 +834,7 @@ namespace GraphicControls.Controls.I3DVR_Specific.Video_Display
                                             ArrayList vctPresetIz = tmpPresetHolder.PresetObjectList;
                                             for (int m = 0; m < vctPresetIz.Count; m++)
                                             {
-                                                GraphicControls.Controls.I3DVR_Specific.PTZ.PresetObject tmpPresetObject = (GraphicControls.Controls.I3DVR_Specific.PTZ.PresetObject)vctPresetIz[m];
+                                                GraphicControls.Controls.PELBETRO_Specific.PTZ.PresetObject tmpPresetObject = (GraphicControls.Controls.PELBETRO_Specific.PTZ.PresetObject)vctPresetIz[m];
                                                 if (tmpPresetObject.Index == nPresetIDIz)
                                                 {
                                                     bPresetExistIz = true;
@@ -857,7 +857,7 @@ namespace GraphicControls.Controls.I3DVR_Specific.Video_Display
                                             ArrayList vctPresetIz = tmpPresetHolder.PresetObjectList;
                                             for (int m = 0; m < vctPresetIz.Count; m++)
                                             {
-                                                GraphicControls.Controls.I3DVR_Specific.PTZ.PresetObject tmpPresetObject = (GraphicControls.Controls.I3DVR_Specific.PTZ.PresetObject)vctPresetIz[m];
+                                                GraphicControls.Controls.PELBETRO_Specific.PTZ.PresetObject tmpPresetObject = (GraphicControls.Controls.PELBETRO_Specific.PTZ.PresetObject)vctPresetIz[m];
                                                 if (tmpPresetObject.Index == nPresetIDRelativeIz)
                                                 {
                                                     bPresetExistRelativeIz = true;

@@ -3,9 +3,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using CSEnvironment;
-using GraphicControls.Controls.I3DVR_Specific.Dump_Form;
+using GraphicControls.Controls.PELBETRO_Specific.Dump_Form;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Video_Display
+namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 {
 	/// <summary>
 	/// Summary description for DisplayPreviewDump.

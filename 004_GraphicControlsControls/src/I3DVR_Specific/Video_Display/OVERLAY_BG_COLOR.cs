@@ -1,8 +1,8 @@
 using System.Drawing;
 using System.Windows.Forms;
-using GraphicControls.Controls.I3DVR_Specific.Video_Capture;
+using GraphicControls.Controls.PELBETRO_Specific.Video_Capture;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Video_Display
+namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 {
 	internal struct OVERLAY_BG_COLOR
 	{

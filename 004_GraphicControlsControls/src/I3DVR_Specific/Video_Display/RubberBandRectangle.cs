@@ -1,4 +1,4 @@
-namespace GraphicControls.Controls.I3DVR_Specific.Video_Display
+namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 {
 	using System.Drawing;
 	using System.Windows.Forms;

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Collections;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Video_Display
+namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 {
 	/// <summary>
 	/// Keeps the detection rectangles for one video view and turns mouse down, move and up into
@@ -895,4 +895,4 @@ public class TrackerEventArgs:EventArgs
 		}
 	}
 
-} // namespace GraphicControls.Controls.I3DVR_Specific.Video_Display
+} // namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display

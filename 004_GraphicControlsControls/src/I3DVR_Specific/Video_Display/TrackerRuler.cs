@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using CSEnvironment;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Video_Display
+namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 {
 	/// <summary>
 	/// CRect在.net里面定义已经不同了，所以从新定义一个封装结构，供rule使用

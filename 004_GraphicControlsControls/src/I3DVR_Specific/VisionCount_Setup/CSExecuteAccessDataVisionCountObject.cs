@@ -1,4 +1,4 @@
-namespace GraphicControls.Controls.I3DVR_Specific.VisionCount_Setup
+namespace GraphicControls.Controls.PELBETRO_Specific.VisionCount_Setup
 {
 	/// <summary>
 	/// Summary description for CSExecuteAccessDataVisionCountObject.

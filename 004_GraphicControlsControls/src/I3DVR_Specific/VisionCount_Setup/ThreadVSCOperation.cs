@@ -1,9 +1,9 @@
 using System;
 using System.Windows.Forms;
 using CPPWrapper;
-using GraphicControls.Controls.I3DVR_Specific.MineNia_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.MineNia_Setup;
 
-namespace GraphicControls.Controls.I3DVR_Specific.VisionCount_Setup
+namespace GraphicControls.Controls.PELBETRO_Specific.VisionCount_Setup
 {
 	#region EVENTS AND DELEGATES
 

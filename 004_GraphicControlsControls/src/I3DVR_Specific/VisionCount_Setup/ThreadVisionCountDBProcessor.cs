@@ -1,7 +1,7 @@
 using System;
 using System.Threading;
 
-namespace GraphicControls.Controls.I3DVR_Specific.VisionCount_Setup
+namespace GraphicControls.Controls.PELBETRO_Specific.VisionCount_Setup
 {
 	/// <summary>
 	/// Summary description for ThreadVisionCountDBProcessor.

@@ -4,10 +4,10 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using CSEnvironment;
-using GraphicControls.Controls.I3DVR_Specific.Video_Display;
+using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
 using GraphicControls.Controls.ComboBoxes;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Capture_Card_Setup.Video_Setup
+namespace GraphicControls.Controls.PELBETRO_Specific.Capture_Card_Setup.Video_Setup
 {
 	/// <summary>
 	/// Holds a camera video resolution and formats it for display.

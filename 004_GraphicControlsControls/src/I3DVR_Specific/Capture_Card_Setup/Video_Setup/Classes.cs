@@ -1,7 +1,7 @@
 using System;
 using CSEnvironment;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Capture_Card_Setup.Video_Setup
+namespace GraphicControls.Controls.PELBETRO_Specific.Capture_Card_Setup.Video_Setup
 {
 	/// <summary> Passes data to the user interface and back </summary>
 	public class CaptureCardSetupEventArgs : EventArgs

@@ -5,15 +5,15 @@ using System.Globalization;
 using System.Windows.Forms;
 using System.Reflection;
 
-using GraphicControls.Controls.I3DVR_Specific.Parent;
-using GraphicControls.Controls.I3DVR_Specific.Globalization_Interface;
+using GraphicControls.Controls.PELBETRO_Specific.Parent;
+using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 using GraphicControls.Controls.Buttons;
 using GraphicControls.Controls;
 using Resources;
 using GraphicControls.Utils;
 using CSEnvironment;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Capture_Card_Setup.Video_Setup
+namespace GraphicControls.Controls.PELBETRO_Specific.Capture_Card_Setup.Video_Setup
 {
 	/// <summary>
 	/// Form for setting the recording frame rate per camera.

@@ -12,11 +12,11 @@ using System.Globalization;
 /*
  * custom controls
  */
-using GraphicControls.Controls.I3DVR_Specific.Parent;
+using GraphicControls.Controls.PELBETRO_Specific.Parent;
 using GraphicControls.Controls.Misc;
 
 // interface
-using GraphicControls.Controls.I3DVR_Specific.Globalization_Interface;
+using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 
 // utils
 using GraphicControls.Utils;
@@ -24,9 +24,9 @@ using Resources;
 
 // for ENV_CONSTS
 using CSEnvironment;
-using GraphicControls.Controls.I3DVR_Specific.Search.Time_Search;
+using GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Search.CSM_search
+namespace GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search
 {
 	[Designer(typeof(CSMSearchResult.Designer))]  
 	public class CSMSearchResult : ParentUserControl, GlobalizationInterface

@@ -1,4 +1,4 @@
-namespace GraphicControls.Controls.I3DVR_Specific.Search.CSM_search {
+namespace GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search {
 	using System.Windows.Forms;
 	using CSEnvironment;
 	using CPPWrapper;

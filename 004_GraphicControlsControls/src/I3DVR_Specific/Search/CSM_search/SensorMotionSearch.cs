@@ -7,17 +7,17 @@ using System.Globalization;
 using System.Reflection;
 
 using GraphicControls.Utils;
-using GraphicControls.Controls.I3DVR_Specific.Globalization_Interface;
-using GraphicControls.Controls.I3DVR_Specific.Parent;
-using GraphicControls.Controls.I3DVR_Specific.Search.Time_Search;
+using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
+using GraphicControls.Controls.PELBETRO_Specific.Parent;
+using GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search;
 
 
-namespace GraphicControls.Controls.I3DVR_Specific.Search.CSM_search
+namespace GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search
 {
 	/// <summary>
 	/// Summary description for SensorMotionSearch.
 	/// </summary>
-	public class SensorMotionSearch : ParentUserControl, GraphicControls.Controls.I3DVR_Specific.Globalization_Interface.GlobalizationInterface
+	public class SensorMotionSearch : ParentUserControl, GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface.GlobalizationInterface
 	{
 		// Globalization
 		private CultureInfo cultureInfo = CultureInfo.InvariantCulture;

@@ -1,6 +1,6 @@
 using System.Collections;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Search.CSM_search
+namespace GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search
 {
 	/// <summary>
 	/// Summary description for ServersSensorsMotions.

@@ -1,6 +1,6 @@
 using System;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Search.CSM_search
+namespace GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search
 {
     /// <summary>
     /// Carries one action for the background worker; at most one of channels or sensorsOrMotions is

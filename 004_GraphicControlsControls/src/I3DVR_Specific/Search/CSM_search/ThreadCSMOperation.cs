@@ -2,7 +2,7 @@ using System.Timers;
 
 using CPPWrapper;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Search.CSM_search
+namespace GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search
 {
 	#region Delegates, Enumerations
 	internal delegate void ThreadCSMEventDelegate( object sender, ThreadCSMEventArgs e );

@@ -1,7 +1,7 @@
-namespace GraphicControls.Controls.I3DVR_Specific.Search.Jog_Dial
+namespace GraphicControls.Controls.PELBETRO_Specific.Search.Jog_Dial
 {
     using GraphicControls.Controls.Buttons;
-    using GraphicControls.Controls.I3DVR_Specific.Parent;
+    using GraphicControls.Controls.PELBETRO_Specific.Parent;
     using GraphicControls.Utils;
     using System;
     using System.ComponentModel;

@@ -1,6 +1,6 @@
 using CPPWrapper;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Search.Jog_Dial
+namespace GraphicControls.Controls.PELBETRO_Specific.Search.Jog_Dial
 {
 	#region Delegates, Enumerations
 	public delegate void ThreadJogDialEventDelegate( object sender, ThreadJogDialEventArgs e );

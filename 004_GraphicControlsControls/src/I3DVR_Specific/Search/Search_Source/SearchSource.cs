@@ -1,4 +1,4 @@
-namespace GraphicControls.Controls.I3DVR_Specific.Search.Search_Source
+namespace GraphicControls.Controls.PELBETRO_Specific.Search.Search_Source
 {
 //Using
 
@@ -14,8 +14,8 @@ using System.Resources;
 using System.Reflection;
 using System.Globalization;
 using GraphicControls.Controls.Buttons;
-using GraphicControls.Controls.I3DVR_Specific.Globalization_Interface;
-using GraphicControls.Controls.I3DVR_Specific.Parent;
+using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
+using GraphicControls.Controls.PELBETRO_Specific.Parent;
 using GraphicControls.Controls.Misc;
 using GraphicControls.Utils;
 using Button = GraphicControls.Controls.Buttons.Button;

@@ -10,9 +10,9 @@ using CSEnvironment;
 
 using CPPWrapper;
 
-using GraphicControls.Controls.I3DVR_Specific.Parent;
+using GraphicControls.Controls.PELBETRO_Specific.Parent;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Search.Smart_Search
+namespace GraphicControls.Controls.PELBETRO_Specific.Search.Smart_Search
 {
     /// <summary>
     /// Summary description for DisplaySearchImage.

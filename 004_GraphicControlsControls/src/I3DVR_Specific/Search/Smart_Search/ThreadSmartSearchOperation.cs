@@ -1,6 +1,6 @@
 using CPPWrapper;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Search.Smart_Search
+namespace GraphicControls.Controls.PELBETRO_Specific.Search.Smart_Search
 {
 	#region Delegates, Enumerations
 	internal delegate void ThreadSmartSearchEventDelegate( object sender, SetSmartSearchEventArgs e );

@@ -7,14 +7,14 @@ using System.Windows.Forms;
 using Resources;
 
 using GraphicControls.Utils;
-using GraphicControls.Controls.I3DVR_Specific.Parent;
-using GraphicControls.Controls.I3DVR_Specific.Globalization_Interface;
-using GraphicControls.Controls.I3DVR_Specific.Video_Display;
-using GraphicControls.Controls.I3DVR_Specific.Search;
+using GraphicControls.Controls.PELBETRO_Specific.Parent;
+using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
+using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
+using GraphicControls.Controls.PELBETRO_Specific.Search;
 using CPPWrapper;
 using CSEnvironment;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Search.Time_Search
+namespace GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search
 {
 	/// <summary>
 	/// Summary description for BookMarkForm.

@@ -3,7 +3,7 @@ using System.Resources;
 using System.Timers;
 using System.Windows.Forms;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Search.Time_Search
+namespace GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search
 {
 	#region Enumerations
 

@@ -6,13 +6,13 @@ using System.Resources;
 using System.Reflection;
 using System.Windows.Forms;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Storage.Format_Form
+namespace GraphicControls.Controls.PELBETRO_Specific.Storage.Format_Form
 {
 	/// <summary>
 	/// Summary description for FormatForm.
 	/// </summary>
-	public class FormatStatusForm : I3DVR_Specific.Parent.ParentForm, 
-									I3DVR_Specific.Globalization_Interface.GlobalizationInterface
+	public class FormatStatusForm : PELBETRO_Specific.Parent.ParentForm, 
+									PELBETRO_Specific.Globalization_Interface.GlobalizationInterface
 	{
 		#region Events and delegate
 		

@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using GraphicControls.Win32;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Storage.Format_Form
+namespace GraphicControls.Controls.PELBETRO_Specific.Storage.Format_Form
 {
 	#region Enumerations
 	/// <summary>

@@ -1,4 +1,4 @@
-namespace GraphicControls.Controls.I3DVR_Specific.Storage.Storage_Setup
+namespace GraphicControls.Controls.PELBETRO_Specific.Storage.Storage_Setup
 {
 	/// <summary>
 	/// Summary description for NetworkStorage.

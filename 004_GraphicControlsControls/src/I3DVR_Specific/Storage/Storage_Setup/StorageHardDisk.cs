@@ -1,10 +1,10 @@
 using System;
 using System.Windows.Forms;
 using CSEnvironment;
-using GraphicControls.Controls.I3DVR_Specific.Storage;
+using GraphicControls.Controls.PELBETRO_Specific.Storage;
 using GraphicControls.Win32;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Storage.Storage_Setup
+namespace GraphicControls.Controls.PELBETRO_Specific.Storage.Storage_Setup
 {
 	/// <summary>
 	/// One disk's storage settings as passed between the setup screen and its worker thread.

@@ -6,7 +6,7 @@ using GraphicControls.Array;
 using GraphicControls.Encoding.Varieties;
 using GraphicControls.Win32;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Storage.Storage_Setup
+namespace GraphicControls.Controls.PELBETRO_Specific.Storage.Storage_Setup
 {
 	/// <summary>
 	/// Summary description for ThreadStorageSetupEventArgs.

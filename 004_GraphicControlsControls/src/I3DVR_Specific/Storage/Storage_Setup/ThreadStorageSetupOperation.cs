@@ -2,7 +2,7 @@ using Microsoft.Win32.SafeHandles;
 using GraphicControls.Win32;
 using CPPWrapper;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Storage.Storage_Setup
+namespace GraphicControls.Controls.PELBETRO_Specific.Storage.Storage_Setup
 {
 	#region Delegates, Enumerations
 	public delegate void ThreadStorageSetupEventDelegate( object sender, ThreadStorageSetupEventArgs e );

@@ -1,6 +1,6 @@
-using GraphicControls.Controls.I3DVR_Specific.VisionCount_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.VisionCount_Setup;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Storage.Storage_Usage
+namespace GraphicControls.Controls.PELBETRO_Specific.Storage.Storage_Usage
 {
     #region Events and delegates
     public delegate void RequestStorageUsageEventHandler(object Sender, StorageUsageEventArgs e);

@@ -5,15 +5,15 @@ using System.Windows.Forms;
 using System.Globalization;
 using GraphicControls.Utils;
 using GraphicControls.Utils.Resize;
-using GraphicControls.Controls.I3DVR_Specific.Parent;
-using GraphicControls.Controls.I3DVR_Specific.Globalization_Interface;
+using GraphicControls.Controls.PELBETRO_Specific.Parent;
+using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 using GraphicControls.Controls.Misc;
 using CSEnvironment;
 
 
-namespace GraphicControls.Controls.I3DVR_Specific.Storage.Storage_Usage
+namespace GraphicControls.Controls.PELBETRO_Specific.Storage.Storage_Usage
 {
-	public class StorageUsage : GraphicControls.Controls.I3DVR_Specific.Parent.ParentUserControl, GraphicControls.Controls.I3DVR_Specific.Globalization_Interface.GlobalizationInterface
+	public class StorageUsage : GraphicControls.Controls.PELBETRO_Specific.Parent.ParentUserControl, GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface.GlobalizationInterface
 	{
 		private GraphicControls.Controls.Misc.ProgressBar	progressBar;
 		private float										usagePercentage;

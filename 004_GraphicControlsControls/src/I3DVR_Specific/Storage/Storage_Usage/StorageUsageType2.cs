@@ -8,12 +8,12 @@ using System.Globalization;
 using System.Reflection;
 using System.Windows.Forms;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Storage.Storage_Usage
+namespace GraphicControls.Controls.PELBETRO_Specific.Storage.Storage_Usage
 {
 	/// <summary>
 	/// Summary description for StorageUsage.
 	/// </summary>
-	public class StorageUsageType2 : Parent.ParentUserControl, I3DVR_Specific.Globalization_Interface.GlobalizationInterface
+	public class StorageUsageType2 : Parent.ParentUserControl, PELBETRO_Specific.Globalization_Interface.GlobalizationInterface
 	{
 		#region Events and delegate
 		

@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Imaging;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Video_Display.ImageProcessing
+namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display.ImageProcessing
 {
 	/// <summary>
 	/// Image handling routines

@@ -1,6 +1,6 @@
 using System.Drawing;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Video_Display.ImageProcessing
+namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display.ImageProcessing
 {
     /// <summary>
     /// 颜色类

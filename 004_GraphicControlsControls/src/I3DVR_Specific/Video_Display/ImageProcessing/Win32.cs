@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.InteropServices;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Video_Display.ImageProcessing
+namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display.ImageProcessing
 {
 	internal class Win32
 	{

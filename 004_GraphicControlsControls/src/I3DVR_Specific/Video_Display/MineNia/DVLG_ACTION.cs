@@ -1,4 +1,4 @@
-namespace GraphicControls.Controls.I3DVR_Specific.Video_Display.MineNia
+namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display.MineNia
 {
 	#region ENUMERATIONS
 	public enum DVLG_ACTION	{ TRACKER_NONE = 0,

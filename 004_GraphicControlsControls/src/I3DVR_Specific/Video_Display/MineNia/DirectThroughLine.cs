@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using GraphicControls.Win32;
 
 
-namespace GraphicControls.Controls.I3DVR_Specific.Video_Display.MineNia
+namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display.MineNia
 {
     /// <summary>
     /// A directional crossing line drawn over a camera image. It has a Begin and End point with an
@@ -1057,8 +1057,8 @@ namespace GraphicControls.Controls.I3DVR_Specific.Video_Display.MineNia
         public CSEnvironment.SOLBENEX_OBJECT_TYPE objectType = CSEnvironment.SOLBENEX_OBJECT_TYPE.SOLBENEX_OBJECT_INVALID;
         public CSEnvironment.SOLBENEX_ALARM_TYPE alarmType = CSEnvironment.SOLBENEX_ALARM_TYPE.SOLBENEX_ALARM_INVALID;
 
-        public GraphicControls.Controls.I3DVR_Specific.MineNia_Setup.SOLBENEXDateTime beginTime = new GraphicControls.Controls.I3DVR_Specific.MineNia_Setup.SOLBENEXDateTime();
-        public GraphicControls.Controls.I3DVR_Specific.MineNia_Setup.SOLBENEXDateTime endTime = new GraphicControls.Controls.I3DVR_Specific.MineNia_Setup.SOLBENEXDateTime();
+        public GraphicControls.Controls.PELBETRO_Specific.MineNia_Setup.SOLBENEXDateTime beginTime = new GraphicControls.Controls.PELBETRO_Specific.MineNia_Setup.SOLBENEXDateTime();
+        public GraphicControls.Controls.PELBETRO_Specific.MineNia_Setup.SOLBENEXDateTime endTime = new GraphicControls.Controls.PELBETRO_Specific.MineNia_Setup.SOLBENEXDateTime();
 
         public bool bSendMail;
         public bool bAudioDialOut;

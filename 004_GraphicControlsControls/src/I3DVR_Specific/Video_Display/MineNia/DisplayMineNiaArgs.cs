@@ -1,6 +1,6 @@
 using System;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Video_Display.MineNia
+namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display.MineNia
 {
 	/// <summary>
 	/// Only the fields matching the chosen constructor are set; nIndex stays 0 and mineNiaParams

@@ -1,8 +1,8 @@
 using System.Drawing;
 using CSEnvironment;
-using GraphicControls.Controls.I3DVR_Specific.MineNia_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.MineNia_Setup;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Video_Display.MineNia
+namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display.MineNia
 {
 	public class MineNiaParams
 	{

@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Video_Display.MineNia
+namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display.MineNia
 {
     /// <summary>
     /// Point, line and polygon tests for areas drawn on the camera image.

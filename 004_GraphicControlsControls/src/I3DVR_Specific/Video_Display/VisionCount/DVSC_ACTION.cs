@@ -1,4 +1,4 @@
-namespace GraphicControls.Controls.I3DVR_Specific.Video_Display.VisionCount
+namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display.VisionCount
 {
 	#region ENUMERATIONS
 	public enum DVSC_ACTION	{ TRACKER_NONE = 0,

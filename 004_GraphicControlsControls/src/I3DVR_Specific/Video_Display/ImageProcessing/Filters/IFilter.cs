@@ -1,4 +1,4 @@
-namespace GraphicControls.Controls.I3DVR_Specific.Video_Display.ImageProcessing.Filters
+namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display.ImageProcessing.Filters
 {
 	#region Interfaces
 	public interface IFilter

@@ -1,6 +1,6 @@
 using System.Drawing.Imaging;
 
-namespace GraphicControls.Controls.I3DVR_Specific.Video_Display.ImageProcessing.Filters
+namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display.ImageProcessing.Filters
 {
     /// <summary>
     /// 图像平滑滤波

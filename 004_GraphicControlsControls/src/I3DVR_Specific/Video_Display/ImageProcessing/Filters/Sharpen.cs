@@ -1,4 +1,4 @@
-namespace GraphicControls.Controls.I3DVR_Specific.Video_Display.ImageProcessing.Filters
+namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display.ImageProcessing.Filters
 {
     /// <summary>
     /// 图像锐化滤波,能使图像轮廓清晰，但不能使图像变亮
