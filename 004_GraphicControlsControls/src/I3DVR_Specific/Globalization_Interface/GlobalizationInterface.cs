@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using System.Globalization;
-using SystemResourceManager = Resources.SystemResourceManager;
 
 namespace GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface {
 	/// <summary>
