@@ -1,0 +1,56 @@
+// Stand-in for Crownwood.DotNetMagic.Controls.TabPage of the commercial DotNetMagic control
+// library: a page of a TabControl that shows one control, built on the Windows Forms TabPage.
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Crownwood.DotNetMagic.Controls
+{
+	/// <summary>
+	/// A page with a title, a tooltip and an image on its tab, whose control fills the page.
+	/// </summary>
+	public class TabPage : System.Windows.Forms.TabPage
+	{
+		private Image image;
+
+		/// <summary>
+		/// The control fills the page; a form is shown inside the page instead of as a window.
+		/// </summary>
+		public TabPage(string title, Control control, Image image) : base(title)
+		{
+			this.image = image;
+			Form form = control as Form;
+			if (form != null)
+			{
+				form.TopLevel = false;
+				form.FormBorderStyle = FormBorderStyle.None;
+				form.Visible = true;
+			}
+			control.Dock = DockStyle.Fill;
+			Controls.Add(control);
+		}
+
+		public string Title
+		{
+			get { return Text; }
+			set { Text = value; }
+		}
+
+		public string ToolTip
+		{
+			get { return ToolTipText; }
+			set { ToolTipText = value; }
+		}
+
+		/// <summary>
+		/// The tab's image comes from the owning TabControl's image list.
+		/// </summary>
+		protected override void OnParentChanged(EventArgs e)
+		{
+			TabControl owner = Parent as TabControl;
+			if (owner != null && image != null)
+				ImageIndex = owner.IndexOfImage(image);
+			base.OnParentChanged(e);
+		}
+	}
+}
