@@ -7,9 +7,6 @@ using System.Windows.Forms.Design;
 
 using System.Management;
 
-using RegenLib;
-using SnapSetupLib;
-using DotNetMagic.Common;
 using DirectDrawWrapper;
 
 using CPPWrapper;
@@ -18,8 +15,6 @@ using CSEnvironment;
 using Resources;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 using GraphicControls.Controls.PELBETRO_Specific.Parent;
-using GraphicControls.Controls.PELBETRO_Specific.Zoom_Control;
-using GraphicControls.Controls.PELBETRO_Specific.Enhancement_Control;
 
 namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 {
@@ -73,6 +68,11 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 		
 		#region Enumeration
 
+		/// <summary>
+		/// Size step of the full-screen search picture: 0 keeps the whole width, each step up
+		/// takes one twelfth of it off (ResizeSearchScreen). The other names are the callers'
+		/// spellings of these steps.
+		/// </summary>
 		public enum SEARCH_RESIZE_ACTION
 		{
 			SCREEN_SIZE_1			= 0,
@@ -80,15 +80,42 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 			SCREEN_SIZE_3,
 			SCREEN_SIZE_4,
 			SCREEN_SIZE_5,
-			COUNT
+			COUNT,
+
+			NONE					= SCREEN_SIZE_1,
+			DEFAULT					= SCREEN_SIZE_1,
+			Stretch					= SCREEN_SIZE_1,
+			FIT_TO_SCREEN			= SCREEN_SIZE_1,
+			RESIZE_TRACKER			= SCREEN_SIZE_1,
+			IGNORE					= SCREEN_SIZE_1,
+			INITIAL_TIME_BAR		= SCREEN_SIZE_1,
+			CALL_WHEN_ENDING		= SCREEN_SIZE_1,
+			NO_RESIZE_OBJECTS_STAY_THEIR_PLACES = SCREEN_SIZE_1,
+			SEARCH_RESIZE_NORMAL	= SCREEN_SIZE_1,
+			SEARCH_RESIZE_BIG_SEMIFULL = SCREEN_SIZE_2,
+			SEARCH_RESIZE_BIG_FULL	= SCREEN_SIZE_3
 		}
 
+		/// <summary>
+		/// What the right button does on the full-screen search picture. NONE does nothing; the
+		/// zoom button steps from NONE or the last mode to the first.
+		/// </summary>
 		public enum SEARCH_ZOOM_MODE
 		{
+			NONE					= -1,
 			ZOOM_HAND				= 0,
 			ZOOM_IN,
 			ZOOM_OUT,
-			COUNT
+			COUNT,
+
+			Disable					= NONE,
+			ECTPPRS					= NONE,
+			REAL_TIME_OBJECTS		= NONE,
+			MODE1					= ZOOM_HAND,
+			MODE2					= ZOOM_IN,
+			MODE3					= ZOOM_OUT,
+			SEARCH_ZOOM_MODE_1		= ZOOM_HAND,
+			SEARCH_ZOOM_MODE_3		= ZOOM_OUT
 		}
 		
 		private enum IMAGE_RATIO

@@ -11,19 +11,11 @@ using System.Globalization;
 using System.Resources;
 using System.Windows.Forms;
 using CSEnvironment;
-using DotNetMagic.Controls;
 using GraphicControls;
 using GraphicControls.Controls.Misc;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 using GraphicControls.Controls.PELBETRO_Specific.Parent;
-using GraphicControls.Controls.PELBETRO_Specific.Associator;
-using GraphicControls.Controls.PELBETRO_Specific.Publisher;
-using GraphicControls.Controls.PELBETRO_Specific.BookmarksAndGallery;
-using I3DVR_Specific_Object;
 using System.Management;
-using GraphicControls.Controls.PELBETRO_Specific.Login;
-using GraphicControls.Controls.PELBETRO_Specific.ChannelsList;
-using GraphicControls.Controls.PELBETRO_Specific.PanoramaMenu;
 
 #endregion
 

@@ -3,24 +3,8 @@ using System.Drawing.Design;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using System.Drawing;
-using GraphicControls.Properties;
-using GraphicControls.Common;
-using GraphicControls.Controls.I3DVR_Common;
-using GraphicControls.CSUtil;
-using GraphicControls.CSUtil.I3DVR;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
-using GraphicControls.Controls.PELBETRO_Specific.Video_Line;
-using GraphicControls.Controls.PELBETRO_Specific.Video_Unit;
-using GraphicControls.Controls.PELBETRO_Specific.Video_State;
-using GraphicControls.Controls.PELBETRO_Specific.PTZ_Auto;
-using GraphicControls.Controls.PELBETRO_Specific.Video_PopupMenu;
-using GraphicControls.Controls.PELBETRO_Specific.ImageLabel;
-using GraphicControls.Controls.PELBETRO_Specific.MenuIcon;
 using GraphicControls.Controls.PELBETRO_Specific.Parent;
-using GraphicControls.Controls.PELBETRO_Specific.Video_Display_Additional;
-using GraphicControls.Controls.PELBETRO_Specific.Video_Control;
-using DD;
-using Spider;
 
 namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 {

@@ -5,8 +5,6 @@ using System.Resources;
 
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 using GraphicControls.Controls.PELBETRO_Specific.Parent;
-using GraphicControls.Controls.PELBETRO_Specific.SOLBENEXLabel;
-using GraphicControls.Controls.PELBETRO_Specific.VSCLabel;
 using CSEnvironment;
 
 namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display

@@ -7,7 +7,6 @@ using CSEnvironment;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 using GraphicControls.Controls.PELBETRO_Specific.Parent;
 using GraphicControls.Controls.PELBETRO_Specific.PTZ;
-using dotNetMagicLocal;
 
 namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display {
     public partial class Display : ParentUserControl, GlobalizationInterface {

@@ -9,7 +9,6 @@ using System.Linq;
 using GraphicControls.Controls.PELBETRO_Specific.Parent;
 using GraphicControls.Controls.PELBETRO_Specific.PTZ;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
-using GraphicControls.Controls.PELBETRO_Specific.Video_Surveillance;
 using CSEnvironment;
 using Cursor = System.Windows.Forms.Cursor;
 using Control = System.Windows.Forms.Control;

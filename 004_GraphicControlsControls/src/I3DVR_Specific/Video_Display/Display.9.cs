@@ -6,18 +6,13 @@ using System.Collections;
 using System.Management;
 
 using CSEnvironment;
-using CSCPPWrapper;
 
 using GraphicControls.Utils;
 using GraphicControls.Controls.Misc;
 using GraphicControls.Controls.PELBETRO_Specific.Parent;
-using GraphicControls.Controls.PELBETRO_Specific.Misc;
-using GraphicControls.Controls.PELBETRO_Specific.Videos;
-using GraphicControls.Controls.PELBETRO_Specific.Parent.PanelPositions;
 using GraphicControls.Controls.PELBETRO_Specific.Connection_Management;
 using GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
-using GraphicControls.Controls.PELBETRO_Specific.PTZ_Configuration;
 
 namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 {

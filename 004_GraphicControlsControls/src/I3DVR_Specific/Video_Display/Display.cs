@@ -17,7 +17,6 @@ using GraphicControls.Controls.PELBETRO_Specific.Parent;
 using GraphicControls.Controls.PELBETRO_Specific.PTZ;
 using GraphicControls.Controls.PELBETRO_Specific.Connection_Management;
 using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
-using GraphicControls.Controls.PELBETRO_Specific.Application_Setting;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 using Resources;
 
@@ -354,20 +353,6 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
         CSEnvironment.SEARCH_STATE searchState;
         #endregion
         #region Search Rectangle Handling
-        private enum SEARCH_RESIZE_ACTION
-        {
-            NONE,
-            SIZE,
-            MOVE
-        }
-
-        private enum SEARCH_ZOOM_MODE
-        {
-            NONE,
-            ZOOM_IN,
-            ZOOM_OUT
-        }
-
         private SEARCH_RESIZE_ACTION _resize_action = SEARCH_RESIZE_ACTION.NONE;
         private SEARCH_ZOOM_MODE _zoom_mode = SEARCH_ZOOM_MODE.NONE;
         bool draggingSearchScreen = false;

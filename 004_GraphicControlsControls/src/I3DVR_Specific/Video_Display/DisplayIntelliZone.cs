@@ -7,9 +7,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Threading;
 
-using GraphicControls.ImageStorage;
-using GraphicControls.Controls.Ascend_FI.Video_Display;
-using GraphicControls.Controls.Ascend_FI;
 
 namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 {

@@ -1,6 +1,5 @@
 using System.Drawing;
 using System.Windows.Forms;
-using GraphicControls.Controls.PELBETRO_Specific.Video_Capture;
 
 namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 {

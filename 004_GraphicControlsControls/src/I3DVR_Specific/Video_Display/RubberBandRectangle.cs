@@ -2,7 +2,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 {
 	using System.Drawing;
 	using System.Windows.Forms;
-    using GraphicControls.Utils.DrawHelper;
+    using GraphicControls.Utils;
 
     /// <summary>
     /// Draws a rubber band rectangle in the specified graphics context

@@ -5,12 +5,7 @@ using System.Windows.Forms;
 using GraphicControls.Controls.PELBETRO_Specific.Parent;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 using GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search;
-using GraphicControls.Controls.PELBETRO_Specific.Search.LED_Search;
-using Enums;
-using GraphicControls.Controls.RectBased;
 using GraphicControls.Controls.Misc;
-using GraphicControls.PELBETRO_Globals;
-using LanguageSupport;
 using CSEnvironment;
 
 namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display

@@ -4,7 +4,6 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 	using System.Windows.Forms;
 	using System.Resources;
 
-	using pelbeTro.Misc;
 
 	using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 	using GraphicControls.Controls.PELBETRO_Specific.Parent;

@@ -12,16 +12,10 @@ using System.Resources;
 using DirectDrawWrapper;
 using CSEnvironment;
 using CPPWrapper;
-using GraphicControls.Controls.PELBETRO_Specific.ObjectSearchGenerator;
-using GraphicControls.Controls.PELBETRO_Specific.SiteMap.Events;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
 using GraphicControls.Utils;
 using GraphicControls.Controls.PELBETRO_Specific.Hardware_Setup;
-using GraphicControls.Controls.PELBETRO_Specific.Sequence;
-using GraphicControls.Controls.PELBETRO_Specific.Alarm;
-using GraphicControls.Controls.PELBETRO_Specific.PTZProfile;
-using GraphicControls.Controls.PELBETRO_Specific.PTZProfile.Enum;
 
 #endregion
 

@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using GraphicControls.Win32;
-using GraphicControls.Win32.Structures;
-using GraphicControls.Win32.Constants;
 
 namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 {

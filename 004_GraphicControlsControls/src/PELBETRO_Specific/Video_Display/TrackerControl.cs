@@ -2,7 +2,6 @@ using System;
 using CSEnvironment;
 using System.Collections;
 using System.Drawing;
-using Cpp.Interface;
 using GraphicControls.Controls.PELBETRO_Specific.Parent;
 using GraphicControls.Controls;
 

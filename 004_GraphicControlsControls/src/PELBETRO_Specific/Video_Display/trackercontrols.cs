@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using System.Drawing;
-using Cpp.Interface;
 using GraphicControls.Controls.PELBETRO_Specific.Parent;
 using GraphicControls.Controls;
 

@@ -1,6 +1,5 @@
 using System;
 
-using Crownwood.Magic.Docking;
 using CSEnvironment;
 
 namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display.VisionCount
