@@ -344,7 +344,7 @@ namespace DirectDrawWrapper {
 
 	public void cy() {
 		GC.SuppressFinalize( this );
-		this.Finalize();
+		ReleaseDirectDraw();
 	}
 } // end of class
 
@@ -352,7 +352,9 @@ namespace DirectDrawWrapper {
 		PRIMARY = 0,
 		OVERLAY = 1,
 		OFFSCREEN = 2,
-		BACKUP = 3
+		BACKUP = 3,
+		SURFACE_TYPE_PRIMARY = PRIMARY,
+		SURFACE_TYPE_OVERLAY = OVERLAY
 	}
 
 	public enum OVERLAY_CAPABILITIES : uint {
