@@ -46,13 +46,34 @@ namespace Crownwood.DotNetMagic.Controls
 			return images.Count - 1;
 		}
 
-		protected override void OnSelectedIndexChanged(EventArgs e)
+		/// <summary>
+		/// Raises SelectionChanged when the selected page is another one than last time; adding the
+		/// first page or removing the selected one can change it without a SelectedIndexChanged.
+		/// </summary>
+		private void CheckSelection()
 		{
 			TabPage oldPage = selectedPage;
 			selectedPage = SelectedTab as TabPage;
 			if (oldPage != selectedPage && SelectionChanged != null)
 				SelectionChanged(this, oldPage, selectedPage);
+		}
+
+		protected override void OnSelectedIndexChanged(EventArgs e)
+		{
+			CheckSelection();
 			base.OnSelectedIndexChanged(e);
+		}
+
+		protected override void OnControlAdded(ControlEventArgs e)
+		{
+			base.OnControlAdded(e);
+			CheckSelection();
+		}
+
+		protected override void OnControlRemoved(ControlEventArgs e)
+		{
+			base.OnControlRemoved(e);
+			CheckSelection();
 		}
 	}
 }

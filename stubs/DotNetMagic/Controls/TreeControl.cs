@@ -45,6 +45,7 @@ namespace Crownwood.DotNetMagic.Controls
 		private Color hotForeColor = Color.Empty;
 		private Color selectedNoFocusBackColor = SystemColors.Control;
 		private Node hotNode;
+		private Node mouseDownNode;
 
 		public event StartDragEventHandler NodeDrag;
 
@@ -84,10 +85,13 @@ namespace Crownwood.DotNetMagic.Controls
 			}
 		}
 
+		/// <summary>
+		/// The node with the keyboard focus; a node not shown in this tree cannot take it.
+		/// </summary>
 		public Node FocusNode
 		{
 			get { return base.SelectedNode == null ? null : base.SelectedNode.Tag as Node; }
-			set { base.SelectedNode = value == null ? null : value.view; }
+			set { base.SelectedNode = value == null || value.view.TreeView != this ? null : value.view; }
 		}
 
 		public Color HotBackColor
@@ -226,6 +230,7 @@ namespace Crownwood.DotNetMagic.Controls
 		protected override void OnMouseDown(MouseEventArgs e)
 		{
 			Node node = GetNodeAt(e.Location);
+			mouseDownNode = node;
 			if (node != null && node.Selectable && e.Button == MouseButtons.Left)
 			{
 				if ((ModifierKeys & Keys.Control) != 0)
@@ -237,6 +242,7 @@ namespace Crownwood.DotNetMagic.Controls
 				else if (!selectedNodes.Contains(node))
 				{
 					SelectOnly(node);
+					FocusNode = node;
 				}
 			}
 			base.OnMouseDown(e);
@@ -287,9 +293,11 @@ namespace Crownwood.DotNetMagic.Controls
 
 		protected override void OnItemDrag(ItemDragEventArgs e)
 		{
+			// The node pressed on is dragged, also where the tree view names its selected node.
 			TreeNode view = e.Item as TreeNode;
-			if (view != null && NodeDrag != null)
-				NodeDrag(this, new StartDragEventArgs((Node)view.Tag));
+			Node node = mouseDownNode != null ? mouseDownNode : (view == null ? null : view.Tag as Node);
+			if (node != null && NodeDrag != null)
+				NodeDrag(this, new StartDragEventArgs(node));
 			base.OnItemDrag(e);
 		}
 	}
