@@ -1,0 +1,92 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.Windows.Forms;
+using DirectDrawWrapper;
+using Xunit;
+
+namespace Tests
+{
+	public class DirectDrawTests
+	{
+		private const uint YUY2 = 0x32595559;
+
+		// 4x2 YUY2 frame: row 0 red, red, blue, blue; row 1 white, white, black, black.
+		private static readonly byte[] frame = {
+			81, 90, 81, 240,   41, 240, 41, 110,
+			235, 128, 235, 128,   16, 128, 16, 128 };
+		private static readonly Color[] colours = {
+			Color.Red, Color.Red, Color.Blue, Color.Blue,
+			Color.White, Color.White, Color.Black, Color.Black };
+
+		private static void AssertColour(Color expected, Color actual)
+		{
+			Assert.True(Math.Abs(expected.R - actual.R) <= 2 && Math.Abs(expected.G - actual.G) <= 2 && Math.Abs(expected.B - actual.B) <= 2,
+				expected + " expected, got " + actual);
+		}
+
+		[Fact]
+		public unsafe void Yuy2FrameWrittenToASurfaceReachesTheScreenAndABitmapAsRgb()
+		{
+			DDWrapper dd = new DDWrapper();
+			Assert.True(dd.InitDirectDraw(new UserControl(), 0xFF00FF));
+			Assert.True(dd.OffscreenRestore(4, 2, YUY2));
+			Assert.True(dd.OverlayCreate(4, 2, YUY2));
+
+			Rectangle frameRect = new Rectangle(0, 0, 4, 2);
+			SurfaceDescriptor sd = new SurfaceDescriptor();
+			Assert.True(dd.LockSurface(SURFACE_TYPE.OFFSCREEN, frameRect, sd));
+			for (int i = 0; i < frame.Length; i++)
+				sd.lpSurface[(i / 8) * sd.lPitch + i % 8] = frame[i];
+			Assert.True(dd.UnlockSurface(SURFACE_TYPE.OFFSCREEN, frameRect));
+
+			// offscreen -> overlay, then the overlay shown twice its size on the screen
+			Assert.True(dd.BltSurface(SURFACE_TYPE.OVERLAY, frameRect, SURFACE_TYPE.OFFSCREEN, frameRect, true));
+			Rectangle onScreen = new Rectangle(10, 10, 8, 4);
+			Assert.True(dd.UpdateOverlayToPrimary(frameRect, onScreen, false));
+
+			Assert.True(dd.LockSurface(SURFACE_TYPE.PRIMARY, onScreen, sd));
+			using (Bitmap screen = new Bitmap(8, 4, sd.lPitch, PixelFormat.Format32bppRgb, (IntPtr)sd.lpSurface))
+				for (int y = 0; y < 4; y++)
+					for (int x = 0; x < 8; x++)
+						AssertColour(colours[(y / 2) * 4 + x / 2], screen.GetPixel(x, y));
+			Assert.True(dd.UnlockSurface(SURFACE_TYPE.PRIMARY, onScreen));
+			dd.cy();
+
+			// the RGB path converts the same frame straight into a bitmap
+			using (Bitmap bmp = new Bitmap(4, 2, PixelFormat.Format24bppRgb))
+			{
+				BitmapData data = bmp.LockBits(frameRect, ImageLockMode.WriteOnly, bmp.PixelFormat);
+				fixed (byte* src = frame)
+					Assert.True(DDWrapper.ConvertYUY2toRGB(data.Scan0.ToPointer(), src, 4, 2, data.Stride, true));
+				bmp.UnlockBits(data);
+				for (int i = 0; i < colours.Length; i++)
+					AssertColour(colours[i], bmp.GetPixel(i % 4, i / 4));
+			}
+		}
+
+		[Fact]
+		public void LostSurfaceIsReportedRefusedAndRestored()
+		{
+			DDWrapper dd = new DDWrapper();
+			Assert.True(dd.InitDirectDraw(new UserControl(), 0xFF00FF));
+			Assert.True(dd.OverlayCreate(4, 2, YUY2));
+			Rectangle rect = new Rectangle(0, 0, 4, 2);
+			SurfaceDescriptor sd = new SurfaceDescriptor();
+			Assert.False(dd.IsSurfaceLost(SURFACE_TYPE.OVERLAY));
+
+			DirectX.DDraw.DisplayModeChanged();
+			Assert.True(dd.IsSurfaceLost(SURFACE_TYPE.OVERLAY));
+			Assert.True(dd.IsSurfaceLost(SURFACE_TYPE.SURFACE_TYPE_PRIMARY));
+			Assert.False(dd.LockSurface(SURFACE_TYPE.OVERLAY, rect, sd));
+			Assert.False(dd.UpdateOverlayToPrimary(rect, rect, false));
+
+			Assert.True(dd.RestoreAllSurfaces());
+			Assert.False(dd.IsSurfaceLost(SURFACE_TYPE.OVERLAY));
+			Assert.True(dd.LockSurface(SURFACE_TYPE.OVERLAY, rect, sd));
+			Assert.True(dd.UnlockSurface(SURFACE_TYPE.OVERLAY, rect));
+			Assert.True(dd.UpdateOverlayToPrimary(rect, rect, false));
+			dd.cy();
+		}
+	}
+}
