@@ -163,7 +163,7 @@ namespace CPPWrapper
 				con_setup[j].begin_time = 0;
 				con_setup[j].end_time = 0;
 				con_setup[j].sensor_mask = 0uL;
-				con_setup[j].motion_mask = new long[64];
+				con_setup[j].motion_mask = new ulong[64];
 				con_setup[j].work_seconds = 0;
 			}
 			channel_config = new CSTChannelConfig[_numberOfChannels];

@@ -627,13 +627,12 @@ namespace CPPWrapper
         }
 
         /// <summary>
-        /// SuppressFinalize comes first, so the finalizer does not run a second time after this
-        /// explicit call.
+        /// The wrapper has no finalizer work of its own, so destroying it takes it off the
+        /// finalizer queue and nothing more.
         /// </summary>
         public void Destroy()
         {
             GC.SuppressFinalize(this);
-            Finalize();
         }
     }
 

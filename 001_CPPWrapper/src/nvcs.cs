@@ -639,6 +639,17 @@ namespace CPPWrapper
             NodePassword = _nodePassword;
         }
 
+        /// <summary>
+        /// Same node from native strings, each copied into a 64-byte array.
+        /// </summary>
+        public unsafe CSTreeNodeUM(sbyte* _nodeText, sbyte* _nodeDescription, sbyte* _nodePassword, CS_UM_NODE_TYPE _nodeType, int _nodePrivilege, int _nodePrivilegeMask, bool _checked)
+            : this(new sbyte[64], new sbyte[64], new sbyte[64], _nodeType, _nodePrivilege, _nodePrivilegeMask, _checked)
+        {
+            Module1.fq(_nodeText, NodeText);
+            Module1.fq(_nodeDescription, NodeDescription);
+            Module1.fq(_nodePassword, NodePassword);
+        }
+
         public CSTreeNodeUM()
         {
             NodeText = new sbyte[64];
