@@ -8,6 +8,8 @@ using System.Windows.Forms;
 using GraphicControls.Controls.Buttons;
 using GraphicControls.Utils;
 
+using UM_NODE_TYPE = CPPWrapper.CS_UM_NODE_TYPE;
+
 namespace GraphicControls.Controls.PELBETRO_Specific.User_Management
 {
 	/// <summary>

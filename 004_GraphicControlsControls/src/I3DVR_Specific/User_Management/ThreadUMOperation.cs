@@ -13,7 +13,11 @@ namespace GraphicControls.Controls.PELBETRO_Specific.User_Management
 	/// These are single-bit flags, so they can be combined into one permission mask. UNDEFINED = 0
 	/// means no privilege is set.
 	/// </summary>
-	public enum PERMISSION_PRIVILEGE		{	UNDEFINED	= 0,		DISABLE		= 0x01,	VIEW	= 0x02,	PTZ		= 0x04,	MODIFY		= 0x08,		ENABLE		= 0x10	};
+	public enum PERMISSION_PRIVILEGE		{	UNDEFINED	= 0,		DISABLE		= 0x01,	VIEW	= 0x02,	PTZ		= 0x04,	MODIFY		= 0x08,		ENABLE		= 0x10,
+											// other spellings of the same values
+											NONE = UNDEFINED,	NO = UNDEFINED,	NO_PERMISSION = UNDEFINED,	INVISIBLE = UNDEFINED,	HIDE = UNDEFINED,
+											DENY = DISABLE,	BLOCK_ACCESS = DISABLE,	FORBID_TO_SEE = DISABLE,	LIVE = DISABLE,
+											INACTIVE = VIEW	};
 	/// <summary>
 	/// This must equal the number of non-zero flags in PERMISSION_PRIVILEGE (5), and it must be
 	/// updated together with that enum.
@@ -24,6 +28,5 @@ namespace GraphicControls.Controls.PELBETRO_Specific.User_Management
 	/// </summary>
 	public enum PERMISSION_CATEGORY			{	LIVE		= 0,	SEARCH	= 1,	SETUP	= 2,	PAC		= 3,	IN_CAMEO_PTZ = 4,	PANIC = 5   };
 	internal enum UM_ACTION					{   ADD,		REMOVE_USERS,	REMOVE_GROUPS,	REMOVE_PERMISSIONS,	REMOVE_ALL,			RELOAD_PERMISSION_TREE,	RELOAD_USER_TREE,	CAPTURE_CARD_TYPE};
-	public enum UM_NODE_TYPE				{	PERMISSION	= 0,	PERMISSION_GROUP	= 1,	GROUP	= 2,	USER	= 3	};
 	#endregion
 }

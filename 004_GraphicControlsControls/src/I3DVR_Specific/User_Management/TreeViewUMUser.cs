@@ -1,6 +1,8 @@
 using System.Windows.Forms;
 using GraphicControls;
 
+using UM_NODE_TYPE = CPPWrapper.CS_UM_NODE_TYPE;
+
 namespace GraphicControls.Controls.PELBETRO_Specific.User_Management
 {
     class TreeViewUMUser : TreeViewUM

@@ -21,8 +21,6 @@ using CSEnvironment;
 
 namespace GraphicControls.Controls.PELBETRO_Specific.Schedule
 {
-    public delegate void ThreadScheduleEventDelegate(object sender, ThreadScheduleEventArgs e);
-
     /// <summary>
     /// Weekly-schedule grid control. Rows 0-6 are the fixed days of the week, and rows from 7 on
     /// are special days. Columns are minutes of the day. The cell states shown belong to the active

@@ -14,6 +14,8 @@ using GraphicControls.Controls.TextBoxes;
 using GraphicControls.Controls.PELBETRO_Specific.Parent;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 
+using UM_NODE_TYPE = CPPWrapper.CS_UM_NODE_TYPE;
+
 namespace GraphicControls.Controls.PELBETRO_Specific.User_Management
 {
     /// <summary>
