@@ -1,6 +1,6 @@
 using GraphicControls.Controls.PELBETRO_Specific.Parent;
 using GraphicControls.Utils;
-using GraphicControls.Utils.DrawHelper;
+using static GraphicControls.Utils.DrawHelper;
 using System;
 using System.ComponentModel;
 using System.Drawing;
