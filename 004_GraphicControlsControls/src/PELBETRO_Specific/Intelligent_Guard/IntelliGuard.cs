@@ -19,8 +19,8 @@ using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
 namespace GraphicControls.Controls.PELBETRO_Specific.Intelligent_Guard
 {
 	/// <summary>
-	/// Setup page. The recorder's settings (the CPPWrapper settings object) are shown with
-	/// LoadSettings; the main window reads the controls back for Save.
+	/// Setup page with a video preview of the selected channel. The recorder's settings are
+	/// shown with LoadSettings; the main window reads them back for Save.
 	/// </summary>
 	public class IntelliGuard : ParentUserControl, SetupPageInterface, GlobalizationInterface
 	{
@@ -68,20 +68,33 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Intelligent_Guard
 
 		#endregion
 
+		#region Events
+
+		public delegate void SubWindowCreatedDelegate(object sender, string strTitle);
+
+		/// <summary>
+		/// Raised when the page opens a dialog, so the main window can manage it.
+		/// </summary>
+		public event SubWindowCreatedDelegate OnSubWindowCreated;
+
+		#endregion
+
 		#region Preview
 
 		/// <summary>
 		/// The page's video preview; the engine's frames reach it through BltMT.
 		/// </summary>
-		private DisplayPreview display;
+		private DisplayIntelliGuard display;
+		private System.Windows.Forms.ComboBox comboBoxChannel;
 
-		public DisplayPreview Display
+		public DisplayIntelliGuard Display
 		{
 			get { return this.display; }
 		}
 
 		/// <summary>
-		/// Raised when the preview asks the recorder for another frame rate.
+		/// Raised when the previewed channel changes, so the recorder sends that channel at the
+		/// preview's frame rate.
 		/// </summary>
 		public event CommunicationFrameRateChangedHandler OnCommunicationFrameRateChangedHandler;
 
@@ -93,16 +106,20 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Intelligent_Guard
 			set { this.videoStandard = value; }
 		}
 
-		#endregion
-
-		#region Events
-
-		public delegate void SubWindowCreatedDelegate(object sender, string strTitle);
-
 		/// <summary>
-		/// Raised when the page opens a dialog, so the main window can manage it.
+		/// Number of channels offered in the channel list.
 		/// </summary>
-		public event SubWindowCreatedDelegate OnSubWindowCreated;
+		private const int NUMBER_OF_CHANNELS = 64;
+
+		private void comboBoxChannel_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			int channel = this.comboBoxChannel.SelectedIndex;
+			if (channel < 0)
+				return;
+			this.display.ActiveChannel = channel;
+			if (OnCommunicationFrameRateChangedHandler != null)
+				OnCommunicationFrameRateChangedHandler(this, new CommunicationFrameRateChangedArgs(string.Empty, channel));
+		}
 
 		#endregion
 
@@ -118,9 +135,113 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Intelligent_Guard
 		private void InitializeComponent()
 		{
 			this.SuspendLayout();
+			this.display = new DisplayIntelliGuard();
+			this.display.Name = "display";
+			this.display.Location = new Point(8, 36);
+			this.display.Size = new Size(480, 360);
+
+			this.comboBoxChannel = new System.Windows.Forms.ComboBox();
+			this.comboBoxChannel.Name = "comboBoxChannel";
+			this.comboBoxChannel.DropDownStyle = ComboBoxStyle.DropDownList;
+			this.comboBoxChannel.Location = new Point(8, 8);
+			this.comboBoxChannel.Size = new Size(160, 20);
+			for (int i = 0; i < NUMBER_OF_CHANNELS; i++)
+				this.comboBoxChannel.Items.Add((i + 1).ToString());
+			this.comboBoxChannel.SelectedIndexChanged += new EventHandler(comboBoxChannel_SelectedIndexChanged);
+
+			this.Controls.Add(this.display);
+			this.Controls.Add(this.comboBoxChannel);
 			this.Name = "intelliGuard";
 			this.Size = new Size(824, 560);
 			this.ResumeLayout(false);
+		}
+
+		#endregion
+
+		#region Intelli-Guard zones
+
+		private System.Windows.Forms.TextBox textBoxWaveFile;
+		private System.Windows.Forms.CheckBox checkBoxShowDetectionBox;
+		private string timeFormat = string.Empty;
+
+		/// <summary>
+		/// Keys: channel; values: the channel's ArrayList of IntelliGuardParams.
+		/// </summary>
+		public Hashtable IntelliGuardRectsSetting
+		{
+			get { return this.display.GetTrackerHashtable(); }
+		}
+
+		/// <summary>
+		/// Clock format used for the active-time fields.
+		/// </summary>
+		public string TimeFormat
+		{
+			get { return this.timeFormat; }
+			set { this.timeFormat = (value == null) ? string.Empty : value; }
+		}
+
+		public void RequestFillIGControlOutput(ArrayList _vctEnabledControl)
+		{
+			this.display.UpdateAllChannelControls(_vctEnabledControl);
+		}
+
+		/// <summary>
+		/// The alarm sound file lives on the recorder; a remote client may not change it.
+		/// </summary>
+		public void SetReadOnlyWaveFile()
+		{
+			WaveFileBox().ReadOnly = true;
+		}
+
+		/// <summary>
+		/// Offers the choice to show the detection box.
+		/// </summary>
+		public void VisibleDetectionBox()
+		{
+			DetectionBoxCheck().Visible = true;
+		}
+
+		/// <summary>
+		/// Shows or hides the zones in the preview after a save, as the detection-box choice says.
+		/// </summary>
+		public void ShowHideObject()
+		{
+			this.display.Visible = !DetectionBoxCheck().Visible || DetectionBoxCheck().Checked;
+		}
+
+		public void SwitchServer()
+		{
+			this.display.ClearAll();
+			this.LastLoadedOrSavedSettings = null;
+		}
+
+		private System.Windows.Forms.TextBox WaveFileBox()
+		{
+			if (this.textBoxWaveFile == null)
+			{
+				this.textBoxWaveFile = new System.Windows.Forms.TextBox();
+				this.textBoxWaveFile.Name = "textBoxWaveFile";
+				this.textBoxWaveFile.Location = new Point(496, 36);
+				this.textBoxWaveFile.Size = new Size(200, 20);
+				this.Controls.Add(this.textBoxWaveFile);
+			}
+			return this.textBoxWaveFile;
+		}
+
+		private System.Windows.Forms.CheckBox DetectionBoxCheck()
+		{
+			if (this.checkBoxShowDetectionBox == null)
+			{
+				this.checkBoxShowDetectionBox = new System.Windows.Forms.CheckBox();
+				this.checkBoxShowDetectionBox.Name = "checkBoxShowDetectionBox";
+				this.checkBoxShowDetectionBox.Location = new Point(496, 64);
+				this.checkBoxShowDetectionBox.Size = new Size(200, 20);
+				this.checkBoxShowDetectionBox.Visible = false;
+				this.checkBoxShowDetectionBox.Checked = true;
+				this.Controls.Add(this.checkBoxShowDetectionBox);
+			}
+			return this.checkBoxShowDetectionBox;
 		}
 
 		#endregion

@@ -13,14 +13,15 @@ using GraphicControls.Controls.PELBETRO_Specific.Parent;
 using GraphicControls.Controls.PELBETRO_Specific.Setup_Page_Interface;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
+using GraphicControls.Controls.PELBETRO_Specific.Video_Display.VisionCount;
 
 #endregion using
 
 namespace GraphicControls.Controls.PELBETRO_Specific.MineNia_Setup
 {
 	/// <summary>
-	/// Setup page. The recorder's settings (the CPPWrapper settings object) are shown with
-	/// LoadSettings; the main window reads the controls back for Save.
+	/// Setup page with a video preview of the selected channel. The recorder's settings are
+	/// shown with LoadSettings; the main window reads them back for Save.
 	/// </summary>
 	public class MineNiaSetup : ParentUserControl, SetupPageInterface, GlobalizationInterface
 	{
@@ -73,15 +74,17 @@ namespace GraphicControls.Controls.PELBETRO_Specific.MineNia_Setup
 		/// <summary>
 		/// The page's video preview; the engine's frames reach it through BltMT.
 		/// </summary>
-		private DisplayPreview display;
+		private DisplayVisionCount display;
+		private System.Windows.Forms.ComboBox comboBoxChannel;
 
-		public DisplayPreview Display
+		public DisplayVisionCount Display
 		{
 			get { return this.display; }
 		}
 
 		/// <summary>
-		/// Raised when the preview asks the recorder for another frame rate.
+		/// Raised when the previewed channel changes, so the recorder sends that channel at the
+		/// preview's frame rate.
 		/// </summary>
 		public event CommunicationFrameRateChangedHandler OnCommunicationFrameRateChangedHandler;
 
@@ -93,16 +96,20 @@ namespace GraphicControls.Controls.PELBETRO_Specific.MineNia_Setup
 			set { this.videoStandard = value; }
 		}
 
-		#endregion
-
-		#region Events
-
-		public delegate void SubWindowCreatedDelegate(object sender, string strTitle);
-
 		/// <summary>
-		/// Raised when the page opens a dialog, so the main window can manage it.
+		/// Number of channels offered in the channel list.
 		/// </summary>
-		public event SubWindowCreatedDelegate OnSubWindowCreated;
+		private const int NUMBER_OF_CHANNELS = 64;
+
+		private void comboBoxChannel_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			int channel = this.comboBoxChannel.SelectedIndex;
+			if (channel < 0)
+				return;
+			this.display.ActiveChannel = channel;
+			if (OnCommunicationFrameRateChangedHandler != null)
+				OnCommunicationFrameRateChangedHandler(this, new CommunicationFrameRateChangedArgs(string.Empty, channel));
+		}
 
 		#endregion
 
@@ -118,6 +125,22 @@ namespace GraphicControls.Controls.PELBETRO_Specific.MineNia_Setup
 		private void InitializeComponent()
 		{
 			this.SuspendLayout();
+			this.display = new DisplayVisionCount();
+			this.display.Name = "display";
+			this.display.Location = new Point(8, 36);
+			this.display.Size = new Size(480, 360);
+
+			this.comboBoxChannel = new System.Windows.Forms.ComboBox();
+			this.comboBoxChannel.Name = "comboBoxChannel";
+			this.comboBoxChannel.DropDownStyle = ComboBoxStyle.DropDownList;
+			this.comboBoxChannel.Location = new Point(8, 8);
+			this.comboBoxChannel.Size = new Size(160, 20);
+			for (int i = 0; i < NUMBER_OF_CHANNELS; i++)
+				this.comboBoxChannel.Items.Add((i + 1).ToString());
+			this.comboBoxChannel.SelectedIndexChanged += new EventHandler(comboBoxChannel_SelectedIndexChanged);
+
+			this.Controls.Add(this.display);
+			this.Controls.Add(this.comboBoxChannel);
 			this.Name = "mineNiaSetup";
 			this.Size = new Size(824, 560);
 			this.ResumeLayout(false);
@@ -125,14 +148,98 @@ namespace GraphicControls.Controls.PELBETRO_Specific.MineNia_Setup
 
 		#endregion
 
+		#region Channel settings
+
 		/// <summary>
-		/// Records which product variant the connected recorder is.
+		/// Keys: channel; values: the channel's common settings.
 		/// </summary>
-		public void SetServerTypeInfo(bool _isRealDataCaptureVersion, bool _isLiteVersion, bool _isULVersion)
+		private Hashtable commonSettings = new Hashtable();
+
+		/// <summary>
+		/// Keys: channel; values: the channel's trackers.
+		/// </summary>
+		private Hashtable trackerSettings = new Hashtable();
+
+		/// <summary>
+		/// Channels the VSC page has taken; this page may not enable them.
+		/// </summary>
+		private ulong reservedChannelsMask;
+		private ulong enabledChannelsMask;
+		private int customizeSupportedChannels;
+		private bool onServerSide = true;
+		private ArrayList vctEnabledControl = new ArrayList();
+
+		public Hashtable SetSOLBENEXCommonHashtableSetting
 		{
-			this.isRealDataCaptureVersion = _isRealDataCaptureVersion;
-			this.isLiteVersion = _isLiteVersion;
-			this.isULVersion = _isULVersion;
+			get { return this.commonSettings; }
+			set { this.commonSettings = (value == null) ? new Hashtable() : value; }
 		}
+
+		public Hashtable SetSOLBENEXTrackerHashtableSetting
+		{
+			get { return this.trackerSettings; }
+			set { this.trackerSettings = (value == null) ? new Hashtable() : value; }
+		}
+
+		/// <summary>
+		/// The channels the VSC page has enabled, as last reported to this page.
+		/// </summary>
+		public ulong EnabledVSCChannelsMask
+		{
+			get { return this.reservedChannelsMask; }
+		}
+
+		/// <summary>
+		/// The channels this page has enabled are reserved on the VSC page.
+		/// </summary>
+		public void RequestDisableVSCReservedChannels(ulong _channelsMask)
+		{
+			this.reservedChannelsMask = _channelsMask;
+		}
+
+		/// <summary>
+		/// Number of channels the recorder's licence allows for this function.
+		/// </summary>
+		public int CustomizeSupportedChannels
+		{
+			get { return this.customizeSupportedChannels; }
+			set { this.customizeSupportedChannels = value; }
+		}
+
+		/// <summary>
+		/// False when the page runs in a client that is not on the recorder itself.
+		/// </summary>
+		public bool OnServerSide
+		{
+			get { return this.onServerSide; }
+			set { this.onServerSide = value; }
+		}
+
+		/// <summary>
+		/// Takes the controls (outputs) the hardware page has enabled.
+		/// </summary>
+		public void RequestFillVLControlOutput(ArrayList _vctEnabledControl)
+		{
+			this.vctEnabledControl = new ArrayList(_vctEnabledControl);
+		}
+
+		public void SwitchServer()
+		{
+			this.commonSettings = new Hashtable();
+			this.trackerSettings = new Hashtable();
+			this.display.ClearAll();
+			this.LastLoadedOrSavedSettings = null;
+		}
+
+		/// <summary>
+		/// A remote client may look at the settings but not change them.
+		/// </summary>
+		public void DisableFieldsOnRemote()
+		{
+			this.comboBoxChannel.Enabled = true;
+			this.display.Enabled = false;
+		}
+
+		#endregion
 	}
 }

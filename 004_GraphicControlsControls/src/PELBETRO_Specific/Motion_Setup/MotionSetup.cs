@@ -19,8 +19,8 @@ using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
 namespace GraphicControls.Controls.PELBETRO_Specific.Motion_Setup
 {
 	/// <summary>
-	/// Setup page. The recorder's settings (the CPPWrapper settings object) are shown with
-	/// LoadSettings; the main window reads the controls back for Save.
+	/// Setup page with a video preview of the selected channel. The recorder's settings are
+	/// shown with LoadSettings; the main window reads them back for Save.
 	/// </summary>
 	public class MotionSetup : ParentUserControl, SetupPageInterface, GlobalizationInterface
 	{
@@ -68,20 +68,33 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Motion_Setup
 
 		#endregion
 
+		#region Events
+
+		public delegate void SubWindowCreatedDelegate(object sender, string strTitle);
+
+		/// <summary>
+		/// Raised when the page opens a dialog, so the main window can manage it.
+		/// </summary>
+		public event SubWindowCreatedDelegate OnSubWindowCreated;
+
+		#endregion
+
 		#region Preview
 
 		/// <summary>
 		/// The page's video preview; the engine's frames reach it through BltMT.
 		/// </summary>
-		private DisplayPreview display;
+		private DisplayPreviewMotion display;
+		private System.Windows.Forms.ComboBox comboBoxChannel;
 
-		public DisplayPreview Display
+		public DisplayPreviewMotion Display
 		{
 			get { return this.display; }
 		}
 
 		/// <summary>
-		/// Raised when the preview asks the recorder for another frame rate.
+		/// Raised when the previewed channel changes, so the recorder sends that channel at the
+		/// preview's frame rate.
 		/// </summary>
 		public event CommunicationFrameRateChangedHandler OnCommunicationFrameRateChangedHandler;
 
@@ -93,16 +106,20 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Motion_Setup
 			set { this.videoStandard = value; }
 		}
 
-		#endregion
-
-		#region Events
-
-		public delegate void SubWindowCreatedDelegate(object sender, string strTitle);
-
 		/// <summary>
-		/// Raised when the page opens a dialog, so the main window can manage it.
+		/// Number of channels offered in the channel list.
 		/// </summary>
-		public event SubWindowCreatedDelegate OnSubWindowCreated;
+		private const int NUMBER_OF_CHANNELS = 64;
+
+		private void comboBoxChannel_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			int channel = this.comboBoxChannel.SelectedIndex;
+			if (channel < 0)
+				return;
+			this.display.ActiveChannel = channel;
+			if (OnCommunicationFrameRateChangedHandler != null)
+				OnCommunicationFrameRateChangedHandler(this, new CommunicationFrameRateChangedArgs(string.Empty, channel));
+		}
 
 		#endregion
 
@@ -118,9 +135,107 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Motion_Setup
 		private void InitializeComponent()
 		{
 			this.SuspendLayout();
+			this.display = new DisplayPreviewMotion();
+			this.display.Name = "display";
+			this.display.Location = new Point(8, 36);
+			this.display.Size = new Size(480, 360);
+
+			this.comboBoxChannel = new System.Windows.Forms.ComboBox();
+			this.comboBoxChannel.Name = "comboBoxChannel";
+			this.comboBoxChannel.DropDownStyle = ComboBoxStyle.DropDownList;
+			this.comboBoxChannel.Location = new Point(8, 8);
+			this.comboBoxChannel.Size = new Size(160, 20);
+			for (int i = 0; i < NUMBER_OF_CHANNELS; i++)
+				this.comboBoxChannel.Items.Add((i + 1).ToString());
+			this.comboBoxChannel.SelectedIndexChanged += new EventHandler(comboBoxChannel_SelectedIndexChanged);
+
+			this.Controls.Add(this.display);
+			this.Controls.Add(this.comboBoxChannel);
 			this.Name = "motionSetup";
 			this.Size = new Size(824, 560);
 			this.ResumeLayout(false);
+		}
+
+		#endregion
+
+		#region Motion areas
+
+		/// <summary>
+		/// Keys 0-63: the channel's ArrayList of MotionParams; key 64: the ExtraMotionInfo shared
+		/// by all channels. The table is the preview's own, so Save may take entries out of it.
+		/// </summary>
+		public Hashtable MotionRectsSetting
+		{
+			get { return this.display.GetTrackerHashtable(); }
+		}
+
+		/// <summary>
+		/// Takes the controls (outputs) the hardware page has enabled.
+		/// </summary>
+		public void RequestFillMotionControlOutput(ArrayList _vctEnabledControl)
+		{
+			this.display.UpdateAllChannelControls(_vctEnabledControl);
+		}
+
+		/// <summary>
+		/// Another recorder became active: its areas are not known until loaded.
+		/// </summary>
+		public void SwitchServer()
+		{
+			this.display.ClearTrackerHashtable();
+			this.LastLoadedOrSavedSettings = null;
+		}
+
+		#endregion
+
+		#region Load
+
+		/// <summary>
+		/// Shows the recorder's motion areas in the preview and keeps them as the baseline.
+		/// </summary>
+		public void LoadSettings(CSAllMotion_Setting _settings)
+		{
+			Hashtable table = new Hashtable();
+			foreach (CSMotion_Setting channel in _settings.allchannel_motionsetting)
+			{
+				ArrayList zones = new ArrayList();
+				for (int i = 0; i < channel.motionCnt && i < channel.pRects.Length; i++)
+				{
+					CSMotion_Rect rect = channel.pRects[i];
+					MotionParams zone = new MotionParams();
+					zone.id						= rect.id;
+					zone.xPercent				= rect.xPercent;
+					zone.yPercent				= rect.yPercent;
+					zone.wPercent				= rect.wPercent;
+					zone.hPercent				= rect.hPercent;
+					zone.s						= rect.s;
+					zone.cm						= rect.cm;
+					zone.nUseAlarm				= rect.nUseAlarm;
+					zone.nAlarmStartHour		= rect.nAlarmStartHour;
+					zone.nAlarmStartMinute		= rect.nAlarmStartMinute;
+					zone.nAlarmEndHour			= rect.nAlarmEndHour;
+					zone.nAlarmEndMinute		= rect.nAlarmEndMinute;
+					zone.nUseControl			= rect.nUseControl;
+					zone.nControlNumber			= rect.nControlNumber;
+					zone.nControlHour			= rect.nControlHour;
+					zone.nControlMinute			= rect.nControlMinute;
+					zone.nControlSecond			= rect.nControlSecond;
+					zone.nUseFullScreen			= rect.nUseFullScreen;
+					zone.nFullScreenChannelNo	= rect.nFullScreenChannelNo;
+					zone.dwellTime				= rect.dwellTime;
+					zones.Add(zone);
+				}
+				table[channel.channelId] = zones;
+			}
+			ExtraMotionInfo extraInfo = new ExtraMotionInfo();
+			extraInfo.nRotateDwellTime	= _settings.nRotateDwellTime;
+			extraInfo.isGreen			= _settings.isGreen;
+			extraInfo.isDisplayMotion	= _settings.isDisplayMotion;
+			table[64] = extraInfo;
+			this.display.SetupTrackerHashtable(table);
+
+			this.LastLoadedOrSavedSettings = _settings;
+			this.HasChanged = false;
 		}
 
 		#endregion

@@ -19,8 +19,8 @@ using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
 namespace GraphicControls.Controls.PELBETRO_Specific.Ruler
 {
 	/// <summary>
-	/// Setup page. The recorder's settings (the CPPWrapper settings object) are shown with
-	/// LoadSettings; the main window reads the controls back for Save.
+	/// Setup page with a video preview of the selected channel. The recorder's settings are
+	/// shown with LoadSettings; the main window reads them back for Save.
 	/// </summary>
 	public class RulerSetup : ParentUserControl, SetupPageInterface, GlobalizationInterface
 	{
@@ -73,15 +73,17 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Ruler
 		/// <summary>
 		/// The page's video preview; the engine's frames reach it through BltMT.
 		/// </summary>
-		private DisplayPreview display;
+		private DisplayRuler display;
+		private System.Windows.Forms.ComboBox comboBoxChannel;
 
-		public DisplayPreview Display
+		public DisplayRuler Display
 		{
 			get { return this.display; }
 		}
 
 		/// <summary>
-		/// Raised when the preview asks the recorder for another frame rate.
+		/// Raised when the previewed channel changes, so the recorder sends that channel at the
+		/// preview's frame rate.
 		/// </summary>
 		public event CommunicationFrameRateChangedHandler OnCommunicationFrameRateChangedHandler;
 
@@ -93,16 +95,20 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Ruler
 			set { this.videoStandard = value; }
 		}
 
-		#endregion
-
-		#region Events
-
-		public delegate void SubWindowCreatedDelegate(object sender, string strTitle);
-
 		/// <summary>
-		/// Raised when the page opens a dialog, so the main window can manage it.
+		/// Number of channels offered in the channel list.
 		/// </summary>
-		public event SubWindowCreatedDelegate OnSubWindowCreated;
+		private const int NUMBER_OF_CHANNELS = 64;
+
+		private void comboBoxChannel_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			int channel = this.comboBoxChannel.SelectedIndex;
+			if (channel < 0)
+				return;
+			this.display.ActiveChannel = channel;
+			if (OnCommunicationFrameRateChangedHandler != null)
+				OnCommunicationFrameRateChangedHandler(this, new CommunicationFrameRateChangedArgs(string.Empty, channel));
+		}
 
 		#endregion
 
@@ -118,6 +124,22 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Ruler
 		private void InitializeComponent()
 		{
 			this.SuspendLayout();
+			this.display = new DisplayRuler();
+			this.display.Name = "display";
+			this.display.Location = new Point(8, 36);
+			this.display.Size = new Size(480, 360);
+
+			this.comboBoxChannel = new System.Windows.Forms.ComboBox();
+			this.comboBoxChannel.Name = "comboBoxChannel";
+			this.comboBoxChannel.DropDownStyle = ComboBoxStyle.DropDownList;
+			this.comboBoxChannel.Location = new Point(8, 8);
+			this.comboBoxChannel.Size = new Size(160, 20);
+			for (int i = 0; i < NUMBER_OF_CHANNELS; i++)
+				this.comboBoxChannel.Items.Add((i + 1).ToString());
+			this.comboBoxChannel.SelectedIndexChanged += new EventHandler(comboBoxChannel_SelectedIndexChanged);
+
+			this.Controls.Add(this.display);
+			this.Controls.Add(this.comboBoxChannel);
 			this.Name = "rulerSetup";
 			this.Size = new Size(824, 560);
 			this.ResumeLayout(false);
@@ -125,14 +147,26 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Ruler
 
 		#endregion
 
+		#region Rulers
+
 		/// <summary>
-		/// Records which product variant the connected recorder is.
+		/// The rulers (RulerProperty), one per channel that has one.
 		/// </summary>
-		public void SetServerTypeInfo(bool _isRealDataCaptureVersion, bool _isLiteVersion, bool _isULVersion)
+		private ArrayList arrayRuler = new ArrayList();
+
+		public ArrayList ArrayRuler
 		{
-			this.isRealDataCaptureVersion = _isRealDataCaptureVersion;
-			this.isLiteVersion = _isLiteVersion;
-			this.isULVersion = _isULVersion;
+			get { return this.arrayRuler; }
+			set { this.arrayRuler = (value == null) ? new ArrayList() : value; }
 		}
+
+		public void SwitchServer()
+		{
+			this.display.RemoveRuler();
+			this.arrayRuler = new ArrayList();
+			this.LastLoadedOrSavedSettings = null;
+		}
+
+		#endregion
 	}
 }
