@@ -22,6 +22,21 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ConfigFile_StoresValuesAndChecksThePassword()
+		{
+			Assert.Equal(string.Empty, ConfigFile.GetConfigValue("TestsMissingKey"));
+			ConfigFile.SetConfigValue("TestsBltMode", "1");
+			ConfigFile.SetConfigValue("TestsBltMode", "0");
+			Assert.Equal("0", ConfigFile.GetConfigValue("TestsBltMode"));
+
+			ConfigFile.WriteRemotePasswordFile("secret");
+			Assert.True(ConfigFile.IsExistPasswordFile());
+			Assert.True(ConfigFile.CheckPassword("secret"));
+			Assert.False(ConfigFile.CheckPassword("Secret"));
+			Assert.False(ConfigFile.CheckPassword(""));
+		}
+
+		[Fact]
 		public void Aliases_OfOneValueCompareEqual()
 		{
 			Assert.Equal(WORK_MODE.LIVE, WORK_MODE.MODE_LIVE);
