@@ -7,31 +7,17 @@ using System.Windows.Forms;
 using GraphicControls.Utils;
 using GraphicControls.Controls;
 using GraphicControls.Controls.Buttons;
-using GraphicControls.Controls.PELBETRO_Specific.Time_Line;
 using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
-using GraphicControls.Controls.PELBETRO_Specific.Message;
-using GraphicControls.Controls.PELBETRO_Specific.Video_Layout;
 using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
 using GraphicControls.Controls.PELBETRO_Specific.Text_Overlay;
-using GraphicControls.Controls.PELBETRO_Specific.Text_Overlay.Text_Overlay_Setup;
-using GraphicControls.Controls.PELBETRO_Specific.Login;
-using GraphicControls.Controls.PELBETRO_Specific.Search_Control;
 using GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search;
-using GraphicControls.Controls.PELBETRO_Specific.Display_Aspect_Ratio_Setup;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
-using GraphicControls.Controls.KeyboardNumber;
-using GraphicControls.Controls.TitlebarControlCenterRemote;
-using GraphicControls.Controls.File;
-using GraphicControls.Controls.PELBETRO_Specific.Setup_Control;
 using GraphicControls.Controls.PELBETRO_Specific.PTZ;
-using GraphicControls.Controls.Panels;
-using GraphicControls.Controls.StatusDisplay;
 
 using CPPWrapper;
 using CPPWrapper.Structures;
 using CSEnvironment;
 using Resources;
-using setting = rensatia.Properties.Settings;
 
 namespace ClientInterface
 {

@@ -10,17 +10,10 @@ using Microsoft.Win32;
 
 using CSEnvironment;
 using CPPWrapper;
-using UnmanagedMemory;
 using GraphicControls;
-using Job;
 using GraphicControls.Controls.PELBETRO_Specific.Hardware_Setup;
 using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
 using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
-using CSEnvironment.PELBETRO_Specific;
-using CSEnvironment.PELBETRO_Specific.Hardware_Setup;
-using AboutBox = GraphicControls.Forms.AboutBox;
-using MachineCodeInterop;
-using GraphicControls.Controls.PELBETRO_Specific.Job_And_Event_Schedule;
 
 namespace ClientInterface
 {

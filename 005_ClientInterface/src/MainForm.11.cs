@@ -3,7 +3,6 @@
 using System;
 using System.Windows.Forms;
 
-using ApplicationResource = rensatia.i3DVR_Resource;
 using GCMain = GraphicControls.Controls.PELBETRO_Specific.Main_Form;
 using GCI3DVR = GraphicControls.Controls.PELBETRO_Specific;
 using GCMisc = GraphicControls.Controls.Misc;

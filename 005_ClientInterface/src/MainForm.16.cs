@@ -5,20 +5,10 @@ using CSEnvironment;
 using CPPWrapper;
 using GraphicControls.Controls;
 using GraphicControls.Controls.Buttons;
-using GraphicControls.Controls.Containers;
-using GraphicControls.Controls.Grids;
 using GraphicControls.Controls.Misc;
-using GraphicControls.Controls.PTZ;
-using GraphicControls.Controls.PELBETRO_Specific.Archive;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
-using GraphicControls.Controls.PELBETRO_Specific.Table;
-using GraphicControls.Controls.PELBETRO_Specific.Time_Search;
-using GraphicControls.Controls.PELBETRO_Specific.Status;
-using GraphicControls.Controls.Groups;
 using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
-using GraphicControls.Controls.PELBETRO_Specific.Viewer;
-using ClientUtilsDisplay = GraphicControls.Controls.PELBETRO_Specific.Time_Search.ClientUtilsDisplay;
 
 
 namespace ClientInterface

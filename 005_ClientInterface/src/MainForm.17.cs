@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using CSEnvironment;
 using CPPWrapper;
 using GraphicControls;
-using GraphicControls.Interfaces;
 using GraphicControls.Controls;
 using GraphicControls.Controls.Misc;
 using GraphicControls.Controls.TabControls;
@@ -12,16 +11,12 @@ using GraphicControls.Controls.Buttons;
 using GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar;
 using GraphicControls.Controls.PELBETRO_Specific.Connection_Management;
 using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
-using GraphicControls.Controls.PELBETRO_Specific.Video_Player;
 using GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search;
 using GraphicControls.Controls.PELBETRO_Specific.Search.Smart_Search;
 using GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search;
 using GraphicControls.Controls.PELBETRO_Specific.Search;
 using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
 using GraphicControls.Controls.PELBETRO_Specific.Parent;
-using GraphicControls.Controls.PELBETRO_Specific.Live.Live_Details;
-using GraphicControls.Controls.PELBETRO_Specific.Properties;
-using GraphicControls.Controls.PELBETRO_Specific.Status;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 
 namespace ClientInterface

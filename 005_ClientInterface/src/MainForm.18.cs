@@ -12,7 +12,6 @@ using CPPWrapper;
 using CPPWrapper.Enum;
 using CSEnvironment;
 using GraphicControls.Controls.Buttons;
-using GraphicControls.Controls.PELBETRO_Specific.Controls;
 using GraphicControls.Controls.PELBETRO_Specific.Dump_Form;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 using GraphicControls.Controls.PELBETRO_Specific.Hardware_Setup;
@@ -25,7 +24,6 @@ using GraphicControls.Controls.PELBETRO_Specific.Storage.Storage_Usage;
 using GraphicControls.Controls.PELBETRO_Specific.System_Setup;
 using GraphicControls.Controls.PELBETRO_Specific.User_Management;
 using GraphicControls.Controls.Misc;
-using GraphicControls.Resources;
 
 namespace ClientInterface
 {

@@ -9,7 +9,6 @@ using CSEnvironment;
 using GraphicControls;
 using GraphicControls.Controls;
 using GraphicControls.Controls.Misc;
-using GraphicControls.Controls.DisplayControls;
 using GraphicControls.Controls.TabControls;
 using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
 

@@ -7,18 +7,13 @@ using System.Security.Permissions;
 using System.Globalization;
 
 using CSEnvironment;
-using CPPWrapper_v60;
-using GraphicControls.Misc;
-using GraphicControls.Globalization;
 using GraphicControls.Controls;
 using GraphicControls.Controls.Misc;
 using GraphicControls.Controls.Buttons;
 using GraphicControls.Controls.MenuEX;
 using GraphicControls.Controls.TabControls;
 using GraphicControls.Controls.PELBETRO_Specific;
-using GraphicControls.Controls.PELBETRO_Specific.AlertPopup;
 using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
-using GraphicControls.Controls.PELBETRO_Specific.Misc;
 using GraphicControls.Controls.PELBETRO_Specific.Search;
 using GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search;
 using GraphicControls.Controls.PELBETRO_Specific.EMail_Setup;
@@ -47,7 +42,6 @@ using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
 using GraphicControls.Controls.PELBETRO_Specific.User_Management;
 using GraphicControls.Controls.PELBETRO_Specific.System_Setup;
 using GraphicControls.Controls.ComboBoxes.ComboBoxFlat;
-using GraphicControls.Controls.PELBETRO_Specific.ClientServerHelper;
 
 namespace ClientInterface
 {

@@ -8,9 +8,7 @@ using GraphicControls.Controls.PELBETRO_Specific.Recording_Display;
 using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
 using GraphicControls.Controls.PELBETRO_Specific.Hardware_Setup;
 using GraphicControls.Controls.PELBETRO_Specific.IP_Camera_Setup;
-using GraphicControls.Controls.Menu_n_Card_Views;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
-using GraphicControls.Controls.Tabs;
 
 using CPPWrapper;
 using CSEnvironment;

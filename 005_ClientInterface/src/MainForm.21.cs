@@ -6,27 +6,15 @@ using System.Windows.Forms;
 using CSEnvironment;
 using CPPWrapper;
 using GraphicControls;
-using GraphicControls.Controls.CustomLinearGauge;
-using GraphicControls.Controls.Main_Form;
-using GraphicControls.Controls.Graph;
 using GraphicControls.Controls.Misc;
-using GraphicControls.Controls.Video_Display;
 using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
 using GraphicControls.Controls.PELBETRO_Specific.Video_Display.MineNia;
-using GraphicControls.Controls.PELBETRO_Specific.Network_Setup;
 using GraphicControls.Controls.PELBETRO_Specific.Hardware_Setup;
-using GraphicControls.Controls.PELBETRO_Specific.Global_Setup;
-using GraphicControls.Controls.PELBETRO_Specific.Server_Setup;
-using GraphicControls.Controls.PELBETRO_Specific.User_Management_Setup;
-using GraphicControls.Controls.PELBETRO_Specific.DO_Setup;
 using GraphicControls.Controls.PELBETRO_Specific.EMail_Setup;
-using GraphicControls.Controls.PELBETRO_Specific.License_Setup;
 using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
-using GraphicControls.Controls.PELBETRO_Specific.PromptForm;
 using GraphicControls.Controls.PELBETRO_Specific.MineNia_Setup;
 using GraphicControls.Controls.PELBETRO_Specific.VisionCount_Setup;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
-using GraphicControls.Controls.PELBETRO_Specific.NetKeeper_Setup;
 
 namespace ClientInterface {
     public partial class MainForm : GraphicControls.Controls.PELBETRO_Specific.Main_Form.MainForm, GlobalizationInterface {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Collections;
 using CSEnvironment;
 using GraphicControls.Controls.PELBETRO_Specific.Connection_Management;
-using GraphicControls.Controls.PELBETRO_Specific.Video_Display.VisionLogix;
 using GraphicControls.Controls.PELBETRO_Specific.VisionCount_Setup;
 using System.Xml.Serialization;
 using GraphicControls.Controls.PELBETRO_Specific.Video_Display.VisionCount;

@@ -7,30 +7,16 @@ using GraphicControls;
 using GraphicControls.Controls;
 using GraphicControls.Controls.PELBETRO_Specific;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
-using GraphicControls.Controls.PELBETRO_Specific.Utilities;
-using GraphicControls.Controls.PELBETRO_Specific.Backup;
-using GraphicControls.Controls.PELBETRO_Specific.HPA_Alarm;
 using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
 using GraphicControls.Controls.PELBETRO_Specific.Connection_Management;
 using GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar;
-using GraphicControls.Controls.PELBETRO_Specific.Canvas;
-using GraphicControls.Controls.PELBETRO_Specific.Display;
-using GraphicControls.Controls.PELBETRO_Specific.XmlParser;
-using GraphicControls.Controls.PELBETRO_Specific.Setup;
-using GraphicControls.Controls.PELBETRO_Specific.Setup_Statistics;
 using GraphicControls.Controls.PELBETRO_Specific.Hardware_Setup;
-using GraphicControls.Controls.PELBETRO_Specific.Setup_Network_Assistant;
-using GraphicControls.Controls.PELBETRO_Specific.HardDisk_Monitor;
 using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
 using GraphicControls.Controls.PELBETRO_Specific.Dump_Form;
-using GraphicControls.Controls.PELBETRO_Specific.Event_Log_Stats_List;
-using GraphicControls.Controls.PELBETRO_Specific.Search_Panel;
 using GraphicControls.Controls.PELBETRO_Specific.PTZ;
-using GraphicControls.Controls.PELBETRO_Specific.EventSearch;
 using CSEnvironment;
 using CPPWrapper;
 using System.IO.Ports;
-using CSEnvironment.ErrorMessage;
 
 namespace ClientInterface
 {

@@ -11,36 +11,12 @@ using CPPWrapper;
 using CSEnvironment;
 using GraphicControls.Controls.Misc;
 using GraphicControls.Controls.Buttons;
-using GraphicControls.Controls.Containers;
-using GraphicControls.Controls.Display;
-using GraphicControls.Controls.TreeControl;
-using GraphicControls.Controls.ProgressBars;
-using GraphicControls.Controls.Platine;
 using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
-using GraphicControls.Controls.PELBETRO_Specific.Platine;
-using GraphicControls.Controls.PELBETRO_Specific.TreeControl;
-using GraphicControls.Controls.PELBETRO_Specific.TreeControl_v2;
-using GraphicControls.Controls.PELBETRO_Specific.Outlook_Titlebar;
 using GraphicControls.Controls.PELBETRO_Specific.PTZ;
 using GraphicControls.Controls.PELBETRO_Specific.Search;
-using GraphicControls.Controls.PELBETRO_Specific.Smart_Search;
-using GraphicControls.Controls.PELBETRO_Specific.Edge;
-using GraphicControls.Controls.PELBETRO_Specific.Snapshot;
-using GraphicControls.Controls.PELBETRO_Specific.Bookmark;
-using GraphicControls.Controls.PELBETRO_Specific.DigitalCall;
-using GraphicControls.Controls.PELBETRO_Specific.Digital_Clock;
 using GraphicControls.Controls.PELBETRO_Specific.Connection_Management;
-using GraphicControls.Controls.PELBETRO_Specific.Configuration_Interface;
-using GraphicControls.Controls.PELBETRO_Specific.Archive_Migration;
-using GraphicControls.Controls.PELBETRO_Specific.EdgeSettings;
-using GraphicControls.Controls.PELBETRO_Specific.Setup_Backup_Restore;
-using GraphicControls.Controls.PELBETRO_Specific.CPassword;
-using GraphicControls.Controls.PELBETRO_Specific.Link2ConnectFileWriterFrom;
-using GraphicControls.Controls.PELBETRO_Specific.AlarmInfo;
 using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
-using GraphicControls.Controls.PELBETRO_Specific.Help_Interface;
-using GraphicControls.Controls.PELBETRO_Specific.PELBETRO_DropDownMenu;
 
 
 namespace ClientInterface

@@ -12,15 +12,8 @@ using CSEnvironment;
 using GraphicControls;
 using GraphicControls.Controls.PELBETRO_Specific;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
-using GraphicControls.Controls.PELBETRO_Specific.Event_Search;
-using GraphicControls.Controls.PELBETRO_Specific.KPOS_Search;
-using GraphicControls.Controls.PELBETRO_Specific.Session_Management;
 using GraphicControls.Controls.PELBETRO_Specific.Connection_Management;
-using GraphicControls.Controls.PELBETRO_Specific.I3Microscope;
 using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
-using GraphicControls.Controls.PELBETRO_Specific.Preset;
-using GraphicControls.Controls.PELBETRO_Specific.Profile;
-using GraphicControls.Controls.PELBETRO_Specific.Reporting;
 using GraphicControls.Controls.Misc;
 
 namespace ClientInterface

@@ -3,54 +3,19 @@ using System.Windows.Forms;
 using System.Drawing;
 
 
-using PELBETRO_Globalization;
 using GraphicControls.Controls;
 using GraphicControls.Controls.Misc;
 using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
-using GraphicControls.Controls.PELBETRO_Specific.Master_Slave_Setup;
-using GraphicControls.Controls.PELBETRO_Specific.Overlay_Setup;
-using GraphicControls.Controls.PELBETRO_Specific.Privacy_Setup;
-using GraphicControls.Controls.PELBETRO_Specific.Alarm_Setup;
 using GraphicControls.Controls.PELBETRO_Specific.Hardware_Setup;
 using GraphicControls.Controls.PELBETRO_Specific.System_Setup;
-using GraphicControls.Controls.PELBETRO_Specific.Network_Setup;
-using GraphicControls.Controls.PELBETRO_Specific.IPFilter_Setup;
-using GraphicControls.Controls.PELBETRO_Specific.IPBlockPort_Setup;
-using GraphicControls.Controls.PELBETRO_Specific.Motion_Detection;
 using GraphicControls.Controls.PELBETRO_Specific.EMail_Setup;
-using GraphicControls.Controls.PELBETRO_Specific.Backup_Setup;
 using GraphicControls.Controls.PELBETRO_Specific.User_Management;
-using GraphicControls.Controls.PELBETRO_Specific.Emap_Editor;
-using GraphicControls.Controls.PELBETRO_Specific.Emap_Viewer;
-using GraphicControls.Controls.PELBETRO_Specific.AudioDisplay;
-using GraphicControls.Controls.PELBETRO_Specific.IDIS_PRO;
-using GraphicControls.Controls.PELBETRO_Specific.PTZ_Setup;
-using GraphicControls.Controls.PELBETRO_Specific.PTZ_Cameras_Inquiry;
-using GraphicControls.Controls.PELBETRO_Specific.Decoder_Monitor;
-using GraphicControls.Controls.PELBETRO_Specific.Emap.TreeUtils;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
-using GraphicControls.Controls.PELBETRO_Specific.Auto_Sequence;
-using GraphicControls.Controls.PELBETRO_Specific.Tour;
-using GraphicControls.Controls.PELBETRO_Specific.Recording_Schedule;
-using GraphicControls.Controls.PELBETRO_Specific.Device_Status;
-using GraphicControls.Controls.PELBETRO_Specific.Miscellaneous;
-using GraphicControls.Controls.PELBETRO_Specific.ToolTips;
-using GraphicControls.Controls.PELBETRO_Specific.LogViewer;
-using GraphicControls.Controls.PELBETRO_Specific.System_Setup.LogsManagement;
-using GraphicControls.Controls.PELBETRO_Specific.Restore_Setup;
-using GraphicControls.Controls.PELBETRO_Specific.Network_Neighborhood;
-using GraphicControls.Controls.PELBETRO_Specific.Title_bar;
-using GraphicControls.Controls.PELBETRO_Specific.Timeline;
-using GraphicControls.Controls.PELBETRO_Specific.Cash;
 
 using CSEnvironment;
 
 using CPPWrapper;
 using System.Collections;
-using CSDecoder;
-using GraphicControls.Controls.PELBETRO_Specific.Timezone;
-using GraphicControls.Controls.PELBETRO_Specific.Anouncement;
-using GraphicControls.Controls.PELBETRO_Specific.Web_View;
 
 namespace ClientInterface
 {

@@ -5,16 +5,12 @@ using System.Windows.Forms;
 using System.Globalization;
 using System.Resources;
 using CSEnvironment;
-using ClientPlayback;
 
-using GraphicControls.Controls.PELBETRO_Specific.Time_Tracker;
-using GraphicControls.Enums;
 using GraphicControls.Controls.PELBETRO_Specific.Search;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 using GraphicControls.Controls;
 using GraphicControls.Controls.Misc;
 using GraphicControls.Controls.Buttons;
-using GraphicControls.Collections;
 using GraphicControls.Controls.TabControls;
 using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
 

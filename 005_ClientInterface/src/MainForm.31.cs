@@ -10,29 +10,13 @@ using GraphicControls.Win32;
 using GraphicControls.Controls.PELBETRO_Specific.Dump_Form;
 using GraphicControls.Controls.PELBETRO_Specific.Connection_Management;
 using GraphicControls.Controls.PELBETRO_Specific.PAC_Database_Download;
-using GraphicControls.Controls.PELBETRO_Specific.Backup_Form;
 using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
-using GraphicControls.Controls.PELBETRO_Specific.Search_Timeline;
-using GraphicControls.Controls.PELBETRO_Specific.CrossHairPTZ;
-using GraphicControls.Controls.PELBETRO_Specific.PTZ_Control_Panel;
-using GraphicControls.Controls.PELBETRO_Specific.Date_Time_Setup;
-using GraphicControls.Controls.PELBETRO_Specific.Email;
-using GraphicControls.Controls.PELBETRO_Specific.Input_Control;
 using GraphicControls.Controls.PELBETRO_Specific.Motion_Setup;
-using GraphicControls.Controls.PELBETRO_Specific.Recording_Setup;
-using GraphicControls.Controls.PELBETRO_Specific.Remote_Site_Info;
 using GraphicControls.Controls.PELBETRO_Specific.Remote_Setup;
-using GraphicControls.Controls.PELBETRO_Specific.Schedule_Setup;
-using GraphicControls.Controls.PELBETRO_Specific.Server_Info_Setup;
-using GraphicControls.Controls.PELBETRO_Specific.Server_Status;
 using GraphicControls.Controls.PELBETRO_Specific.System_Setup;
-using GraphicControls.Controls.PELBETRO_Specific.Global_Parameter;
 using GraphicControls.Controls.PELBETRO_Specific.IntelliZone_Setup;
 using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
-using GraphicControls.Controls.PELBETRO_Specific.Video_Setup;
-using GraphicControls.Controls.PELBETRO_Specific.Virtual_Ruler;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
-using clientinterface;
 namespace ClientInterface
 {
 	public partial class MainForm : GraphicControls.Controls.PELBETRO_Specific.Main_Form.MainForm , GlobalizationInterface

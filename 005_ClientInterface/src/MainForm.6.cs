@@ -7,34 +7,13 @@ using System.Globalization;
 using System.Net.Sockets;
 
 using Resources;
-using Resources.Movies;
 using GraphicControls;
 using GraphicControls.Controls.Buttons;
-using GraphicControls.Dialogs;
-using GraphicControls.MessageBoxes;
 using GraphicControls.Controls;
-using GraphicControls.Controls.Lists;
-using GraphicControls.Graphics;
-using GraphicControls.Misc;
 using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
-using GraphicControls.Controls.PELBETRO_Specific.Sequencing;
-using GraphicControls.Controls.PELBETRO_Specific.Connections;
-using GraphicControls.Controls.PELBETRO_Specific.Connections.Sets;
-using GraphicControls.Controls.PELBETRO_Specific.Channels;
-using GraphicControls.Controls.PELBETRO_Specific.Tabs;
 using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
-using GraphicControls.Controls.PELBETRO_Specific.Video_Display.ConnectionManagement;
-using GraphicControls.Controls.PELBETRO_Specific.Alarm_Relay;
-using GraphicControls.Controls.PELBETRO_Specific.Setup;
 using GraphicControls.Controls.PELBETRO_Specific.PTZ;
-using GraphicControls.Controls.PELBETRO_Specific.Monitors;
-using GraphicControls.Controls.PELBETRO_Specific.RemoteConfig;
-using GraphicControls.Controls.PELBETRO_Specific.Buffering;
-using GraphicControls.Controls.PELBETRO_Specific.Time_Searching;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
-using GraphicControls.Controls.PELBETRO_Specific.VideoProperties;
-using GraphicControls.Controls.PELBETRO_Specific.ICR_Control;
-using GraphicControls.Controls.PELBETRO_Specific.OnScreenKeyboard;
 
 namespace ClientInterface
 {

@@ -1,14 +1,8 @@
 using System.Windows.Forms;
 using Resources;
 using CSEnvironment;
-using GraphicControls.Controls.PELBETRO_Specific.ClientStreaming;
-using GraphicControls.Controls.PELBETRO_Specific.Setup_Form;
-using GraphicControls.Controls.PELBETRO_Specific.Information_Form;
-using GraphicControls.Controls.PELBETRO_Specific.Address_Form;
-using GraphicControls.Controls.PELBETRO_Specific.SourceWarningMessages_Form;
 using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
 using GraphicControls.Controls.PELBETRO_Specific.Dump_Form;
-using GraphicControls.Controls.PELBETRO_Specific.Playback_Form;
 using GraphicControls.Controls.PELBETRO_Specific;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 

@@ -13,9 +13,6 @@ namespace ClientInterface {
 	using System.Globalization;
 	using System.Runtime.InteropServices;
 	using System.Net.Sockets;
-	using Crownwood.Magic.Controls;
-	using Crownwood.Magic.Docking;
-	using Crownwood.Magic.Win32;
 
 	using GraphicControls;
 
@@ -23,23 +20,13 @@ namespace ClientInterface {
 	using GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar;
 	using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 
-	using GraphicControls.Controls.PELBETRO_Specific.Display_Layout;
 	using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
-	using GraphicControls.Controls.PELBETRO_Specific.Lens_Distortion;
-	using GraphicControls.Controls.Logo;
-	using GraphicControls.Controls.Head_Menu;
-	using GraphicControls.Controls.PELBETRO_Specific.Status_Manager;
-	using GraphicControls.Controls.PELBETRO_Specific.HelpTip_Provider;
-	using GraphicControls.Controls.PELBETRO_Specific.Transparent_Form;
 
 	using GraphicControls.Controls.Buttons;
 
-	using GraphicControls.Controls.PELBETRO_Specific.PictureInPicture;
 	using GraphicControls.Controls.PELBETRO_Specific.PTZ;
 	using GraphicControls.Controls.PELBETRO_Specific.Parent;
 
-	using GraphicControls.Controls.PELBETRO_Specific.Drive_Through_Setup;
-	using GraphicControls.Controls.PELBETRO_Specific.Backup_Notification_Form;
 
 	// Live setup
 	using GraphicControls.Controls.PELBETRO_Specific.Capture_Card_Setup.Video_Setup;
@@ -54,43 +41,25 @@ namespace ClientInterface {
 	using GraphicControls.Controls.PELBETRO_Specific.Hardware_Setup;
 	using GraphicControls.Controls.PELBETRO_Specific.Intelligent_Guard;
 
-	using GraphicControls.Controls.Ruler;
-	using GraphicControls.Controls.ROI;
 
 	using GraphicControls.Controls.PELBETRO_Specific.Dump_Form;
 	using GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search;
-	using GraphicControls.Controls.PELBETRO_Specific.Search.Circular_Slider;
 	using GraphicControls.Controls.PELBETRO_Specific.System_Setup;
-	using GraphicControls.Controls.PELBETRO_Specific.User_Management.Profile;
-	using GraphicControls.Controls.PELBETRO_Specific.PACSearch;
-	using GraphicControls.Controls.PELBETRO_Specific.Index_Search;
-	using GraphicControls.Controls.PELBETRO_Specific.Smart_Search;
-	using GraphicControls.Controls.PELBETRO_Specific.SMS;
-	using GraphicControls.Controls.PELBETRO_Specific.Splash_Form;
 
-	using GraphicControls.Controls.PELBETRO_Specific.TimeLines;
 
-	using GraphicControls.Controls.PELBETRO_Specific.TimePeriodPanel;
 
 	using GraphicControls.Controls.PELBETRO_Specific.Log_View;
 
-	using GraphicControls.Controls.PELBETRO_Specific.Single_Multi_Log_Common;
 	using GraphicControls.Controls.PELBETRO_Specific.Remote_Setup;
 
 	using GraphicControls.Controls.TabControls;
 
-	using GraphicControls.Controls.StatusBar;
-	using GraphicControls.Controls.ProgressBar;
 
-	using GraphicControls.Controls.Email_Backup.Email_Import;
-	using GraphicControls.Controls.Email_Backup.Email_Import_Export;
 
-	using GraphicControls.Controls.Snapshot_Control;
 
 	using GraphicControls.Controls.Misc;
 	using GraphicControls.Utils;
 
-	using Resources.RESOURCES;
 
 	using CPPWrapper;
 	using CSEnvironment;
@@ -99,7 +68,6 @@ namespace ClientInterface {
 	using System.Globalization;
 	using GraphicControls.Win32;
 	using Resources;
-	using ErrorCode = Resources.RESOURCES.ERROR.ERROR_CODE;
 
 	public partial class MainForm : GraphicControls.Controls.PELBETRO_Specific.Main_Form.MainForm,  GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface.GlobalizationInterface {
 		#region Constructor

@@ -6,13 +6,9 @@ using System.Windows.Forms;
 using System.Runtime.Remoting;
 
 using GraphicControls.Controls;
-using GraphicControls.Controls.ListBox;
 using GraphicControls.Controls.PELBETRO_Specific;
 using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
-using GraphicControls.Controls.PELBETRO_Specific.PTZ_Control;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
-using GraphicControls.Controls.PELBETRO_Specific.Calendar.Event_Args;
-using GraphicControls.Controls.PELBETRO_Specific.Login_Dialog;
 using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
 using GraphicControls.Controls.PELBETRO_Specific.Search.Smart_Search;
 using Resources;

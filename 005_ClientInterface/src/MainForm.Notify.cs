@@ -9,10 +9,7 @@ using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
 using GraphicControls.Controls.PELBETRO_Specific.User_Management;
 using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
-using GraphicControls.Classes;
 using GraphicControls.Controls.Misc;
-using GraphicControls.Localization;
-using GraphicControls.Controls.DialogBoxCom;
 
 namespace ClientInterface
 {

@@ -25,7 +25,6 @@ using GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search;
 using GraphicControls.Controls.PELBETRO_Specific.Storage.Storage_Usage;
 using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
 using GraphicControls.Win32;
-using GraphicControls.WindowsHook;
 using Button = GraphicControls.Controls.Buttons.Button;
 namespace ClientInterface
 {

@@ -6,35 +6,11 @@ using System.Windows.Forms;
 using System.Net.Mail;
 
 using CSEnvironment;
-using CSSegmentTimestampManager;
 using Resources;
-using Timeline;
-using Preferences;
-using TSOverlapped;
-using GraphicControls.Views;
 using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
-using GraphicControls.Controls.PELBETRO_Specific.Setup_Views;
-using GraphicControls.Controls.PELBETRO_Specific.Search_Views;
-using GraphicControls.Controls.PELBETRO_Specific.Search_Views.GraphicalSearchUI;
-using GraphicControls.Controls.PELBETRO_Specific.Live_View;
-using GraphicControls.Controls.PELBETRO_Specific.ImagePanel;
-using GraphicControls.Controls.Questions;
-using GraphicControls.Controls.Panels;
-using GraphicControls.Controls.Graphs;
 using GraphicControls.Controls.Buttons;
-using GraphicControls.Controls.News;
 using GraphicControls.Utils;
-using GraphicControls.Panes;
-using GraphicControls.Panes.Outlook;
-using GraphicControls.Layouts;
-using GraphicControls.Containers;
-using GraphicControls.Objects;
-using ClientInterface.ClientSocketInterface;
-using ClientInterface.PlaybackBackupInterface;
-using ClientInterface.TSInterface;
-using ClientInterface.CSEngineInterface;
-using EmbedCSClient;
 
 
 namespace ClientInterface

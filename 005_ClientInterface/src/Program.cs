@@ -2,51 +2,12 @@
 
 using System;
 using System.Drawing;
-using CSEnvironment.Event_Log;
-using CSEnvironment.Events;
 using System.Windows.Forms;
 using System.ComponentModel;
-using CSEnvironment.LogFile;
-using ClientServerUtilities;
-using CSEnvironment.DialogBox;
-using CSEnvironment.Event_Log.Community;
-using CSEnvironment.SQL_Client;
-using CSEnvironment.SQL_Client.SQLServer;
 using GraphicControls.Controls;
-using GraphicControls.Controls.VectorClass;
-using GraphicControls.Controls.Misc.Ruler;
-using GraphicControls.Controls.PELBETRO_Specific.Settings_Sever;
 using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
-using GraphicControls.Controls.PELBETRO_Specific.Live_Display;
-using GraphicControls.Controls.PELBETRO_Specific.Search_Summary_Display;
-using GraphicControls.Controls.PELBETRO_Specific.Setup_Ruler;
-using GraphicControls.Controls.PELBETRO_Specific.Logging;
-using GraphicControls.Controls.PELBETRO_Specific.Setup_Sever_Info;
-using GraphicControls.Controls.PELBETRO_Specific.Setup_Group_Settings;
-using GraphicControls.Controls.PELBETRO_Specific.Backup_Setting;
-using GraphicControls.Controls.PELBETRO_Specific.Setup_GPIO;
-using GraphicControls.Controls.PELBETRO_Specific.Storage_Setting;
-using GraphicControls.Controls.PELBETRO_Specific.Setup_Server_Setting;
-using GraphicControls.Controls.PELBETRO_Specific.Setup_Checksum;
 using GraphicControls.Controls.PELBETRO_Specific.User_Management;
-using GraphicControls.Controls.PELBETRO_Specific.Setup_Scheduler;
-using GraphicControls.Controls.PELBETRO_Specific.Setup_Recording_Display;
-using GraphicControls.Controls.PELBETRO_Specific.Setup_E_Map;
-using GraphicControls.Controls.PELBETRO_Specific.Setup_IntelliGuard;
-using GraphicControls.Controls.PELBETRO_Specific.Setup_Camera_Setting;
-using GraphicControls.Controls.PELBETRO_Specific.Setup_Community;
-using GraphicControls.Controls.PELBETRO_Specific.Setup_Sequencing_Setting;
-using GraphicControls.Controls.PELBETRO_Specific.Setup_Motion;
-using GraphicControls.Controls.PELBETRO_Specific.Setup_Video_Settings;
-using GraphicControls.Controls.PELBETRO_Specific.Backup_Monitoring;
-using GraphicControls.Controls.PELBETRO_Specific.Dialog;
-using GraphicControls.Controls.PELBETRO_Specific.Auto_Update;
-using GraphicControls.Controls.PELBETRO_Specific.Active_Directory;
-using GraphicControls.Controls.PELBETRO_Specific.Email_Setting;
-using GraphicControls.Controls.PELBETRO_Specific.Setup_OSD;
 using GraphicControls.Controls.PELBETRO_Specific.VisionCount_Setup;
-using GraphicControls.Controls.PELBETRO_Specific.Setup_Emerson_line;
-using GraphicControls.Controls.PELBETRO_Specific.StorageUsage_Information;
 
 #endregion
 

@@ -6,10 +6,8 @@ namespace ClientInterface
 
     using Resources;
     using CPPWrapper;
-    using Interfaces;
     using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
     using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
-    using GraphicControls.Controls.PELBETRO_Specific.Global_Setup;
     using GraphicControls.Controls.PELBETRO_Specific.Communication_Setup;
     using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 

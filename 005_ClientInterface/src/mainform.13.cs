@@ -2,26 +2,14 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using CSEnvironment;
-using GraphicControls.Controls.PELBETRO_Specific.Dialog_Boxes;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
-using GraphicControls.Controls.PELBETRO_Specific.IO_Alert;
-using GraphicControls.Controls.PELBETRO_Specific.Video_Window;
 using CPPWrapper;
 using GraphicControls.Controls.PELBETRO_Specific.Connection_Management;
 using GraphicControls.Controls.Buttons;
-using GraphicControls.Controls.PELBETRO_Specific.Status;
 using GraphicControls.Controls.PELBETRO_Specific.Schedule;
-using GraphicControls.Controls.PELBETRO_Specific.Mobile;
-using GraphicControls.Controls.PELBETRO_Specific.Quick_Time;
-using GraphicControls.Controls.PELBETRO_Specific.Plate_List;
-using GraphicControls.Controls.PELBETRO_Specific.Memo;
 using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
 using GraphicControls.Controls.PELBETRO_Specific.Storage.Storage_Usage;
 using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
-using GraphicControls.Controls.PELBETRO_Specific.View;
-using GraphicControls.Controls.PELBETRO_Specific.Polygon;
-using GraphicControls.Controls.PELBETRO_Specific.TextOverlay;
-using GraphicControls.Controls.PELBETRO_Specific.Misc;
 
 namespace ClientInterface
 {
