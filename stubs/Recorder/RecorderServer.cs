@@ -1,0 +1,264 @@
+// Stand-in for the video recorder (the DVR server program) that the client engine connects to.
+// The recorders it serves are listed in Recorders.ini beside this assembly (address, port, channel
+// count, users with passwords and permissions, the setup values a recorder starts from). Each
+// recorder keeps, while the process runs: the setup pages saved to it (what a save stores, a load
+// returns, over its defaults), the time ranges it has recorded per channel with their events and
+// bookmarks, its log, the backups made from it and its PTZ cameras' state. Video is a generated
+// test picture (see TestPicture). Nothing is answered from fixed data: every answer is made from
+// what the recorder holds.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+
+namespace Recorder
+{
+	/// <summary>
+	/// Result of a login to a recorder.
+	/// </summary>
+	public enum LOGIN_CHECK
+	{
+		OK = 0,
+		UNKNOWN_USER = 1,
+		WRONG_PASSWORD = 2
+	}
+
+	/// <summary>
+	/// A user account of a recorder.
+	/// </summary>
+	public class RecorderUser
+	{
+		public string Name;
+		public string Password;
+		/// <summary>
+		/// Space-separated rights: admin, live, search, setup, backup, ptz.
+		/// </summary>
+		public string Permissions;
+
+		public bool Can(string _right)
+		{
+			string[] rights = Permissions.Split(new char[] { ' ', ',' }, StringSplitOptions.RemoveEmptyEntries);
+			return rights.Contains("admin") || rights.Contains(_right);
+		}
+	}
+
+	/// <summary>
+	/// One line of a recorder's log.
+	/// </summary>
+	public class LogEntry
+	{
+		public DateTime Time;
+		public string User;
+		public string Text;
+	}
+
+	/// <summary>
+	/// One recorder served by the stand-in.
+	/// </summary>
+	public partial class RecorderServer
+	{
+		public string Name;
+		public string Id;
+		public string Address;
+		public int Port;
+		public int ChannelCount;
+		public List<RecorderUser> Users = new List<RecorderUser>();
+		/// <summary>
+		/// When this recorder started recording in this process.
+		/// </summary>
+		public DateTime Started = DateTime.UtcNow;
+
+		readonly object m_lock = new object();
+		readonly Dictionary<string, Dictionary<string, string>> m_pages = new Dictionary<string, Dictionary<string, string>>();
+		readonly List<LogEntry> m_log = new List<LogEntry>();
+		List<KeyValuePair<string, string>> m_defaults = new List<KeyValuePair<string, string>>();
+
+		#region Directory of recorders
+
+		static List<RecorderServer> all;
+
+		/// <summary>
+		/// The recorders of the settings file; read on first use from Recorders.ini beside this
+		/// assembly.
+		/// </summary>
+		public static IList<RecorderServer> All
+		{
+			get
+			{
+				lock (typeof(RecorderServer))
+				{
+					if (all == null)
+						all = Load(Path.Combine(Path.GetDirectoryName(typeof(RecorderServer).Assembly.Location), "Recorders.ini"));
+					return all;
+				}
+			}
+		}
+
+		/// <summary>
+		/// The recorder at this address; a port of 0 or less matches any port. Null when none is
+		/// there.
+		/// </summary>
+		public static RecorderServer Find(string _address, int _port)
+		{
+			return All.FirstOrDefault(r => string.Compare(r.Address, _address, StringComparison.OrdinalIgnoreCase) == 0 && (_port <= 0 || r.Port == _port));
+		}
+
+		/// <summary>
+		/// The recorder with this ID or name (what the remote commands name); null when none.
+		/// </summary>
+		public static RecorderServer FindById(string _idOrName)
+		{
+			return All.FirstOrDefault(r => string.Compare(r.Id, _idOrName, StringComparison.OrdinalIgnoreCase) == 0)
+				?? All.FirstOrDefault(r => string.Compare(r.Name, _idOrName, StringComparison.OrdinalIgnoreCase) == 0);
+		}
+
+		/// <summary>
+		/// Reads a settings file (format described at the top of Recorders.ini).
+		/// </summary>
+		public static List<RecorderServer> Load(string _path)
+		{
+			List<RecorderServer> recorders = new List<RecorderServer>();
+			List<KeyValuePair<string, string>> defaults = new List<KeyValuePair<string, string>>();
+			RecorderServer current = null;
+			bool inDefaults = false;
+			foreach (string raw in File.ReadAllLines(_path))
+			{
+				string line = raw.Trim();
+				if (line.Length == 0 || line.StartsWith("#"))
+					continue;
+				if (line == "[recorder]")
+				{
+					current = new RecorderServer();
+					recorders.Add(current);
+					inDefaults = false;
+					continue;
+				}
+				if (line == "[defaults]")
+				{
+					current = null;
+					inDefaults = true;
+					continue;
+				}
+				int eq = line.IndexOf('=');
+				if (eq < 0)
+					continue;
+				string key = line.Substring(0, eq).Trim();
+				string value = line.Substring(eq + 1).Trim();
+				if (inDefaults)
+				{
+					defaults.Add(new KeyValuePair<string, string>(key, value));
+					continue;
+				}
+				if (current == null)
+					continue;
+				switch (key)
+				{
+					case "name": current.Name = value; break;
+					case "id": current.Id = value; break;
+					case "address": current.Address = value; break;
+					case "port": current.Port = int.Parse(value, CultureInfo.InvariantCulture); break;
+					case "channels": current.ChannelCount = int.Parse(value, CultureInfo.InvariantCulture); break;
+					case "user":
+						string[] parts = value.Split(new char[] { ',' }, 3);
+						current.Users.Add(new RecorderUser { Name = parts[0].Trim(), Password = parts.Length > 1 ? parts[1].Trim() : "", Permissions = parts.Length > 2 ? parts[2].Trim() : "live" });
+						break;
+				}
+			}
+			foreach (RecorderServer r in recorders)
+				r.m_defaults = defaults;
+			return recorders;
+		}
+
+		#endregion
+
+		#region Login and log
+
+		/// <summary>
+		/// Checks a user name and password; every attempt goes to the log.
+		/// </summary>
+		public LOGIN_CHECK Login(string _user, string _password)
+		{
+			RecorderUser user = Users.FirstOrDefault(u => u.Name == _user);
+			LOGIN_CHECK result = user == null ? LOGIN_CHECK.UNKNOWN_USER : (user.Password == _password ? LOGIN_CHECK.OK : LOGIN_CHECK.WRONG_PASSWORD);
+			WriteLog(_user, result == LOGIN_CHECK.OK ? "Remote login" : "Remote login failed (" + result + ")");
+			return result;
+		}
+
+		public RecorderUser GetUser(string _user)
+		{
+			return Users.FirstOrDefault(u => u.Name == _user);
+		}
+
+		public void Logout(string _user)
+		{
+			WriteLog(_user, "Remote logout");
+		}
+
+		public void WriteLog(string _user, string _text)
+		{
+			lock (m_lock)
+				m_log.Add(new LogEntry { Time = DateTime.UtcNow, User = _user, Text = _text });
+		}
+
+		/// <summary>
+		/// A copy of the log, oldest first.
+		/// </summary>
+		public List<LogEntry> Log
+		{
+			get { lock (m_lock) return new List<LogEntry>(m_log); }
+		}
+
+		#endregion
+
+		#region Setup pages
+
+		/// <summary>
+		/// A setup page as the recorder holds it: field path to value, the defaults of the page
+		/// (expanded for this recorder's channel count) overlaid with what was saved.
+		/// </summary>
+		public Dictionary<string, string> GetSettings(string _page)
+		{
+			Dictionary<string, string> values = new Dictionary<string, string>();
+			string prefix = _page + ".";
+			foreach (KeyValuePair<string, string> d in m_defaults)
+			{
+				if (!d.Key.StartsWith(prefix))
+					continue;
+				string key = d.Key.Substring(prefix.Length);
+				if (key.Contains("[*]"))
+				{
+					for (int i = 0; i < ChannelCount; i++)
+						values[key.Replace("[*]", "[" + i + "]")] = Expand(d.Value, i);
+				}
+				else
+					values[key] = Expand(d.Value, 0);
+			}
+			lock (m_lock)
+			{
+				Dictionary<string, string> saved;
+				if (m_pages.TryGetValue(_page, out saved))
+					foreach (KeyValuePair<string, string> kv in saved)
+						values[kv.Key] = kv.Value;
+			}
+			return values;
+		}
+
+		/// <summary>
+		/// Stores a saved setup page; the save goes to the log.
+		/// </summary>
+		public void SetSettings(string _page, IDictionary<string, string> _values, string _user)
+		{
+			lock (m_lock)
+				m_pages[_page] = new Dictionary<string, string>(_values);
+			WriteLog(_user, "Setup saved: " + _page);
+		}
+
+		string Expand(string _value, int _channel)
+		{
+			return _value.Replace("{n}", (_channel + 1).ToString(CultureInfo.InvariantCulture)).Replace("{name}", Name);
+		}
+
+		#endregion
+	}
+}

@@ -1,0 +1,173 @@
+// Stand-in for the video recorder's recordings: every channel records continuously from
+// INITIAL_SPAN before the recorder started until now, with a motion or sensor event every
+// EVENT_INTERVAL (an event's id says its slot and channel); bookmarks and PTZ commands are kept as
+// they are given.
+using System;
+using System.Collections.Generic;
+
+namespace Recorder
+{
+	/// <summary>
+	/// Kind of recording, as the client's time line colours it.
+	/// </summary>
+	public enum RECORD_TYPE
+	{
+		CONTINUOUS = 0,
+		MOTION = 1,
+		SENSOR = 2
+	}
+
+	/// <summary>
+	/// A motion or sensor event of a channel.
+	/// </summary>
+	public class RecordEvent
+	{
+		public long Id;
+		public int Channel;
+		public DateTime Time;
+		public RECORD_TYPE Type;
+	}
+
+	public class Bookmark
+	{
+		public DateTime Time;
+		public ulong ChannelMask;
+		public string Description;
+	}
+
+	public partial class RecorderServer
+	{
+		public static readonly TimeSpan INITIAL_SPAN = TimeSpan.FromHours(24);
+		public static readonly TimeSpan EVENT_INTERVAL = TimeSpan.FromMinutes(10);
+
+		readonly List<Bookmark> m_bookmarks = new List<Bookmark>();
+		readonly List<string> m_ptzCommands = new List<string>();
+		int m_ptzOwner = -1;
+
+		/// <summary>
+		/// Start of what every channel has recorded.
+		/// </summary>
+		public DateTime RecordedFrom
+		{
+			get { return Started - INITIAL_SPAN; }
+		}
+
+		/// <summary>
+		/// Whether the channel has video at this time (it records from RecordedFrom until now).
+		/// </summary>
+		public bool IsRecorded(int _channel, DateTime _time)
+		{
+			return _channel >= 0 && _channel < ChannelCount && _time >= RecordedFrom && _time <= DateTime.UtcNow;
+		}
+
+		/// <summary>
+		/// The events of a channel between two times, oldest first.
+		/// </summary>
+		public List<RecordEvent> Events(int _channel, DateTime _from, DateTime _to)
+		{
+			List<RecordEvent> events = new List<RecordEvent>();
+			if (_from < RecordedFrom)
+				_from = RecordedFrom;
+			if (_to > DateTime.UtcNow)
+				_to = DateTime.UtcNow;
+			long first = (long)Math.Ceiling((_from - RecordedFrom).Ticks / (double)EVENT_INTERVAL.Ticks);
+			for (long slot = first; RecordedFrom + TimeSpan.FromTicks(EVENT_INTERVAL.Ticks * slot) <= _to; slot++)
+				events.Add(Event(slot, _channel));
+			return events;
+		}
+
+		RecordEvent Event(long _slot, int _channel)
+		{
+			return new RecordEvent
+			{
+				Id = _slot * 64 + _channel,
+				Channel = _channel,
+				// Channels are staggered by 37 s so their events do not all fall together.
+				Time = RecordedFrom + TimeSpan.FromTicks(EVENT_INTERVAL.Ticks * _slot) + TimeSpan.FromSeconds(37 * _channel),
+				Type = (_slot + _channel) % 3 == 0 ? RECORD_TYPE.SENSOR : RECORD_TYPE.MOTION
+			};
+		}
+
+		/// <summary>
+		/// Time of an event of the channel (seconds since 1970-01-01 UTC), 0 when the recorder has
+		/// no such event.
+		/// </summary>
+		public int EventTime(int _channel, long _id)
+		{
+			if (_id < 0 || _id % 64 != _channel)
+				return 0;
+			RecordEvent e = Event(_id / 64, _channel);
+			if (!IsRecorded(_channel, e.Time))
+				return 0;
+			return (int)(e.Time - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds;
+		}
+
+		#region Bookmarks
+
+		public List<Bookmark> Bookmarks
+		{
+			get { lock (m_lock) return new List<Bookmark>(m_bookmarks); }
+		}
+
+		public void SetBookmarks(IEnumerable<Bookmark> _bookmarks, string _user)
+		{
+			lock (m_lock)
+			{
+				m_bookmarks.Clear();
+				m_bookmarks.AddRange(_bookmarks);
+			}
+			WriteLog(_user, "Bookmarks saved");
+		}
+
+		#endregion
+
+		#region PTZ
+
+		/// <summary>
+		/// Takes a channel's PTZ camera for a user; false while another channel's PTZ is held.
+		/// </summary>
+		public bool StartPtz(int _channel, string _user)
+		{
+			lock (m_lock)
+			{
+				if (m_ptzOwner >= 0 && m_ptzOwner != _channel)
+					return false;
+				m_ptzOwner = _channel;
+			}
+			WriteLog(_user, "PTZ started on camera " + (_channel + 1));
+			return true;
+		}
+
+		public void StopPtz(int _channel, string _user)
+		{
+			lock (m_lock)
+			{
+				if (m_ptzOwner != _channel)
+					return;
+				m_ptzOwner = -1;
+			}
+			WriteLog(_user, "PTZ stopped on camera " + (_channel + 1));
+		}
+
+		/// <summary>
+		/// Records a PTZ command for the channel; false when PTZ was not started on it.
+		/// </summary>
+		public bool PtzCommand(int _channel, string _command)
+		{
+			lock (m_lock)
+			{
+				if (m_ptzOwner != _channel)
+					return false;
+				m_ptzCommands.Add((_channel + 1) + ": " + _command);
+				return true;
+			}
+		}
+
+		public List<string> PtzCommands
+		{
+			get { lock (m_lock) return new List<string>(m_ptzCommands); }
+		}
+
+		#endregion
+	}
+}
