@@ -11,7 +11,7 @@ using System.Reflection;
 using System.Globalization;
 
 using GraphicControls.Utils;
-using GraphicControls.Utils.DrawHelper;
+using static GraphicControls.Utils.DrawHelper;
 using GraphicControls.Controls.PELBETRO_Specific.Parent;
 using System.Xml.Serialization;
 

@@ -3,7 +3,6 @@ using System.Drawing.Imaging;
 using System.Windows.Forms;
 using System.Resources;
 
-using GraphicControls.Win32. theme;
 
 namespace GraphicControls.Controls.Misc
 {

@@ -1,7 +1,6 @@
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using System.Security.Permissions;
-using GraphicControls.Win32. theme;
 
 namespace GraphicControls.Controls.Misc
 {
