@@ -1,9 +1,6 @@
 using System;
 using CPPWrapper;
 using CSEnvironment;
-using GraphicControls.Classes;
-using GraphicControls.Array;
-using GraphicControls.Encoding.Varieties;
 using GraphicControls.Win32;
 
 namespace GraphicControls.Controls.PELBETRO_Specific.Storage.Storage_Setup
