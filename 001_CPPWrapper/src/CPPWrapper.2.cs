@@ -6,6 +6,14 @@ namespace CPPWrapper
     public class CSSiteInfo
 
         {
+        /// <summary>
+        /// 0 when both hold the same settings, 1 when they differ, -1 when either is null.
+        /// </summary>
+        public static int Comapre(CSSiteInfo _settings1, CSSiteInfo _settings2)
+        {
+            return SettingsCompare.Compare(_settings1, _settings2);
+        }
+
         public sbyte[] server;
         public sbyte[] user_name;
         public sbyte[] id;
@@ -86,6 +94,14 @@ namespace CPPWrapper
     public class CSDisplayInfo
 
         {
+        /// <summary>
+        /// 0 when both hold the same settings, 1 when they differ, -1 when either is null.
+        /// </summary>
+        public static int Comapre(CSDisplayInfo _settings1, CSDisplayInfo _settings2)
+        {
+            return SettingsCompare.Compare(_settings1, _settings2);
+        }
+
         public bool displayIDnLocation;
         public sbyte[] language;
         public sbyte[] MACAddress;
@@ -220,6 +236,14 @@ namespace CPPWrapper
     public class CSCommunicationSetup
 
         {
+        /// <summary>
+        /// 0 when both hold the same settings, 1 when they differ, -1 when either is null.
+        /// </summary>
+        public static int Comapre(CSCommunicationSetup _settings1, CSCommunicationSetup _settings2)
+        {
+            return SettingsCompare.Compare(_settings1, _settings2);
+        }
+
         public CSCommunicationSetting comSetting;
         public CSEmergencySetting emgSetting;
 

@@ -161,6 +161,14 @@ namespace CPPWrapper
 
     public class CSHardwareSetup
     {
+        /// <summary>
+        /// 0 when both hold the same settings, 1 when they differ, -1 when either is null.
+        /// </summary>
+        public static int Compare(CSHardwareSetup _settings1, CSHardwareSetup _settings2)
+        {
+            return SettingsCompare.Compare(_settings1, _settings2);
+        }
+
         public sbyte[] server;
 
         public CSChannelSetup[] ch_setup;
@@ -387,6 +395,14 @@ namespace CPPWrapper
 
     public class CSSystemSetting
     {
+        /// <summary>
+        /// 0 when both hold the same settings, 1 when they differ, -1 when either is null.
+        /// </summary>
+        public static int Comapre(CSSystemSetting _settings1, CSSystemSetting _settings2)
+        {
+            return SettingsCompare.Compare(_settings1, _settings2);
+        }
+
         public int clockDisplayDateFormat;
         public int clockDisplayTimeFormat;
 
@@ -413,13 +429,34 @@ namespace CPPWrapper
 #endregion
         public CSTimeSyncSchedule synchTimeSchedule;
 
+        /// <summary>
+        /// Makes every object and buffer Import fills: one restart schedule per day and one
+        /// 32-byte name per port, user name and password of 64 bytes, port names of 32.
+        /// </summary>
+        public void Init(int _numberOfRestartSchedules, int _numberOfPorts)
+        {
+            videoLossAlarm = new CSVideoLossAlarm();
+            restartSchedule = new CSRestartSchedule[_numberOfRestartSchedules];
+            for (int i = 0; i < _numberOfRestartSchedules; i++)
+                restartSchedule[i] = new CSRestartSchedule();
+            userName = new sbyte[64];
+            userPassword = new sbyte[64];
+            portPTZWDName = new sbyte[32];
+            portJKCName = new sbyte[32];
+            portSize = _numberOfPorts;
+            portName = new CSString[_numberOfPorts];
+            for (int i = 0; i < _numberOfPorts; i++)
+                portName[i] = new CSString(32);
+            synchTimeSchedule = new CSTimeSyncSchedule();
+        }
+
         public unsafe void Import(SystemSetting* _pSystemSetting)
         {
             int i;
             byte* pSetting = (byte*)_pSystemSetting;
 
-            // restartSchedule, videoLossAlarm, synchTimeSchedule and the string buffers are not
-            // created in this class, so they must be allocated before Import, or this throws.
+            // restartSchedule, videoLossAlarm, synchTimeSchedule and the string buffers are made
+            // by Init, which must run before Import, or this throws.
             for (i = 0; i < restartSchedule.Length; i++)
             {
                 // Each restart schedule is 12 bytes starting at byte 28: the enable byte comes
@@ -645,6 +682,14 @@ namespace CPPWrapper
     //***********************************************
     public class CSCaptureCardVideoInputSettingsAll
     {
+        /// <summary>
+        /// 0 when both hold the same settings, 1 when they differ, -1 when either is null.
+        /// </summary>
+        public static int Compare(CSCaptureCardVideoInputSettingsAll _settings1, CSCaptureCardVideoInputSettingsAll _settings2)
+        {
+            return SettingsCompare.Compare(_settings1, _settings2);
+        }
+
         public int activeVideoInput;
 
         public bool externalMonitorSupported;
@@ -874,6 +919,14 @@ namespace CPPWrapper
 
     public class CSAllMotion_Setting
     {
+        /// <summary>
+        /// 0 when both hold the same settings, 1 when they differ, -1 when either is null.
+        /// </summary>
+        public static int Comapre(CSAllMotion_Setting _settings1, CSAllMotion_Setting _settings2)
+        {
+            return SettingsCompare.Compare(_settings1, _settings2);
+        }
+
         public CSMotion_Setting[] allchannel_motionsetting;
         public int nRotateDwellTime;
         public bool isGreen;

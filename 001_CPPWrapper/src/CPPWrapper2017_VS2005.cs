@@ -111,6 +111,14 @@ namespace CPPWrapper
     //======================================================================================================
     public class CSAllIPCameraSetting
     {
+        /// <summary>
+        /// 0 when both hold the same settings, 1 when they differ, -1 when either is null.
+        /// </summary>
+        public static int Comapre(CSAllIPCameraSetting _settings1, CSAllIPCameraSetting _settings2)
+        {
+            return SettingsCompare.Compare(_settings1, _settings2);
+        }
+
 	    public CSIPCameraSetting[] cameraSettings;
 
         public void Init(int _cameraSettingsIndex, int _numberOfCameraParameters)
@@ -447,6 +455,14 @@ namespace CPPWrapper
     //======================================================================================================
     public class CSAllTextOverlay_Setting
     {
+        /// <summary>
+        /// 0 when both hold the same settings, 1 when they differ, -1 when either is null.
+        /// </summary>
+        public static int Comapre(CSAllTextOverlay_Setting _settings1, CSAllTextOverlay_Setting _settings2)
+        {
+            return SettingsCompare.Compare(_settings1, _settings2);
+        }
+
 	    public bool /* C4bool */ enableDataCollector;
 
 	    public CSTextOverlayInfo[] allchannel_tosetting;
@@ -523,6 +539,14 @@ namespace CPPWrapper
     //======================================================================================================
     public class CSRulerSet
     {
+        /// <summary>
+        /// 0 when both hold the same settings, 1 when they differ, -1 when either is null.
+        /// </summary>
+        public static int Comapre(CSRulerSet _settings1, CSRulerSet _settings2)
+        {
+            return SettingsCompare.Compare(_settings1, _settings2);
+        }
+
 	    public CSRulerProperty[] pcsRulerProp;
 
         public void Init(int nCount)
@@ -636,6 +660,14 @@ namespace CPPWrapper
     //======================================================================================================
     public class CSAllIntelliGuard_Setting
     {
+        /// <summary>
+        /// 0 when both hold the same settings, 1 when they differ, -1 when either is null.
+        /// </summary>
+        public static int Compare(CSAllIntelliGuard_Setting _settings1, CSAllIntelliGuard_Setting _settings2)
+        {
+            return SettingsCompare.Compare(_settings1, _settings2);
+        }
+
 	    public CSIntelliGuard_Setting[] allchannel_motionsetting;
 
         public void Init(int chcnt)

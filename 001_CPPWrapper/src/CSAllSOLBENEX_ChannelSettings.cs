@@ -10,6 +10,14 @@ namespace CPPWrapper
     public class CSAllSOLBENEX_ChannelSettings
     {
         /// <summary>
+        /// 0 when both hold the same settings, 1 when they differ, -1 when either is null.
+        /// </summary>
+        public static int Comapre(CSAllSOLBENEX_ChannelSettings _settings1, CSAllSOLBENEX_ChannelSettings _settings2)
+        {
+            return SettingsCompare.Compare(_settings1, _settings2);
+        }
+
+        /// <summary>
         /// The seven tracker limits fix how many fixed-size slots each section of a channel block
         /// holds. Changing any of them moves every later offset and CHANNEL_SETTINGS_SIZE.
         /// </summary>

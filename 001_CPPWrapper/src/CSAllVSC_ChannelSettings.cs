@@ -7,6 +7,14 @@ namespace CPPWrapper
     /// </summary>
     public class CSAllVSC_ChannelSettings
     {
+        /// <summary>
+        /// 0 when both hold the same settings, 1 when they differ, -1 when either is null.
+        /// </summary>
+        public static int Comapre(CSAllVSC_ChannelSettings _settings1, CSAllVSC_ChannelSettings _settings2)
+        {
+            return SettingsCompare.Compare(_settings1, _settings2);
+        }
+
         public CSVSC_ChannelSetting[] pAllSettings;
         /// <summary>
         /// Must run before Export or Import, which dereference every nested object it allocates.

@@ -217,7 +217,3 @@ namespace CPPWrapper.Enum
         FAIL_TO_CONNECT_TO_SPECIFIC_SERVER = 1
     };
 }
-
-namespace CPPWrapper.Structures
-{
-}

@@ -7,6 +7,22 @@ namespace CPPWrapper
     /// </summary>
     public class CSLoginMessageStruct
     {
+        /// <summary>
+        /// Outcome of a login or the reason of a disconnect, carried in model.
+        /// </summary>
+        public enum LOGIN_RESULT
+        {
+            FAIL_TO_CONNECT = 1,
+            WRONG_PASSWORD,
+            DISCONNECT_SERVER_BY_ADMIN,
+            SERVER_IN_SETUP_MODE,
+            DISCONNECT_SERVER_BY_REMOTE,
+            NO_AVAILABLE_CONNECTION,
+            CONNECTION_DISABLED,
+            CONNECTED_SERVER_NOT_READY,
+            CLIENT_VERSION_LOWER_THAN_SERVER_VERSION
+        };
+
         public Int32 model;
         public SByte[] server;                                  // Max length 64
 

@@ -8,6 +8,7 @@ namespace CPPWrapper
         CAMERA_BTN = 0,
         SENSOR_BTN = 1,
         CONTROL_BTN = 2,
+        BTN = CONTROL_BTN,
         CONTROL_OUT_FROM_OTHERTHREAD = 3,
         ALL_BTN = 4
     };

@@ -80,6 +80,24 @@ namespace CPPWrapper {
 	}
 
 	public class CSSearch_CommonMsg {
+		/// <summary>
+		/// What a search message asks for, stored in mode.
+		/// </summary>
+		public enum SEARCH_TO_MODE : byte {
+			SEARCH_SOURCE_INTERVAL = 0,
+			SEARCH_SOURCE_INTERVAL_TRACKER,
+			SEARCH_SOURCE_POSITION_NOTIFY,
+			SEARCH_SOURCE_PRECISE_TIME_INDEX
+		};
+
+		/// <summary>
+		/// Whether a search moves every view together or one view alone, stored in mode.
+		/// </summary>
+		public enum CSSEARCH_MODE : byte {
+			GLOBAL = 0,
+			INDIVISUAL
+		};
+
 		public sbyte[] server;
 		public ushort type;
 		public byte mode;

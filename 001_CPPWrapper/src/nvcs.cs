@@ -97,6 +97,14 @@ namespace CPPWrapper
     }
     public class CSEmailInfo
     {
+        /// <summary>
+        /// 0 when both hold the same settings, 1 when they differ, -1 when either is null.
+        /// </summary>
+        public static int Comapre(CSEmailInfo _settings1, CSEmailInfo _settings2)
+        {
+            return SettingsCompare.Compare(_settings1, _settings2);
+        }
+
         public CSEmail email;
 
         public void Init(int _numberOfSensors)
@@ -531,6 +539,14 @@ namespace CPPWrapper
     /// </summary>
     public class CSStorageSetup
     {
+        /// <summary>
+        /// 0 when both hold the same settings, 1 when they differ, -1 when either is null.
+        /// </summary>
+        public static int Comapre(CSStorageSetup _settings1, CSStorageSetup _settings2)
+        {
+            return SettingsCompare.Compare(_settings1, _settings2);
+        }
+
         public bool overwrite;
         public CSDriveStorage[] ds_array;
         public void Init(int _numberOfDrives)
