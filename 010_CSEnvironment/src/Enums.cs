@@ -140,6 +140,7 @@ namespace CSEnvironment
 
 	/// <summary>
 	/// Search request modes; the value goes to the engine as the mode byte of a search message.
+	/// (The sensor/motion search list has its own SEARCH_MODE in 004's CSM_search.)
 	/// </summary>
 	public enum SEARCH_MODE : int
 	{
@@ -147,21 +148,16 @@ namespace CSEnvironment
 		NORMAL_MODE = 0,
 		INDIVIDUAL_TRACK = NORMAL_MODE,
 		CHANNEL_TRACKER = NORMAL_MODE,
-		CHANNEL = NORMAL_MODE,
-		BY_CHANNEL = NORMAL_MODE,
+		TIME_SEARCH_LOCAL_TIME = NORMAL_MODE,
 
 		/// <summary>All channels follow the global tracker.</summary>
 		GLOBAL_MODE = 1,
 		GLOBAL_TRACK = GLOBAL_MODE,
 		GLOBAL_TRACKER = GLOBAL_MODE,
+		TIME_SEARCH_GLOBAL_TIME = GLOBAL_MODE,
 
-		BY_SENSOR_MOTION = 2,
-		BY_VIEW = 3,
-		MODE_UNION = 4,
-		TIME_SEARCH_LOCAL_TIME = 5,
-		TIME_SEARCH_GLOBAL_TIME = 6,
-		TIME_SEARCH_REMOTE = 7,
-		REQUEST_VIDEO_FORWARD = 8,
+		REQUEST_VIDEO_FORWARD = 2,
+		TIME_SEARCH_REMOTE = 3,
 	}
 
 	/// <summary>
@@ -424,8 +420,10 @@ namespace CSEnvironment
 		VDR_ANY = 254,
 		#endregion
 
-		/// <summary>A deactivated view.</summary>
+		/// <summary>A deactivated view; also the bound below which a frame size is known.</summary>
 		VIDEO_DATA_RESOLUTION_255 = 255,
+		FRAME_RESOLUTION_VIDEO_0x0 = VIDEO_DATA_RESOLUTION_255,
+		FR_MAX = VIDEO_DATA_RESOLUTION_255,
 	}
 
 	#endregion
