@@ -1,0 +1,478 @@
+namespace GraphicControls.Controls.PELBETRO_Specific.PTZ {
+	using System;
+	using System.Collections;
+	using System.Drawing;
+	using System.Globalization;
+	using System.Windows.Forms;
+
+	using CSEnvironment;
+	using CPPWrapper;
+	using GraphicControls.Controls.PELBETRO_Specific.Parent;
+	using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
+
+	/// <summary>
+	/// The PTZ control panel of the side panel: direction, zoom, focus and iris buttons (held
+	/// while pressed), the speed, the presets, tours and patterns of the camera in Channel. Every
+	/// command goes to the host through OnPTZOperationChangedHandler. The panel keeps, per server
+	/// and camera, the presets, tours and patterns the recorder reported (UpdateHolderVector).
+	/// </summary>
+	public class PTZ : ParentUserControl, GlobalizationInterface {
+		#region Delegates and events
+
+		public delegate void UpdateVctHolderAllCamDelegate( object sender, string strServerIP, ArrayList vctPresetHolderAllCam,
+			ArrayList vctTouringHolderAllCam, ArrayList vctPatternHolderAllCam, bool bUpdatePreset, bool bUpdateTour, bool bUpdatePattern );
+		public delegate void UpdatePTZPanelDelegate( object sender, CSPTZ_CommonMsg csPTZ_CommonMsg );
+		public delegate void SetPTZLoadedReadyDelegate( object sender, bool bReady );
+
+		public event PTZOperationChangedEventHandler OnPTZOperationChangedHandler;
+		public event UpdateVctHolderAllCamDelegate OnUpdateVctHolderAllCamHandler;
+		public event UpdatePTZPanelDelegate OnUpdatePTZPanelHandler;
+		public event SetPTZLoadedReadyDelegate OnSetPTZLoadedReadyHandler;
+
+		#endregion
+
+		#region Variables
+
+		private const int c_NumberOfPresets = 10;
+		private const int c_MaxSpeed = 10;
+
+		private CultureInfo currentUICulture = CultureInfo.CurrentUICulture;
+		private int channel = -1;
+		private string serverName = string.Empty;
+		private bool onServerSide = true;
+		private bool recordingPattern = false;
+		private bool tourRunning = false;
+		private bool patternRunning = false;
+		private int speed = 5;
+
+		private ArrayList vctPresetHolderAllCam = new ArrayList();
+		private ArrayList vctTouringHolderAllCam = new ArrayList();
+		private ArrayList vctPatternHolderAllCam = new ArrayList();
+
+		private ToolTip toolTip = new ToolTip();
+		private TrackBar trackBarSpeed;
+		private ComboBox comboBoxPreset;
+		private ComboBox comboBoxTour;
+		private ComboBox comboBoxPattern;
+		private Button buttonPresetGo;
+		private Button buttonTour;
+		private Button buttonPatternRecord;
+		private Button buttonPatternRun;
+
+		/// <summary>
+		/// The preset / tour manager of the camera.
+		/// </summary>
+		public PresetTourManagerForm frmPTManager = new PresetTourManagerForm();
+
+		/// <summary>
+		/// The camera's auxiliary commands.
+		/// </summary>
+		public Form frmPtzAuxControl = new Form();
+
+		#endregion
+
+		#region Constructor
+
+		public PTZ() {
+			InitializeComponent();
+			frmPtzAuxControl.Text = "PTZ Aux";
+			frmPtzAuxControl.FormBorderStyle = FormBorderStyle.FixedToolWindow;
+			frmPtzAuxControl.ShowInTaskbar = false;
+		}
+
+		private Button AddHeldButton( string _text, int _x, int _y, PTZ_OP_CODE _operation, bool _active ) {
+			Button button = new Button();
+			button.Text = _text;
+			button.Bounds = new Rectangle( _x, _y, 30, 26 );
+			button.FlatStyle = FlatStyle.Flat;
+			button.MouseDown += delegate( object sender, MouseEventArgs e ) { SendOperation( _operation, true, _active ); };
+			button.MouseUp += delegate( object sender, MouseEventArgs e ) { SendOperation( _operation, false, _active ); };
+			this.Controls.Add( button );
+			return button;
+		}
+
+		private void InitializeComponent() {
+			this.SuspendLayout();
+			// Directions: 3 x 3 around the centre (the centre is empty).
+			AddHeldButton( "\u2196", 4, 4, PTZ_OP_CODE.TILT_LEFT, true );
+			AddHeldButton( "\u2191", 36, 4, PTZ_OP_CODE.TILT, true );
+			AddHeldButton( "\u2197", 68, 4, PTZ_OP_CODE.TILT_RIGHT, true );
+			AddHeldButton( "\u2190", 4, 32, PTZ_OP_CODE.PAN, true );
+			AddHeldButton( "\u2192", 68, 32, PTZ_OP_CODE.PAN, false );
+			AddHeldButton( "\u2199", 4, 60, PTZ_OP_CODE.TILT_LEFT, false );
+			AddHeldButton( "\u2193", 36, 60, PTZ_OP_CODE.TILT, false );
+			AddHeldButton( "\u2198", 68, 60, PTZ_OP_CODE.TILT_RIGHT, false );
+			// Zoom, focus, iris.
+			AddHeldButton( "Z+", 110, 4, PTZ_OP_CODE.ZOOM, true );
+			AddHeldButton( "Z-", 142, 4, PTZ_OP_CODE.ZOOM, false );
+			AddHeldButton( "F+", 110, 32, PTZ_OP_CODE.FOCUS, true );
+			AddHeldButton( "F-", 142, 32, PTZ_OP_CODE.FOCUS, false );
+			AddHeldButton( "I+", 110, 60, PTZ_OP_CODE.IRIS_OPEN, true );
+			AddHeldButton( "I-", 142, 60, PTZ_OP_CODE.IRIS_CLOSE, true );
+
+			trackBarSpeed = new TrackBar();
+			trackBarSpeed.Minimum = 1;
+			trackBarSpeed.Maximum = c_MaxSpeed;
+			trackBarSpeed.Value = speed;
+			trackBarSpeed.Bounds = new Rectangle( 4, 90, 168, 30 );
+			trackBarSpeed.ValueChanged += new EventHandler( trackBarSpeed_ValueChanged );
+			this.Controls.Add( trackBarSpeed );
+
+			comboBoxPreset = new ComboBox();
+			comboBoxPreset.DropDownStyle = ComboBoxStyle.DropDownList;
+			comboBoxPreset.Bounds = new Rectangle( 4, 126, 120, 21 );
+			this.Controls.Add( comboBoxPreset );
+			buttonPresetGo = new Button();
+			buttonPresetGo.Text = "Go";
+			buttonPresetGo.Bounds = new Rectangle( 128, 125, 44, 23 );
+			buttonPresetGo.Click += new EventHandler( buttonPresetGo_Click );
+			this.Controls.Add( buttonPresetGo );
+
+			comboBoxTour = new ComboBox();
+			comboBoxTour.DropDownStyle = ComboBoxStyle.DropDownList;
+			comboBoxTour.Bounds = new Rectangle( 4, 154, 120, 21 );
+			this.Controls.Add( comboBoxTour );
+			buttonTour = new Button();
+			buttonTour.Text = "Run";
+			buttonTour.Bounds = new Rectangle( 128, 153, 44, 23 );
+			buttonTour.Click += new EventHandler( buttonTour_Click );
+			this.Controls.Add( buttonTour );
+
+			comboBoxPattern = new ComboBox();
+			comboBoxPattern.DropDownStyle = ComboBoxStyle.DropDownList;
+			comboBoxPattern.Bounds = new Rectangle( 4, 182, 80, 21 );
+			this.Controls.Add( comboBoxPattern );
+			buttonPatternRecord = new Button();
+			buttonPatternRecord.Text = "Rec";
+			buttonPatternRecord.Bounds = new Rectangle( 88, 181, 40, 23 );
+			buttonPatternRecord.Click += new EventHandler( buttonPatternRecord_Click );
+			this.Controls.Add( buttonPatternRecord );
+			buttonPatternRun = new Button();
+			buttonPatternRun.Text = "Run";
+			buttonPatternRun.Bounds = new Rectangle( 132, 181, 40, 23 );
+			buttonPatternRun.Click += new EventHandler( buttonPatternRun_Click );
+			this.Controls.Add( buttonPatternRun );
+
+			this.Name = "PTZ";
+			this.Size = new Size( 176, 210 );
+			this.ResumeLayout( false );
+			FillLists();
+		}
+
+		#endregion
+
+		#region GlobalizationInterface
+
+		public CultureInfo CurrentUICulture {
+			get { return currentUICulture; }
+			set { currentUICulture = value; ApplyCurrentUICulture(); }
+		}
+
+		public void ApplyCurrentUICulture() {
+			Invalidate();
+		}
+
+		#endregion
+
+		#region Properties
+
+		/// <summary>
+		/// The camera under control; -1 for none (the panel is then disabled).
+		/// </summary>
+		public int Channel {
+			get { return channel; }
+			set {
+				channel = value;
+				this.Enabled = channel >= 0;
+				FillLists();
+			}
+		}
+
+		/// <summary>
+		/// True on the recorder itself, false in the remote client.
+		/// </summary>
+		public bool OnServerSide {
+			get { return onServerSide; }
+			set { onServerSide = value; }
+		}
+
+		/// <summary>
+		/// True while a pattern is being recorded.
+		/// </summary>
+		public bool RecordingPatern {
+			get { return recordingPattern; }
+		}
+
+		#endregion
+
+		#region Commands
+
+		private void SendOperation( PTZ_OP_CODE _operation, bool _btnChecked, bool _active ) {
+			PTZOperationChangedEventArgs e = new PTZOperationChangedEventArgs( _operation, _btnChecked, speed, speed, _active );
+			e.channelID = channel;
+			Raise( e );
+		}
+
+		private void Raise( PTZOperationChangedEventArgs e ) {
+			if ( OnPTZOperationChangedHandler != null && channel >= 0 )
+				OnPTZOperationChangedHandler( this, e );
+		}
+
+		private void trackBarSpeed_ValueChanged( object sender, EventArgs e ) {
+			int old = speed;
+			speed = trackBarSpeed.Value;
+			PTZOperationChangedEventArgs args = new PTZOperationChangedEventArgs( PTZ_OP_CODE.SPEED, true, speed, old );
+			args.channelID = channel;
+			Raise( args );
+		}
+
+		private void buttonPresetGo_Click( object sender, EventArgs e ) {
+			int index = comboBoxPreset.SelectedIndex;
+			if ( index < 0 || index >= c_NumberOfPresets )
+				return;
+			PTZOperationChangedEventArgs args = new PTZOperationChangedEventArgs( PTZ_OP_CODE.PRESET_1 + index, true );
+			args.channelID = channel;
+			args.nPresetIndex = index;
+			args.strPresetName = comboBoxPreset.Text;
+			Raise( args );
+		}
+
+		private void buttonTour_Click( object sender, EventArgs e ) {
+			TouringObject tour = comboBoxTour.SelectedItem as TouringObject;
+			tourRunning = !tourRunning;
+			PTZOperationChangedEventArgs args = new PTZOperationChangedEventArgs( PTZ_OP_CODE.TOUR_RUN, tourRunning, speed, speed, tourRunning );
+			args.channelID = channel;
+			if ( tour != null ) {
+				args.nTourIndex = tour.TourIndex;
+				args.strTourName = tour.TourName;
+				args.nTourCheckedPreset = tour.TourCheckedPreset;
+				args.nTourDewellTime = tour.TourDewellTime;
+			}
+			UpdateRunButtons();
+			Raise( args );
+		}
+
+		private void buttonPatternRecord_Click( object sender, EventArgs e ) {
+			if ( recordingPattern ) {
+				RequestStopRecordPattern();
+				return;
+			}
+			recordingPattern = true;
+			PTZOperationChangedEventArgs args = new PTZOperationChangedEventArgs( PTZ_OP_CODE.START_RECORD_PATTERN, true );
+			args.channelID = channel;
+			args.nPatternIndex = Math.Max( 0, comboBoxPattern.SelectedIndex );
+			UpdateRunButtons();
+			Raise( args );
+		}
+
+		private void buttonPatternRun_Click( object sender, EventArgs e ) {
+			PatternObject pattern = comboBoxPattern.SelectedItem as PatternObject;
+			patternRunning = !patternRunning;
+			PTZOperationChangedEventArgs args = new PTZOperationChangedEventArgs( PTZ_OP_CODE.PATTERN, patternRunning, speed, speed, patternRunning );
+			args.channelID = channel;
+			if ( pattern != null ) {
+				args.nPatternIndex = pattern.PatternIndex;
+				args.strPatternName = pattern.PatterName;
+			}
+			UpdateRunButtons();
+			Raise( args );
+		}
+
+		/// <summary>
+		/// Ends the pattern recording that is running.
+		/// </summary>
+		public void RequestStopRecordPattern() {
+			if ( !recordingPattern )
+				return;
+			recordingPattern = false;
+			PTZOperationChangedEventArgs args = new PTZOperationChangedEventArgs( PTZ_OP_CODE.STOP_RECORD_PATTERN, false );
+			args.channelID = channel;
+			args.nPatternIndex = Math.Max( 0, comboBoxPattern.SelectedIndex );
+			UpdateRunButtons();
+			Raise( args );
+		}
+
+		/// <summary>
+		/// A manual move, zoom or focus ends a running tour or pattern; the host sends the command
+		/// itself.
+		/// </summary>
+		public void StopPTZAdvanceAction( PTZOperationChangedEventArgs e ) {
+			if ( e == null || e.Operation == PTZ_OP_CODE.TOUR_RUN || e.Operation == PTZ_OP_CODE.PATTERN )
+				return;
+			tourRunning = false;
+			patternRunning = false;
+			UpdateRunButtons();
+		}
+
+		private void UpdateRunButtons() {
+			buttonTour.Text = tourRunning ? "Stop" : "Run";
+			buttonPatternRun.Text = patternRunning ? "Stop" : "Run";
+			buttonPatternRecord.Text = recordingPattern ? "End" : "Rec";
+		}
+
+		public void showToolTipAlways( bool _always ) {
+			toolTip.ShowAlways = _always;
+		}
+
+		#endregion
+
+		#region Camera state from the recorder
+
+		/// <summary>
+		/// Takes the camera's capabilities from the recorder's answer to the PTZ start request.
+		/// </summary>
+		public void SetInitValue( CSPTZ_CommonMsg _msg ) {
+			if ( _msg == null )
+				return;
+			serverName = _msg.server_name == null ? string.Empty : StringUtils.CopySbyteArrayToString( _msg.server_name );
+			if ( _msg.PTZSpeed >= trackBarSpeed.Minimum && _msg.PTZSpeed <= trackBarSpeed.Maximum ) {
+				speed = _msg.PTZSpeed;
+				trackBarSpeed.Value = _msg.PTZSpeed;
+			}
+			trackBarSpeed.Enabled = _msg.EnablePTZSpeed;
+			comboBoxPreset.Enabled = buttonPresetGo.Enabled = _msg.EnablePreset;
+			buttonPatternRecord.Enabled = buttonPatternRun.Enabled = _msg.nPatternSupported > 0;
+			UpdateHolderVector( _msg );
+			if ( OnSetPTZLoadedReadyHandler != null )
+				OnSetPTZLoadedReadyHandler( this, true );
+		}
+
+		/// <summary>
+		/// Stores the presets, tours and patterns the recorder reported for one camera, refreshes
+		/// the lists and tells the host.
+		/// </summary>
+		public void UpdateHolderVector( CSPTZ_CommonMsg _msg ) {
+			if ( _msg == null )
+				return;
+			string server = _msg.server_name == null ? serverName : StringUtils.CopySbyteArrayToString( _msg.server_name );
+			int cam = _msg.channel_id;
+
+			ArrayList presets = new ArrayList();
+			if ( _msg.presetElement != null )
+				foreach ( CSPresetElement p in _msg.presetElement )
+					if ( p != null && p.chName != null && StringUtils.CopySbyteArrayToString( p.chName ).Length > 0 )
+						presets.Add( new PresetObject( StringUtils.CopySbyteArrayToString( p.chName ), p.nIndex ) );
+			ArrayList tours = new ArrayList();
+			if ( _msg.touringElement != null )
+				foreach ( CSTouringElement t in _msg.touringElement )
+					if ( t != null && t.chTourName != null && StringUtils.CopySbyteArrayToString( t.chTourName ).Length > 0 )
+						tours.Add( new TouringObject( t.nTourIndex, StringUtils.CopySbyteArrayToString( t.chTourName ), t.nTourCheckedPreset, t.nTourDewellTime ) );
+			ArrayList patterns = new ArrayList();
+			if ( _msg.patternElement != null )
+				foreach ( CSPatternElement p in _msg.patternElement )
+					if ( p != null && p.chPatternName != null && StringUtils.CopySbyteArrayToString( p.chPatternName ).Length > 0 )
+						patterns.Add( new PatternObject( p.nPatternIndex, StringUtils.CopySbyteArrayToString( p.chPatternName ) ) );
+
+			RemoveHolder( vctPresetHolderAllCam, server, cam );
+			RemoveHolder( vctTouringHolderAllCam, server, cam );
+			RemoveHolder( vctPatternHolderAllCam, server, cam );
+			vctPresetHolderAllCam.Add( new PresetHolder( cam, server, presets ) );
+			vctTouringHolderAllCam.Add( new TouringHolder( cam, _msg.nActiveTourIndex, server, tours ) );
+			vctPatternHolderAllCam.Add( new PatternHolder( cam, _msg.nActivePatternIndex, server, patterns ) );
+			FillLists();
+
+			if ( OnUpdateVctHolderAllCamHandler != null )
+				OnUpdateVctHolderAllCamHandler( this, server, vctPresetHolderAllCam, vctTouringHolderAllCam, vctPatternHolderAllCam, true, true, true );
+			if ( OnUpdatePTZPanelHandler != null )
+				OnUpdatePTZPanelHandler( this, _msg );
+		}
+
+		private static void RemoveHolder( ArrayList _holders, string _server, int _channel ) {
+			for ( int i = _holders.Count - 1; i >= 0; i-- ) {
+				object h = _holders[i];
+				string server = h is PresetHolder ? ((PresetHolder)h).ServerIP : (h is TouringHolder ? ((TouringHolder)h).ServerIP : ((PatternHolder)h).ServerIP);
+				int channel = h is PresetHolder ? ((PresetHolder)h).Channel : (h is TouringHolder ? ((TouringHolder)h).Channel : ((PatternHolder)h).Channel);
+				if ( String.Compare( server, _server, true ) == 0 && ( _channel < 0 || channel == _channel ) )
+					_holders.RemoveAt( i );
+			}
+		}
+
+		/// <summary>
+		/// Fills the preset, tour and pattern lists for the current camera.
+		/// </summary>
+		private void FillLists() {
+			comboBoxPreset.Items.Clear();
+			for ( int i = 0; i < c_NumberOfPresets; i++ )
+				comboBoxPreset.Items.Add( "Preset " + ( i + 1 ).ToString() );
+			foreach ( PresetHolder holder in vctPresetHolderAllCam )
+				if ( holder.Channel == channel && String.Compare( holder.ServerIP, serverName, true ) == 0 )
+					foreach ( PresetObject preset in holder.PresetObjectList )
+						if ( preset.Index >= 0 && preset.Index < c_NumberOfPresets )
+							comboBoxPreset.Items[preset.Index] = preset.PresetName;
+			comboBoxTour.Items.Clear();
+			foreach ( TouringHolder holder in vctTouringHolderAllCam )
+				if ( holder.Channel == channel && String.Compare( holder.ServerIP, serverName, true ) == 0 )
+					foreach ( TouringObject tour in holder.TouringObjectList )
+						comboBoxTour.Items.Add( tour );
+			comboBoxPattern.Items.Clear();
+			foreach ( PatternHolder holder in vctPatternHolderAllCam )
+				if ( holder.Channel == channel && String.Compare( holder.ServerIP, serverName, true ) == 0 )
+					foreach ( PatternObject pattern in holder.PatternObjectList )
+						comboBoxPattern.Items.Add( pattern );
+			comboBoxTour.DisplayMember = "TourName";
+			comboBoxPattern.DisplayMember = "PatterName";
+			frmPTManager.SetLists( comboBoxPreset.Items, comboBoxTour.Items, comboBoxPattern.Items );
+		}
+
+		public void RemovePresetFromVctPresetHolderAllCam( string _serverIP ) {
+			RemoveHolder( vctPresetHolderAllCam, _serverIP, -1 );
+			FillLists();
+		}
+
+		public void RemoveTourFromVctTouringHolderAllCam( string _serverIP ) {
+			RemoveHolder( vctTouringHolderAllCam, _serverIP, -1 );
+			FillLists();
+		}
+
+		public void RemovePatternFromVctPatternHolderAllCam( string _serverIP ) {
+			RemoveHolder( vctPatternHolderAllCam, _serverIP, -1 );
+			FillLists();
+		}
+
+		/// <summary>
+		/// Leaves the camera: stops a pattern recording and empties the state.
+		/// </summary>
+		public void CleanUp() {
+			RequestStopRecordPattern();
+			tourRunning = false;
+			patternRunning = false;
+			UpdateRunButtons();
+			if ( frmPTManager.Visible )
+				frmPTManager.CloseDialog();
+			if ( OnSetPTZLoadedReadyHandler != null )
+				OnSetPTZLoadedReadyHandler( this, false );
+		}
+
+		#endregion
+	}
+
+	/// <summary>
+	/// Lists the presets, tours and patterns of the camera under control.
+	/// </summary>
+	public class PresetTourManagerForm : Form {
+		private ListBox listBox = new ListBox();
+
+		public PresetTourManagerForm() {
+			this.Text = "Presets / Tours";
+			this.FormBorderStyle = FormBorderStyle.FixedToolWindow;
+			this.ShowInTaskbar = false;
+			this.Size = new Size( 220, 260 );
+			listBox.Dock = DockStyle.Fill;
+			this.Controls.Add( listBox );
+		}
+
+		internal void SetLists( IList _presets, IList _tours, IList _patterns ) {
+			listBox.Items.Clear();
+			foreach ( object o in _presets )
+				listBox.Items.Add( o.ToString() );
+			foreach ( TouringObject t in _tours )
+				listBox.Items.Add( "Tour: " + t.TourName );
+			foreach ( PatternObject p in _patterns )
+				listBox.Items.Add( "Pattern: " + p.PatterName );
+		}
+
+		public void CloseDialog() {
+			this.Hide();
+		}
+	}
+}
