@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using GraphicControls.Globals;
 
 namespace GraphicControls.Controls.PELBETRO_Specific.E_Map
 {

@@ -6,15 +6,9 @@ using System.Windows.Forms;
 using GraphicControls.Controls;
 using GraphicControls.Controls.Buttons;
 using GraphicControls.Controls.PELBETRO_Specific.E_Map;
-using GraphicControls.Controls.PELBETRO_Specific.GlobalConf;
-using GraphicControls.Controls.PELBETRO_Specific.GlobalConf.Services;
 using GraphicControls.Controls.PELBETRO_Specific.Parent;
 
-using GraphicControls.Controls.EMap;
-using GraphicControls.Controls.System.ComponentModel;
-using GraphicControls.Logger;
 using GraphicControls.Controls.PELBETRO_Specific.Dump_Form;
-using GraphicControls.Controls.PELBETRO_Specific.E_Map.Source.Services;
 using GraphicControls.Win32;
 
 namespace GraphicControls.Controls.PELBETRO_Specific.E_Map

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 
 using CSEnvironment;
 
-using Misc;
 #endregion
 
 namespace GraphicControls.Controls.PELBETRO_Specific.E_Map

@@ -12,15 +12,11 @@ using System.Windows.Forms;
 
 using CSEnvironment;
 
-using GraphicControls.DragNDrop;
 using GraphicControls.Win32;
 
 using Microsoft.Win32;
 
-using Misc;
-using MiscGlobal;
 
-using UI;
 #endregion
 
 namespace GraphicControls.Controls.PELBETRO_Specific.E_Map

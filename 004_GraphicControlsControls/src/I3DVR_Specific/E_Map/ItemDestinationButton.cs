@@ -5,20 +5,14 @@ using System.Windows.Forms;
 
 using GraphicControls.Controls;
 using GraphicControls.Controls.PELBETRO_Specific;
-using GraphicControls.Controls.PELBETRO_Specific.GlobalConf;
 using GraphicControls.Controls.PELBETRO_Specific.Parent;
 using GraphicControls.Controls.Buttons;
 
-using GraphicControls.Controls.EMap;
-using GraphicControls.Controls.PELBETRO_Specific.I3D_Form_Library;
 using GraphicControls.Controls.PELBETRO_Specific.E_Map;
 
 using GraphicControls.Win32;
 
-using GraphicControls.Controls.System.Reflection;
 
-using GraphicControls.Logger;
-using GraphicControls.Controls.PELBETRO_Specific.GlobalConf.Services;
 
 namespace GraphicControls.Controls.PELBETRO_Specific.E_Map {
 	/// <summary>

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using GraphicControls.Controls.Buttons;
-using GraphicControls.Controls.PELBETRO_Specific.Player;
 using GraphicControls.Utils;
 
 namespace GraphicControls.Controls.PELBETRO_Specific.E_Map

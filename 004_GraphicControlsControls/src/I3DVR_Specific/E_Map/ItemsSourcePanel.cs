@@ -10,7 +10,6 @@ using GraphicControls.Controls.PELBETRO_Specific.Parent;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 
 using GraphicControls.Controls.Buttons;
-using GraphicControls.Utils.Drawing;
 using Resources;
 
 using GraphicControls.Utils;

@@ -6,7 +6,6 @@ using System.Reflection;
 
 using GraphicControls.Utils;
 using GraphicControls.Controls.Misc;
-using GraphicControls.Controls.Trackers;
 using GraphicControls.Controls.Tree_n_List_Views;
 using GraphicControls.Controls.Buttons;
 using GraphicControls.Controls.TextBoxes;

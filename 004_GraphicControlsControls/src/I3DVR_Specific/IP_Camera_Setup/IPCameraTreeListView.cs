@@ -5,7 +5,6 @@ using System.Net.NetworkInformation;
 using System.Windows.Forms;
 using CPPWrapper;
 using GraphicControls.Controls.Tree_n_List_Views;
-using GraphicControls.Business_Layers.IP_Cameras;
 
 namespace GraphicControls.Controls.PELBETRO_Specific.IP_Camera_Setup
 {

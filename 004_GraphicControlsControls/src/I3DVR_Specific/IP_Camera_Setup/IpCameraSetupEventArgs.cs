@@ -1,6 +1,5 @@
 using System;
 using CPPWrapper;
-using GraphicControls.Business_Layers.IP_Cameras;
 
 namespace GraphicControls.Controls.PELBETRO_Specific.IP_Camera_Setup
 {

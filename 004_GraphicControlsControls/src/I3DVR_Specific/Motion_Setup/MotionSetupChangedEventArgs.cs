@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using GraphicControls.InitObjects;
-using GraphicControls.Themes;
 
 namespace GraphicControls.Controls.PELBETRO_Specific.Motion_Setup
 {

@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
 using System.Windows.Forms;
-using GraphicControls.InitObjects;
-using GraphicControls.Themes;
 
 namespace GraphicControls.Controls.PELBETRO_Specific.Motion_Setup
 {

@@ -7,7 +7,6 @@ using System.Resources;
 using System.Globalization;
 using System.Management;
 
-using Crownwood.Magic.Docking;
 
 namespace GraphicControls.Controls.PELBETRO_Specific.Site_Information
 {

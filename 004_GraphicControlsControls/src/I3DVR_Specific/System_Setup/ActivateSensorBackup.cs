@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Resources;
 using System.Globalization;
 using GraphicControls.Controls.PELBETRO_Specific.Parent;
-using GraphicControls.Controls.PELBETRO_Specific.Misc;
 using CPPWrapper;
 using GraphicControls.Utils;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;

@@ -2,8 +2,6 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using System.Drawing.Text;
-using TorleNor.Globalization;
-using TorleNor.Run;
 
 namespace GraphicControls.Controls.PELBETRO_Specific.Text_Overlay
 {

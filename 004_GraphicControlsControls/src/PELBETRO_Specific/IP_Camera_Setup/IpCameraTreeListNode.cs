@@ -10,7 +10,6 @@ using GraphicControls.Controls.PELBETRO_Specific.IP_Camera_Setup;
 
 using GraphicControls.Controls.ComboBoxes.ComboBoxFlat;
 using GraphicControls.Controls.ComboBoxes.ComboCheckedBoxFlat;
-using GraphicControls.Controls.DateTimePickers;
 using GraphicControls.Controls.PELBETRO_Specific.Capture_Card_Setup.Video_Setup;
 using GraphicControls.Controls.PELBETRO_Specific.Hardware_Setup;
 using GraphicControls.Controls.Misc;

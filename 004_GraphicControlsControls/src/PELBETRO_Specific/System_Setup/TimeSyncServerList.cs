@@ -6,7 +6,6 @@ namespace GraphicControls.Controls.PELBETRO_Specific.System_Setup
 	using System.ComponentModel;
 	using System.Windows.Forms;
 	using GraphicControls.Controls;
-	using GraphicControls.Controls.Resources;
 	using GraphicControls.Controls.PELBETRO_Specific.Parent;
 
 	/// <summary>

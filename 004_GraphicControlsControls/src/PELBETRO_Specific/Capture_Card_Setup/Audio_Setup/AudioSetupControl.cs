@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using GraphicControls.Controls.PELBETRO_Specific.Capture_Card_Setup.Audio_Setup;
-using GraphicControls.Controls.Labels;
 using System.Management;
 
 namespace GraphicControls.Controls.PELBETRO_Specific.Capture_Card_Setup.Audio_Setup
