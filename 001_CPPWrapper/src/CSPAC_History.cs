@@ -19,4 +19,21 @@ namespace CPPWrapper
             millisecondOffset = 0;
         }
     }
+
+    /// <summary>
+    /// Whether a server's plate recognition has a condition set, for the PAC buttons.
+    /// </summary>
+    public class CSPAC_Status
+    {
+        public sbyte[] ServerIP;
+        public sbyte[] PAC_ID;
+        public bool hasCondition;
+
+        public void Init()
+        {
+            ServerIP = new sbyte[64];
+            PAC_ID = new sbyte[64];
+            hasCondition = false;
+        }
+    }
 }
