@@ -21,10 +21,17 @@ namespace ClientInterface
 	{
 		
 		// -------------------------------------------------------------------
-		[DllImport( "CPPWrapper.dll", EntryPoint = "SetCallbackFunctions" )]
-		internal static extern bool SetCallbackFunctions(
+		/// <summary>
+		/// Hands the two callbacks to the client engine, which calls them from its own threads.
+		/// </summary>
+		internal static bool SetCallbackFunctions(
 			DisplayFuncPrototype	_dispFunc,
-			ParameterFuncPrototype	_paramFunc );
+			ParameterFuncPrototype	_paramFunc )
+		{
+			I3Wrapper.DisplayFunc	= new DisplayFunction( _dispFunc );
+			I3Wrapper.ParameterFunc	= new ParameterFunction( _paramFunc );
+			return true;
+		}
 
 		// -------------------------------------------------------------------
 		internal delegate void DisplayFuncPrototype( 

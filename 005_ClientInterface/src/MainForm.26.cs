@@ -17,6 +17,7 @@ using GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar;
 using GraphicControls.Controls.PELBETRO_Specific.PAC_Database_Download;
 using GraphicControls.Controls.PELBETRO_Specific.Parent;
 using GraphicControls.Controls.PELBETRO_Specific.Remote_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.Schedule_Backup;
 using GraphicControls.Controls.PELBETRO_Specific.Search.Smart_Search;
 using GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search;
 using GraphicControls.Controls.PELBETRO_Specific.Site_Information;
@@ -823,6 +824,14 @@ namespace ClientInterface
 
 		private void menuItemScheduleBackup_Click(object sender, System.EventArgs e)
 		{
+			if (scheduleBackupForm == null || scheduleBackupForm.IsDisposed)
+			{
+				scheduleBackupForm = new ScheduleBackupForm();
+				scheduleBackupForm.OnScheduleBackupFormRequestDisplayOSK += new ScheduleBackupForm.ScheduleBackupFormRequestDisplayOSK(this.loginForm_OnScheduleBackupFormRequestDisplayOSK);
+			}
+			scheduleBackupForm.CurrentUICulture = CurrentUICulture;
+			scheduleBackupForm.Show(this);
+			scheduleBackupForm.Activate();
 		}
 		/// <summary>
 		/// Marshals the opening to the UI thread through Invoke. Off the UI thread, a null delegate

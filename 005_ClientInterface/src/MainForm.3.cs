@@ -704,6 +704,7 @@ namespace ClientInterface
                                                                                                           this.tabPageSetupVideo,
                                                                                                           this.tabPageSetupSystem,
                                                                                                           this.tabPageSetupStorage,
+                                                                                                          this.tabPageSetupEMap,
                                                                                                           this.tabPageSetupLogRecords,
                                                                                                           this.tabPageSetupIntelliGuard,
                                                                                                           this.tabPageSetupCommunication,

@@ -88,6 +88,7 @@ namespace ClientInterface
 																												this.menuItemViewSearchMode,
 																												this.menuItemToolSeparate,
 																												this.menuItemBackup,
+																												this.menuItemScheduleBackup,
 																												this.menuItemToolSeparate1,
 																												this.menuItemVirtualKeyboard,
 																												this.menuItemDeleteTempFiles});
@@ -312,4 +313,16 @@ namespace ClientInterface
 
 
     }
+
+	/// <summary>
+	/// The program's start: the main window, run on this (STA) thread until it closes.
+	/// </summary>
+	internal static class Program
+	{
+		[STAThread]
+		static void Main()
+		{
+			Application.Run(new MainForm());
+		}
+	}
 }

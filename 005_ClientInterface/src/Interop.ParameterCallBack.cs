@@ -1,0 +1,156 @@
+using System;
+
+using CSEnvironment;
+using CPPWrapper;
+using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
+
+namespace ClientInterface
+{
+	partial class Interop
+	{
+		// -----------------------------------------------------------------------
+		/// <summary>
+		/// The engine's replies and notices. Those the main form handles as a MAIN_FORM_ACTION go
+		/// to SetMainForm; a setup page's settings (loaded, saved, or pushed back by the form
+		/// itself with the page's last loaded settings) go to that page; a started PTZ goes to the
+		/// PTZ panel. Any other message is not for the main form and is dropped. The engine calls
+		/// from its own thread; every target reaches the form through Invoke.
+		/// </summary>
+		public static void ParameterCallBack(
+			CS_MSG			_message,
+			object			_param,
+			CS_RETURN_VALUE	_extra = CS_RETURN_VALUE.SUCCESS )
+		{
+			if (mainForm == null)
+				return;
+
+			ThreadMainFormEventArgs action = ActionOf( _message, _param, _extra );
+			if (action != null)
+			{
+				mainForm.SetMainFormMT( action );
+				return;
+			}
+
+			if (mainForm.LoadSetupPageMT( _message, _param, _extra ))
+				return;
+
+			switch (_message)
+			{
+				case CS_MSG.CS_PTZCTRL_RESPONSE_STARTPTZ:
+					if (_extra == CS_RETURN_VALUE.SUCCESS)
+						mainForm.ResponseStartPTZ( (CSPTZ_CommonMsg) _param );
+					break;
+
+				default:
+					break;
+			}
+		}
+
+		// -----------------------------------------------------------------------
+		/// <summary>
+		/// The MAIN_FORM_ACTION a reply stands for, with the values SetMainForm reads from it;
+		/// null when the reply is not one for SetMainForm.
+		/// </summary>
+		internal static ThreadMainFormEventArgs ActionOf( CS_MSG _message, object _param, CS_RETURN_VALUE _extra )
+		{
+			switch (_message)
+			{
+				#region Connection
+				case CS_MSG.CS_RESPONSE_LOGIN:
+					// A refused login carries the reason the login message shows.
+					if (_extra != CS_RETURN_VALUE.SUCCESS)
+						return new ThreadMainFormEventArgs( MAIN_FORM_ACTION.SHOW_LOGIN_MSG, _param );
+					return new ThreadMainFormEventArgs( MAIN_FORM_ACTION.CONNECTED, ServerOf( _param ) );
+
+				case CS_MSG.CS_LOGIN_FAILED_MESSAGE:
+					return new ThreadMainFormEventArgs( MAIN_FORM_ACTION.SHOW_LOGIN_MSG, _param );
+
+				case CS_MSG.CS_RESPONSE_LOGOUT:
+					return new ThreadMainFormEventArgs( MAIN_FORM_ACTION.DISCONNECTED, ServerOf( _param ) );
+
+				case CS_MSG.CS_RESPONSE_ACTIVE_SERVER:
+					return new ThreadMainFormEventArgs( MAIN_FORM_ACTION.UPDATE_ACTIVE_SERVER_FROM_C, ServerOf( _param ) );
+				#endregion
+
+				#region Start and end of the engine
+				case CS_MSG.CS_INIT_COMPLETE:
+					return new ThreadMainFormEventArgs( MAIN_FORM_ACTION.CONSOLE_INITIALIZED );
+
+				case CS_MSG.CS_ALL_SETTINGS_LOADED:
+					return new ThreadMainFormEventArgs( MAIN_FORM_ACTION.RELOAD_USER_PROFILE );
+
+				case CS_MSG.CS_DESTROY_COMPLETE:
+					return new ThreadMainFormEventArgs( MAIN_FORM_ACTION.QUIT );
+
+				case CS_MSG.CS_REQUEST_CLOSE_SPLASH_FORM:
+					return new ThreadMainFormEventArgs( MAIN_FORM_ACTION.CLOSE_LOADING_FONT_APP_SPLASH_SCREEN );
+
+				case CS_MSG.CS_SHOW_DWM_RUNNING_WARNING:
+					return new ThreadMainFormEventArgs( MAIN_FORM_ACTION.SHOW_DWM_MESSAGE );
+				#endregion
+
+				#region Work mode and search
+				case CS_MSG.CS_RESPONSE_WMODE_SELECT:
+				case CS_MSG.CS_MSG_WORK_MODE_CHANGED:
+					return new ThreadMainFormEventArgs( MAIN_FORM_ACTION.CHANGE_WORK_MODE_FROM_C, (WORK_MODE) ((CSWorkMode) _param).wmode );
+
+				case CS_MSG.CS_SEARCH_RESPONSE_STOP:
+					return new ThreadMainFormEventArgs( MAIN_FORM_ACTION.UPDATE_SEARCH_STATE, SEARCH_STATE.STOP );
+
+				case CS_MSG.CS_RESPONSE_GET_LIST_CORRUPTED_FILE:
+					return new ThreadMainFormEventArgs( MAIN_FORM_ACTION.SHOW_LIST_CORRUPTED_FILE_MESSAGE, _param );
+				#endregion
+
+				#region Search requests of the launchers and the PAC data manager
+				case CS_MSG.CS_PAC_SEARCH_HISTORY:
+					return new ThreadMainFormEventArgs( MAIN_FORM_ACTION.PUSH_HISTORY_PAC, _param );
+
+				case CS_MSG.CS_CALVIZA_SEARCH_HISTORY:
+					return new ThreadMainFormEventArgs( MAIN_FORM_ACTION.PUSH_HISTORY_CALVIZA, _param );
+
+				case CS_MSG.CS_KSEARCH_SEARCH_HISTORY:
+					return new ThreadMainFormEventArgs( MAIN_FORM_ACTION.PUSH_HISTORY_KSEARCH, _param );
+
+				case CS_MSG.CS_EMS_SEARCH_HISTORY:
+					return new ThreadMainFormEventArgs( MAIN_FORM_ACTION.PUSH_HISTORY_EMS, _param );
+
+				case CS_MSG.CS_PAC_RESPONSE_STATUS:
+					return new ThreadMainFormEventArgs( MAIN_FORM_ACTION.UPDATE_PAC_PARAMS, _param );
+				#endregion
+
+				#region Site tree
+				case CS_MSG.CS_RESPONSE_GET_SERVER_LIST:
+					return new ThreadMainFormEventArgs( MAIN_FORM_ACTION.FULL_TREE_LOADED );
+
+				case CS_MSG.CS_UPDATE_ROOT_SERVER_GROUP:
+				case CS_MSG.CS_UPDATE_ROOT_FAVORITE_GROUP:
+					return new ThreadMainFormEventArgs( MAIN_FORM_ACTION.RECEIVED_RELOAD_TREE );
+
+				case CS_MSG.CS_CURRENT_USER_CHANGED:
+					return new ThreadMainFormEventArgs( MAIN_FORM_ACTION.RECEIVED_RELOAD_PERMISSION_TREE );
+
+				case CS_MSG.CS_CHANNEL_LIST:
+					return new ThreadMainFormEventArgs( MAIN_FORM_ACTION.RECEIVED_RELOAD_CHANNELS );
+
+				case CS_MSG.CS_CSC_BUTTONS_INDICATORS_INFO_TO_CLIENT:
+					return new ThreadMainFormEventArgs( MAIN_FORM_ACTION.UPDATE_CSC_INDICATORS, _param );
+				#endregion
+
+				default:
+					return null;
+			}
+		}
+
+		// -----------------------------------------------------------------------
+		/// <summary>
+		/// The recorder a connection reply is about (the login message's server).
+		/// </summary>
+		private static string ServerOf( object _param )
+		{
+			CSLoginMessageStruct login = _param as CSLoginMessageStruct;
+			if (login != null)
+				return StringUtils.CopySbyteArrayToString( login.server );
+			return _param as string;
+		}
+	}
+}
