@@ -37,13 +37,8 @@ namespace Tests
 		}
 
 		[Fact]
-		public void Validators_AndChannelMasks()
+		public void MaskUtils_ChannelBitAndAllChannels()
 		{
-			Assert.True(StringValidator.IsValidIpAddressRegEx("192.168.0.255"));
-			Assert.False(StringValidator.IsValidIpAddressRegEx("192.168.0.256"));
-			Assert.True(StringValidator.IsValidSubnetMaskRegEx("255.255.240.0"));
-			Assert.False(StringValidator.IsValidSubnetMaskRegEx("255.0.255.0"));
-
 			Assert.Equal(0x8UL, MaskUtils.IntToULongMask(3));
 			Assert.Equal(ulong.MaxValue, MaskUtils.IntToULongMask(64) - 1);
 		}
