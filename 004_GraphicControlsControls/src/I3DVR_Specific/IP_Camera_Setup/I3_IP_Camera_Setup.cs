@@ -39,6 +39,10 @@ namespace GraphicControls.Controls.PELBETRO_Specific.IP_Camera_Setup {
 		MESSOA,
 		AXIS,
 		ANNEXXUS_316,
+
+		// PTZ model lists: the dome cameras' and the local camera's
+		VISCA_PAN_TILT_ZOOM,
+		ALLOGRG_I_SOLUTION,
 	}
 
 	public enum IP_CAMERA_NODE_TYPE : int {
@@ -46,6 +50,10 @@ namespace GraphicControls.Controls.PELBETRO_Specific.IP_Camera_Setup {
 		ALL_CAMERAS,
 		MULTI_INPUT_CAMERA,
 		SINGLE_INPUT_CAMERA,
+
+		// other spellings of the same values
+		CAMERA = MULTI_INPUT_CAMERA,
+		GROUP = MULTI_INPUT_CAMERA,
 	}
 
 	/// <summary>
@@ -95,7 +103,17 @@ namespace GraphicControls.Controls.PELBETRO_Specific.IP_Camera_Setup {
 		SET_CAMERA_SETTING_RESTART_WARNING,
 		REQUEST_SEARCH_IP_CAM,
 		REQUEST_EDIT_IP_CAM,
-		REQUEST_UPDATE_LOGIN_ACCOUNT
+		REQUEST_UPDATE_LOGIN_ACCOUNT,
+
+		UPDATE_CHANNEL_MODE,
+		SHOW_MESSAGE_BOX,
+		UPDATE_DETECT,
+
+		// other spellings of the same values
+		RELOAD = UPDATE_LAST_LOADED_SAVED_SETTINGS,
+		ADD = ADD_IP_CAMERA_RESPONSE,
+		MODIFY = UPDATE_IP_CAMERA_REQUEST,
+		SAVE = SET_ALL_CAMERA_SETTINGS,
 	}
 
 	#endregion

@@ -12,7 +12,6 @@ using CPPWrapper;
 using GraphicControls.Controls.PELBETRO_Specific.Parent;
 using GraphicControls.Controls.PELBETRO_Specific.Setup_Page_Interface;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
-using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
 
 #endregion using
 
@@ -68,14 +67,45 @@ namespace GraphicControls.Controls.PELBETRO_Specific.E_Map
 
 		#endregion
 
-		#region Events
+		#region Maps
 
-		public delegate void SubWindowCreatedDelegate(object sender, string strTitle);
+		private System.Windows.Forms.ListBox listBoxMaps;
+		private System.Windows.Forms.ListView listViewItems;
 
 		/// <summary>
-		/// Raised when the page opens a dialog, so the main window can manage it.
+		/// The maps as the recorder holds them (CSEMap), in list order.
 		/// </summary>
-		public event SubWindowCreatedDelegate OnSubWindowCreated;
+		private ArrayList maps = new ArrayList();
+		private int numberOfChannels = 64;
+
+		/// <summary>
+		/// Channels that can be put on a map.
+		/// </summary>
+		public void SetSupportedChannels(int _numberOfChannels)
+		{
+			this.numberOfChannels = _numberOfChannels;
+		}
+
+		/// <summary>
+		/// The items (channels, sensors, controls) of the selected map; channel items beyond what
+		/// the recorder supports are not listed.
+		/// </summary>
+		private void listBoxMaps_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			this.listViewItems.Items.Clear();
+			int index = this.listBoxMaps.SelectedIndex;
+			if (index < 0)
+				return;
+			foreach (CSEMapItem item in ((CSEMap)this.maps[index]).emi)
+			{
+				if ((EMAP_ITEM_TYPE)item.type == EMAP_ITEM_TYPE.CHANNEL && item.index >= this.numberOfChannels)
+					continue;
+				ListViewItem row = new ListViewItem(((EMAP_ITEM_TYPE)item.type).ToString());
+				row.SubItems.Add((item.index + 1).ToString());
+				row.SubItems.Add(item.x.ToString() + ", " + item.y.ToString());
+				this.listViewItems.Items.Add(row);
+			}
+		}
 
 		#endregion
 
@@ -91,6 +121,23 @@ namespace GraphicControls.Controls.PELBETRO_Specific.E_Map
 		private void InitializeComponent()
 		{
 			this.SuspendLayout();
+			this.listBoxMaps = new System.Windows.Forms.ListBox();
+			this.listBoxMaps.Name = "listBoxMaps";
+			this.listBoxMaps.Location = new Point(8, 8);
+			this.listBoxMaps.Size = new Size(200, 540);
+			this.listBoxMaps.SelectedIndexChanged += new EventHandler(listBoxMaps_SelectedIndexChanged);
+
+			this.listViewItems = new System.Windows.Forms.ListView();
+			this.listViewItems.Name = "listViewItems";
+			this.listViewItems.View = View.Details;
+			this.listViewItems.Location = new Point(216, 8);
+			this.listViewItems.Size = new Size(600, 540);
+			this.listViewItems.Columns.Add(string.Empty, 120);
+			this.listViewItems.Columns.Add(string.Empty, 80);
+			this.listViewItems.Columns.Add(string.Empty, 120);
+
+			this.Controls.Add(this.listBoxMaps);
+			this.Controls.Add(this.listViewItems);
 			this.Name = "eMapSetup";
 			this.Size = new Size(824, 560);
 			this.ResumeLayout(false);
@@ -98,14 +145,22 @@ namespace GraphicControls.Controls.PELBETRO_Specific.E_Map
 
 		#endregion
 
+		#region Load
+
 		/// <summary>
-		/// Records which product variant the connected recorder is.
+		/// Lists the recorder's maps and keeps them as the baseline.
 		/// </summary>
-		public void SetServerTypeInfo(bool _isRealDataCaptureVersion, bool _isLiteVersion, bool _isULVersion)
+		public void LoadSettings(CSAllEMap _settings)
 		{
-			this.isRealDataCaptureVersion = _isRealDataCaptureVersion;
-			this.isLiteVersion = _isLiteVersion;
-			this.isULVersion = _isULVersion;
+			this.maps = new ArrayList(_settings.em);
+			this.listBoxMaps.Items.Clear();
+			foreach (CSEMap map in _settings.em)
+				this.listBoxMaps.Items.Add(StringUtils.CopySbyteArrayToString(map.name));
+
+			this.LastLoadedOrSavedSettings = _settings;
+			this.HasChanged = false;
 		}
+
+		#endregion
 	}
 }

@@ -106,6 +106,155 @@ namespace GraphicControls.Controls.PELBETRO_Specific.IP_Camera_Setup
 
 		#endregion
 
+		#region IP cameras
+
+		/// <summary>
+		/// Root of the camera tree: one node per camera, with one child per input of a camera
+		/// that has several.
+		/// </summary>
+		private IpCameraTreeListNode allIPCameraSettings = new IpCameraTreeListNode();
+
+		/// <summary>
+		/// Channels the hardware page has enabled; null until known.
+		/// </summary>
+		private ArrayList enabledChannel = null;
+		private int totalSupportedChannels = 64;
+		private int ipCameraCount;
+		private bool onServerSide = true;
+
+		/// <summary>
+		/// Highest frame rate a camera input may be asked for.
+		/// </summary>
+		private const int MAX_FRAME_RATE = 30;
+
+		private string strNone = string.Empty;
+		private string strMultiplePTZ = string.Empty;
+		private string strDisable = string.Empty;
+
+		/// <summary>
+		/// PTZ models offered per camera model (IP_CAMERA_MODEL_TYPE), each an ArrayList of names.
+		/// </summary>
+		private Hashtable visiblePTZLists = new Hashtable();
+
+		/// <summary>
+		/// Raised for what the page asks of the main window (add, modify, reload, save ...).
+		/// </summary>
+		public event IpCameraSetupEventDelegate IPCameraSetupChanged;
+
+		public IpCameraTreeListNode AllIPCameraSettings
+		{
+			get { return this.allIPCameraSettings; }
+		}
+
+		/// <summary>
+		/// Number of IP cameras the recorder's licence allows.
+		/// </summary>
+		public int IPCameraCount
+		{
+			get { return this.ipCameraCount; }
+			set { this.ipCameraCount = value; }
+		}
+
+		public bool OnServerSide
+		{
+			get { return this.onServerSide; }
+			set { this.onServerSide = value; }
+		}
+
+		public ArrayList EnabledChannel
+		{
+			get { return this.enabledChannel; }
+		}
+
+		public int TotalSupportedChannels
+		{
+			get { return this.totalSupportedChannels; }
+		}
+
+		public void SetSupportedChannels(int _numberOfChannels)
+		{
+			this.totalSupportedChannels = _numberOfChannels;
+		}
+
+		public int GetMaxFrameRate()
+		{
+			return MAX_FRAME_RATE;
+		}
+
+		public string GetNoneText()
+		{
+			return this.strNone;
+		}
+
+		public string GetMultiplePTZText()
+		{
+			return this.strMultiplePTZ;
+		}
+
+		public string GetDisableText()
+		{
+			return this.strDisable;
+		}
+
+		/// <summary>
+		/// The PTZ models offered for a camera model: "none" first, then the model's own list.
+		/// </summary>
+		public ArrayList GetVisiblePTZList(IP_CAMERA_MODEL_TYPE _model)
+		{
+			ArrayList list = new ArrayList();
+			list.Add(this.strNone);
+			ArrayList models = (ArrayList)this.visiblePTZLists[_model];
+			if (models != null)
+				list.AddRange(models);
+			return list;
+		}
+
+		/// <summary>
+		/// Drops from each camera the channels the recorder does not support.
+		/// </summary>
+		public void FilterHWChannelsList()
+		{
+			foreach (IpCameraTreeListNode camera in this.allIPCameraSettings.Nodes)
+			{
+				FilterHWChannels(camera);
+				foreach (IpCameraTreeListNode input in camera.Nodes)
+					FilterHWChannels(input);
+			}
+		}
+
+		private void FilterHWChannels(IpCameraTreeListNode _node)
+		{
+			ulong supported = (this.totalSupportedChannels >= 64) ? ulong.MaxValue : ((1UL << this.totalSupportedChannels) - 1);
+			_node.HWChannelsMask = _node.HWChannelsMask & supported;
+		}
+
+		/// <summary>
+		/// After a hardware save: each camera shows again the channels mapped to it.
+		/// </summary>
+		public void RefreshHWChannelMask()
+		{
+			foreach (IpCameraTreeListNode camera in this.allIPCameraSettings.Nodes)
+				camera.UpdateText();
+		}
+
+		public void UpdatePTZIcons()
+		{
+			foreach (IpCameraTreeListNode camera in this.allIPCameraSettings.Nodes)
+				camera.UpdateText();
+		}
+
+		/// <summary>
+		/// Hands a request of the page (or of its dialogs) to the main window.
+		/// </summary>
+		public IpCameraTreeListNode RaiseEvent_IPCameraSetupChanged(IpCameraSetupEventArgs _e)
+		{
+			if (IPCameraSetupChanged != null)
+				return IPCameraSetupChanged(this, _e);
+			return null;
+		}
+
+		#endregion
+
 		#region Start/End
 
 		public IPCameraSetup()
@@ -118,21 +267,56 @@ namespace GraphicControls.Controls.PELBETRO_Specific.IP_Camera_Setup
 		private void InitializeComponent()
 		{
 			this.SuspendLayout();
-			this.Name = "iPCameraSetup";
+			this.display = new DisplayPreview();
+			this.display.Name = "display";
+			this.display.Location = new Point(496, 8);
+			this.display.Size = new Size(320, 240);
+			this.Controls.Add(this.display);
+			this.Name = "ipCameraSetup";
 			this.Size = new Size(824, 560);
 			this.ResumeLayout(false);
 		}
 
 		#endregion
 
+		#region Load
+
 		/// <summary>
-		/// Records which product variant the connected recorder is.
+		/// Builds the camera tree from the recorder's IP camera settings and keeps them as the
+		/// baseline.
 		/// </summary>
-		public void SetServerTypeInfo(bool _isRealDataCaptureVersion, bool _isLiteVersion, bool _isULVersion)
+		public void LoadSettings(CSAllIPCameraSetting _settings)
 		{
-			this.isRealDataCaptureVersion = _isRealDataCaptureVersion;
-			this.isLiteVersion = _isLiteVersion;
-			this.isULVersion = _isULVersion;
+			this.allIPCameraSettings = new IpCameraTreeListNode();
+			foreach (CSIPCameraSetting camera in _settings.cameraSettings)
+			{
+				string ipAddress = StringUtils.CopySbyteArrayToString(camera.ipAddress);
+				string fullModelName = StringUtils.CopySbyteArrayToString(camera.fullmodelname);
+				bool multiInput = camera.cameraParam.Length > 1;
+				IpCameraTreeListNode cameraNode = NewNode(multiInput ? IP_CAMERA_NODE_TYPE.MULTI_INPUT_CAMERA : IP_CAMERA_NODE_TYPE.SINGLE_INPUT_CAMERA,
+					camera, camera.cameraParam[0], ipAddress, fullModelName);
+				if (multiInput)
+				{
+					foreach (CSIPCameraParam input in camera.cameraParam)
+						cameraNode.Nodes.Add(NewNode(IP_CAMERA_NODE_TYPE.SINGLE_INPUT_CAMERA, camera, input, ipAddress, fullModelName));
+				}
+				this.allIPCameraSettings.Nodes.Add(cameraNode);
+			}
+
+			this.LastLoadedOrSavedSettings = _settings;
+			this.HasChanged = false;
 		}
+
+		private IpCameraTreeListNode NewNode(IP_CAMERA_NODE_TYPE _type, CSIPCameraSetting _camera, CSIPCameraParam _input, string _ipAddress, string _fullModelName)
+		{
+			return new IpCameraTreeListNode(this, _type, _fullModelName, _camera.model, _input.cameraId, true,
+				_input.videoSourceIndex, _ipAddress, _camera.port, (VIDEO_DATA_RESOLUTION)_input.resolution,
+				this.VideoStandard, _camera.supportedResMask, _input.framerate,
+				StringUtils.CopySbyteArrayToString(_input.username), StringUtils.CopySbyteArrayToString(_input.password),
+				StringUtils.CopySbyteArrayToString(_input.locationname), _fullModelName);
+		}
+
+		#endregion
+
 	}
 }

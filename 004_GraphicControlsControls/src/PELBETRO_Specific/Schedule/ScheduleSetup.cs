@@ -12,7 +12,7 @@ using CPPWrapper;
 using GraphicControls.Controls.PELBETRO_Specific.Parent;
 using GraphicControls.Controls.PELBETRO_Specific.Setup_Page_Interface;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
-using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
+using GraphicControls.Controls.Misc;
 
 #endregion using
 
@@ -79,11 +79,58 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Schedule
 
 		#endregion
 
+		#region Schedule
+
+		private Schedule schedule;
+		private System.Windows.Forms.ComboBox comboBoxChannel;
+
+		/// <summary>
+		/// The recorder keeps one schedule per channel slot.
+		/// </summary>
+		private const int NUMBER_OF_SCHEDULES = 64;
+
+		/// <summary>
+		/// The time zone the schedule's days are shown in.
+		/// </summary>
+		public TimeZoneExtended TimeZone
+		{
+			get { return this.schedule.TimeZone; }
+			set { this.schedule.TimeZone = value; }
+		}
+
+		public void SetClockDisplayFormat(string _dateFormat, string _timeFormat)
+		{
+			this.schedule.DateFormat = _dateFormat;
+			this.schedule.TimeFormat = _timeFormat;
+		}
+
+		/// <summary>
+		/// Offers one entry per channel the recorder supports.
+		/// </summary>
+		public void SetSupportedChannels(int _numberOfChannels)
+		{
+			int selected = this.comboBoxChannel.SelectedIndex;
+			this.comboBoxChannel.Items.Clear();
+			for (int i = 0; i < _numberOfChannels && i < NUMBER_OF_SCHEDULES; i++)
+				this.comboBoxChannel.Items.Add((i + 1).ToString());
+			if (selected >= 0 && selected < this.comboBoxChannel.Items.Count)
+				this.comboBoxChannel.SelectedIndex = selected;
+		}
+
+		private void comboBoxChannel_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			if (this.comboBoxChannel.SelectedIndex >= 0)
+				this.schedule.ActiveChannel = this.comboBoxChannel.SelectedIndex;
+		}
+
+		#endregion
+
 		#region Start/End
 
 		public ScheduleSetup()
 		{
 			InitializeComponent();
+			SetSupportedChannels(NUMBER_OF_SCHEDULES);
 			this.lastSettings = new SetupPageLastSettings(this);
 			this.lastSettings.HookParentControlsChangedEvent();
 		}
@@ -91,9 +138,104 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Schedule
 		private void InitializeComponent()
 		{
 			this.SuspendLayout();
+			this.comboBoxChannel = new System.Windows.Forms.ComboBox();
+			this.comboBoxChannel.Name = "comboBoxChannel";
+			this.comboBoxChannel.DropDownStyle = ComboBoxStyle.DropDownList;
+			this.comboBoxChannel.Location = new Point(8, 8);
+			this.comboBoxChannel.Size = new Size(160, 20);
+			this.comboBoxChannel.SelectedIndexChanged += new EventHandler(comboBoxChannel_SelectedIndexChanged);
+
+			this.schedule = new Schedule();
+			this.schedule.Name = "schedule";
+			this.schedule.Location = new Point(8, 36);
+			this.schedule.Size = new Size(808, 516);
+
+			this.Controls.Add(this.comboBoxChannel);
+			this.Controls.Add(this.schedule);
 			this.Name = "scheduleSetup";
 			this.Size = new Size(824, 560);
 			this.ResumeLayout(false);
+		}
+
+		#endregion
+
+		#region Load/Save
+
+		/// <summary>
+		/// Shows the recorder's record schedules (one per channel) in the grid and keeps them as
+		/// the baseline.
+		/// </summary>
+		public void LoadSettings(CSRecordSchedule _settings)
+		{
+			ArrayList channels = new ArrayList(_settings.adrs.Length);
+			foreach (CSAllDayRecordSchedule channel in _settings.adrs)
+			{
+				ArrayList days = new ArrayList();
+				if (channel.drs != null)
+				{
+					foreach (CSDayRecordSchedule day in channel.drs)
+					{
+						DayScheduleIntervals dsi = new DayScheduleIntervals();
+						dsi.Name			= StringUtils.CopySbyteArrayToString(day.name);
+						dsi.Time			= day.time;
+						dsi.RotationType	= (RECORD_ROTATION_TYPE)day.rotationType;
+						dsi.Intervals		= new ArrayList();
+						if (day.ti != null)
+						{
+							foreach (CSTimeInterval ti in day.ti)
+							{
+								ScheduleTimeInterval sti = new ScheduleTimeInterval();
+								sti.Begin		= ti.begin;
+								sti.End			= ti.end;
+								sti.RecordType	= ti.type;
+								dsi.Intervals.Add(sti);
+							}
+						}
+						days.Add(dsi);
+					}
+				}
+				channels.Add(days);
+			}
+			this.schedule.CleanRecordSchedules();
+			this.schedule.SetRecordSchedule(channels);
+
+			this.LastLoadedOrSavedSettings = _settings;
+			this.HasChanged = false;
+		}
+
+		/// <summary>
+		/// The schedules as the grid holds them, in the form the recorder takes.
+		/// </summary>
+		public CSRecordSchedule GetSettings()
+		{
+			ArrayList channels = this.schedule.GetRecordSchedule();
+			CSRecordSchedule settings = new CSRecordSchedule();
+			settings.Init(channels.Count);
+			for (int c = 0; c < channels.Count; c++)
+			{
+				ArrayList days = (ArrayList)channels[c];
+				settings.Init(c, days.Count);
+				for (int d = 0; d < days.Count; d++)
+				{
+					DayScheduleIntervals dsi = (DayScheduleIntervals)days[d];
+					int count = (dsi.Intervals == null) ? 0 : dsi.Intervals.Count;
+					settings.Init(c, d, count);
+					CSDayRecordSchedule day = settings.adrs[c].drs[d];
+					StringUtils.CopyStringToSbyteArray(dsi.Name, day.name);
+					day.time = dsi.Time;
+					day.rotationType = (int)dsi.RotationType;
+					for (int i = 0; i < count; i++)
+					{
+						ScheduleTimeInterval sti = (ScheduleTimeInterval)dsi.Intervals[i];
+						day.ti[i].id = i;
+						day.ti[i].time = dsi.Time;
+						day.ti[i].begin = sti.Begin;
+						day.ti[i].end = sti.End;
+						day.ti[i].type = sti.RecordType;
+					}
+				}
+			}
+			return settings;
 		}
 
 		#endregion
