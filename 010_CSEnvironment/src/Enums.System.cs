@@ -88,8 +88,9 @@ namespace CSEnvironment
 		LINE_CROSSING_LEFT_TO_RIGHT,
 		ALARM_SHIFT_MOTION,
 		VSC_FUNCTION_DIRECTION,
+		/// <summary>Drive-through counting.</summary>
 		VSC_FUNC_DIVERTHRU,
-		/// <summary>Count of the functions above.</summary>
+		/// <summary>Counting (the channels of the vision count function).</summary>
 		VSC_FUNC_COUNT,
 	}
 
