@@ -21,6 +21,16 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Main_Form {
 
 		protected WORK_MODE workMode;
 		protected WORK_MODE workModeOld;
+		/// <summary>The mode the form is switching to, set once the switch is done.</summary>
+		protected WORK_MODE workModeExpected;
+
+		/// <summary>Analog video standard of the connected recorders (NTSC until one reports PAL).</summary>
+		protected ANALOG_VIDEO_INPUT_STANDARD videoStandard = ANALOG_VIDEO_INPUT_STANDARD.NTSC;
+		protected DVR_SYSTEM dvrSystem = DVR_SYSTEM.SINGLE_SYSTEM;
+		/// <summary>True while the video display fills the screen.</summary>
+		protected bool fullScreen;
+		/// <summary>True from login until the recorder's settings are loaded and the user profile applied.</summary>
+		protected bool waitForSettingsToLoad;
 
 		private CultureInfo currentUICulture = Thread.CurrentThread.CurrentUICulture;
 
