@@ -161,6 +161,32 @@ namespace GraphicControls.Controls.PELBETRO_Specific.E_Map
 			this.HasChanged = false;
 		}
 
+
+		/// <summary>
+		/// The maps as the page holds them, in the form the recorder takes.
+		/// </summary>
+		public CSAllEMap GetSettings()
+		{
+			CSAllEMap settings = new CSAllEMap();
+			settings.Init(this.maps.Count);
+			for (int i = 0; i < this.maps.Count; i++)
+			{
+				CSEMap map = (CSEMap)this.maps[i];
+				settings.Init(i, map.emi.Length);
+				StringUtils.CopyStringToSbyteArray((string)this.listBoxMaps.Items[i], settings.em[i].name);
+				settings.em[i].bg_path = (sbyte[])map.bg_path.Clone();
+				for (int j = 0; j < map.emi.Length; j++)
+				{
+					settings.em[i].emi[j].type			= map.emi[j].type;
+					settings.em[i].emi[j].index			= map.emi[j].index;
+					settings.em[i].emi[j].image_index	= map.emi[j].image_index;
+					settings.em[i].emi[j].x				= map.emi[j].x;
+					settings.em[i].emi[j].y				= map.emi[j].y;
+				}
+			}
+			return settings;
+		}
+
 		#endregion
 	}
 }

@@ -255,5 +255,56 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Intelligent_Guard
 			this.isLiteVersion = _isLiteVersion;
 			this.isULVersion = _isULVersion;
 		}
+
+		#region Load
+
+		/// <summary>
+		/// Shows the recorder's Intelli-Guard zones in the preview and keeps them as the baseline.
+		/// The page shows sensitivity the other way round from the recorder (100 - value).
+		/// </summary>
+		public void LoadSettings(CSAllIntelliGuard_Setting _settings)
+		{
+			Hashtable table = new Hashtable();
+			foreach (CSIntelliGuard_Setting channel in _settings.allchannel_motionsetting)
+			{
+				ArrayList zones = new ArrayList();
+				for (int i = 0; i < channel.motionCnt && i < channel.pRects.Length; i++)
+				{
+					CSIntelliGuard_Rect rect = channel.pRects[i];
+					IntelliGuardParams zone = new IntelliGuardParams();
+					zone.spanalarm			= channel.spanalarm;
+					zone.id					= rect.id;
+					zone.xPercent			= rect.xPercent;
+					zone.yPercent			= rect.yPercent;
+					zone.wPercent			= rect.wPercent;
+					zone.hPercent			= rect.hPercent;
+					zone.s					= rect.s;
+					zone.cm					= rect.channelMask;
+					zone.sendemail			= rect.sendemail;
+					zone.audiodial			= rect.audiodial;
+					zone.updatebackground	= rect.updatebackground;
+					zone.detectionsize		= rect.detectionsize;
+					zone.detectionsense		= 100 - rect.detectionsense;
+					zone.soundduration		= rect.soundduration;
+					zone.freshtime			= rect.freshtime;
+					zone.activeTime			= rect.activeTime;
+					zone.nUseControl		= rect.nUseControl;
+					zone.nControlNumber		= rect.nControlNumber;
+					zone.nControlHour		= rect.nControlHour;
+					zone.nControlMinute		= rect.nControlMinute;
+					zone.nControlSecond		= rect.nControlSecond;
+					zone.areaname			= StringUtils.CopySbyteArrayToString(rect.areaname);
+					zone.wavefile			= StringUtils.CopySbyteArrayToString(rect.wavefile);
+					zones.Add(zone);
+				}
+				table[channel.channelId] = zones;
+			}
+			this.display.SetupAlarmHashtable(table);
+
+			this.LastLoadedOrSavedSettings = _settings;
+			this.HasChanged = false;
+		}
+
+		#endregion
 	}
 }

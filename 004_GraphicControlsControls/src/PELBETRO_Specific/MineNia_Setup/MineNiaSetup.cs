@@ -241,5 +241,22 @@ namespace GraphicControls.Controls.PELBETRO_Specific.MineNia_Setup
 		}
 
 		#endregion
+
+		#region Load
+
+		/// <summary>
+		/// Keeps the recorder's settings as the baseline. The per-channel tables are filled by the
+		/// preview as the user draws; the recorder's own channel records are not turned into
+		/// table entries here.
+		/// </summary>
+		public void LoadSettings(CSAllSOLBENEX_ChannelSettings _settings)
+		{
+			this.commonSettings = new Hashtable();
+			this.trackerSettings = new Hashtable();
+			this.LastLoadedOrSavedSettings = _settings;
+			this.HasChanged = false;
+		}
+
+		#endregion
 	}
 }

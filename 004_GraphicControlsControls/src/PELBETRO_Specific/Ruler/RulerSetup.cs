@@ -168,5 +168,36 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Ruler
 		}
 
 		#endregion
+
+		#region Load
+
+		/// <summary>
+		/// Takes the recorder's rulers and keeps them as the baseline.
+		/// </summary>
+		public void LoadSettings(CSRulerSet _settings)
+		{
+			ArrayList rulers = new ArrayList(_settings.pcsRulerProp.Length);
+			foreach (CSRulerProperty property in _settings.pcsRulerProp)
+			{
+				RulerProperty ruler = new RulerProperty();
+				ruler.nColor			= property.nColor;
+				ruler.nUnit				= property.nUnit;
+				ruler.nPercentStartX	= property.nPercentStartX;
+				ruler.nPercentStartY	= property.nPercentStartY;
+				ruler.nPercentEndX		= property.nPercentEndX;
+				ruler.nPercentEndY		= property.nPercentEndY;
+				ruler.bLiveMode			= property.bLiveMode;
+				ruler.fStartPoint		= property.fStartPoint;
+				ruler.fEndPoint			= property.fEndPoint;
+				ruler.fDistance			= property.fDistance;
+				rulers.Add(ruler);
+			}
+			this.arrayRuler = rulers;
+
+			this.LastLoadedOrSavedSettings = _settings;
+			this.HasChanged = false;
+		}
+
+		#endregion
 	}
 }

@@ -232,5 +232,42 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Text_Overlay
 		}
 
 		#endregion
+
+		#region Load
+
+		/// <summary>
+		/// Takes the recorder's text overlay settings, one TextOverlayParam per channel, and keeps
+		/// them as the baseline.
+		/// </summary>
+		public void LoadSettings(CSAllTextOverlay_Setting _settings)
+		{
+			ArrayList channels = new ArrayList(_settings.allchannel_tosetting.Length);
+			foreach (CSTextOverlayInfo info in _settings.allchannel_tosetting)
+			{
+				GraphicControls.Controls.PELBETRO_Specific.Text_Overlay.TextOverlayParam param = new GraphicControls.Controls.PELBETRO_Specific.Text_Overlay.TextOverlayParam();
+				for (int i = 0; i < 2; i++)
+				{
+					param.hsPercent[i]		= info.hsPercent[i];
+					param.vsPercent[i]		= info.vsPercent[i];
+					param.widthPercent[i]	= info.widthPercent[i];
+					param.heightPercent[i]	= info.heightPercent[i];
+				}
+				param.sd			= info.sd;
+				param.tdt			= info.tdt;
+				param.toLive		= info.toLive;
+				param.todFunction	= info.todFunction;
+				param.nBrightness	= info.nBrightness;
+				param.nshowColor	= info.nshowColor;
+				param.child			= info.chid;
+				channels.Add(param);
+			}
+			this.textOverlaySetting = channels;
+			this.EnableDataCollector = _settings.enableDataCollector;
+
+			this.LastLoadedOrSavedSettings = _settings;
+			this.HasChanged = false;
+		}
+
+		#endregion
 	}
 }

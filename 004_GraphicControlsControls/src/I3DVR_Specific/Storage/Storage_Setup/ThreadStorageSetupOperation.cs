@@ -41,6 +41,10 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Storage.Storage_Setup
 	/// <summary>
 	/// These are bit flags for DriveStorage.driveStatusMask, and VALID = 0 means no bits are set.
 	/// </summary>
+	/// <summary>
+	/// Kind of drive, as the operating system reports it (GetDriveType).
+	/// </summary>
+	public enum DRIVE_TYPE : int {DRIVE_UNKNOWN = 0, DRIVE_FIXED = 3, DRIVE_REMOTE = 4};
 	public enum DRIVE_STATUS_MASK : ushort {VALID = 0, INVALID_TIME_ZONE = 0x0001, INVALID_RECORDABLE = 0x0002};
 	public enum STORAGE_SETUP_ACTION { NONE = 0, SET_RECORD_MODE, SET_STORAGE_DISKS, MAP_NETWORK_STORAGE, UNMAP_NETWORK_STORAGE, RESPONSE_MAP_NETWORK_STORAGE, RESPONSE_UNMAP_NETWORK_STORAGE, TIME_ZONE_CHANGED, SHOW_DIALOG, COUNT,
 		MapNetworkStorage = MAP_NETWORK_STORAGE, DisconnectNetworkStorage = UNMAP_NETWORK_STORAGE}; 
