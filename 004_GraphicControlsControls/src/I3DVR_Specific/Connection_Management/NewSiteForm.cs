@@ -12,7 +12,6 @@ using GraphicControls.Utils;
 using GraphicControls.Controls.TextBoxes;
 using GraphicControls.Controls.Misc;
 using GraphicControls.Controls.Buttons;
-using DotNetMagic.Controls;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 using GraphicControls.Controls.PELBETRO_Specific.Parent;
 

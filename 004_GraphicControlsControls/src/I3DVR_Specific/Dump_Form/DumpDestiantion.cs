@@ -12,39 +12,15 @@ using Resources;
 using GraphicControls.Controls;
 using GraphicControls;
 using GraphicControls.Utils;
-using GraphicControls.Collections;
 using GraphicControls.Controls.Buttons;
-using GraphicControls.Controls.CheckBoxes;
 using GraphicControls.Controls.ComboBoxes;
 using GraphicControls.Controls.PELBETRO_Specific;
 using GraphicControls.Controls.PELBETRO_Specific.Parent;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
-using GraphicControls.Controls.PELBETRO_Specific.Main_Panel;
 using GraphicControls.Controls.Misc;
-using GraphicControls.Controls.Misc.ColorSelector;
-using GraphicControls.Controls.Misc.ColorSelector.Collections;
-using GraphicControls.Controls.Misc.ColorSelector.ColorSelectorLib;
 using GraphicControls.Controls.Sliders;
 using GraphicControls.Controls.TabControls;
 using GraphicControls.Controls.TextBoxes;
-using GraphicControls.Controls.TextBoxes.Collections;
-using GraphicControls.Controls.Toolbars;
-using GraphicControls.Controls.Toolbars.Collections;
-using GraphicControls.Controls.TreeViews;
-using GraphicControls.Controls.TreeViews.Collections;
-using GraphicControls.Controls.TreeViews.ShellBrowser;
-using GraphicControls.Controls.PELBETRO_Specific.Camera_Select;
-using GraphicControls.Controls.PELBETRO_Specific.Camera_Select.Collections;
-using GraphicControls.Controls.PELBETRO_Specific.Camera_Select.Utils;
-using GraphicControls.Controls.Misc.Searcher;
-using GraphicControls.Controls.Misc.Searcher.Collections;
-using GraphicControls.Controls.PELBETRO_Specific.Main_Panel.Config_Mode.Collections;
-using GraphicControls.Controls.PELBETRO_Specific.Main_Panel.Config_Mode;
-using GraphicControls.Controls.PELBETRO_Specific.Main_Panel.Config_Mode.Events;
-using GraphicControls.Controls.PELBETRO_Specific.Main_Panel.View_Mode;
-using GraphicControls.Controls.PELBETRO_Specific.Main_Panel.View_Mode.Collections;
-using GraphicControls.Controls.PELBETRO_Specific.Main_Panel.Search_Mode.Dump_Form;
-using GraphicControls.Controls.PELBETRO_Specific.Main_Panel.Search_Mode;
 
 namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form {
 	[ToolboxItem(false)]
@@ -902,16 +878,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form {
 
 	}//Class DumpExportDestination
 	#region EventArgs Area ===================================
-	/// <summary>
-	/// Carries the destination selected when the tab page changes.
-	/// </summary>
-	public class DumpDestinationEventArgs: System.EventArgs{
-		internal EXPORT_DESTINATION Destination;
-
-		public DumpDestinationEventArgs(EXPORT_DESTINATION destination) {
-			this.Destination = destination;
-		}
-	}
+	// DumpDestinationEventArgs, which carries the destination selected when the tab page changes,
+	// is the one in CheckedListBoxChannel.cs.
 	#endregion ==============================
 
 

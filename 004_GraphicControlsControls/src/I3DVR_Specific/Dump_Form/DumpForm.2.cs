@@ -5,18 +5,11 @@ using System.Drawing;
 using System.Windows.Forms;
 using GraphicControls.Controls.Buttons;
 using GraphicControls.Controls.ComboBoxes.ComboBoxFlat;
-using GraphicControls.Controls.Indicators.Indicator_Bar;
 using GraphicControls.Controls.Misc;
-using GraphicControls.Controls.TouchScreenSupport;
-using GraphicControls.Controls.PELBETRO_Specific.Device_Control_Tabs;
-using GraphicControls.Controls.PELBETRO_Specific.Menu_Items;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 using GraphicControls.Controls.PELBETRO_Specific.EMail_Setup;
 using GraphicControls.Controls.PELBETRO_Specific.Parent;
-using GraphicControls.Controls.PELBETRO_Specific.On_Screen_Keyboard;
-using GraphicControls.Controls.PELBETRO_Specific.ListViews;
 using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
-using Digital_Recorder_TCP_Connector;
 
 namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 {

@@ -17,30 +17,15 @@ using System.Management;
 using System.Windows.Forms;
 
 using CPPWrapper;
-using GraphicControls.Controls.PELBETRO_Specific.Email.EmailTransmitter_3DVR_Version;
-using GraphicControls.Controls.PELBETRO_Specific.Dump.BackupAux_CPPWrapper;
 using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
-using GraphicControls.Controls.PELBETRO_Specific.Dump.Backup_Session;
-using GraphicControls.Controls.PELBETRO_Specific.Dump.Backup_Session.Session_DB_Helper;
 using GraphicControls.Controls.PELBETRO_Specific.EMail_Setup;
 
 using GraphicControls.Controls;
-using GraphicControls.Controls.PELBETRO_Specific.Optional_Component;
-using GraphicControls.Controls.PELBETRO_Specific.Optional_Component.Apply_Cancel_Bar;
-using GraphicControls.Controls.PELBETRO_Specific.Control_Base;
-using GraphicControls.Controls.PELBETRO_Specific.Control_Positioner;
-using GraphicControls.Controls.PELBETRO_Specific.Dump.Dump_Time_Search;
 using GraphicControls.Controls.PELBETRO_Specific.Parent;
-using GraphicControls.Controls.PELBETRO_Specific.Dump_Time_Search;
-using GraphicControls.Controls.PELBETRO_Specific.Password_Dialog.Backup_Password;
-using GraphicControls.Controls.PELBETRO_Specific.Stream_Backup;
-using GraphicControls.Controls.PELBETRO_Specific.List_View;
 
-using GraphicControls.Utils.Hardware.IO;
 
 using Resources;
 
-using KeyboardControl;
 
 using CSEnvironment;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;

@@ -8,7 +8,6 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 	using System.Drawing.Printing;
 	using System.Drawing.Drawing2D;
 	using System.Xml.XPath;
-	using MagicLibrary;
 	using System.Threading;
 	using System.Runtime.InteropServices;
 	using System.Security.Principal;
@@ -17,15 +16,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 	using WshShellClass = IWshRuntimeLibrary.WshShellClass;
 	using System.Windows.Forms;
 	using GraphicControls.Utils;
-	using I3Library.I3ProducerConsumer;
-	using GraphicControls.Controls.PELBETRO_Specific.Misc_LED;
-	using GraphicControls.Controls.PELBETRO_Specific.EMail_Setup.EMailSetup;
 	using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
 	using GraphicControls.Controls.PELBETRO_Specific.Parent;
-	using GraphicControls.Controls.PELBETRO_Specific.Time_Translator;
-	using GraphicControls.Controls.Misc.ListViewExtendedEditor;
-	using GraphicControls.Controls.PELBETRO_Specific.Media_Inspector;
-	using GraphicControls.Controls.PELBETRO_Specific.Search_Dialog;
 
 	///<summary>
 	///This forms calls the DumpForm form  in 3DVR application.  In that form a user can  dump media from the DVR using  Date/Incident; 

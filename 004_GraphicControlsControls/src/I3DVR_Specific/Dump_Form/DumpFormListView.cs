@@ -3,7 +3,6 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 
-using GraphicControls.Controls.PELBETRO_Specific.GlobalConf;
 using GraphicControls.Controls.PELBETRO_Specific.Parent;
 using System.ComponentModel;
 

@@ -11,6 +11,77 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form {
 	#region Enums
 
 	/// <summary>
+	/// State of an export (dump) session as the engine reports it (ddStatus), then the reasons a
+	/// session can fail.
+	/// </summary>
+	public enum DUMP_SESSION_STATUS : int {
+		NONE = 0,
+		DUMP_SESSION_STATUS_NONE = NONE,
+		REQUESTED,
+		READY,
+		ACTIVE,
+		PENDING,
+		/// <summary>Queued behind another session.</summary>
+		WAITING,
+		QUEUED = WAITING,
+		FINISHED,
+		STOPPED,
+		CANCELED,
+
+		DDS_NOT_FREE_DISK_SPACE = 100,
+		DDS_NOT_INSTALL_NERO,
+		DDS_FULL_DISK_SPACE,
+		DDS_DRIVE_D_NOT_FREE_SPACE,
+		DDS_BACKUP_CD_DRIVE_D_NOT_FREE_SPACE,
+		DDS_DRIVE_INVALID,
+		DDS_BACKUP_CD_ERROR,
+		DDS_FAIL_CD_RECORDING,
+	}
+
+	/// <summary>
+	/// What an export form event asks for or reports.
+	/// </summary>
+	public enum DUMP_ACTION : int {
+		NONE = 0,
+		FORM_IS_INITIALIZED,
+		FORM_IS_HIDDEN,
+		INIT_DUMP_SESSION_ID,
+		REQUEST_CODEC_LIST,
+		CLEAR_CODEC_LIST,
+		ADD_CODEC,
+		CONFIGURE_CODEC,
+		CHECK_FOR_DATA_PRESENCE,
+		ADD_DUMP_SESSION,
+		START_DUMP_SESSION,
+		STOP_DUMP_SESSION,
+		CANCEL_DUMP_SESSION,
+		REMOVE_DUMP_SESSION,
+		REMOVE_SCHEDULE_DUMP_SESSION,
+		SCHEDULE_DUMP_SESSION_FINISHED,
+		UPDATE_DUMP_SESSION_STATUS,
+		UPDATE_DUMP_SESSION_STATUS_EXTENDED,
+		SET_DUMP_SESSION_PROGRESS,
+		DUMP_SESSION_TIME_SEARCH,
+		SET_TRACKER_POS,
+		ADD_SNAPHOT_IMAGE,
+		SEND_SNAPSHOT_VIA_EMAIL,
+		FINISH_PRINT_REQUEST,
+		GET_CHANNEL_NAMES,
+		DUMP_FORMCLOSED,
+		DUMP_DISPLAY_CLICKED,
+		DUMP_FORM_CREATE_CODEC,
+		DUMP_TIMESEARCH_CONTROL,
+		DUMP_NEW_SESSION,
+		DUMP_NEW_SESSION_CANCEL,
+		DUMP_NEW_TCDB_SESSION,
+		DUMP_NEW_TCDB_SESSION_CANCEL,
+		DUMP_EXPORT_TO_SEARCH,
+		DUMP_SEARCH_CAPTURE,
+		DUMP_STOP_SESSION,
+	}
+
+
+	/// <summary>
 	/// Status codes reported by a disc burning session. The values are explicit and contiguous, so
 	/// they can serve as indexes into a table sized by CD_FEEDBACK_COUNT.
 	/// </summary>

@@ -40,6 +40,13 @@ namespace GraphicControls.Controls.PELBETRO_Specific.PAC_Database_Download {
 		OBJECT_COUNT = 2,
 		CARD_ACCESS = 3,
 		ATM = 4,
+
+		// The main window's spellings: PC is the people (object) counter, DV the door (card)
+		// access.
+		PAC_TYPE_POS = POS,
+		PAC_TYPE_PC = OBJECT_COUNT,
+		PAC_TYPE_DV = CARD_ACCESS,
+		PAC_TYPE_ATM = ATM,
 	}
 	/// <summary>
 	/// Whether a database is local or on the server. NONE is 0.

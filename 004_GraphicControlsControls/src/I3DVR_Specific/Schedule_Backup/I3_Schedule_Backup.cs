@@ -60,4 +60,23 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Schedule_Backup {
 	public delegate void ThreadScheduleBackupEventDelegate( object sender, ThreadScheduleBackupEventArgs e );
 
 	#endregion
+
+	#region Event arguments
+
+	/// <summary>
+	/// Which common dialog the form must open on its UI thread.
+	/// </summary>
+	public class ShowDialogEventArgs : System.EventArgs {
+		private SHOW_DIALOG_ACTION action;
+
+		public ShowDialogEventArgs( SHOW_DIALOG_ACTION _action ) {
+			action = _action;
+		}
+
+		public SHOW_DIALOG_ACTION Action {
+			get { return action; }
+		}
+	}
+
+	#endregion
 }

@@ -84,25 +84,13 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
         }
     }
 
-	class ExportDestination
-	{
-		private EXPORT_DESTINATION exportDestination;
-
-		internal ExportDestination(EXPORT_DESTINATION _exportDestination)
-		{
-			exportDestination = _exportDestination;
-		}
-
-		internal EXPORT_DESTINATION Destination
-		{
-			get{return exportDestination;}
-		}
-	}
+	// ExportDestination is the public one in DumpDestiantion.cs.
 
 	/// <summary>
-	/// The parameterless constructor reports NONE as the destination.
+	/// Carries the destination selected when the tab page changes. The parameterless constructor
+	/// reports NONE as the destination.
 	/// </summary>
-	class DumpDestinationEventArgs : EventArgs
+	public class DumpDestinationEventArgs : EventArgs
 	{
 		private EXPORT_DESTINATION dumpDestination;
 

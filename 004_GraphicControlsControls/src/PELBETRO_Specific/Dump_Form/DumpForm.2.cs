@@ -11,22 +11,16 @@ using System.Resources;
 
 using Resources;
 
-using GraphicControls.UI.Misc;
 
-using GraphicControls.Misc;
 using GraphicControls.Utils;
 
 using CSEnvironment;
-using CSEnvironment.Dump;
-using CSEnvironment.Video;
 
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 using GraphicControls.Controls.PELBETRO_Specific.Parent;
 
 using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
 using GraphicControls.Controls.Misc;
-using GraphicControls.Controls.PELBETRO_Specific.Dump_Session;
-using GraphicControls.Controls.PELBETRO_Specific.Dump_Form.Dump_Time_Search;
 using GraphicControls.Controls.PELBETRO_Specific.EMail_Setup;
 
 namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using Crownwood.DotNetMagic.Controls;
 using Crownwood.DotNetMagic.Common;
-using Crownwood.DotNetMagic.Docking;
 using CSEnvironment;
 using GraphicControls.Utils;
 using GraphicControls.Controls.Misc;

@@ -2,12 +2,8 @@ using System.Resources;
 using System.Windows.Forms;
 
 using GraphicControls.Controls.PELBETRO_Specific.Parent;
-using GraphicControls.Controls.PELBETRO_Specific.CommonSetting;
-using GraphicControls.Controls.PELBETRO_Specific.ExportDestDialog;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
-using GraphicControls.Controls.PELBETRO_Specific.OSK;
 using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
-using GraphicControls.Controls.PELBETRO_Specific.VirtualKeyboardDialog1;
 using GraphicControls.Utils;
 using ConvertHelper = I3DVRCSHarpUtils.ConvertHelper;
 

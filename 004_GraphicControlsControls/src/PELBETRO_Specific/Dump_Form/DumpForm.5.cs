@@ -1,18 +1,15 @@
 using System;
 using System.Windows.Forms;
 using System.Drawing;
-using GraphicControls.Controls.PELBETRO_Specific.Utilities;
 using System.Collections;
 using System.Drawing.Printing;
 using Crownwood.DotNetMagic.Common;
 using CPPWrapper;
 using CSEnvironment;
 using Crownwood.DotNetMagic.Controls;
-using Crownwood.DotNetMagic.Docking;
 using GraphicControls.Controls.PELBETRO_Specific.Parent;
 using Pair=System.Collections.DictionaryEntry;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
-using DDSettingsWrapper;
 using Crownwood.DotNetMagic.Controls.Command;
 
 namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form

@@ -2,22 +2,13 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 {
     using GraphicControls.Controls.Buttons;
     using GraphicControls.Controls.ComboBoxes.ComboBoxFlat;
-    using GraphicControls.Controls.Dialogs.MessageBoxes;
-    using GraphicControls.Controls.GlobalData;
-    using GraphicControls.Controls.PELBETRO_Specific.BackupForm;
-    using GraphicControls.Controls.PELBETRO_Specific.CAxVideo.Base;
     using GraphicControls.Controls.PELBETRO_Specific.Dump_Form;
     using GraphicControls.Controls.PELBETRO_Specific.EMail_Setup;
     using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
     using GraphicControls.Controls.PELBETRO_Specific.Parent;
-    using GraphicControls.Controls.PELBETRO_Specific.Play.Extended.OneTouch.PannelModePlayback.PlaybackPanel;
     using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
-    using GraphicControls.Controls.Labels;
     using GraphicControls.Controls.Misc;
-    using GraphicControls.Controls.PictureBoxes;
-    using GraphicControls.Controls.ProgressBar;
     using GraphicControls.Controls.TabControls;
-    using GraphicControls.Controls.TabControls.Collections;
     using GraphicControls.Controls.TextBoxes;
     using System;
     using System.ComponentModel;

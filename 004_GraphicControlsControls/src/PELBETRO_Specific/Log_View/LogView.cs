@@ -14,12 +14,9 @@ using System.IO;
 
 using GraphicControls.Utils;
 using GraphicControls.Controls.Misc;
-using GraphicControls.Containers.Tab;
 using GraphicControls.Controls.ComboBoxes.ComboBoxFlat;
-using GraphicControls.Controls.ButtonsMisc.Button;
 using GraphicControls.Controls.PELBETRO_Specific.Parent;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
-using GraphicControls.Controls.PELBETRO_Specific.Time_Display_Interface;
 
 namespace GraphicControls.Controls.PELBETRO_Specific.Log_View
 {

@@ -12,14 +12,12 @@ using GraphicControls.Controls.Buttons;
 using GraphicControls.Utils;
 using Resources;
 
-using DataTypeWrapper;
-using DDWrapper;
 using GraphicControls;
 
 
 namespace GraphicControls.Controls.PELBETRO_Specific.PAC_Database_Download
 {
-	public delegate void ThreadPACDDBManagementEventDelegate(object sender, ThreadPACDDBManagementEventArgs e);
+	// ThreadPACDDBManagementEventDelegate is the internal one in I3_PAC_Database_Download.cs.
 
 	public class PACDownloadDB : ParentForm
 	{

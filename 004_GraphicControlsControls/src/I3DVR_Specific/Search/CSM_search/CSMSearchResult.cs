@@ -479,7 +479,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search
 		{
 			comboBoxFilter_SelectedIndexChanged(this, EventArgs.Empty);
 		}
-		private void graphicListViewResults_OnColumnWidthChangedEventHandler(object Sender, ColumnWidthChangedEventArgs e)
+		private void graphicListViewResults_OnColumnWidthChangedEventHandler(object Sender, GraphicControls.Controls.Misc.ColumnWidthChangedEventArgs e)
 		{
 			// This keeps each filter control above its column, with a 1-pixel gap between them.
 			timeBegin.Width   = listViewResults.Columns[0].Width;

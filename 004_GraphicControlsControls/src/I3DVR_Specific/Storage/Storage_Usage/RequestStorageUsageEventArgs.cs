@@ -13,4 +13,39 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Storage.Storage_Usage
     /// </summary>
     internal enum STORAGE_USAGE_ACTION { NONE = 0, SET_USAGE, COUNT};
     #endregion
+
+    #region Event arguments
+    /// <summary>
+    /// The storage figures a storage usage control shows or asks for (the units of the recorder's
+    /// answer).
+    /// </summary>
+    public class StorageUsageEventArgs : System.EventArgs
+    {
+        public int totalSpace;
+        public int freeSpace;
+
+        public StorageUsageEventArgs(int _totalSpace, int _freeSpace)
+        {
+            totalSpace = _totalSpace;
+            freeSpace = _freeSpace;
+        }
+    }
+
+    /// <summary>
+    /// A request to a storage usage control, carried to its UI thread.
+    /// </summary>
+    internal class ThreadStorageUsageEventArgs : System.EventArgs
+    {
+        internal STORAGE_USAGE_ACTION action;
+        internal int totalSpace;
+        internal int freeSpace;
+
+        internal ThreadStorageUsageEventArgs(STORAGE_USAGE_ACTION _action, int _totalSpace, int _freeSpace)
+        {
+            action = _action;
+            totalSpace = _totalSpace;
+            freeSpace = _freeSpace;
+        }
+    }
+    #endregion
 }

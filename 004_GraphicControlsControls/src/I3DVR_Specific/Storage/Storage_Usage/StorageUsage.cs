@@ -4,7 +4,6 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Globalization;
 using GraphicControls.Utils;
-using GraphicControls.Utils.Resize;
 using GraphicControls.Controls.PELBETRO_Specific.Parent;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 using GraphicControls.Controls.Misc;

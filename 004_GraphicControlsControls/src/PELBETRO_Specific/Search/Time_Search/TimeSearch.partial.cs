@@ -15,13 +15,8 @@ using GraphicControls;
 using GraphicControls.Controls.Buttons;
 using GraphicControls.Controls.PELBETRO_Specific.Parent;
 using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
-using GraphicControls.Controls.PELBETRO_Specific.PTZDomeControl;
-using GraphicControls.Controls.Windows.OpenFileDialogHelper;
-using GraphicControls.Controls.Windows.NumericUpDownHelper;
-using GraphicControls.Legacy_Code.PELBETRO;
 using GraphicControls.Utils;
-using GraphicControls.Utils.DrawHelper;
-using GraphicControls.Controls.Input.TextBoxHelper;
+using static GraphicControls.Utils.DrawHelper;
 using GraphicControls.Controls.Misc;
 
 namespace GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search

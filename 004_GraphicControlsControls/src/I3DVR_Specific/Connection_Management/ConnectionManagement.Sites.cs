@@ -1,0 +1,58 @@
+using System;
+using System.Collections;
+using System.Windows.Forms;
+
+using GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar;
+
+namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
+{
+	/// <summary>
+	/// The parts of the site tree that stand on the side panel and on the site dialog.
+	/// </summary>
+	public partial class ConnectionManagement
+	{
+		private OutlookTitlebarPanel parentControl;
+		private NewSiteForm newSiteForm;
+
+		public ConnectionManagement(OutlookTitlebarPanel _parentControl) : this()
+		{
+			parentControl = _parentControl;
+			if (parentControl != null && parentControl.ImageListPanel != null)
+				treeViewServers.ImageList = parentControl.ImageListPanel;
+		}
+
+		partial void EditSite(ServerTreeNode _server)
+		{
+			if (newSiteForm == null)
+				newSiteForm = new NewSiteForm();
+			newSiteForm.CurrentUICulture = CurrentUICulture;
+
+			ArrayList servers = new ArrayList();
+			ArrayList connected = new ArrayList();
+			foreach (ServerTreeNode s in Servers)
+			{
+				servers.Add(s.ServerIp);
+				if (s.IsConnected)
+					connected.Add(s.ServerIp);
+			}
+			bool isAddNew = _server == null;
+			newSiteForm.InitSelectedServer(
+				isAddNew ? "" : _server.ID,
+				isAddNew ? "" : _server.Name,
+				isAddNew ? "" : _server.ServerIp,
+				isAddNew ? "" : _server.UserName,
+				isAddNew ? "" : _server.Password,
+				isAddNew ? 17221 : Util.ExtractPort(_server.ServerIp),
+				"", "", servers, connected, isAddNew, new ArrayList(), "/" + rootNode.Name, rootNode.Name, false);
+
+			RaiseSubWindowCreated(newSiteForm.Text);
+			newSiteForm.ShowDialog(this);
+			if (newSiteForm.IsAddServer == 0)
+				return;
+			if (!isAddNew && !SameServer(_server.ServerIp, newSiteForm.ServerIP))
+				RemoveSite(_server);
+			AddOrUpdateSite(newSiteForm.ServerID, newSiteForm.ServerName, newSiteForm.ServerIP, newSiteForm.Port,
+				newSiteForm.Username, newSiteForm.Password);
+		}
+	}
+}

@@ -1,0 +1,763 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Globalization;
+using System.Windows.Forms;
+
+using CSEnvironment;
+using CPPWrapper;
+using GraphicControls.Controls.PELBETRO_Specific.Parent;
+using GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar;
+using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
+
+namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
+{
+	/// <summary>
+	/// The site tree of the side panel: the recorders (ServerTreeNode) under one root, each with
+	/// its camera, sensor and control groups. It asks the host, through ConnectionChanged, to
+	/// connect, disconnect or store sites; the host tells it what connected (AddServer) and what
+	/// each recorder has (AddChannel, AddSensor, AddControl ...).
+	/// </summary>
+	public partial class ConnectionManagement : ParentUserControl, GlobalizationInterface
+	{
+		#region Delegates and events
+
+		public delegate void SubWindowDelegate(object sender, string strTitle);
+
+		public event ConnectionChangedEventHandler ConnectionChanged;
+		public event TreeControlIndicatorsChangedHandler OnTreeControlIndicatorsChangedEventHandler;
+		public event TreeControlActiveServerChangedHandler OnTreeControlActiveServerChangedEventHandler;
+		public event SubWindowDelegate SubWindowCreated;
+
+		#endregion
+
+		#region Variables
+
+		private const string c_LocalHost = "127.0.0.1";
+
+		private TreeView treeViewServers;
+		private Panel panelButtons;
+		private System.Windows.Forms.Button buttonConnect;
+		private System.Windows.Forms.Button buttonDisconnect;
+		private System.Windows.Forms.Button buttonAddSite;
+		private System.Windows.Forms.Button buttonEditSite;
+		private System.Windows.Forms.Button buttonRemoveSite;
+
+		private ServerTreeNode rootNode;
+		private CultureInfo currentUICulture = CultureInfo.CurrentUICulture;
+		private string activeServer = string.Empty;
+		private bool enableDragDrop = true;
+		private bool enableToolButton = true;
+		private string strChannels = "Cameras";
+		private string strSensors = "Sensors";
+		private string strControls = "Controls";
+
+		/// <summary>
+		/// The work mode of the main window; the tree acts on it (no connect while searching).
+		/// </summary>
+		public WORK_MODE wMode = WORK_MODE.LIVE;
+
+		#endregion
+
+		#region Constructors
+
+		public ConnectionManagement()
+		{
+			InitializeComponent();
+			rootNode = new ServerTreeNode("", "", "Servers", "", 0, null, null);
+			treeViewServers.Nodes.Add(rootNode);
+			rootNode.Expand();
+		}
+
+		private void InitializeComponent()
+		{
+			this.treeViewServers = new TreeView();
+			this.panelButtons = new Panel();
+			this.buttonConnect = new System.Windows.Forms.Button();
+			this.buttonDisconnect = new System.Windows.Forms.Button();
+			this.buttonAddSite = new System.Windows.Forms.Button();
+			this.buttonEditSite = new System.Windows.Forms.Button();
+			this.buttonRemoveSite = new System.Windows.Forms.Button();
+			this.SuspendLayout();
+
+			System.Windows.Forms.Button[] buttons = { buttonConnect, buttonDisconnect, buttonAddSite, buttonEditSite, buttonRemoveSite };
+			string[] texts = { "Connect", "Disconnect", "Add", "Edit", "Remove" };
+			for (int i = 0; i < buttons.Length; i++)
+			{
+				buttons[i].Text = texts[i];
+				buttons[i].Size = new Size(64, 24);
+				buttons[i].Location = new Point(2 + i * 66, 2);
+				buttons[i].FlatStyle = FlatStyle.Flat;
+				this.panelButtons.Controls.Add(buttons[i]);
+			}
+			this.buttonConnect.Click += new EventHandler(buttonConnect_Click);
+			this.buttonDisconnect.Click += new EventHandler(buttonDisconnect_Click);
+			this.buttonAddSite.Click += new EventHandler(buttonAddSite_Click);
+			this.buttonEditSite.Click += new EventHandler(buttonEditSite_Click);
+			this.buttonRemoveSite.Click += new EventHandler(buttonRemoveSite_Click);
+
+			this.panelButtons.Dock = DockStyle.Top;
+			this.panelButtons.Height = 28;
+
+			this.treeViewServers.Dock = DockStyle.Fill;
+			this.treeViewServers.HideSelection = false;
+			this.treeViewServers.AfterSelect += new TreeViewEventHandler(treeViewServers_AfterSelect);
+			this.treeViewServers.NodeMouseDoubleClick += new TreeNodeMouseClickEventHandler(treeViewServers_NodeMouseDoubleClick);
+			this.treeViewServers.NodeMouseClick += new TreeNodeMouseClickEventHandler(treeViewServers_NodeMouseClick);
+			this.treeViewServers.ItemDrag += new ItemDragEventHandler(treeViewServers_ItemDrag);
+
+			this.Controls.Add(this.treeViewServers);
+			this.Controls.Add(this.panelButtons);
+			this.Name = "ConnectionManagement";
+			this.Size = new Size(340, 400);
+			this.ResumeLayout(false);
+		}
+
+		#endregion
+
+		#region GlobalizationInterface
+
+		public CultureInfo CurrentUICulture
+		{
+			get { return currentUICulture; }
+			set
+			{
+				currentUICulture = value;
+				ApplyCurrentUICulture();
+			}
+		}
+
+		public void ApplyCurrentUICulture()
+		{
+			Invalidate();
+		}
+
+		#endregion
+
+		#region Sites
+
+		/// <summary>
+		/// The sites of the tree, in tree order.
+		/// </summary>
+		private ArrayList Servers
+		{
+			get
+			{
+				ArrayList servers = new ArrayList();
+				foreach (TreeNode node in rootNode.Nodes)
+					if (node is ServerTreeNode)
+						servers.Add(node);
+				return servers;
+			}
+		}
+
+		private static bool SameServer(string _a, string _b)
+		{
+			return String.Compare(_a, _b, true, CultureInfo.InvariantCulture) == 0;
+		}
+
+		/// <summary>
+		/// The site whose ServerIp, Name, ID or PACID is _key, or null.
+		/// </summary>
+		private ServerTreeNode FindServer(string _key)
+		{
+			if (_key == null || _key.Length == 0)
+				return null;
+			foreach (ServerTreeNode server in Servers)
+				if (SameServer(server.ServerIp, _key))
+					return server;
+			foreach (ServerTreeNode server in Servers)
+				if (SameServer(server.Name, _key) || SameServer(server.ID, _key) || (server.PACID.Length > 0 && SameServer(server.PACID, _key)))
+					return server;
+			return null;
+		}
+
+		/// <summary>
+		/// Adds a site, or updates the site with the same ServerIp; sites stay sorted by name.
+		/// Raises CONNECT (a new site) or UPDATE_SERVER so that the host stores it.
+		/// </summary>
+		internal ServerTreeNode AddOrUpdateSite(string _id, string _name, string _serverIp, int _port, string _userName, string _password)
+		{
+			ServerTreeNode server = FindServer(_serverIp);
+			bool isNew = server == null || !SameServer(server.ServerIp, _serverIp);
+			if (isNew)
+			{
+				server = new ServerTreeNode(rootNode.Path, _id, _name, _serverIp, _port, _userName, _password);
+				server.OriginPosition = rootNode.Nodes.Count;
+			}
+			else
+			{
+				server.Remove();
+				server.ID = _id;
+				server.Name = server.Text = _name;
+				server.Port = _port;
+				server.UserName = _userName;
+				server.Password = _password;
+			}
+			int index = 0;
+			while (index < rootNode.Nodes.Count &&
+				String.Compare(rootNode.Nodes[index].Text, _name, true, CultureInfo.InvariantCulture) <= 0)
+				index++;
+			rootNode.Nodes.Insert(index, server);
+			rootNode.Expand();
+			SetConnectedServerBitmap(server.ServerIp);
+			RaiseConnectionChanged(new ConnectionChangedEventArgs(isNew ? CONNECTION_ACTION.CONNECT : CONNECTION_ACTION.UPDATE_SERVER,
+				new ServerTreeNode[] { server }));
+			return server;
+		}
+
+		/// <summary>
+		/// Takes a site out of the tree; a connected site is disconnected first.
+		/// </summary>
+		internal void RemoveSite(ServerTreeNode _server)
+		{
+			if (_server == null)
+				return;
+			if (_server.IsConnected)
+				RequestDisconnect(_server);
+			_server.Remove();
+			RaiseConnectionChanged(new ConnectionChangedEventArgs(CONNECTION_ACTION.SORT_SERVER, (ServerTreeNode[])Servers.ToArray(typeof(ServerTreeNode))));
+		}
+
+		/// <summary>
+		/// ServerIp of the site with the given ID (or name), or "" when there is none.
+		/// </summary>
+		public string GetIPAddressFromID(string _serverID)
+		{
+			ServerTreeNode server = FindServer(_serverID);
+			return server == null ? string.Empty : server.ServerIp;
+		}
+
+		/// <summary>
+		/// Records the PAC ID of the site named _serverName.
+		/// </summary>
+		public void UpdatePACID(string _serverName, string _pacID)
+		{
+			ServerTreeNode server = FindServer(_serverName);
+			if (server != null)
+				server.PACID = _pacID == null ? string.Empty : _pacID;
+		}
+
+		#endregion
+
+		#region Connection state
+
+		public int ConnectedServerCount
+		{
+			get
+			{
+				int count = 0;
+				foreach (ServerTreeNode server in Servers)
+					if (server.IsConnected)
+						count++;
+				return count;
+			}
+		}
+
+		/// <summary>
+		/// A root node holding copies of the connected sites, with their groups and channels.
+		/// </summary>
+		public ServerTreeNode ConnectedServersClone()
+		{
+			ServerTreeNode root = new ServerTreeNode("", "", rootNode.Name, "", 0, null, null);
+			foreach (ServerTreeNode server in Servers)
+				if (server.IsConnected)
+					root.Nodes.Add(server.CloneServer(true));
+			return root;
+		}
+
+		/// <summary>
+		/// Marks the site connected (the host calls it once the recorder accepted the login).
+		/// </summary>
+		public void AddServer(string _serverIp)
+		{
+			ServerTreeNode server = FindServer(_serverIp);
+			if (server == null)
+				server = AddOrUpdateSite("", _serverIp, _serverIp, Util.ExtractPort(_serverIp), "", "");
+			server.IsConnected = true;
+			SetConnectedServerBitmap(server.ServerIp);
+			UpdateButtons();
+		}
+
+		/// <summary>
+		/// Redraws every site as connected or not; the host calls it after a disconnection.
+		/// </summary>
+		public void UpdateConnectedServeList()
+		{
+			foreach (ServerTreeNode server in Servers)
+			{
+				if (server.Nodes.Count == 0 && !SameServer(server.ServerIp, activeServer))
+					server.IsConnected = false;
+				SetConnectedServerBitmap(server.ServerIp);
+			}
+			UpdateButtons();
+		}
+
+		/// <summary>
+		/// Shows the site in bold while it is connected.
+		/// </summary>
+		public void SetConnectedServerBitmap(string _serverIp)
+		{
+			ServerTreeNode server = FindServer(_serverIp);
+			if (server == null)
+				return;
+			server.NodeFont = server.IsConnected ? new Font(treeViewServers.Font, FontStyle.Bold) : treeViewServers.Font;
+			server.ForeColor = server.IsConnected ? treeViewServers.ForeColor : Color.Gray;
+			server.Text = server.Name;
+		}
+
+		/// <summary>
+		/// The site the main window works on; setting it selects the site in the tree.
+		/// </summary>
+		public string ActiveServer
+		{
+			get { return activeServer; }
+			set
+			{
+				activeServer = value == null ? string.Empty : value;
+				ServerTreeNode server = FindServer(activeServer);
+				foreach (ServerTreeNode s in Servers)
+					s.BackColor = (s == server) ? Color.LightSteelBlue : treeViewServers.BackColor;
+				if (server != null)
+					treeViewServers.SelectedNode = server;
+			}
+		}
+
+		#endregion
+
+		#region Connect / disconnect
+
+		private void RequestConnect(ServerTreeNode _server, bool _isMultiConnect, bool _dragDrop)
+		{
+			ConnectionChangedEventArgs e = new ConnectionChangedEventArgs(CONNECTION_ACTION.CONNECT_REQUEST, new ServerTreeNode[] { _server });
+			e.bIsMultiConnect = _isMultiConnect;
+			e.bDragDropAction = _dragDrop;
+			RaiseConnectionChanged(e);
+		}
+
+		private void RequestDisconnect(ServerTreeNode _server)
+		{
+			RaiseConnectionChanged(new ConnectionChangedEventArgs(CONNECTION_ACTION.DISCONNECT_REQUEST, new ServerTreeNode[] { _server }));
+		}
+
+		/// <summary>
+		/// Connects to the site found by PAC ID (_byPacID), by ID or name (_byServerID) or by
+		/// address (_byServerIp); returns its ServerIp, or "" when there is no such site.
+		/// </summary>
+		public string ConnectToServer(string _key, bool _byPacID, bool _byServerID, bool _byServerIp)
+		{
+			ServerTreeNode server = null;
+			foreach (ServerTreeNode s in Servers)
+			{
+				if ((_byPacID && s.PACID.Length > 0 && SameServer(s.PACID, _key)) ||
+					(_byServerID && (SameServer(s.ID, _key) || SameServer(s.Name, _key))) ||
+					(_byServerIp && (SameServer(s.ServerIp, _key) || SameServer(Util.ExtractIp(s.ServerIp), _key))))
+				{
+					server = s;
+					break;
+				}
+			}
+			if (server == null)
+				return string.Empty;
+			if (!server.IsConnected)
+				RequestConnect(server, false, false);
+			return server.ServerIp;
+		}
+
+		/// <summary>
+		/// Adds (or updates) the site given by an e-mail alarm and asks to connect to it.
+		/// </summary>
+		public void EMSRequestConnectToServer(string _serverID, string _serverIp, int _port, string _userName, string _password)
+		{
+			string serverIp = Util.CombineIpAndPort(Util.ExtractIp(_serverIp), _port);
+			ServerTreeNode server = FindServer(serverIp);
+			if (server == null)
+				server = AddOrUpdateSite(_serverID, _serverID, serverIp, _port, _userName, _password);
+			if (!server.IsConnected)
+				RequestConnect(server, false, false);
+		}
+
+		/// <summary>
+		/// Connects the next site of _servers that is not connected yet. Returns true when there is
+		/// nothing left to connect or _isCancel is set.
+		/// </summary>
+		public bool ConnectMultiServer(ArrayList _servers, bool _isCancel)
+		{
+			return ConnectMultiServer(_servers, _isCancel, false);
+		}
+
+		public bool ConnectMultiServer(ArrayList _servers, bool _isCancel, bool _dragDrop)
+		{
+			if (_isCancel || _servers == null)
+				return true;
+			foreach (object item in _servers)
+			{
+				ServerTreeNode server = FindServer(item as string);
+				if (server != null && !server.IsConnected)
+				{
+					RequestConnect(server, true, _dragDrop);
+					return false;
+				}
+			}
+			return true;
+		}
+
+		/// <summary>
+		/// Gives up a connection attempt that timed out.
+		/// </summary>
+		public void AutoStopConnecting(string _serverIp)
+		{
+			ServerTreeNode server = FindServer(_serverIp);
+			if (server == null || server.IsConnected)
+				return;
+			RaiseConnectionChanged(new ConnectionChangedEventArgs(CONNECTION_ACTION.FORCE_DISCONNECT_REQUEST, new ServerTreeNode[] { server }));
+		}
+
+		public void DisconnectAllServer()
+		{
+			foreach (ServerTreeNode server in Servers)
+				if (server.IsConnected)
+					RequestDisconnect(server);
+		}
+
+		#endregion
+
+		#region Channels, sensors and controls
+
+		private GroupTreeNode GetGroup(ServerTreeNode _server, NODE_DESCRIPTION _kind)
+		{
+			string text = _kind == NODE_DESCRIPTION.SENSOR_GROUP ? strSensors : (_kind == NODE_DESCRIPTION.CONTROL_GROUP ? strControls : strChannels);
+			return _server.GetGroup(_kind, text);
+		}
+
+		private void AddToGroup(string _serverIp, ChannelTreeNode _node, NODE_DESCRIPTION _group)
+		{
+			ServerTreeNode server = FindServer(_serverIp);
+			if (server == null || _node == null)
+				return;
+			_node.NameOfServer = server.Name;
+			_node.ServerID = server.ID;
+			_node.ServerName = server.ServerName;
+			_node.ForeColor = _node.bIsConnected ? treeViewServers.ForeColor : Color.Gray;
+			GetGroup(server, _group).AddOrUpdate(_node);
+		}
+
+		/// <summary>
+		/// Adds the camera to the site, or replaces the camera with the same Id.
+		/// </summary>
+		public void AddChannel(string _serverIp, ChannelTreeNode _channel)
+		{
+			AddToGroup(_serverIp, _channel, NODE_DESCRIPTION.CHANNEL_GROUP);
+		}
+
+		public void AddSensor(string _serverIp, ChannelTreeNode _sensor)
+		{
+			AddToGroup(_serverIp, _sensor, NODE_DESCRIPTION.SENSOR_GROUP);
+		}
+
+		public void AddControl(string _serverIp, ChannelTreeNode _control)
+		{
+			AddToGroup(_serverIp, _control, NODE_DESCRIPTION.CONTROL_GROUP);
+		}
+
+		/// <summary>
+		/// Removes the camera with _channel's Id from the site.
+		/// </summary>
+		public void RemoveChannel(string _serverIp, ChannelTreeNode _channel)
+		{
+			ServerTreeNode server = FindServer(_serverIp);
+			if (server == null || _channel == null)
+				return;
+			GroupTreeNode group = GetGroup(server, NODE_DESCRIPTION.CHANNEL_GROUP);
+			foreach (TreeNode node in group.Nodes)
+			{
+				if (node is ChannelTreeNode && ((ChannelTreeNode)node).Id == _channel.Id)
+				{
+					node.Remove();
+					break;
+				}
+			}
+		}
+
+		/// <summary>
+		/// Empties the site (it keeps its place in the tree); the site counts as disconnected.
+		/// </summary>
+		public void RemoveAllChannels(string _serverIp)
+		{
+			ServerTreeNode server = FindServer(_serverIp);
+			if (server == null)
+				return;
+			server.Nodes.Clear();
+			server.IsConnected = false;
+			SetConnectedServerBitmap(server.ServerIp);
+		}
+
+		/// <summary>
+		/// Drops the cameras of the site before a new channel configuration is added.
+		/// </summary>
+		public void ClearServer(string _serverIp)
+		{
+			ServerTreeNode server = FindServer(_serverIp);
+			if (server != null)
+				GetGroup(server, NODE_DESCRIPTION.CHANNEL_GROUP).Nodes.Clear();
+		}
+
+		public void ClearControlSensor(string _serverIp)
+		{
+			ServerTreeNode server = FindServer(_serverIp);
+			if (server == null)
+				return;
+			GetGroup(server, NODE_DESCRIPTION.SENSOR_GROUP).Nodes.Clear();
+			GetGroup(server, NODE_DESCRIPTION.CONTROL_GROUP).Nodes.Clear();
+		}
+
+		/// <summary>
+		/// Removes the cameras numbered _numberOfInputs and up, which the recorder no longer has.
+		/// </summary>
+		public void SetNumOfAnalogInputs(string _serverIp, int _numberOfInputs)
+		{
+			ServerTreeNode server = FindServer(_serverIp);
+			if (server == null)
+				return;
+			GroupTreeNode group = GetGroup(server, NODE_DESCRIPTION.CHANNEL_GROUP);
+			for (int i = group.Nodes.Count - 1; i >= 0; i--)
+				if (group.Nodes[i] is ChannelTreeNode && ((ChannelTreeNode)group.Nodes[i]).Id >= _numberOfInputs)
+					group.Nodes.RemoveAt(i);
+		}
+
+		/// <summary>
+		/// Enables or greys out one camera of the site.
+		/// </summary>
+		public void SetEnableChannel(string _serverIp, int _channelID, bool _enable)
+		{
+			ChannelTreeNode node = GetChannelTreeNode(_serverIp, _channelID) as ChannelTreeNode;
+			if (node == null)
+				return;
+			node.bIsConnected = _enable;
+			node.ForeColor = _enable ? treeViewServers.ForeColor : Color.Gray;
+		}
+
+		/// <summary>
+		/// Shows a sensor or control of the site as triggered (the recorder reported a change).
+		/// </summary>
+		public void SetCSCIndicatorsChanged(string _serverIp, CSI3CSCButtonIndicatorsParams _params)
+		{
+			ServerTreeNode server = FindServer(_serverIp);
+			if (server == null || _params == null)
+				return;
+			NODE_DESCRIPTION kind = _params.action == CS_CSC_ACTION.SENSOR_BTN ? NODE_DESCRIPTION.SENSOR_GROUP : NODE_DESCRIPTION.CONTROL_GROUP;
+			foreach (TreeNode node in GetGroup(server, kind).Nodes)
+			{
+				if (node is ChannelTreeNode && ((ChannelTreeNode)node).Id == _params.id)
+				{
+					node.ForeColor = node.ForeColor == Color.Red ? treeViewServers.ForeColor : Color.Red;
+					break;
+				}
+			}
+		}
+
+		/// <summary>
+		/// The camera nodes of the site (the tree's own nodes).
+		/// </summary>
+		public ArrayList GetChannelTreeNodes(string _serverIp)
+		{
+			ArrayList list = new ArrayList();
+			ServerTreeNode server = FindServer(_serverIp);
+			if (server == null)
+				return list;
+			foreach (TreeNode node in GetGroup(server, NODE_DESCRIPTION.CHANNEL_GROUP).Nodes)
+				if (node is ChannelTreeNode)
+					list.Add(node);
+			return list;
+		}
+
+		public TreeNode GetChannelTreeNode(string _serverIp, int _channelID)
+		{
+			foreach (ChannelTreeNode node in GetChannelTreeNodes(_serverIp))
+				if (node.Id == _channelID)
+					return node;
+			return null;
+		}
+
+		/// <summary>
+		/// A copy of the site with its groups and channels, or null.
+		/// </summary>
+		public ServerTreeNode GetServerTreeClone(string _serverIp)
+		{
+			ServerTreeNode server = FindServer(_serverIp);
+			return server == null ? null : server.CloneServer(true);
+		}
+
+		/// <summary>
+		/// A copy of the site without its children, or null.
+		/// </summary>
+		public ServerTreeNode GetServerNodeClone(string _serverIp)
+		{
+			ServerTreeNode server = FindServer(_serverIp);
+			return server == null ? null : server.CloneServer(false);
+		}
+
+		/// <summary>
+		/// A site node for this computer's own recordings (searched locally), holding copies of the
+		/// local site's cameras when it is in the tree.
+		/// </summary>
+		public ServerTreeNode GenerateLocalHostServer()
+		{
+			ServerTreeNode local = FindServer(c_LocalHost);
+			if (local != null)
+				return local.CloneServer(true);
+			return new ServerTreeNode("", "", c_LocalHost, c_LocalHost, 0, null, null);
+		}
+
+		#endregion
+
+		#region Enabling
+
+		public bool EnableDragDrop
+		{
+			get { return enableDragDrop; }
+			set { enableDragDrop = value; }
+		}
+
+		public void EnableControl(bool _enable)
+		{
+			treeViewServers.Enabled = _enable;
+			panelButtons.Enabled = _enable;
+		}
+
+		public void EnableToolButton(bool _enable)
+		{
+			enableToolButton = _enable;
+			UpdateButtons();
+		}
+
+		public void RefreshTreeControl()
+		{
+			foreach (ServerTreeNode server in Servers)
+				SetConnectedServerBitmap(server.ServerIp);
+			treeViewServers.Refresh();
+		}
+
+		/// <summary>
+		/// Enables Connect or Disconnect for the site selected in the tree.
+		/// </summary>
+		public void SetConnectionButtonForCurrentSelectedNode()
+		{
+			UpdateButtons();
+		}
+
+		private ServerTreeNode SelectedServer
+		{
+			get
+			{
+				TreeNode node = treeViewServers.SelectedNode;
+				while (node != null && !(node is ServerTreeNode && node != rootNode))
+					node = node.Parent;
+				return node as ServerTreeNode;
+			}
+		}
+
+		private void UpdateButtons()
+		{
+			ServerTreeNode server = SelectedServer;
+			buttonConnect.Enabled = enableToolButton && server != null && !server.IsConnected;
+			buttonDisconnect.Enabled = enableToolButton && server != null && server.IsConnected;
+			buttonEditSite.Enabled = enableToolButton && server != null && !server.IsConnected;
+			buttonRemoveSite.Enabled = enableToolButton && server != null;
+			buttonAddSite.Enabled = enableToolButton;
+		}
+
+		#endregion
+
+		#region Tree and button events
+
+		private void treeViewServers_AfterSelect(object sender, TreeViewEventArgs e)
+		{
+			UpdateButtons();
+			ServerTreeNode server = SelectedServer;
+			if (server != null && server.IsConnected && !SameServer(server.ServerIp, activeServer) &&
+				OnTreeControlActiveServerChangedEventHandler != null)
+				OnTreeControlActiveServerChangedEventHandler(this, server);
+		}
+
+		private void treeViewServers_NodeMouseDoubleClick(object sender, TreeNodeMouseClickEventArgs e)
+		{
+			ServerTreeNode server = e.Node as ServerTreeNode;
+			if (server != null && server != rootNode && !server.IsConnected && enableToolButton)
+				RequestConnect(server, false, false);
+		}
+
+		private void treeViewServers_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
+		{
+			ChannelTreeNode node = e.Node as ChannelTreeNode;
+			if (node == null || !(node.Parent is GroupTreeNode) ||
+				((GroupTreeNode)node.Parent).NodeDesctiption != NODE_DESCRIPTION.CONTROL_GROUP)
+				return;
+			if (OnTreeControlIndicatorsChangedEventHandler != null)
+				OnTreeControlIndicatorsChangedEventHandler(this, new CSI3CSCButtonIndicatorsArgs(node.Server,
+					CS_CSC_ACTION.CONTROL_BTN, node.Id, node.ForeColor != Color.Red));
+		}
+
+		private void treeViewServers_ItemDrag(object sender, ItemDragEventArgs e)
+		{
+			if (!enableDragDrop)
+				return;
+			if (e.Item is ChannelTreeNode || e.Item is GroupTreeNode)
+				DoDragDrop(new DataObject(e.Item), DragDropEffects.Copy | DragDropEffects.Move);
+		}
+
+		private void buttonConnect_Click(object sender, EventArgs e)
+		{
+			ServerTreeNode server = SelectedServer;
+			if (server != null && !server.IsConnected)
+				RequestConnect(server, false, false);
+		}
+
+		private void buttonDisconnect_Click(object sender, EventArgs e)
+		{
+			ServerTreeNode server = SelectedServer;
+			if (server != null && server.IsConnected)
+				RequestDisconnect(server);
+		}
+
+		private void buttonRemoveSite_Click(object sender, EventArgs e)
+		{
+			RemoveSite(SelectedServer);
+		}
+
+		private void buttonAddSite_Click(object sender, EventArgs e)
+		{
+			EditSite(null);
+		}
+
+		private void buttonEditSite_Click(object sender, EventArgs e)
+		{
+			ServerTreeNode server = SelectedServer;
+			if (server != null)
+				EditSite(server);
+		}
+
+		/// <summary>
+		/// Opens the site dialog for a new site (_server null) or for _server; written beside the
+		/// dialog, in ConnectionManagement.Sites.cs.
+		/// </summary>
+		partial void EditSite(ServerTreeNode _server);
+
+		/// <summary>
+		/// Tells the host a dialog opens (it keeps a list of the sub windows).
+		/// </summary>
+		private void RaiseSubWindowCreated(string _title)
+		{
+			if (SubWindowCreated != null)
+				SubWindowCreated(this, _title);
+		}
+
+		private void RaiseConnectionChanged(ConnectionChangedEventArgs e)
+		{
+			if (ConnectionChanged != null)
+				ConnectionChanged(this, e);
+		}
+
+		#endregion
+	}
+}

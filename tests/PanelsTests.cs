@@ -1,0 +1,71 @@
+using System;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using GraphicControls.Controls.PELBETRO_Specific.PAC_Database_Download;
+using Xunit;
+
+namespace Tests
+{
+	public class PanelsTests
+	{
+		#region PAC database transfer
+
+		private static void Connect(out Socket client, out Socket server)
+		{
+			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+			listener.Start();
+			client = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+			client.Connect(new IPEndPoint(IPAddress.Loopback, ((IPEndPoint)listener.LocalEndpoint).Port));
+			server = listener.AcceptSocket();
+			listener.Stop();
+			server.ReceiveTimeout = client.ReceiveTimeout = 5000;
+		}
+
+		private static string ReadCommand(Socket _socket, out string _payload)
+		{
+			byte[] payload;
+			string command = FileTransferWorker.SplitCommand(FileTransferWorker.ReadFrame(_socket), out payload);
+			_payload = Encoding.UTF8.GetString(payload);
+			return command;
+		}
+
+		[Fact]
+		public void FileTransfer_RecorderSideAnswersListAndRefusesFilesOutsideItsFolder()
+		{
+			Socket client, server;
+			Connect(out client, out server);
+			// The recorder's end of the connection, serving requests on its own thread.
+			Thread recorder = new Thread(new FileTransferWorker(null, server).Receive);
+			recorder.Start();
+
+			// Requests go out as one frame each: little-endian length, then the command text.
+			FileTransferWorker.WriteFrame(client, Encoding.UTF8.GetBytes(GLOBAL_VALUE.PCOMMAND_TEXT[(int)GLOBAL_VALUE.PCOMMAND.ATM_FILE_LIST_REQUEST]));
+			string payload;
+			Assert.Equal("COMMON_FILE_LIST_RESPONSE\u0007", ReadCommand(client, out payload));
+			Assert.Equal(FileTransferUtil.PacID + "\u0007", payload.Substring(0, payload.IndexOf('\u0007') + 1));
+
+			FileTransferWorker.WriteFrame(client, Encoding.UTF8.GetBytes("COMMON_DATABASE_DOWNLOAD_FILE_REQUEST\u0007..\\..\\etc\\passwd"));
+			Assert.Equal("COMMON_FILE_TRANS_FAILED\u0007", ReadCommand(client, out payload));
+
+			client.Shutdown(SocketShutdown.Both);
+			Assert.True(recorder.Join(5000));
+			client.Close();
+			server.Close();
+		}
+
+		[Fact]
+		public void FileTransfer_RefusesAnOversizedFrame()
+		{
+			Socket client, server;
+			Connect(out client, out server);
+			server.Send(BitConverter.GetBytes(int.MaxValue));
+			Assert.Throws<System.IO.IOException>(() => FileTransferWorker.ReadFrame(client));
+			client.Close();
+			server.Close();
+		}
+
+		#endregion
+	}
+}
