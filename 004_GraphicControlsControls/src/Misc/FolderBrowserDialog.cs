@@ -1377,7 +1377,7 @@ namespace GraphicControls.Controls.Misc {
                     // the machine's time zone to the clip's, while a local one only warns and
                     // stops. A mismatch with an empty name falls through, and the clip is opened
                     // anyway.
-                    if ( ! GraphicControls.Controls.PELBETRO_Specific.Record_Mode.TimeZoneLookupTable.IsI3ClipTimeZoneMatchLocalTimeZone(selectedFolder, ref timeZoneName) ) {
+                    if ( ! GraphicControls.Controls.Misc.TimeZoneLookupTable.IsI3ClipTimeZoneMatchLocalTimeZone(selectedFolder, ref timeZoneName) ) {
                         if (timeZoneName.Length != 0) {
                             if ( this.isRemote ) {
                                 // The remote switch needs the clip's record.cfg; without it the
@@ -1387,7 +1387,7 @@ namespace GraphicControls.Controls.Misc {
                                     return;
                                 }
 
-                                GraphicControls.Win32.TIME_ZONE_INFORMATION timeZone = GraphicControls.Controls.PELBETRO_Specific.Record_Mode.TimeZoneLookupTable.GetTimeZoneStructFromBackupClip(this.selectedFolder);
+                                GraphicControls.Win32.TIME_ZONE_INFORMATION timeZone = GraphicControls.Controls.Misc.TimeZoneLookupTable.GetTimeZoneStructFromBackupClip(this.selectedFolder);
                                 GraphicControls.Win32.User32.SetTimeZoneInformation_Privilege(ref timeZone);
                             } else {
                                 MessageBox.Show(this, strTimeZoneInfoNotMatchMsg, strTimeZoneInfoNotMatchMsgTitle, MessageBoxButtons.OK, MessageBoxIcon.Asterisk );

@@ -343,7 +343,7 @@ namespace GraphicControls.Controls.Misc
         }
         #region Properties
         [Description("The listview this extender works with. If the listview is not set, the extender has no function.")]
-        public ListView ListView
+        public System.Windows.Forms.ListView ListView
         {
             get
             {
