@@ -17,6 +17,8 @@ using GraphicControls.Controls.PELBETRO_Specific.System_Setup;
 using GraphicControls.Controls.PELBETRO_Specific.IntelliZone_Setup;
 using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
+using clientinterface;
+
 namespace ClientInterface
 {
 	public partial class MainForm : GraphicControls.Controls.PELBETRO_Specific.Main_Form.MainForm , GlobalizationInterface
