@@ -17,8 +17,8 @@ namespace CPPWrapper
     {
         static unsafe I3Wrapper()
         {
-            DisplayFunc = 0;
-            ParameterFunc = 0;
+            DisplayFunc = null;
+            ParameterFunc = null;
             dataThreadWorking = false;
             // 24 is the byte size of the native critical section. If its constructor, called with
             // 4000, throws, the raw memory is freed and the exception is rethrown.

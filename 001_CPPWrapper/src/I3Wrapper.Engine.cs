@@ -1,18 +1,28 @@
 namespace CPPWrapper
 {
     /// <summary>
-    /// The door from the interface to the client engine. The engine itself (which turns each
-    /// request into its native block, talks to the recorders and answers through the callbacks)
-    /// is not written yet; until it is, a request has nowhere to go and is dropped, and no reply
-    /// is ever made up here.
+    /// The door from the interface to the client engine (ClientEngine): requests go to the engine's
+    /// thread, which talks to the recorders and answers through the callbacks set here.
     /// </summary>
     public partial class I3Wrapper
     {
         /// <summary>
-        /// Callback holders of the engine: 0 while no display or parameter callback is set.
+        /// Callback holders of the engine: null while no display or parameter callback is set.
         /// </summary>
-        public static int DisplayFunc;
-        public static int ParameterFunc;
+        public static DisplayFunction DisplayFunc;
+        public static ParameterFunction ParameterFunc;
+
+        /// <summary>
+        /// Registers the interface's callbacks and starts the engine (its request and video threads
+        /// and the remote-command port).
+        /// </summary>
+        public static bool SetCallbackFunctions(DisplayFunction _dispFunc, ParameterFunction _paramFunc)
+        {
+            DisplayFunc = _dispFunc;
+            ParameterFunc = _paramFunc;
+            ClientEngine.Start();
+            return true;
+        }
 
         public static void ParameterFromCSharp(CS_MSG _message)
         {
@@ -25,18 +35,20 @@ namespace CPPWrapper
         }
 
         /// <summary>
-        /// Sends a request with its parameter object and extra value to the engine. There is no
-        /// engine yet, so the request is dropped.
+        /// Sends a request with its parameter object and extra value to the engine; with _wait the
+        /// call returns once the engine has handled it.
         /// </summary>
         public static void ParameterFromCSharp(CS_MSG _message, object _param, int _extra, bool _wait)
         {
+            ClientEngine.Post(_message, _param, _extra, _wait);
         }
 
         /// <summary>
-        /// Stops the engine's worker threads. There is no engine yet, so there is nothing to stop.
+        /// Stops the engine's worker threads and the remote-command port.
         /// </summary>
         public static void Stop()
         {
+            ClientEngine.Stop();
         }
     }
 }

@@ -606,8 +606,8 @@ namespace CPPWrapper
             int _num=exitType;
             ParameterFromCSharp(CS_MSG.CS_SHUTDOWN_SYSTEM, null, _num);
             Stop();
-            DisplayFunc = 0;
-            ParameterFunc = 0;
+            DisplayFunc = null;
+            ParameterFunc = null;
             if (exitType == 1) Module1.OSDSystemReboot();
         }
 

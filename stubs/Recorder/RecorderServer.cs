@@ -159,6 +159,7 @@ namespace Recorder
 					case "address": current.Address = value; break;
 					case "port": current.Port = int.Parse(value, CultureInfo.InvariantCulture); break;
 					case "channels": current.ChannelCount = int.Parse(value, CultureInfo.InvariantCulture); break;
+					case "storage": current.StorageTotalMB = long.Parse(value, CultureInfo.InvariantCulture); break;
 					case "user":
 						string[] parts = value.Split(new char[] { ',' }, 3);
 						current.Users.Add(new RecorderUser { Name = parts[0].Trim(), Password = parts.Length > 1 ? parts[1].Trim() : "", Permissions = parts.Length > 2 ? parts[2].Trim() : "live" });

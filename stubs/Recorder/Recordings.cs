@@ -4,6 +4,7 @@
 // they are given.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Recorder
 {
@@ -12,9 +13,9 @@ namespace Recorder
 	/// </summary>
 	public enum RECORD_TYPE
 	{
-		CONTINUOUS = 0,
-		MOTION = 1,
-		SENSOR = 2
+		CONTINUOUS = 0x1,
+		SENSOR = 0x2,
+		MOTION = 0x4
 	}
 
 	/// <summary>
@@ -49,7 +50,12 @@ namespace Recorder
 		/// </summary>
 		public DateTime RecordedFrom
 		{
-			get { return Started - INITIAL_SPAN; }
+			get
+			{
+				if (m_backupMinutes != null)
+					return m_backupMinutes.Count > 0 ? m_backupMinutes.Min(m => m.Item2) : DateTime.UtcNow;
+				return Started - INITIAL_SPAN;
+			}
 		}
 
 		/// <summary>
@@ -57,6 +63,8 @@ namespace Recorder
 		/// </summary>
 		public bool IsRecorded(int _channel, DateTime _time)
 		{
+			if (m_backupMinutes != null)
+				return BackupHas(_channel, _time);
 			return _channel >= 0 && _channel < ChannelCount && _time >= RecordedFrom && _time <= DateTime.UtcNow;
 		}
 
@@ -66,6 +74,13 @@ namespace Recorder
 		public List<RecordEvent> Events(int _channel, DateTime _from, DateTime _to)
 		{
 			List<RecordEvent> events = new List<RecordEvent>();
+			if (m_backupMinutes != null)
+			{
+				foreach (Tuple<int, DateTime, RECORD_TYPE> m in m_backupMinutes)
+					if (m.Item1 == _channel && m.Item2 >= _from && m.Item2 <= _to && m.Item3 != RECORD_TYPE.CONTINUOUS)
+						events.Add(new RecordEvent { Id = -1, Channel = _channel, Time = m.Item2, Type = m.Item3 });
+				return events;
+			}
 			if (_from < RecordedFrom)
 				_from = RecordedFrom;
 			if (_to > DateTime.UtcNow)
@@ -100,6 +115,18 @@ namespace Recorder
 			if (!IsRecorded(_channel, e.Time))
 				return 0;
 			return (int)(e.Time - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds;
+		}
+
+		/// <summary>
+		/// Size of the recorder's storage and how much of it the recordings take (each channel
+		/// writes STORAGE_RATE bytes a second), in megabytes.
+		/// </summary>
+		public long StorageTotalMB = 2000000;
+		public const double STORAGE_RATE = 64 * 1024;
+
+		public long StorageUsedMB
+		{
+			get { return (long)((DateTime.UtcNow - RecordedFrom).TotalSeconds * ChannelCount * STORAGE_RATE / (1024 * 1024)); }
 		}
 
 		#region Bookmarks

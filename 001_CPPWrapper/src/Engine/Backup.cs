@@ -1,0 +1,157 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Recorder;
+
+namespace CPPWrapper
+{
+    internal static partial class ClientEngine
+    {
+        #region Backup
+
+        /// <summary>Search source value of a backup folder (the interface's SEARCH_SOURCE.BACKUP).</summary>
+        const int SEARCH_SOURCE_BACKUP = 1;
+
+        class Backup
+        {
+            public Session Session;
+            public BackupJob Job;
+            public int Type;
+        }
+
+        static readonly List<Backup> m_backups = new List<Backup>();
+
+        /// <summary>
+        /// The backup folder opened for offline search, as a session of its own; null while the
+        /// search source is the recorders.
+        /// </summary>
+        static Session m_offline;
+
+        /// <summary>
+        /// Backup, offline search and instant playback requests; false for other messages.
+        /// </summary>
+        static bool HandleBackup(CS_MSG _message, object _param, Session _session)
+        {
+            switch (_message)
+            {
+                case CS_MSG.CSM_DUMP_FORM_NEW_ALARM_SESSION:
+                case CS_MSG.CSM_DUMP_FORM_NEW_TCDB_SESSION:
+                    if (_session != null)
+                        StartBackup(_session, (CSDumpDataSession)_param);
+                    return true;
+                case CS_MSG.CSM_DUMP_FORM_NEW_ALARM_SESSION_CANCEL:
+                case CS_MSG.CSM_DUMP_FORM_NEW_TCDB_SESSION_CANCEL:
+                case CS_MSG.CSM_DUMP_FORM_STOP_SESSION:
+                    CSDumpDataSession stop = (CSDumpDataSession)_param;
+                    Backup backup;
+                    lock (m_lock)
+                    {
+                        backup = m_backups.FirstOrDefault(b => b.Job.SessionId == stop.sessionId);
+                        m_backups.Remove(backup);
+                    }
+                    if (backup == null)
+                        return true;
+                    backup.Session.Recorder.StopBackup(backup.Job, backup.Session.User.Name);
+                    Reply(CS_MSG.CS_DUMP_DATA_STOP, BackupStatus(backup), CS_RETURN_VALUE.SUCCESS);
+                    return true;
+                case CS_MSG.CS_SEARCH_SELECT_SOURCE:
+                    CSSearchSource source = (CSSearchSource)_param;
+                    Session offline = null;
+                    if (source.dataSource == SEARCH_SOURCE_BACKUP)
+                    {
+                        string folder = Text(source.directory);
+                        RecorderServer recorder = Directory.Exists(folder) ? RecorderServer.OpenBackup(folder) : null;
+                        if (recorder == null)
+                        {
+                            Reply(CS_MSG.CS_SEARCH_RESPONSE_SELECT_SOURCE, source, CS_RETURN_VALUE.FAILURE);
+                            return true;
+                        }
+                        offline = new Session { Server = folder, Recorder = recorder, User = new RecorderUser { Name = Environment.UserName, Permissions = "admin" } };
+                    }
+                    lock (m_lock)
+                    {
+                        m_offline = offline;
+                        m_playback = null;
+                    }
+                    Reply(CS_MSG.CS_SEARCH_RESPONSE_SELECT_SOURCE, source, CS_RETURN_VALUE.SUCCESS);
+                    return true;
+                case CS_MSG.CS_Search:
+                case CS_MSG.CS_ADD_TRANSFER_IFRAMES:
+                case CS_MSG.CS_UPDATE_TRANSFER_IFRAMES_TIME:
+                case CS_MSG.CS_Search_Off:
+                case CS_MSG.CS_STOP_TRANSFER_IFRAMES:
+                case CS_MSG.CS_RESUME_VIDEO_TRANSFER:
+                    CSSearch_CommonMsg instant = (CSSearch_CommonMsg)_param;
+                    bool off = _message == CS_MSG.CS_Search_Off || _message == CS_MSG.CS_STOP_TRANSFER_IFRAMES || _message == CS_MSG.CS_RESUME_VIDEO_TRANSFER;
+                    lock (m_lock)
+                        for (int v = 0; v < m_views.Length && v < 64; v++)
+                            if (m_views[v] != null && (instant.channel_mask & (1ul << v)) != 0)
+                                m_views[v].InstantPosition = off ? (double?)null : instant.begin_position;
+                    return true;
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Starts a backup of the session's channels and span into the chosen folder
+        /// (destinationName, or the CD folder name when that is empty); a folder that does not
+        /// exist fails the session.
+        /// </summary>
+        static void StartBackup(Session _session, CSDumpDataSession _dump)
+        {
+            string folder = Text(_dump.destinationName);
+            if (folder.Length == 0)
+                folder = Text(_dump.folderNameCDBackup);
+            Backup backup = new Backup { Session = _session, Type = _dump.sessionType };
+            if (!_session.User.Can("backup") || !Directory.Exists(folder))
+            {
+                backup.Job = new BackupJob { SessionId = _dump.sessionId };
+                Reply(CS_MSG.CS_RESPONSE_DUMP_DATA_SESSION, BackupStatus(backup), CS_RETURN_VALUE.FAILURE);
+                return;
+            }
+            backup.Job = _session.Recorder.StartBackup(_dump.sessionId, _dump.channelMask, TimeOf(_dump.beginTime), TimeOf(_dump.endTime), folder, _session.User.Name);
+            lock (m_lock)
+                m_backups.Add(backup);
+            Reply(CS_MSG.CS_RESPONSE_DUMP_DATA_SESSION, BackupStatus(backup), CS_RETURN_VALUE.SUCCESS);
+        }
+
+        static CSDumpDataSessionStatusExtended BackupStatus(Backup _backup)
+        {
+            CSDumpDataSessionStatusExtended status = new CSDumpDataSessionStatusExtended();
+            status.Init();
+            status.sessionId = _backup.Job.SessionId;
+            SetText(_backup.Session.Server, status.server);
+            status.type = _backup.Type;
+            status.status = _backup.Job.Percent;
+            if (_backup.Job.FileName != null && File.Exists(_backup.Job.FileName))
+                status.backupSize = (int)new System.IO.FileInfo(_backup.Job.FileName).Length;
+            return status;
+        }
+
+        /// <summary>
+        /// Moves every running backup on by one step, reporting its progress
+        /// (CS_DUMP_DATA_PROGRESS) and its end (CS_DUMP_DATA_SESSION_FINISH).
+        /// </summary>
+        static void BackupTick()
+        {
+            Backup[] backups;
+            lock (m_lock)
+                backups = m_backups.ToArray();
+            foreach (Backup backup in backups)
+            {
+                backup.Session.Recorder.AdvanceBackup(backup.Job, backup.Session.User.Name);
+                if (!backup.Job.Finished)
+                {
+                    Reply(CS_MSG.CS_DUMP_DATA_PROGRESS, BackupStatus(backup), CS_RETURN_VALUE.SUCCESS);
+                    continue;
+                }
+                lock (m_lock)
+                    m_backups.Remove(backup);
+                Reply(CS_MSG.CS_DUMP_DATA_SESSION_FINISH, BackupStatus(backup), CS_RETURN_VALUE.SUCCESS);
+            }
+        }
+
+        #endregion
+    }
+}

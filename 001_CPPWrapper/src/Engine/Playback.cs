@@ -1,0 +1,421 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Recorder;
+
+namespace CPPWrapper
+{
+    internal static partial class ClientEngine
+    {
+        #region Search and playback
+
+        static readonly DateTime UTC_START = new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
+
+        /// <summary>
+        /// Playback of the target recorder: the position (UTC seconds, with fractions), the
+        /// channels, the direction (+1 forward, -1 backward, 0 paused or stopped) and the speed
+        /// (1 = real time).
+        /// </summary>
+        class Playback
+        {
+            public Session Session;
+            public double Position;
+            public ulong ChannelMask;
+            public int Direction;
+            public double Speed = 1;
+            public bool KeyFramesOnly;
+            public bool Paused;
+        }
+
+        static Playback m_playback;
+
+        static DateTime TimeOf(double _seconds)
+        {
+            return UTC_START.AddSeconds(_seconds);
+        }
+
+        static int SecondsOf(DateTime _time)
+        {
+            return (int)(_time - UTC_START).TotalSeconds;
+        }
+
+        /// <summary>
+        /// Requests of the search, log, storage, bookmark and PTZ jobs.
+        /// </summary>
+        static partial void HandleMore(CS_MSG _message, object _param, int _extra)
+        {
+            Session recorderSession = Target(_param);
+            if (HandleBackup(_message, _param, recorderSession))
+                return;
+            // Search and playback go to the backup folder while one is the search source.
+            Session session;
+            lock (m_lock)
+                session = m_offline ?? recorderSession;
+            if (session == null)
+                return;
+            CSSearch_CommonMsg search = _param as CSSearch_CommonMsg;
+            switch (_message)
+            {
+                case CS_MSG.CS_MSG_SEARCH_UPDATE_TIME:
+                    if (search != null)
+                        Reply(CS_MSG.CS_SEARCH_RESPONSE_TIME_INTERVAL, DayIntervals(session, search), CS_RETURN_VALUE.SUCCESS);
+                    return;
+                case CS_MSG.CS_SEARCH_SET_POS:
+                    if (search == null)
+                        return;
+                    Playback position = new Playback { Session = session, Position = search.begin_position, ChannelMask = search.channel_mask };
+                    lock (m_lock)
+                        m_playback = position;
+                    SendPlaybackFrames(session, position.Position, position.ChannelMask, 0);
+                    Reply(CS_MSG.CS_SEARCH_RESPONSE_SET_POS, search, CS_RETURN_VALUE.SUCCESS);
+                    return;
+                case CS_MSG.CS_SEARCH_REQUEST_PLAY_FW:
+                case CS_MSG.CS_SEARCH_REQUEST_PLAY_BW:
+                case CS_MSG.CSM_SRCH_FF:
+                case CS_MSG.CSM_SRCH_REW:
+                case CS_MSG.CSM_SEARCH_PLAY_REQUEST:
+                case CS_MSG.CSM_SEARCH_PLAY_REQUEST_URGENT:
+                case CS_MSG.MSG_SEARCH_DO_SEARCHING:
+                    if (search != null)
+                        Play(session, search, _message);
+                    return;
+                case CS_MSG.CS_SEARCH_REQUEST_STEP_FW:
+                case CS_MSG.CS_SEARCH_REQUEST_STEP_BW:
+                case CS_MSG.CS_SEARCH_REQUEST_JUMP_START:
+                case CS_MSG.CS_SEARCH_REQUEST_JUMP_END:
+                    if (search != null)
+                        Step(session, search, _message);
+                    return;
+                case CS_MSG.CS_SEARCH_REQUEST_STOP:
+                    lock (m_lock)
+                        if (m_playback != null)
+                            m_playback.Direction = 0;
+                    Reply(CS_MSG.CS_SEARCH_RESPONSE_STOP, _param, CS_RETURN_VALUE.SUCCESS);
+                    return;
+                case CS_MSG.MSG_SEARCH_PAUSE:
+                case CS_MSG.MSG_SEARCH_RESUME:
+                    lock (m_lock)
+                        if (m_playback != null)
+                            m_playback.Paused = _message == CS_MSG.MSG_SEARCH_PAUSE;
+                    return;
+                case CS_MSG.CS_GET_ALL_BOOKMARKS:
+                    Reply(CS_MSG.CS_RESPONSE_GET_ALL_BOOKMARKS, BookmarksOf(session), CS_RETURN_VALUE.SUCCESS);
+                    return;
+                case CS_MSG.CS_SET_ALL_BOOKMARKS:
+                    CSAllBookmarksInfo bookmarks = _param as CSAllBookmarksInfo;
+                    if (bookmarks == null)
+                        return;
+                    session.Recorder.SetBookmarks(bookmarks.bookmarks.Select(b => new Bookmark { Time = TimeOf(b.time), ChannelMask = b.channelMask, Description = Text(b.description) }), session.User.Name);
+                    Reply(CS_MSG.CS_RESPONSE_SET_ALL_BOOKMARKS, BookmarksOf(session), CS_RETURN_VALUE.SUCCESS);
+                    return;
+                case CS_MSG.CS_MSG_REQ_AVAILABLE_STORAGE:
+                    CSStorageUsage usage = new CSStorageUsage();
+                    usage.Init();
+                    usage.total_size = (int)recorderSession.Recorder.StorageTotalMB;
+                    usage.free_size = (int)Math.Max(0, recorderSession.Recorder.StorageTotalMB - recorderSession.Recorder.StorageUsedMB);
+                    Reply(CS_MSG.CS_RESPONSE_STORAGE_USAGE, usage, CS_RETURN_VALUE.SUCCESS);
+                    return;
+                case CS_MSG.CS_LOG_GET_TREE:
+                    if (recorderSession == null)
+                        return;
+                    Reply(CS_MSG.CS_LOG_RESPONSE_GET_TREE, LogDays(recorderSession), CS_RETURN_VALUE.SUCCESS);
+                    return;
+                case CS_MSG.CS_LOG_GET_CONTENT:
+                    CSLogDayFileContent day = _param as CSLogDayFileContent;
+                    if (day == null)
+                        return;
+                    CSLogUserAccessAll content = LogOf(recorderSession, new string[] { Text(day.dayLogFileName) });
+                    string export = Text(day.exportLogFileNameWithPath);
+                    if (export.Length > 0)
+                        File.WriteAllLines(export, content.logUserAccess.Select(l => TimeOf(l.time).ToLocalTime().ToString("yyyy-MM-dd HH:mm:ss") + "\t" + Text(l.user_name) + "\t" + Text(l.description)));
+                    Reply(CS_MSG.CS_LOG_RESPONSE_GET_CONTENT, content, CS_RETURN_VALUE.SUCCESS);
+                    return;
+                case CS_MSG.CS_LOG_GET_MULTI_CONTENT:
+                    CSMultiLogDayFileContent days = _param as CSMultiLogDayFileContent;
+                    if (days != null)
+                        Reply(CS_MSG.CS_LOG_RESPONSE_GET_MULTI_CONTENT, LogOf(recorderSession, Text(days.multiLogDayFileName).Split(';')), CS_RETURN_VALUE.SUCCESS);
+                    return;
+                case CS_MSG.CS_PTZCTRL_STARTPTZ:
+                case CS_MSG.CS_PTZCTRL_STOPPTZ:
+                case CS_MSG.CS_PTZCTRL_OPERATION:
+                case CS_MSG.I3_MSG_STOP_PTZ_DIRECTION:
+                    CSPTZ_CommonMsg ptz = _param as CSPTZ_CommonMsg;
+                    if (ptz != null && recorderSession != null)
+                        Ptz(recorderSession, ptz, _message);
+                    return;
+            }
+        }
+
+        /// <summary>
+        /// The recorded time intervals of the channels in the mask over the asked day: the
+        /// continuous recording, and a minute for each motion or sensor event.
+        /// </summary>
+        static CSAllDayInterval DayIntervals(Session _session, CSSearch_CommonMsg _search)
+        {
+            RecorderServer recorder = _session.Recorder;
+            CSAllDayInterval intervals = new CSAllDayInterval();
+            intervals.Init(recorder.ChannelCount);
+            SetText(_session.Server, intervals.server);
+            intervals.mode = _search.mode;
+            DateTime dayStart = TimeOf(_search.begin_position), dayEnd = TimeOf(_search.end_position);
+            DateTime from = recorder.RecordedFrom > dayStart ? recorder.RecordedFrom : dayStart;
+            DateTime to = DateTime.UtcNow < dayEnd ? DateTime.UtcNow : dayEnd;
+            for (int ch = 0; ch < recorder.ChannelCount; ch++)
+            {
+                if ((_search.channel_mask & (1ul << ch)) == 0)
+                    continue;
+                intervals.channel_mask |= 1ul << ch;
+                List<RecordEvent> events = from < to ? recorder.Events(ch, from, to) : new List<RecordEvent>();
+                intervals.Init(ch, from < to ? events.Count + 1 : 0);
+                intervals.di[ch].time = _search.begin_position;
+                if (from >= to)
+                    continue;
+                Interval(intervals.di[ch].ti[0], from, to, (int)RECORD_TYPE.CONTINUOUS);
+                for (int i = 0; i < events.Count; i++)
+                    Interval(intervals.di[ch].ti[i + 1], events[i].Time, events[i].Time.AddMinutes(1), (int)events[i].Type);
+            }
+            return intervals;
+        }
+
+        static void Interval(CSTimeInterval _interval, DateTime _begin, DateTime _end, int _type)
+        {
+            _interval.begin = SecondsOf(_begin);
+            _interval.end = SecondsOf(_end);
+            _interval.time = _interval.begin;
+            _interval.type = _type;
+        }
+
+        /// <summary>
+        /// Starts playing from the message's position (or where playback stands) in the asked
+        /// direction; fast forward and rewind play at four times the speed. frame_delay 6 is real
+        /// time, a smaller delay plays faster, a larger one slower.
+        /// </summary>
+        static void Play(Session _session, CSSearch_CommonMsg _search, CS_MSG _message)
+        {
+            bool backward = _message == CS_MSG.CS_SEARCH_REQUEST_PLAY_BW || _message == CS_MSG.CSM_SRCH_REW;
+            double speed = _search.real_time || _search.frame_delay == 0 ? 1.0 : 6.0 / _search.frame_delay;
+            if (_message == CS_MSG.CSM_SRCH_FF || _message == CS_MSG.CSM_SRCH_REW)
+                speed *= 4;
+            lock (m_lock)
+            {
+                if (m_playback == null || m_playback.Session != _session)
+                    m_playback = new Playback { Session = _session, Position = _search.begin_position };
+                if (_search.channel_mask != 0)
+                    m_playback.ChannelMask = _search.channel_mask;
+                m_playback.Direction = backward ? -1 : 1;
+                m_playback.Paused = false;
+                m_playback.Speed = speed;
+                m_playback.KeyFramesOnly = _search.only_iframe;
+            }
+            Reply(backward ? CS_MSG.CS_SEARCH_RESPONSE_PLAY_BW : CS_MSG.CS_SEARCH_RESPONSE_PLAY_FW, _search, CS_RETURN_VALUE.SUCCESS);
+        }
+
+        /// <summary>
+        /// Steps one frame, or jumps to the first or last recorded moment of the asked span, and
+        /// shows that frame paused.
+        /// </summary>
+        static void Step(Session _session, CSSearch_CommonMsg _search, CS_MSG _message)
+        {
+            CS_MSG response;
+            double position;
+            ulong mask;
+            lock (m_lock)
+            {
+                if (m_playback == null || m_playback.Session != _session)
+                    m_playback = new Playback { Session = _session, Position = _search.begin_position };
+                if (_search.channel_mask != 0)
+                    m_playback.ChannelMask = _search.channel_mask;
+                m_playback.Direction = 0;
+                RecorderServer recorder = _session.Recorder;
+                switch (_message)
+                {
+                    case CS_MSG.CS_SEARCH_REQUEST_STEP_FW:
+                        m_playback.Position += 1.0 / FRAME_RATE;
+                        response = CS_MSG.CS_SEARCH_RESPONSE_STEP_FW;
+                        break;
+                    case CS_MSG.CS_SEARCH_REQUEST_STEP_BW:
+                        m_playback.Position -= 1.0 / FRAME_RATE;
+                        response = CS_MSG.CS_SEARCH_RESPONSE_STEP_BW;
+                        break;
+                    case CS_MSG.CS_SEARCH_REQUEST_JUMP_START:
+                        m_playback.Position = Math.Max(_search.begin_position, SecondsOf(recorder.RecordedFrom));
+                        response = CS_MSG.CS_SEARCH_RESPONSE_JUMP_START;
+                        break;
+                    default:
+                        m_playback.Position = Math.Min(_search.end_position, SecondsOf(DateTime.UtcNow));
+                        response = CS_MSG.CS_SEARCH_RESPONSE_JUMP_END;
+                        break;
+                }
+                position = m_playback.Position;
+                mask = m_playback.ChannelMask;
+            }
+            SendPlaybackFrames(_session, position, mask, 0);
+            Reply(response, _search, CS_RETURN_VALUE.SUCCESS);
+        }
+
+        /// <summary>
+        /// Moves a playing position on by one video tick and sends its frames; playback that
+        /// leaves the recorded span stops (CS_SEARCH_RESPONSE_STOP). Callbacks are made outside
+        /// the engine's lock, since the interface may be sending a request meanwhile.
+        /// </summary>
+        static partial void PlaybackTick(Dictionary<string, Session> _sessions, byte _frameIndex)
+        {
+            Session session;
+            double position;
+            ulong mask;
+            bool ended;
+            lock (m_lock)
+            {
+                Playback playback = m_playback;
+                if (playback == null || playback.Direction == 0 || playback.Paused || m_workMode != WORK_MODE_SEARCH || playback.Session != m_offline && !_sessions.ContainsKey(playback.Session.Server))
+                    return;
+                double step = playback.KeyFramesOnly ? Math.Max(1.0, playback.Speed) : playback.Speed / FRAME_RATE;
+                playback.Position += playback.Direction * step;
+                DateTime at = TimeOf(playback.Position);
+                ended = at < playback.Session.Recorder.RecordedFrom || at > DateTime.UtcNow;
+                if (ended)
+                    playback.Direction = 0;
+                session = playback.Session;
+                position = playback.Position;
+                mask = playback.ChannelMask;
+            }
+            if (ended)
+                Reply(CS_MSG.CS_SEARCH_RESPONSE_STOP, null, CS_RETURN_VALUE.SUCCESS);
+            else
+                SendPlaybackFrames(session, position, mask, _frameIndex);
+        }
+
+        /// <summary>
+        /// The recorded frames at the playback position, one per channel of the mask (view i shows
+        /// channel i), carrying the position as their time and the recording's type.
+        /// </summary>
+        static void SendPlaybackFrames(Session _session, double _position, ulong _channelMask, byte _frameIndex)
+        {
+            if (!_session.User.Can("search"))
+                return;
+            DateTime at = TimeOf(_position);
+            RecorderServer recorder = _session.Recorder;
+            for (int ch = 0; ch < recorder.ChannelCount; ch++)
+            {
+                if ((_channelMask & (1ul << ch)) == 0 || !recorder.IsRecorded(ch, at))
+                    continue;
+                RecordEvent e = recorder.Events(ch, at.AddMinutes(-1), at).LastOrDefault();
+                SendFrame(ch, ch, at, _frameIndex, (byte)(e != null ? e.Type : RECORD_TYPE.CONTINUOUS));
+            }
+        }
+
+        static CSAllBookmarksInfo BookmarksOf(Session _session)
+        {
+            List<Bookmark> list = _session.Recorder.Bookmarks;
+            CSAllBookmarksInfo bookmarks = new CSAllBookmarksInfo();
+            bookmarks.Init(list.Count);
+            for (int i = 0; i < list.Count; i++)
+            {
+                bookmarks.Init(i, 64);
+                bookmarks.bookmarks[i].time = SecondsOf(list[i].Time);
+                bookmarks.bookmarks[i].channelMask = list[i].ChannelMask;
+                SetText(list[i].Description, bookmarks.bookmarks[i].description);
+            }
+            return bookmarks;
+        }
+
+        #endregion
+
+        #region Logs
+
+        /// <summary>
+        /// Name of a day's log file (local date): yyyyMMdd.log.
+        /// </summary>
+        static string LogFileName(DateTime _time)
+        {
+            return _time.ToLocalTime().ToString("yyyyMMdd") + ".log";
+        }
+
+        /// <summary>
+        /// The days the recorder's log has entries for, by year and month.
+        /// </summary>
+        static CSLogYearFileListAll LogDays(Session _session)
+        {
+            List<DateTime> days = _session.Recorder.Log.Select(l => l.Time.ToLocalTime().Date).Distinct().OrderBy(d => d).ToList();
+            CSLogYearFileListAll tree = new CSLogYearFileListAll();
+            List<int> years = days.Select(d => d.Year).Distinct().ToList();
+            tree.Init(years.Count);
+            for (int y = 0; y < years.Count; y++)
+            {
+                List<int> months = days.Where(d => d.Year == years[y]).Select(d => d.Month).Distinct().ToList();
+                tree.Init(y, months.Count);
+                tree.yearFileList[y].year = years[y];
+                for (int m = 0; m < months.Count; m++)
+                {
+                    List<DateTime> monthDays = days.Where(d => d.Year == years[y] && d.Month == months[m]).ToList();
+                    tree.Init(y, m, monthDays.Count);
+                    tree.yearFileList[y].monthFileList[m].month = months[m];
+                    for (int d = 0; d < monthDays.Count; d++)
+                    {
+                        tree.yearFileList[y].monthFileList[m].dayFile[d].day = monthDays[d].Day;
+                        SetText(LogFileName(monthDays[d]), tree.yearFileList[y].monthFileList[m].dayFile[d].filename);
+                    }
+                }
+            }
+            return tree;
+        }
+
+        /// <summary>
+        /// The log entries of the named day files, oldest first.
+        /// </summary>
+        static CSLogUserAccessAll LogOf(Session _session, string[] _dayFiles)
+        {
+            List<LogEntry> entries = _session.Recorder.Log.Where(l => _dayFiles.Contains(LogFileName(l.Time))).ToList();
+            CSLogUserAccessAll log = new CSLogUserAccessAll();
+            log.Init(entries.Count);
+            for (int i = 0; i < entries.Count; i++)
+            {
+                log.Init(i, 256);
+                CSLogUserAccess access = log.logUserAccess[i];
+                SetText(entries[i].User, access.user_name);
+                SetText(_session.Server, access.address);
+                SetText(entries[i].Text, access.operation);
+                SetText(entries[i].Text, access.description);
+                access.time = SecondsOf(entries[i].Time);
+            }
+            return log;
+        }
+
+        #endregion
+
+        #region PTZ
+
+        /// <summary>
+        /// Starts or stops PTZ on a view's camera, or passes a command to it; the recorder records
+        /// the commands and allows one PTZ camera at a time. Start and stop are answered, a refused
+        /// start with FAILURE.
+        /// </summary>
+        static void Ptz(Session _session, CSPTZ_CommonMsg _ptz, CS_MSG _message)
+        {
+            int channel = _ptz.channel_id;
+            lock (m_lock)
+                if (channel >= 0 && channel < m_views.Length && m_views[channel] != null)
+                    channel = m_views[channel].Channel;
+            switch (_message)
+            {
+                case CS_MSG.CS_PTZCTRL_STARTPTZ:
+                    bool started = _session.User.Can("ptz") && _session.Recorder.StartPtz(channel, _session.User.Name);
+                    Reply(CS_MSG.CS_PTZCTRL_RESPONSE_STARTPTZ, _ptz, started ? CS_RETURN_VALUE.SUCCESS : CS_RETURN_VALUE.FAILURE);
+                    return;
+                case CS_MSG.CS_PTZCTRL_STOPPTZ:
+                    _session.Recorder.StopPtz(channel, _session.User.Name);
+                    Reply(CS_MSG.CS_PTZCTRL_RESPONSE_STOPPTZ, _ptz, CS_RETURN_VALUE.SUCCESS);
+                    return;
+                case CS_MSG.I3_MSG_STOP_PTZ_DIRECTION:
+                    _session.Recorder.PtzCommand(channel, "STOP");
+                    return;
+                default:
+                    _session.Recorder.PtzCommand(channel, _ptz.operation.ToString());
+                    return;
+            }
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,263 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+
+namespace CPPWrapper
+{
+    internal static partial class ClientEngine
+    {
+        #region Setup pages
+
+        /// <summary>
+        /// A setup page: the request that loads it, the one that saves it, the two replies, and the
+        /// settings class it travels in.
+        /// </summary>
+        class Page
+        {
+            public string Name;
+            public string TypeName;
+            public CS_MSG[] Get;
+            public CS_MSG Set;
+            public CS_MSG ResponseGet;
+            public CS_MSG ResponseSet;
+
+            public Page(string _name, string _typeName, CS_MSG _get, CS_MSG _set, CS_MSG _responseGet, CS_MSG _responseSet, params CS_MSG[] _otherGets)
+            {
+                Name = _name;
+                TypeName = _typeName;
+                Get = new CS_MSG[] { _get }.Concat(_otherGets).ToArray();
+                Set = _set;
+                ResponseGet = _responseGet;
+                ResponseSet = _responseSet;
+            }
+        }
+
+        static readonly Page[] pages =
+        {
+            new Page("hardware", "CSHardwareSetup", CS_MSG.CS_SETUP_GET_HARDWARE, CS_MSG.CS_SETUP_SET_HARDWARE, CS_MSG.CS_SETUP_RESPONSE_GET_HARDWARE, CS_MSG.CS_SETUP_RESPONSE_SET_HARDWARE),
+            new Page("audio", "CSCaptureCardAudioInputSettingsAll", CS_MSG.CS_SETUP_GET_CAPTURE_CARD_AI_SETTINGS, CS_MSG.CS_SETUP_SET_CAPTURE_CARD_AI_SETTINGS, CS_MSG.CS_SETUP_RESPONSE_GET_CAPTURE_CARD_AI_SETTINGS, CS_MSG.CS_SETUP_RESPONSE_SET_CAPTURE_CARD_AI_SETTINGS),
+            new Page("video", "CSCaptureCardVideoInputSettingsAll", CS_MSG.CS_SETUP_GET_CAPTURE_CARD_VI_SETTINGS, CS_MSG.CS_SETUP_SET_CAPTURE_CARD_VI_SETTINGS, CS_MSG.CS_SETUP_RESPONSE_GET_CAPTURE_CARD_VI_SETTINGS, CS_MSG.CS_SETUP_RESPONSE_SET_CAPTURE_CARD_VI_SETTINGS),
+            new Page("motion", "CSAllMotion_Setting", CS_MSG.CS_SETUP_GET_MOTION_INFO, CS_MSG.CS_SETUP_SET_MOTION_INFO, CS_MSG.CS_SETUP_RESPONSE_GET_MOTION_INFO, CS_MSG.CS_SETUP_RESPONSE_SET_MOTION_INFO),
+            new Page("schedule", "CSRecordSchedule", CS_MSG.CS_SETUP_GET_RECORD_SCHEDULE, CS_MSG.CS_SETUP_SET_RECORD_SCHEDULE, CS_MSG.CS_SETUP_RESPONSE_GET_RECORD_SCHEDULE, CS_MSG.CS_SETUP_RESPONSE_SET_RECORD_SCHEDULE),
+            new Page("users", "CSUserManagement", CS_MSG.CS_SETUP_GET_USER, CS_MSG.CS_SETUP_SET_USER, CS_MSG.CS_SETUP_RESPONSE_GET_USER, CS_MSG.CS_SETUP_RESPONSE_SET_USER),
+            new Page("site", "CSSiteSetupInfo", CS_MSG.CS_SETUP_GET_SITE_INFO, CS_MSG.CS_SETUP_SET_SITE_INFO, CS_MSG.CS_SETUP_RESPONSE_GET_SITE_INFO_SITE, CS_MSG.CS_SETUP_RESPONSE_SET_SITE_INFO_SITE),
+            new Page("server", "CSSiteSetupInfo", CS_MSG.CS_SETUP_GET_SERVER_INFO, CS_MSG.CS_SETUP_SET_SERVER_INFO, CS_MSG.CS_SETUP_RESPONSE_GET_SERVER_INFO_SITE, CS_MSG.CS_SETUP_RESPONSE_SET_SERVER_INFO_SITE),
+            new Page("system", "CSSystemSetting", CS_MSG.CS_SETUP_GET_SYSTEM_SETTING, CS_MSG.CS_SETUP_SET_SYSTEM_SETTING, CS_MSG.CS_SETUP_RESPONSE_GET_SYSTEM_SETTING, CS_MSG.CS_SETUP_RESPONSE_SET_SYSTEM_SETTING),
+            new Page("storage", "CSStorageSetup", CS_MSG.CS_SETUP_GET_STORAGE_INFO, CS_MSG.CS_SETUP_SET_STORAGE_INFO, CS_MSG.CS_SETUP_RESPONSE_GET_STORAGE_INFO, CS_MSG.CS_SETUP_RESPONSE_SET_STORAGE_INFO),
+            new Page("communication", "CSCommunicationSetup", CS_MSG.CS_SETUP_GET_COMMUNICATION_SETTING, CS_MSG.CS_SETUP_SET_COMMUNICATION_SETTING, CS_MSG.CS_SETUP_RESPONSE_GET_COMMUNICATION_SETTING, CS_MSG.CS_SETUP_RESPONSE_SET_COMMUNICATION_SETTING),
+            new Page("textoverlay", "CSAllTextOverlay_Setting", CS_MSG.CS_SETUP_GET_TEXT_OVERLAY_SETTING, CS_MSG.CS_SETUP_SET_TEXT_OVERLAY_SETTING, CS_MSG.CS_SETUP_RESPONSE_GET_TEXT_OVERLAY_SETTING, CS_MSG.CS_SETUP_RESPONSE_SET_TEXT_OVERLAY_SETTING),
+            new Page("email", "CSEmailInfo", CS_MSG.CS_SETUP_GET_EMAIL_SETTING, CS_MSG.CS_SETUP_SET_EMAIL_SETTING, CS_MSG.CS_SETUP_RESPONSE_GET_EMAIL_SETTING, CS_MSG.CS_SETUP_RESPONSE_SET_EMAIL_SETTING),
+            new Page("ipcamera", "CSAllIPCameraSetting", CS_MSG.CS_SETUP_GET_IP_CAMERA_SETTINGS, CS_MSG.CS_SETUP_SET_IP_CAMERA_SETTINGS, CS_MSG.CS_SETUP_RESPONSE_GET_IP_CAMERA_SETTINGS, CS_MSG.CS_SETUP_RESPONSE_SET_IP_CAMERA_SETTINGS),
+            new Page("intellizone", "CSAllIZ_ChannelSetting", CS_MSG.CS_SETUP_GET_INTELLIZONE, CS_MSG.CS_SETUP_SET_INTELLIZONE, CS_MSG.CS_SETUP_RESPONSE_GET_INTELLIZONE, CS_MSG.CS_SETUP_RESPONSE_SET_INTELLIZONE, CS_MSG.I3_MSG_RELOAD_IZ_SETTING),
+            new Page("intelliguard", "CSAllIntelliGuard_Setting", CS_MSG.CS_SETUP_GET_INTELLIGUARD_SETTING, CS_MSG.CS_SETUP_SET_INTELLIGUARD_SETTING, CS_MSG.CS_SETUP_RESPONSE_GET_INTELLIGUARD_SETTING, CS_MSG.CS_SETUP_RESPONSE_SET_INTELLIGUARD_SETTING),
+            new Page("analytics", "CSAllSOLBENEX_ChannelSettings", CS_MSG.CS_SETUP_GET_MINENIA, CS_MSG.CS_SETUP_SET_MINENIA, CS_MSG.CS_SETUP_RESPONSE_GET_MINENIA, CS_MSG.CS_SETUP_RESPONSE_SET_MINENIA, CS_MSG.I3_MSG_I3DVR_ENV_RELOAD_CAMERA_SETTINGS),
+            new Page("counting", "CSAllVSC_ChannelSettings", CS_MSG.CS_SETUP_GET_VISIONCOUNT, CS_MSG.CS_SETUP_SET_VISIONCOUNT, CS_MSG.CS_SETUP_RESPONSE_GET_VISIONCOUNT, CS_MSG.CS_SETUP_RESPONSE_SET_VISIONCOUNT),
+            new Page("ruler", "CSRulerSet", CS_MSG.CS_SETUP_GET_RULER_SETTING, CS_MSG.CS_SETUP_SET_RULER_SETTING, CS_MSG.CS_SETUP_RESPONSE_GET_RULER_SETTING, CS_MSG.CS_SETUP_RESPONSE_SET_RULER_SETTING),
+            new Page("emap", "CSAllEMap", CS_MSG.CS_SETUP_GET_EMAP, CS_MSG.CS_SETUP_SET_EMAP, CS_MSG.CS_SETUP_RESPONSE_GET_EMAP, CS_MSG.CS_SETUP_RESPONSE_SET_EMAP),
+            new Page("recdisplay", "CSCaptureCardVideoInputSettingsAll", CS_MSG.I3_MSG_ENV_RELOAD_VIDEO_SETTINGS, CS_MSG.I3_MSG_ENV_WRITE_VIDEO_SETTINGS, CS_MSG.CS_SETUP_RESPONSE_GET_CAPTURE_CARD_RECORDINGDISPLAYSETUP_SETTINGS, CS_MSG.CS_SETUP_RESPONSE_SET_CAPTURE_CARD_RECORDINGDISPLAYSETUP_SETTINGS),
+        };
+
+        /// <summary>
+        /// Loads or saves a setup page on the target recorder. A save stores the page's settings
+        /// object on the recorder (answered with the page's save reply); a load answers with the
+        /// page's settings as the recorder holds them, over its defaults, in a new settings object
+        /// (the class the page travels in, made for the recorder's channel count). False when the
+        /// message is not a setup page's.
+        /// </summary>
+        static bool HandleSetup(CS_MSG _message, object _param)
+        {
+            Page page = pages.FirstOrDefault(p => p.Set == _message || p.Get.Contains(_message));
+            if (page == null)
+                return false;
+            Session session = Target(_param);
+            if (session == null)
+                return true;
+            if (page.Set == _message)
+            {
+                if (_param == null)
+                    return true;
+                Dictionary<string, string> values = Flatten(_param);
+                values[TYPE_KEY] = _param.GetType().FullName;
+                session.Recorder.SetSettings(page.Name, values, session.User.Name);
+                Reply(page.ResponseSet, _param, CS_RETURN_VALUE.SUCCESS);
+                return true;
+            }
+            Dictionary<string, string> stored = session.Recorder.GetSettings(page.Name);
+            string typeName;
+            Type type = stored.TryGetValue(TYPE_KEY, out typeName) ? typeof(ClientEngine).Assembly.GetType(typeName)
+                : (_param != null && _param.GetType().Namespace == typeof(ClientEngine).Namespace && !(_param is CSNameList)) ? _param.GetType()
+                : page.TypeName != null ? typeof(ClientEngine).Assembly.GetType("CPPWrapper." + page.TypeName) : null;
+            if (type == null)
+                return true;
+            object settings = NewSettings(type, session.Recorder.ChannelCount);
+            Unflatten(stored, settings);
+            Reply(page.ResponseGet, settings, CS_RETURN_VALUE.SUCCESS);
+            return true;
+        }
+
+        const string TYPE_KEY = "#type";
+
+        /// <summary>
+        /// A new settings object as a recorder of this channel count starts it: its Init taking
+        /// counts (parameters named for a number or count of something) gets the channel count,
+        /// other int parameters 256; a class with only Init() gets that.
+        /// </summary>
+        static object NewSettings(Type _type, int _channels)
+        {
+            object settings = Activator.CreateInstance(_type);
+            MethodInfo init = _type.GetMethods()
+                .Where(m => m.Name == "Init" && m.GetParameters().All(p => p.ParameterType == typeof(int)))
+                .OrderByDescending(m => m.GetParameters().Length).FirstOrDefault();
+            if (init != null)
+                init.Invoke(settings, init.GetParameters().Select(p =>
+                    (object)(p.Name.IndexOf("number", StringComparison.OrdinalIgnoreCase) >= 0 || p.Name.IndexOf("count", StringComparison.OrdinalIgnoreCase) >= 0
+                        || p.Name.IndexOf("channel", StringComparison.OrdinalIgnoreCase) >= 0 ? _channels : 256)).ToArray());
+            return settings;
+        }
+
+        #endregion
+
+        #region Settings as field paths
+
+        /// <summary>
+        /// The public fields of a settings object as "path = value" pairs, the form the recorder
+        /// keeps them in: nested objects as "a.b", array items as "a[3]", an array's length as
+        /// "a#", a char buffer (sbyte[]) as its text.
+        /// </summary>
+        internal static Dictionary<string, string> Flatten(object _settings)
+        {
+            Dictionary<string, string> values = new Dictionary<string, string>();
+            FlattenObject(_settings, string.Empty, values, 0);
+            return values;
+        }
+
+        static void FlattenObject(object _object, string _prefix, Dictionary<string, string> _values, int _depth)
+        {
+            if (_depth > 8)
+                return;
+            foreach (FieldInfo field in _object.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+                if (!field.FieldType.IsPointer)
+                    FlattenValue(field.GetValue(_object), field.FieldType, _prefix + field.Name, _values, _depth);
+        }
+
+        static void FlattenValue(object _value, Type _type, string _path, Dictionary<string, string> _values, int _depth)
+        {
+            if (_value == null)
+                return;
+            if (IsScalar(_type))
+                _values[_path] = Convert.ToString(_value, CultureInfo.InvariantCulture);
+            else if (_type == typeof(sbyte[]))
+            {
+                _values[_path + "#"] = ((sbyte[])_value).Length.ToString(CultureInfo.InvariantCulture);
+                _values[_path] = Text((sbyte[])_value);
+            }
+            else if (_type.IsArray)
+            {
+                Array array = (Array)_value;
+                _values[_path + "#"] = array.Length.ToString(CultureInfo.InvariantCulture);
+                for (int i = 0; i < array.Length; i++)
+                    FlattenValue(array.GetValue(i), _type.GetElementType(), _path + "[" + i + "]", _values, _depth + 1);
+            }
+            else if (!typeof(Delegate).IsAssignableFrom(_type) && !typeof(IEnumerable).IsAssignableFrom(_type))
+                FlattenObject(_value, _path + ".", _values, _depth + 1);
+        }
+
+        static bool IsScalar(Type _type)
+        {
+            return _type.IsPrimitive || _type.IsEnum || _type == typeof(string) || _type == typeof(decimal) || _type == typeof(DateTime);
+        }
+
+        static object Parse(string _text, Type _type)
+        {
+            if (_type.IsEnum)
+                return System.Enum.Parse(_type, _text);
+            return Convert.ChangeType(_text, _type, CultureInfo.InvariantCulture);
+        }
+
+        /// <summary>
+        /// Writes "path = value" pairs back into a settings object: arrays take the stored length,
+        /// missing nested objects and array items are created.
+        /// </summary>
+        internal static void Unflatten(Dictionary<string, string> _values, object _settings)
+        {
+            UnflattenObject(_values, _settings, string.Empty, 0);
+        }
+
+        static void UnflattenObject(Dictionary<string, string> _values, object _object, string _prefix, int _depth)
+        {
+            if (_depth > 8)
+                return;
+            foreach (FieldInfo field in _object.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
+            {
+                if (field.FieldType.IsPointer || field.IsInitOnly)
+                    continue;
+                object value = field.GetValue(_object);
+                if (UnflattenValue(_values, ref value, field.FieldType, _prefix + field.Name, _depth))
+                    field.SetValue(_object, value);
+            }
+        }
+
+        static bool UnflattenValue(Dictionary<string, string> _values, ref object _value, Type _type, string _path, int _depth)
+        {
+            string text;
+            if (IsScalar(_type))
+            {
+                if (!_values.TryGetValue(_path, out text))
+                    return false;
+                _value = Parse(text, _type);
+                return true;
+            }
+            if (_type.IsArray)
+            {
+                Array array = (Array)_value;
+                bool changed = false;
+                if (_values.TryGetValue(_path + "#", out text))
+                {
+                    int length = int.Parse(text, CultureInfo.InvariantCulture);
+                    if (array == null || array.Length != length)
+                    {
+                        Array resized = Array.CreateInstance(_type.GetElementType(), length);
+                        if (array != null)
+                            Array.Copy(array, resized, Math.Min(array.Length, length));
+                        array = resized;
+                        changed = true;
+                    }
+                }
+                if (array == null)
+                    return false;
+                if (_type == typeof(sbyte[]))
+                {
+                    if (_values.TryGetValue(_path, out text))
+                        SetText(text, (sbyte[])array);
+                }
+                else
+                {
+                    for (int i = 0; i < array.Length; i++)
+                    {
+                        object item = array.GetValue(i);
+                        if (UnflattenValue(_values, ref item, _type.GetElementType(), _path + "[" + i + "]", _depth + 1))
+                            array.SetValue(item, i);
+                    }
+                }
+                _value = array;
+                return changed || !_type.GetElementType().IsClass;
+            }
+            if (typeof(Delegate).IsAssignableFrom(_type) || typeof(IEnumerable).IsAssignableFrom(_type))
+                return false;
+            string prefix = _path + ".";
+            if (_value == null)
+            {
+                if (!_values.Keys.Any(k => k.StartsWith(prefix)) || _type.GetConstructor(Type.EmptyTypes) == null && !_type.IsValueType)
+                    return false;
+                _value = Activator.CreateInstance(_type);
+            }
+            UnflattenObject(_values, _value, prefix, _depth + 1);
+            return true;
+        }
+
+        #endregion
+    }
+}

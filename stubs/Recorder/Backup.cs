@@ -1,0 +1,141 @@
+// Stand-in for the video recorder's backup (export) and for reading a backup folder back: a
+// backup session writes, into the chosen folder, a file that lists the exported span's recorded
+// minutes per channel with their record type (the test picture of those minutes is what plays
+// back). A backup folder opened for offline search becomes a recorder of its own whose
+// recordings are the minutes its files list.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+
+namespace Recorder
+{
+	/// <summary>
+	/// One running backup of a recorder.
+	/// </summary>
+	public class BackupJob
+	{
+		public int SessionId;
+		public ulong ChannelMask;
+		public DateTime From;
+		public DateTime To;
+		public string FileName;
+		/// <summary>How far the export has come; From at the start, To when done.</summary>
+		public DateTime Done;
+		public bool Stopped;
+
+		/// <summary>Progress in percent.</summary>
+		public int Percent
+		{
+			get { return To <= From ? 100 : (int)(100 * (Done - From).Ticks / (To - From).Ticks); }
+		}
+
+		public bool Finished
+		{
+			get { return Done >= To; }
+		}
+	}
+
+	public partial class RecorderServer
+	{
+		/// <summary>Video exported in one step of a backup.</summary>
+		public static readonly TimeSpan BACKUP_STEP = TimeSpan.FromMinutes(10);
+
+		const string BACKUP_HEADER = "RECORDER BACKUP 1";
+
+		/// <summary>
+		/// Minutes of recording of a backup folder opened for offline search (channel, minute
+		/// start, record type); null for a live recorder.
+		/// </summary>
+		List<Tuple<int, DateTime, RECORD_TYPE>> m_backupMinutes;
+
+		/// <summary>
+		/// Starts a backup of the channels and span into the folder; the file is written as the
+		/// backup advances.
+		/// </summary>
+		public BackupJob StartBackup(int _sessionId, ulong _channelMask, DateTime _from, DateTime _to, string _folder, string _user)
+		{
+			BackupJob job = new BackupJob
+			{
+				SessionId = _sessionId,
+				ChannelMask = _channelMask,
+				From = _from,
+				To = _to,
+				Done = _from,
+				FileName = Path.Combine(_folder, string.Format(CultureInfo.InvariantCulture, "{0}_{1:yyyyMMdd_HHmmss}_{2:yyyyMMdd_HHmmss}.bak", Name, _from.ToLocalTime(), _to.ToLocalTime()))
+			};
+			File.WriteAllLines(job.FileName, new string[]
+			{
+				BACKUP_HEADER,
+				"recorder=" + Name,
+				"channels=" + ChannelCount.ToString(CultureInfo.InvariantCulture)
+			});
+			WriteLog(_user, "Backup started: " + Path.GetFileName(job.FileName));
+			return job;
+		}
+
+		/// <summary>
+		/// Exports the next BACKUP_STEP of a backup: one line per recorded minute and channel.
+		/// </summary>
+		public void AdvanceBackup(BackupJob _job, string _user)
+		{
+			if (_job.Stopped || _job.Finished)
+				return;
+			DateTime end = _job.Done + BACKUP_STEP < _job.To ? _job.Done + BACKUP_STEP : _job.To;
+			List<string> lines = new List<string>();
+			for (DateTime minute = _job.Done; minute < end; minute = minute.AddMinutes(1))
+				for (int ch = 0; ch < ChannelCount; ch++)
+				{
+					if ((_job.ChannelMask & (1ul << ch)) == 0 || !IsRecorded(ch, minute))
+						continue;
+					RecordEvent e = Events(ch, minute.AddMinutes(-1), minute).LastOrDefault();
+					lines.Add(string.Format(CultureInfo.InvariantCulture, "{0},{1},{2}", ch, (long)(minute - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds, (int)(e != null ? e.Type : RECORD_TYPE.CONTINUOUS)));
+				}
+			File.AppendAllLines(_job.FileName, lines);
+			_job.Done = end;
+			if (_job.Finished)
+				WriteLog(_user, "Backup finished: " + Path.GetFileName(_job.FileName));
+		}
+
+		public void StopBackup(BackupJob _job, string _user)
+		{
+			_job.Stopped = true;
+			WriteLog(_user, "Backup stopped: " + Path.GetFileName(_job.FileName));
+		}
+
+		/// <summary>
+		/// A backup folder as a recorder for offline search; null when the folder holds no backup
+		/// file. Files that are not backups are skipped.
+		/// </summary>
+		public static RecorderServer OpenBackup(string _folder)
+		{
+			RecorderServer backup = null;
+			foreach (string file in Directory.GetFiles(_folder, "*.bak"))
+			{
+				string[] lines = File.ReadAllLines(file);
+				if (lines.Length < 3 || lines[0] != BACKUP_HEADER)
+					continue;
+				if (backup == null)
+					backup = new RecorderServer { Name = Path.GetFileName(_folder), Id = _folder, Address = _folder, m_backupMinutes = new List<Tuple<int, DateTime, RECORD_TYPE>>() };
+				backup.ChannelCount = Math.Max(backup.ChannelCount, int.Parse(lines[2].Substring("channels=".Length), CultureInfo.InvariantCulture));
+				foreach (string line in lines.Skip(3))
+				{
+					string[] f = line.Split(',');
+					backup.m_backupMinutes.Add(Tuple.Create(int.Parse(f[0], CultureInfo.InvariantCulture),
+						new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(long.Parse(f[1], CultureInfo.InvariantCulture)),
+						(RECORD_TYPE)int.Parse(f[2], CultureInfo.InvariantCulture)));
+				}
+			}
+			return backup;
+		}
+
+		/// <summary>
+		/// Whether a backup folder holds the minute of this channel's time.
+		/// </summary>
+		bool BackupHas(int _channel, DateTime _time)
+		{
+			return m_backupMinutes.Any(m => m.Item1 == _channel && m.Item2 <= _time && _time < m.Item2.AddMinutes(1));
+		}
+	}
+}
