@@ -13,7 +13,6 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 	using System.Security.Principal;
 	using System.Security.AccessControl;
 	using System.Management;
-	using WshShellClass = IWshRuntimeLibrary.WshShellClass;
 	using System.Windows.Forms;
 	using GraphicControls.Utils;
 	using GraphicControls.Controls.PELBETRO_Specific.Video_Display;

@@ -5,9 +5,7 @@ using GraphicControls.Controls.PELBETRO_Specific.Parent;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
 using GraphicControls.Utils;
-using ConvertHelper = I3DVRCSHarpUtils.ConvertHelper;
 
-using Config = CSEnvironment.Config;
 
 namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 {
