@@ -139,7 +139,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.System_Setup
         /// </summary>
         const string STR_SETTING = "i3Pro Settings";//settings file name
 
-        private System.Windows.Forms.EventHandler ResetChildFormEvent;
+        private System.EventHandler ResetChildFormEvent;
 
         ImportExportDialogThreadState settingStat = null;
         private WaitingForImportForm waitingForm = null;

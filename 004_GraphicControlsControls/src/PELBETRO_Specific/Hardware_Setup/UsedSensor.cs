@@ -9,7 +9,7 @@ namespace GraphicControls.Controls.Misc
         /// <summary>
         /// NONE is 0, so it is the default for a new instance.
         /// </summary>
-        public enum SETUP_PAGE:int { NONE, EMAIL, EVENT_BACKUP_SENSOR };
+        public enum SETUP_PAGE:int { NONE, EMAIL, EVENT_BACKUP_SENSOR, ACTIVESENSOR = EVENT_BACKUP_SENSOR };
 
         private int nSensor;
         private int nChannel;
