@@ -408,7 +408,7 @@ namespace ClientInterface
             StringUtils.CopyStringToSbyteArray("UserRoot", csUserManagement.users.NodeText);
             csUserManagement.users.NodeDescription = null;
             csUserManagement.users.NodePassword = null;
-            this.SetCSNodes(this.userManagement.GetUserNodesWithUndefined(), csUserManagement.users);
+            UserManagementInterop.SetUMNodesToCS(this.userManagement.GetUserNodesWithUndefined(), csUserManagement.users);
 
             csUserManagement.groups = new CSTreeNodeUM();
             csUserManagement.groups.NodeType = CS_UM_NODE_TYPE.GROUP_NODE;
@@ -418,7 +418,7 @@ namespace ClientInterface
             StringUtils.CopyStringToSbyteArray("GroupRoot", csUserManagement.groups.NodeText);
             csUserManagement.groups.NodeDescription = null;
             csUserManagement.groups.NodePassword = null;
-            this.SetCSNodes(this.userManagement.GetGroupNodesWithUndefined(), csUserManagement.groups);
+            UserManagementInterop.SetUMNodesToCS(this.userManagement.GetGroupNodesWithUndefined(), csUserManagement.groups);
 
             I3Wrapper.ParameterFromCSharp(CS_MSG.CS_USER_MANAGEMENT, csUserManagement, (int)COMMAND_RESULT.FAIL_TO_CONNECT_TO_SPECIFIC_SERVER);
             ChannelNamesChanged = false;

@@ -380,7 +380,7 @@ namespace ClientInterface
 					return;
 
 				RequestChangeSearchSource(SEARCH_SOURCE.SEARCH_ONLINE);
-				Win32.User32.SetTimeZoneInformation_Privilege(ref remoteTimeZoneWhenStartUp);
+				GraphicControls.Win32.User32.SetTimeZoneInformation_Privilege(ref remoteTimeZoneWhenStartUp);
 			}
 
 			// The offline setup dialog is shown only when no server is connected. It runs on its
@@ -539,7 +539,7 @@ namespace ClientInterface
 					return;
 
 				RequestChangeSearchSource(SEARCH_SOURCE.SEARCH_ONLINE);
-				Win32.User32.SetTimeZoneInformation_Privilege(ref remoteTimeZoneWhenStartUp);
+				GraphicControls.Win32.User32.SetTimeZoneInformation_Privilege(ref remoteTimeZoneWhenStartUp);
 			}
 
 			this.buttonLiveMode.Toggled += new EventHandler(buttonLiveMode_Toggled);

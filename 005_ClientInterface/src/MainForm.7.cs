@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Resources;
@@ -25,6 +26,84 @@ namespace ClientInterface
 
 		private System.Windows.Forms.MenuItem menuItemScheduleBackup;
 		private ScheduleBackupForm scheduleBackupForm = null;
+
+		#region Form state and helpers the parts use
+
+		/// <summary>
+		/// Extra value sent with the active server's requests.
+		/// </summary>
+		private int _nData = 0;
+
+		/// <summary>
+		/// True while the analog video standard is PAL (SetAnalogVideoStandard).
+		/// </summary>
+		private bool pal_mode = false;
+
+		/// <summary>
+		/// Aspect of the live and search displays, from the video standard.
+		/// </summary>
+		private DISPLAY_RATIO displayRatio;
+
+		/// <summary>
+		/// Whether the offline setup offers the 16-bit display mode.
+		/// </summary>
+		private bool bSupport16Bits = false;
+
+		/// <summary>
+		/// Takes the analog video standard of the recorder: pal_mode follows it.
+		/// </summary>
+		private void SetAnalogVideoStandard(ANALOG_VIDEO_INPUT_STANDARD _standard)
+		{
+			pal_mode = (_standard == ANALOG_VIDEO_INPUT_STANDARD.PAL);
+		}
+
+		/// <summary>
+		/// The names of all channels as the hardware page holds them, by channel index.
+		/// </summary>
+		internal ArrayList GetChannelNames()
+		{
+			ArrayList channelNames = new ArrayList();
+			int numberOfChannels = hardwareSetup.GetHWChannels().Length;
+			for (int i = 0; i < numberOfChannels; i++)
+				channelNames.Add(hardwareSetup.GetChannel(i).Name);
+			return channelNames;
+		}
+
+		/// <summary>
+		/// Shows and hides the setup pages by the active user's permissions on the active server.
+		/// </summary>
+		private void ApplyUserProfile()
+		{
+			SetVisibleTabPagesForVersion(activeServer);
+		}
+
+		/// <summary>
+		/// Keeps where each channel of the server shows in the live views, as
+		/// "server,channel,view" entries, in place of the server's earlier ones.
+		/// </summary>
+		private void UpdateChannelPosition(string _server)
+		{
+			for (int i = arrLastChannelPositionSetting.Count - 1; i >= 0; i--)
+			{
+				if (((string)arrLastChannelPositionSetting[i]).StartsWith(_server + ","))
+					arrLastChannelPositionSetting.RemoveAt(i);
+			}
+			for (int view = 0; view < 64; view++)
+			{
+				if (String.Compare(displayLive.Views[view].ChannelAttr.Server.Trim(), _server) == 0)
+					arrLastChannelPositionSetting.Add(_server + "," + displayLive.Views[view].ChannelAttr.Index + "," + view);
+			}
+		}
+
+		/// <summary>
+		/// Writes the kept channel positions to the configuration file ("LastChannelPosition").
+		/// </summary>
+		private void SaveLastChannelPositionSetting()
+		{
+			ConfigFile.SetConfigValue("LastChannelPosition", String.Join(";", (string[])arrLastChannelPositionSetting.ToArray(typeof(string))));
+		}
+
+		#endregion
 
 		#region Start
 
@@ -416,7 +495,7 @@ namespace ClientInterface
 			StringUtils.CopyStringToSbyteArray("UserRoot", csUserManagement.users.NodeText);
 			csUserManagement.users.NodeDescription = null;
 			csUserManagement.users.NodePassword = null;
-			this.SetCSNodes(this.userManagement.GetUserNodesWithUndefined(), csUserManagement.users);
+			UserManagementInterop.SetUMNodesToCS(this.userManagement.GetUserNodesWithUndefined(), csUserManagement.users);
 
 			csUserManagement.groups = new CSTreeNodeUM();
 			csUserManagement.groups.NodeType = CS_UM_NODE_TYPE.GROUP_NODE;
@@ -426,7 +505,7 @@ namespace ClientInterface
 			StringUtils.CopyStringToSbyteArray("GroupRoot", csUserManagement.groups.NodeText);
 			csUserManagement.groups.NodeDescription = null;
 			csUserManagement.groups.NodePassword = null;
-			this.SetCSNodes(this.userManagement.GetGroupNodesWithUndefined(), csUserManagement.groups);
+			UserManagementInterop.SetUMNodesToCS(this.userManagement.GetGroupNodesWithUndefined(), csUserManagement.groups);
 
 			if (workMode == WORK_MODE.REMOTE)
 				DisableUserInput();

@@ -771,7 +771,7 @@ namespace ClientInterface {
 
 			// The form's own events are routed to the same handlers as the matching dumpForm
 			// events.
-			this.ShowDumpFormDialog										+= new DumpForm.ShowDumpFormDialogDelegate ( this.dumpForm_ShowDumpFormDialog ) ;
+			this.ShowDumpFormMessageBox									+= new DumpForm.ShowDumpFormDialogDelegate ( this.dumpForm_ShowDumpFormDialog ) ;
 			SetBackupIndicator											+= new ThreadDumpIndicateEventDelegate ( this.dumpForm_DumpIndicateChanged ) ;
 			ResponseEmailBackupDelegate									+= new ThreadResponseEmailBackup ( ResponseEmailBackup );
 

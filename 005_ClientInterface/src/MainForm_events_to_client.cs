@@ -541,7 +541,7 @@ namespace ClientInterface
 			{
 				// Calls from other threads are re-posted asynchronously to the UI thread with a
 				// copy of the arguments; if no delegate is set the message is dropped.
-				if (a != null) this.BeginInvoke(a, new object[] { this, new DumpFormShowMessageBoxEventArgs(e.StrMessage, e.StrTittle, e.CurrentSession, e.StatusExtended, e.NeedToClose) });
+				if (ShowDumpFormMessageBox != null) this.BeginInvoke(ShowDumpFormMessageBox, new object[] { this, new DumpFormShowMessageBoxEventArgs(e.StrMessage, e.StrTittle, e.CurrentSession, e.StatusExtended, e.NeedToClose) });
 			}
 			else
 			{
