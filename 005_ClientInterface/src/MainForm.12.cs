@@ -531,7 +531,7 @@ namespace ClientInterface
             SaveLastChannelPositionSetting();
 
             this.outlookTitlebarWorkMode.ConnectionManagement.DisconnectAllServer();
-            this.closePACDM();
+            closePACDM();
             // Callbacks are removed at once only when no server is left connected; otherwise
             // isReadyToClose records that closing is still pending.
             if (this.outlookTitlebarWorkMode.ConnectionManagement.ConnectedServerCount == 0)

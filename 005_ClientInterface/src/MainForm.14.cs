@@ -207,7 +207,7 @@ namespace ClientInterface
 			CPPWrapper.CSSearch_CommonMsg stSearchInfo = new CPPWrapper.CSSearch_CommonMsg();
 			stSearchInfo.Init();
 			stSearchInfo.channel_mask = MaskUtils.IntToULongMask(e.Channel);
-			stSearchInfo.mode = (uint)SEARCH_MODE.REQUEST_VIDEO_FORWARD;
+			stSearchInfo.mode = (byte)SEARCH_MODE.REQUEST_VIDEO_FORWARD;
 
 		
 			View_Descriptor viewzoom = displayLive.Views[e.Channel];
@@ -304,7 +304,7 @@ namespace ClientInterface
 			stSearchInfo.channel_mask =  MaskUtils.IntToULongMask(e.InstantSearchTracker.Channel);
 			stSearchInfo.channel_mask = 1ul << e.InstantSearchTracker.Channel;
 			stSearchInfo.begin_position = (int)e.InstantSearchTracker.PositionInUTCSeconds;
-			stSearchInfo.mode = (uint)SEARCH_MODE.REQUEST_VIDEO_FORWARD;
+			stSearchInfo.mode = (byte)SEARCH_MODE.REQUEST_VIDEO_FORWARD;
 			stSearchInfo.frame_delay = 0;
 			stSearchInfo.frames_to_skip= 0;
 			stSearchInfo.only_iframe = false;

@@ -241,9 +241,9 @@ namespace ClientInterface
 					// The page values are narrowed by casts. Resolution is cut to a byte, and the
 					// frame rates become uint, so a negative value would wrap.
 					unmanagedCaptureCardVideoInputSettings.videoInput[i].resolution				= (byte)recordingVideoInputSettings[i].Resolution;
-					unmanagedCaptureCardVideoInputSettings.videoInput[i].capturingFPS			= (uint)recordingVideoInputSettings[i].CapturingFPS;
-					unmanagedCaptureCardVideoInputSettings.videoInput[i].recordingFPS			= (uint)recordingVideoInputSettings[i].RecordingFPS;
-					unmanagedCaptureCardVideoInputSettings.videoInput[i].emergencyFPS			= (uint)recordingVideoInputSettings[i].EmergencyFPS;
+					unmanagedCaptureCardVideoInputSettings.videoInput[i].capturingFPS			= (int)recordingVideoInputSettings[i].CapturingFPS;
+					unmanagedCaptureCardVideoInputSettings.videoInput[i].recordingFPS			= (int)recordingVideoInputSettings[i].RecordingFPS;
+					unmanagedCaptureCardVideoInputSettings.videoInput[i].emergencyFPS			= (int)recordingVideoInputSettings[i].EmergencyFPS;
 				}
 				unmanagedCaptureCardVideoInputSettings.videoInput[i].brightness					= captureCardVideoInputSettings[i].Brightness;
 				unmanagedCaptureCardVideoInputSettings.videoInput[i].contrast					= captureCardVideoInputSettings[i].Contrast;

@@ -830,7 +830,7 @@ namespace ClientInterface
 				scheduleBackupForm.OnScheduleBackupFormRequestDisplayOSK += new ScheduleBackupForm.ScheduleBackupFormRequestDisplayOSK(this.loginForm_OnScheduleBackupFormRequestDisplayOSK);
 			}
 			scheduleBackupForm.CurrentUICulture = CurrentUICulture;
-			scheduleBackupForm.Show(this);
+			scheduleBackupForm.Show();
 			scheduleBackupForm.Activate();
 		}
 		/// <summary>

@@ -284,6 +284,13 @@ namespace ClientInterface
         public int nChannel;
         public string strOwner;
 
+        /// <summary>
+        /// No channel (-1) and no owner.
+        /// </summary>
+        public ActivePTZObject() : this(-1, string.Empty)
+        {
+        }
+
         public ActivePTZObject(int _nChannel, string _strOwner)
         {
             nChannel = _nChannel;

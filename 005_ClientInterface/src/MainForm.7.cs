@@ -32,7 +32,7 @@ namespace ClientInterface
 		/// <summary>
 		/// Extra value sent with the active server's requests.
 		/// </summary>
-		private int _nData = 0;
+		private static int _nData = 0;
 
 		/// <summary>
 		/// True while the analog video standard is PAL (SetAnalogVideoStandard).
@@ -78,29 +78,36 @@ namespace ClientInterface
 		}
 
 		/// <summary>
-		/// Keeps where each channel of the server shows in the live views, as
-		/// "server,channel,view" entries, in place of the server's earlier ones.
+		/// Keeps where each channel of the server shows in the live views (LayoutPosition), in
+		/// place of the server's earlier positions.
 		/// </summary>
 		private void UpdateChannelPosition(string _server)
 		{
 			for (int i = arrLastChannelPositionSetting.Count - 1; i >= 0; i--)
 			{
-				if (((string)arrLastChannelPositionSetting[i]).StartsWith(_server + ","))
+				if (String.Compare(((LayoutPosition)arrLastChannelPositionSetting[i]).serverIP, _server) == 0)
 					arrLastChannelPositionSetting.RemoveAt(i);
 			}
 			for (int view = 0; view < 64; view++)
 			{
 				if (String.Compare(displayLive.Views[view].ChannelAttr.Server.Trim(), _server) == 0)
-					arrLastChannelPositionSetting.Add(_server + "," + displayLive.Views[view].ChannelAttr.Index + "," + view);
+					arrLastChannelPositionSetting.Add(new LayoutPosition(_server, view, displayLive.Views[view].ChannelAttr.Index));
 			}
 		}
 
 		/// <summary>
-		/// Writes the kept channel positions to the configuration file ("LastChannelPosition").
+		/// Writes the kept channel positions to the configuration file ("LastChannelPosition"),
+		/// as "server,view,channel" entries separated by ';'.
 		/// </summary>
 		private void SaveLastChannelPositionSetting()
 		{
-			ConfigFile.SetConfigValue("LastChannelPosition", String.Join(";", (string[])arrLastChannelPositionSetting.ToArray(typeof(string))));
+			string[] positions = new string[arrLastChannelPositionSetting.Count];
+			for (int i = 0; i < positions.Length; i++)
+			{
+				LayoutPosition position = (LayoutPosition)arrLastChannelPositionSetting[i];
+				positions[i] = position.serverIP + "," + position.screenNumber + "," + position.channelIndex;
+			}
+			ConfigFile.SetConfigValue("LastChannelPosition", String.Join(";", positions));
 		}
 
 		#endregion

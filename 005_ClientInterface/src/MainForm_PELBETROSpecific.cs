@@ -1022,7 +1022,7 @@ namespace ClientInterface
                                 tabControlSetup.HideTabPage(tabPageSetupEMap);
                                 break;
                             case (int)MAIN_FORM_TAB_PAGE.SETUP_OFFLINE:
-                                foreach (TabPage tabPage in tabControlSetup.TabPages)
+                                foreach (GraphicControls.Controls.TabControls.TabPage tabPage in tabControlSetup.TabPages)
                                 {
                                     tabControlSetup.HideTabPage(tabPage);
                                 }
