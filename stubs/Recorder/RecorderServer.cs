@@ -160,6 +160,8 @@ namespace Recorder
 					case "port": current.Port = int.Parse(value, CultureInfo.InvariantCulture); break;
 					case "channels": current.ChannelCount = int.Parse(value, CultureInfo.InvariantCulture); break;
 					case "storage": current.StorageTotalMB = long.Parse(value, CultureInfo.InvariantCulture); break;
+					case "pacport": current.PacPort = int.Parse(value, CultureInfo.InvariantCulture); break;
+					case "pacdata": current.PacFolder = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(_path)), value); break;
 					case "user":
 						string[] parts = value.Split(new char[] { ',' }, 3);
 						current.Users.Add(new RecorderUser { Name = parts[0].Trim(), Password = parts.Length > 1 ? parts[1].Trim() : "", Permissions = parts.Length > 2 ? parts[2].Trim() : "live" });
@@ -167,7 +169,11 @@ namespace Recorder
 				}
 			}
 			foreach (RecorderServer r in recorders)
+			{
 				r.m_defaults = defaults;
+				if (r.PacFolder == null)
+					r.PacFolder = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(_path)), "pac", r.Name);
+			}
 			return recorders;
 		}
 
@@ -183,6 +189,8 @@ namespace Recorder
 			RecorderUser user = Users.FirstOrDefault(u => u.Name == _user);
 			LOGIN_CHECK result = user == null ? LOGIN_CHECK.UNKNOWN_USER : (user.Password == _password ? LOGIN_CHECK.OK : LOGIN_CHECK.WRONG_PASSWORD);
 			WriteLog(_user, result == LOGIN_CHECK.OK ? "Remote login" : "Remote login failed (" + result + ")");
+			if (result == LOGIN_CHECK.OK)
+				PacLogin(true);
 			return result;
 		}
 
@@ -194,6 +202,7 @@ namespace Recorder
 		public void Logout(string _user)
 		{
 			WriteLog(_user, "Remote logout");
+			PacLogin(false);
 		}
 
 		public void WriteLog(string _user, string _text)

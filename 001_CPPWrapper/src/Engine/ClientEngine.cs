@@ -110,6 +110,10 @@ namespace CPPWrapper
                 m_videoThread = new Thread(() => VideoLoop(generation)) { IsBackground = true, Name = "Engine video" };
                 m_requestThread.Start();
                 m_videoThread.Start();
+                // The engine keeps no site tree of its own (the interface's tree holds the sites),
+                // so the tree is complete as soon as the engine runs.
+                m_requests.Enqueue(new Request { Message = CS_MSG.CS_GET_SERVER_LIST });
+                Monitor.PulseAll(m_lock);
             }
             RemoteCommandListener.Start();
         }
@@ -229,6 +233,9 @@ namespace CPPWrapper
                     m_workMode = ((CSWorkMode)_param).wmode;
                     Reply(CS_MSG.CS_RESPONSE_WMODE_SELECT, _param, CS_RETURN_VALUE.SUCCESS);
                     return;
+                case CS_MSG.CS_GET_SERVER_LIST:
+                    Reply(CS_MSG.CS_RESPONSE_GET_SERVER_LIST, null, CS_RETURN_VALUE.SUCCESS);
+                    return;
                 case CS_MSG.CSM_GET_NAME_LIST:
                     SendNameList(_param as CSNameList);
                     return;
@@ -324,11 +331,16 @@ namespace CPPWrapper
                 return;
             }
             Session session = new Session { Server = server, Recorder = recorder, User = recorder.GetUser(user) };
+            Session previous;
             lock (m_lock)
             {
+                m_sessions.TryGetValue(server, out previous);
                 m_sessions[server] = session;
                 m_activeSession = session;
             }
+            // A new login to a connected recorder replaces the earlier one.
+            if (previous != null)
+                previous.Recorder.Logout(previous.User.Name);
             Reply(CS_MSG.CS_RESPONSE_LOGIN, LoginMessage(server, 0), CS_RETURN_VALUE.SUCCESS);
         }
 
