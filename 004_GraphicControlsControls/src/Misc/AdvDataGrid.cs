@@ -22,5 +22,6 @@ namespace GraphicControls.Controls.Misc
 	public delegate void StopRecordingEventHandler( object sender,int channel);
 	public delegate void RefreshSensorControlStatusDelegate(object sender,System.EventArgs e);
 	public delegate void SensorControlToggledHandler(object sender,SensorControlToggledArgs e);
+	public delegate void TimerEventHandler(object sender, int timer);
 	#endregion
 }

@@ -9,6 +9,7 @@ using System.Runtime.InteropServices;
 using GraphicControls.Utils;
 using GraphicControls.Controls.Buttons;
 using GraphicControls.Controls.PELBETRO_Specific.Parent;
+using TimerProc = GraphicControls.Controls.PELBETRO_Specific.Video_Display.TimerProc;
 
 namespace GraphicControls.Controls.Misc
 {

@@ -3,6 +3,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar {
 	
 	using CSEnvironment;
 	using CPPWrapper;
+	using GraphicControls.Controls.PELBETRO_Specific.Connection_Management;
 
 	#region Enums
 
@@ -82,6 +83,16 @@ namespace GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar {
 	public enum PG_MODE : int {
 		SERVER = 0,
 		REMOTE,
+		/// <summary>Development setup: the archive browses this computer's folders.</summary>
+		DEVELOP,
+		/// <summary>No panel built yet.</summary>
+		NOTHING,
+
+		#region Other spellings of the values above
+		NORMAL			= SERVER,
+		GC_MODE_LOCAL	= SERVER,
+		WORK_MODE		= REMOTE,
+		#endregion
 	}
 
 	/// <summary>

@@ -10,11 +10,8 @@ using System.Resources;
 
 using GraphicControls.Utils;
 using GraphicControls.Controls.Misc;
-using GraphicControls.Controls.PELBETRO_Specific.Utils;
-using GraphicControls.Controls.PELBETRO_Specific.UserEditor;
 
 using Crownwood.DotNetMagic.Controls;
-using Crownwood.DotNetMagic.Docking;
 using Crownwood.DotNetMagic.Common;
 
 using TabPage = Crownwood.DotNetMagic.Controls.TabPage;

@@ -5,7 +5,6 @@ using Crownwood.DotNetMagic.Controls;
 using Crownwood.DotNetMagic.Common;
 using System.Drawing;
 using GraphicControls.Controls.Misc;
-using GraphicControls.Controls.PELBETRO_Specific.Teleconferencing;
 using GraphicControls.Controls.PELBETRO_Specific.Parent;
 using CPPWrapper;
 namespace GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar
@@ -418,7 +417,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar
 			nodeRoot.Image = nodeImageArray[0];
 			nodeRoot.Tag = new TagEx( NODE_DESCRIPTION.ROOT, 0);
 
-			if ( parentControl.ParentControl.PGMODE == _GC_PGMODE.GC_MODE_LOCAL )
+			if ( parentControl.ParentControl.PGMODE == PG_MODE.GC_MODE_LOCAL )
 			{
 				//Channel
 				nodeChannel = new Node( "Channels" );
