@@ -301,8 +301,14 @@ namespace ClientInterface
 
 
 		// -----------------------------------------------------------------------
+		/// <summary>
+		/// The engine has put the answer to the last request it was waiting on into
+		/// CSRequestResponseStatus: the form takes input again, as after any reply it waited for.
+		/// </summary>
 		public static void UpdateRequestResponseStatus()
 		{
+			if (mainForm != null)
+				mainForm.EnableInputMT();
 		}
 	}
 }
