@@ -22,15 +22,14 @@ namespace ClientInterface
 		
 		// -------------------------------------------------------------------
 		/// <summary>
-		/// Hands the two callbacks to the client engine, which calls them from its own threads.
+		/// Hands the two callbacks to the client engine, which starts and calls them from its own
+		/// threads.
 		/// </summary>
 		internal static bool SetCallbackFunctions(
 			DisplayFuncPrototype	_dispFunc,
 			ParameterFuncPrototype	_paramFunc )
 		{
-			I3Wrapper.DisplayFunc	= new DisplayFunction( _dispFunc );
-			I3Wrapper.ParameterFunc	= new ParameterFunction( _paramFunc );
-			return true;
+			return I3Wrapper.SetCallbackFunctions( new DisplayFunction( _dispFunc ), new ParameterFunction( _paramFunc ) );
 		}
 
 		// -------------------------------------------------------------------
