@@ -50,10 +50,12 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 	public enum MSG_DMA_LAYOUT	{	MSG_DMA_START	= 0,	MSG_DMA_STOP	= 1, MSG_DMA_CHANGE_MODE = 2, MSG_DMA_FULL_SCREEN = 3, MSG_DMA_INITIALIZE = 4 };
 	public enum DISPLAY_INSTANT_SEARCH_STATE	{ 
 													STOPPED = 0,
-													PLAYING_FW, PLAYING_BW   }; 
+													PLAYING_FW, PLAYING_BW,
+													STANDSTILL = STOPPED, LOADED = PLAYING_FW   }; 
 
 	public enum DISPLAY_INSTANT_SEARCH_ACTION	{ NONE = 0,
-		EXPORT_SELECTION, TRACKER_POSITION_CHANGED, PLAY_FW, PLAY_BW, STOP, CONTINUOUS_PLAYBACK_PRECISE_TIME };
+		EXPORT_SELECTION, TRACKER_POSITION_CHANGED, PLAY_FW, PLAY_BW, STOP, CONTINUOUS_PLAYBACK_PRECISE_TIME,
+		CHANGED_POSITION = TRACKER_POSITION_CHANGED, CHANGED_PLAYBACK = CONTINUOUS_PLAYBACK_PRECISE_TIME };
 	public enum BLT_METHOD						{ NONE = 0,
 		OVERLAY, RGB_REGULAR, RGB_MMX, COUNT };
 	public enum OVERLAY_BLT_MODE				{ NONE = 0,
@@ -149,7 +151,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 	/// enums must be kept in step when a flag is added.
 	/// </summary>
 	public enum RECORD_TYPE { EMPTY		= 0x0,	CONTINUOUS	= 0x1,	SENSOR	= 0x2,	MOTION	= 0x4,
-								PREALARM		= 0x8,	WATERMARK		= 0x10,	AUDIO	= 0x20,	EMERGENCY   = 0x07 }; 
+								PREALARM		= 0x8,	WATERMARK		= 0x10,	AUDIO	= 0x20,	EMERGENCY   = 0x07,
+								SENSOR_MOTION	= SENSOR | MOTION }; 
 
 	/// <summary>
 	/// The values double as indexes, and CHANNELS_FULL_SCREEN (9) is last. Inserting a layout

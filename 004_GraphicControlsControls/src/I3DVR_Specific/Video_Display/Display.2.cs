@@ -1070,8 +1070,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 		private void SetOverlayBltModeHandler(object sender, SetOverlayBltModeEventArgs e )
 		{
 			OverlayBltMode = e.OverlayBltMode;
-			if ( ih != null )
-				ih ( this, e.OverlayBltMode );
+			if ( MuxDmaModeChanged != null )
+				MuxDmaModeChanged ( this, e.OverlayBltMode );
 		}
 
 		/// <summary>
@@ -1104,8 +1104,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 				else
 				{
 					overlayBltMode = value;
-					if ( ih != null )
-						ih ( this, value );
+					if ( MuxDmaModeChanged != null )
+						MuxDmaModeChanged ( this, value );
 				}
 				switch ( overlayBltMode )
 				{

@@ -288,7 +288,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 
 				// Whole destination rows are copied unscaled, so the source width is cropped to
 				// destPitch bytes.
-				Win32.memcpy(__dest, __src, destPitch);
+				CSEnvironment.Win32.memcpy(__dest, __src, destPitch);
 
 				__src = __src + srcPitch;
 				__dest = __dest + destPitch;
@@ -323,9 +323,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 					// 10 source pixels (20 bytes) become 8 destination pixels (16 bytes): the
 					// first pair is copied, the middle 6 pixels are merged into 4, and the last
 					// pair is copied; 1600 wide becomes 1280.
-					Win32.memcpy(__dest, __src, 4); 
+					CSEnvironment.Win32.memcpy(__dest, __src, 4); 
 					Combine3YUVGroup(__dest, __src, 4, 4);
-					Win32.memcpy(__dest+12, __src+16, 4);
+					CSEnvironment.Win32.memcpy(__dest+12, __src+16, 4);
 
 					__dest += 16; // 16 == 4*4
 					__src += 20; // 20 == 4*5
@@ -360,7 +360,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 				{
 					// 6 source pixels (12 bytes) become 4 destination pixels (8 bytes): one pair
 					// copied, the next 4 pixels merged into 2; 1920 wide becomes 1280.
-					Win32.memcpy(__dest, __src, 4); 
+					CSEnvironment.Win32.memcpy(__dest, __src, 4); 
 					Combine2YUVGroup(__dest, __src, 4, 4);
 
 					__dest += 8; // 8 == 4*2
@@ -399,11 +399,11 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 					// 16 source pixels (32 bytes) become 10 destination pixels (20 bytes): first
 					// and last pairs copied, three groups of 4 merged into 2 each; 2048 wide
 					// becomes 1280.
-					Win32.memcpy(__dest, __src, 4);
+					CSEnvironment.Win32.memcpy(__dest, __src, 4);
 					Combine2YUVGroup(__dest, __src, 4, 4);
 					Combine2YUVGroup(__dest, __src, 8, 12);
 					Combine2YUVGroup(__dest, __src, 12, 20);
-					Win32.memcpy(__dest+16, __src+28, 4);
+					CSEnvironment.Win32.memcpy(__dest+16, __src+28, 4);
 
 					__dest += 20; // 20 == 4*5
 					__src += 32; // 32 == 4*8
@@ -901,7 +901,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 
 					IntPtr pintptrTemp = BitmapDData.Scan0;
 					// The byte count assumes 3 bytes per pixel.
-					Win32.memcpy(pintptrTemp.ToPointer(), (void*)BitmapSData.Scan0, iWidth * iHeight * 3);
+					CSEnvironment.Win32.memcpy(pintptrTemp.ToPointer(), (void*)BitmapSData.Scan0, iWidth * iHeight * 3);
 				
 					_srcRGB[i].UnlockBits (BitmapSData);
 					_destRGB[i].UnlockBits (BitmapDData);

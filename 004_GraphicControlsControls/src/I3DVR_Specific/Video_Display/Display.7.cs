@@ -56,7 +56,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display {
                     var r = new Rectangle(new Point(w*j, h*i), new Size(w, h));
                     if (p.IntersectsWith(r)) {
                         if (prevCursorIndex != INDEX || rememberLastCMD != INDEX) {
-                            if (ir != null || di.ZoomOverlayEnabled) {
+                            if (OnPTZOperationChangedHandler != null || di.ZoomOverlayEnabled) {
                                 Cursor = cursorPTZList[INDEX];
                                 prevCursorIndex = INDEX;
                                 // Setting i ends the outer loop as well, once the inner loop
@@ -98,7 +98,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display {
                                         // sends it again with true from TimerMousePTZ_Tick.
                                         var xx = new PTZOperationChangedEventArgs((PTZ_OP_CODE)CMDPTZList[prevCursorIndex], false, 3, 2);
                                         xx.channelID = screens[activeScreen].ViewNumber;
-                                        ir.Invoke(this, xx);
+                                        OnPTZOperationChangedHandler.Invoke(this, xx);
                                         timerMousePTZ.Interval = TIMER_ZOOM_INTERVAL;
                                         timerMousePTZ.Start();
                                     }
@@ -117,7 +117,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display {
                                 else {
                                     var xx = new PTZOperationChangedEventArgs((PTZ_OP_CODE)CMDPTZList[INDEX], true, 3, 2);
                                     xx.channelID = screens[activeScreen].ViewNumber;
-                                    ir.Invoke(this, xx);
+                                    OnPTZOperationChangedHandler.Invoke(this, xx);
                                 }
                                 break;
                             }
@@ -131,13 +131,13 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display {
         private void TimerMousePTZ_Tick(object sender, EventArgs e) {
             // The command for the last cell the cursor entered is sent once with true, and the
             // timer is then stopped for camera control.
-            if ((ir != null) && (prevCursorIndex != -1)) {
+            if ((OnPTZOperationChangedHandler != null) && (prevCursorIndex != -1)) {
                 rememberLastCMD = prevCursorIndex;
                 Cursor = cursorPTZList[prevCursorIndex];
                 timerMousePTZ.Stop();
                 var xx = new PTZOperationChangedEventArgs((PTZ_OP_CODE)CMDPTZList[prevCursorIndex], true, 3, 2);
                 xx.channelID = screens[activeScreen].ViewNumber;
-                ir.Invoke(this, xx);
+                OnPTZOperationChangedHandler.Invoke(this, xx);
             }
             // While digital zoom is on, the current action repeats on every tick because the timer
             // is restarted. Otherwise the action is sent once with false and then cleared.
@@ -147,11 +147,11 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display {
                     Digital_Action(activeView, curZoomAction, new Point(di.ZoomRect.X, di.ZoomRect.Y));
                     timerMousePTZ.Start();
                 }
-                else if (ir != null) {
+                else if (OnPTZOperationChangedHandler != null) {
                     timerMousePTZ.Stop();
                     var xx = new PTZOperationChangedEventArgs(curZoomAction, false);
                     xx.channelID = screens[activeScreen].ViewNumber;
-                    ir.Invoke(this, xx);
+                    OnPTZOperationChangedHandler.Invoke(this, xx);
                     curZoomAction = PTZ_OP_CODE.NONE;
                 }
             }
@@ -310,13 +310,13 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display {
                     Digital_ZoomOut(_viewNumber);
                     break;
             }
-            // The redraw and the ib notification run even when the action matched no case.
+            // The redraw and the OnDigitalZoomHandler notification run even when the action matched no case.
             Digital_OverlayUpdate(_viewNumber);
             if (bATIx1000VGACard && (bltMethod == BLT_METHOD.OVERLAY)) {
                 Invalidate(screens[views[_viewNumber].ScreenNumber].BackgroundRect);
             }
-            if (ib != null) {
-                ib.Invoke(this, new DigitalZoomEventArgs(views[_viewNumber].ChannelAttr.Server, _viewNumber, zoomInfo));
+            if (OnDigitalZoomHandler != null) {
+                OnDigitalZoomHandler.Invoke(this, new DigitalZoomEventArgs(views[_viewNumber].ChannelAttr.Server, _viewNumber, zoomInfo));
             }
         }
 
@@ -370,8 +370,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display {
                     zoomInfo.ZoomOverlay = false;
                     scrollingOverlay = false;
                     Cursor = Cursors.Default;
-                    if (ib != null) {
-                        ib.Invoke(this, new DigitalZoomEventArgs(views[_viewNumber].ChannelAttr.Server, _viewNumber, zoomInfo));
+                    if (OnDigitalZoomHandler != null) {
+                        OnDigitalZoomHandler.Invoke(this, new DigitalZoomEventArgs(views[_viewNumber].ChannelAttr.Server, _viewNumber, zoomInfo));
                     }
                 }
             }
@@ -507,7 +507,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display {
                     var currentsize = VideoSizeFilter;
                     var width = currentsize.Width;
                     var height = currentsize.Height;
-                    Win32.memcpy(pDest, pSrc, width*height*2);
+                    CSEnvironment.Win32.memcpy(pDest, pSrc, width*height*2);
                     ImageFilter(pDest, width, height, flag);
                 }
             }

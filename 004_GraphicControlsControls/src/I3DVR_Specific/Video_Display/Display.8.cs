@@ -64,9 +64,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display {
 			}
 			activeView = screens[activeScreen].ViewNumber;
 
-            if (e.Button == MouseButtons.Left && e.Clicks == 1 && this.iq != null)
+            if (e.Button == MouseButtons.Left && e.Clicks == 1 && this.OnActiveViewChangedHandler != null)
             {
-                this.iq(this, EventArgs.Empty);
+                this.OnActiveViewChangedHandler(this, EventArgs.Empty);
             }
 
 			// Digital zoom processing
@@ -89,7 +89,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display {
 				scrollingOverlayMousePosition = new Point(e.X, e.Y);
 				// Capture is taken so the overlay keeps scrolling when the cursor leaves the
 				// control; the old handle is kept for restoring.
-				previousSetCaptureHandle = User32.SetCapture(this.Handle);
+				previousSetCaptureHandle = User32.SetCapture(this.Handle.ToInt32());
 			}
 			else if ( fullScreen == true
 				&& e.Clicks == 1 
@@ -161,9 +161,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display {
 				SwitchFullScreen(activeScreen);
 
                 // Hide overlay
-                if (im != null)
+                if (OnDisplayChangedEventHandler != null)
                 {
-                    im(this, new DisplayChangedEventArgs(DISPLAY_ACTION.SCREENS_SWITCHED_FULLSCREEN, false));
+                    OnDisplayChangedEventHandler(this, new DisplayChangedEventArgs(DISPLAY_ACTION.SCREENS_SWITCHED_FULLSCREEN, false));
                 }
 
 				// Marks the double click so the release that follows is not treated as a Control
@@ -321,7 +321,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display {
 
 				// Capture the mouse so the button release is still received when it happens
 				// outside the control; the previous capture handle is restored on release.
-				previousSetCaptureHandle = User32.SetCapture(this.Handle);
+				previousSetCaptureHandle = User32.SetCapture(this.Handle.ToInt32());
 				draggingSwitchScreen = true;
 				
 				// Reset old "Recieving screen"
@@ -413,12 +413,12 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display {
                         screenPointFromMousePoint.Y - 10 >= startPoint.Y && screenPointFromMousePoint.Y <= endpoint.Y - 10))
                     {
                         this.Cursor = Cursors.Default;
-                        if (this.ir != null && prevCursorIndex != -1)
+                        if (this.OnPTZOperationChangedHandler != null && prevCursorIndex != -1)
                         {
                             PTZOperationChangedEventArgs args =
                                 new PTZOperationChangedEventArgs((PTZ_OP_CODE)CMDPTZList[prevCursorIndex], false, 3, 2, false);
                             args.channelID = this.screens[activeScreen].ViewNumber;
-                            ir(this, args);
+                            OnPTZOperationChangedHandler(this, args);
                         }
 
                         activeMousePTZ = false;
@@ -563,12 +563,12 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display {
                         {
                             this.timerMousePTZ.Stop();
 
-                            if (this.ir != null && prevCursorIndex != -1)
+                            if (this.OnPTZOperationChangedHandler != null && prevCursorIndex != -1)
                             {
                                 PTZOperationChangedEventArgs args =
                                     new PTZOperationChangedEventArgs((PTZ_OP_CODE)CMDPTZList[prevCursorIndex], false, 3, 2, false);
                                 args.channelID = this.screens[activeScreen].ViewNumber;
-                                ir(this, args);
+                                OnPTZOperationChangedHandler(this, args);
                             }
 
                         }
@@ -619,7 +619,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display {
 						args = new PTZOperationChangedEventArgs(opCode, true);
 						args.channelID = activeView;
 						curZoomAction = opCode;
-						ir(this, args);
+						OnPTZOperationChangedHandler(this, args);
 				
 						timerMousePTZ.Interval = TIMER_ZOOM_INTERVAL;
 						timerMousePTZ.Start();
@@ -637,13 +637,13 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display {
 						// Stop
 						args = new PTZOperationChangedEventArgs(curZoomAction, false);
 						args.channelID = activeView;
-						ir(this, args);
+						OnPTZOperationChangedHandler(this, args);
 
 						// Send PTZ zoom command to server 
 						args = new PTZOperationChangedEventArgs(opCode, true);
 						args.channelID = activeView;
 						curZoomAction = opCode;
-						ir(this, args);
+						OnPTZOperationChangedHandler(this, args);
 
 						timerMousePTZ.Interval = TIMER_ZOOM_INTERVAL;
 						timerMousePTZ.Start();
@@ -720,7 +720,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display {
 				// was none.
 				if ( previousSetCaptureHandle != IntPtr.Zero )
 				{
-					User32.SetCapture(previousSetCaptureHandle);
+					User32.SetCapture(previousSetCaptureHandle.ToInt32());
 				}
 				else
 				{
@@ -745,7 +745,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display {
 
 			if (previousSetCaptureHandle != IntPtr.Zero)
 			{
-				User32.SetCapture(previousSetCaptureHandle);
+				User32.SetCapture(previousSetCaptureHandle.ToInt32());
 			}
 			else
 			{
@@ -787,9 +787,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display {
                         }
                     }
 					
-                    if (im != null)
+                    if (OnDisplayChangedEventHandler != null)
                     {
-                        im(this, new DisplayChangedEventArgs(DISPLAY_ACTION.SCREENS_SWITCHED, true));
+                        OnDisplayChangedEventHandler(this, new DisplayChangedEventArgs(DISPLAY_ACTION.SCREENS_SWITCHED, true));
 
                         for (int i = 0; i < views.Length; i++)
                         {
@@ -936,7 +936,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display {
 						args = new PTZOperationChangedEventArgs(opCode, true);
 						args.channelID = activeView;
 						curZoomAction = opCode;
-						ir(this, args);
+						OnPTZOperationChangedHandler(this, args);
 				
 						timerMousePTZ.Interval = TIMER_ZOOM_INTERVAL;
 						timerMousePTZ.Start();
@@ -954,13 +954,13 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display {
 						// Stop
 						args = new PTZOperationChangedEventArgs(curZoomAction, false);
 						args.channelID = activeView;
-						ir(this, args);
+						OnPTZOperationChangedHandler(this, args);
 
 						// Send PTZ zoom command to server 
 						args = new PTZOperationChangedEventArgs(opCode, true);
 						args.channelID = activeView;
 						curZoomAction = opCode;
-						ir(this, args);
+						OnPTZOperationChangedHandler(this, args);
 
 						timerMousePTZ.Interval = TIMER_ZOOM_INTERVAL;
 						timerMousePTZ.Start();

@@ -342,10 +342,10 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 					}
 				}
 				
-				if(this.workMode == WORK_MODE.AS_SERVER_WORK_MODE && this.im != null)
+				if(this.workMode == WORK_MODE.AS_SERVER_WORK_MODE && this.OnDisplayChangedEventHandler != null)
 				{
 					/* Send "CHANGE_PLAYBACK_LAYOUT" */
-					this.im(
+					this.OnDisplayChangedEventHandler(
 						this,
 						new DisplayChangedEventArgs(DISPLAY_ACTION.SCREENS_SWITCHED, true));
 				}
@@ -431,7 +431,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 				if (this.workMode == WORK_MODE.AS_PLAYBACK_MODE)
 				{
 					/* Send "CONNECTION_CHANGED" Event */
-					this.ix(
+					this.MultiConnectionHandler(
 						this, 
 						new ConnectionChangedEventArgs(arrServers, true));
 				}
@@ -572,11 +572,11 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 							#region Un select current Node.
 							if(this.views[this.screens[this.switchSrcNum].ViewNumber].ViewResolution != VIDEO_DATA_RESOLUTION.NONE_VIDEO_DATA_RESOLUTION)
 							{
-								if (this.it != null)
+								if (this.OnSelectedChannelNodeChangedHandler != null)
 								{
 									this.DisableChannelByTreeControl(this.screens[this.switchSrcNum].ViewNumber);
 
-									this.it(
+									this.OnSelectedChannelNodeChangedHandler(
 										this, 
 										new SelectedChannelNodeChangedArgs(
 										this.views[this.screens[this.switchSrcNum].ViewNumber].ChannelAttr.Server,
@@ -682,12 +682,12 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 				if(nextViewNumber >= 0 &&
 					(this.DisplayLayout == DISPLAY_LAYOUT.CHANNELS_FULL_SCREEN) &&
 					this.bRequestStartPTZFullscreen &&
-					(this.iv != null))
+					(this.OnStartPTZFullscreenHandler != null))
 				{
 					// PTZ on that view is stopped before the dropped event and started again
 					// afterwards, because the newly dropped channel takes over PTZ and would leave
 					// the previous channel unable to use it.
-					this.iv(nextViewNumber, false);
+					this.OnStartPTZFullscreenHandler(nextViewNumber, false);
 				}
 
 				this.GenerateOnChannelDroppedEvent();
@@ -696,9 +696,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 				if(nextViewNumber >= 0 &&
 					(this.DisplayLayout == DISPLAY_LAYOUT.CHANNELS_FULL_SCREEN) &&
 					this.bRequestStartPTZFullscreen &&
-					(this.iv != null))
+					(this.OnStartPTZFullscreenHandler != null))
 				{
-					this.iv(nextViewNumber, true);
+					this.OnStartPTZFullscreenHandler(nextViewNumber, true);
 				}
 
 				this.Invalidate(false);
@@ -721,11 +721,11 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 		{
 			if (this.views[this.screens[screenNumber].ViewNumber].ViewResolution != VIDEO_DATA_RESOLUTION.NONE_VIDEO_DATA_RESOLUTION)
 			{
-				if (this.it != null)
+				if (this.OnSelectedChannelNodeChangedHandler != null)
 				{
 					this.DisableChannelByTreeControl(this.screens[screenNumber].ViewNumber);
 
-					this.it(
+					this.OnSelectedChannelNodeChangedHandler(
 						null, 
 						new SelectedChannelNodeChangedArgs(
 						this.views[this.screens[screenNumber].ViewNumber].ChannelAttr.Server,

@@ -557,7 +557,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
         /// <summary>
         /// Constructor
         /// </summary>
-        public Display()
+        public unsafe Display()
         {
             screens = GetDefaultScreens();
 

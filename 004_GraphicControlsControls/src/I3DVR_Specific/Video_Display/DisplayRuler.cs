@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 {
-	public class DisplayRuler : GraphicControls.Controls.I3DVR_Common.DisplayPreview
+	public class DisplayRuler : DisplayPreview
 	{
 		private delegate void AddTrackerRulerDelegate(TrackerRulerInitInfo info);
 		const int MAX_WIDTH = 432;

@@ -110,13 +110,13 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 				case ROTATE_ACTION.ROTATE_PAUSE: // stop rotation and alert channel buttons to release color
 					this.rotateTimer.Enabled = false;
 					this.bInRotateMode = false;
-					if (this.ig != null) this.ig(this, null);
+					if (this.OnStopRotateHandler != null) this.OnStopRotateHandler(this, null);
 					break;
 				case ROTATE_ACTION.ROTATE_STOP:
 					this.rotateTimer.Enabled = false;
 					this.bInRotateMode = false;
 					// If no snapshot was taken, this case leaves early. The layout is then not
-					// restored and the ig handler is not raised.
+					// restored and OnStopRotateHandler is not raised.
 					if (this.arrLastScreenViews.Count == 0)
 						break;
 					{
@@ -147,7 +147,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 					// The saved layout is restored after the screens are swapped back, so the
 					// restored layout shows the original views.
 					this.DisplayLayout = this.lastDisplayLayout;
-					if (this.ig != null) this.ig(this, null);
+					if (this.OnStopRotateHandler != null) this.OnStopRotateHandler(this, null);
 					break;
 				case ROTATE_ACTION.RESET_DEFAULT_VIEWS:
 					// Full screen is switched off before the swaps and back on afterwards, so
@@ -171,7 +171,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 					break;
 				// This case works as a toggle. When not rotating it runs the same steps as
 				// ROTATE_START; when rotating it runs the same steps as ROTATE_STOP, except that
-				// ig is not raised.
+				// OnStopRotateHandler is not raised.
 				case ROTATE_ACTION.ROTATE_CHANGE_MODE: // do save last displayLayout, set channel layout to block and start rotate
 					if (!this.bInRotateMode)
 					{
@@ -272,8 +272,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 		/// </summary>
 		public void GenerateOnDisplayInstantSearchChangedEvent(int _channel, bool _continuousPlayback)
 		{
-			if (this.io != null)
-				this.io(this, new DisplayInstantSearchChangedEventArgs(_continuousPlayback ? DISPLAY_INSTANT_SEARCH_ACTION.CHANGED_PLAYBACK : DISPLAY_INSTANT_SEARCH_ACTION.CHANGED_POSITION, this.screens[this.views[_channel].ScreenNumber].timeSearchInstant.State, 
+			if (this.OnDisplayInstantSearchChangedEventHandler != null)
+				this.OnDisplayInstantSearchChangedEventHandler(this, new DisplayInstantSearchChangedEventArgs(_continuousPlayback ? DISPLAY_INSTANT_SEARCH_ACTION.CHANGED_PLAYBACK : DISPLAY_INSTANT_SEARCH_ACTION.CHANGED_POSITION, this.screens[this.views[_channel].ScreenNumber].timeSearchInstant.State, 
 				    new InstantSearchChangedEventArgs
 					(TIME_SEARCH_ACTION.TRACKER_POSITION_CHANGED, 
 					this.screens[this.views[_channel].ScreenNumber].timeSearchInstant.TimeSearchInstant.TimeZone, 
@@ -388,8 +388,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 			} // eof else if (_modeToSwitchTo == WORK_MODE.LIVE)
 			// _args stays null for any mode other than INSTANT_SEARCH or LIVE, and the handler
 			// still receives it.
-			if (this.ii != null)
-				this.ii(this, _args);
+			if (this.OnChannelModeChangedHandler != null)
+				this.OnChannelModeChangedHandler(this, _args);
 		} // eof GenerateOnChannelModeChanged
 
 
@@ -901,7 +901,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 			OverlayClean( ref ddVars.OverlayCopyDestRects[views[viewIndex].ScreenNumber]);
 
 			// raise event
-			if (this.ik != null) this.ik( this, new ChannelDisabledEventArgs(viewIndex, "pelbetro") );
+			if (this.OnChannelDisabledHandler != null) this.OnChannelDisabledHandler( this, new ChannelDisabledEventArgs(viewIndex, "pelbetro") );
 		} //eof DisableChannelByTreeControl
 	} // eof class Display
 

@@ -109,15 +109,15 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 		{
 			if (oldNumberEnabledViews != numberEnabledViews)
 			{
-				if (iw != null)
+				if (OnDisableDisplayView != null)
 				{
 					if (NumberEnabledViews == 0)
 					{
-						iw(this, true);
+						OnDisableDisplayView(this, true);
 					}
 					else if (oldNumberEnabledViews == 0)
 					{
-						iw(this, false);						
+						OnDisableDisplayView(this, false);						
 					}
 				}
 			}
@@ -168,9 +168,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 
 			// The node-changed notification fires only when a name is given; the bool passed is
 			// true for any resolution other than VIDEO_DATA_RESOLUTION_0.
-			if (it != null && e.Name != null)
+			if (OnSelectedChannelNodeChangedHandler != null && e.Name != null)
 			{
-				this.it(sender, new SelectedChannelNodeChangedArgs(views[e.Channel].ChannelAttr.Server, views[e.Channel].ChannelAttr.Index, e.VideoSize == VIDEO_DATA_RESOLUTION.VIDEO_DATA_RESOLUTION_0 ? false : true));
+				this.OnSelectedChannelNodeChangedHandler(sender, new SelectedChannelNodeChangedArgs(views[e.Channel].ChannelAttr.Server, views[e.Channel].ChannelAttr.Index, e.VideoSize == VIDEO_DATA_RESOLUTION.VIDEO_DATA_RESOLUTION_0 ? false : true));
 			}
 
             // The enabled count goes down for a zero resolution, but never below 0, and goes up
@@ -335,9 +335,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 			}   
 			if (raiseEvent)
 			{
-				if (this.ik != null)
+				if (this.OnChannelDisabledHandler != null)
 				{
-					ik(this, new ChannelDisabledEventArgs(_channel, views[_channel].ChannelAttr.Server));
+					OnChannelDisabledHandler(this, new ChannelDisabledEventArgs(_channel, views[_channel].ChannelAttr.Server));
 				}
 			}
 		}
@@ -392,16 +392,16 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 			// runs on the calling thread.
 			if(InvokeRequired)
 			{
-				if (this.ij != null)
+				if (this.OnChannelDroppedHandler != null)
 				{
-					this.Invoke(ij, new object[]{this, new ChannelDroppedEventArgs(InvalidateClientChannels())});
+					this.Invoke(OnChannelDroppedHandler, new object[]{this, new ChannelDroppedEventArgs(InvalidateClientChannels())});
 				}
 			}
 			else
 			{
-				if (this.ij != null)
+				if (this.OnChannelDroppedHandler != null)
 				{
-					ij(this, new ChannelDroppedEventArgs(InvalidateClientChannels()));
+					OnChannelDroppedHandler(this, new ChannelDroppedEventArgs(InvalidateClientChannels()));
 				}
 			}
 		}
@@ -606,9 +606,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 					}
 				}
 			}
-			if(this.iu != null)
+			if(this.OnScrollDisplayChangedHandler != null)
 			{
-				this.iu(this, EventArgs.Empty);
+				this.OnScrollDisplayChangedHandler(this, EventArgs.Empty);
 			}
 			if(draggingSwitchScreen)
 			{

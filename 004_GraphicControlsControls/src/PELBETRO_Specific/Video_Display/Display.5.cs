@@ -488,8 +488,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 		  DisplayLayout = DISPLAY_LAYOUT.CHANNELS_FULL_SCREEN;
 		}
 
-		if(ic!=null)
-		  ic(this, null);
+		if(OnFullScreenChangedHandler!=null)
+		  OnFullScreenChangedHandler(this, null);
 
 		if(this.bInRotateMode)
 		{
@@ -527,6 +527,24 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 		return;
 	  }
 	  this.Blt(_channelIndex, _videoData, _videoDataSize, _channelSize, _format, _videoPresent, _frameTime, _frameIndex, _watermarkCorrupted, _recordType);
+	}
+
+	/// <summary>
+	/// Keeps the frame's time (UTC seconds), index, watermark state and record type on the
+	/// channel for the overlay texts, then draws the frame.
+	/// </summary>
+	private unsafe bool Blt(int _channelIndex, byte *_videoData, Size _videoDataSize, CSEnvironment.VIDEO_DATA_RESOLUTION _resolution, CSEnvironment.RAW_VIDEO_DATA_FOURCC _format, bool _videoPresent, double _frameTime, byte _frameIndex, bool _watermarkCorrupted, byte _recordType)
+	{
+	  if(_channelIndex < 0 || _channelIndex >= this.views.Length)
+	  {
+		return false;
+	  }
+
+	  this.views[_channelIndex].ChannelAttr.LastFrameTimeInUtcSeconds = _frameTime;
+	  this.views[_channelIndex].ChannelAttr.LastFrameIndex = _frameIndex;
+	  this.views[_channelIndex].ChannelAttr.WatermarkCorrupted = _watermarkCorrupted;
+	  this.views[_channelIndex].ChannelAttr.RecordType = _recordType;
+	  return this.Blt(_channelIndex, _videoData, _videoDataSize, _resolution, _format, _videoPresent, false);
 	}
 
 	/// <summary>
@@ -961,7 +979,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 		return false;
 	  }
 
-	  this.CopyOne2One(
+	  CopyOne2One(
 		screens[_chDisp].SurfacePointer,
 		_videoData,
 		colorConversion,

@@ -30,7 +30,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
             // Same size needs no sampling, so a single block copy is enough.
             if (_sourceWidth == _destWidth && _sourceHeight == _destHeight)
             {
-                Win32.memcpy(_dest, _src, _destWidth * _destHeight * 3);
+                CSEnvironment.Win32.memcpy(_dest, _src, _destWidth * _destHeight * 3);
                 return;
             }
 
@@ -68,7 +68,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
             // Same size is a plain copy at 2 bytes per pixel.
             if (_sourceWidth == _destWidth && _sourceHeight == _destHeight)
             {
-                Win32.memcpy(_dest, _src, _destWidth * _destHeight * 2);
+                CSEnvironment.Win32.memcpy(_dest, _src, _destWidth * _destHeight * 2);
                 return;
             }
 
@@ -164,7 +164,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
                 {
                     fixed (byte* pDest = &realSizeImage[0])
                     {
-                        Win32.memcpy(pDest, pSrcData, Width * Height * 3);
+                        CSEnvironment.Win32.memcpy(pDest, pSrcData, Width * Height * 3);
 
                         // Image Prossing
 
@@ -318,7 +318,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 
                     BitmapData bmpData = videoDataRGB[currentChannelIndex].LockBits(new System.Drawing.Rectangle(0, 0, videoDataRGB[currentChannelIndex].Width, videoDataRGB[currentChannelIndex].Height), ImageLockMode.ReadWrite, videoDataRGB[currentChannelIndex].PixelFormat);
                     byte* pDest = (byte*)bmpData.Scan0.ToPointer();
-                    Win32.memcpy(pDest, pSrcData, Width * Height * 3);
+                    CSEnvironment.Win32.memcpy(pDest, pSrcData, Width * Height * 3);
 
                     #region Using Image Processing
                     // Image Prossing
@@ -542,11 +542,11 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
                 // filtered result in place.
                 fixed (byte* pDest = &origionalYUVbuffer[0])
                 {
-                    Win32.memcpy(pDest, bufferFrame, datasize);
+                    CSEnvironment.Win32.memcpy(pDest, bufferFrame, datasize);
 
                     fixed (byte* pDestYUV = &yUVbuffer[0])
                     {
-                        Win32.memcpy(pDestYUV, bufferFrame, datasize);
+                        CSEnvironment.Win32.memcpy(pDestYUV, bufferFrame, datasize);
 
                         #region Image Processing
                         fixed (byte* pRGB24 = &rgbbuffer[0])

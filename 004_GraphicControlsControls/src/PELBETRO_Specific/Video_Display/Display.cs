@@ -267,7 +267,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 
 						// activeView is reset only when a listener is attached; with no listener
 						// it keeps its earlier value.
-						if (layoutChanged != null)
+						if (OnLayoutChangedEventHandler != null)
 						{
 							int viewNum = -1;
 							activeView = -1;
@@ -286,7 +286,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 							// and this setter never turns it back on.
 							if(ptzSupport && fullScreen && OverlayBltMode==OVERLAY_BLT_MODE.MEMCPY)
 								this.acceptMouse = false;
-							layoutChanged(this, new LayoutChangedEventArgs(viewNum, displayLayoutOld, displayLayout, ptzSupport));
+							OnLayoutChangedEventHandler(this, new LayoutChangedEventArgs(viewNum, displayLayoutOld, displayLayout, ptzSupport));
 						}
 
 						// Rectangles are recalculated after the event so listeners see the old
@@ -329,7 +329,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 							{
 								if (views[i].ViewResolution != 0 && views[i].WorkMode == WORK_MODE.SEARCH &&
 									screens[views[i].ScreenNumber].timeSearchInstant.Visible &&
-									screens[views[i].ScreenNumber].timeSearchInstant.State == TIME_SEARCH_INSTANT_STATE.LOADED)
+									screens[views[i].ScreenNumber].timeSearchInstant.State == DISPLAY_INSTANT_SEARCH_STATE.LOADED)
 								{
 									GenerateOnDisplayInstantSearchChangedEvent(i, true);
 								}
@@ -469,15 +469,15 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 				scrollTimeCnt = 0;
 				timerScrollCheck.Stop();
 
-				if (displayChanged != null)
-					displayChanged(this, new DisplayChangedEventArgs(DISPLAY_ACTION.SCREENS_SWITCHED, true));
+				if (OnDisplayChangedEventHandler != null)
+					OnDisplayChangedEventHandler(this, new DisplayChangedEventArgs(DISPLAY_ACTION.SCREENS_SWITCHED, true));
 
                 if (workMode == WORK_MODE.LIVE)
 				{
 					for (int i = 0; i < views.Length; i++)
 					{
 						if (views[i].ViewResolution != 0 && views[i].WorkMode == WORK_MODE.SEARCH &&
-							screens[views[i].ScreenNumber].timeSearchInstant.Visible && screens[views[i].ScreenNumber].timeSearchInstant.State == TIME_SEARCH_INSTANT_STATE.LOADED)
+							screens[views[i].ScreenNumber].timeSearchInstant.Visible && screens[views[i].ScreenNumber].timeSearchInstant.State == DISPLAY_INSTANT_SEARCH_STATE.LOADED)
 						{
 							GenerateOnDisplayInstantSearchChangedEvent(i, true);
 						}
@@ -556,14 +556,14 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 				activeViewNumber = screens[lastDroppedScreen].ViewNumber;
 
 			// if more then 1 channel is dropped and fullScreen mode and panorama is being animated
-			if(activeViewNumber >= 0 && DisplayLayout == DISPLAY_LAYOUT.CHANNELS_FULL_SCREEN && panAnimation != null)
-				panAnimation(activeViewNumber, false);
+			if(activeViewNumber >= 0 && DisplayLayout == DISPLAY_LAYOUT.CHANNELS_FULL_SCREEN && OnStartPTZFullscreenHandler != null)
+				OnStartPTZFullscreenHandler(activeViewNumber, false);
 
 			GenerateOnChannelDroppedEvent();
 
 			// if more then 1 channel is dropped and fullScreen mode and panorama should be animated
-			if(activeViewNumber >= 0 && DisplayLayout == DISPLAY_LAYOUT.CHANNELS_FULL_SCREEN && panAnimation != null)
-				panAnimation(activeViewNumber, true);
+			if(activeViewNumber >= 0 && DisplayLayout == DISPLAY_LAYOUT.CHANNELS_FULL_SCREEN && OnStartPTZFullscreenHandler != null)
+				OnStartPTZFullscreenHandler(activeViewNumber, true);
 			
 			Invalidate(false);
 		}
@@ -633,10 +633,10 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
                         Invalidate(screens[views[activeViewNum].ScreenNumber].BackgroundRect); 
                     }
 
-                    if (zoomInfo != null)
+                    if (OnDigitalZoomHandler != null)
                     {
                         DigitalZoomEventArgs e1 = new DigitalZoomEventArgs(views[activeViewNum].ChannelAttr.Server, activeViewNum, tmpZoomInfo);
-                        zoomInfo(this, e1);
+                        OnDigitalZoomHandler(this, e1);
                     }
                     break;
 			}
@@ -647,8 +647,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 		#region instant search events handlers
 		private void timeSearchInstant_OnInstantSearchChangedHandler(object Sender, DisplayInstantSearchChangedEventArgs e)
 		{
-			if (instantChanged != null)
-				instantChanged(this, e);
+			if (OnDisplayInstantSearchChangedEventHandler != null)
+				OnDisplayInstantSearchChangedEventHandler(this, e);
 		}
 
 		public void timeSearchInstant_OnDisplayInstantSearchKeyEventHandler(object Sender, KeyEventArgs e)

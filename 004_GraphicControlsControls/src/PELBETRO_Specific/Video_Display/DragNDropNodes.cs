@@ -169,7 +169,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
             draggingNodes = true;
             // Captures the mouse so moves and the release reach this window even outside it; the
             // earlier capture holder is kept for release.
-            previousSetCaptureHandle = User32.SetCapture(this.Handle);
+            previousSetCaptureHandle = User32.SetCapture(this.Handle.ToInt32());
 		}
 		protected override void WndProc(ref Message message)
 		{
@@ -201,7 +201,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 			// Returns capture to its earlier holder if there was one, otherwise releases it.
 			if (previousSetCaptureHandle != IntPtr.Zero)
 			{
-				User32.SetCapture(previousSetCaptureHandle);
+				User32.SetCapture(previousSetCaptureHandle.ToInt32());
 			}
 			else
 			{

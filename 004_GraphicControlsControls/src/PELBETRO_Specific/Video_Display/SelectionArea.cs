@@ -384,7 +384,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 			{
                 // Captures the mouse so moves and the release still arrive when the cursor leaves
                 // the area during a drag or resize.
-                previousSetCaptureHandle = User32.SetCapture(Handle);
+                previousSetCaptureHandle = User32.SetCapture(Handle.ToInt32());
                                 
 				// Drag start is kept in screen coordinates, because Left and Top change during the
 				// drag and client coordinates would drift.
@@ -629,7 +629,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
             // none did.
             if (previousSetCaptureHandle != IntPtr.Zero)
             {
-                User32.SetCapture(previousSetCaptureHandle);
+                User32.SetCapture(previousSetCaptureHandle.ToInt32());
             }
             else
             {
