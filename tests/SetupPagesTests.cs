@@ -1,5 +1,13 @@
 using System;
+using System.Collections;
+using System.Windows.Forms;
 using CPPWrapper;
+using CSEnvironment;
+using GraphicControls.Controls.PELBETRO_Specific.Communication_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.EMail_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.Recording_Display;
+using GraphicControls.Controls.PELBETRO_Specific.Site_Information;
+using GraphicControls.Controls.PELBETRO_Specific.Storage.Storage_Setup;
 using GraphicControls.Controls.PELBETRO_Specific.User_Management;
 using Xunit;
 
@@ -63,6 +71,196 @@ namespace Tests
 			child.NodePrivilege = PERMISSION_PRIVILEGE.DISABLE;
 			Assert.Equal(0, group.EnabledChildrenCount);
 			tree.Dispose();
+		}
+
+		#endregion
+
+		#region Pages: load, edit as a user, read back for Save
+
+		private static T Find<T>(Control _page, string _name) where T : Control
+		{
+			return (T)_page.Controls.Find(_name, true)[0];
+		}
+
+		private static sbyte[] Text(string _s, int _length)
+		{
+			sbyte[] a = new sbyte[_length];
+			StringUtils.CopyStringToSbyteArray(_s, a);
+			return a;
+		}
+
+		[Fact]
+		public void SiteInformation_LoadEditReadBack()
+		{
+			CSSiteSetupInfo settings = new CSSiteSetupInfo();
+			settings.csSiteInfo = new CSSiteInfo();
+			settings.csSiteInfo.Init(16);
+			settings.csDisplayInfo = new CSDisplayInfo();
+			settings.csDisplayInfo.Init();
+			StringUtils.CopyStringToSbyteArray("Store 7", settings.csSiteInfo.location);
+			StringUtils.CopyStringToSbyteArray("night shift", settings.csSiteInfo.note);
+			settings.csDisplayInfo.displayIDnLocation = true;
+
+			using (SiteInformation page = new SiteInformation())
+			{
+				page.LoadSettings(settings);
+				Assert.Equal("Store 7", page.SiteLocation);
+				Assert.True(page.IsDisplayServerInfoInLiveMode);
+				Assert.Same(settings, page.LastLoadedOrSavedSettings);
+				// No sale date (0/0/0) reads back as a date Save sends as 0/0/0.
+				Assert.True(page.DateSale.Year <= 1970);
+
+				Find<TextBox>(page, "textBoxLocation").Text = "Store 8";
+				Find<CheckBox>(page, "checkBoxDisplayServerInfo").Checked = false;
+				Assert.Equal("Store 8", page.SiteLocation);
+				Assert.Equal("night shift", page.SiteNote);
+				Assert.False(page.IsDisplayServerInfoInLiveMode);
+			}
+		}
+
+		[Fact]
+		public void CommunicationSetup_LoadEditReadBack()
+		{
+			CSCommunicationSetup settings = new CSCommunicationSetup();
+			settings.Init(2);
+			settings.emgSetting.calloutTypeMask = (uint)EmergencySettings.CALL_OUT_TYPE_MASK.BY_PHONE;
+			settings.emgSetting.motionMask = 0x5;
+			StringUtils.CopyStringToSbyteArray("a@b.c", settings.emgSetting.eeService.recipientList[0].text);
+			StringUtils.CopyStringToSbyteArray("d@e.f", settings.emgSetting.eeService.recipientList[1].text);
+
+			using (CommunicationSetup page = new CommunicationSetup())
+			{
+				page.LoadSettings(settings);
+				Assert.Equal(17221, page.MainControlPort);
+				Assert.Equal(new int[] { 48021, 48022, 48023 }, page.BackupPort);
+				Assert.Equal(new string[] { "a@b.c", "d@e.f" }, page.EMailRecipients);
+
+				Find<CheckBox>(page, "checkBoxByEMail").Checked = true;
+				Find<CheckedListBox>(page, "checkedListBoxMotion").SetItemChecked(3, true);
+				Find<NumericUpDown>(page, "numericControlPort").Value = 17300;
+				Assert.Equal((int)(EmergencySettings.CALL_OUT_TYPE_MASK.BY_PHONE | EmergencySettings.CALL_OUT_TYPE_MASK.BY_EMAIL), page.CallOutTypeMask);
+				Assert.Equal(0xDL, page.MotionMask);
+				Assert.Equal(17300, page.MainControlPort);
+
+				// Fewer channels drop the motion bits beyond them.
+				page.SetSupportedChannels(2);
+				Assert.Equal(0x1L, page.MotionMask);
+			}
+		}
+
+		[Fact]
+		public void EMailSetup_LoadEditReadBackAndSensorAssociation()
+		{
+			CSEmailInfo settings = new CSEmailInfo();
+			settings.Init(16);
+			settings.email.sValues.enableEmail = true;
+			StringUtils.CopyStringToSbyteArray("ops@site.example", settings.email.sValues.sendTo_EmailAddress);
+			settings.email.sParams.port = 587;
+			settings.email.sensor[0] = true;
+			settings.email.sensor[1] = true;
+
+			using (EMailSetup page = new EMailSetup())
+			{
+				page.LoadSettings(settings);
+				Assert.True(page.EnableEmail);
+				Assert.Equal(587, page.Port);
+				Assert.Equal("ops@site.example", page.SendToEmailAddress);
+
+				Find<TextBox>(page, "textBoxSendTo").Text = "guard@site.example";
+				Assert.Equal("guard@site.example", page.SendToEmailAddress);
+
+				// A sensor the hardware page has not enabled cannot send e-mail.
+				page.RequestFillEmailSensorInput(new ArrayList(new int[] { 0, 2 }));
+				Assert.True(page.getSensor(0));
+				Assert.False(page.getSensor(1));
+				Assert.False(page.getSensor(99));
+
+				Find<CheckBox>(page, "checkBoxAllSensors").Checked = true;
+				Assert.True(page.getSensor(15));
+			}
+		}
+
+		[Fact]
+		public void StorageSetup_LoadEditReadBack()
+		{
+			CSStorageSetup settings = new CSStorageSetup();
+			settings.Init(2);
+			settings.overwrite = true;
+			StringUtils.CopyStringToSbyteArray("C:", settings.ds_array[0].name);
+			StringUtils.CopyStringToSbyteArray("D:", settings.ds_array[1].name);
+			settings.ds_array[0].recordable = true;
+			settings.ds_array[1].recordable = true;
+
+			using (StorageSetup page = new StorageSetup())
+			{
+				page.LoadSettings(settings);
+				Assert.False(page.StopRecordingWhenFull);
+				Assert.Equal("D:", page.StorageDisks[1].Path);
+
+				Find<DataGridView>(page, "dataGridViewDisks").Rows[1].Cells[1].Value = false;
+				Find<CheckBox>(page, "checkBoxStopRecordingWhenFull").Checked = true;
+				StorageHardDisk[] disks = page.StorageDisks;
+				Assert.True(disks[0].Recordable);
+				Assert.False(disks[1].Recordable);
+				Assert.True(page.StopRecordingWhenFull);
+			}
+		}
+
+		[Fact]
+		public void RecordingDisplaySetup_LoadEditReadBack()
+		{
+			CSCaptureCardVideoInputSettingsAll settings = new CSCaptureCardVideoInputSettingsAll();
+			settings.Init(4);
+			settings.videoInput[2].recordingFPS = 15;
+
+			using (RecordingDisplaySetup page = new RecordingDisplaySetup())
+			{
+				page.LoadSettings(settings);
+				Assert.Equal(3, page.NumberOfVideoInputs);
+				Assert.Equal(15, page.AllVideoInputSettings[2].RecordingFPS);
+
+				Find<DataGridView>(page, "dataGridViewInputs").Rows[2].Cells[2].Value = "7";
+				Assert.Equal(7, page.AllVideoInputSettings[2].RecordingFPS);
+			}
+		}
+
+		[Fact]
+		public void UserManagement_ActiveUserPrivilegesFollowTheTree()
+		{
+			int all = (int)(PERMISSION_PRIVILEGE.DISABLE | PERMISSION_PRIVILEGE.VIEW | PERMISSION_PRIVILEGE.PTZ);
+			CSTreeNodeUM users = new CSTreeNodeUM(Text("UserRoot", 64), null, null, CS_UM_NODE_TYPE.ROOT, 0, 0, false);
+			CSTreeNodeUM user = new CSTreeNodeUM(Text("guard", 64), null, Text("", 64), CS_UM_NODE_TYPE.USER, 0, 0, true);
+			CSTreeNodeUM live = new CSTreeNodeUM(Text("Live", 64), null, null, CS_UM_NODE_TYPE.PERMISSION_GROUP, (int)PERMISSION_PRIVILEGE.PTZ, all, true);
+			CSTreeNodeUM channels = new CSTreeNodeUM(Text("Channels", 64), null, null, CS_UM_NODE_TYPE.PERMISSION_GROUP, (int)PERMISSION_PRIVILEGE.PTZ, all, true);
+			users.Nodes.Add(user);
+			user.Nodes.Add(live);
+			live.Nodes.Add(channels);
+			for (int i = 0; i < 3; i++)
+				channels.Nodes.Add(new CSTreeNodeUM(Text("Cam " + i + ":NTSC", 64), null, null, CS_UM_NODE_TYPE.PERMISSION, (int)PERMISSION_PRIVILEGE.VIEW, all, i != 1));
+			CSUserManagement settings = new CSUserManagement();
+			settings.Init();
+			settings.users = users;
+
+			using (UserManagement page = new UserManagement())
+			{
+				page.SetSupportedChannels(4);
+				page.LoadSettings(settings);
+				page.ActiveUser = "nobody";
+				Assert.Null(page.LiveModeChannels);
+
+				page.ActiveUser = "guard";
+				PERMISSION_PRIVILEGE[] granted = page.LiveModeChannels;
+				Assert.Equal(new PERMISSION_PRIVILEGE[] { PERMISSION_PRIVILEGE.VIEW, PERMISSION_PRIVILEGE.DISABLE, PERMISSION_PRIVILEGE.VIEW, PERMISSION_PRIVILEGE.UNDEFINED }, granted);
+
+				// Raising the channel group's privilege reaches every camera; the copy sent to the
+				// recorder has it too.
+				TreeNodeUM copy = page.GetUserNodesWithUndefined();
+				TreeNodeUM channelsNode = (TreeNodeUM)Find<TreeViewUM>(page, "treeViewUsers").Nodes[0].Nodes[0].Nodes[0];
+				channelsNode.NodePrivilege = PERMISSION_PRIVILEGE.PTZ;
+				Assert.Equal(PERMISSION_PRIVILEGE.PTZ, page.LiveModeChannels[0]);
+				Assert.Equal(PERMISSION_PRIVILEGE.VIEW, ((TreeNodeUM)copy.Nodes[0].Nodes[0].Nodes[0].Nodes[0]).NodePrivilege);
+				Assert.Equal(PERMISSION_PRIVILEGE.PTZ, ((TreeNodeUM)page.GetUserNodesWithUndefined().Nodes[0].Nodes[0].Nodes[0].Nodes[2]).NodePrivilege);
+			}
 		}
 
 		#endregion
