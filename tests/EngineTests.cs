@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Concurrent;
+using System.Linq;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
@@ -16,14 +17,14 @@ namespace Tests
 	[Collection("Port6111")]
 	public class EngineTests : IDisposable
 	{
-		readonly BlockingCollection<Tuple<CS_MSG, object>> replies = new BlockingCollection<Tuple<CS_MSG, object>>();
+		readonly BlockingCollection<Tuple<CS_MSG, object, CS_RETURN_VALUE>> replies = new BlockingCollection<Tuple<CS_MSG, object, CS_RETURN_VALUE>>();
 		readonly BlockingCollection<int[]> frames = new BlockingCollection<int[]>();
 
 		public EngineTests()
 		{
 			I3Wrapper.SetCallbackFunctions(
 				(ch, src, data, res, fmt, present, time, idx, wm, rec, cx, cy, scx, scy) => frames.Add(new[] { ch, src, time, cx, cy, Marshal(data) }),
-				(msg, param, result) => replies.Add(Tuple.Create(msg, param)));
+				(msg, param, result) => replies.Add(Tuple.Create(msg, param, result)));
 		}
 
 		public void Dispose()
@@ -37,9 +38,9 @@ namespace Tests
 			return ((byte*)_data)[0];
 		}
 
-		Tuple<CS_MSG, object> Next(CS_MSG _message)
+		Tuple<CS_MSG, object, CS_RETURN_VALUE> Next(CS_MSG _message)
 		{
-			Tuple<CS_MSG, object> reply;
+			Tuple<CS_MSG, object, CS_RETURN_VALUE> reply;
 			while (replies.TryTake(out reply, 5000))
 				if (reply.Item1 == _message)
 					return reply;
@@ -59,6 +60,17 @@ namespace Tests
 		static string Text(sbyte[] _text)
 		{
 			return CSEnvironment.StringUtils.CopySbyteArrayToString(_text);
+		}
+
+		void Connect()
+		{
+			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_CONNECT_REQUEST, Login("admin", "1234"), 0);
+			Assert.NotNull(Next(CS_MSG.CS_RESPONSE_LOGIN));
+		}
+
+		static int Now()
+		{
+			return (int)(DateTime.UtcNow - CSEnvironment.ENV_CONSTS.UTC_START_DATE).TotalSeconds;
 		}
 
 		[Fact]
@@ -122,6 +134,97 @@ namespace Tests
 			Assert.Equal("Camera 5", Text(reloaded.ch_setup[4].ch_name));
 		}
 
+		[Fact]
+		public void PlaybackFramesCarryTheRequestedTimeAndMoveOn()
+		{
+			Connect();
+			CSWorkMode search = new CSWorkMode();
+			search.wmode = (int)CSEnvironment.WORK_MODE.SEARCH;
+			I3Wrapper.ParameterFromCSharp(CS_MSG.SET_WORKMODE_REQ, search, 0);
+			Assert.Equal(search.wmode, ((CSWorkMode)Next(CS_MSG.CS_RESPONSE_WMODE_SELECT).Item2).wmode);
+
+			CSSearch_CommonMsg msg = new CSSearch_CommonMsg();
+			msg.Init();
+			msg.channel_mask = 1ul << 3;
+			msg.begin_position = Now() - 3600;
+			msg.end_position = Now();
+			I3Wrapper.ParameterFromCSharp((CS_MSG)MSG.CS_MSG_SEARCH_UPDATE_TIME, msg);
+			CSAllDayInterval intervals = (CSAllDayInterval)Next(CS_MSG.CS_SEARCH_RESPONSE_TIME_INTERVAL).Item2;
+			Assert.Equal(msg.begin_position, intervals.di[3].ti[0].begin);
+			Assert.Null(intervals.di[2].ti);
+
+			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_SRCH_SET_POS, msg, 0, true);
+			int[] frame;
+			Assert.True(frames.TryTake(out frame, 1000));
+			Assert.Equal(new[] { 3, msg.begin_position }, new[] { frame[0], frame[2] });
+			I3Wrapper.ParameterFromCSharp(CS_MSG.SEARCH_FW, msg, 0);
+			Thread.Sleep(1500);
+			int[] last = frame;
+			while (frames.TryTake(out frame))
+				last = frame;
+			Assert.InRange(last[2], msg.begin_position + 1, msg.begin_position + 3);
+		}
+
+		[Fact]
+		public void ABackupFileIsWrittenAndPlaysBackOffline()
+		{
+			Connect();
+			string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "backup" + Guid.NewGuid().ToString("N"));
+			System.IO.Directory.CreateDirectory(folder);
+			CSDumpDataSession session = new CSDumpDataSession();
+			session.Init();
+			session.sessionId = 7;
+			session.channelMask = 1;
+			session.beginTime = Now() - 1200;
+			session.endTime = Now() - 600;
+			CSEnvironment.StringUtils.CopyStringToSbyteArray(folder, session.destinationName);
+			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_DUMP_FORM_NEW_TCDB_SESSION, session);
+			Assert.Equal(100, ((CSDumpDataSessionStatusExtended)Next(CS_MSG.CS_DUMP_DATA_SESSION_FINISH).Item2).status);
+			Assert.Single(System.IO.Directory.GetFiles(folder));
+
+			CSSearchSource source = new CSSearchSource();
+			source.Init();
+			source.dataSource = 1;
+			CSEnvironment.StringUtils.CopyStringToSbyteArray(folder, source.directory);
+			I3Wrapper.ParameterFromCSharp(CS_MSG.CS_Change_Search_Source, source, 0);
+			Assert.NotNull(Next(CS_MSG.CS_SEARCH_RESPONSE_SELECT_SOURCE));
+			CSSearch_CommonMsg msg = new CSSearch_CommonMsg();
+			msg.Init();
+			msg.channel_mask = 3;
+			msg.begin_position = session.beginTime + 300;
+			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_SRCH_SET_POS, msg, 0, true);
+			int[] frame;
+			Assert.True(frames.TryTake(out frame, 1000));
+			Assert.Equal(new[] { 0, msg.begin_position }, new[] { frame[0], frame[2] });
+			Assert.False(frames.TryTake(out frame, 300));
+		}
+
+		[Fact]
+		public void TheLogListsTheDaysSavesAndPtzIsHeldByOneCamera()
+		{
+			Connect();
+			CSEmailInfo email = new CSEmailInfo();
+			email.Init(16);
+			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_SYS_SET_EMAIL, email, 0);
+			I3Wrapper.ParameterFromCSharp(CS_MSG.GET_DB_LOG_DIRECTORY_INFOR, null, 0);
+			CSLogDayFile day = ((CSLogYearFileListAll)Next(CS_MSG.CS_LOG_RESPONSE_GET_TREE).Item2).yearFileList[0].monthFileList[0].dayFile[0];
+			CSLogDayFileContent content = new CSLogDayFileContent();
+			content.Init();
+			content.dayLogFileName = day.filename;
+			I3Wrapper.ParameterFromCSharp(CS_MSG.GET_DAY_LOG_FILE_CONTENT, content, 0);
+			CSLogUserAccessAll log = (CSLogUserAccessAll)Next(CS_MSG.CS_LOG_RESPONSE_GET_CONTENT).Item2;
+			Assert.Contains("Setup saved: email", log.logUserAccess.Select(l => Text(l.description)));
+
+			CSPTZ_CommonMsg ptz = new CSPTZ_CommonMsg();
+			ptz.Init();
+			ptz.channel_id = 1;
+			I3Wrapper.ParameterFromCSharp(CS_MSG.CS_REQUEST_START_PTZ, ptz, 0);
+			Assert.Equal(CS_RETURN_VALUE.SUCCESS, Next(CS_MSG.CS_PTZCTRL_RESPONSE_STARTPTZ).Item3);
+			ptz.channel_id = 2;
+			I3Wrapper.ParameterFromCSharp(CS_MSG.CS_REQUEST_START_PTZ, ptz, 0);
+			Assert.Equal(CS_RETURN_VALUE.FAILURE, Next(CS_MSG.CS_PTZCTRL_RESPONSE_STARTPTZ).Item3);
+		}
+
 		static void Send(string _command)
 		{
 			using (TcpClient client = new TcpClient("127.0.0.1", 6111))
@@ -150,7 +253,7 @@ namespace Tests
 			Send("calviza,ABC1234,xx,12,25,2025");
 			Send("ksearch,ABC1234,25,12,25,10,30,00,07");
 			Send("ems,ABC1234,0,2,admin,1234,clip.avi,-1");
-			Tuple<CS_MSG, object> reply;
+			Tuple<CS_MSG, object, CS_RETURN_VALUE> reply;
 			Assert.False(replies.TryTake(out reply, 1500), reply == null ? "" : reply.Item1.ToString());
 		}
 	}

@@ -149,6 +149,10 @@ namespace CPPWrapper
                 m_views = new View[0];
                 m_activeSession = null;
                 m_requests.Clear();
+                m_workMode = 0;
+                m_playback = null;
+                m_offline = null;
+                m_backups.Clear();
             }
         }
 
