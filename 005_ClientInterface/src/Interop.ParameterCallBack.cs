@@ -12,8 +12,8 @@ namespace ClientInterface
 		/// <summary>
 		/// The engine's replies and notices. Those the main form handles as a MAIN_FORM_ACTION go
 		/// to SetMainForm; a setup page's settings (loaded, saved, or pushed back by the form
-		/// itself with the page's last loaded settings) go to that page; a started PTZ goes to the
-		/// PTZ panel. Any other message is not for the main form and is dropped. The engine calls
+		/// itself with the page's last loaded settings) go to that page; a searched day's
+		/// recordings go to the time search; a started PTZ goes to the PTZ panel. Any other message is not for the main form and is dropped. The engine calls
 		/// from its own thread; every target reaches the form through Invoke.
 		/// </summary>
 		public static void ParameterCallBack(
@@ -36,6 +36,11 @@ namespace ClientInterface
 
 			switch (_message)
 			{
+				case CS_MSG.CS_SEARCH_RESPONSE_TIME_INTERVAL:
+				case CS_MSG.CS_SEARCH_RESPONSE_TIME_INTERVAL_UPDATE:
+					mainForm.SetRecordIntervalsMT( (CSAllDayInterval) _param );
+					break;
+
 				case CS_MSG.CS_PTZCTRL_RESPONSE_STARTPTZ:
 					if (_extra == CS_RETURN_VALUE.SUCCESS)
 						mainForm.ResponseStartPTZ( (CSPTZ_CommonMsg) _param );

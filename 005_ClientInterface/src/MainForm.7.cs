@@ -366,6 +366,22 @@ namespace ClientInterface
 			return true;
 		}
 
+		private delegate void SetRecordIntervalsDelegate(CSAllDayInterval _intervals);
+
+		/// <summary>
+		/// Shows the recordings of the searched day on the time search bars, on the interface
+		/// thread.
+		/// </summary>
+		internal void SetRecordIntervalsMT(CSAllDayInterval _intervals)
+		{
+			if (this.InvokeRequired == true)
+			{
+				this.Invoke(new SetRecordIntervalsDelegate(this.SetRecordIntervalsMT), new object[] { _intervals });
+				return;
+			}
+			timeSearch.SetChannelRecordIntervals(_intervals);
+		}
+
 		#endregion
 
 		#region Setup pages
