@@ -288,22 +288,22 @@ namespace GraphicControls.Controls.Misc
 			if (nCode < 0)
 				return User32.CallNextHookEx(KeybdHookHandle, nCode, wParam, lParam);
 
-			VirtualKeys	vKey = (VirtualKeys)wParam.ToInt32();
+			VirtualKeyStates	vKey = (VirtualKeyStates)wParam.ToInt32();
 			// Returning non-zero swallows the key, so Delete never reaches the list.
-			if (vKey == VirtualKeys.VK_DELETE)
+			if (vKey == VirtualKeyStates.VK_DELETE)
 				return 1;
 
-			if (vKey == VirtualKeys.VK_X)
+			if (vKey == VirtualKeyStates.VK_X)
 				{
 					// A negative key state means the high bit is set, i.e. Ctrl is down; only
 					// Ctrl+X and Ctrl+V are blocked.
-					int state = User32.GetKeyState(VirtualKeys.VK_CONTROL);
+					int state = User32.GetKeyState(VirtualKeyStates.VK_CONTROL);
 					if (state < 0)
 						return 1;
 				}
-			if (vKey == VirtualKeys.VK_V)
+			if (vKey == VirtualKeyStates.VK_V)
 				{
-					int	state = User32.GetKeyState(VirtualKeys.VK_CONTROL);
+					int	state = User32.GetKeyState(VirtualKeyStates.VK_CONTROL);
 					if (state < 0)
 						return 1;
 				}
@@ -313,14 +313,14 @@ namespace GraphicControls.Controls.Misc
 
 		private int NewListViewWndProc(IntPtr hWnd, uint message, int wParam, int lParam)
 		{
-			switch ((Msgs)message)
+			switch ((Messages)message)
 				{
 				// Swallowing right-button messages and context menus keeps the shell menu, with
 				// its delete, rename and paste items, from opening.
-				case Msgs.WM_CONTEXTMENU:
+				case Messages.WM_CONTEXTMENU:
 					return 0;
-				case Msgs.WM_RBUTTONDOWN:
-				case Msgs.WM_RBUTTONUP:
+				case Messages.WM_RBUTTONDOWN:
+				case Messages.WM_RBUTTONUP:
 					return 0;
 				}
 			return User32.CallWindowProc(ListViewHookHandle, hWnd, message, wParam, lParam);
@@ -328,9 +328,9 @@ namespace GraphicControls.Controls.Misc
 
 		private int NewShellDefWndProc(IntPtr hWnd, uint message, int wParam, int lParam)
 		{
-			switch ((Msgs)message)
+			switch ((Messages)message)
 				{
-				case Msgs.WM_NOTIFY:
+				case Messages.WM_NOTIFY:
 					NMHDR	notifyData = (NMHDR)Marshal.PtrToStructure(new IntPtr(lParam), typeof(NMHDR));
 					// Notifications with this code are swallowed before the shell view handles
 					// them.
@@ -362,9 +362,9 @@ namespace GraphicControls.Controls.Misc
 
 		private int FileDialogProc(IntPtr hWnd, uint message, int wParam, int lParam)
 		{
-			switch ((Msgs)message)
+			switch ((Messages)message)
 				{
-				case Msgs.WM_INITDIALOG:
+				case Messages.WM_INITDIALOG:
 					// With OFN_EXPLORER the hook gets a child dialog, so the real dialog and its
 					// toolbar are found via the parent.
 					hwndParentDlg = User32.GetParent(hWnd);
@@ -373,7 +373,7 @@ namespace GraphicControls.Controls.Misc
 									  (uint)CommonControlID.CHB_READONLY, IntPtr.Zero);
 					break;
 
-				case Msgs.WM_NOTIFY:
+				case Messages.WM_NOTIFY:
 					NMHDR	notifyData = (NMHDR)Marshal.PtrToStructure(new IntPtr(lParam), typeof(NMHDR));
 					if (notifyData.code == -601)		// CDN_INITDONE
 						{
@@ -405,7 +405,7 @@ namespace GraphicControls.Controls.Misc
 						}
 					break;
 
-				case Msgs.WM_DESTROY:
+				case Messages.WM_DESTROY:
 					// All hooks and pinned delegates are released here, because the dialog windows
 					// are gone after this.
 					InstallKeyboardHook(false);

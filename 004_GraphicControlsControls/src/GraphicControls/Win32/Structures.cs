@@ -127,7 +127,10 @@ namespace GraphicControls.Win32
 	#endregion
 
 	#region Enumerations
-	public enum Msgs : int
+	/// <summary>
+	/// Window messages.
+	/// </summary>
+	public enum Messages : int
 	{
 		WM_NULL				= 0x0000,
 		WM_CREATE			= 0x0001,
@@ -145,6 +148,7 @@ namespace GraphicControls.Win32
 		WM_KEYDOWN			= 0x0100,
 		WM_KEYUP			= 0x0101,
 		WM_CHAR				= 0x0102,
+		WM_SYSKEYDOWN		= 0x0104,
 		WM_INITDIALOG		= 0x0110,
 		WM_COMMAND			= 0x0111,
 		WM_TIMER			= 0x0113,
@@ -159,7 +163,7 @@ namespace GraphicControls.Win32
 		WM_MOUSEWHEEL		= 0x020A,
 	}
 
-	public enum VirtualKeys : int
+	public enum VirtualKeyStates : int
 	{
 		VK_BACK		= 0x08,
 		VK_TAB		= 0x09,
@@ -171,6 +175,26 @@ namespace GraphicControls.Win32
 		VK_C		= 0x43,
 		VK_V		= 0x56,
 		VK_X		= 0x58,
+	}
+
+	/// <summary>
+	/// Results of WM_NCHITTEST.
+	/// </summary>
+	public enum HitTestValues : int
+	{
+		HTERROR			= -2,
+		HTTRANSPARENT	= -1,
+		HTNOWHERE		= 0,
+		HTCLIENT		= 1,
+		HTCAPTION		= 2,
+		HTLEFT			= 10,
+		HTRIGHT			= 11,
+		HTTOP			= 12,
+		HTTOPLEFT		= 13,
+		HTTOPRIGHT		= 14,
+		HTBOTTOM		= 15,
+		HTBOTTOMLEFT	= 16,
+		HTBOTTOMRIGHT	= 17,
 	}
 
 	public enum WindowsHookCodes : int

@@ -31,7 +31,7 @@ namespace GraphicControls.Win32
 		[DllImport("user32.dll")]
 		public static extern bool GetCursorPos( ref System.Drawing.Point lpPoint );
 		[DllImport("user32.dll")]
-		public static extern short GetKeyState( VirtualKeys nVirtKey );
+		public static extern short GetKeyState( VirtualKeyStates nVirtKey );
 		#endregion
 
 		#region Messages
