@@ -13,8 +13,9 @@ namespace ClientInterface
 		/// The engine's replies and notices. Those the main form handles as a MAIN_FORM_ACTION go
 		/// to SetMainForm; a setup page's settings (loaded, saved, or pushed back by the form
 		/// itself with the page's last loaded settings) go to that page; a searched day's
-		/// recordings go to the time search; a started PTZ goes to the PTZ panel. Any other message is not for the main form and is dropped. The engine calls
-		/// from its own thread; every target reaches the form through Invoke.
+		/// recordings go to the time search; a started PTZ goes to the PTZ panel. Any other
+		/// message is not for the main form and is dropped. The engine calls from its own thread;
+		/// every target reaches the form through Invoke.
 		/// </summary>
 		public static void ParameterCallBack(
 			CS_MSG			_message,
