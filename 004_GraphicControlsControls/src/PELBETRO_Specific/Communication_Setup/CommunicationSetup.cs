@@ -18,6 +18,21 @@ using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
 
 namespace GraphicControls.Controls.PELBETRO_Specific.Communication_Setup
 {
+	#region Enums
+
+	/// <summary>
+	/// What a communication setup request carries: the settings, the names of a list, or the
+	/// items to enable.
+	/// </summary>
+	internal enum COMMUNICATION_SETUP_ACTION : int {
+		NONE = 0,
+		SET_SETTINGS,
+		SET_LIST_ITEMS,
+		ENABLE_ITEMS,
+	}
+
+	#endregion
+
 	/// <summary>
 	/// Setup page. The recorder's settings (the CPPWrapper settings object) are shown with
 	/// LoadSettings; the main window reads the controls back for Save.
