@@ -186,7 +186,7 @@ namespace Recorder
 		/// </summary>
 		public LOGIN_CHECK Login(string _user, string _password)
 		{
-			RecorderUser user = Users.FirstOrDefault(u => u.Name == _user);
+			RecorderUser user = GetUser(_user);
 			LOGIN_CHECK result = user == null ? LOGIN_CHECK.UNKNOWN_USER : (user.Password == _password ? LOGIN_CHECK.OK : LOGIN_CHECK.WRONG_PASSWORD);
 			WriteLog(_user, result == LOGIN_CHECK.OK ? "Remote login" : "Remote login failed (" + result + ")");
 			if (result == LOGIN_CHECK.OK)
@@ -194,10 +194,33 @@ namespace Recorder
 			return result;
 		}
 
+		/// <summary>
+		/// A user account: as the user management page last saved it (user nodes under the
+		/// users root: name, password, and the rights in the description), else as the settings
+		/// file lists it.
+		/// </summary>
 		public RecorderUser GetUser(string _user)
 		{
-			return Users.FirstOrDefault(u => u.Name == _user);
+			Dictionary<string, string> users;
+			lock (m_lock)
+				m_pages.TryGetValue(USERS_PAGE, out users);
+			if (users == null)
+				return Users.FirstOrDefault(u => u.Name == _user);
+			string count;
+			users.TryGetValue("users.Nodes#", out count);
+			for (int i = 0; i < int.Parse(count ?? "0", CultureInfo.InvariantCulture); i++)
+			{
+				string node = "users.Nodes[" + i + "].", name, password, rights;
+				if (!users.TryGetValue(node + "NodeText", out name) || name != _user)
+					continue;
+				users.TryGetValue(node + "NodePassword", out password);
+				users.TryGetValue(node + "NodeDescription", out rights);
+				return new RecorderUser { Name = name, Password = password ?? "", Permissions = string.IsNullOrEmpty(rights) ? "live" : rights };
+			}
+			return null;
 		}
+
+		const string USERS_PAGE = "users";
 
 		public void Logout(string _user)
 		{
@@ -243,6 +266,19 @@ namespace Recorder
 				}
 				else
 					values[key] = Expand(d.Value, 0);
+			}
+			// The users page starts with the accounts of the settings file.
+			if (_page == USERS_PAGE)
+			{
+				values["users.Nodes#"] = Users.Count.ToString(CultureInfo.InvariantCulture);
+				for (int i = 0; i < Users.Count; i++)
+				{
+					string node = "users.Nodes[" + i + "].";
+					values[node + "NodeType"] = "USER";
+					values[node + "NodeText"] = Users[i].Name;
+					values[node + "NodePassword"] = Users[i].Password;
+					values[node + "NodeDescription"] = Users[i].Permissions;
+				}
 			}
 			lock (m_lock)
 			{

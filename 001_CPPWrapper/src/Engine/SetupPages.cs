@@ -141,6 +141,15 @@ namespace CPPWrapper
             foreach (FieldInfo field in _object.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance))
                 if (!field.FieldType.IsPointer)
                     FlattenValue(field.GetValue(_object), field.FieldType, _prefix + field.Name, _values, _depth);
+            // A tree (the user management page's users, groups and permissions) keeps its
+            // branches in the node's child list.
+            System.Windows.Forms.TreeNode node = _object as System.Windows.Forms.TreeNode;
+            if (node != null)
+            {
+                _values[_prefix + "Nodes#"] = node.Nodes.Count.ToString(CultureInfo.InvariantCulture);
+                for (int i = 0; i < node.Nodes.Count; i++)
+                    FlattenObject(node.Nodes[i], _prefix + "Nodes[" + i + "].", _values, _depth + 1);
+            }
         }
 
         static void FlattenValue(object _value, Type _type, string _path, Dictionary<string, string> _values, int _depth)
@@ -198,6 +207,18 @@ namespace CPPWrapper
                 if (UnflattenValue(_values, ref value, field.FieldType, _prefix + field.Name, _depth))
                     field.SetValue(_object, value);
             }
+            System.Windows.Forms.TreeNode node = _object as System.Windows.Forms.TreeNode;
+            string count;
+            if (node != null && _values.TryGetValue(_prefix + "Nodes#", out count))
+            {
+                node.Nodes.Clear();
+                for (int i = 0; i < int.Parse(count, CultureInfo.InvariantCulture); i++)
+                {
+                    System.Windows.Forms.TreeNode child = (System.Windows.Forms.TreeNode)Activator.CreateInstance(node.GetType());
+                    UnflattenObject(_values, child, _prefix + "Nodes[" + i + "].", _depth + 1);
+                    node.Nodes.Add(child);
+                }
+            }
         }
 
         static bool UnflattenValue(Dictionary<string, string> _values, ref object _value, Type _type, string _path, int _depth)
@@ -225,6 +246,12 @@ namespace CPPWrapper
                         array = resized;
                         changed = true;
                     }
+                }
+                // A text the recorder gives without a length (a default) gets a 64-byte buffer.
+                if (array == null && _type == typeof(sbyte[]) && _values.ContainsKey(_path))
+                {
+                    array = new sbyte[64];
+                    changed = true;
                 }
                 if (array == null)
                     return false;
