@@ -845,19 +845,19 @@ namespace GraphicControls.Controls.PELBETRO_Specific.System_Setup
 		/// <summary>
 		/// 0 = DD/MM/YYYY, 1 = MM/DD/YYYY, 2 = YYYY/MM/DD.
 		/// </summary>
-		public uint ClockDisplayDateFormat
+		public int ClockDisplayDateFormat
 		{
-			get { return (uint)Math.Max(0, this.comboBoxClockDateFormat.SelectedIndex); }
-			set { this.comboBoxClockDateFormat.SelectedIndex = (int)value; }
+			get { return Math.Max(0, this.comboBoxClockDateFormat.SelectedIndex); }
+			set { this.comboBoxClockDateFormat.SelectedIndex = value; }
 		}
 
 		/// <summary>
 		/// 0 = 12-hour clock, 1 = 24-hour clock.
 		/// </summary>
-		public uint ClockDisplayTimeFormat
+		public int ClockDisplayTimeFormat
 		{
-			get { return (uint)Math.Max(0, this.comboBoxClockTimeFormat.SelectedIndex); }
-			set { this.comboBoxClockTimeFormat.SelectedIndex = (int)value; }
+			get { return Math.Max(0, this.comboBoxClockTimeFormat.SelectedIndex); }
+			set { this.comboBoxClockTimeFormat.SelectedIndex = value; }
 		}
 
 		public void SetClockDisplayFormat(string _dateFormat, string _timeFormat)
