@@ -3,6 +3,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using GraphicControls.Controls.PELBETRO_Specific.Log_View;
 using GraphicControls.Controls.PELBETRO_Specific.PAC_Database_Download;
 using Xunit;
 
@@ -64,6 +65,35 @@ namespace Tests
 			Assert.Throws<System.IO.IOException>(() => FileTransferWorker.ReadFrame(client));
 			client.Close();
 			server.Close();
+		}
+
+		#endregion
+
+		#region Log view
+
+		[Fact]
+		public void LogView_SelectsTheDayOfTheTreeByDate()
+		{
+			using (LogView view = new LogView())
+			{
+				LogTreeNode year = new LogTreeNode(LOG_NODE_TYPE.YEAR, 2024);
+				LogTreeNode march = new LogTreeNode(LOG_NODE_TYPE.MONTH, 2024, 3);
+				LogTreeNode april = new LogTreeNode(LOG_NODE_TYPE.MONTH, 2024, 4);
+				year.Nodes.Add(march);
+				year.Nodes.Add(april);
+				march.Nodes.Add(new LogTreeNode(LOG_NODE_TYPE.DAY, 2024, 3, 30, "20240330.log"));
+				april.Nodes.Add(new LogTreeNode(LOG_NODE_TYPE.DAY, 2024, 4, 2, "20240402.log"));
+				view.AddLogViewTreeNodes(new LogTreeNode[] { year });
+
+				view.SelectDayLog(new DateTime(2024, 4, 2));
+				Assert.Equal("20240402.log", view.LogTreeSelectedDay.DayLogFileName);
+				view.SelectDayLog(new DateTime(2024, 3, 30));
+				Assert.Equal(30, view.LogTreeSelectedDay.Day);
+
+				// A date without a log keeps the day that was selected.
+				view.SelectDayLog(new DateTime(2024, 3, 31));
+				Assert.Equal("20240330.log", view.LogTreeSelectedDay.DayLogFileName);
+			}
 		}
 
 		#endregion

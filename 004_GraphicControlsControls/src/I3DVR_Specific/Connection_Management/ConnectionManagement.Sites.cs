@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 
+using CSEnvironment;
 using GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar;
 
 namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
@@ -46,9 +47,20 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 				"", "", servers, connected, isAddNew, new ArrayList(), "/" + rootNode.Name, rootNode.Name, false);
 
 			RaiseSubWindowCreated(newSiteForm.Text);
+			ConnectionChangedEventArgs skipFocus = new ConnectionChangedEventArgs(CONNECTION_ACTION.SET_SKIP_FOCUS, new ServerTreeNode[] { _server });
+			skipFocus.bModifying = true;
+			RaiseConnectionChanged(skipFocus);
 			newSiteForm.ShowDialog(this);
+			skipFocus = new ConnectionChangedEventArgs(CONNECTION_ACTION.SET_SKIP_FOCUS, new ServerTreeNode[] { _server });
+			RaiseConnectionChanged(skipFocus);
 			if (newSiteForm.IsAddServer == 0)
 				return;
+			if (!isAddNew && _server.IsConnected && _server.Name != newSiteForm.ServerName)
+			{
+				ConnectionChangedEventArgs renamed = new ConnectionChangedEventArgs(CONNECTION_ACTION.NETWORK_SERVER_NAME_CHANGED, new ServerTreeNode[] { _server });
+				renamed.newName = newSiteForm.ServerName;
+				RaiseConnectionChanged(renamed);
+			}
 			if (!isAddNew && !SameServer(_server.ServerIp, newSiteForm.ServerIP))
 				RemoveSite(_server);
 			AddOrUpdateSite(newSiteForm.ServerID, newSiteForm.ServerName, newSiteForm.ServerIP, newSiteForm.Port,

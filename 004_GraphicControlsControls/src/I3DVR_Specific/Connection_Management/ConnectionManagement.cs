@@ -662,7 +662,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			ServerTreeNode server = SelectedServer;
 			buttonConnect.Enabled = enableToolButton && server != null && !server.IsConnected;
 			buttonDisconnect.Enabled = enableToolButton && server != null && server.IsConnected;
-			buttonEditSite.Enabled = enableToolButton && server != null && !server.IsConnected;
+			buttonEditSite.Enabled = enableToolButton && server != null;
 			buttonRemoveSite.Enabled = enableToolButton && server != null;
 			buttonAddSite.Enabled = enableToolButton;
 		}
@@ -716,8 +716,18 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 		private void buttonDisconnect_Click(object sender, EventArgs e)
 		{
 			ServerTreeNode server = SelectedServer;
-			if (server != null && server.IsConnected)
-				RequestDisconnect(server);
+			if (server == null || !server.IsConnected)
+				return;
+			// Exports of the site that still run are stopped first, once the user agrees.
+			server.ResponseResult = false;
+			RaiseConnectionChanged(new ConnectionChangedEventArgs(CONNECTION_ACTION.SET_SELECTED_NODE_IN_TREE, new ServerTreeNode[] { server }));
+			if (server.ResponseResult)
+			{
+				if (MessageBox.Show(this, server.Name, buttonDisconnect.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+					return;
+				RaiseConnectionChanged(new ConnectionChangedEventArgs(CONNECTION_ACTION.STOP_RUNNING_SESSIONS, new ServerTreeNode[] { server }));
+			}
+			RequestDisconnect(server);
 		}
 
 		private void buttonRemoveSite_Click(object sender, EventArgs e)

@@ -36,6 +36,11 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 		private int originPosition;
 		private bool isConnected;
 
+		/// <summary>
+		/// The host's answer to SET_SELECTED_NODE_IN_TREE: whether sessions of this site run.
+		/// </summary>
+		public bool ResponseResult;
+
 		public ServerTreeNode(string _path, string _id, string _name, string _serverIp, int _port, string _userName, string _password)
 			: base(_name)
 		{
@@ -266,6 +271,10 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 		public bool bIsMultiConnect;
 		public bool bNeedDisplayImage;
 		public bool bDragDropAction;
+		/// <summary>SET_SKIP_FOCUS: true while the tree edits a site.</summary>
+		public bool bModifying;
+		/// <summary>NETWORK_SERVER_NAME_CHANGED: the site's new name.</summary>
+		public string newName = string.Empty;
 
 		public ConnectionChangedEventArgs(CONNECTION_ACTION _action, ServerTreeNode[] _server)
 		{

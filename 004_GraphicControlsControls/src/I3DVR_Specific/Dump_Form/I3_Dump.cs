@@ -158,6 +158,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form {
 		CD_DVD,
 		E_MAIL,
 		COUNT,
+		/// <summary>A session drafted from the timeline, whose destination is not chosen yet.</summary>
+		EXPORT_DESTINATION_DRAFT_STR = NONE,
 	}
 
 	public enum EXPORT_FORMAT : int {
@@ -170,6 +172,15 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form {
 		JPEG,
 		BMP,
 		COUNT,
+		/// <summary>The recorder's own clip format only.</summary>
+		EXPORT_FORMAT_I3R_ONLY_STR = I3DVR,
+	}
+
+	/// <summary>
+	/// Names of the export devices, as a session shows its destination.
+	/// </summary>
+	public class SOURCE_DEVICE {
+		public const string DEVICE_CD_DVD_STR = "CD/DVD";
 	}
 
 	/// <summary>
