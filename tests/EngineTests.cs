@@ -82,6 +82,9 @@ namespace Tests
 
 			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_CONNECT_REQUEST, Login("admin", "1234"), 0);
 			Assert.Equal("127.0.0.1", Text(((CSLoginMessageStruct)Next(CS_MSG.CS_RESPONSE_LOGIN).Item2).server));
+			CSChannelConfigList channels = (CSChannelConfigList)Next(CS_MSG.CS_RESPONSE_REQUEST_CHANNEL).Item2;
+			Assert.Equal(16, channels.channel_config.Length);
+			Assert.Equal("Camera 16", Text(channels.channel_config[15].chName));
 
 			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_DISCONNECT_REQUEST, Login("admin", "1234"), 0);
 			Assert.NotNull(Next(CS_MSG.CS_RESPONSE_LOGOUT));

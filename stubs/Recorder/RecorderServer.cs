@@ -302,7 +302,7 @@ namespace Recorder
 
 		string Expand(string _value, int _channel)
 		{
-			return _value.Replace("{n}", (_channel + 1).ToString(CultureInfo.InvariantCulture)).Replace("{name}", Name);
+			return _value.Replace("{i}", _channel.ToString(CultureInfo.InvariantCulture)).Replace("{n}", (_channel + 1).ToString(CultureInfo.InvariantCulture)).Replace("{name}", Name).Replace("{id}", Id).Replace("{address}", Address);
 		}
 
 		#endregion

@@ -346,6 +346,7 @@ namespace CPPWrapper
             if (previous != null)
                 previous.Recorder.Logout(previous.User.Name);
             Reply(CS_MSG.CS_RESPONSE_LOGIN, LoginMessage(server, 0), CS_RETURN_VALUE.SUCCESS);
+            SendChannelConfig(session);
         }
 
         /// <summary>
@@ -489,6 +490,36 @@ namespace CPPWrapper
             int frameTime = (int)(_time - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds;
             callback(_view, _channel, (int)buffer.ToInt64(), FRAME_RESOLUTION, FRAME_FOURCC, 1, frameTime, _frameIndex, false, _recordType,
                 TestPicture.WIDTH, TestPicture.HEIGHT, TestPicture.WIDTH, TestPicture.HEIGHT);
+        }
+
+        /// <summary>
+        /// Tells the interface a recorder's channels, sensors and controls as its hardware page
+        /// holds them, with the channels the user may watch live and search
+        /// (CS_RESPONSE_REQUEST_CHANNEL with a CSChannelConfigList): after the login, and after
+        /// the hardware page is saved.
+        /// </summary>
+        internal static void SendChannelConfig(Session _session)
+        {
+            int channels = _session.Recorder.ChannelCount;
+            CSHardwareSetup hardware = (CSHardwareSetup)NewSettings(typeof(CSHardwareSetup), channels);
+            Unflatten(_session.Recorder.GetSettings("hardware"), hardware);
+            CSChannelConfigList config = new CSChannelConfigList();
+            config.Init(hardware.ch_setup.Length, hardware.sen_setup.Length, hardware.con_setup.Length);
+            SetText(_session.Server, config.server);
+            for (int i = 0; i < hardware.ch_setup.Length; i++)
+            {
+                config.channel_config[i].chId = i;
+                config.channel_config[i].chEnable = hardware.ch_setup[i].ch_enable;
+                SetText(Text(hardware.ch_setup[i].ch_name), config.channel_config[i].chName);
+                config.channel_config[i].bPanTilt = hardware.ch_setup[i].ptz_type_index != 0;
+                config.channel_config[i].videoSource.index = hardware.ch_setup[i].video_source_index;
+            }
+            config.sen_setup = hardware.sen_setup;
+            config.con_setup = hardware.con_setup;
+            ulong all = channels >= 64 ? ulong.MaxValue : (1ul << channels) - 1;
+            config.livePermissionPriviledge = _session.User.Can("live") ? all : 0;
+            config.searchPermissionPriviledge = _session.User.Can("search") ? all : 0;
+            Reply(CS_MSG.CS_RESPONSE_REQUEST_CHANNEL, config, CS_RETURN_VALUE.SUCCESS);
         }
 
         /// <summary>

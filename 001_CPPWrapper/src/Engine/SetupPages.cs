@@ -83,6 +83,8 @@ namespace CPPWrapper
                 values[TYPE_KEY] = _param.GetType().FullName;
                 session.Recorder.SetSettings(page.Name, values, session.User.Name);
                 Reply(page.ResponseSet, _param, CS_RETURN_VALUE.SUCCESS);
+                if (_param is CSHardwareSetup)
+                    SendChannelConfig(session);
                 return true;
             }
             Dictionary<string, string> stored = session.Recorder.GetSettings(page.Name);
