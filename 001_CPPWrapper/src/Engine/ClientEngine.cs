@@ -30,8 +30,7 @@ namespace CPPWrapper
     {
         #region Constants
 
-        /// <summary>Work modes as the interface numbers them (CSWorkMode.wmode).</summary>
-        const int WORK_MODE_LIVE = 1;
+        /// <summary>The search work mode as the interface numbers it (CSWorkMode.wmode).</summary>
         const int WORK_MODE_SEARCH = 2;
 
         /// <summary>Frames a second sent for each active view.</summary>
@@ -485,12 +484,19 @@ namespace CPPWrapper
             if (callback == null)
                 return;
             byte[] frame = TestPicture.Frame(_channel, _time);
-            IntPtr buffer = FrameBuffer.Get(_view, frame.Length);
-            System.Runtime.InteropServices.Marshal.Copy(frame, 0, buffer, frame.Length);
-            int frameTime = (int)(_time - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds;
-            callback(_view, _channel, (int)buffer.ToInt64(), FRAME_RESOLUTION, FRAME_FOURCC, 1, frameTime, _frameIndex, false, _recordType,
-                TestPicture.WIDTH, TestPicture.HEIGHT, TestPicture.WIDTH, TestPicture.HEIGHT);
+            int frameTime = (int)(_time - UTC_START).TotalSeconds;
+            // The request thread (a new search position) and the video thread both send frames;
+            // a view's buffer is filled and shown by one of them at a time.
+            lock (m_frameLock)
+            {
+                IntPtr buffer = FrameBuffer.Get(_view, frame.Length);
+                System.Runtime.InteropServices.Marshal.Copy(frame, 0, buffer, frame.Length);
+                callback(_view, _channel, (int)buffer.ToInt64(), FRAME_RESOLUTION, FRAME_FOURCC, 1, frameTime, _frameIndex, false, _recordType,
+                    TestPicture.WIDTH, TestPicture.HEIGHT, TestPicture.WIDTH, TestPicture.HEIGHT);
+            }
         }
+
+        static readonly object m_frameLock = new object();
 
         /// <summary>
         /// Tells the interface a recorder's channels, sensors and controls as its hardware page
