@@ -175,9 +175,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
                     line.Description = "UPDATE_SESSION_INFORMATION";
                     line.DisplayID = selectedSession.DisplayID;
 
-                    if ( et != null )
+                    if ( DumpChanged != null )
                     {
-                        et( this, new ThreadDumpEventArgs( DUMP_ACTION.CHECK_FOR_DATA_PRESENCE, line ) );
+                        DumpChanged( this, new ThreadDumpEventArgs( DUMP_ACTION.CHECK_FOR_DATA_PRESENCE, line ) );
                     }
                 }
             }
@@ -194,9 +194,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
                 return;
             }
 
-            if ( et != null )
+            if ( DumpChanged != null )
             {
-                et( this, new ThreadDumpEventArgs( DUMP_ACTION.CHECK_FOR_DATA_PRESENCE, newSession ) );
+                DumpChanged( this, new ThreadDumpEventArgs( DUMP_ACTION.CHECK_FOR_DATA_PRESENCE, newSession ) );
             }
         }
 
@@ -220,9 +220,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
                 }
             }
 
-            if ( et != null )
+            if ( DumpChanged != null )
             {
-                et( this, new ThreadDumpEventArgs( DUMP_ACTION.CHECK_FOR_DATA_PRESENCE, newLineItem ) );
+                DumpChanged( this, new ThreadDumpEventArgs( DUMP_ACTION.CHECK_FOR_DATA_PRESENCE, newLineItem ) );
             }
         }
 
@@ -374,17 +374,17 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
                     // only when a listener exists.
                     if ( lineItem.ExportDestination == EXPORT_DESTINATION.E_MAIL && emailParam.enableEmail == false ) // E-mail is not set up
                     {
-                        if ( et != null )
+                        if ( DumpChanged != null )
                         {
                             MessageBox.Show( this, strEmailAddressMsg, strEmailAddressMsgTitle, MessageBoxButtons.OK, MessageBoxIcon.Information );
-                            et( this, new ThreadDumpEventArgs( DUMP_ACTION.STOP_DUMP_SESSION, lineItem ) );
+                            DumpChanged( this, new ThreadDumpEventArgs( DUMP_ACTION.STOP_DUMP_SESSION, lineItem ) );
                         }
                     }
                     else
                     {
-                        if ( et != null )
+                        if ( DumpChanged != null )
                         {
-                            et( this, new ThreadDumpEventArgs( DUMP_ACTION.START_DUMP_SESSION, lineItem ) );
+                            DumpChanged( this, new ThreadDumpEventArgs( DUMP_ACTION.START_DUMP_SESSION, lineItem ) );
                         }
                     }
                 }
@@ -429,16 +429,16 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
                 {
                     if ( sender == buttonStop )
                     {
-                        if ( et != null )
+                        if ( DumpChanged != null )
                         {
-                            et( this, new ThreadDumpEventArgs( DUMP_ACTION.STOP_DUMP_SESSION, lineItem ) );
+                            DumpChanged( this, new ThreadDumpEventArgs( DUMP_ACTION.STOP_DUMP_SESSION, lineItem ) );
                         }
                     }
                     else if ( sender == buttonCancel )
                     {
-                        if ( et != null )
+                        if ( DumpChanged != null )
                         {
-                            et( this, new ThreadDumpEventArgs( DUMP_ACTION.CANCEL_DUMP_SESSION, lineItem ) );
+                            DumpChanged( this, new ThreadDumpEventArgs( DUMP_ACTION.CANCEL_DUMP_SESSION, lineItem ) );
                         }
                     }
 
@@ -457,16 +457,16 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
                     // destinations get a real stop.
                     if ( lineItem.ExportDestination == EXPORT_DESTINATION.CD_DVD || sender == buttonCancel ) // When user clicks CANCEL button  or CD/DVD is selected as the export destination, just cancel the session.
                     {
-                        if ( et != null )
+                        if ( DumpChanged != null )
                         {
-                            et( this, new ThreadDumpEventArgs( DUMP_ACTION.CANCEL_DUMP_SESSION, lineItem ) );
+                            DumpChanged( this, new ThreadDumpEventArgs( DUMP_ACTION.CANCEL_DUMP_SESSION, lineItem ) );
                         }
                     }
                     else if ( sender == buttonStop )
                     {
-                        if ( et != null )
+                        if ( DumpChanged != null )
                         {
-                            et( this, new ThreadDumpEventArgs( DUMP_ACTION.STOP_DUMP_SESSION, lineItem ) );
+                            DumpChanged( this, new ThreadDumpEventArgs( DUMP_ACTION.STOP_DUMP_SESSION, lineItem ) );
                         }
                     }
 
@@ -516,7 +516,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
                 {
                     dumpExportDestination.ExportFormat = EXPORT_FORMAT.AVI;
                 }
-                else if ( radioButtonI3DVR.Checked == true )
+                else if ( radioButtonPELBETRO.Checked == true )
                 {
                     dumpExportDestination.ExportFormat = EXPORT_FORMAT.I3DVR;
                 }
@@ -581,9 +581,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 
         private void buttonCodecSettings_Click( object sender, System.EventArgs e )
         {
-            if ( et != null && comboBoxCodec.SelectedItem != null )
+            if ( DumpChanged != null && comboBoxCodec.SelectedItem != null )
             {
-                et( this, new ThreadDumpEventArgs( DUMP_ACTION.CONFIGURE_CODEC,
+                DumpChanged( this, new ThreadDumpEventArgs( DUMP_ACTION.CONFIGURE_CODEC,
                                                    ( ( CodecListItem )comboBoxCodec.SelectedItem.Tag ).Name,
                                                    ( ( CodecListItem )comboBoxCodec.SelectedItem.Tag ).FccHandler,
                                                    ( ( CodecListItem )comboBoxCodec.SelectedItem.Tag ).SupportConfigure ) );
@@ -607,7 +607,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
             // 3600 s, Maximum 100 and Value 25 put the position at begin + 900 s.
             e.currentPositionInUTC = e.beginTimeInUTC + ( dumpTimeSearch.PositionTracker.Value * ( ( e.endTimeInUTC - e.beginTimeInUTC ) / dumpTimeSearch.PositionTracker.Maximum ) );
 
-            et( this, new ThreadDumpEventArgs( DUMP_ACTION.DUMP_SESSION_TIME_SEARCH, e ) );
+            DumpChanged( this, new ThreadDumpEventArgs( DUMP_ACTION.DUMP_SESSION_TIME_SEARCH, e ) );
         }
 
         private void buttonUpdateSessionInfo_Click( object sender, System.EventArgs e )
@@ -735,11 +735,11 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 
         private void buttonBackupOSK_Click( object sender, EventArgs e )
         {
-            if ( ew != null )
+            if ( OnDumpFormRequestDisplayOSK != null )
             {
                 // Asks the listener to open the on-screen keyboard. Nothing happens when no
                 // listener is attached.
-                ew( this, true );
+                OnDumpFormRequestDisplayOSK( this, true );
             }
         }
     }

@@ -84,9 +84,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 				// normal reaction and undo the destination choice.
 				if( m_bPanicBackupOnProcess == false & e.DumpDestination == EXPORT_DESTINATION.CD_DVD )
 				{
-					radioButtonI3DVR.CheckedChanged -= new EventHandler(radioButtonBackupFormat_CheckedChanged);
-					radioButtonI3DVR.Checked = true;
-					radioButtonI3DVR.CheckedChanged += new EventHandler(radioButtonBackupFormat_CheckedChanged);
+					radioButtonPELBETRO.CheckedChanged -= new EventHandler(radioButtonBackupFormat_CheckedChanged);
+					radioButtonPELBETRO.Checked = true;
+					radioButtonPELBETRO.CheckedChanged += new EventHandler(radioButtonBackupFormat_CheckedChanged);
 				}
 			}
 
@@ -233,9 +233,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 			IntPtr wnd = displayStreamPreview.Handle;
 
 			// Send Form_Is_Initialized Event To Main Form
-			if( et != null )
+			if( DumpChanged != null )
 			{
-				et(this, new ThreadDumpEventArgs(DUMP_ACTION.FORM_IS_INITIALIZED));
+				DumpChanged(this, new ThreadDumpEventArgs(DUMP_ACTION.FORM_IS_INITIALIZED));
 			}
 
 			// The handler is detached during the rebuild so that clearing and refilling the
@@ -298,9 +298,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 		public void LoadCodecList()
 		{
 			// Send Request_Codec_List Event To Main Form
-			if( et != null && loadFirstTime == true )
+			if( DumpChanged != null && loadFirstTime == true )
 			{
-				et(this, new ThreadDumpEventArgs(DUMP_ACTION.REQUEST_CODEC_LIST));
+				DumpChanged(this, new ThreadDumpEventArgs(DUMP_ACTION.REQUEST_CODEC_LIST));
 
 				loadFirstTime = false;
 			}
@@ -697,7 +697,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 
 					// The format index selects a template taking {0} = the server name (or
 					// "LocalHost" on the local side) and {1} = the one-based channel.
-					if ( ((EmbeddedSnapshotTextFormat)comboBoxSnapshotEmbeddedTextFormat.SelectedItem.Tag).TextFormat == EmbeddedSnapshotTextFormat.TEXT_FORMAT.CUSTOMIZE )
+					if ( ((EmbeddedSnapshotTextFormat)comboBoxSnapshotEmbeddedTextFormat.SelectedItem.Tag).TextFormat == SNAPSHOT_EMBEDDED_TEXT_FORMAT.CUSTOM )
 					{
 						str = textBoxSnapshotEmbeddedTextCustom.Text;
 					}
@@ -819,7 +819,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 
 			dateTimeEnd.UTCInDouble = m_datetimePanicEndInUTC;
 
-            radioButtonI3DVR.Checked = true;
+            radioButtonPELBETRO.Checked = true;
 
 			dumpExportDestination.ExportFormat = EXPORT_FORMAT.I3DVR;
 			dumpExportDestination.ExportDestination = EXPORT_DESTINATION.CD_DVD;

@@ -212,7 +212,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
                 // With no codec selected, fccHandler stays 0, the same value as the I3DVR format.
                 fccHandler = (comboBoxCodec.SelectedItem == null)? 0 : ((CodecListItem)comboBoxCodec.SelectedItem.Tag).FccHandler;
             }
-            else if (radioButtonI3DVR.Checked) // I3DVR format has no compression
+            else if (radioButtonPELBETRO.Checked) // I3DVR format has no compression
             {
                 fccHandler = 0;
             }
@@ -298,7 +298,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
             {
                 fccHandler = (comboBoxCodec.SelectedItem == null)? 0 : ((CodecListItem)comboBoxCodec.SelectedItem.Tag).FccHandler;
             }
-            else if (radioButtonI3DVR.Checked) // I3DVR format has no compression
+            else if (radioButtonPELBETRO.Checked) // I3DVR format has no compression
             {
                 fccHandler = 0;
             }
@@ -341,7 +341,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
                 return EXPORT_FORMAT.RAW_YUV;
             else if (this.radioButtonRAW_RGB.Checked)
                 return EXPORT_FORMAT.RAW_RGB;
-            else if (this.radioButtonI3DVR.Checked)
+            else if (this.radioButtonPELBETRO.Checked)
                 return EXPORT_FORMAT.I3DVR;
             else if (this.radioButtonAVI.Checked)
                 return EXPORT_FORMAT.AVI;
@@ -444,7 +444,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
                     }
                 case EXPORT_FORMAT.I3DVR:
                     {
-                        this.radioButtonI3DVR.Checked = true;
+                        this.radioButtonPELBETRO.Checked = true;
                         break;
                     }
             }
@@ -540,62 +540,62 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 						sStatus = strStopEmailBackupMsg.Replace("RECEIVER_EMAIL", emailParam.sendTo_EmailAddress);
 					
 					// No stop message is raised for disc sessions.
-					if( _sessionType != (int)EXPORT_DESTINATION.CD_DVD && ep != null )
-                        ep(this, new DumpFormShowMessageBoxEventArgs(sStatus, strStopBackupTitle));
+					if( _sessionType != (int)EXPORT_DESTINATION.CD_DVD && ShowDumpFormDialog != null )
+                        ShowDumpFormDialog(this, new DumpFormShowMessageBoxEventArgs(sStatus, strStopBackupTitle));
                     break;
                 case DUMP_SESSION_STATUS.CANCELED:
                     {
                 		// With no subscriber on ep, no status message is shown.
-                		if( ep != null )
-                                ep(this, new DumpFormShowMessageBoxEventArgs(strCancelBackupMsg, strCancelBackupTitle));                     
+                		if( ShowDumpFormDialog != null )
+                                ShowDumpFormDialog(this, new DumpFormShowMessageBoxEventArgs(strCancelBackupMsg, strCancelBackupTitle));                     
                     }
                     break;
                 case DUMP_SESSION_STATUS.DDS_NOT_FREE_DISK_SPACE:
                 	{
-                		if( ep != null )
-                                ep(this, new DumpFormShowMessageBoxEventArgs(strNotFreeSpaceBackupMsg, strCancelBackupTitle));       
+                		if( ShowDumpFormDialog != null )
+                                ShowDumpFormDialog(this, new DumpFormShowMessageBoxEventArgs(strNotFreeSpaceBackupMsg, strCancelBackupTitle));       
                 	}                    
                     break;
                 case DUMP_SESSION_STATUS.DDS_NOT_INSTALL_NERO:
                 	{
-                		if( ep != null )
-                                ep(this, new DumpFormShowMessageBoxEventArgs(strNotInstallNeroSoftwareMsg, strStopBackupTitle));               
+                		if( ShowDumpFormDialog != null )
+                                ShowDumpFormDialog(this, new DumpFormShowMessageBoxEventArgs(strNotInstallNeroSoftwareMsg, strStopBackupTitle));               
                     	}
                     break;
                 case DUMP_SESSION_STATUS.DDS_FULL_DISK_SPACE:
                 	{
-                		if( ep != null )
-                                ep(this, new DumpFormShowMessageBoxEventArgs(strFullSpaceBackupMsg, strCancelBackupTitle));
+                		if( ShowDumpFormDialog != null )
+                                ShowDumpFormDialog(this, new DumpFormShowMessageBoxEventArgs(strFullSpaceBackupMsg, strCancelBackupTitle));
                 	}
                     break;
                 case DUMP_SESSION_STATUS.DDS_DRIVE_D_NOT_FREE_SPACE:
                 	{
-                		if( ep != null )
-                                ep(this, new DumpFormShowMessageBoxEventArgs(strDriveDNotFreeSpace, strCancelBackupTitle));
+                		if( ShowDumpFormDialog != null )
+                                ShowDumpFormDialog(this, new DumpFormShowMessageBoxEventArgs(strDriveDNotFreeSpace, strCancelBackupTitle));
                     	}
                     break;
                 case DUMP_SESSION_STATUS.DDS_BACKUP_CD_DRIVE_D_NOT_FREE_SPACE:
                 	{
-                		if( ep != null )
-                                ep(this, new DumpFormShowMessageBoxEventArgs(strBackupCDDriveDNotFreeSpace, strCancelBackupTitle));
+                		if( ShowDumpFormDialog != null )
+                                ShowDumpFormDialog(this, new DumpFormShowMessageBoxEventArgs(strBackupCDDriveDNotFreeSpace, strCancelBackupTitle));
                     	}
                     break;
                 case DUMP_SESSION_STATUS.DDS_DRIVE_INVALID:
                 	{
-                		if( ep != null )
-                                ep(this, new DumpFormShowMessageBoxEventArgs(strDriveInvalid, strCancelBackupTitle));
+                		if( ShowDumpFormDialog != null )
+                                ShowDumpFormDialog(this, new DumpFormShowMessageBoxEventArgs(strDriveInvalid, strCancelBackupTitle));
                 	}
                     break;
                 case DUMP_SESSION_STATUS.DDS_BACKUP_CD_ERROR:
                 	{
-                		if( ep != null )
-                                ep(this, new DumpFormShowMessageBoxEventArgs(strBackupCDError, strCancelBackupTitle));
+                		if( ShowDumpFormDialog != null )
+                                ShowDumpFormDialog(this, new DumpFormShowMessageBoxEventArgs(strBackupCDError, strCancelBackupTitle));
                 	}
                     break;
                 case DUMP_SESSION_STATUS.DDS_FAIL_CD_RECORDING:
                 	{
-                		if( ep != null )
-                                ep(this, new DumpFormShowMessageBoxEventArgs(strFailCDRecording, strFailCDRecordingTitle));
+                		if( ShowDumpFormDialog != null )
+                                ShowDumpFormDialog(this, new DumpFormShowMessageBoxEventArgs(strFailCDRecording, strFailCDRecordingTitle));
                 	}
                     break;
                 default:
@@ -668,8 +668,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
                         continue;
                     }
 
-                    if (this.et != null)
-                        this.et(this, new ThreadDumpEventArgs(DUMP_ACTION.STOP_DUMP_SESSION, item));
+                    if (this.DumpChanged != null)
+                        this.DumpChanged(this, new ThreadDumpEventArgs(DUMP_ACTION.STOP_DUMP_SESSION, item));
                 }
             }
         }

@@ -113,9 +113,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 
 
         #region Email Setting Handler
-        private void SetEmailSetting(object sender, SendValueParams e)
+        private void SetEmailSetting(object sender, GraphicControls.Controls.PELBETRO_Specific.EMail_Setup.EMailSetup.SendValueParams e)
         {
-            emailParam = new SendValueParams(e.enableEmail, e.sendTo_EmailAddress, e.sendTo_EmailTransDelay,
+            emailParam = new GraphicControls.Controls.PELBETRO_Specific.EMail_Setup.EMailSetup.SendValueParams(e.enableEmail, e.sendTo_EmailAddress, e.sendTo_EmailTransDelay,
                                              e.sendTo_Threshold, e.sendFrom_Name, e.sendFrom_Email);
 
             dumpExportDestination.enableEmail = emailParam.enableEmail;
@@ -193,24 +193,24 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
                 UpdateSessionInfo(listViewDumpSessions, EventArgs.Empty);
             }
 
-            if (eventThreadDump != null)
+            if (DumpChanged != null)
             {
                 // Listeners are told the form is hidden before the directory refresh and the
                 // inspector update.
-                eventThreadDump(this, new ThreadDumpEventArgs(DUMP_ACTION.FORM_IS_HIDDEN));
+                DumpChanged(this, new ThreadDumpEventArgs(DUMP_ACTION.FORM_IS_HIDDEN));
             }
 
-            if ((m_bNeedRefreshDir) && (eventDirRefresh != null))
+            if ((m_bNeedRefreshDir) && (BackupFolderReInit != null))
             {
-                eventDirRefresh();
+                BackupFolderReInit();
             }
 
             // The refresh flag is cleared even without a subscriber, so a later close does not
             // refresh for old saves.
             m_bNeedRefreshDir = false;
 
-            if (eventUploadMediaInspector != null)
-                eventUploadMediaInspector(this, false);
+            if (OnDumpFormRequestDisplayOSK != null)
+                OnDumpFormRequestDisplayOSK(this, false);
 
             Hide();
         }
@@ -218,9 +218,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 
         private void buttonBackupHelp_Click(object sender, System.EventArgs e)
         {
-            if (eventTwainHelp != null)
+            if (DumpBackupHelp != null)
             {
-                eventTwainHelp();
+                DumpBackupHelp();
             }
         }
 
@@ -425,9 +425,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
                         buttonPrintSnapshotBackup.Enabled = true;
                     }
 
-                    if (eventThreadDump != null)
+                    if (DumpChanged != null)
                     {
-                        eventThreadDump(this, new ThreadDumpEventArgs(DUMP_ACTION.FINISH_PRINT_REQUEST));
+                        DumpChanged(this, new ThreadDumpEventArgs(DUMP_ACTION.FINISH_PRINT_REQUEST));
                     }
                 }
                 else
@@ -448,9 +448,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
             {
                 buttonPrintSnapshotBackup.Enabled = true;
 
-                if (eventThreadDump != null)
+                if (DumpChanged != null)
                 {
-                    eventThreadDump(this, new ThreadDumpEventArgs(DUMP_ACTION.FINISH_PRINT_REQUEST));
+                    DumpChanged(this, new ThreadDumpEventArgs(DUMP_ACTION.FINISH_PRINT_REQUEST));
                 }
             }
             finally
@@ -649,8 +649,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
                                 if (!bNeedToCloseMessage)
                                 {
                                     SimpleMsgBox confirmation = new SimpleMsgBox(strNotSavedMsg, strNotSavedMsgTitle, null);
-                                    if (eventSendMessageToServer != null)
-                                        eventSendMessageToServer(this, strNotSavedMsgTitle);
+                                    if (OnSubWindowCreated != null)
+                                        OnSubWindowCreated(this, strNotSavedMsgTitle);
                                     confirmation.Show();
                                     confirmation.TopMost = true;
                                 }
@@ -671,8 +671,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
                                     string msg = textSnapshotFileName.Text + strSaveCompleteMsg;
 
                                     SimpleMsgBox confirmation = new SimpleMsgBox(msg, strSaveMsgTitle, null);
-                                    if (eventSendMessageToServer != null)
-                                        eventSendMessageToServer(this, strSaveMsgTitle);
+                                    if (OnSubWindowCreated != null)
+                                        OnSubWindowCreated(this, strSaveMsgTitle);
                                     confirmation.Show();
                                     confirmation.TopMost = true;
 
@@ -729,7 +729,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 
                                 // Without a subscriber to eventThreadDump, the file is saved but
                                 // nothing is sent.
-                                if (eventThreadDump != null)
+                                if (DumpChanged != null)
                                 {
                                     if (bSaveResult)
                                     {
@@ -755,7 +755,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
                                         ThreadDumpEventArgs dumpEventArgs = new ThreadDumpEventArgs(
                                             DUMP_ACTION.SEND_SNAPSHOT_VIA_EMAIL, dumpSession);
 
-                                        eventThreadDump(this, dumpEventArgs);
+                                        DumpChanged(this, dumpEventArgs);
                                     }
                                 }
                             }
@@ -828,7 +828,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
         {
             // Typing in the custom box re-renders the preview only while the custom text format is
             // selected.
-            if (((EmbeddedSnapshotTextFormat)comboBoxSnapshotEmbeddedTextFormat.SelectedItem.Tag).TextFormat == EMBEDDED_TEXT_FORMAT.CUSTOM)
+            if (((EmbeddedSnapshotTextFormat)comboBoxSnapshotEmbeddedTextFormat.SelectedItem.Tag).TextFormat == SNAPSHOT_EMBEDDED_TEXT_FORMAT.CUSTOM)
             {
                 pictureBoxSnapshotImage.Image = GenerateEmbeddedTextImage();
             }
@@ -976,7 +976,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
         #endregion DumpForm Controls event handlers
 
         #region Dump Session Panel
-        private void listViewExtendedEditor_ModifiedChanged(object sender, ModifiedChangedEventArgs e)
+        private void listViewExtendedEditor_ModifiedChanged(object sender, GraphicControls.Controls.Misc.ListViewExtendedEditor.ModifiedChangedEventArgs e)
         {
             if (e.ColIndex == (int)ListViewFields.Description)   // Description
             {

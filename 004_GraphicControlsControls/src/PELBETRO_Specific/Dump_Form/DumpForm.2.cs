@@ -329,7 +329,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
             this.dateTimeEnd.ValueChanged += new EventHandler(this.DateTime_valueChanged);
 
 			// QA added to handle direct call event to CPP
-			es									+= new AddDumpSessionHandler(DumpForm_AddDumpSessionFromCPPHandler);
+			AddDumpSessionFromCPPHandler									+= new AddDumpSessionHandler(DumpForm_AddDumpSessionFromCPPHandler);
 
 			this.ShowDialogHandler				= new ShowDialogEventDelegate(ShowDialog);
 			this.SetCaptureCardSeriesHandler	= new SetCaptureCardSeriesDelegate(SetCaptureCardSeries);

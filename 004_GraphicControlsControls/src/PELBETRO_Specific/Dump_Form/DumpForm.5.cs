@@ -20,7 +20,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 	public partial class DumpForm : ParentForm, GlobalizationInterface
 	{
 		//set new dump func delegate
-		private void SetDump( object sender, ThreadDumpEventArgs e)
+		private unsafe void SetDump( object sender, ThreadDumpEventArgs e)
 		{
 				switch( e.Action)
 				{
@@ -40,8 +40,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 									// Only ACTIVE reports a running session; the other in-progress
 									// states just lock the update button for the selected session.
 									if( ( e.sessionStatus == 
-										DUMP_SESSION_STATUS.ACTIVE) && this.HasRunningSessionDelegate != null)
-										HasRunningSessionDelegate(this, new ThreadDumpIndicateEventArgs(true));
+										DUMP_SESSION_STATUS.ACTIVE) && this.DumpIndicateChanged != null)
+										DumpIndicateChanged(this, new ThreadDumpIndicateEventArgs(true));
 									if ( this.selectedSession == e.dumpSession) //for  startup in streaming
 										this.buttonUpdateSessionInfo.Enabled = false;
 									break;
@@ -165,8 +165,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 			{
 				// Also requires a created handle, since Invoke cannot marshal to a window that has
 				// none yet.
-				if (AddDumpSessionFromCPPDelegate != null && IsHandleCreated)
-					Invoke( AddDumpSessionFromCPPDelegate, new object[]{ this, 
+				if (AddDumpSessionFromCPPHandler != null && IsHandleCreated)
+					Invoke( AddDumpSessionFromCPPHandler, new object[]{ this, 
 						new AddDumpSessionEventArgs( csDumpDataSession, 
 							isScheduleSession, haveData)});
 			}
@@ -474,8 +474,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 					if( _dumpSession.StartUponCreation)
 					{
 						_dumpSession.SessionStatus = DUMP_SESSION_STATUS.PENDING;
-						if( StartDumpSessionDelegate != null)
-							StartDumpSessionDelegate( 
+						if( DumpChanged != null)
+							DumpChanged( 
 								this, new ThreadDumpEventArgs( 
 								DUMP_ACTION.START_DUMP_SESSION, _dumpSession));
 					}
@@ -559,8 +559,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 			if ( sessionUsingMessageBox != null
 				&& sessionUsingMessageBox == _dumpSession)
 			{
-				if( this.ReleaseJlskMessageBoxDelegate != null)
-					this.ReleaseJlskMessageBoxDelegate( this, 
+				if( this.ShowDumpFormDialog != null)
+					this.ShowDumpFormDialog( this, 
 						new DumpFormShowMessageBoxEventArgs( string.Empty, string.Empty));
 				sessionUsingMessageBox = null;
 			}
@@ -609,8 +609,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 						//if not clicked on stop but stopped due to finished backup
 					{
 						SetEnableBackupButtons( true);//stop button
-						if( HasRunningSessionDelegate != null)
-							HasRunningSessionDelegate( this, 
+						if( DumpIndicateChanged != null)
+							DumpIndicateChanged( this, 
 								new ThreadDumpIndicateEventArgs( HasRunningSession( "")));
 					}
 				}
@@ -631,8 +631,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 			if ( sessionUsingMessageBox != null
 				&& sessionUsingMessageBox == _dumpSession)
 			{
-				if( this.ReleaseJlskMessageBoxDelegate != null)
-					this.ReleaseJlskMessageBoxDelegate( this, 
+				if( this.ShowDumpFormDialog != null)
+					this.ShowDumpFormDialog( this, 
 						new DumpFormShowMessageBoxEventArgs( 
 						string.Empty, string.Empty));
 				sessionUsingMessageBox = null;
@@ -688,20 +688,20 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 				case DUMP_SESSION_STATUS_CD.CD_FEEDBACK_CANNOT_OPEN_NEROAPI_DLL:
 				case DUMP_SESSION_STATUS_CD.CD_FEEDBACK_NERO_INIT_ERROR:
 					_dumpSession.SessionStatus = DUMP_SESSION_STATUS.DDS_NOT_INSTALL_NERO;
-					if( StartDumpSessionDelegate != null)
-						StartDumpSessionDelegate( this, new ThreadDumpEventArgs(
+					if( DumpChanged != null)
+						DumpChanged( this, new ThreadDumpEventArgs(
 							DUMP_ACTION.STOP_DUMP_SESSION, _dumpSession));
 					break;
 				case DUMP_SESSION_STATUS_CD.CD_FEEDBACK_DEVICE_COULD_NOT_OPEN:
 					_dumpSession.SessionStatus = DUMP_SESSION_STATUS.DDS_FAIL_CD_RECORDING;
-					if( StartDumpSessionDelegate != null)
-						StartDumpSessionDelegate( this, new ThreadDumpEventArgs(
+					if( DumpChanged != null)
+						DumpChanged( this, new ThreadDumpEventArgs(
 							DUMP_ACTION.STOP_DUMP_SESSION, _dumpSession));
 					break;
 				case DUMP_SESSION_STATUS_CD.CD_FEEDBACK_INSERT_CD_OR_DVR:
-					if ( this.ReleaseJlskMessageBoxDelegate != null)
+					if ( this.ShowDumpFormDialog != null)
 					{
-						ReleaseJlskMessageBoxDelegate( this, 
+						ShowDumpFormDialog( this, 
 							new DumpFormShowMessageBoxEventArgs(
 							strInsertBlankCDMsg, strInsertBlankCDMsgTitle, _dumpSession,
 							(DUMP_SESSION_STATUS_CD)_statusExtended)
@@ -714,7 +714,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 				case DUMP_SESSION_STATUS_CD.CD_FEEDBACK_SUCCESS:
 					// The success message is shown only when all three sizes are known; a free
 					// size of -1 means unknown.
-					if ( this.ReleaseJlskMessageBoxDelegate != null &&
+					if ( this.ShowDumpFormDialog != null &&
 						backupSize > 0 &&
 						totalSizeCD > 0 && freeSizeCD != -1)
 					{
@@ -725,7 +725,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 						strBackupCDSuccessful = strBackupCDSuccessful.Replace("xxx", backupSize.ToString());
 						strBackupCDSuccessful = strBackupCDSuccessful.Replace("yyy", totalSizeCD.ToString());
 						strBackupCDSuccessful = strBackupCDSuccessful.Replace("zzz", freeSizeCD.ToString());
-						ReleaseJlskMessageBoxDelegate( this, 
+						ShowDumpFormDialog( this, 
 							new DumpFormShowMessageBoxEventArgs(
 							strBackupCDSuccessful, strBackupCDSuccessfulTitle,
 							(DumpSessionListViewItem)null,
@@ -734,7 +734,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 					}
 					break;
 				case DUMP_SESSION_STATUS_CD.CD_FEEDBACK_EXCEED_THE_CD_SIZE_LIMIT:
-					if ( this.ReleaseJlskMessageBoxDelegate != null
+					if ( this.ShowDumpFormDialog != null
 						)
 					{
 						strSaveMsg = this.strExceedCDSizeLimitMsg;
@@ -743,7 +743,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 						// later message.
 						strExceedCDSizeLimitMsg = strExceedCDSizeLimitMsg.Replace("xxx", backupSize.ToString());
 						strExceedCDSizeLimitMsg = strExceedCDSizeLimitMsg.Replace("yyy", freeSizeCD.ToString());
-						ReleaseJlskMessageBoxDelegate( this, 
+						ShowDumpFormDialog( this, 
 							new DumpFormShowMessageBoxEventArgs(
 							strExceedCDSizeLimitMsg, strExceedCDSizeLimitMsgTitle, 
 							_dumpSession, (DUMP_SESSION_STATUS_CD)_statusExtended));
@@ -752,8 +752,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 					}
 					break;
 				case DUMP_SESSION_STATUS_CD.CD_FEEDBACK_READY_TO_BURN:
-					if ( this.ReleaseJlskMessageBoxDelegate != null)
-						ReleaseJlskMessageBoxDelegate( this, 
+					if ( this.ShowDumpFormDialog != null)
+						ShowDumpFormDialog( this, 
 							new DumpFormShowMessageBoxEventArgs( 
 							string.Empty, string.Empty,
 							true));
