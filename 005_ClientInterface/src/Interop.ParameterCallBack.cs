@@ -138,6 +138,9 @@ namespace ClientInterface
 				case CS_MSG.CS_CHANNEL_LIST:
 					return new ThreadMainFormEventArgs( MAIN_FORM_ACTION.RECEIVED_RELOAD_CHANNELS );
 
+				case CS_MSG.CS_RESPONSE_REQUEST_CHANNEL:
+					return new ThreadMainFormEventArgs( MAIN_FORM_ACTION.UPDATE_CHANNEL_CONFIG, _param );
+
 				case CS_MSG.CS_CSC_BUTTONS_INDICATORS_INFO_TO_CLIENT:
 					return new ThreadMainFormEventArgs( MAIN_FORM_ACTION.UPDATE_CSC_INDICATORS, _param );
 				#endregion
