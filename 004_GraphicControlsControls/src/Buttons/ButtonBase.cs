@@ -77,6 +77,7 @@ namespace GraphicControls.Controls.Buttons
 			MouseEnter += new EventHandler(OnMouseEnter);
 			MouseDown += new MouseEventHandler(OnMouseDown);
 			MouseUp += new MouseEventHandler(OnMouseUp);
+			MouseMove += new MouseEventHandler(OnMouseMove);
 			EnabledChanged += new EventHandler(OnEnabledChanged);
 		}
 		#endregion
@@ -329,6 +330,10 @@ namespace GraphicControls.Controls.Buttons
 		}
 
 		protected virtual void OnMouseUp(object sender, MouseEventArgs e)
+		{
+		}
+
+		protected virtual void OnMouseMove(object sender, MouseEventArgs e)
 		{
 		}
 
