@@ -100,6 +100,10 @@ namespace ClientInterface
 				case CS_MSG.CS_MSG_WORK_MODE_CHANGED:
 					return new ThreadMainFormEventArgs( MAIN_FORM_ACTION.CHANGE_WORK_MODE_FROM_C, (WORK_MODE) ((CSWorkMode) _param).wmode );
 
+				case CS_MSG.CS_SEARCH_RESPONSE_SELECT_SOURCE:
+					// A backup folder the engine cannot open is refused (Success false).
+					return new ThreadMainFormEventArgs( MAIN_FORM_ACTION.UPDATE_SEARCH_SOURCE, _extra == CS_RETURN_VALUE.SUCCESS, (SEARCH_SOURCE) ((CSSearchSource) _param).dataSource );
+
 				case CS_MSG.CS_SEARCH_RESPONSE_STOP:
 					return new ThreadMainFormEventArgs( MAIN_FORM_ACTION.UPDATE_SEARCH_STATE, SEARCH_STATE.STOP );
 
