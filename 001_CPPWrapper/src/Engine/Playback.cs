@@ -61,6 +61,13 @@ namespace CPPWrapper
                     if (search != null)
                         Reply(CS_MSG.CS_SEARCH_RESPONSE_TIME_INTERVAL, DayIntervals(session, search), CS_RETURN_VALUE.SUCCESS);
                     return;
+                case CS_MSG.CS_SEARCH_SENSOR_LIST_BY_CHANNEL:
+                case CS_MSG.CLIENT_SEARCH_REFRESH_MOTION_SENSOR:
+                    CSSearchSensorList events = _param as CSSearchSensorList;
+                    if (events != null)
+                        Reply(_message == CS_MSG.CLIENT_SEARCH_REFRESH_MOTION_SENSOR ? CS_MSG.CS_SEARCH_RESPONSE_ALL_SENSOR_MOTION : CS_MSG.CS_SEARCH_RESPONSE_SENSOR_LIST,
+                            DayEvents(session, events), CS_RETURN_VALUE.SUCCESS);
+                    return;
                 case CS_MSG.CS_SEARCH_SET_POS:
                     if (search == null)
                         return;
@@ -176,6 +183,35 @@ namespace CPPWrapper
                     Interval(intervals.di[ch].ti[i + 1], events[i].Time, events[i].Time.AddMinutes(1), (int)events[i].Type);
             }
             return intervals;
+        }
+
+        /// <summary>
+        /// The index search's list: the motion and sensor events of the day that starts at the
+        /// message's time, for its channels and record types, one interval (a minute, with the
+        /// event's id) per event.
+        /// </summary>
+        static CSAllDayInterval DayEvents(Session _session, CSSearchSensorList _search)
+        {
+            RecorderServer recorder = _session.Recorder;
+            CSAllDayInterval events = new CSAllDayInterval();
+            events.Init(recorder.ChannelCount);
+            SetText(_session.Server, events.server);
+            DateTime dayStart = TimeOf(_search.time);
+            for (int ch = 0; ch < recorder.ChannelCount; ch++)
+            {
+                if ((_search.channelMask & (1ul << ch)) == 0)
+                    continue;
+                events.channel_mask |= 1ul << ch;
+                List<RecordEvent> day = recorder.Events(ch, dayStart, dayStart.AddDays(1)).Where(e => ((int)e.Type & _search.type) != 0).ToList();
+                events.Init(ch, day.Count);
+                events.di[ch].time = _search.time;
+                for (int i = 0; i < day.Count; i++)
+                {
+                    Interval(events.di[ch].ti[i], day[i].Time, day[i].Time.AddMinutes(1), (int)day[i].Type);
+                    events.di[ch].ti[i].id = (int)day[i].Id;
+                }
+            }
+            return events;
         }
 
         static void Interval(CSTimeInterval _interval, DateTime _begin, DateTime _end, int _type)
