@@ -620,7 +620,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 		public uint EmbeddedTextColorREF
 		{
 			// Only R, G and B are passed, so alpha is not carried into the COLORREF.
-			get { return ((uint)GraphicControls.Utils.ColorHelper.RGB(embeddedTextColor.R, embeddedTextColor.G, embeddedTextColor.B)); }
+			get { return ((uint)GraphicControls.Controls.PELBETRO_Specific.Video_Display.ColorHelper.RGB(embeddedTextColor.R, embeddedTextColor.G, embeddedTextColor.B)); }
 		}
 
 		public EMBEDDED_TEXT_FORMAT EmbeddedTextFormat

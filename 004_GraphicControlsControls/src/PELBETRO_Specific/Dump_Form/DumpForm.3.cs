@@ -938,7 +938,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
             this.displayStreamPreview.EmbeddedTextDateTime = new System.DateTime(1970, 1, 1, 0, 0, 0, 0);
             this.displayStreamPreview.EmbeddedTextEnabled = false;
             this.displayStreamPreview.EmbeddedTextFont = null;
-            this.displayStreamPreview.EmbeddedTextFormat = CSEnvironment.EMBEDDED_TEXT_FORMAT.CUSTOM;
+            this.displayStreamPreview.EmbeddedTextFormat = EMBEDDED_TEXT_FORMAT.CUSTOM;
             this.displayStreamPreview.EnableDisplay = true;
             this.displayStreamPreview.FrameIndex = 0;
             this.displayStreamPreview.Location = new System.Drawing.Point(14, 4);

@@ -102,7 +102,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.PanicButtonForm {
 			this.buttonPanic.Name = "buttonPanic";
 			this.buttonPanic.NormalImage = ((System.Drawing.Image)(resources.GetObject("buttonPanic.NormalImage")));
 			this.buttonPanic.Size = new System.Drawing.Size(38, 38);
-			this.buttonPanic.SizeOfFont = 15F;
+			this.buttonPanic.SizeOfFont = 15;
 			this.buttonPanic.TabIndex = 0;
 			this.buttonPanic.TabStop = false;
 			this.buttonPanic.TextAlignment = System.Drawing.StringAlignment.Center;

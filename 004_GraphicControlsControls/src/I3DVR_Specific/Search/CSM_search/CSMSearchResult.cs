@@ -331,7 +331,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search
 				// Sources are matched by their text: the channel in SEARCH mode, otherwise the
 				// sensor/motion. The combo box is sorted, so "All" need not stay at index 0.
 				if (comboBoxFilter.Items[i].ToString() == 
-					((ModeType.SEARCH == _csmListViewItem.Mode) ? _csmListViewItem.Channel.ToString() 
+					((SEARCH_MODE.BY_CHANNEL == _csmListViewItem.Mode) ? _csmListViewItem.Channel.ToString() 
 					: _csmListViewItem.SensorMotion.ToString()))
 				{	// equal
 					isAdded = true;
@@ -341,7 +341,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search
 
 			if (!isAdded)
 			{	// is not equal
-				if (ModeType.SEARCH == _csmListViewItem.Mode)
+				if (SEARCH_MODE.BY_CHANNEL == _csmListViewItem.Mode)
 				{	// channel
 					comboBoxFilter.Items.Add(_csmListViewItem.Channel);
 				}

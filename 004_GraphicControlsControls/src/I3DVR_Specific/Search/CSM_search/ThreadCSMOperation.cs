@@ -21,7 +21,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search
 	/// meaning if members are reordered. A search by sensor or motion spans the channels of the
 	/// views (BY_VIEW) and draws their union (MODE_UNION): those are its other spellings.
 	/// </summary>
-	public enum SEARCH_MODE {BY_CHANNEL = 0, BY_SENSOR_MOTION = 1, BY_VIEW = BY_SENSOR_MOTION, MODE_UNION = BY_SENSOR_MOTION};
+	public enum SEARCH_MODE {BY_CHANNEL = 0, BY_SENSOR_MOTION = 1, BY_VIEW = BY_SENSOR_MOTION, MODE_UNION = BY_SENSOR_MOTION, CHANNEL = BY_CHANNEL};
 
 	/// <summary>
 	/// The recorder message of the index search, sent as CS_MSG: the sensor and motion list of the

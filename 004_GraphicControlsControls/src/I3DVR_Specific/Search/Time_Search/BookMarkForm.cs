@@ -464,7 +464,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search
 					{
 						if (OnSubWindowCreated != null)
 						{
-							OnSubWindowCreated(this, this.strBookmarkDuplicateTitle, Controls.Misc.DIALOG_TYPE.TYPE_OKCANCEL);
+							OnSubWindowCreated(this, this.strBookmarkDuplicateTitle, GraphicControls.Controls.Misc.DIALOG_TYPE.TYPE_OKCANCEL);
 						}
 						
 						MessageBox.Show(this, localTime.ToString("g") + this.strBookmarkDuplicateMsg, this.strBookmarkDuplicateTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -544,7 +544,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search
 			// answers.
 			if (OnSubWindowCreated != null)
 			{
-				OnSubWindowCreated(this, this.strDeleteBookmarkTitleMsg, Controls.Misc.DIALOG_TYPE.TYPE_YESNO);
+				OnSubWindowCreated(this, this.strDeleteBookmarkTitleMsg, GraphicControls.Controls.Misc.DIALOG_TYPE.TYPE_YESNO);
 			}
 
 			// Defaults to No, so pressing Enter does not delete.
@@ -560,7 +560,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search
             {
                 if (OnSubWindowCreated != null)
                 {
-                    OnSubWindowCreated(this, this.strDeleteBookmarkTitleMsg, Controls.Misc.DIALOG_TYPE.TYPE_YESNO);
+                    OnSubWindowCreated(this, this.strDeleteBookmarkTitleMsg, GraphicControls.Controls.Misc.DIALOG_TYPE.TYPE_YESNO);
                 }
 
                 if (DialogResult.Yes == MessageBox.Show(this, this.strDeleteBookmarksMsg, this.strDeleteBookmarkTitleMsg, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2))
@@ -1032,7 +1032,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search
 			}
 		}
 
-		public Controls.Misc.TimeZoneExtended
+		public GraphicControls.Controls.Misc.TimeZoneExtended
 			TimeZone
 		{
 			get
@@ -1201,7 +1201,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search
                 {
                     if (OnSubWindowCreated != null)
                     {
-                        OnSubWindowCreated(this, this.strBookmarksTitle, Controls.Misc.DIALOG_TYPE.TYPE_OKCANCEL);
+                        OnSubWindowCreated(this, this.strBookmarksTitle, GraphicControls.Controls.Misc.DIALOG_TYPE.TYPE_OKCANCEL);
                     }
                     MessageBox.Show(this, this.strNoChannelBookmark, this.strBookmarksTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 }

@@ -33,7 +33,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Search.Smart_Search
         /// <summary>
         /// This holds the last result passed in through SearchedImageSetting.
         /// </summary>
-        private SearchedImageDataParam SearchImageParam = null;
+        private SearchedImageDataParam SearchImageParam;
 
 
         // Event handling

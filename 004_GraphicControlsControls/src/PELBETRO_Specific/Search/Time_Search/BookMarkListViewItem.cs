@@ -48,6 +48,14 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search
 		#region Constructors
 
 		/// <summary>
+		/// As the DateTime constructor below, with the time in seconds since the UTC start date.
+		/// </summary>
+		public BookMarkListViewItem( double _dateTimeInUTCSeconds, ulong _channelMask, string _description,string _dateFormat, string _timeFormat):
+			this( ENV_CONSTS.UTC_START_DATE.AddSeconds( _dateTimeInUTCSeconds ), _channelMask, _description, _dateFormat, _timeFormat)
+		{
+		}
+
+		/// <summary>
 		/// The base gets three placeholder columns so SubItems[0..2] exist before the setters below
 		/// write date, channels and description. Formats must be set before DateTimeUTC, since
 		/// setting it formats the date.

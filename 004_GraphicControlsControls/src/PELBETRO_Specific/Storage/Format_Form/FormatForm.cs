@@ -582,6 +582,14 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Storage.Format_Form
 			buttonOK.Enabled = bChecked;
 		}
 
+		private void buttonOK_Click(object sender, EventArgs e)
+		{
+			// The ticked disks are read through HardDriveFormat once the form has closed.
+			bProceed = true;
+
+			Close();
+		}
+
 		private void buttonCancel_Click(object sender, EventArgs e)
 		{
 			// Cancel always leaves Proceed false before the form closes.
