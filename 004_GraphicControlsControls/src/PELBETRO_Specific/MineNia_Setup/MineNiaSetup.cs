@@ -164,7 +164,6 @@ namespace GraphicControls.Controls.PELBETRO_Specific.MineNia_Setup
 		/// Channels the VSC page has taken; this page may not enable them.
 		/// </summary>
 		private ulong reservedChannelsMask;
-		private ulong enabledChannelsMask;
 		private int customizeSupportedChannels;
 		private bool onServerSide = true;
 		private ArrayList vctEnabledControl = new ArrayList();
@@ -245,14 +244,25 @@ namespace GraphicControls.Controls.PELBETRO_Specific.MineNia_Setup
 		#region Load
 
 		/// <summary>
-		/// Keeps the recorder's settings as the baseline. The per-channel tables are filled by the
-		/// preview as the user draws; the recorder's own channel records are not turned into
-		/// table entries here.
+		/// Takes each channel's common options from the recorder's settings and keeps them as the
+		/// baseline. The trackers are drawn again on the preview.
 		/// </summary>
 		public void LoadSettings(CSAllSOLBENEX_ChannelSettings _settings)
 		{
 			this.commonSettings = new Hashtable();
 			this.trackerSettings = new Hashtable();
+			for (int i = 0; i < _settings.pAllSettings.Length; i++)
+			{
+				CSVLG_ChannelSetting channel = _settings.pAllSettings[i];
+				ChannelSOLBENEXSetup setup = new ChannelSOLBENEXSetup();
+				setup.bEnable			= channel.bEnable;
+				setup.nVideoSourceIndex	= channel.nVideoSourceIndex;
+				setup.bHideDetectionBox	= channel.bHideDetectionBox;
+				setup.nControlOut		= channel.nControlOut;
+				setup.nMinObjectSize	= channel.nMinObjectSize;
+				setup.envType			= channel.envType;
+				this.commonSettings[i] = setup;
+			}
 			this.LastLoadedOrSavedSettings = _settings;
 			this.HasChanged = false;
 		}

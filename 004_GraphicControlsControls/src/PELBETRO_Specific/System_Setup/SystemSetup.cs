@@ -845,19 +845,19 @@ namespace GraphicControls.Controls.PELBETRO_Specific.System_Setup
 		/// <summary>
 		/// 0 = DD/MM/YYYY, 1 = MM/DD/YYYY, 2 = YYYY/MM/DD.
 		/// </summary>
-		public int ClockDisplayDateFormat
+		public uint ClockDisplayDateFormat
 		{
-			get { return Math.Max(0, this.comboBoxClockDateFormat.SelectedIndex); }
-			set { this.comboBoxClockDateFormat.SelectedIndex = value; }
+			get { return (uint)Math.Max(0, this.comboBoxClockDateFormat.SelectedIndex); }
+			set { this.comboBoxClockDateFormat.SelectedIndex = (int)value; }
 		}
 
 		/// <summary>
 		/// 0 = 12-hour clock, 1 = 24-hour clock.
 		/// </summary>
-		public int ClockDisplayTimeFormat
+		public uint ClockDisplayTimeFormat
 		{
-			get { return Math.Max(0, this.comboBoxClockTimeFormat.SelectedIndex); }
-			set { this.comboBoxClockTimeFormat.SelectedIndex = value; }
+			get { return (uint)Math.Max(0, this.comboBoxClockTimeFormat.SelectedIndex); }
+			set { this.comboBoxClockTimeFormat.SelectedIndex = (int)value; }
 		}
 
 		public void SetClockDisplayFormat(string _dateFormat, string _timeFormat)
@@ -1032,8 +1032,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.System_Setup
 			SelectTag(this.comboBoxVLAMinute, _settings.videoLossAlarm.nMinutes);
 			SelectTag(this.comboBoxVLASecond, _settings.videoLossAlarm.nSeconds);
 
-			this.comboBoxClockDateFormat.SelectedIndex = _settings.clockDisplayDateFormat;
-			this.comboBoxClockTimeFormat.SelectedIndex = _settings.clockDisplayTimeFormat;
+			this.ClockDisplayDateFormat = (uint)_settings.clockDisplayDateFormat;
+			this.ClockDisplayTimeFormat = (uint)_settings.clockDisplayTimeFormat;
 
 			this.LastLoadedOrSavedSettings = _settings;
 			this.LastLoadedOrSavedControl = _settings.videoLossAlarm.nControl;

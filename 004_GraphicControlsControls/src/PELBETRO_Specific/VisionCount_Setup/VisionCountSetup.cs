@@ -164,7 +164,6 @@ namespace GraphicControls.Controls.PELBETRO_Specific.VisionCount_Setup
 		/// Channels the SOLBENEX page has taken; this page may not enable them.
 		/// </summary>
 		private ulong reservedChannelsMask;
-		private ulong enabledChannelsMask;
 		private int customizeSupportedChannels;
 		private bool onServerSide = true;
 		private ArrayList vctEnabledControl = new ArrayList();
@@ -245,14 +244,30 @@ namespace GraphicControls.Controls.PELBETRO_Specific.VisionCount_Setup
 		#region Load
 
 		/// <summary>
-		/// Keeps the recorder's settings as the baseline. The per-channel tables are filled by the
-		/// preview as the user draws; the recorder's own channel records are not turned into
-		/// table entries here.
+		/// Takes each channel's common options from the recorder's settings and keeps them as the
+		/// baseline. The trackers are drawn again on the preview.
 		/// </summary>
 		public void LoadSettings(CSAllVSC_ChannelSettings _settings)
 		{
 			this.commonSettings = new Hashtable();
 			this.trackerSettings = new Hashtable();
+			for (int i = 0; i < _settings.pAllSettings.Length; i++)
+			{
+				CSVSC_ChannelSetting channel = _settings.pAllSettings[i];
+				ChannelVSCSetup setup = new ChannelVSCSetup();
+				setup.bEnable			= channel.bEnable;
+				setup.nVideoSourceIndex	= channel.nVideoSourceIndex;
+				setup.functionType		= (VSC_FUNCTION_TYPE)channel.functionType;
+				setup.envType			= channel.envType;
+				setup.nControlOut		= channel.nControlOut;
+				setup.beginTime.nHours		= channel.beginTime.nHour;
+				setup.beginTime.nMinutes	= channel.beginTime.nMinute;
+				setup.beginTime.nSeconds	= channel.beginTime.nSecond;
+				setup.endTime.nHours		= channel.endTime.nHour;
+				setup.endTime.nMinutes		= channel.endTime.nMinute;
+				setup.endTime.nSeconds		= channel.endTime.nSecond;
+				this.commonSettings[i] = setup;
+			}
 			this.LastLoadedOrSavedSettings = _settings;
 			this.HasChanged = false;
 		}
