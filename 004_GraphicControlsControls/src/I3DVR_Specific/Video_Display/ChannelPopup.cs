@@ -5,7 +5,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 	using System.Drawing;
 	using System.Windows.Forms;
     using System.Collections;
-    using GraphicControls.Utils;
+    using static GraphicControls.Utils.DrawHelper;
     using GraphicControls.Controls.PELBETRO_Specific.Parent;
 
     /// <summary>

@@ -693,7 +693,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 				{	
 					RectangleF	tempRect				=	new RectangleF( screens[_screenNumber].BackgroundRect.Left + 2, screens[_screenNumber].BackgroundRect.Top + 4, screens[_screenNumber].BackgroundRect.Width, screens[_screenNumber].BackgroundRect.Height );
 					// Search speed text is drawn only while the instant search is running.
-					if( screens[_screenNumber].timeSearchInstant.State != SearchInstant.STATE.STOPED )
+					if( screens[_screenNumber].timeSearchInstant.State != DISPLAY_INSTANT_SEARCH_STATE.STOPPED )
 					{
 						float newFontSize						=	0.0f;
 						

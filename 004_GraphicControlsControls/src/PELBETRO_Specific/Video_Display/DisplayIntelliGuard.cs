@@ -259,7 +259,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
             trackerPercentInfos.Add(trackerPercentInfo);
             // Convert x,y percentages to an absolute position.
             // Calculate the beginning x position of the rectangle.
-            if (this.LastBlittedFrameResolution > 0 && this.LastBlittedFrameResolution < FRAME_RESOLUTIONS.FRAME_RESOLUTION_VIDEO_0x0)
+            if (this.LastBlittedFrameResolution > 0 && this.LastBlittedFrameResolution < VIDEO_DATA_RESOLUTION.NORMAL)
             {
                 fullHeight = this.Height;
 
@@ -659,7 +659,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 
         private void RefreshDisplayPreview()
         {
-            if (this.LastBlittedFrameResolution > 0 && this.LastBlittedFrameResolution < FRAME_RESOLUTIONS.FRAME_RESOLUTION_VIDEO_0x0)
+            if (this.LastBlittedFrameResolution > 0 && this.LastBlittedFrameResolution < VIDEO_DATA_RESOLUTION.NORMAL)
             {
                 int width = 0;
                 // When no margin is needed, the offset passed on is 0. The variable holds the
@@ -727,7 +727,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
         }
         public void SetupAlarmHashtable(Hashtable _allrectsalarminfo)
         {
-            if (this.LastBlittedFrameResolution > 0 && this.LastBlittedFrameResolution < FRAME_RESOLUTIONS.FRAME_RESOLUTION_VIDEO_0x0)
+            if (this.LastBlittedFrameResolution > 0 && this.LastBlittedFrameResolution < VIDEO_DATA_RESOLUTION.NORMAL)
             {
                 int width, height;
                 Size frameSize_Resolution = new Size(this.LastBlittedFrameResolutionInPixels.Width, this.LastBlittedFrameResolutionInPixels.Height);
@@ -811,7 +811,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
                     int width=0;
                     int height=0;
                     int width_margin=0;
-                    if (this.LastBlittedFrameResolution > 0 && this.LastBlittedFrameResolution < FRAME_RESOLUTIONS.FRAME_RESOLUTION_VIDEO_0x0)
+                    if (this.LastBlittedFrameResolution > 0 && this.LastBlittedFrameResolution < VIDEO_DATA_RESOLUTION.NORMAL)
                     {
                         height = this.Height;
                     if (IsNoNeedLeftMargin())
@@ -884,7 +884,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
                     int width_tc = 0;
                     int height_tc = 0;
                     int width_margin_tc = 0;
-                    if (this.LastBlittedFrameResolution > 0 && this.LastBlittedFrameResolution < FRAME_RESOLUTIONS.FRAME_RESOLUTION_VIDEO_0x0)
+                    if (this.LastBlittedFrameResolution > 0 && this.LastBlittedFrameResolution < VIDEO_DATA_RESOLUTION.NORMAL)
                     {
                         height_tc = this.Height;
                     if (IsNoNeedLeftMargin())

@@ -342,7 +342,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
                         // The video rectangle is computed only for a known frame resolution.
                         // Otherwise width, height and left stay 0, and the divisions below produce
                         // float infinity or NaN before the int cast.
-                        if (LastBlittedFrameResolution > 0 && LastBlittedFrameResolution < FrameResolution.FR_MAX )
+                        if (LastBlittedFrameResolution > 0 && LastBlittedFrameResolution < CSEnvironment.VIDEO_DATA_RESOLUTION.NORMAL )
                         {
                             specifyHeight = this.Height;
 
@@ -432,7 +432,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
                         int specifyHeight = 0;
                         int specifyleft = 0;
 
-                        if (LastBlittedFrameResolution > 0 && LastBlittedFrameResolution < FrameResolution.FR_MAX)
+                        if (LastBlittedFrameResolution > 0 && LastBlittedFrameResolution < CSEnvironment.VIDEO_DATA_RESOLUTION.NORMAL)
                         {
                             specifyHeight = this.Height;
 
@@ -645,7 +645,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
             Info.nPercentSizeHeight = ra.hPercent;
             trackerPercentInfos.Add(Info);
 
-            if (LastBlittedFrameResolution > 0 && LastBlittedFrameResolution < FrameResolution.FR_MAX)
+            if (LastBlittedFrameResolution > 0 && LastBlittedFrameResolution < CSEnvironment.VIDEO_DATA_RESOLUTION.NORMAL)
             {
                 specifyHeight = this.Height;
 
@@ -1024,7 +1024,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
         /// </summary>
         private void RefreshDisplayPreview()
         {
-            if (LastBlittedFrameResolution > 0 && LastBlittedFrameResolution < FrameResolution.FR_MAX)
+            if (LastBlittedFrameResolution > 0 && LastBlittedFrameResolution < CSEnvironment.VIDEO_DATA_RESOLUTION.NORMAL)
             {
                 int specifyHeight = this.Height;
                 int specifyWidth = this.Width;

@@ -301,10 +301,10 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display.MineNia
 				
                         switch( msg.message )
                         {
-                        case (int)Msgs.WM_LBUTTONUP:
+                        case (int)Messages.WM_LBUTTONUP:
                             bTracking = true;
                             break;
-                        case (int)Msgs.WM_MOUSEMOVE:
+                        case (int)Messages.WM_MOUSEMOVE:
 
                             // m_isMovingDirect is set by SetCursor. SetCursor must run before
                             // Track, so the point is standardized only for handle drags and not
@@ -383,14 +383,14 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display.MineNia
                                 _parent.Refresh();
                             }
                             break;
-                        case (int)Msgs.WM_KEYDOWN:
+                        case (int)Messages.WM_KEYDOWN:
                             if( ( int )msg.wParam == (int)Keys.Escape)
                             {
                                 bTracking = true;
 
                             }
                             break;
-                        case (int)Msgs.WM_RBUTTONDOWN:
+                        case (int)Messages.WM_RBUTTONDOWN:
                             bTracking = true;
                             break;
                         default:
