@@ -470,11 +470,11 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Schedule
                     popup.Add(popupItem);
                     if (currentZoom == ZOOM_RATIO.X1)
                     {
-                        popup.SetEnableItem(popup.GetIndexItemByAction(TIME_SEARCH_ACTION.ZOOM_OUT), false);
+                        popup.SetEnableItem(popup.GetIndexItemByAction((int)TIME_SEARCH_ACTION.ZOOM_OUT), false);
                     }
                     else if (currentZoom == ZOOM_RATIO.X15)
                     {
-                        popup.SetEnableItem(popup.GetIndexItemByAction(TIME_SEARCH_ACTION.ZOOM_IN), false);
+                        popup.SetEnableItem(popup.GetIndexItemByAction((int)TIME_SEARCH_ACTION.ZOOM_IN), false);
                     }
                     if (popup.Count > 0)
                     {
