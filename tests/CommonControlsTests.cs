@@ -157,8 +157,17 @@ namespace Tests
 		}
 
 		[Fact]
-		public void ProgressBarKeepsItsValueInsideTheRange()
+		public void RangeControlsKeepTheirValueInsideTheRange()
 		{
+			using (GraphicControls.Controls.Misc.NumericUpDown fps = new GraphicControls.Controls.Misc.NumericUpDown())
+			{
+				fps.Minimum = 1;
+				fps.Maximum = 30;
+				fps.Value = 60;
+				Assert.Equal(30m, fps.Value);
+				fps.Value = 0;
+				Assert.Equal(1m, fps.Value);
+			}
 			using (GraphicControls.Controls.Misc.ProgressBar bar = new GraphicControls.Controls.Misc.ProgressBar())
 			{
 				bar.Maximum = 20;
