@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using CSEnvironment;
 using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
 using GraphicControls.Controls.ComboBoxes;
+using ComboBoxFlat = GraphicControls.Controls.ComboBoxes.ComboBoxFlat;
 
 namespace GraphicControls.Controls.PELBETRO_Specific.Capture_Card_Setup.Video_Setup
 {
