@@ -541,10 +541,36 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search
             }
         }
 
+        /// <summary>
+        /// Setting it from another thread (the engine's frame callback) moves the tracker on the
+        /// control's thread.
+        /// </summary>
         public double PlaybackTrackerGlobalPositionInUTCSeconds
         {
             get { return PositionToUTCSeconds(globalPlaybackTracker.Position); }
-            set { PlaybackTrackerGlobalPosition = UTCSecondsToPosition(value); }
+            set
+            {
+                if (InvokeRequired)
+                {
+                    BeginInvoke(new ThreadTimeSearchEventDelegate(SetTimeSearch), new object[] { this,
+                        new ThreadTimeSearchEventArgs(TIME_SEARCH_ACTION.SET_POSITION, -1, value) });
+                    return;
+                }
+                PlaybackTrackerGlobalPosition = UTCSecondsToPosition(value);
+            }
+        }
+
+        /// <summary>
+        /// Carries out a request made on another thread.
+        /// </summary>
+        private void SetTimeSearch(object sender, ThreadTimeSearchEventArgs e)
+        {
+            if (e.action != TIME_SEARCH_ACTION.SET_POSITION)
+                return;
+            if (e.tracker < 0)
+                PlaybackTrackerGlobalPositionInUTCSeconds = e.positionInUTCSeconds;
+            else
+                SetPlaybackTrackerIndividualPositionInUTCSeconds(e.tracker, e.positionInUTCSeconds);
         }
 
         public double GetPlaybackTrackerIndividualPositionInUTCSeconds(int _channel)
@@ -558,6 +584,12 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search
         {
             if (_channel < 0 || _channel >= c_MaxChannels)
                 return;
+            if (InvokeRequired)
+            {
+                BeginInvoke(new ThreadTimeSearchEventDelegate(SetTimeSearch), new object[] { this,
+                    new ThreadTimeSearchEventArgs(TIME_SEARCH_ACTION.SET_POSITION, _channel, _utcSeconds) });
+                return;
+            }
             individualPlaybackTrackers[_channel].Position = UTCSecondsToPosition(_utcSeconds);
             Invalidate();
         }
