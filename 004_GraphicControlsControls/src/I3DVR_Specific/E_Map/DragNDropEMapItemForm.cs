@@ -99,7 +99,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.E_Map
 			
 			// Capturing the mouse sends moves and the release to this window, wherever the cursor
 			// is.
-			previousSetCaptureHandle = User32.SetCapture(this.Handle);
+			previousSetCaptureHandle = User32.SetCapture((int)this.Handle);
 			
 		}
 		

@@ -881,7 +881,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.E_Map
 		internal void InternalOnDestinationButtonChangedState(object Sender, DestinationButtonChangedStateEventArgs e)
 		{
 			// Only a channel button turning ON clears the others, and only on the selected page.
-			if (e.EMapItem.ItemType == EMAP_ITEM_TYPE.CHANNEL && e.StateNew == Misc.EMAP_VIEW_STATE.ON)
+			if (e.EMapItem.ItemType == EMAP_ITEM_TYPE.CHANNEL && e.StateNew == EMAP_ITEM_STATE.ACTIVE)
 			{
 				foreach(ItemDestinationButton button in tabControlEMap.SelectedTab.Controls)
 				{

@@ -190,7 +190,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.E_Map
 			if (previousSetCaptureHandle == IntPtr.Zero)
 				User32.ReleaseCapture( );
 			else
-				User32.SetCapture( previousSetCaptureHandle );
+				User32.SetCapture( (int)previousSetCaptureHandle );
 		}
 
 		/// <summary>

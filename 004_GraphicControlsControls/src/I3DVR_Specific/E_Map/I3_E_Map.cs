@@ -31,6 +31,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.E_Map {
 	public enum EMAP_MODE : int {
 		EDIT = 0,
 		VIEW,
+
+		// other spellings of the same values
+		IDLE_MODE = EDIT,
 	}
 
 	/// <summary>
