@@ -1,10 +1,16 @@
 using System;
+using System.Collections;
+using System.Reflection;
+using System.Windows.Forms;
+using CPPWrapper;
+using CSEnvironment;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using GraphicControls.Controls.PELBETRO_Specific.Log_View;
 using GraphicControls.Controls.PELBETRO_Specific.PAC_Database_Download;
+using GraphicControls.Controls.PELBETRO_Specific.PTZ;
 using Xunit;
 
 namespace Tests
@@ -93,6 +99,66 @@ namespace Tests
 				// A date without a log keeps the day that was selected.
 				view.SelectDayLog(new DateTime(2024, 3, 31));
 				Assert.Equal("20240330.log", view.LogTreeSelectedDay.DayLogFileName);
+			}
+		}
+
+		#endregion
+
+		#region PTZ panel
+
+		private static CSPTZ_CommonMsg PresetMsg(string _server, int _channel, string _preset)
+		{
+			CSPTZ_CommonMsg msg = new CSPTZ_CommonMsg();
+			msg.Init();
+			msg.server_name = new sbyte[64];
+			StringUtils.CopyStringToSbyteArray(_server, msg.server_name);
+			msg.channel_id = _channel;
+			StringUtils.CopyStringToSbyteArray(_preset, msg.presetElement[0].chName);
+			msg.presetElement[0].nIndex = 0;
+			return msg;
+		}
+
+		private static void Press(Control _button, string _method)
+		{
+			typeof(Control).GetMethod(_method, BindingFlags.Instance | BindingFlags.NonPublic)
+				.Invoke(_button, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) });
+		}
+
+		[Fact]
+		public void PTZ_KeepsOnePresetListPerCameraAndSendsHeldMovesWithTheirDirection()
+		{
+			using (PTZ panel = new PTZ())
+			{
+				ArrayList presets = null;
+				panel.OnUpdateVctHolderAllCamHandler += delegate(object s, string ip, ArrayList p, ArrayList t, ArrayList pa, bool a, bool b, bool c) { presets = p; };
+				panel.UpdateHolderVector(PresetMsg("10.0.0.1", 2, "door"));
+				panel.UpdateHolderVector(PresetMsg("10.0.0.1", 2, "gate"));
+				panel.UpdateHolderVector(PresetMsg("10.0.0.2", 2, "hall"));
+				Assert.Equal(2, presets.Count);
+				PresetHolder first = (PresetHolder)presets[0];
+				Assert.Equal("10.0.0.1", first.ServerIP);
+				Assert.Equal("gate", ((PresetObject)first.PresetObjectList[0]).PresetName);
+				panel.RemovePresetFromVctPresetHolderAllCam("10.0.0.1");
+				Assert.Equal("10.0.0.2", ((PresetHolder)presets[0]).ServerIP);
+				Assert.Equal(1, presets.Count);
+
+				ArrayList sent = new ArrayList();
+				panel.OnPTZOperationChangedHandler += delegate(object s, PTZOperationChangedEventArgs e) { sent.Add(e); };
+				Control down = null;
+				foreach (Control c in panel.Controls)
+					if (c.Text == "\u2193")
+						down = c;
+				Press(down, "OnMouseDown");
+				Assert.Equal(0, sent.Count);	// no camera under control
+				panel.Channel = 2;
+				Press(down, "OnMouseDown");
+				Press(down, "OnMouseUp");
+				PTZOperationChangedEventArgs pressed = (PTZOperationChangedEventArgs)sent[0], released = (PTZOperationChangedEventArgs)sent[1];
+				Assert.Equal(PTZ_OP_CODE.TILT, pressed.Operation);
+				Assert.False(pressed.Active);
+				Assert.True(pressed.BtnChecked);
+				Assert.False(released.BtnChecked);
+				Assert.Equal(2, released.channelID);
 			}
 		}
 
