@@ -9,7 +9,6 @@ using GraphicControls.Controls.PELBETRO_Specific.Parent;
 using GraphicControls;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 using CSEnvironment;
-using CSEnvironment.Parser;
 using CPPWrapper;
 using System.Drawing.Imaging;
 using GraphicControls.Controls.PELBETRO_Specific.Hardware_Setup;

@@ -290,7 +290,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display.MineNia
         /// <returns>true if mouse cursor images is set correctly, false otherwise.</returns>
         public bool SetCursor(Control _parent, uint nHitTest)
         {
-            if (nHitTest != (uint)Win32.UserUtils.HitTestValues.HTCLIENT)   // Check if hit area is client area or not.
+            if (nHitTest != (uint)Win32.HitTestValues.HTCLIENT)   // Check if hit area is client area or not.
             {
                 return false;
             }
@@ -518,7 +518,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display.MineNia
 
                 switch (curMsg.message)
                 {
-                    case (int)Win32.UserUtils.WindowsMessages.WM_RBUTTONDOWN:       // 0x0204: Do changes.
+                    case (int)Win32.Messages.WM_RBUTTONDOWN:       // 0x0204: Do changes.
                         // Right click ends tracking. An unclosed shape is discarded and a closed
                         // one is kept.
                         if (m_polyPoint[m_pointNum - 1] != m_polyPoint[0])
@@ -528,7 +528,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display.MineNia
                         bStop = true;
                         break;
 
-                    case (int)Win32.UserUtils.WindowsMessages.WM_LBUTTONUP:         // 0x0202
+                    case (int)Win32.Messages.WM_LBUTTONUP:         // 0x0202
                         // Releasing the button ends tracking only once the shape is closed. During
                         // drawing, each release is ignored so that more points can be clicked.
                         if (m_polyPoint[m_pointNum - 1] == m_polyPoint[0] && m_pointNum >= 4)
@@ -541,7 +541,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display.MineNia
                         break;
 
 
-                    case (int)Win32.UserUtils.WindowsMessages.WM_LBUTTONDBLCLK:     // 0x0203
+                    case (int)Win32.Messages.WM_LBUTTONDBLCLK:     // 0x0203
                         // Double click finishes the shape. The closing edge from the last point to
                         // the first is tested against the non-adjacent edges from 1 up to n-3. If
                         // it crosses one, the shape is discarded.
@@ -591,7 +591,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display.MineNia
                         User32.DispatchMessage(ref curMsg);
                         break;
 
-                    case (int)Win32.UserUtils.WindowsMessages.WM_LBUTTONDOWN:	// 0x0201
+                    case (int)Win32.Messages.WM_LBUTTONDOWN:	// 0x0201
                         if (!m_isMovingPolygon)
                         {
                             // Point editing clamps the point through the margins and screen size.
@@ -652,7 +652,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display.MineNia
                                     bStop = true;
                                     // Too few points remain. The message is rewritten and
                                     // dispatched as a right click so the parent sees a cancel.
-                                    curMsg.message = (int)Win32.UserUtils.WindowsMessages.WM_RBUTTONDOWN;
+                                    curMsg.message = (int)Win32.Messages.WM_RBUTTONDOWN;
                                     User32.DispatchMessage(ref curMsg);
                                 }
 
@@ -680,14 +680,14 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display.MineNia
                                         bStop = true;
                                         // The message is dispatched as a double click so the
                                         // parent handles the finished shape.
-                                        curMsg.message = (int)Win32.UserUtils.WindowsMessages.WM_LBUTTONDBLCLK;
+                                        curMsg.message = (int)Win32.Messages.WM_LBUTTONDBLCLK;
                                         User32.DispatchMessage(ref curMsg);
                                     }
                                     else    // impossible
                                     {
                                         ClearPos();
                                         bStop = true;
-                                        curMsg.message = (int)Win32.UserUtils.WindowsMessages.WM_RBUTTONDOWN;
+                                        curMsg.message = (int)Win32.Messages.WM_RBUTTONDOWN;
                                         User32.DispatchMessage(ref curMsg);
                                     }
                                 }
@@ -711,7 +711,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display.MineNia
                                         p = m_polyPoint[0];
                                         m_pointNum++;
                                         bStop = true;
-                                        curMsg.message = (int)Win32.UserUtils.WindowsMessages.WM_LBUTTONDBLCLK;
+                                        curMsg.message = (int)Win32.Messages.WM_LBUTTONDBLCLK;
                                         User32.DispatchMessage(ref curMsg);
                                     }
                                 }
@@ -730,7 +730,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display.MineNia
                         }
                         break;
 
-                    case (int)Win32.UserUtils.WindowsMessages.WM_MOUSEMOVE:	// 0x0200
+                    case (int)Win32.Messages.WM_MOUSEMOVE:	// 0x0200
                         if (!m_isMovingPolygon)
                         {
                             curPoint = MineNiaDefine.StandardlizePoint(wMargin, hMargin, curPoint, m_screenSize);
@@ -777,7 +777,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display.MineNia
                         break;
 
 
-                    case (int)Win32.UserUtils.WindowsMessages.WM_KEYDOWN:           // 0x0100
+                    case (int)Win32.Messages.WM_KEYDOWN:           // 0x0100
                         #region key stroke message handling
                         {
                             if (MineNiaDefine.LoWord(curMsg.wParam.ToInt32()) == (int)Keys.Escape)
@@ -793,7 +793,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display.MineNia
                         #endregion key stroke message handling
                         break;
 
-                    case (int)Win32.UserUtils.WindowsMessages.WM_SYSKEYDOWN:        // 0x0104
+                    case (int)Win32.Messages.WM_SYSKEYDOWN:        // 0x0104
                         #region sys key stroke message handling
                         {
                             // Alt ends tracking and keeps the points as they are.
