@@ -12,7 +12,7 @@ namespace GraphicControls.Controls.Misc
 
 
 	#region ENUMERATIONS
-	public enum CSC_ACTION  { CAMERA_BTN = 0, SENSOR_BTN, CONTROL_BTN, CONTROL_OUT_FROM_OTHERTHREAD, ALL_BTN };
+	public enum CSC_ACTION  { CAMERA_BTN = 0, SENSOR_BTN, CONTROL_BTN, CONTROL_OUT_FROM_OTHERTHREAD, ALL_BTN, NONE };
 	public enum CSC_OPERATION { VISIBLE = 0  };
 	#endregion
 }

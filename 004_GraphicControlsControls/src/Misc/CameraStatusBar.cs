@@ -10,6 +10,7 @@ using GraphicControls.Utils;
 using GraphicControls.Controls.Buttons;
 using GraphicControls.Controls.PELBETRO_Specific.Parent;
 using TimerProc = GraphicControls.Controls.PELBETRO_Specific.Video_Display.TimerProc;
+using Button = System.Windows.Forms.Button;
 
 namespace GraphicControls.Controls.Misc
 {

@@ -6,6 +6,7 @@ using Crownwood.DotNetMagic.Common;
 using System.Drawing;
 using GraphicControls.Controls.Misc;
 using GraphicControls.Controls.PELBETRO_Specific.Parent;
+using GraphicControls.Controls.PELBETRO_Specific.Connection_Management;
 using CPPWrapper;
 namespace GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar
 {
