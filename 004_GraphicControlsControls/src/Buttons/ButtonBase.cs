@@ -351,14 +351,8 @@ namespace GraphicControls.Controls.Buttons
 				base.OnPaint(e);
 				return;
 			}
-			if (Parent != null && BackColor == Color.Transparent)
-			{
-				InvokePaintBackground(this, e);
-			}
-			else
-			{
-				e.Graphics.Clear(BackColor);
-			}
+			// A transparent back colour shows the parent through the button.
+			base.OnPaintBackground(e);
 			if (useAlphaChannel || transparencyEnabled)
 			{
 				e.Graphics.DrawImage(image, new Rectangle(0, 0, image.Width, image.Height));
