@@ -244,6 +244,14 @@ namespace GraphicControls.Controls.PELBETRO_Specific.IP_Camera_Setup
 		}
 
 		/// <summary>
+		/// A camera input's picture settings changed: the main window sends them to the camera.
+		/// </summary>
+		internal void colorSettingsControl_IpCameraColorSettingsChanged(IpCameraTreeListNode _camera, IpCameraColorSettingsEventArgs _e)
+		{
+			RaiseEvent_IPCameraSetupChanged(new IpCameraSetupEventArgs(IP_CAMERA_SETUP_ACTION.SET_IP_CAMERA_COLOR_SETTINGS, _camera));
+		}
+
+		/// <summary>
 		/// Hands a request of the page (or of its dialogs) to the main window.
 		/// </summary>
 		public IpCameraTreeListNode RaiseEvent_IPCameraSetupChanged(IpCameraSetupEventArgs _e)
