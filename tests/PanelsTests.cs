@@ -8,7 +8,9 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using GraphicControls.Controls.PELBETRO_Specific.Connection_Management;
 using GraphicControls.Controls.PELBETRO_Specific.Log_View;
+using GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar;
 using GraphicControls.Controls.PELBETRO_Specific.PAC_Database_Download;
 using GraphicControls.Controls.PELBETRO_Specific.PTZ;
 using Xunit;
@@ -159,6 +161,56 @@ namespace Tests
 				Assert.True(pressed.BtnChecked);
 				Assert.False(released.BtnChecked);
 				Assert.Equal(2, released.channelID);
+			}
+		}
+
+		#endregion
+
+		#region Connection tree
+
+		[Fact]
+		public void ConnectionTree_AddsSitesAndKeepsChannelsByIdAndGroupsInOrder()
+		{
+			using (ConnectionManagement cm = new ConnectionManagement())
+			{
+				ArrayList actions = new ArrayList();
+				cm.ConnectionChanged += delegate(object s, ConnectionChangedEventArgs e) { actions.Add(e.Action); };
+
+				cm.EMSRequestConnectToServer("site-b", "10.0.0.2", 17221, "admin", "pw");
+				cm.EMSRequestConnectToServer("site-a", "10.0.0.1", 17221, "admin", "pw");
+				Assert.Equal(new object[] { CONNECTION_ACTION.CONNECT, CONNECTION_ACTION.CONNECT_REQUEST, CONNECTION_ACTION.CONNECT, CONNECTION_ACTION.CONNECT_REQUEST }, actions.ToArray());
+				Assert.Equal("10.0.0.1:17221", cm.GetIPAddressFromID("site-a"));
+
+				ArrayList servers = new ArrayList(new string[] { "10.0.0.2:17221", "10.0.0.1:17221" });
+				cm.AddServer("10.0.0.2:17221");
+				Assert.False(cm.ConnectMultiServer(servers, false));
+				cm.AddServer("10.0.0.1:17221");
+				Assert.True(cm.ConnectMultiServer(servers, false));
+				Assert.Equal(2, cm.ConnectedServerCount);
+
+				// Sites are kept in name order.
+				ServerTreeNode connected = cm.ConnectedServersClone();
+				Assert.Equal("site-a", connected.Nodes[0].Text);
+
+				string server = "10.0.0.1:17221";
+				cm.AddSensor(server, new ChannelTreeNode(1, "door", "", server, true, NODE_DESCRIPTION.SENSOR_NODE, ""));
+				cm.AddChannel(server, new ChannelTreeNode(3, "gate", "", server, true, NODE_DESCRIPTION.CHANNEL_NODE, false, ""));
+				cm.AddChannel(server, new ChannelTreeNode(1, "hall", "", server, true, NODE_DESCRIPTION.CHANNEL_NODE, false, ""));
+				cm.AddChannel(server, new ChannelTreeNode(3, "gate 2", "", server, true, NODE_DESCRIPTION.CHANNEL_NODE, false, ""));
+
+				ArrayList channels = cm.GetChannelTreeNodes(server);
+				Assert.Equal(2, channels.Count);
+				Assert.Equal(1, ((ChannelTreeNode)channels[0]).Id);
+				Assert.Equal("gate 2", ((ChannelTreeNode)channels[1]).Name);
+				Assert.Equal("site-a", ((ChannelTreeNode)channels[1]).NameOfServer);
+
+				ServerTreeNode tree = cm.GetServerTreeClone(server);
+				Assert.Equal(NODE_DESCRIPTION.CHANNEL_GROUP, ((GroupTreeNode)tree.Nodes[0]).NodeDesctiption);
+				Assert.Equal(NODE_DESCRIPTION.SENSOR_GROUP, ((GroupTreeNode)tree.Nodes[1]).NodeDesctiption);
+
+				cm.RemoveAllChannels(server);
+				Assert.Equal(1, cm.ConnectedServerCount);
+				Assert.Equal(0, cm.GetChannelTreeNodes(server).Count);
 			}
 		}
 
