@@ -343,6 +343,10 @@ namespace ClientInterface
         NONE = 0,
         SIMPLE = 1,
         ADVANCED = 2,
-        TREE = 4
+        TREE = 4,
+        /// <summary>
+        /// The plain live view, as the simple view shows it.
+        /// </summary>
+        LIVE_NORMAL = SIMPLE
     }
 }
