@@ -9,15 +9,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 {
 	#region DELEGATES AND EVENTS
 	public delegate void DisplayActiveChannelHandler( int index );
-	public delegate void DisplayChangedEventHandler( object Sender, DisplayChangedEventArgs e );
-	public delegate void SelectedChannelNodeChangedHandler( object Sender, SelectedChannelNodeChangedArgs e );
 	internal delegate void ChannelNodeEventHandler( object Sender, ChannelNodeEventArgs[] e );
 	public delegate void FullScreenChangedEventHandler( object Sender, System.EventArgs e );
-	public delegate void LayoutChangedEventHandler( object Sender, LayoutChangedEventArgs e );
-	public delegate void CurrentTrackerEventHandler( object sender, CurrentTrackerEventArgs e );
 	internal delegate void ThreadSetDateFormatDelegate( object sender, DateTimeFormatEventArgs e );
-	public delegate void TrackerEventHandler(object sender, TrackerEventArgs e);
-	public delegate void TrackerControlEventHandler(object sender, TrackerControlEventArgs e);
 	#endregion
 
 
@@ -183,22 +177,12 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 	/// </summary>
 	internal delegate void TimerProc(IntPtr hWnd, UInt32 nMsg, Int32 nIDEvent, Int32 dwTime);
 	public delegate void ZoomModeChangedEventHandler(object Sender, System.EventArgs e);
-	public delegate void DigitalZoomHandler(object Sender, DigitalZoomEventArgs e);
-	public delegate void ChannelModeChangedEventHandler(object Sender, ChannelModeEventArgs e);
 	public delegate void ChannelDisabledEventHandler(object Sender, ChannelDisabledEventArgs e );
-	public delegate void ChannelDroppedEventHandler(object Sender, ChannelDroppedEventArgs e );
 	public delegate void DisplayInstantSearchKeyEventHandler(object Sender, System.Windows.Forms.KeyEventArgs e );
-	public delegate void DisplayInstantSearchChangedEventHandler(object Sender, DisplayInstantSearchChangedEventArgs e );
-	public delegate void CommunicationFrameRateChangedHandler(object Sender, CommunicationFrameRateChangedArgs e );
 	public delegate void MuxDmaModeChangedHandler(object sender, OVERLAY_BLT_MODE _mode);
-	internal delegate System.Collections.ArrayList ThreadMotionDetectBlockAlarmEventDelegate( object sender, ThreadMotionDetectBlockAlarmEventArgs e );
-	internal delegate System.Collections.ArrayList ThreadIntelliZoneBlockAlarmEventDelegate( object sender, ThreadIntelliZoneBlockAlarmEventArgs e );
-	internal delegate void ThreadDisplayEventDelegate( object sender, ThreadDisplayEventArgs e );
 	public delegate void ThreadSetChannelParamDelegate(object sender, SetChannelParamEventArgs e);
-	public delegate void SetOverlayBltModeEventDelegate(object sender, SetOverlayBltModeEventArgs e);
 	public delegate void SetMotionAreasEventDelegate(object sender, SetMotionAreasEventArgs e);
 	public delegate void SetDisplayWaterMarkedEventDelegate(object sender, SetDisplayWaterMarkedEventArgs e);
-	public delegate void SetRotateEventDelegate(object sender, SetRotateEventArgs e);
 	#endregion
 
 
