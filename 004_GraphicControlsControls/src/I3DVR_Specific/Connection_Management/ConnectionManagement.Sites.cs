@@ -3,24 +3,15 @@ using System.Collections;
 using System.Windows.Forms;
 
 using CSEnvironment;
-using GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar;
 
 namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 {
 	/// <summary>
-	/// The parts of the site tree that stand on the side panel and on the site dialog.
+	/// The part of the site tree that stands on the site dialog.
 	/// </summary>
 	public partial class ConnectionManagement
 	{
-		private OutlookTitlebarPanel parentControl;
 		private NewSiteForm newSiteForm;
-
-		public ConnectionManagement(OutlookTitlebarPanel _parentControl) : this()
-		{
-			parentControl = _parentControl;
-			if (parentControl != null && parentControl.ImageListPanel != null)
-				treeViewServers.ImageList = parentControl.ImageListPanel;
-		}
 
 		partial void EditSite(ServerTreeNode _server)
 		{
