@@ -11,6 +11,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 	public delegate void DisplayActiveChannelHandler( int index );
 	internal delegate void ChannelNodeEventHandler( object Sender, ChannelNodeEventArgs[] e );
 	public delegate void FullScreenChangedEventHandler( object Sender, System.EventArgs e );
+	public delegate void LayoutChangedEventHandler( object Sender, LayoutChangedEventArgs e );
 	internal delegate void ThreadSetDateFormatDelegate( object sender, DateTimeFormatEventArgs e );
 	#endregion
 
@@ -211,11 +212,15 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 	internal delegate void TimerProc(IntPtr hWnd, UInt32 nMsg, Int32 nIDEvent, Int32 dwTime);
 	public delegate void ZoomModeChangedEventHandler(object Sender, System.EventArgs e);
 	public delegate void ChannelDisabledEventHandler(object Sender, ChannelDisabledEventArgs e );
+	public delegate void ChannelDroppedEventHandler(object Sender, ChannelDroppedEventArgs e );
 	public delegate void DisplayInstantSearchKeyEventHandler(object Sender, System.Windows.Forms.KeyEventArgs e );
 	public delegate void MuxDmaModeChangedHandler(object sender, OVERLAY_BLT_MODE _mode);
+	internal delegate void ThreadDisplayEventDelegate( object sender, ThreadDisplayEventArgs e );
 	public delegate void ThreadSetChannelParamDelegate(object sender, SetChannelParamEventArgs e);
+	public delegate void SetOverlayBltModeEventDelegate(object sender, SetOverlayBltModeEventArgs e);
 	public delegate void SetMotionAreasEventDelegate(object sender, SetMotionAreasEventArgs e);
 	public delegate void SetDisplayWaterMarkedEventDelegate(object sender, SetDisplayWaterMarkedEventArgs e);
+	public delegate void SetRotateEventDelegate(object sender, SetRotateEventArgs e);
 	#endregion
 
 
