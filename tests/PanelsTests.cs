@@ -65,6 +65,30 @@ namespace Tests
 		}
 
 		[Fact]
+		public void FileTransfer_ClientHandsTheRecordersListToTheDialog()
+		{
+			Socket client, server;
+			Connect(out client, out server);
+			using (PACDownloadDB wnd = new PACDownloadDB("127.0.0.1", PAC_TYPE.POS))
+			{
+				FileTransferWorker worker = new FileTransferWorker(wnd, client);
+				FileTransferWorker.WriteFrame(server, Encoding.UTF8.GetBytes(
+					"COMMON_FILE_LIST_RESPONSE\u0007PAC1\u0007C:\\Pac\\POS\\2024\\A.mdb'C:\\Pac\\POS\\ReportingDb.mdb'"));
+				server.Shutdown(SocketShutdown.Send);
+				Thread reader = new Thread(worker.Receive);
+				reader.Start();
+				Assert.True(reader.Join(5000));
+
+				// The companion database is not offered for download; the PAC id names the folder.
+				Assert.Equal(1, wnd.ServerDatabaseListBox.Items.Count);
+				Assert.Equal("A.mdb", wnd.ServerDatabaseListBox.Items[0].ToString());
+				Assert.Equal("PAC1", wnd.strPacID);
+			}
+			client.Close();
+			server.Close();
+		}
+
+		[Fact]
 		public void FileTransfer_RefusesAnOversizedFrame()
 		{
 			Socket client, server;
