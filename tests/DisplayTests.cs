@@ -1,5 +1,9 @@
 using GraphicControls.Controls.PELBETRO_Specific.Video_Display.ImageProcessing;
 using GraphicControls.Controls.PELBETRO_Specific.Video_Display.ImageProcessing.Filters;
+using System.Drawing;
+using System.Windows.Forms;
+using CSEnvironment;
+using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
 using Xunit;
 
 namespace Tests
@@ -53,6 +57,114 @@ namespace Tests
 			Resize resize = new Resize(4, 1, InterpolationMethod.NearestNeighbor);
 			Assert.Equal(new byte[] { 10, 20 }, Run(new byte[] { 10, 20 }, 2, 1, p => resize.Apply((byte*)p, 2, 1)));
 			Assert.Equal(new byte[] { 10, 10, 10, 10, 10, 10, 20, 20, 20, 20, 20, 20 }, resize.Buffer);
+		}
+	}
+
+	/// <summary>The display with a way to paint it into a bitmap and to turn the mouse wheel.</summary>
+	internal class PaintedDisplay : Display
+	{
+		public Bitmap Paint()
+		{
+			Bitmap b = new Bitmap(Width, Height);
+			using (Graphics g = Graphics.FromImage(b))
+			{
+				g.Clear(Color.Blue);
+				OnPaint(new PaintEventArgs(g, new Rectangle(0, 0, Width, Height)));
+			}
+			return b;
+		}
+
+		public void Wheel(int x, int y, int delta)
+		{
+			OnMouseWheel(new MouseEventArgs(MouseButtons.None, 0, x, y, delta));
+		}
+
+		/// <summary>A 4-view search display drawing by GDI, in a form away from the pointer.</summary>
+		public static PaintedDisplay Open(Form form)
+		{
+			form.StartPosition = FormStartPosition.Manual;
+			form.Location = Point.Empty;
+			form.FormBorderStyle = FormBorderStyle.None;
+			form.ClientSize = new Size(300, 220);
+			PaintedDisplay d = new PaintedDisplay();
+			d.Size = form.ClientSize;
+			form.Controls.Add(d);
+			form.Show();
+			d.OnServerSide = false;
+			d.BltMethod = BLT_METHOD.RGB_REGULAR;
+			d.Init(null, WORK_MODE.SEARCH, ANALOG_VIDEO_INPUT_STANDARD.NTSC, RAW_VIDEO_DATA_FOURCC.RVD_YUV422_YUYV, DISPLAY_RATIO.NONE);
+			d.SearchState = SEARCH_STATE.SEARCH_NONE;
+			d.DisplayLayout = DISPLAY_LAYOUT.CHANNELS_4;
+			for (int i = 0; i < 4; i++)
+			{
+				d.SetChannelParams(i, "C" + i, "", VIDEO_DATA_RESOLUTION.DEFAULT_RESOLUTION, false, false, true, true, false, false, false);
+				d.Views[i].IsViewable = true;
+			}
+			return d;
+		}
+
+		/// <summary>Sends a red 320x240 YUY2 frame (Y 81, U 90, V 240) for the channel.</summary>
+		public unsafe void SendRedFrame(int channel)
+		{
+			byte[] frame = new byte[320 * 240 * 2];
+			for (int i = 0; i < frame.Length; i += 4)
+			{
+				frame[i] = frame[i + 2] = 81;
+				frame[i + 1] = 90;
+				frame[i + 3] = 240;
+			}
+			fixed (byte* p = frame)
+				BltMT(channel, p, new Size(320, 240), VIDEO_DATA_RESOLUTION.LIVE_320x240, RAW_VIDEO_DATA_FOURCC.RVD_YUV422_YUYV, true, 0, 0, false, 1);
+		}
+
+		public bool IsRedAtCentreOf(Bitmap b, int view)
+		{
+			Rectangle r = Screens[Views[view].ScreenNumber].BackgroundRect;
+			Color c = b.GetPixel(r.X + r.Width / 2, r.Y + r.Height / 2);
+			return c.R > 200 && c.G < 60 && c.B < 60;
+		}
+	}
+
+	public class DisplayFrameTests
+	{
+		[Fact]
+		public void FrameLandsInItsChannelsViewAndFollowsALayoutChange()
+		{
+			using (Form form = new Form())
+			{
+				PaintedDisplay d = PaintedDisplay.Open(form);
+				d.SendRedFrame(1);
+				Bitmap b = d.Paint();
+				Assert.Equal(new[] { false, true, false, false }, new[] { d.IsRedAtCentreOf(b, 0), d.IsRedAtCentreOf(b, 1), d.IsRedAtCentreOf(b, 2), d.IsRedAtCentreOf(b, 3) });
+				Assert.Equal(new Rectangle(150, 0, 150, 110), d.Screens[d.Views[1].ScreenNumber].BackgroundRect);
+
+				d.DisplayLayout = DISPLAY_LAYOUT.CHANNELS_9;
+				Assert.Equal(new Rectangle(100, 0, 100, 73), d.Screens[d.Views[1].ScreenNumber].BackgroundRect);
+				d.SendRedFrame(1);
+				b = d.Paint();
+				Assert.True(d.IsRedAtCentreOf(b, 1));
+				Assert.False(d.IsRedAtCentreOf(b, 0));
+			}
+		}
+
+		[Fact]
+		public void DigitalZoomStaysInsideTheFrame()
+		{
+			using (Form form = new Form())
+			{
+				PaintedDisplay d = PaintedDisplay.Open(form);
+				d.SendRedFrame(0);
+				d.Views[0].ZoomInfo.ZoomOverlayEnabled = true;
+				d.SwitchFullScreen(d.Views[0].ScreenNumber);
+				Rectangle frame = new Rectangle(0, 0, 320, 240);
+				for (int i = 0; i < 40; i++)
+					d.Wheel(295, 215, 120);
+				Rectangle zoomed = d.GetZoomRect();
+				Assert.True(zoomed.Width < frame.Width && frame.Contains(zoomed));
+				for (int i = 0; i < 80; i++)
+					d.Wheel(5, 5, -120);
+				Assert.Equal(frame, d.GetZoomRect());
+			}
 		}
 	}
 }
