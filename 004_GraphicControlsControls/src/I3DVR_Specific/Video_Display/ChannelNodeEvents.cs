@@ -104,7 +104,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 								FOUR_2_THREE, 
 								THREE_2_TWO, 
 								COUNT,
-								RATIO_4_3 = FOUR_2_THREE, RATIO_4x3 = FOUR_2_THREE, RATIO_1_1_33 = FIVE_2_FOUR,
+								// The main window's spellings: its NTSC ratio, its PAL 4:3 and its wide ratio, as
+								// OverlayRestore pairs them with the video standard.
+								RATIO_4_3 = FIVE_2_FOUR, RATIO_4x3 = FIVE_2_FOUR, RATIO_1_1_33 = FOUR_2_THREE,
 								RATIO_16_9 = THREE_2_TWO, RATIO_16x9 = THREE_2_TWO }; 
 
 	/// <summary>
