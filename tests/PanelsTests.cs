@@ -13,6 +13,9 @@ using GraphicControls.Controls.PELBETRO_Specific.Log_View;
 using GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar;
 using GraphicControls.Controls.PELBETRO_Specific.PAC_Database_Download;
 using GraphicControls.Controls.PELBETRO_Specific.PTZ;
+using GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search;
+using GraphicControls.Controls.Misc;
+using GraphicControls.Win32;
 using Xunit;
 
 namespace Tests
@@ -235,6 +238,75 @@ namespace Tests
 				cm.RemoveAllChannels(server);
 				Assert.Equal(1, cm.ConnectedServerCount);
 				Assert.Equal(0, cm.GetChannelTreeNodes(server).Count);
+			}
+		}
+
+		#endregion
+
+		#region Time search
+
+		private static TimeSearch NewTimeSearch()
+		{
+			TimeSearch ts = new TimeSearch();
+			ts.TimeZone = TimeZoneExtended.GetTimeZoneExtendedFromStruct(new TIME_ZONE_INFORMATION());
+			ts.CurrentDate = new DateTime(2024, 5, 10);
+			// 90 px of channel names, 720 px of grid (2 minutes a pixel at the whole-day zoom), 4 px margin.
+			ts.Size = new System.Drawing.Size(90 + 720 + 4, 160);
+			ts.UpdateTimeSearch(4);
+			return ts;
+		}
+
+		private static void Click(Control _control, int _x, int _y)
+		{
+			typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+				.Invoke(_control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, _x, _y, 0) });
+		}
+
+		[Fact]
+		public void TimeSearch_MapsClicksAndSecondsToMinutesOfTheDayAtEachZoom()
+		{
+			using (TimeSearch ts = NewTimeSearch())
+			{
+				double dayStart = new DateTime(2024, 5, 10).Subtract(ENV_CONSTS.UTC_START_DATE).TotalSeconds;
+				ts.PlaybackTrackerGlobalPositionInUTCSeconds = dayStart + 90 * 60 + 30;
+				Assert.Equal(90, ts.PlaybackTrackerGlobalPosition);
+				Assert.Equal(dayStart + 90 * 60, ts.PlaybackTrackerGlobalPositionInUTCSeconds);
+
+				TimeSearchChangedEventArgs last = null;
+				ts.TimeSearchChanged += delegate(object s, TimeSearchChangedEventArgs e) { last = e; };
+				Click(ts, 90 + 300, 40);
+				Assert.Equal(600, ts.PlaybackTrackerGlobalPosition);
+				Assert.Equal(TIME_SEARCH_ACTION.TRACKER_POSITION_CHANGED, last.Action);
+				Assert.Equal(dayStart + 600 * 60, last.PositionInUTCSeconds);
+
+				// The last zoom shows 96 minutes centred on the position, kept inside the day.
+				ts.ZoomInToMax(600);
+				Click(ts, 90, 40);
+				Assert.Equal(552, ts.PlaybackTrackerGlobalPosition);
+				Click(ts, 90 + 360, 40);
+				Assert.Equal(600, ts.PlaybackTrackerGlobalPosition);
+				ts.ZoomInToMax(1430);
+				Click(ts, 90 + 719, 40);
+				Assert.Equal(1439, ts.PlaybackTrackerGlobalPosition);
+			}
+		}
+
+		[Fact]
+		public void TimeSearch_IndividualTrackersMoveOnlyTheirRowAndChannelNamesSelect()
+		{
+			using (TimeSearch ts = NewTimeSearch())
+			{
+				ts.GlobalTracker = false;
+				// Rows are 36 px high (144 px of grid below the 18 px header, 4 rows).
+				Click(ts, 90 + 300, 18 + 2 * 36 + 5);
+				Assert.Equal(ts.GetPlaybackTrackerIndividualPositionInUTCSeconds(0) + 600 * 60, ts.GetPlaybackTrackerIndividualPositionInUTCSeconds(2));
+				Assert.Equal(0, ts.PlaybackTrackerGlobalPosition);
+
+				Click(ts, 10, 18 + 36 + 5);
+				Assert.Equal(2ul, ts.SelectedChannelsMask);
+				ts.SetCanSelectChannels(false);
+				Click(ts, 10, 18 + 5);
+				Assert.Equal(2ul, ts.SelectedChannelsMask);
 			}
 		}
 
