@@ -3,7 +3,14 @@ using System.Collections;
 using System.Windows.Forms;
 using CPPWrapper;
 using CSEnvironment;
+using VideoSetup = GraphicControls.Controls.PELBETRO_Specific.Capture_Card_Setup.Video_Setup.VideoSetup;
+using VideoSetupArgs = GraphicControls.Controls.PELBETRO_Specific.Capture_Card_Setup.Video_Setup.CaptureCardSetupEventArgs;
+using VIDEO_ACTION = GraphicControls.Controls.PELBETRO_Specific.Capture_Card_Setup.Video_Setup.VIDEO_SETUP_ACTION;
 using GraphicControls.Controls.PELBETRO_Specific.Communication_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.Hardware_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.IntelliZone_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.Motion_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
 using GraphicControls.Controls.PELBETRO_Specific.EMail_Setup;
 using GraphicControls.Controls.PELBETRO_Specific.Recording_Display;
 using GraphicControls.Controls.PELBETRO_Specific.Site_Information;
@@ -260,6 +267,106 @@ namespace Tests
 				Assert.Equal(PERMISSION_PRIVILEGE.PTZ, page.LiveModeChannels[0]);
 				Assert.Equal(PERMISSION_PRIVILEGE.VIEW, ((TreeNodeUM)copy.Nodes[0].Nodes[0].Nodes[0].Nodes[0]).NodePrivilege);
 				Assert.Equal(PERMISSION_PRIVILEGE.PTZ, ((TreeNodeUM)page.GetUserNodesWithUndefined().Nodes[0].Nodes[0].Nodes[0].Nodes[2]).NodePrivilege);
+			}
+		}
+
+
+		[Fact]
+		public void HardwareSetup_LoadEditReadBackAndAssociations()
+		{
+			CSHardwareSetup settings = new CSHardwareSetup();
+			settings.Init(64, 2, 2);
+			settings.ch_setup[2].ch_enable = true;
+			StringUtils.CopyStringToSbyteArray("Door", settings.ch_setup[2].ch_name);
+			settings.sen_setup[0].sen_enable = true;
+			settings.sen_setup[0].channel_mask = 0xC;
+			settings.sen_setup[0].control_mask = 0x3;
+			settings.con_setup[0].con_enable = true;
+
+			using (HardwareSetup page = new HardwareSetup())
+			{
+				page.LoadSettings(settings);
+				Assert.Equal("Door", page.GetChannel(2).Name);
+				Assert.Equal(new bool[] { true, false }, page.Sensors);
+				Assert.Equal(new ArrayList(new int[] { 0 }), page.GetVctEnabledControl());
+
+				Find<DataGridView>(page, "dataGridViewChannels").Rows[2].Cells[1].Value = "Back door";
+				Assert.Equal("Back door", page.GetChannel(2).Name);
+
+				// A sensor records only enabled channels and drives only enabled controls.
+				page.ValidateSensorControlAssociation();
+				Assert.Equal(0x4UL, page.GetSensor(0).ChannelMask);
+				Assert.Equal(0x1UL, page.GetSensor(0).ControlMask);
+
+				// A PTZ model is chosen by name from the channel's list; an unknown name chooses none.
+				page.AddPTZListItem(2, 0, "None");
+				page.AddPTZListItem(2, 1, "Dome");
+				page.SetSelectedPTZName(2, "Dome");
+				Assert.Equal(1, page.GetPTZIndices()[2]);
+				page.SetSelectedPTZName(2, "Gone");
+				Assert.Equal(string.Empty, page.GetSelectedPTZName(2));
+				Assert.Equal(0, page.GetPTZIndices()[2]);
+			}
+		}
+
+		[Fact]
+		public void VideoSetup_LoadEditReadBack()
+		{
+			CSCaptureCardVideoInputSettingsAll settings = new CSCaptureCardVideoInputSettingsAll();
+			settings.Init(2);
+			settings.activeVideoInput = 1;
+			settings.videoInput[1].brightness = 100;
+			settings.externalMonitorInterval = 20;
+
+			using (VideoSetup page = new VideoSetup())
+			{
+				ArrayList raised = new ArrayList();
+				page.CaptureCardSetupChanged += delegate (object sender, VideoSetupArgs e) { raised.Add(e.Action); return null; };
+				page.LoadSettings(settings);
+				Assert.Equal(1, page.ActiveVideoInput);
+				Assert.Equal(20, page.ExternalMonitorInterval);
+				Assert.Equal(100, page.AllVideoInputSettings[1].Brightness);
+
+				raised.Clear();
+				Find<TrackBar>(page, "trackBarBrightness").Value = 140;
+				Assert.Equal(140, page.AllVideoInputSettings[1].Brightness);
+				Assert.Equal(0, page.AllVideoInputSettings[0].Brightness);
+				Assert.Contains(VIDEO_ACTION.PREVIEW_ID_CHANGED, raised.ToArray());
+			}
+		}
+
+		[Fact]
+		public void PreviewPages_LoadReadBack()
+		{
+			CSAllMotion_Setting motion = new CSAllMotion_Setting();
+			motion.Init(1);
+			motion.InitItem(0, 3, 1);
+			motion.allchannel_motionsetting[0].pRects[0].wPercent = 40;
+			motion.allchannel_motionsetting[0].pRects[0].nUseControl = 1;
+			motion.isGreen = true;
+			using (MotionSetup page = new MotionSetup())
+			{
+				page.LoadSettings(motion);
+				Hashtable zones = page.MotionRectsSetting;
+				Assert.Equal(40, ((MotionParams)((ArrayList)zones[3])[0]).wPercent);
+				Assert.Equal(1, ((MotionParams)((ArrayList)zones[3])[0]).nUseControl);
+				Assert.True(((ExtraMotionInfo)zones[64]).isGreen);
+			}
+
+			CSAllIZ_ChannelSetting intelliZone = new CSAllIZ_ChannelSetting();
+			intelliZone.Init();
+			intelliZone.pAllSettings[2].nSensitivity = 30;
+			intelliZone.pAllSettings[2].ATE.nHour = 18;
+			using (IntelliZoneSetup page = new IntelliZoneSetup())
+			{
+				page.LoadSettings(intelliZone);
+				Assert.Equal(18, page.ChannelIZSetupArray[2].ATE.nHours);
+
+				Find<ComboBox>(page, "comboBoxChannel").SelectedIndex = 2;
+				Assert.Equal(30, (int)Find<NumericUpDown>(page, "numericSensitivity").Value);
+				Find<CheckBox>(page, "checkBoxEnable").Checked = true;
+				Assert.True(page.ChannelIZSetupArray[2].bEnable);
+				Assert.False(page.ChannelIZSetupArray[1].bEnable);
 			}
 		}
 
