@@ -1110,11 +1110,11 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Schedule
         /// </summary>
         private void Zoom(int _position, bool zoomIn)
         {
-            if (zoomIn && ((int)currentZoom + 1 >= (int)ZOOM_RATIO.MAX))
+            if (zoomIn && ((int)currentZoom + 1 >= (int)ZOOM_RATIO.COUNT))
             {
                 return;
             }
-            if (!zoomIn && ((int)currentZoom - 1 < (int)ZOOM_RATIO.MIN))
+            if (!zoomIn && ((int)currentZoom - 1 < (int)ZOOM_RATIO.X1))
             {
                 return;
             }
