@@ -15,8 +15,6 @@ namespace CSEnvironment
 		DVR_SYSTEM_RACER,
 		DVR_SYSTEM_BDVR,
 		DVR_SYSTEM_PSA,
-		DVR_SINGLE,
-		DVR_MULTI,
 		I3_H_SERIES,
 		I7_H_SERIES,
 		DVR3,
@@ -27,6 +25,10 @@ namespace CSEnvironment
 		IP,
 		MOBILE,
 
+		// One card system and multi-card system: the overlay code and the screen layout code name
+		// the same two systems differently.
+		DVR_SINGLE = DVR_SYSTEM_1_24,
+		DVR_MULTI = DVR_SYSTEM_2_5,
 		SINGLE_SYSTEM = DVR_SINGLE,
 	}
 
