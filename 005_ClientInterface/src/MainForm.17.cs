@@ -19,6 +19,7 @@ using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
 using GraphicControls.Controls.PELBETRO_Specific.Parent;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 using RECORD_TYPE = GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search.RECORD_TYPE;
+using SEARCH_MODE = GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.SEARCH_MODE;
 
 namespace ClientInterface
 {
