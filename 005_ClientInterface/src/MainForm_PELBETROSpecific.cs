@@ -27,6 +27,7 @@ using GraphicControls.Controls.PELBETRO_Specific.VisionCount_Setup;
 using System.Timers;
 using System.Collections.Generic;
 using System.Runtime.CompilerServices;
+using GraphicControls.Controls.PELBETRO_Specific.Hardware_Setup;
 
 namespace ClientInterface
 {
@@ -957,7 +958,7 @@ namespace ClientInterface
                             {
                                 int sid = config.sen_setup[idx].sen_id;
                                 string sname = StringUtils.CopySbyteArrayToString(config.sen_setup[idx].sen_name);
-                                Sensor sen_str = hardwareSetup.GetSensor(idx);
+                                SensorHWSetup sen_str = hardwareSetup.GetSensor(idx);
                                 if (config.sen_setup[idx].sen_enable == true)
                                 {
                                     this.outlookTitlebarWorkMode.ConnectionManagement.AddSensor(server,
@@ -979,7 +980,7 @@ namespace ClientInterface
                                 int cid = config.con_setup[idx].con_id;
                                 string cname = StringUtils.CopySbyteArrayToString(config.con_setup[idx].con_name);
 
-                                Output con_str = hardwareSetup.GetControl(idx);
+                                ControlHWSetup con_str = hardwareSetup.GetControl(idx);
                                 if (config.con_setup[idx].con_enable == true)
                                 {
                                     this.outlookTitlebarWorkMode.ConnectionManagement.AddControl(server,
