@@ -10,6 +10,8 @@ using GraphicControls.Controls.PELBETRO_Specific.Communication_Setup;
 using GraphicControls.Controls.PELBETRO_Specific.Hardware_Setup;
 using GraphicControls.Controls.PELBETRO_Specific.IntelliZone_Setup;
 using GraphicControls.Controls.PELBETRO_Specific.Motion_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.Schedule;
+using GraphicControls.Controls.PELBETRO_Specific.System_Setup;
 using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
 using GraphicControls.Controls.PELBETRO_Specific.EMail_Setup;
 using GraphicControls.Controls.PELBETRO_Specific.Recording_Display;
@@ -367,6 +369,94 @@ namespace Tests
 				Find<CheckBox>(page, "checkBoxEnable").Checked = true;
 				Assert.True(page.ChannelIZSetupArray[2].bEnable);
 				Assert.False(page.ChannelIZSetupArray[1].bEnable);
+			}
+		}
+
+
+		[Fact]
+		public void ScheduleSetup_DaysAndTimeSlotsRoundTripAndCopyToChannels()
+		{
+			CSRecordSchedule settings = new CSRecordSchedule();
+			settings.Init(64);
+			for (int c = 0; c < 64; c++)
+				settings.Init(c, c == 0 ? 2 : 0);
+			settings.Init(0, 0, 0);
+			settings.Init(0, 1, 1);
+			StringUtils.CopyStringToSbyteArray("Sun", settings.adrs[0].drs[0].name);
+			StringUtils.CopyStringToSbyteArray("Mon", settings.adrs[0].drs[1].name);
+			// One slot per minute: 01:00 to 01:59 inclusive.
+			settings.adrs[0].drs[1].ti[0].begin = 3600;
+			settings.adrs[0].drs[1].ti[0].end = 7199;
+			settings.adrs[0].drs[1].ti[0].type = 2;
+
+			using (ScheduleSetup page = new ScheduleSetup())
+			{
+				page.LoadSettings(settings);
+				CSRecordSchedule back = page.GetSettings();
+				Assert.Equal(2, back.adrs[0].drs.Length);
+				Assert.Equal("Mon", StringUtils.CopySbyteArrayToString(back.adrs[0].drs[1].name));
+				Assert.Empty(back.adrs[0].drs[0].ti);
+				Assert.Single(back.adrs[0].drs[1].ti);
+				Assert.Equal(3600, back.adrs[0].drs[1].ti[0].begin);
+				Assert.Equal(7199, back.adrs[0].drs[1].ti[0].end);
+				Assert.Equal(2, back.adrs[0].drs[1].ti[0].type);
+
+				// The shown channel's days are copied to the chosen channels only.
+				Find<Schedule>(page, "schedule").CopyScheduleToChannels(1UL << 5);
+				back = page.GetSettings();
+				Assert.Equal(2, back.adrs[5].drs.Length);
+				Assert.Equal(7199, back.adrs[5].drs[1].ti[0].end);
+				Assert.Empty(back.adrs[4].drs);
+			}
+		}
+
+		[Fact]
+		public void SystemSetup_LoadEditReadBack()
+		{
+			CSSystemSetting settings = new CSSystemSetting();
+			settings.Init(7, 2);
+			StringUtils.CopyStringToSbyteArray("COM1", settings.portName[0].text);
+			StringUtils.CopyStringToSbyteArray("COM2", settings.portName[1].text);
+			StringUtils.CopyStringToSbyteArray("COM2", settings.portPTZWDName);
+			settings.brPTZWD = 19200;
+			settings.restartSchedule[3].enable = true;
+			settings.restartSchedule[3].time = 7200;
+			settings.videoLossAlarm.bEnableAlarm = true;
+			settings.videoLossAlarm.nMinutes = 5;
+
+			using (SystemSetup page = new SystemSetup())
+			{
+				page.LoadSettings(settings);
+				Assert.Equal(new string[] { "COM1", "COM2" }, page.GetPorts());
+				Assert.Equal("COM2", page.GetPtzWatchdogSetup().portName);
+				Assert.Equal(19200, page.GetPtzWatchdogSetup().portSpeed);
+				RestartSetup restart = page.GetRestartSetup();
+				Assert.True(restart.DOWEnabled[3]);
+				Assert.Equal(7200.0, restart.DOWUtcRestartTime[3]);
+				Assert.Equal(5, page.GetVideoLossAlarmSetup().nMinutes);
+
+				Find<CheckBox>(page, "checkBoxDay5").Checked = true;
+				Find<CheckBox>(page, "checkBoxVLAEnableAlarm").Checked = false;
+				Assert.True(page.GetRestartSetup().DOWEnabled[5]);
+				Assert.False(page.GetVideoLossAlarmSetup().bIsEnableAlarm);
+			}
+		}
+
+
+		[Fact]
+		public void EMailRecipient_AddOnlyAValidAddress()
+		{
+			using (NewEMailRecipientDialog dialog = new NewEMailRecipientDialog())
+			{
+				Control address = dialog.Controls.Find("textBoxEMailAddr", true)[0];
+				Control add = dialog.Controls.Find("buttonAdd", true)[0];
+
+				address.Text = "guard@site.example";
+				Assert.True(add.Enabled);
+				address.Text = "guard.site.example";
+				Assert.False(add.Enabled);
+				address.Text = "guard@";
+				Assert.False(add.Enabled);
 			}
 		}
 
