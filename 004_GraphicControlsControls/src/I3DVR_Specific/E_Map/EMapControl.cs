@@ -415,7 +415,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.E_Map
 
 					// show confirmation msg
 					if (DialogResult.Yes !=
-						MessageBox.Show(this, strDeleteEMapMsg + tabControlEMap.SelectedTab.Title +
+						MessageBox.Show(this, strDeleteEMapMsg + ((GraphicControls.Controls.TabControls.TabPage)tabControlEMap.SelectedTab).Title +
 							strEMapName, strDeleteEMapTitle,
 						MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2))
 						return false;
