@@ -9,7 +9,10 @@ using VIDEO_ACTION = GraphicControls.Controls.PELBETRO_Specific.Capture_Card_Set
 using GraphicControls.Controls.PELBETRO_Specific.Communication_Setup;
 using GraphicControls.Controls.PELBETRO_Specific.Hardware_Setup;
 using GraphicControls.Controls.PELBETRO_Specific.IntelliZone_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.MineNia_Setup;
 using GraphicControls.Controls.PELBETRO_Specific.Motion_Setup;
+using GraphicControls.Controls.PELBETRO_Specific.Ruler;
+using GraphicControls.Controls.PELBETRO_Specific.Text_Overlay;
 using GraphicControls.Controls.PELBETRO_Specific.Schedule;
 using GraphicControls.Controls.PELBETRO_Specific.System_Setup;
 using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
@@ -369,6 +372,43 @@ namespace Tests
 				Find<CheckBox>(page, "checkBoxEnable").Checked = true;
 				Assert.True(page.ChannelIZSetupArray[2].bEnable);
 				Assert.False(page.ChannelIZSetupArray[1].bEnable);
+			}
+
+			CSAllTextOverlay_Setting overlay = new CSAllTextOverlay_Setting();
+			overlay.Init(2);
+			overlay.enableDataCollector = true;
+			overlay.allchannel_tosetting[1].chid = 9;
+			overlay.allchannel_tosetting[1].vsPercent[1] = 75;
+			using (TextOverlaySetup page = new TextOverlaySetup())
+			{
+				page.LoadSettings(overlay);
+				Assert.True(page.EnableDataCollector);
+				TextOverlayParam second = (TextOverlayParam)page.TextOverlaySetting[1];
+				Assert.Equal(9, second.child);
+				Assert.Equal(75, second.vsPercent[1]);
+			}
+
+			CSRulerSet rulers = new CSRulerSet();
+			rulers.Init(1);
+			rulers.pcsRulerProp[0].nPercentEndX = 80;
+			rulers.pcsRulerProp[0].fDistance = 2.5f;
+			using (RulerSetup page = new RulerSetup())
+			{
+				page.LoadSettings(rulers);
+				Assert.Equal(80, ((RulerProperty)page.ArrayRuler[0]).nPercentEndX);
+				Assert.Equal(2.5f, ((RulerProperty)page.ArrayRuler[0]).fDistance);
+			}
+
+			CSAllSOLBENEX_ChannelSettings mineNia = new CSAllSOLBENEX_ChannelSettings();
+			mineNia.Init();
+			mineNia.pAllSettings[4].bEnable = true;
+			mineNia.pAllSettings[4].nMinObjectSize = 12;
+			using (MineNiaSetup page = new MineNiaSetup())
+			{
+				page.LoadSettings(mineNia);
+				ChannelSOLBENEXSetup channel = (ChannelSOLBENEXSetup)page.SetSOLBENEXCommonHashtableSetting[4];
+				Assert.True(channel.bEnable);
+				Assert.Equal(12, channel.nMinObjectSize);
 			}
 		}
 
