@@ -378,7 +378,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 				// The source region is computed exactly as the live display does, including the
 				// current zoom, so the snapshot matches what the user sees.
 				Rectangle rectDest = ZoomRect;
-				DisplayAux.BltCalcRect(CALLENOR.STRETCH, rectSrcScaledVideoSize,
+				DisplayAux.BltCalcRect(GraphicControls.Controls.PELBETRO_Specific.Video_Display.CALLENOR.STRETCH, rectSrcScaledVideoSize,
 									   ref rectDest, rectVideoNewSize, ref rectVideoNewSize, _channel < 64, videoStandard, false, false);
 
 				// Transform Dest Size According To Src Size

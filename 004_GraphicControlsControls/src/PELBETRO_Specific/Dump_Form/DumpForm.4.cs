@@ -368,14 +368,14 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 			}	
 
 			// Tab1	title
-			this.tabControlStreamBackup.TabPages[0].Title = GraphicControls.Utils.ResourceHelper.LoadString(this.resourceAssembly, this.stringResourceFileName, "tabControlChannel", this.CurrentUICulture);;
+			((GraphicControls.Controls.TabControls.TabPage)this.tabControlStreamBackup.TabPages[0]).Title = GraphicControls.Utils.ResourceHelper.LoadString(this.resourceAssembly, this.stringResourceFileName, "tabControlChannel", this.CurrentUICulture);;
 
 			//Tab-Page1
 			this.tabPageChannels.Title = GraphicControls.Utils.ResourceHelper.LoadString(this.resourceAssembly, this.stringResourceFileName, "tabControlChannel", this.CurrentUICulture);
 			this.tabPageVideoSettings.Title = GraphicControls.Utils.ResourceHelper.LoadString(this.resourceAssembly, this.stringResourceFileName, "tabPageChannelsSettings", this.CurrentUICulture);
 
 			//Tab-page2
-			this.tabControlStreamBackup.TabPages[1].Title = GraphicControls.Utils.ResourceHelper.LoadString(this.resourceAssembly, this.stringResourceFileName, "titleTabPageStreamBackupTextEmbedding", this.CurrentUICulture);
+			((GraphicControls.Controls.TabControls.TabPage)this.tabControlStreamBackup.TabPages[1]).Title = GraphicControls.Utils.ResourceHelper.LoadString(this.resourceAssembly, this.stringResourceFileName, "titleTabPageStreamBackupTextEmbedding", this.CurrentUICulture);
 
 			//SnapShot
       		this.labelSnapShotImageFormat.Text = GraphicControls.Utils.ResourceHelper.LoadString(this.resourceAssembly, this.stringResourceFileName, "groupBoxImageFormat", this.CurrentUICulture);
@@ -383,8 +383,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 
 			// Tab titles are set by position, so the snapshot settings control needs at least two
 			// pages.
-			this.tabControlBackupSnapShotSettings.TabPages[0].Title  = GraphicControls.Utils.ResourceHelper.LoadString(this.resourceAssembly, this.stringResourceFileName, "tabPageSnapshotTitle", this.CurrentUICulture);
-			this.tabControlBackupSnapShotSettings.TabPages[1].Title  = GraphicControls.Utils.ResourceHelper.LoadString(this.resourceAssembly, this.stringResourceFileName, "tabControlTextEmbedding", this.CurrentUICulture);
+			((GraphicControls.Controls.TabControls.TabPage)this.tabControlBackupSnapShotSettings.TabPages[0]).Title  = GraphicControls.Utils.ResourceHelper.LoadString(this.resourceAssembly, this.stringResourceFileName, "tabPageSnapshotTitle", this.CurrentUICulture);
+			((GraphicControls.Controls.TabControls.TabPage)this.tabControlBackupSnapShotSettings.TabPages[1]).Title  = GraphicControls.Utils.ResourceHelper.LoadString(this.resourceAssembly, this.stringResourceFileName, "tabControlTextEmbedding", this.CurrentUICulture);
 			
 			this.groupBoxIncidentProperties.Text = GraphicControls.Utils.ResourceHelper.LoadString(this.resourceAssembly, this.stringResourceFileName, "incidentProperties", this.CurrentUICulture);
             // This note is loaded from the schedule backup resource file, not from this form's own
