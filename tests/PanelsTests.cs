@@ -9,6 +9,7 @@ using System.Net.Sockets;
 using System.Text;
 using System.Threading;
 using GraphicControls.Controls.PELBETRO_Specific.Connection_Management;
+using GraphicControls.Controls.PELBETRO_Specific.Dump_Form;
 using GraphicControls.Controls.PELBETRO_Specific.Log_View;
 using GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar;
 using GraphicControls.Controls.PELBETRO_Specific.PAC_Database_Download;
@@ -308,6 +309,28 @@ namespace Tests
 				Click(ts, 10, 18 + 5);
 				Assert.Equal(2ul, ts.SelectedChannelsMask);
 			}
+		}
+
+		#endregion
+
+		#region Export session
+
+		[Fact]
+		public void DumpSession_NewStatusRestartsProgressAndBadProgressIsDropped()
+		{
+			DumpSessionListViewItem session = new DumpSessionListViewItem((DumpForm)null, 7, "job", false, false, "10.0.0.1",
+				3ul, "D:\\out", 1, EXPORT_FORMAT.I3DVR, EXPORT_DESTINATION.LOCAL, 0, 100, 200, DUMP_SESSION_STATUS.REQUESTED);
+			session.SessionStatus = DUMP_SESSION_STATUS.ACTIVE;
+			session.Progress = 0.5f;
+			session.Progress = 1.2f;
+			Assert.Equal(0.5f, session.Progress);
+
+			// The same status again keeps the progress; a new one starts it from 0.
+			session.SessionStatus = DUMP_SESSION_STATUS.ACTIVE;
+			Assert.Equal(0.5f, session.Progress);
+			session.SessionStatus = DUMP_SESSION_STATUS.FINISHED;
+			Assert.Equal(0f, session.Progress);
+			Assert.Equal(DUMP_SESSION_STATUS.FINISHED, session.SessionStatus);
 		}
 
 		#endregion
