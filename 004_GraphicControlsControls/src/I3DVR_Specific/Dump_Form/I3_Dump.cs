@@ -120,6 +120,12 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form {
 		PLAY_FW,
 		PLAY_BW,
 		STOP,
+		// Names the main window uses: a tracker move searches at that position,
+		// stop pauses, forward and backward play the session's span.
+		SEARCH_CONTINUE = TRACKER_POSITION,
+		SEARCH_PAUSE = STOP,
+		SEARCH_FORWARD = PLAY_FW,
+		SEARCH_REWIND = PLAY_BW,
 	}
 
 	/// <summary>
@@ -160,6 +166,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form {
 		COUNT,
 		/// <summary>A session drafted from the timeline, whose destination is not chosen yet.</summary>
 		EXPORT_DESTINATION_DRAFT_STR = NONE,
+		/// <summary>The timeline's backup button writes to the disc burner.</summary>
+		OPTICAL_DISC = CD_DVD,
 	}
 
 	public enum EXPORT_FORMAT : int {
@@ -174,6 +182,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form {
 		COUNT,
 		/// <summary>The recorder's own clip format only.</summary>
 		EXPORT_FORMAT_I3R_ONLY_STR = I3DVR,
+		/// <summary>The recorder's clip format, played by the stand-alone Windows player.</summary>
+		WINDOWS_STANDALONE = I3DVR,
 	}
 
 	/// <summary>

@@ -64,10 +64,12 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form {
 		}
 
 		/// <summary>
-		/// True until the box is shown with a message, and again once it closed.
+		/// True until the box is shown with a message, and again once it closed. The host
+		/// marks a box it hides as closed.
 		/// </summary>
 		public bool IsClose {
 			get { return isClose; }
+			set { isClose = value; }
 		}
 
 		/// <summary>

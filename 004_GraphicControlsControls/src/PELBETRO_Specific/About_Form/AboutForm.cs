@@ -787,6 +787,13 @@ namespace GraphicControls.Controls.PELBETRO_Specific.About_Form
 			}	
 		}	
 
+		/// <summary>The server version as the main window names it; same as seltaRoVersion.</summary>
+		public System.String i3ProVersion
+		{
+			get { return seltaRoVersion; }
+			set { seltaRoVersion = value; }
+		}
+
 		public bool IsServer
 		{
 			set

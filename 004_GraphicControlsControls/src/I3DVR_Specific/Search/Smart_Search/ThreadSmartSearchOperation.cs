@@ -27,7 +27,14 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Search.Smart_Search
 	/// These are requests coming from the control toward the search. They are separate from
 	/// SET_SMART_SEARCH_ACTION, whose values overlap.
 	/// </summary>
-	public enum SMART_SEARCH_CHANGE_ACTION { NONE = 0,	START, PAUSE, RESUME, STOP,	VIEW_RESULT	};
+	public enum SMART_SEARCH_CHANGE_ACTION {
+		NONE = 0, START, PAUSE, RESUME, STOP, VIEW_RESULT,
+		// Read by the main window: the result list is wanted, or the search ends and playback resumes.
+		GET_RESULT, STOP_TO_PLAY,
+		// Names the main window uses for the same actions.
+		SMART_SEARCH_STOP = STOP, STOP_SMART_SEARCH = STOP, STOP_SMART_SEARCH_FORM = STOP, FINISH = STOP,
+		SNAPSHOT = VIEW_RESULT
+	};
 	#endregion
 
 
