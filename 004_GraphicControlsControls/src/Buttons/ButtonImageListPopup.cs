@@ -8,7 +8,8 @@ using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
 namespace GraphicControls.Controls.Buttons
 {
 	/// <summary>
-	/// Button showing one image of PopupImageList; a click opens a popup with all the images,
+	/// Button showing one image of PopupImageList, a strip of images side by side, each a square
+	/// cell as wide as the strip is high; a click opens a popup with all the images,
 	/// ImagesInRow per row (0: all in one row), placed at the PopupAlignment corner of the button.
 	/// Picking an enabled image makes it SelectedImageIndex and raises OnPopupImageChanged; images
 	/// switched off with EnabledFromTo cannot be picked.
@@ -17,7 +18,8 @@ namespace GraphicControls.Controls.Buttons
 	public class ButtonImageListPopup : Button
 	{
 		#region Fields
-		private ImageList popupImageList;
+		private Image popupImageList;
+		private Image[] images = new Image[0];
 		private int selectedImageIndex = -1;
 		private int imagesInRow;
 		private bool hidePopUpOnDeactivate = true;
@@ -34,10 +36,10 @@ namespace GraphicControls.Controls.Buttons
 		}
 
 		#region Properties
-		public ImageList PopupImageList
+		public Image PopupImageList
 		{
 			get { return popupImageList; }
-			set { popupImageList = value; ShowSelectedImage(); }
+			set { popupImageList = value; images = CutStrip(value); ShowSelectedImage(); }
 		}
 
 		/// <summary>Index of the image shown on the button, or -1.</summary>
@@ -52,9 +54,9 @@ namespace GraphicControls.Controls.Buttons
 		{
 			get
 			{
-				if (popupImageList == null || selectedImageIndex < 0 || selectedImageIndex >= popupImageList.Images.Count)
+				if (selectedImageIndex < 0 || selectedImageIndex >= images.Length)
 					return null;
-				return popupImageList.Images[selectedImageIndex];
+				return images[selectedImageIndex];
 			}
 		}
 
@@ -84,12 +86,29 @@ namespace GraphicControls.Controls.Buttons
 		/// <summary>Makes the image the selected one and raises OnPopupImageChanged, if it may be picked.</summary>
 		public bool PickImage(int index)
 		{
-			if (popupImageList == null || index < 0 || index >= popupImageList.Images.Count || !IsImageEnabled(index))
+			if (index < 0 || index >= images.Length || !IsImageEnabled(index))
 				return false;
 			SelectedImageIndex = index;
 			if (OnPopupImageChanged != null)
 				OnPopupImageChanged(this, new ImageListPopupEventArgs(index));
 			return true;
+		}
+
+		/// <summary>Cuts the strip into square cells of its height, left to right.</summary>
+		private static Image[] CutStrip(Image strip)
+		{
+			if (strip == null || strip.Height <= 0)
+				return new Image[0];
+			int side = strip.Height;
+			Image[] cells = new Image[strip.Width / side];
+			for (int i = 0; i < cells.Length; i++)
+			{
+				Bitmap cell = new Bitmap(side, side);
+				using (Graphics g = Graphics.FromImage(cell))
+					g.DrawImage(strip, new Rectangle(0, 0, side, side), new Rectangle(i * side, 0, side, side), GraphicsUnit.Pixel);
+				cells[i] = cell;
+			}
+			return cells;
 		}
 
 		private void ShowSelectedImage()
@@ -108,16 +127,16 @@ namespace GraphicControls.Controls.Buttons
 				ClosePopup();
 				return;
 			}
-			if (popupImageList == null || popupImageList.Images.Count == 0)
+			if (images.Length == 0)
 				return;
 			ShowPopup();
 		}
 
 		private void ShowPopup()
 		{
-			int count = popupImageList.Images.Count;
+			int count = images.Length;
 			int perRow = (imagesInRow > 0) ? imagesInRow : count;
-			Size cell = popupImageList.ImageSize + new Size(4, 4);
+			Size cell = images[0].Size + new Size(4, 4);
 			int rows = (count + perRow - 1) / perRow;
 			popup = new Form();
 			popup.FormBorderStyle = FormBorderStyle.None;
@@ -129,7 +148,7 @@ namespace GraphicControls.Controls.Buttons
 			for (int i = 0; i < count; i++)
 			{
 				PictureBox box = new PictureBox();
-				box.Image = popupImageList.Images[i];
+				box.Image = images[i];
 				box.SizeMode = PictureBoxSizeMode.CenterImage;
 				box.Bounds = new Rectangle((i % perRow) * cell.Width, (i / perRow) * cell.Height, cell.Width, cell.Height);
 				box.Enabled = IsImageEnabled(i);
