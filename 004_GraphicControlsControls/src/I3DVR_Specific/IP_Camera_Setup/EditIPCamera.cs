@@ -14,6 +14,7 @@ using GraphicControls.Controls.ComboBoxes.ComboBoxFlat;
 using GraphicControls.Controls.ComboBoxes.ComboCheckedBoxFlat;
 using GraphicControls.Controls.PELBETRO_Specific.Parent;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
+using IPMsgBox = GraphicControls.Controls.PELBETRO_Specific.Dump_Form.SimpleMsgBox;
 
 using CPPWrapper;
 using CSEnvironment;

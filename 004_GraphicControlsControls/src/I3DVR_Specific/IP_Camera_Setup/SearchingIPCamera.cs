@@ -11,17 +11,12 @@ using GraphicControls.Controls.PELBETRO_Specific.Parent;
 
 using Buttons = GraphicControls.Controls.Buttons;
 using ComboBoxFlat = GraphicControls.Controls.ComboBoxes.ComboBoxFlat;
-using ContainersFlat = GraphicControls.Controls.Containers.ContainersFlat;
-using CheckBox = GraphicControls.Controls.CheckBoxes.Checkbox.CheckBox;
-using GroupBox = GraphicControls.Controls.Containers.ContainersFlat.GroupBox;
 
 
 using CPPWrapper;
 
 using CSEnvironment;
 
-using XmlUtil = GraphicControls.Utils.Xml;
-using ResourceUtil = GraphicControls.Utils.Resources;
 using ResourceHelper = GraphicControls.Utils.ResourceHelper;
 
 using Resources;
