@@ -307,7 +307,12 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 			this.displayStreamPreview.EmbeddedTextColor			= this.streamEmbeddedTextColor;
 			this.displayStreamPreview.EmbeddedTextFont			= this.streamEmbeddedTextFont;
 			// This needs both combos to already have a selected item. A null SelectedItem makes
-			// the Tag access throw during construction.
+			// the Tag access throw during construction, so a combo left without one starts on
+			// its first entry.
+			if (this.comboBoxStreamEmbeddedTextFormat.SelectedItem == null && this.comboBoxStreamEmbeddedTextFormat.Items.Count > 0)
+				this.comboBoxStreamEmbeddedTextFormat.SelectedIndex = 0;
+			if (this.comboBoxStreamEmbeddedTextAligment.SelectedItem == null && this.comboBoxStreamEmbeddedTextAligment.Items.Count > 0)
+				this.comboBoxStreamEmbeddedTextAligment.SelectedIndex = 0;
 			this.displayStreamPreview.EmbeddedTextFormat	    = ((EmbeddedTextFormat) this.comboBoxStreamEmbeddedTextFormat.SelectedItem.Tag).TextFormat;
 			this.displayStreamPreview.EmbeddedTextAlignment	    = (ContentAlignment) this.comboBoxStreamEmbeddedTextAligment.SelectedItem.Tag;
 			this.displayStreamPreview.DumpForm					= this;
