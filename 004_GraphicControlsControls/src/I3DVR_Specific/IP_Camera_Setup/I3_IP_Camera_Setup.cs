@@ -43,6 +43,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.IP_Camera_Setup {
 		// PTZ model lists: the dome cameras' and the local camera's
 		VISCA_PAN_TILT_ZOOM,
 		ALLOGRG_I_SOLUTION,
+
+		PSIA,
 	}
 
 	public enum IP_CAMERA_NODE_TYPE : int {

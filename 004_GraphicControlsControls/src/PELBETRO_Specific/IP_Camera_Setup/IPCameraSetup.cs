@@ -13,6 +13,8 @@ using GraphicControls.Controls.PELBETRO_Specific.Parent;
 using GraphicControls.Controls.PELBETRO_Specific.Setup_Page_Interface;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
+using GraphicControls.Controls.Misc;
+using GraphicControls.Controls.Tree_n_List_Views;
 
 #endregion using
 
@@ -249,6 +251,71 @@ namespace GraphicControls.Controls.PELBETRO_Specific.IP_Camera_Setup
 		internal void colorSettingsControl_IpCameraColorSettingsChanged(IpCameraTreeListNode _camera, IpCameraColorSettingsEventArgs _e)
 		{
 			RaiseEvent_IPCameraSetupChanged(new IpCameraSetupEventArgs(IP_CAMERA_SETUP_ACTION.SET_IP_CAMERA_COLOR_SETTINGS, _camera));
+		}
+
+		/// <summary>
+		/// Top nodes of the camera tree: the root (all cameras) at index 0, the cameras under it.
+		/// </summary>
+		public TreeListNodeCollection GetTreeIPCameraNodes()
+		{
+			TreeListNodeCollection nodes = new TreeListNodeCollection();
+			nodes.Add(this.allIPCameraSettings);
+			return nodes;
+		}
+
+		/// <summary>
+		/// The login of a camera was sent to it: every input of that camera (same address and
+		/// port) takes the new user name and password, and the main window is told.
+		/// </summary>
+		public void UpdateIpLoginAccount(IpCameraTreeListNode _camera)
+		{
+			foreach (IpCameraTreeListNode camera in this.allIPCameraSettings.Nodes)
+			{
+				UpdateIpLoginAccount(camera, _camera);
+				foreach (IpCameraTreeListNode input in camera.Nodes)
+					UpdateIpLoginAccount(input, _camera);
+			}
+			RaiseEvent_IPCameraSetupChanged(new IpCameraSetupEventArgs(IP_CAMERA_SETUP_ACTION.REQUEST_UPDATE_LOGIN_ACCOUNT, _camera));
+		}
+
+		private void UpdateIpLoginAccount(IpCameraTreeListNode _node, IpCameraTreeListNode _camera)
+		{
+			if (String.Compare(_node.IPAddress, _camera.IPAddress, true, CultureInfo.InvariantCulture) == 0 && _node.Port == _camera.Port)
+			{
+				_node.UserName = _camera.UserName;
+				_node.Password = _camera.Password;
+			}
+		}
+
+		/// <summary>
+		/// Asks the main window to search the network for cameras of the node's model.
+		/// </summary>
+		public void RequestSearchIpModelMT(IpCameraTreeListNode _allCamerasNode)
+		{
+			RaiseEvent_IPCameraSetupChanged(new IpCameraSetupEventArgs(IP_CAMERA_SETUP_ACTION.REQUEST_SEARCH_IP_CAM, _allCamerasNode));
+		}
+
+		/// <summary>
+		/// Asks the main window to add the camera found on the local network.
+		/// </summary>
+		public void RequestAddIpCameraMT(IpCameraTreeListNode _ipCameraNode, LocalIPListViewItem _localIPItem)
+		{
+			RaiseEvent_IPCameraSetupChanged(new IpCameraSetupEventArgs(IP_CAMERA_SETUP_ACTION.ADD_IP_CAMERA_REQUEST, _ipCameraNode, _localIPItem));
+		}
+
+		/// <summary>
+		/// Shows a message of the page or of its dialogs; the main window is told of the box first.
+		/// </summary>
+		public void ShowMessageBox(string _msg, string _title)
+		{
+			ShowMessageBox(_msg, _title, DIALOG_TYPE.TYPE_OKCANCEL, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
+		}
+
+		public DialogResult ShowMessageBox(string _msg, string _title, DIALOG_TYPE _dialogType, MessageBoxButtons _buttons, MessageBoxIcon _icon, MessageBoxDefaultButton _defaultButton)
+		{
+			if (OnSubWindowCreated != null)
+				OnSubWindowCreated(this, _title);
+			return MessageBox.Show(this, _msg, _title, _buttons, _icon, _defaultButton);
 		}
 
 		/// <summary>
