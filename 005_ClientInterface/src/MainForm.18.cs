@@ -827,8 +827,8 @@ namespace ClientInterface
 			hardwareSetup.AddToVctUsedControl(vctActvUsedControl, UsedControl.SETUP_PAGE.VIDEO_LOSS_ALARM);
 
 			// ADP Setup
-			csSystemSetting.clockDisplayDateFormat = systemSetup.ClockDisplayDateFormat;
-			csSystemSetting.clockDisplayTimeFormat = systemSetup.ClockDisplayTimeFormat;
+			csSystemSetting.clockDisplayDateFormat = (int)systemSetup.ClockDisplayDateFormat;
+			csSystemSetting.clockDisplayTimeFormat = (int)systemSetup.ClockDisplayTimeFormat;
 
 			/*
 			 * Active audio input so that preview audio mixing buffer will be initialized
