@@ -99,7 +99,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.IP_Camera_Setup
 
 		#region Events
 
-		public delegate void SubWindowCreatedDelegate(object sender, string strTitle);
+		public delegate void SubWindowCreatedDelegate(object sender, string strTitle, DIALOG_TYPE nType);
 
 		/// <summary>
 		/// Raised when the page opens a dialog, so the main window can manage it.
@@ -314,7 +314,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.IP_Camera_Setup
 		public DialogResult ShowMessageBox(string _msg, string _title, DIALOG_TYPE _dialogType, MessageBoxButtons _buttons, MessageBoxIcon _icon, MessageBoxDefaultButton _defaultButton)
 		{
 			if (OnSubWindowCreated != null)
-				OnSubWindowCreated(this, _title);
+				OnSubWindowCreated(this, _title, _dialogType);
 			return MessageBox.Show(this, _msg, _title, _buttons, _icon, _defaultButton);
 		}
 
