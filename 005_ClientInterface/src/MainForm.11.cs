@@ -364,7 +364,7 @@ namespace ClientInterface{
                         this.displaySearch.OverlayRestore();
 
                         GCI3DVR.Video_Display.View_Descriptor[] arrViews = this.displaySearch.Views;
-                        GCI3DVR.Video_Display.View_Descriptor.SCREEN[] arrScreens = this.displaySearch.Screens;
+                        GCI3DVR.Video_Display.Screen_Descriptor[] arrScreens = this.displaySearch.Screens;
                         // Each view's channel name is cleared, and its timeline row is labelled
                         // from one, so view 0 becomes "Channel 1".
                         for (int i = 0; i < arrViews.Length; i++)

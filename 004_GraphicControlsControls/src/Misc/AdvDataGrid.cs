@@ -6,7 +6,8 @@ using System.Windows.Forms;
 namespace GraphicControls.Controls.Misc
 {
 	#region Enumerations
-	public enum DIALOG_TYPE							{ TYPE_OKCANCEL = 0, TYPE_YESNO = 1, TYPE_CSHARP_DIALOG = 2	};
+	public enum DIALOG_TYPE							{ TYPE_OKCANCEL = 0, TYPE_YESNO = 1, TYPE_CSHARP_DIALOG = 2,
+		DIALOG_OK = TYPE_OKCANCEL, MESSAGE_BOX = TYPE_OKCANCEL, DIALOG_TYPE_WARNING = TYPE_OKCANCEL, DIALOG_MODAL = TYPE_CSHARP_DIALOG };
 	/// <summary>
 	/// COUNT is 5, one past RECYCLE's neighbour NO_RECORD. It equals the number of states including
 	/// NONE.

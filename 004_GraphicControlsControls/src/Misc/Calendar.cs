@@ -55,7 +55,7 @@ namespace GraphicControls.Controls.Misc
         /// <summary>
         /// Shape used both to fill the selected day and to outline today's cell.
         /// </summary>
-        public enum SELECTION_SHAPE { Rect, Elipse };
+        public enum SELECTION_SHAPE { Rect, Elipse, cssRectangle = Rect };
 
         [NonSerializedAttribute]
         private CultureInfo cultureInfo = CultureInfo.InvariantCulture;

@@ -17,6 +17,7 @@ namespace GraphicControls.Controls.Misc
 		public int SelectedItem
 		{
 			get { return selectedItem; }
+			set { selectedItem = value; }
 		}
 	}
 }

@@ -37,6 +37,7 @@ namespace GraphicControls.Controls.Misc
 			ICON_ERROR		= 2,
 			ICON_QUESTION	= 3,
 			ICON_INFORMATION= 4,
+			ICON_EXCLAMATIONMARK = ICON_WARNING,
 		}
 
 		#endregion

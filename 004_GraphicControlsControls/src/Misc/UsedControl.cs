@@ -15,7 +15,8 @@ namespace GraphicControls.Controls.Misc
         /// NONE is 0, so it is the default for a new instance. GetSetupPageName returns an empty
         /// string for it.
         /// </summary>
-        public enum SETUP_PAGE:int { NONE, MOTION, SYSTEM, INTELLIZONE, INTELLIGUARD, MINENIA, VISIONCOUNT };
+        public enum SETUP_PAGE:int { NONE, MOTION, SYSTEM, INTELLIZONE, INTELLIGUARD, MINENIA, VISIONCOUNT, VIDEO_LOSS_ALARM,
+            IZ = INTELLIZONE, SETUP_VISION_DETECT_COUNT_MINENIA = MINENIA, SETUP_PAGE_VSC = VISIONCOUNT };
 
         private int nControl;
         private int nChannel;

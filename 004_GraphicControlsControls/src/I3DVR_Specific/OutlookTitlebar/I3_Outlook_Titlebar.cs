@@ -32,6 +32,13 @@ namespace GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar {
 		CONTROL_NODE,
 
 		SERVER_GROUP,
+
+		/// <summary>A channel of a recorder that is not connected.</summary>
+		STATE_DISCONNECTED,
+
+		CAMERA = CHANNEL_NODE,
+		SENSOR = SENSOR_NODE,
+		CONTROL = CONTROL_NODE,
 	}
 
 	/// <summary>

@@ -283,6 +283,23 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 	}
 }
 
+namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display.MineNia
+{
+	/// <summary>
+	/// The trackers drawn for one MineNia channel.
+	/// </summary>
+	public class ChannelSOLBENEXTracker
+	{
+		public ArrayList vctAreaTracker = new ArrayList();
+		public ArrayList vctStayTracker = new ArrayList();
+		public ArrayList vctStopTracker = new ArrayList();
+		public ArrayList vctMissTracker = new ArrayList();
+		public ArrayList vctCrossWireTracker = new ArrayList();
+		public ArrayList vctDirectionTracker = new ArrayList();
+		public ArrayList vctPassThroughTracker = new ArrayList();
+	}
+}
+
 namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display.VisionCount
 {
 	/// <summary>
