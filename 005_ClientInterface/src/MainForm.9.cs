@@ -444,7 +444,7 @@ namespace ClientInterface
         /// updated, and its channel, PAL and key fields are preserved. Both displays then receive
         /// the full list.
         /// </summary>
-        protected void UpdateServerTypeInfo(String _serverIP, SERVER_TYPE _serverType, bool _bDisplaySpotMonitor)
+        protected override void UpdateServerTypeInfo(String _serverIP, SERVER_TYPE _serverType, bool _bDisplaySpotMonitor)
         {
             ServerInfoSupport svInfo = new ServerInfoSupport(_serverIP, _serverType);
             bool serverConfigAddFlag = false;
