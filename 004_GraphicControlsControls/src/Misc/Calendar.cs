@@ -242,6 +242,7 @@ new ThreadCalendarEventDelegate(SetCalendar);
             arrStringDays = new string[] {
             "daySundayAbbr","dayMondayAbbr","dayTuesdayAbbr","dayWednesdayAbbr","dayThursdayAbbr","dayFridayAbbr","daySaturdayAbbr"
             };
+            ApplyCurrentUICulture();
         }
         #endregion /Public Members
         #region Public Properties

@@ -201,6 +201,7 @@ namespace GraphicControls.Controls.Misc
 			
 			Controls.Add(buttonLeftMonthPicker);
 			Controls.Add(buttonRightMonthPicker);
+			ApplyCurrentUICulture();
 		}
 		[Browsable(false)]
 		public ToolTip UserControlTooltip
