@@ -76,6 +76,7 @@ namespace Tests
 		[Fact]
 		public void ConnectsWithTheRightPasswordOnly()
 		{
+			Assert.NotNull(Next(CS_MSG.CS_INIT_COMPLETE));
 			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_CONNECT_REQUEST, Login("admin", "wrong"), 0);
 			CSLoginMessageStruct failed = (CSLoginMessageStruct)Next(CS_MSG.CS_LOGIN_FAILED_MESSAGE).Item2;
 			Assert.Equal((int)CSLoginMessageStruct.LOGIN_RESULT.WRONG_PASSWORD, failed.model);

@@ -111,6 +111,7 @@ namespace CPPWrapper
                 m_videoThread.Start();
                 // The engine keeps no site tree of its own (the interface's tree holds the sites),
                 // so the tree is complete as soon as the engine runs.
+                m_requests.Enqueue(new Request { Message = CS_MSG.CS_INIT_COMPLETE });
                 m_requests.Enqueue(new Request { Message = CS_MSG.CS_GET_SERVER_LIST });
                 Monitor.PulseAll(m_lock);
             }
@@ -235,6 +236,10 @@ namespace CPPWrapper
                         return;
                     m_workMode = ((CSWorkMode)_param).wmode;
                     Reply(CS_MSG.CS_RESPONSE_WMODE_SELECT, _param, CS_RETURN_VALUE.SUCCESS);
+                    return;
+                case CS_MSG.CS_INIT_COMPLETE:
+                    // The engine is up: the interface makes its start-up requests.
+                    Reply(CS_MSG.CS_INIT_COMPLETE, null, CS_RETURN_VALUE.SUCCESS);
                     return;
                 case CS_MSG.CS_GET_SERVER_LIST:
                     Reply(CS_MSG.CS_RESPONSE_GET_SERVER_LIST, null, CS_RETURN_VALUE.SUCCESS);
