@@ -148,6 +148,13 @@ namespace GraphicControls.Controls.Misc
         #region Public Members
         public Calendar()
         {
+            // Resource keys in Sunday-first order. The header loop in OnPaint draws them in this
+            // order, and Locate also starts each week on Sunday, so the two must stay aligned.
+            arrStringDays = new string[] {
+            "daySundayAbbr","dayMondayAbbr","dayTuesdayAbbr","dayWednesdayAbbr","dayThursdayAbbr","dayFridayAbbr","daySaturdayAbbr"
+            };
+            ApplyCurrentUICulture();
+
             // UserPaint with AllPaintingInWmPaint and DoubleBuffer lets OnPaint draw the whole
             // surface into one buffer. This is why OnPaintBackground is left empty.
             SetStyle(ControlStyles.UserPaint |
@@ -231,18 +238,11 @@ namespace GraphicControls.Controls.Misc
             buttonFirstRecordedDay.BringToFront();
             buttonLastRecordedDay.BringToFront();
 
-            // Value is set before SetCalendarDelegate and arrStringDays exist. The setter raises
-            // OnDateChangedHandler and repaints, so nothing it reaches may depend on those two
-            // fields.
+            // Value is set before SetCalendarDelegate exists. The setter raises
+            // OnDateChangedHandler and repaints, so nothing it reaches may depend on that field.
             Value = DateTime.Today;
             SetCalendarDelegate =
 new ThreadCalendarEventDelegate(SetCalendar);
-            // Resource keys in Sunday-first order. The header loop in OnPaint draws them in this
-            // order, and Locate also starts each week on Sunday, so the two must stay aligned.
-            arrStringDays = new string[] {
-            "daySundayAbbr","dayMondayAbbr","dayTuesdayAbbr","dayWednesdayAbbr","dayThursdayAbbr","dayFridayAbbr","daySaturdayAbbr"
-            };
-            ApplyCurrentUICulture();
         }
         #endregion /Public Members
         #region Public Properties
