@@ -4,7 +4,7 @@
  * GraphicControls.dll.config and CSEnvironment.dll.config). Windows Forms under Mono keeps its own
  * windows, so these functions cannot reach them: the window, scroll-bar, focus, capture and timer
  * calls are accepted and change nothing (a timer set here never fires), device contexts are none,
- * messages answer 0, and no key is down. GetCursorPos reads the real pointer position from the X
+ * messages answer 0, no other program's window is found, and no key is down. GetCursorPos reads the real pointer position from the X
  * server; ScreenToClient leaves the point as it is.
  */
 #include <dlfcn.h>
@@ -30,6 +30,18 @@ unsigned long SetTimer(void *hwnd, unsigned long id, unsigned elapse, void *proc
 int KillTimer(void *hwnd, unsigned long id) { return 1; }
 short GetKeyState(int key) { return 0; }
 int ScreenToClient(void *hwnd, POINT *point) { return 1; }
+void *FindWindow(const char *cls, const char *name) { return NULL; }
+void *FindWindowEx(void *parent, void *after, const char *cls, const char *name) { return NULL; }
+void *GetForegroundWindow(void) { return NULL; }
+int SetForegroundWindow(void *hwnd) { return 0; }
+int BringWindowToTop(void *hwnd) { return 0; }
+int ShowWindow(void *hwnd, int cmd) { return 0; }
+int ShowWindowAsync(void *hwnd, int cmd) { return 0; }
+int IsIconic(void *hwnd) { return 0; }
+int IsWindowVisible(void *hwnd) { return 0; }
+int SetActiveWindow(void *hwnd) { return 0; }
+int GetWindowText(void *hwnd, void *text, int count) { return 0; }
+int GetClassName(void *hwnd, void *text, int count) { return 0; }
 
 int GetCursorPos(POINT *point)
 {
