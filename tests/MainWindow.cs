@@ -1,0 +1,155 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace Tests
+{
+	/// <summary>
+	/// Test helper: the main program started as its entry point (Program.Main) starts it, on its
+	/// own interface thread, so a test can act on the window as a user would. Modal dialogs the
+	/// window opens (configuration check, message boxes) are recorded and closed.
+	/// </summary>
+	public sealed class MainWindow : IDisposable
+	{
+		static readonly Assembly clientInterface = typeof(ClientInterface.MainForm).Assembly;
+
+		readonly Thread ui;
+		readonly ManualResetEvent shown = new ManualResetEvent(false);
+		readonly List<string> dialogs = new List<string>();
+		Exception error;
+
+		public ClientInterface.MainForm Form { get; private set; }
+
+		public MainWindow()
+		{
+			ui = new Thread(Run);
+			ui.SetApartmentState(ApartmentState.STA);
+			ui.IsBackground = true;
+			ui.Start();
+			if (!shown.WaitOne(TimeSpan.FromMinutes(2)) || Form == null)
+				throw new InvalidOperationException("the main window did not open", error);
+		}
+
+		void Run()
+		{
+			System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 };
+			closer.Tick += (s, e) => CloseDialogs();
+			EventHandler idle = null;
+			idle = (s, e) =>
+			{
+				Form = Application.OpenForms.OfType<ClientInterface.MainForm>().FirstOrDefault();
+				if (Form == null)
+					return;
+				Application.Idle -= idle;
+				closer.Start();
+				shown.Set();
+			};
+			Application.Idle += idle;
+			try
+			{
+				clientInterface.EntryPoint.Invoke(null, null);
+			}
+			catch (Exception ex)
+			{
+				error = ex;
+			}
+			shown.Set();
+		}
+
+		void CloseDialogs()
+		{
+			foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !(f is ClientInterface.MainForm)).ToArray())
+			{
+				lock (dialogs)
+					dialogs.Add(dialog.Text + ": " + string.Join(" ", Texts(dialog)));
+				dialog.DialogResult = DialogResult.Cancel;
+				dialog.Close();
+			}
+		}
+
+		static IEnumerable<string> Texts(Control _control)
+		{
+			foreach (Control child in _control.Controls)
+			{
+				if (!string.IsNullOrEmpty(child.Text))
+					yield return child.Text;
+				foreach (string text in Texts(child))
+					yield return text;
+			}
+		}
+
+		/// <summary>The modal dialogs closed so far: title, then the texts they showed.</summary>
+		public string[] Dialogs
+		{
+			get { lock (dialogs) return dialogs.ToArray(); }
+		}
+
+		/// <summary>Runs an action on the window's interface thread and waits for it.</summary>
+		public void Do(Action<ClientInterface.MainForm> _action)
+		{
+			Form.Invoke(new MethodInvoker(() => _action(Form)));
+		}
+
+		public T Get<T>(Func<ClientInterface.MainForm, T> _read)
+		{
+			T value = default(T);
+			Do(f => value = _read(f));
+			return value;
+		}
+
+		/// <summary>A field of the window (a control or a value), by its name in the code.</summary>
+		public T Field<T>(string _name)
+		{
+			for (Type type = typeof(ClientInterface.MainForm); type != null; type = type.BaseType)
+			{
+				FieldInfo field = type.GetField(_name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly);
+				if (field != null)
+					return Get(f => (T)field.GetValue(f));
+			}
+			throw new MissingFieldException(typeof(ClientInterface.MainForm).Name, _name);
+		}
+
+		/// <summary>Calls a method of the window (a handler, as its control would) on the interface thread.</summary>
+		public object Call(string _name, params object[] _args)
+		{
+			for (Type type = typeof(ClientInterface.MainForm); type != null; type = type.BaseType)
+			{
+				MethodInfo method = type.GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.DeclaredOnly)
+					.FirstOrDefault(m => m.Name == _name && m.GetParameters().Length == _args.Length);
+				if (method != null)
+					return Get(f => method.Invoke(f, _args));
+			}
+			throw new MissingMethodException(typeof(ClientInterface.MainForm).Name, _name);
+		}
+
+		/// <summary>Waits until a condition read on the interface thread holds.</summary>
+		public bool Until(Func<ClientInterface.MainForm, bool> _condition, int _seconds = 10)
+		{
+			DateTime end = DateTime.Now.AddSeconds(_seconds);
+			while (DateTime.Now < end)
+			{
+				if (Get(_condition))
+					return true;
+				Thread.Sleep(100);
+			}
+			return false;
+		}
+
+		public void Dispose()
+		{
+			try
+			{
+				if (Form != null && !Form.IsDisposed)
+					Form.BeginInvoke(new MethodInvoker(() => Application.ExitThread()));
+			}
+			catch (InvalidOperationException)
+			{
+			}
+			ui.Join(TimeSpan.FromSeconds(20));
+			CPPWrapper.I3Wrapper.KillCallbackFunctions();
+		}
+	}
+}
