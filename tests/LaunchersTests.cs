@@ -17,7 +17,7 @@ namespace Tests
 	/// they never run side by side.
 	/// </summary>
 	[CollectionDefinition("Port6111", DisableParallelization = true)]
-	public class Port6111Collection { }
+	public class Port6111Collection : ICollectionFixture<MainWindowClosing> { }
 
 	/// <summary>
 	/// The three launchers, run as a user runs them: the built exe under Mono, in a working

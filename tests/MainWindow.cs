@@ -10,10 +10,35 @@ namespace Tests
 	/// <summary>
 	/// Test helper: the main program started as its entry point (Program.Main) starts it, on its
 	/// own interface thread, so a test can act on the window as a user would. Modal dialogs the
-	/// window opens (configuration check, message boxes) are recorded and closed.
+	/// window opens (configuration check, message boxes) are recorded and closed. Windows Forms
+	/// under Mono runs one such program per process, so the window tests share one window.
 	/// </summary>
-	public sealed class MainWindow : IDisposable
+	public sealed class MainWindow
 	{
+		static MainWindow shared;
+
+		/// <summary>
+		/// The one window of the test run, opened at first use; its callbacks are registered again
+		/// each time (an engine test in between may have stopped the engine).
+		/// </summary>
+		public static MainWindow Shared
+		{
+			get
+			{
+				if (shared == null)
+					shared = new MainWindow();
+				else
+					shared.Do(f => clientInterface.GetType("ClientInterface.Interop").GetMethod("SetCallbackFunctions", BindingFlags.NonPublic | BindingFlags.Static)
+						.Invoke(null, new object[] { Delegate(f, "displayFuncPrototype"), Delegate(f, "parameterFuncPrototype") }));
+				return shared;
+			}
+		}
+
+		static object Delegate(ClientInterface.MainForm _form, string _name)
+		{
+			return clientInterface.GetType("ClientInterface.Interop").GetField(_name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Static).GetValue(null);
+		}
+
 		static readonly Assembly clientInterface = typeof(ClientInterface.MainForm).Assembly;
 
 		readonly Thread ui;
@@ -23,7 +48,7 @@ namespace Tests
 
 		public ClientInterface.MainForm Form { get; private set; }
 
-		public MainWindow()
+		MainWindow()
 		{
 			ui = new Thread(Run);
 			ui.SetApartmentState(ApartmentState.STA);
@@ -138,18 +163,24 @@ namespace Tests
 			return false;
 		}
 
+		/// <summary>Closes the shared window, if one was opened, and stops the engine.</summary>
+		internal static void CloseShared()
+		{
+			if (shared == null)
+				return;
+			shared.Form.BeginInvoke(new MethodInvoker(() => shared.Form.Dispose()));
+			shared.ui.Join(TimeSpan.FromSeconds(20));
+			CPPWrapper.I3Wrapper.KillCallbackFunctions();
+			shared = null;
+		}
+	}
+
+	/// <summary>Closes the shared main window after the last test of the collection.</summary>
+	public sealed class MainWindowClosing : IDisposable
+	{
 		public void Dispose()
 		{
-			try
-			{
-				if (Form != null && !Form.IsDisposed)
-					Form.BeginInvoke(new MethodInvoker(() => Application.ExitThread()));
-			}
-			catch (InvalidOperationException)
-			{
-			}
-			ui.Join(TimeSpan.FromSeconds(20));
-			CPPWrapper.I3Wrapper.KillCallbackFunctions();
+			MainWindow.CloseShared();
 		}
 	}
 }
