@@ -35,21 +35,7 @@ namespace ClientInterface
 			if (mainForm.LoadSetupPageMT( _message, _param, _extra ))
 				return;
 
-			switch (_message)
-			{
-				case CS_MSG.CS_SEARCH_RESPONSE_TIME_INTERVAL:
-				case CS_MSG.CS_SEARCH_RESPONSE_TIME_INTERVAL_UPDATE:
-					mainForm.SetRecordIntervalsMT( (CSAllDayInterval) _param );
-					break;
-
-				case CS_MSG.CS_PTZCTRL_RESPONSE_STARTPTZ:
-					if (_extra == CS_RETURN_VALUE.SUCCESS)
-						mainForm.ResponseStartPTZ( (CSPTZ_CommonMsg) _param );
-					break;
-
-				default:
-					break;
-			}
+			SearchReply( _message, _param, _extra );
 		}
 
 		// -----------------------------------------------------------------------

@@ -1,0 +1,36 @@
+using System;
+
+using CPPWrapper;
+
+namespace ClientInterface
+{
+	partial class Interop
+	{
+		// -----------------------------------------------------------------------
+		/// <summary>
+		/// The replies of search, playback and PTZ that are neither a main-form action nor a
+		/// setup page's settings: each goes to the control it updates.
+		/// </summary>
+		private static void SearchReply(
+			CS_MSG			_message,
+			object			_param,
+			CS_RETURN_VALUE	_extra )
+		{
+			switch (_message)
+			{
+				case CS_MSG.CS_SEARCH_RESPONSE_TIME_INTERVAL:
+				case CS_MSG.CS_SEARCH_RESPONSE_TIME_INTERVAL_UPDATE:
+					mainForm.SetRecordIntervalsMT( (CSAllDayInterval) _param );
+					break;
+
+				case CS_MSG.CS_PTZCTRL_RESPONSE_STARTPTZ:
+					if (_extra == CS_RETURN_VALUE.SUCCESS)
+						mainForm.ResponseStartPTZ( (CSPTZ_CommonMsg) _param );
+					break;
+
+				default:
+					break;
+			}
+		}
+	}
+}
