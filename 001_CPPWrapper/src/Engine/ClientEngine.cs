@@ -224,6 +224,13 @@ namespace CPPWrapper
                 case CS_MSG.MSG_CS_LOGIN_CANCEL:
                     Disconnect((CSLoginStruct)_param, _message != CS_MSG.MSG_CS_LOGIN_CANCEL);
                     return;
+                case CS_MSG.CS_MSG_SET_DEFAULT_LOGIN_REQ:
+                    SetActiveServer((CSServerStruct)_param);
+                    return;
+                case CS_MSG.CS_ALL_SETTINGS_LOADED:
+                    // Queued behind the page loads of a new active server: they are all answered.
+                    Reply(CS_MSG.CS_ALL_SETTINGS_LOADED, null, CS_RETURN_VALUE.SUCCESS);
+                    return;
                 case CS_MSG.CS_Active_Channel_Request:
                     SetActiveChannels((CSClientChannelAll)_param);
                     return;
@@ -373,6 +380,30 @@ namespace CPPWrapper
             session.Recorder.Logout(session.User.Name);
             if (_reply)
                 Reply(CS_MSG.CS_RESPONSE_LOGOUT, LoginMessage(server, (int)CSLoginMessageStruct.LOGIN_RESULT.DISCONNECT_SERVER_BY_REMOTE), CS_RETURN_VALUE.SUCCESS);
+        }
+
+        /// <summary>
+        /// Makes the connected recorder the login names (server_name) the active one and tells the
+        /// interface (CS_RESPONSE_ACTIVE_SERVER), which then loads that recorder's setup pages;
+        /// once those loads are answered the engine reports CS_ALL_SETTINGS_LOADED. A recorder
+        /// that is not connected is not answered.
+        /// </summary>
+        static void SetActiveServer(CSServerStruct _servers)
+        {
+            string server = Text(_servers.lgnStruct[0].server_name);
+            lock (m_lock)
+            {
+                Session session;
+                if (!m_sessions.TryGetValue(server, out session))
+                    return;
+                m_activeSession = session;
+            }
+            Reply(CS_MSG.CS_RESPONSE_ACTIVE_SERVER, LoginMessage(server, 0), CS_RETURN_VALUE.SUCCESS);
+            lock (m_lock)
+            {
+                m_requests.Enqueue(new Request { Message = CS_MSG.CS_ALL_SETTINGS_LOADED });
+                Monitor.PulseAll(m_lock);
+            }
         }
 
         /// <summary>

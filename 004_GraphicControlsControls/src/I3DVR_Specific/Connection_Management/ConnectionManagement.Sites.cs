@@ -30,12 +30,12 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			bool isAddNew = _server == null;
 			newSiteForm.InitSelectedServer(
 				isAddNew ? "" : _server.ID,
-				isAddNew ? "" : _server.Name,
+				isAddNew ? "" : _server.ServerName,
 				isAddNew ? "" : _server.ServerIp,
 				isAddNew ? "" : _server.UserName,
 				isAddNew ? "" : _server.Password,
 				isAddNew ? 17221 : Util.ExtractPort(_server.ServerIp),
-				"", "", servers, connected, isAddNew, new ArrayList(), "/" + rootNode.Name, rootNode.Name, false);
+				"", "", servers, connected, isAddNew, new ArrayList(), "/" + rootNode.Text, rootNode.Text, false);
 
 			RaiseSubWindowCreated(newSiteForm.Text);
 			ConnectionChangedEventArgs skipFocus = new ConnectionChangedEventArgs(CONNECTION_ACTION.SET_SKIP_FOCUS, new ServerTreeNode[] { _server });
@@ -46,7 +46,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			RaiseConnectionChanged(skipFocus);
 			if (newSiteForm.IsAddServer == 0)
 				return;
-			if (!isAddNew && _server.IsConnected && _server.Name != newSiteForm.ServerName)
+			if (!isAddNew && _server.IsConnected && _server.ServerName != newSiteForm.ServerName)
 			{
 				ConnectionChangedEventArgs renamed = new ConnectionChangedEventArgs(CONNECTION_ACTION.NETWORK_SERVER_NAME_CHANGED, new ServerTreeNode[] { _server });
 				renamed.newName = newSiteForm.ServerName;

@@ -35,7 +35,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 
 		private const string c_LocalHost = "127.0.0.1";
 
-		private TreeView treeViewServers;
+		private GraphicControls.Controls.Misc.TreeView treeViewServers;
 		private Panel panelButtons;
 		private System.Windows.Forms.Button buttonConnect;
 		private System.Windows.Forms.Button buttonDisconnect;
@@ -71,7 +71,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 
 		private void InitializeComponent()
 		{
-			this.treeViewServers = new TreeView();
+			this.treeViewServers = new GraphicControls.Controls.Misc.TreeView();
 			this.panelButtons = new Panel();
 			this.buttonConnect = new System.Windows.Forms.Button();
 			this.buttonDisconnect = new System.Windows.Forms.Button();
@@ -167,7 +167,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 				if (SameServer(server.ServerIp, _key))
 					return server;
 			foreach (ServerTreeNode server in Servers)
-				if (SameServer(server.Name, _key) || SameServer(server.ID, _key) || (server.PACID.Length > 0 && SameServer(server.PACID, _key)))
+				if (SameServer(server.ServerName, _key) || SameServer(server.ID, _key) || (server.PACID.Length > 0 && SameServer(server.PACID, _key)))
 					return server;
 			return null;
 		}
@@ -189,7 +189,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			{
 				server.Remove();
 				server.ID = _id;
-				server.Name = server.Text = _name;
+				server.ServerName = server.Text = _name;
 				server.Port = _port;
 				server.UserName = _userName;
 				server.Password = _password;
@@ -259,7 +259,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 		/// </summary>
 		public ServerTreeNode ConnectedServersClone()
 		{
-			ServerTreeNode root = new ServerTreeNode("", "", rootNode.Name, "", 0, null, null);
+			ServerTreeNode root = new ServerTreeNode("", "", rootNode.Text, "", 0, null, null);
 			foreach (ServerTreeNode server in Servers)
 				if (server.IsConnected)
 					root.Nodes.Add(server.CloneServer(true));
@@ -303,7 +303,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 				return;
 			server.NodeFont = server.IsConnected ? new Font(treeViewServers.Font, FontStyle.Bold) : treeViewServers.Font;
 			server.ForeColor = server.IsConnected ? treeViewServers.ForeColor : Color.Gray;
-			server.Text = server.Name;
+			server.Text = server.ServerName;
 		}
 
 		/// <summary>
@@ -350,7 +350,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			foreach (ServerTreeNode s in Servers)
 			{
 				if ((_byPacID && s.PACID.Length > 0 && SameServer(s.PACID, _key)) ||
-					(_byServerID && (SameServer(s.ID, _key) || SameServer(s.Name, _key))) ||
+					(_byServerID && (SameServer(s.ID, _key) || SameServer(s.ServerName, _key))) ||
 					(_byServerIp && (SameServer(s.ServerIp, _key) || SameServer(Util.ExtractIp(s.ServerIp), _key))))
 				{
 					server = s;
@@ -435,7 +435,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			ServerTreeNode server = FindServer(_serverIp);
 			if (server == null || _node == null)
 				return;
-			_node.NameOfServer = server.Name;
+			_node.NameOfServer = server.ServerName;
 			_node.ServerID = server.ID;
 			_node.ServerName = server.ServerName;
 			_node.ForeColor = _node.bIsConnected ? treeViewServers.ForeColor : Color.Gray;
@@ -703,7 +703,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			if (!enableDragDrop)
 				return;
 			if (e.Item is ChannelTreeNode || e.Item is GroupTreeNode)
-				DoDragDrop(new DataObject(e.Item), DragDropEffects.Copy | DragDropEffects.Move);
+				DoDragDrop(new DataObject(e.Item), DragDropEffects.All);
 		}
 
 		private void buttonConnect_Click(object sender, EventArgs e)
@@ -723,7 +723,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			RaiseConnectionChanged(new ConnectionChangedEventArgs(CONNECTION_ACTION.SET_SELECTED_NODE_IN_TREE, new ServerTreeNode[] { server }));
 			if (server.ResponseResult)
 			{
-				if (MessageBox.Show(this, server.Name, buttonDisconnect.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+				if (MessageBox.Show(this, server.ServerName, buttonDisconnect.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
 					return;
 				RaiseConnectionChanged(new ConnectionChangedEventArgs(CONNECTION_ACTION.STOP_RUNNING_SESSIONS, new ServerTreeNode[] { server }));
 			}

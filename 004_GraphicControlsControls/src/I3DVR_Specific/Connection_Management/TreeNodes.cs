@@ -20,8 +20,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 	#region ServerTreeNode
 
 	/// <summary>
-	/// A recorder (site) of the connection tree. ServerIp ("ip" or "ip:port") is its key; Name is
-	/// what the tree shows. Its children are the channel, sensor and control groups.
+	/// A recorder (site) of the connection tree. ServerIp ("ip" or "ip:port") is its key and its
+	/// Name, as the main window names the recorder; ServerName is the site's name, which the tree
+	/// shows. Its children are the channel, sensor and control groups.
 	/// </summary>
 	public class ServerTreeNode : TreeNode
 	{
@@ -46,11 +47,13 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 		{
 			path = _path == null ? string.Empty : _path;
 			id = _id == null ? string.Empty : _id;
-			Name = _name;
 			serverIp = _serverIp == null ? string.Empty : _serverIp;
 			port = _port;
 			userName = _userName == null ? string.Empty : _userName;
 			password = _password == null ? string.Empty : _password;
+			serverName = _name == null ? string.Empty : _name;
+			// The root of the tree has no address and is named by its text ("Servers").
+			Name = serverIp.Length > 0 ? serverIp : serverName;
 		}
 
 		public string Path			{ get { return path; }			set { path = value; } }
@@ -88,7 +91,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 		/// </summary>
 		public ServerTreeNode CloneServer(bool _withChildren)
 		{
-			ServerTreeNode copy = new ServerTreeNode(path, id, Name, serverIp, port, userName, password);
+			ServerTreeNode copy = new ServerTreeNode(path, id, serverName, serverIp, port, userName, password);
 			copy.serverName = serverName;
 			copy.pacID = pacID;
 			copy.originPosition = originPosition;
