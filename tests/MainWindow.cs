@@ -84,13 +84,16 @@ namespace Tests
 			shown.Set();
 		}
 
+		/// <summary>How the modal dialogs are answered when closed: Cancel unless a test sets another.</summary>
+		public DialogResult Answer = DialogResult.Cancel;
+
 		void CloseDialogs()
 		{
 			foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !(f is ClientInterface.MainForm)).ToArray())
 			{
 				lock (dialogs)
 					dialogs.Add(dialog.Text + ": " + string.Join(" ", Texts(dialog)));
-				dialog.DialogResult = DialogResult.Cancel;
+				dialog.DialogResult = Answer;
 				dialog.Close();
 			}
 		}

@@ -265,6 +265,8 @@ namespace CPPWrapper
                     }
                     return;
             }
+            if (HandleWindowRequest(_message, _param))
+                return;
             if (HandleSetup(_message, _param))
                 return;
             HandleMore(_message, _param, _extra);

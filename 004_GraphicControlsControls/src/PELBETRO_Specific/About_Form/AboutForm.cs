@@ -781,9 +781,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.About_Form
 				strServerVersion = value;
 				strServerVersion = "V" + strServerVersion;
 				labelSoftwareInfo.Text = GetSoftwareInfoString();
-				// The title drops the last 11 characters of the "V"-prefixed version. A value
-				// shorter than 10 characters therefore makes Substring throw.
-				this.Text = ResourceHelper.LoadString ( resourceAssembly, stringResourceFileName, "frmAboutTitle", CurrentUICulture )+" "+strServerOrClient+" "+strServerVersion.Substring(0, strServerVersion.Length-11);
+				// The title drops the last 11 characters of the "V"-prefixed version; a shorter
+				// value (no recorder connected yet) leaves only the title.
+				this.Text = ResourceHelper.LoadString ( resourceAssembly, stringResourceFileName, "frmAboutTitle", CurrentUICulture )+" "+strServerOrClient+" "+strServerVersion.Substring(0, Math.Max(0, strServerVersion.Length-11));
 			}	
 		}	
 

@@ -1,0 +1,93 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
+using Microsoft.Win32;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>
+	/// The main window's own jobs, started from its menus and buttons as a user starts them.
+	/// </summary>
+	[Collection("Port6111")]
+	public class MainWindowJobsTests
+	{
+		readonly MainWindow window = MainWindow.Shared;
+
+		[Fact]
+		public void DivisionMenu_LaysOutTheLiveDisplay()
+		{
+			Display live = window.Field<Display>("displayLive");
+			DISPLAY_LAYOUT before = window.Get(f => live.DisplayLayout);
+			try
+			{
+				string[] items = { "menuItemDIV4_Click", "menuItemDIV6_Click", "menuItemDIV9_Click", "menuItemDIV10_Click", "menuItemDIV13_Click",
+					"menuItemDIV16_Click", "menuItemDIV25_Click", "menuItemDIV36_Click", "menuItemDIV64_Click" };
+				DISPLAY_LAYOUT[] layouts = { DISPLAY_LAYOUT.CHANNELS_4, DISPLAY_LAYOUT.CHANNELS_6, DISPLAY_LAYOUT.CHANNELS_9, DISPLAY_LAYOUT.CHANNELS_10,
+					DISPLAY_LAYOUT.CHANNELS_13, DISPLAY_LAYOUT.CHANNELS_16, DISPLAY_LAYOUT.CHANNELS_25, DISPLAY_LAYOUT.CHANNELS_36, DISPLAY_LAYOUT.CHANNELS_64 };
+				for (int i = 0; i < items.Length; i++)
+				{
+					window.Call(items[i], window.Form, EventArgs.Empty);
+					Assert.Equal(layouts[i], window.Get(f => live.DisplayLayout));
+				}
+			}
+			finally
+			{
+				window.Do(f => live.DisplayLayout = before);
+			}
+		}
+
+		[Fact]
+		public void DeleteTemporaryFiles_EmptiesTheEngineTempFolderOnlyWhenConfirmed()
+		{
+			string folder = (string)typeof(CPPWrapper.I3Wrapper).Assembly.GetType("CPPWrapper.ClientEngine")
+				.GetField("TempFolder", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+			Directory.CreateDirectory(folder);
+			string file = Path.Combine(folder, "backup.tmp");
+			File.WriteAllText(file, "x");
+
+			window.Call("menuItemDeleteTempFiles_Click", window.Form, EventArgs.Empty);
+			System.Threading.Thread.Sleep(500);
+			Assert.True(File.Exists(file));
+
+			window.Answer = DialogResult.OK;
+			try
+			{
+				window.Call("menuItemDeleteTempFiles_Click", window.Form, EventArgs.Empty);
+			}
+			finally
+			{
+				window.Answer = DialogResult.Cancel;
+			}
+			Assert.True(window.Until(f => !File.Exists(file)));
+		}
+
+		[Fact]
+		public void PACButton_StartsThePACProgramFromTheRegisteredFolder()
+		{
+			string folder = Path.Combine(Path.GetTempPath(), "pac-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			string stub = Path.Combine(LaunchersTests.RepoRoot(), "stubs", "PAC", "PAC");
+			foreach (string name in new[] { "PAC", "PAC.exe" })
+				File.Copy(stub, Path.Combine(folder, name));
+			string log = Path.Combine(folder, "PAC.log");
+			RegistryKey key = Registry.LocalMachine.CreateSubKey("SOFTWARE\\PAC");
+			try
+			{
+				key.SetValue("REMOTEDATADIR", folder);
+				window.Call("buttonPACDM_Click", window.Form, EventArgs.Empty);
+				Assert.True(window.Until(f => File.Exists(log)));
+				Assert.Equal(new[] { "PAC POS" }, File.ReadAllLines(log));
+			}
+			finally
+			{
+				key.DeleteValue("REMOTEDATADIR", false);
+				key.Close();
+				Directory.Delete(folder, true);
+			}
+		}
+	}
+}
