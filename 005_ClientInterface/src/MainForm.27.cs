@@ -191,9 +191,6 @@ namespace ClientInterface
             hardwareSetupInfo.Init();
             CSEnvironment.StringUtils.CopyStringToSbyteArray(this.activeServer, hardwareSetupInfo.server);
             I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_HW_GET_SETUP, hardwareSetupInfo, 0);
-            // Copies sensors from the hardware setup into system setup right after the hardware
-            // requests are issued.
-            systemSetup.Sensor = hardwareSetup.Sensors;
         }
 
         internal void buttonSystemSetupReload_main()

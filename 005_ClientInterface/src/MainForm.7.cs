@@ -178,13 +178,16 @@ namespace ClientInterface
 					hardwareSetup.LoadSettings((CSHardwareSetup)_param);
 					hardwareSetup.LastLoadedOrSavedSettings = _param;
 					hardwareSetup.HasChanged = false;
+					// The system page's sensor backup lists the sensors the hardware page now holds.
+					systemSetup.Sensor = hardwareSetup.Sensors;
 					break;
+				// The video page and the recording/display page show one record of the recorder
+				// (each page's Save sends the other page's fields too), so either load fills both.
 				case CS_MSG.CS_SETUP_RESPONSE_GET_CAPTURE_CARD_VI_SETTINGS:
+				case CS_MSG.CS_SETUP_RESPONSE_GET_CAPTURE_CARD_RECORDINGDISPLAYSETUP_SETTINGS:
 					videoSetup.LoadSettings((CSCaptureCardVideoInputSettingsAll)_param);
 					videoSetup.LastLoadedOrSavedSettings = _param;
 					videoSetup.HasChanged = false;
-					break;
-				case CS_MSG.CS_SETUP_RESPONSE_GET_CAPTURE_CARD_RECORDINGDISPLAYSETUP_SETTINGS:
 					recordingDisplaySetup.LoadSettings((CSCaptureCardVideoInputSettingsAll)_param);
 					recordingDisplaySetup.LastLoadedOrSavedSettings = _param;
 					recordingDisplaySetup.HasChanged = false;
@@ -282,10 +285,9 @@ namespace ClientInterface
 					hardwareSetup.HasChanged = false;
 					break;
 				case CS_MSG.CS_SETUP_RESPONSE_SET_CAPTURE_CARD_VI_SETTINGS:
+				case CS_MSG.CS_SETUP_RESPONSE_SET_CAPTURE_CARD_RECORDINGDISPLAYSETUP_SETTINGS:
 					videoSetup.LastLoadedOrSavedSettings = _param;
 					videoSetup.HasChanged = false;
-					break;
-				case CS_MSG.CS_SETUP_RESPONSE_SET_CAPTURE_CARD_RECORDINGDISPLAYSETUP_SETTINGS:
 					recordingDisplaySetup.LastLoadedOrSavedSettings = _param;
 					recordingDisplaySetup.HasChanged = false;
 					break;

@@ -57,7 +57,7 @@ namespace CPPWrapper
             new Page("counting", "CSAllVSC_ChannelSettings", CS_MSG.CS_SETUP_GET_VISIONCOUNT, CS_MSG.CS_SETUP_SET_VISIONCOUNT, CS_MSG.CS_SETUP_RESPONSE_GET_VISIONCOUNT, CS_MSG.CS_SETUP_RESPONSE_SET_VISIONCOUNT),
             new Page("ruler", "CSRulerSet", CS_MSG.CS_SETUP_GET_RULER_SETTING, CS_MSG.CS_SETUP_SET_RULER_SETTING, CS_MSG.CS_SETUP_RESPONSE_GET_RULER_SETTING, CS_MSG.CS_SETUP_RESPONSE_SET_RULER_SETTING),
             new Page("emap", "CSAllEMap", CS_MSG.CS_SETUP_GET_EMAP, CS_MSG.CS_SETUP_SET_EMAP, CS_MSG.CS_SETUP_RESPONSE_GET_EMAP, CS_MSG.CS_SETUP_RESPONSE_SET_EMAP),
-            new Page("recdisplay", "CSCaptureCardVideoInputSettingsAll", CS_MSG.I3_MSG_ENV_RELOAD_VIDEO_SETTINGS, CS_MSG.I3_MSG_ENV_WRITE_VIDEO_SETTINGS, CS_MSG.CS_SETUP_RESPONSE_GET_CAPTURE_CARD_RECORDINGDISPLAYSETUP_SETTINGS, CS_MSG.CS_SETUP_RESPONSE_SET_CAPTURE_CARD_RECORDINGDISPLAYSETUP_SETTINGS),
+            new Page("video", "CSCaptureCardVideoInputSettingsAll", CS_MSG.I3_MSG_ENV_RELOAD_VIDEO_SETTINGS, CS_MSG.I3_MSG_ENV_WRITE_VIDEO_SETTINGS, CS_MSG.CS_SETUP_RESPONSE_GET_CAPTURE_CARD_RECORDINGDISPLAYSETUP_SETTINGS, CS_MSG.CS_SETUP_RESPONSE_SET_CAPTURE_CARD_RECORDINGDISPLAYSETUP_SETTINGS),
         };
 
         /// <summary>
@@ -105,19 +105,29 @@ namespace CPPWrapper
         /// <summary>
         /// A new settings object as a recorder of this channel count starts it: its Init taking
         /// counts (parameters named for a number or count of something) gets the channel count,
-        /// other int parameters 256; a class with only Init() gets that.
+        /// lengths 256; a class with only Init() gets that. An Init that fills one item of what
+        /// another Init made (a parameter naming the item, such as _schedule or _eMapIndex) is
+        /// not the one a new object starts with.
         /// </summary>
         static object NewSettings(Type _type, int _channels)
         {
             object settings = Activator.CreateInstance(_type);
             MethodInfo init = _type.GetMethods()
-                .Where(m => m.Name == "Init" && m.GetParameters().All(p => p.ParameterType == typeof(int)))
+                .Where(m => m.Name == "Init" && m.GetParameters().All(p => p.ParameterType == typeof(int) && (IsCount(p.Name) || IsLength(p.Name))))
                 .OrderByDescending(m => m.GetParameters().Length).FirstOrDefault();
             if (init != null)
-                init.Invoke(settings, init.GetParameters().Select(p =>
-                    (object)(p.Name.IndexOf("number", StringComparison.OrdinalIgnoreCase) >= 0 || p.Name.IndexOf("count", StringComparison.OrdinalIgnoreCase) >= 0
-                        || p.Name.IndexOf("channel", StringComparison.OrdinalIgnoreCase) >= 0 ? _channels : 256)).ToArray());
+                init.Invoke(settings, init.GetParameters().Select(p => (object)(IsCount(p.Name) ? _channels : 256)).ToArray());
             return settings;
+        }
+
+        static bool IsCount(string _name)
+        {
+            return new[] { "number", "count", "cnt", "channel" }.Any(w => _name.IndexOf(w, StringComparison.OrdinalIgnoreCase) >= 0);
+        }
+
+        static bool IsLength(string _name)
+        {
+            return _name.IndexOf("length", StringComparison.OrdinalIgnoreCase) >= 0;
         }
 
         #endregion
