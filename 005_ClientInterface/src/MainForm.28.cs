@@ -343,7 +343,7 @@ namespace ClientInterface
 
         private void dumpForm_DumpBackupHelp()
         {
-            System.Windows.Forms.Help.ShowHelp(this, strHelpFilePath, HelpNavigator.Topic, "ch01s06.html#backup_window");
+            Help.ShowHelp(this, strHelpFilePath, HelpNavigator.Topic, "ch01s06.html#backup_window");
         }
 
         private void OnBackupFolderReInit()
