@@ -42,6 +42,7 @@ int IsWindowVisible(void *hwnd) { return 0; }
 int SetActiveWindow(void *hwnd) { return 0; }
 int GetWindowText(void *hwnd, void *text, int count) { return 0; }
 int GetClassName(void *hwnd, void *text, int count) { return 0; }
+int EnumWindows(void *proc, long lparam) { return 1; }
 
 int GetCursorPos(POINT *point)
 {
