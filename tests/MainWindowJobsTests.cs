@@ -3,6 +3,8 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using CPPWrapper;
+using CSEnvironment;
 using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
 using Microsoft.Win32;
 using Xunit;
@@ -16,6 +18,17 @@ namespace Tests
 	public class MainWindowJobsTests
 	{
 		readonly MainWindow window = MainWindow.Shared;
+
+		/// <summary>The Lobby recorder's login (as the site tree sends it).</summary>
+		static CSLoginStruct Login()
+		{
+			CSLoginStruct login = new CSLoginStruct();
+			login.Init();
+			StringUtils.CopyStringToSbyteArray("127.0.0.1", login.server);
+			StringUtils.CopyStringToSbyteArray("admin", login.username);
+			StringUtils.CopyStringToSbyteArray("1234", login.password);
+			return login;
+		}
 
 		[Fact]
 		public void DivisionMenu_LaysOutTheLiveDisplay()
@@ -66,24 +79,30 @@ namespace Tests
 		}
 
 		[Fact]
-		public void PACButton_StartsThePACProgramFromTheRegisteredFolder()
+		public void PACButton_StartsThePACProgramWithTheModeOfTheRecordersPACFolder()
 		{
 			string folder = Path.Combine(Path.GetTempPath(), "pac-" + Guid.NewGuid().ToString("N"));
-			Directory.CreateDirectory(folder);
+			// The Lobby recorder's PAC ID is its id; its folder has card access data only.
+			Directory.CreateDirectory(Path.Combine(folder, "ABC1234", "CA"));
+			File.WriteAllText(Path.Combine(folder, "ABC1234", "ReportingDb.mdb"), "");
 			string stub = Path.Combine(LaunchersTests.RepoRoot(), "stubs", "PAC", "PAC");
 			foreach (string name in new[] { "PAC", "PAC.exe" })
 				File.Copy(stub, Path.Combine(folder, name));
 			string log = Path.Combine(folder, "PAC.log");
 			RegistryKey key = Registry.LocalMachine.CreateSubKey("SOFTWARE\\PAC");
+			key.SetValue("REMOTEDATADIR", folder);
 			try
 			{
-				key.SetValue("REMOTEDATADIR", folder);
+				I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_CONNECT_REQUEST, Login(), 0);
+				Assert.True(window.Until(f => window.Field<Control>("buttonPACDM").Visible));
 				window.Call("buttonPACDM_Click", window.Form, EventArgs.Empty);
 				Assert.True(window.Until(f => File.Exists(log)));
-				Assert.Equal(new[] { "PAC POS" }, File.ReadAllLines(log));
+				Assert.Equal(new[] { "PAC CA" }, File.ReadAllLines(log));
 			}
 			finally
 			{
+				I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_DISCONNECT_REQUEST, Login(), 0);
+				window.Until(f => window.Field<string>("activeServer") != "127.0.0.1");
 				key.DeleteValue("REMOTEDATADIR", false);
 				key.Close();
 				Directory.Delete(folder, true);

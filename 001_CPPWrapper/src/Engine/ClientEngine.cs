@@ -360,6 +360,7 @@ namespace CPPWrapper
                 previous.Recorder.Logout(previous.User.Name);
             Reply(CS_MSG.CS_RESPONSE_LOGIN, LoginMessage(server, 0), CS_RETURN_VALUE.SUCCESS);
             SendChannelConfig(session);
+            SendPacStatus(session);
         }
 
         /// <summary>

@@ -72,6 +72,23 @@ namespace CPPWrapper
         }
 
         /// <summary>
+        /// Tells the window whether a recorder just logged in to has PAC (CS_PAC_RESPONSE_STATUS):
+        /// its PAC ID as its site page holds it; a recorder with a PAC ID has PAC.
+        /// </summary>
+        internal static void SendPacStatus(Session _session)
+        {
+            string pacId;
+            if (!_session.Recorder.GetSettings("site").TryGetValue("csSiteInfo.pacId", out pacId))
+                pacId = string.Empty;
+            CSPAC_Status status = new CSPAC_Status();
+            status.Init();
+            SetText(_session.Server, status.ServerIP);
+            SetText(pacId, status.PAC_ID);
+            status.hasCondition = pacId.Length > 0;
+            Reply(CS_MSG.CS_PAC_RESPONSE_STATUS, status, CS_RETURN_VALUE.SUCCESS);
+        }
+
+        /// <summary>
         /// Deletes the files and folders in the temporary folder; one still in use is left.
         /// </summary>
         static void DeleteTempFiles()
