@@ -397,7 +397,7 @@ namespace ClientInterface
                     break;
 
                 case MAIN_FORM_ACTION.QUIT:
-                    Application.Exit();
+                    Application.ExitThread();
                     break;
 
                 case MAIN_FORM_ACTION.KILL_CALLBACKS:

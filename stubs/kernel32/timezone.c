@@ -1,5 +1,6 @@
 /*
- * Stand-in for the Windows kernel32.dll time-zone functions, for running under Mono on Linux
+ * Stand-in for the Windows kernel32.dll time-zone functions (and the process-token check before a
+ * zone change), for running under Mono on Linux
  * (mapped by GraphicControls.dll.config). GetTimeZoneInformation reports the host's current offset
  * from UTC as the bias, with no names and no daylight rule (TIME_ZONE_ID_UNKNOWN); setting the
  * computer's time zone is refused, as for a user without the right to do it.
@@ -21,5 +22,21 @@ int GetTimeZoneInformation(void *info)
 
 int SetTimeZoneInformation(const void *info)
 {
+	return 0;
+}
+
+/*
+ * The privilege step before a time-zone change (SetTimeZoneInformation_Privilege): the process
+ * pseudo-handle, and advapi32's OpenProcessToken, which refuses as for a user without the right
+ * to change the computer's zone.
+ */
+void *GetCurrentProcess(void)
+{
+	return (void *)-1;
+}
+
+int OpenProcessToken(void *process, unsigned int access, void **token)
+{
+	*token = 0;
 	return 0;
 }

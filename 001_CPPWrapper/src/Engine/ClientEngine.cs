@@ -124,6 +124,8 @@ namespace CPPWrapper
         internal static void Stop()
         {
             RemoteCommandListener.Stop();
+            ParameterFunction callback = I3Wrapper.ParameterFunc;
+            bool shutdown;
             Thread requestThread, videoThread;
             lock (m_lock)
             {
@@ -148,13 +150,23 @@ namespace CPPWrapper
                 m_sessions.Clear();
                 m_views = new View[0];
                 m_activeSession = null;
+                shutdown = m_shutdown || m_requests.Any(r => r.Message == CS_MSG.CS_SHUTDOWN_SYSTEM);
+                m_shutdown = false;
                 m_requests.Clear();
                 m_workMode = 0;
                 m_playback = null;
                 m_offline = null;
                 m_backups.Clear();
             }
+            // A stop that follows the shutdown request (KillCallbackFunctions) ends the engine:
+            // the interface is told so (CS_DESTROY_COMPLETE, upon which it quits) from a thread of
+            // its own, since the caller may be the interface's thread.
+            if (shutdown && callback != null)
+                ThreadPool.QueueUserWorkItem(_ => callback(CS_MSG.CS_DESTROY_COMPLETE, null, CS_RETURN_VALUE.SUCCESS));
         }
+
+        /// <summary>Set when the engine's thread took the shutdown request before the stop.</summary>
+        static bool m_shutdown;
 
         /// <summary>
         /// Queues a request for the engine's thread. With _wait the call returns once the request
@@ -262,6 +274,7 @@ namespace CPPWrapper
                         m_sessions.Clear();
                         m_views = new View[0];
                         m_activeSession = null;
+                        m_shutdown = true;
                     }
                     return;
             }
