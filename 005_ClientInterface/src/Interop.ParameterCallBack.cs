@@ -22,7 +22,9 @@ namespace ClientInterface
 			object			_param,
 			CS_RETURN_VALUE	_extra = CS_RETURN_VALUE.SUCCESS )
 		{
-			if (mainForm == null)
+			// Replies that arrive once the window is gone (the engine's last notice after its
+			// stop) are dropped, as the display callback drops frames without a window handle.
+			if (mainForm == null || !mainForm.IsHandleCreated)
 				return;
 
 			ThreadMainFormEventArgs action = ActionOf( _message, _param, _extra );
