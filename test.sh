@@ -6,7 +6,7 @@ cd "$(dirname "$0")"
 dotnet build ClientSuite.slnx -v q -clp:ErrorsOnly -nologo || { echo "0 passed, 1 failed"; exit 1; }
 runner="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 xml=$(mktemp)
-MONO_IOMAP=all xvfb-run -a mono "$runner" tests/bin/Debug/Tests.dll -noshadow -parallel none -xml "$xml" "$@"
+MONO_IOMAP=all xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/bin/Debug/Tests.dll -noshadow -parallel none -xml "$xml" "$@"
 status=$?
 total=$(grep -o '<assembly [^>]*' "$xml" | grep -o ' total="[0-9]*"' | grep -o '[0-9]*')
 failed=$(grep -o '<assembly [^>]*' "$xml" | grep -o ' failed="[0-9]*"' | grep -o '[0-9]*')
