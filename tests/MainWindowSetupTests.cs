@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -61,6 +62,99 @@ namespace Tests
 			object loaded = window.Get(f => last.GetValue(page));
 			Assert.True(loaded != null, _page + " was not loaded");
 			return loaded;
+		}
+
+
+		static object Walk(object _object, string _path, out FieldInfo _field, out object _owner)
+		{
+			_field = null;
+			_owner = null;
+			object value = _object;
+			foreach (string part in _path.Split('.'))
+			{
+				string name = part.Split('[')[0];
+				_owner = value;
+				_field = value.GetType().GetField(name);
+				value = _field.GetValue(value);
+				if (part.Contains("["))
+				{
+					_owner = value;
+					_field = null;
+					value = ((Array)value).GetValue(int.Parse(part.Split('[')[1].TrimEnd(']')));
+				}
+			}
+			return value;
+		}
+
+		static object Read(object _settings, string _path)
+		{
+			FieldInfo field;
+			object owner;
+			object value = Walk(_settings, _path, out field, out owner);
+			return value is sbyte[] ? StringUtils.CopySbyteArrayToString((sbyte[])value) : value;
+		}
+
+		static object Change(object _settings, string _path)
+		{
+			FieldInfo field;
+			object owner;
+			object value = Walk(_settings, _path, out field, out owner);
+			object changed = value is bool ? (object)!(bool)value : value is int ? (object)((int)value == 1 ? 2 : 1) : value is sbyte[] ? "Changed" : null;
+			if (value is sbyte[])
+				StringUtils.CopyStringToSbyteArray("Changed", (sbyte[])value);
+			else
+				field.SetValue(owner, changed);
+			return changed;
+		}
+
+		/// <summary>
+		/// Each other page through its own Save and Reload handlers: a field as the page's
+		/// controls hold it after the user's change (an edited copy of what Reload brought), saved,
+		/// then reloaded; then the page's first settings saved back.
+		/// </summary>
+		[Fact]
+		public void EveryOtherPage_SavedThenReloaded_KeepsTheChange()
+		{
+			string[][] pages = {
+				new[] { "siteInformation", "buttonSiteInfoSetupReload_Click:buttonSiteInfoSetupReload", "buttonSite_ServerInfoSetupSave_Click:buttonSiteInfoSetupSave", "csSiteInfo.location" },
+				new[] { "serverInformation", "buttonSiteInfoSetupReload_Click:buttonServerInfoSetupReload", "buttonSite_ServerInfoSetupSave_Click:buttonServerInfoSetupSave", "csSiteInfo.location" },
+				new[] { "systemSetup", "buttonSystemSetupReload_Click", "buttonSystemSetupSave_Click", "clockDisplayDateFormat" },
+				new[] { "storageSetup", "buttonStorageSetupReload_Click", "buttonStorageSetupSave_Click", "overwrite" },
+				new[] { "communicationSetup", "buttonCommunicationSetupReload_Click", "buttonCommunicationSetupSave_Click", "comSetting.controlPort" },
+				new[] { "eMailSetup", "buttonEmailSetupReload_Click", "buttonEMailSetupSave_Click", "email.videoLoss" },
+				new[] { "motionSetup", "buttonMotionSetupReload_Click", "buttonMotionSetupSave_Click", "nRotateDwellTime" },
+				new[] { "textOverlaySetup", "buttonTextOverlaySetupReload_Click", "buttonTextOverlaySetupSave_Click", "allchannel_tosetting[1].sd" },
+				new[] { "rulerSetup", "buttonRulerSetupReload_Click", "buttonRulerSetupSave_Click", "pcsRulerProp[1].nUnit" },
+				new[] { "videoSetup", "buttonVideoSetupReload_Click", "buttonVideoSetupSave_Click", "videoInput[1].brightness" },
+				new[] { "recordingDisplaySetup", "buttonRecordingDisplaySetupReload_Click", "buttonRecordingDisplaySetupSave_Click", "videoInput[1].recordingFPS" },
+				new[] { "intelliZoneSetup", "buttonIntelliZoneSetupReload_Click", "buttonIntelliZoneSetupSave_Click", "pAllSettings[1].nSensitivity" },
+				new[] { "mineNiaSetup", "buttonMineNiaSetupReload_Click", "buttonMineNiaSetupSave_Click", "pAllSettings[1].bEnable" },
+				new[] { "visionCountSetup", "buttonVisionCountSetupReload_Click", "buttonVisionCountSetupSave_Click", "pAllSettings[1].bEnable" },
+			};
+			System.Collections.Generic.List<string> wrong = new System.Collections.Generic.List<string>();
+			foreach (string[] p in pages)
+			{
+				string[] reload = p[1].Split(':'), save = p[2].Split(':');
+				object reloadSender = reload.Length > 1 ? window.Field<object>(reload[1]) : null;
+				object saveSender = save.Length > 1 ? window.Field<object>(save[1]) : window.Form;
+				object page = window.Field<object>(p[0]);
+				PropertyInfo last = page.GetType().GetProperty("LastLoadedOrSavedSettings");
+				MethodInfo load = page.GetType().GetMethod("LoadSettings");
+
+				object edited = Reload(p[0], reload[0], reloadSender);
+				object found = Reload(p[0], reload[0], reloadSender);
+				object changed = Change(edited, p[3]);
+				window.Do(f => { load.Invoke(page, new[] { edited }); last.SetValue(page, found); });
+				window.Call(save[0], saveSender, EventArgs.Empty);
+				object reloaded = Reload(p[0], reload[0], reloadSender);
+				if (!Equals(changed, Read(reloaded, p[3])))
+					wrong.Add(p[0] + "." + p[3] + " = " + Read(reloaded, p[3]));
+
+				window.Do(f => { load.Invoke(page, new[] { found }); last.SetValue(page, reloaded); });
+				window.Call(save[0], saveSender, EventArgs.Empty);
+				Assert.Equal(Read(found, p[3]), Read(Reload(p[0], reload[0], reloadSender), p[3]));
+			}
+			Assert.Empty(wrong);
 		}
 
 		[Fact]
