@@ -5,6 +5,7 @@ using System.Threading;
 using System.Windows.Forms;
 using CPPWrapper;
 using CSEnvironment;
+using GraphicControls.Controls.PELBETRO_Specific.IP_Camera_Setup;
 using Xunit;
 
 namespace Tests
@@ -178,6 +179,41 @@ namespace Tests
 				window.Do(f => grid.Rows[3].Cells[1].Value = before);
 				window.Call("buttonHardwareSetupSave_Click", window.Form, EventArgs.Empty);
 				Reload("hardwareSetup", "buttonHardwareSetupReload_Click");
+			}
+		}
+
+		static IpCameraTreeListNode Camera(IPCameraSetup _page, string _user, string _password)
+		{
+			return new IpCameraTreeListNode(_page, IP_CAMERA_NODE_TYPE.ALL_CAMERAS, "All Cameras", 1, 0, false, 16, "10.0.0.9", 8080,
+				VIDEO_DATA_RESOLUTION.VIDEO_RESOLUTION_SD, default(ANALOG_VIDEO_INPUT_STANDARD), 0, 0, _user, _password, "", "");
+		}
+
+		[Fact]
+		public void IPCameraPage_AddedCameraAndItsNewLoginAreKeptByTheRecorder()
+		{
+			IPCameraSetup page = window.Field<IPCameraSetup>("ipCameraSetup");
+			// The IP camera page's Save maps the cameras onto the hardware page's channels.
+			Reload("hardwareSetup", "buttonHardwareSetupReload_Click");
+			Reload("ipCameraSetup", "buttonIPCameraSetupReload_Click");
+			Assert.Equal(0, window.Get(f => page.AllIPCameraSettings.Nodes.Count));
+			try
+			{
+				window.Do(f => page.RequestAddIpCameraMT(Camera(page, "admin", "admin"), null));
+				Settle();
+				Assert.Equal("10.0.0.9", window.Get(f => ((IpCameraTreeListNode)page.AllIPCameraSettings.Nodes[0]).IPAddress));
+
+				window.Do(f => page.UpdateIpLoginAccount(Camera(page, "viewer", "secret")));
+				Reload("ipCameraSetup", "buttonIPCameraSetupReload_Click");
+				IpCameraTreeListNode camera = window.Get(f => (IpCameraTreeListNode)page.AllIPCameraSettings.Nodes[0]);
+				Assert.Equal(new[] { "viewer", "secret", "10.0.0.9" }, new[] { camera.UserName, camera.Password, camera.IPAddress });
+				Assert.Equal(1, window.Get(f => page.AllIPCameraSettings.Nodes.Count));
+			}
+			finally
+			{
+				window.Do(f => page.AllIPCameraSettings.Nodes.Clear());
+				window.Call("buttonIPCameraSetupSave_Click", window.Form, EventArgs.Empty);
+				Reload("ipCameraSetup", "buttonIPCameraSetupReload_Click");
+				Assert.Equal(0, window.Get(f => page.AllIPCameraSettings.Nodes.Count));
 			}
 		}
 	}

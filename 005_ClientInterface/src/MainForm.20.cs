@@ -252,9 +252,55 @@ namespace ClientInterface
 
                     I3Wrapper.ParameterFromCSharp(CS_MSG.CS_MSG_SET_AUTO_DETECT_CHANNELS, csAll3);
                     break;
+
+                // A camera chosen in the search or edit dialog is added on the recorder, which
+                // answers with all its IP cameras.
+                case IP_CAMERA_SETUP_ACTION.ADD_IP_CAMERA_REQUEST:
+                    if (workMode == WORK_MODE.LIVE)
+                    {
+                        DisableUserInput();
+                    }
+                    I3Wrapper.ParameterFromCSharp(CS_MSG.CS_SETUP_ADD_IP_CAMERA, OneIPCameraSetting(e.IPCameraSettings));
+                    break;
+
+                // The search dialog's model: the cameras of that model are looked for.
+                case IP_CAMERA_SETUP_ACTION.REQUEST_SEARCH_IP_CAM:
+                    CSIPCamModel csSearchType = new CSIPCamModel();
+                    csSearchType.Init();
+                    csSearchType.model = e.IPCameraSettings.ModelIndex;
+                    I3Wrapper.ParameterFromCSharp(CS_MSG.SEARCH_LOCAL_IP_ADDRESS, csSearchType);
+                    break;
+
+                // The page already shows the camera's new user name and password; the recorder
+                // keeps them for the camera's inputs.
+                case IP_CAMERA_SETUP_ACTION.REQUEST_UPDATE_LOGIN_ACCOUNT:
+                    I3Wrapper.ParameterFromCSharp(CS_MSG.CS_SETUP_SET_IP_CAMERA_LOGIN_ACCOUNT, OneIPCameraSetting(e.IPCameraSettings));
+                    break;
             }
             // Every action returns null, so callers never get a replacement node back.
             return null;
+        }
+
+        /// <summary>
+        /// One camera with one input, from a node of the camera tree.
+        /// </summary>
+        private CPPWrapper.CSAllIPCameraSetting OneIPCameraSetting(IpCameraTreeListNode _node)
+        {
+            CPPWrapper.CSAllIPCameraSetting csAll = new CPPWrapper.CSAllIPCameraSetting();
+            csAll.Init(1);
+            csAll.Init(0, 1);
+            StringUtils.CopyStringToSbyteArray(_node.IPAddress, csAll.cameraSettings[0].ipAddress);
+            csAll.cameraSettings[0].model = _node.ModelIndex;
+            csAll.cameraSettings[0].port = _node.Port;
+            StringUtils.CopyStringToSbyteArray(_node.FullModelName, csAll.cameraSettings[0].fullmodelname);
+            csAll.cameraSettings[0].cameraParam[0].cameraId = _node.IPCameraIndex;
+            csAll.cameraSettings[0].cameraParam[0].videoSourceIndex = _node.VideoSourceIndex;
+            csAll.cameraSettings[0].cameraParam[0].resolution = (byte)_node.Resolution;
+            csAll.cameraSettings[0].cameraParam[0].framerate = _node.CapturingFPS;
+            StringUtils.CopyStringToSbyteArray(_node.UserName, csAll.cameraSettings[0].cameraParam[0].username);
+            StringUtils.CopyStringToSbyteArray(_node.Password, csAll.cameraSettings[0].cameraParam[0].password);
+            StringUtils.CopyStringToSbyteArray(_node.LocationName, csAll.cameraSettings[0].cameraParam[0].locationname);
+            return csAll;
         }
 
         private CPPWrapper.CSAllIPCameraSetting FillCSAllIPCameraSetting()

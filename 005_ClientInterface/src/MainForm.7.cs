@@ -244,6 +244,7 @@ namespace ClientInterface
 					eMailSetup.HasChanged = false;
 					break;
 				case CS_MSG.CS_SETUP_RESPONSE_GET_IP_CAMERA_SETTINGS:
+				case CS_MSG.CS_SETUP_RESPONSE_ADD_IP_CAMERA:
 				case CS_MSG.CS_MSG_SET_USER_DEFINED:
 					ipCameraSetup.LoadSettings((CSAllIPCameraSetting)_param);
 					ipCameraSetup.LastLoadedOrSavedSettings = _param;
@@ -763,6 +764,7 @@ namespace ClientInterface
             this.ipCameraSetup.Size = new System.Drawing.Size(824, 550);
             this.ipCameraSetup.TabIndex = 0;
             this.ipCameraSetup.OnCommunicationFrameRateChangedHandler += new GraphicControls.Controls.PELBETRO_Specific.Video_Display.CommunicationFrameRateChangedHandler(this.OnCommunicationFrameRateChangedHandler);
+            this.ipCameraSetup.IPCameraSetupChanged += new GraphicControls.Controls.PELBETRO_Specific.IP_Camera_Setup.IpCameraSetupEventDelegate(this.ipCameraSetup_IPCameraSetupChanged);
             // 
             // buttonIPCameraSetupOSK
             // 

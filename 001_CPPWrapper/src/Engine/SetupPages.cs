@@ -64,11 +64,14 @@ namespace CPPWrapper
         /// Loads or saves a setup page on the target recorder. A save stores the page's settings
         /// object on the recorder (answered with the page's save reply); a load answers with the
         /// page's settings as the recorder holds them, over its defaults, in a new settings object
-        /// (the class the page travels in, made for the recorder's channel count). False when the
-        /// message is not a setup page's.
+        /// (the class the page travels in, made for the recorder's channel count). The IP camera
+        /// page's other requests go to HandleIPCameraRequest. False when the message is not a
+        /// setup page's.
         /// </summary>
         static bool HandleSetup(CS_MSG _message, object _param)
         {
+            if (HandleIPCameraRequest(_message, _param))
+                return true;
             Page page = pages.FirstOrDefault(p => p.Set == _message || p.Get.Contains(_message));
             if (page == null)
                 return false;
@@ -79,24 +82,89 @@ namespace CPPWrapper
             {
                 if (_param == null)
                     return true;
-                Dictionary<string, string> values = Flatten(_param);
-                values[TYPE_KEY] = _param.GetType().FullName;
-                session.Recorder.SetSettings(page.Name, values, session.User.Name);
+                StoreSettings(session, page, _param);
                 Reply(page.ResponseSet, _param, CS_RETURN_VALUE.SUCCESS);
                 if (_param is CSHardwareSetup)
                     SendChannelConfig(session);
                 return true;
             }
-            Dictionary<string, string> stored = session.Recorder.GetSettings(page.Name);
+            object settings = StoredSettings(session, page, _param);
+            if (settings != null)
+                Reply(page.ResponseGet, settings, CS_RETURN_VALUE.SUCCESS);
+            return true;
+        }
+
+        /// <summary>
+        /// The page's settings as the recorder holds them, over its defaults, in a new settings
+        /// object; null when the class they travel in is unknown.
+        /// </summary>
+        static object StoredSettings(Session _session, Page _page, object _param)
+        {
+            Dictionary<string, string> stored = _session.Recorder.GetSettings(_page.Name);
             string typeName;
             Type type = stored.TryGetValue(TYPE_KEY, out typeName) ? typeof(ClientEngine).Assembly.GetType(typeName)
                 : (_param != null && _param.GetType().Namespace == typeof(ClientEngine).Namespace && !(_param is CSNameList)) ? _param.GetType()
-                : page.TypeName != null ? typeof(ClientEngine).Assembly.GetType("CPPWrapper." + page.TypeName) : null;
+                : _page.TypeName != null ? typeof(ClientEngine).Assembly.GetType("CPPWrapper." + _page.TypeName) : null;
             if (type == null)
-                return true;
-            object settings = NewSettings(type, session.Recorder.ChannelCount);
+                return null;
+            object settings = NewSettings(type, _session.Recorder.ChannelCount);
             Unflatten(stored, settings);
-            Reply(page.ResponseGet, settings, CS_RETURN_VALUE.SUCCESS);
+            return settings;
+        }
+
+        static void StoreSettings(Session _session, Page _page, object _settings)
+        {
+            Dictionary<string, string> values = Flatten(_settings);
+            values[TYPE_KEY] = _settings.GetType().FullName;
+            _session.Recorder.SetSettings(_page.Name, values, _session.User.Name);
+        }
+
+        /// <summary>
+        /// The IP camera page's requests besides its load and save, on the target recorder's IP
+        /// cameras: an added camera joins them (answered with them all); a camera's new login is
+        /// kept for every input at its address and port; a search for a model answers with the
+        /// install record of each camera of that model the recorder has. False when the message
+        /// is none of these.
+        /// </summary>
+        static bool HandleIPCameraRequest(CS_MSG _message, object _param)
+        {
+            if (_message != CS_MSG.CS_SETUP_ADD_IP_CAMERA && _message != CS_MSG.CS_SETUP_SET_IP_CAMERA_LOGIN_ACCOUNT && _message != CS_MSG.SEARCH_LOCAL_IP_ADDRESS)
+                return false;
+            Session session = Target(_param);
+            if (session == null || _param == null)
+                return true;
+            Page page = pages.First(p => p.Name == "ipcamera");
+            CSAllIPCameraSetting cameras = (CSAllIPCameraSetting)StoredSettings(session, page, null);
+            if (_message == CS_MSG.SEARCH_LOCAL_IP_ADDRESS)
+            {
+                foreach (CSIPCameraSetting camera in cameras.cameraSettings.Where(c => c.model == ((CSIPCamModel)_param).model))
+                {
+                    CSIPCamInstall install = new CSIPCamInstall();
+                    install.Init();
+                    install.model = camera.model;
+                    install.nPort = camera.port;
+                    SetText(Text(camera.ipAddress), install.sVsIP);
+                    SetText(Text(camera.cameraParam[0].locationname), install.sVsLocation);
+                    Reply(CS_MSG.SEARCH_LOCAL_IP_ADDRESS, install, CS_RETURN_VALUE.SUCCESS);
+                }
+                return true;
+            }
+            CSAllIPCameraSetting request = (CSAllIPCameraSetting)_param;
+            if (_message == CS_MSG.CS_SETUP_ADD_IP_CAMERA)
+                cameras.cameraSettings = cameras.cameraSettings.Concat(request.cameraSettings).ToArray();
+            else
+            {
+                foreach (CSIPCameraSetting login in request.cameraSettings)
+                    foreach (CSIPCameraSetting camera in cameras.cameraSettings.Where(c => Text(c.ipAddress) == Text(login.ipAddress) && c.port == login.port))
+                        foreach (CSIPCameraParam input in camera.cameraParam)
+                        {
+                            input.username = (sbyte[])login.cameraParam[0].username.Clone();
+                            input.password = (sbyte[])login.cameraParam[0].password.Clone();
+                        }
+            }
+            StoreSettings(session, page, cameras);
+            if (_message == CS_MSG.CS_SETUP_ADD_IP_CAMERA)
+                Reply(CS_MSG.CS_SETUP_RESPONSE_ADD_IP_CAMERA, cameras, CS_RETURN_VALUE.SUCCESS);
             return true;
         }
 
