@@ -11,7 +11,8 @@ namespace ClientInterface
 		// -----------------------------------------------------------------------
 		/// <summary>
 		/// The engine's replies and notices. Those the main form handles as a MAIN_FORM_ACTION go
-		/// to SetMainForm; a setup page's settings (loaded, saved, or pushed back by the form
+		/// to SetMainForm; a recorder's system configuration updates the form's server list and
+		/// video standard; a setup page's settings (loaded, saved, or pushed back by the form
 		/// itself with the page's last loaded settings) go to that page; a searched day's
 		/// recordings go to the time search; a started PTZ goes to the PTZ panel. Any other
 		/// message is not for the main form and is dropped. The engine calls from its own thread;
@@ -31,6 +32,16 @@ namespace ClientInterface
 			if (action != null)
 			{
 				mainForm.SetMainFormMT( action );
+				return;
+			}
+
+			// A recorder's channel count and video standard, reported after its login.
+			if (_message == CS_MSG.CS_RESPONSE_GET_SYSTEM_CONFIG)
+			{
+				CSSystemConfig config = (CSSystemConfig) _param;
+				string server = StringUtils.CopySbyteArrayToString( config.pSysConfig.server );
+				mainForm.UpdateSystemConfig( server, config.pSysConfig.nMaxChannelCode );
+				mainForm.UpdateAnalogVideoStandardMT( server, config.pSysConfig.isPal );
 				return;
 			}
 

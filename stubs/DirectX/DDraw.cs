@@ -120,15 +120,15 @@ namespace DirectX {
 		internal static void Present( IDirectDrawSurface7* _primary, Rectangle _r ) {
 			if( _primary->clipper == null || _primary->clipper->hWnd == IntPtr.Zero )
 				return;
-			Control control = Control.FromHandle( _primary->clipper->hWnd );
-			if( control == null || !control.Visible )
+			Control control = _primary->clipper->Control;
+			if( control == null || !control.Visible || !control.IsHandleCreated )
 				return;
 			Point origin = control.PointToScreen( Point.Empty );
 			Rectangle r = Rectangle.Intersect( _r, new Rectangle( origin, control.ClientSize ));
 			if( r.Width <= 0 || r.Height <= 0 )
 				return;
 			using( Bitmap image = new Bitmap( _primary->width, _primary->height, _primary->pitch, PixelFormat.Format32bppRgb, ( IntPtr ) _primary->memory ))
-			using( Graphics g = Graphics.FromHwnd( _primary->clipper->hWnd ))
+			using( Graphics g = Graphics.FromHwnd( control.Handle ))
 				g.DrawImage( image, new Rectangle( r.X - origin.X, r.Y - origin.Y, r.Width, r.Height ), r, GraphicsUnit.Pixel );
 		}
 	}
@@ -224,13 +224,29 @@ namespace DirectX {
 
 	public unsafe struct IDirectDrawClipper {
 		internal IntPtr hWnd;
+		/// <summary>
+		/// Weak handle of the control that owned hWnd: Windows Forms under Mono gives a control a
+		/// new window when its form recreates its own, and the clipper follows the control.
+		/// </summary>
+		private IntPtr control;
 
 		public int SetHWnd( uint _flags, IntPtr _hWnd ) {
 			hWnd = _hWnd;
+			if( control != IntPtr.Zero )
+				GCHandle.FromIntPtr( control ).Free();
+			Control owner = Control.FromHandle( _hWnd );
+			control = owner == null ? IntPtr.Zero : GCHandle.ToIntPtr( GCHandle.Alloc( owner, GCHandleType.Weak ));
 			return DD.DD_OK;
 		}
 
+		/// <summary>The control the clipper clips to, or null when it is gone.</summary>
+		internal Control Control {
+			get { return control == IntPtr.Zero ? Control.FromHandle( hWnd ) : GCHandle.FromIntPtr( control ).Target as Control; }
+		}
+
 		public uint Release() {
+			if( control != IntPtr.Zero )
+				GCHandle.FromIntPtr( control ).Free();
 			fixed( IDirectDrawClipper* self = &this )
 				Marshal.FreeHGlobal(( IntPtr ) self );
 			return 0;

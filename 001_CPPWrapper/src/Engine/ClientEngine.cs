@@ -36,8 +36,10 @@ namespace CPPWrapper
         /// <summary>Frames a second sent for each active view.</summary>
         const int FRAME_RATE = 5;
 
-        /// <summary>Resolution byte of the test picture's frames (320x240) and its four-cc (YUY2).</summary>
-        const byte FRAME_RESOLUTION = 30;
+        /// <summary>Resolution byte of the test picture's frames and its four-cc (YUY2): an NTSC
+        /// camera input (VIDEO_INPUT_NTSC_0), the 320x240 picture the live display's overlay
+        /// places its views by.</summary>
+        const byte FRAME_RESOLUTION = 64;
         const uint FRAME_FOURCC = 0x32595559;
 
         /// <summary>Default port of a recorder when the login names none.</summary>
@@ -372,6 +374,7 @@ namespace CPPWrapper
             if (previous != null)
                 previous.Recorder.Logout(previous.User.Name);
             Reply(CS_MSG.CS_RESPONSE_LOGIN, LoginMessage(server, 0), CS_RETURN_VALUE.SUCCESS);
+            SendSystemConfig(session);
             SendChannelConfig(session);
             SendPacStatus(session);
         }
@@ -578,6 +581,22 @@ namespace CPPWrapper
             config.livePermissionPriviledge = _session.User.Can("live") ? all : 0;
             config.searchPermissionPriviledge = _session.User.Can("search") ? all : 0;
             Reply(CS_MSG.CS_RESPONSE_REQUEST_CHANNEL, config, CS_RETURN_VALUE.SUCCESS);
+        }
+
+        /// <summary>
+        /// Tells the interface a recorder's channel count and video standard
+        /// (CS_RESPONSE_GET_SYSTEM_CONFIG with a CSSystemConfig), after the login: the live
+        /// display sets its ratio and overlay from the standard. The test picture is an NTSC-sized
+        /// frame (320x240), so the recorders are NTSC ones.
+        /// </summary>
+        static void SendSystemConfig(Session _session)
+        {
+            CSSystemConfig config = new CSSystemConfig();
+            config.Init();
+            SetText(_session.Server, config.pSysConfig.server);
+            config.pSysConfig.nMaxChannelCode = _session.Recorder.ChannelCount;
+            config.pSysConfig.isPal = false;
+            Reply(CS_MSG.CS_RESPONSE_GET_SYSTEM_CONFIG, config, CS_RETURN_VALUE.SUCCESS);
         }
 
         /// <summary>
