@@ -50,6 +50,10 @@ namespace Tests
 
 		MainWindow()
 		{
+			// The configuration check shows only until it has been done once (IsCheckedConfig in
+			// the Config.xml beside the program); each test run starts as a first start, so the
+			// check is shown, and recorded, every time.
+			CSEnvironment.ConfigFile.SetConfigValue("IsCheckedConfig", false.ToString());
 			ui = new Thread(Run);
 			ui.SetApartmentState(ApartmentState.STA);
 			ui.IsBackground = true;

@@ -116,12 +116,16 @@ namespace ClientInterface
 
 		/// <summary>
 		/// Hands this form and the two callbacks to the engine: from here on its replies reach
-		/// Interop.ParameterCallBack and its frames Interop.DisplayCallBack.
+		/// Interop.ParameterCallBack and its frames Interop.DisplayCallBack. The engine answers at
+		/// once from its own threads, and under Mono a form reports InvokeRequired only once the
+		/// creation of its window (which raises Load) has returned, so the callbacks are handed
+		/// over from the message loop, after that; before, the replies would run on the engine's
+		/// thread.
 		/// </summary>
 		private void MainForm_Load(object sender, System.EventArgs e)
 		{
 			Interop.MainForm = this;
-			Interop.SetCallbackFunctions(Interop.displayFuncPrototype, Interop.parameterFuncPrototype);
+			this.BeginInvoke(new MethodInvoker(() => Interop.SetCallbackFunctions(Interop.displayFuncPrototype, Interop.parameterFuncPrototype)));
 		}
 
 		/// <summary>

@@ -1,12 +1,12 @@
 using System;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using CPPWrapper;
 using CSEnvironment;
 using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
 using Xunit;
+using TabControl = GraphicControls.Controls.TabControls.TabControl;
 
 namespace Tests
 {
@@ -14,61 +14,40 @@ namespace Tests
 	/// The main window (005): its start as Program.Main makes it, and the reply dispatcher that
 	/// turns the engine's replies into the main form's actions.
 	/// </summary>
+	[Collection("Port6111")]
 	public class MainWindowTests
 	{
 		static readonly Assembly clientInterface = typeof(ClientInterface.MainForm).Assembly;
 
-		static string[] PageTitles(Form _form, string _tabControl)
-		{
-			TabControl tabControl = (TabControl)_form.Controls.Find(_tabControl, true).Single();
-			return tabControl.TabPages.Cast<TabPage>().Select(p => p.Text.Trim()).ToArray();
-		}
-
 		[Fact]
 		public void StartsAsProgramMainDoesWithItsMenusWorkModeTabsAndSetupPages()
 		{
-			string[] menus = null, workModes = null, setupPages = null;
-			Exception error = null;
-			Thread ui = new Thread(() =>
-			{
-				EventHandler idle = null;
-				idle = (sender, e) =>
-				{
-					Application.Idle -= idle;
-					try
-					{
-						Form form = Application.OpenForms.Cast<Form>().Single(f => f is ClientInterface.MainForm);
-						menus = form.Menu.MenuItems.Cast<MenuItem>().Select(m => m.Text).ToArray();
-						workModes = PageTitles(form, "tabControlWorkMode");
-						setupPages = PageTitles(form, "tabControlSetup");
-					}
-					catch (Exception ex)
-					{
-						error = ex;
-					}
-					Application.ExitThread();
-				};
-				Application.Idle += idle;
-				try
-				{
-					clientInterface.EntryPoint.Invoke(null, null);
-				}
-				catch (Exception ex)
-				{
-					error = error ?? ex;
-				}
-			});
-			ui.SetApartmentState(ApartmentState.STA);
-			ui.Start();
-			Assert.True(ui.Join(TimeSpan.FromMinutes(2)));
+			MainWindow w = MainWindow.Shared;
+			TabControl workModes = w.Field<TabControl>("tabControlWorkMode");
+			TabControl setup = w.Field<TabControl>("tabControlSetup");
+			TabPage setupMode = w.Field<TabPage>("tabPageSetup"), hardware = w.Field<TabPage>("tabPageSetupHW"), live = w.Field<TabPage>("tabPageLive");
 
-			Assert.Null(error);
-			Assert.Equal(new[] { "&File", "View", "Tools", "Help" }, menus.Take(4));
-			Assert.Equal(new[] { "Live", "Search", "Setup" }, workModes.Take(3));
-			Assert.Contains("E-Map", setupPages);
-			Assert.Contains("IP Camera", setupPages);
-			Assert.Contains("Server Info", setupPages);
-			Assert.Contains("Virtual Ruler", setupPages);
+			// the engine's start reached the window: its configuration check was shown
+			Assert.True(w.Until(f => w.Dialogs.Any(d => d.Contains("Prerequisite"))), string.Join(" | ", w.Dialogs));
+			Assert.Equal(new[] { "&File", "View", "Tools", "Help" }, w.Get(f => f.Menu.MenuItems.Cast<MenuItem>().Take(4).Select(m => m.Text).ToArray()));
+			Assert.Equal(new[] { "Live", "Search", "Setup" }, w.Get(f => workModes.TabPages.Cast<TabPage>().Take(3).Select(p => p.Text).ToArray()));
+
+			// the setup tab holds all 21 setup pages, and each shows its page control when selected
+			TabPage[] pages = w.Get(f => setup.TabPages.Cast<TabPage>().ToArray());
+			Assert.Equal(21, pages.Length);
+			try
+			{
+				w.Do(f => workModes.SelectedTab = setupMode);
+				foreach (TabPage page in pages)
+				{
+					w.Do(f => setup.SelectedTab = page);
+					Assert.True(w.Get(f => page.Controls.OfType<UserControl>().Any(c => c.Visible && c.Width > 0)), page.Name);
+				}
+			}
+			finally
+			{
+				w.Do(f => { setup.SelectedTab = hardware; workModes.SelectedTab = live; });
+			}
 		}
 
 		static ThreadMainFormEventArgs ActionOf(CS_MSG _message, object _param, CS_RETURN_VALUE _extra)
@@ -93,7 +72,8 @@ namespace Tests
 			Assert.Same(login, refused.Value);
 			Assert.Equal(MAIN_FORM_ACTION.DISCONNECTED, ActionOf(CS_MSG.CS_RESPONSE_LOGOUT, login, CS_RETURN_VALUE.SUCCESS).Action);
 
-			// work mode and search state
+			// the engine's start, work mode and search state
+			Assert.Equal(MAIN_FORM_ACTION.CONSOLE_INITIALIZED, ActionOf(CS_MSG.CS_INIT_COMPLETE, null, CS_RETURN_VALUE.SUCCESS).Action);
 			CSWorkMode search = new CSWorkMode();
 			search.wmode = (int)WORK_MODE.SEARCH;
 			ThreadMainFormEventArgs mode = ActionOf(CS_MSG.CS_RESPONSE_WMODE_SELECT, search, CS_RETURN_VALUE.SUCCESS);
