@@ -19,7 +19,9 @@ namespace Tests
 
 		/// <summary>
 		/// The one window of the test run, opened at first use; its callbacks are registered again
-		/// each time (an engine test in between may have stopped the engine).
+		/// each time (an engine test in between may have stopped the engine). Either way it is
+		/// handed out once the engine's start has reached the window (CONSOLE_INITIALIZED) and what
+		/// the window asked for then (live mode) has been answered.
 		/// </summary>
 		public static MainWindow Shared
 		{
@@ -28,10 +30,24 @@ namespace Tests
 				if (shared == null)
 					shared = new MainWindow();
 				else
+				{
 					shared.Do(f => clientInterface.GetType("ClientInterface.Interop").GetMethod("SetCallbackFunctions", BindingFlags.NonPublic | BindingFlags.Static)
 						.Invoke(null, new object[] { Delegate(f, "displayFuncPrototype"), Delegate(f, "parameterFuncPrototype") }));
+					Settle();
+				}
 				return shared;
 			}
+		}
+
+		/// <summary>
+		/// Waits until the engine has handled every request sent so far and the window the replies
+		/// to them (the engine hands a reply to the window and waits for it), twice, so that the
+		/// requests the window made while taking those replies are answered too.
+		/// </summary>
+		static void Settle()
+		{
+			for (int i = 0; i < 2; i++)
+				CPPWrapper.I3Wrapper.ParameterFromCSharp(CPPWrapper.CS_MSG.CS_NONE, null, 0, true);
 		}
 
 		static object Delegate(ClientInterface.MainForm _form, string _name)
@@ -60,6 +76,10 @@ namespace Tests
 			ui.Start();
 			if (!shown.WaitOne(TimeSpan.FromMinutes(2)) || Form == null)
 				throw new InvalidOperationException("the main window did not open", error);
+			// The window hands its callbacks to the engine from its message loop, after its Load.
+			if (!Until(f => CPPWrapper.I3Wrapper.ParameterFunc != null))
+				throw new InvalidOperationException("the main window did not start the engine");
+			Settle();
 		}
 
 		void Run()
