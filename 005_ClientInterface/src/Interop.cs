@@ -161,6 +161,14 @@ namespace ClientInterface
 						if (mainForm.dumpForm.Visible == false) // Not Dump Form
 						{
 							mainForm.displaySearch.BltMT( _channelIndex, (byte*) _videoData, video_size, (VIDEO_DATA_RESOLUTION) _resolution, (RAW_VIDEO_DATA_FOURCC) _format, _isVideoPresent > 0, _frameTime, _frameIndex, _watermarkCorrupted, _recordType);
+							// The exact frame asked for image processing (CSM_SRCH_SET_POS_FRAME) becomes
+							// the full-screen view's frame to process, with its channel and size.
+							if (mainForm.displaySearch.NeedImageForProcessing && mainForm.displaySearch.FullScreenView != null && mainForm.displaySearch.FullScreenViewIndex == _channelIndex)
+							{
+								mainForm.displaySearch.ChannelFilter = _channelIndex;
+								mainForm.displaySearch.VideoSizeFilter = video_size;
+								mainForm.displaySearch.SetProcessingImageFirstTime((VIDEO_DATA_RESOLUTION) _resolution, (byte*) _videoData, video_size);
+							}
 						
 							if (mainForm.bPAC_NeedMakeFullScreen)
 							{

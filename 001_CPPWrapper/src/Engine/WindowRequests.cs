@@ -32,8 +32,8 @@ namespace CPPWrapper
 
         /// <summary>
         /// Requests of the main window's own jobs: delete the temporary files, pick the live audio
-        /// channel, and send the exact search frame for image processing. Returns false for any
-        /// other request.
+        /// channel, and send the exact search frame for image processing or printing. Returns
+        /// false for any other request.
         /// </summary>
         static bool HandleWindowRequest(CS_MSG _message, object _param)
         {
@@ -58,12 +58,13 @@ namespace CPPWrapper
                     }
                     return true;
                 case CS_MSG.CSM_SRCH_SET_POS_FRAME:
+                case CS_MSG.MSG_SEARCH_PRECISE_POSITION:
                     CSSearch_CommonMsg frame = _param as CSSearch_CommonMsg;
                     Session session = Target(_param);
                     lock (m_lock)
                         session = m_offline ?? session;
                     // The frame shown at that time and index, for each channel asked, so that the
-                    // window can process the still image.
+                    // window can process (image tab) or print the still image.
                     if (frame != null && session != null)
                         SendPlaybackFrames(session, frame.begin_position, frame.channel_mask, frame.index);
                     return true;
