@@ -216,5 +216,58 @@ namespace Tests
 				Assert.Equal(0, window.Get(f => page.AllIPCameraSettings.Nodes.Count));
 			}
 		}
+
+		/// <summary>
+		/// The pages that start with nothing on a new recorder keep what the user added: an
+		/// Intelli-Guard zone, an e-map, a schedule day with a recording interval; then the page's
+		/// first settings are saved back.
+		/// </summary>
+		[Fact]
+		public void PagesStartingEmpty_KeepAnAddedItem()
+		{
+			CSAllIntelliGuard_Setting zone = new CSAllIntelliGuard_Setting();
+			zone.Init(1);
+			zone.InitItem(0, 2, 1);
+			zone.allchannel_motionsetting[0].pRects[0].wPercent = 30;
+			CSAllEMap map = new CSAllEMap();
+			map.Init(1);
+			map.Init(0, 1);
+			StringUtils.CopyStringToSbyteArray("Floor 1", map.em[0].name);
+			map.em[0].emi[0].x = 40;
+			CSRecordSchedule schedule = new CSRecordSchedule();
+			schedule.Init(16);
+			schedule.Init(1, 7);
+			for (int d = 0; d < 7; d++)
+				StringUtils.CopyStringToSbyteArray("Day " + d, schedule.adrs[1].drs[d].name);
+			schedule.Init(1, 2, 1);
+			schedule.adrs[1].drs[2].ti[0].begin = 3600;
+			schedule.adrs[1].drs[2].ti[0].end = 7200;
+			schedule.adrs[1].drs[2].ti[0].type = 1;
+
+			Reload("eMailSetup", "buttonEmailSetupReload_Click");
+			AddedItemIsKept("intelliGuard", "buttonIntelliGuardSetupReload_Click", "buttonIntelliGuardSetupSave_Click", zone,
+				s => ((CSAllIntelliGuard_Setting)s).allchannel_motionsetting.Where(c => c.motionCnt > 0).Select(c => c.channelId + ":" + c.pRects[0].wPercent).FirstOrDefault(), "2:30");
+			AddedItemIsKept("eMapSetup", "buttonEMapSetupReload_Click", "buttonEMapSetupSave_Click", map,
+				s => ((CSAllEMap)s).em.Select(m => StringUtils.CopySbyteArrayToString(m.name) + ":" + m.emi[0].x).FirstOrDefault(), "Floor 1:40");
+			AddedItemIsKept("scheduleSetup", "buttonScheduleSetupReload_Click", "buttonScheduleSetupSave_Click", schedule,
+				s => (((CSRecordSchedule)s).adrs[1].drs ?? new CSDayRecordSchedule[0]).Skip(2).Select(d => StringUtils.CopySbyteArrayToString(d.name) + ":" + d.ti[0].begin).FirstOrDefault(), "Day 2:3600");
+		}
+
+		void AddedItemIsKept(string _page, string _reload, string _save, object _edited, Func<object, string> _read, string _expected)
+		{
+			object page = window.Field<object>(_page);
+			PropertyInfo last = page.GetType().GetProperty("LastLoadedOrSavedSettings");
+			MethodInfo load = page.GetType().GetMethod("LoadSettings");
+			object found = Reload(_page, _reload);
+			Assert.Null(_read(found));
+			window.Do(f => { load.Invoke(page, new[] { _edited }); last.SetValue(page, found); });
+			window.Call(_save, window.Form, EventArgs.Empty);
+			object reloaded = Reload(_page, _reload);
+			Assert.Equal(_expected, _read(reloaded));
+
+			window.Do(f => { load.Invoke(page, new[] { found }); last.SetValue(page, reloaded); });
+			window.Call(_save, window.Form, EventArgs.Empty);
+			Assert.Null(_read(Reload(_page, _reload)));
+		}
 	}
 }

@@ -174,7 +174,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Intelligent_Guard
 				}
 				table[channel.channelId] = zones;
 			}
-			this.display.SetupAlarmHashtable(table);
+			this.display.SetupTrackerHashtable(table);
 
 			this.LastLoadedOrSavedSettings = _settings;
 			this.HasChanged = false;
