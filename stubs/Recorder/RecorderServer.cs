@@ -215,6 +215,14 @@ namespace Recorder
 					continue;
 				users.TryGetValue(node + "NodePassword", out password);
 				users.TryGetValue(node + "NodeDescription", out rights);
+				// The page never holds the passwords it loaded and saves every node with the
+				// description "No Description": an account saved so keeps the file's password and
+				// rights.
+				RecorderUser listed = Users.FirstOrDefault(u => u.Name == _user);
+				if (string.IsNullOrEmpty(password) && listed != null)
+					password = listed.Password;
+				if ((string.IsNullOrEmpty(rights) || rights == "No Description") && listed != null)
+					rights = listed.Permissions;
 				return new RecorderUser { Name = name, Password = password ?? "", Permissions = string.IsNullOrEmpty(rights) ? "live" : rights };
 			}
 			return null;
