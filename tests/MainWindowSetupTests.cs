@@ -218,9 +218,9 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// The pages that start with nothing on a new recorder keep what the user added: an
-		/// Intelli-Guard zone, an e-map, a schedule day with a recording interval; then the page's
-		/// first settings are saved back.
+		/// The pages that start with nothing on a new recorder keep what the user added: a user,
+		/// an Intelli-Guard zone, an e-map, a schedule day with a recording interval;
+		/// then the page's first settings are saved back.
 		/// </summary>
 		[Fact]
 		public void PagesStartingEmpty_KeepAnAddedItem()
@@ -244,7 +244,19 @@ namespace Tests
 			schedule.adrs[1].drs[2].ti[0].end = 7200;
 			schedule.adrs[1].drs[2].ti[0].type = 1;
 
+			CSUserManagement users = (CSUserManagement)Reload("userManagement", "buttonUserManagementSetupReload_Click");
+			CSTreeNodeUM night = new CSTreeNodeUM();
+			night.NodeType = CS_UM_NODE_TYPE.USER;
+			StringUtils.CopyStringToSbyteArray("night", night.NodeText);
+			users.users.Nodes.Add(night);
+
 			Reload("eMailSetup", "buttonEmailSetupReload_Click");
+			AddedItemIsKept("userManagement", "buttonUserManagementSetupReload_Click", "buttonUserManagementSetupSave_Click", users,
+				s => string.Join(",", ((CSUserManagement)s).users.Nodes.Cast<CSTreeNodeUM>().Select(u => StringUtils.CopySbyteArrayToString(u.NodeText)).ToArray()), "admin,guard,night");
+			// The accounts saved with the page still log in with their passwords.
+			Dispose();
+			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_CONNECT_REQUEST, Login(), 0);
+			Assert.True(window.Until(f => window.Field<string>("activeServer") == "127.0.0.1"));
 			AddedItemIsKept("intelliGuard", "buttonIntelliGuardSetupReload_Click", "buttonIntelliGuardSetupSave_Click", zone,
 				s => ((CSAllIntelliGuard_Setting)s).allchannel_motionsetting.Where(c => c.motionCnt > 0).Select(c => c.channelId + ":" + c.pRects[0].wPercent).FirstOrDefault(), "2:30");
 			AddedItemIsKept("eMapSetup", "buttonEMapSetupReload_Click", "buttonEMapSetupSave_Click", map,
@@ -259,7 +271,7 @@ namespace Tests
 			PropertyInfo last = page.GetType().GetProperty("LastLoadedOrSavedSettings");
 			MethodInfo load = page.GetType().GetMethod("LoadSettings");
 			object found = Reload(_page, _reload);
-			Assert.Null(_read(found));
+			Assert.NotEqual(_expected, _read(found));
 			window.Do(f => { load.Invoke(page, new[] { _edited }); last.SetValue(page, found); });
 			window.Call(_save, window.Form, EventArgs.Empty);
 			object reloaded = Reload(_page, _reload);
@@ -267,7 +279,7 @@ namespace Tests
 
 			window.Do(f => { load.Invoke(page, new[] { found }); last.SetValue(page, reloaded); });
 			window.Call(_save, window.Form, EventArgs.Empty);
-			Assert.Null(_read(Reload(_page, _reload)));
+			Assert.Equal(_read(found), _read(Reload(_page, _reload)));
 		}
 	}
 }
