@@ -20,7 +20,7 @@ namespace Tests
 		readonly MainWindow window = MainWindow.Shared;
 
 		/// <summary>The Lobby recorder's login (as the site tree sends it).</summary>
-		static CSLoginStruct Login()
+		internal static CSLoginStruct Login()
 		{
 			CSLoginStruct login = new CSLoginStruct();
 			login.Init();

@@ -22,24 +22,14 @@ namespace Tests
 
 		public MainWindowSetupTests()
 		{
-			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_CONNECT_REQUEST, Login(), 0);
+			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_CONNECT_REQUEST, MainWindowJobsTests.Login(), 0);
 			Assert.True(window.Until(f => window.Field<string>("activeServer") == "127.0.0.1"));
 		}
 
 		public void Dispose()
 		{
-			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_DISCONNECT_REQUEST, Login(), 0);
+			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_DISCONNECT_REQUEST, MainWindowJobsTests.Login(), 0);
 			window.Until(f => window.Field<string>("activeServer") != "127.0.0.1");
-		}
-
-		static CSLoginStruct Login()
-		{
-			CSLoginStruct login = new CSLoginStruct();
-			login.Init();
-			StringUtils.CopyStringToSbyteArray("127.0.0.1", login.server);
-			StringUtils.CopyStringToSbyteArray("admin", login.username);
-			StringUtils.CopyStringToSbyteArray("1234", login.password);
-			return login;
 		}
 
 		/// <summary>
@@ -255,7 +245,7 @@ namespace Tests
 				s => string.Join(",", ((CSUserManagement)s).users.Nodes.Cast<CSTreeNodeUM>().Select(u => StringUtils.CopySbyteArrayToString(u.NodeText)).ToArray()), "admin,guard,night");
 			// The accounts saved with the page still log in with their passwords.
 			Dispose();
-			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_CONNECT_REQUEST, Login(), 0);
+			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_CONNECT_REQUEST, MainWindowJobsTests.Login(), 0);
 			Assert.True(window.Until(f => window.Field<string>("activeServer") == "127.0.0.1"));
 			AddedItemIsKept("intelliGuard", "buttonIntelliGuardSetupReload_Click", "buttonIntelliGuardSetupSave_Click", zone,
 				s => ((CSAllIntelliGuard_Setting)s).allchannel_motionsetting.Where(c => c.motionCnt > 0).Select(c => c.channelId + ":" + c.pRects[0].wPercent).FirstOrDefault(), "2:30");

@@ -81,22 +81,7 @@ namespace ClientInterface
                         DisableUserInput();
                     }
 
-                    IpCameraTreeListNode tmpNode = e.IPCameraSettings;
-                    CPPWrapper.CSAllIPCameraSetting csAll = new CPPWrapper.CSAllIPCameraSetting();
-                    csAll.Init(1);
-                    csAll.Init(0, 1);
-                    StringUtils.CopyStringToSbyteArray(tmpNode.IPAddress, csAll.cameraSettings[0].ipAddress);
-                    csAll.cameraSettings[0].model = tmpNode.ModelIndex;
-                    csAll.cameraSettings[0].port = tmpNode.Port;
-
-                    StringUtils.CopyStringToSbyteArray(tmpNode.FullModelName, csAll.cameraSettings[0].fullmodelname);
-                    csAll.cameraSettings[0].cameraParam[0].cameraId = tmpNode.IPCameraIndex;
-                    csAll.cameraSettings[0].cameraParam[0].videoSourceIndex = tmpNode.VideoSourceIndex;
-                    csAll.cameraSettings[0].cameraParam[0].resolution = (byte)tmpNode.Resolution;
-                    csAll.cameraSettings[0].cameraParam[0].framerate = tmpNode.CapturingFPS;
-                    StringUtils.CopyStringToSbyteArray(tmpNode.UserName, csAll.cameraSettings[0].cameraParam[0].username);
-                    StringUtils.CopyStringToSbyteArray(tmpNode.Password, csAll.cameraSettings[0].cameraParam[0].password);
-                    StringUtils.CopyStringToSbyteArray(tmpNode.LocationName, csAll.cameraSettings[0].cameraParam[0].locationname);
+                    CPPWrapper.CSAllIPCameraSetting csAll = OneIPCameraSetting(e.IPCameraSettings);
 
                     // The last loaded or saved settings are reported back as user-defined before
                     // the change is sent, in the same way as for an offline edit in MODIFY.
@@ -232,25 +217,7 @@ namespace ClientInterface
                     break;
 
                 case IP_CAMERA_SETUP_ACTION.UPDATE_DETECT:
-                    IpCameraTreeListNode tmpNode3 = e.IPCameraSettings;
-                    CPPWrapper.CSAllIPCameraSetting csAll3 = new CPPWrapper.CSAllIPCameraSetting();
-                    csAll3.Init(1);
-                    csAll3.Init(0, 1);
-
-                    // set camera settings
-                    StringUtils.CopyStringToSbyteArray(tmpNode3.IPAddress, csAll3.cameraSettings[0].ipAddress);
-                    csAll3.cameraSettings[0].model = tmpNode3.ModelIndex;
-                    csAll3.cameraSettings[0].port = tmpNode3.Port;
-                    StringUtils.CopyStringToSbyteArray(tmpNode3.FullModelName, csAll3.cameraSettings[0].fullmodelname);
-                    csAll3.cameraSettings[0].cameraParam[0].cameraId = tmpNode3.IPCameraIndex;
-                    csAll3.cameraSettings[0].cameraParam[0].videoSourceIndex = tmpNode3.VideoSourceIndex;
-                    csAll3.cameraSettings[0].cameraParam[0].resolution = (byte)tmpNode3.Resolution;
-                    csAll3.cameraSettings[0].cameraParam[0].framerate = tmpNode3.CapturingFPS;
-                    StringUtils.CopyStringToSbyteArray(tmpNode3.UserName, csAll3.cameraSettings[0].cameraParam[0].username);
-                    StringUtils.CopyStringToSbyteArray(tmpNode3.Password, csAll3.cameraSettings[0].cameraParam[0].password);
-                    StringUtils.CopyStringToSbyteArray(tmpNode3.LocationName, csAll3.cameraSettings[0].cameraParam[0].locationname);
-
-                    I3Wrapper.ParameterFromCSharp(CS_MSG.CS_MSG_SET_AUTO_DETECT_CHANNELS, csAll3);
+                    I3Wrapper.ParameterFromCSharp(CS_MSG.CS_MSG_SET_AUTO_DETECT_CHANNELS, OneIPCameraSetting(e.IPCameraSettings));
                     break;
 
                 // A camera chosen in the search or edit dialog is added on the recorder, which
