@@ -82,7 +82,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Setup_Page_Interface
 		/// The page's video preview; the engine's frames reach it through BltMT.
 		/// </summary>
 		protected TDisplay display;
-		private System.Windows.Forms.ComboBox comboBoxChannel;
+		protected System.Windows.Forms.ComboBox comboBoxChannel;
 
 		public TDisplay Display
 		{
