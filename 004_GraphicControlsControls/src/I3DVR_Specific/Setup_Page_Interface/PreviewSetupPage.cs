@@ -114,8 +114,16 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Setup_Page_Interface
 			if (channel < 0)
 				return;
 			this.display.ActiveChannel = channel;
+			ChannelShown(channel);
 			if (OnCommunicationFrameRateChangedHandler != null)
 				OnCommunicationFrameRateChangedHandler(this, new CommunicationFrameRateChangedArgs(string.Empty, channel));
+		}
+
+		/// <summary>
+		/// A page with options of its own per channel shows the chosen channel's here.
+		/// </summary>
+		protected virtual void ChannelShown(int _channel)
+		{
 		}
 
 		#endregion
@@ -128,6 +136,15 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Setup_Page_Interface
 			InitializeComponent(_name);
 			this.lastSettings = new SetupPageLastSettings(this);
 			this.lastSettings.HookParentControlsChangedEvent();
+		}
+
+		/// <summary>
+		/// Controls a page adds beside the preview count as edits of the page, as the preview's do.
+		/// </summary>
+		protected void HookChangedEvents(params Control[] _controls)
+		{
+			foreach (Control control in _controls)
+				this.lastSettings.IterateAndHook(control);
 		}
 
 		private void InitializeComponent(string _name)

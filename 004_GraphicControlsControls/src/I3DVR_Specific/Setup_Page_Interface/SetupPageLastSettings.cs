@@ -45,7 +45,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Setup_Page_Interface
             }
 
         }
-        private void IterateAndHook(Control _container)
+        internal void IterateAndHook(Control _container)
         {
                 _container.Validating += new System.ComponentModel.CancelEventHandler(_container_Validating);    
         }

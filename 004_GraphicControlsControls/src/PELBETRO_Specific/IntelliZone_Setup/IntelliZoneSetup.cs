@@ -23,52 +23,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.IntelliZone_Setup
 	/// Setup page. The recorder's settings (the CPPWrapper settings object) are shown with
 	/// LoadSettings; the main window reads the controls back for Save.
 	/// </summary>
-	public class IntelliZoneSetup : ParentUserControl, SetupPageInterface, GlobalizationInterface
+	public class IntelliZoneSetup : PreviewSetupPage<DisplayIntelliZone>
 	{
-		#region Setup page interface
-
-		/// <summary>
-		/// The settings last loaded or saved; HasChanged is measured against them.
-		/// </summary>
-		private SetupPageLastSettings lastSettings;
-
-		public object LastLoadedOrSavedSettings
-		{
-			get { return this.lastSettings.LastLoadedOrSavedSettings; }
-			set { this.lastSettings.LastLoadedOrSavedSettings = value; }
-		}
-
-		public bool HasChanged
-		{
-			get { return this.lastSettings.HasChanged; }
-			set { this.lastSettings.HasChanged = value; }
-		}
-
-		#endregion
-
-		#region CommonGlobalization Variables
-
-		private CultureInfo cultureInfo = CultureInfo.InvariantCulture;
-
-		public CultureInfo CurrentUICulture
-		{
-			get { return this.cultureInfo; }
-			set
-			{
-				if (!Equals(this.cultureInfo, value))
-				{
-					this.cultureInfo = value;
-					ApplyCurrentUICulture();
-				}
-			}
-		}
-
-		public void ApplyCurrentUICulture()
-		{
-		}
-
-		#endregion
-
 		#region Events
 
 		/// <summary>
@@ -80,48 +36,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.IntelliZone_Setup
 
 		#endregion
 
-		#region Preview
-
-		/// <summary>
-		/// The page's video preview; the engine's frames reach it through BltMT.
-		/// </summary>
-		private DisplayIntelliZone display;
-		private System.Windows.Forms.ComboBox comboBoxChannel;
-
-		public DisplayIntelliZone Display
-		{
-			get { return this.display; }
-		}
-
-		/// <summary>
-		/// Raised when the previewed channel changes.
-		/// </summary>
-		public event CommunicationFrameRateChangedHandler OnCommunicationFrameRateChangedHandler;
-
-		private ANALOG_VIDEO_INPUT_STANDARD videoStandard = ANALOG_VIDEO_INPUT_STANDARD.VIDEOINPUTSTANDARD_NTSC;
-
-		public ANALOG_VIDEO_INPUT_STANDARD VideoStandard
-		{
-			get { return this.videoStandard; }
-			set { this.videoStandard = value; }
-		}
-
-		private void comboBoxChannel_SelectedIndexChanged(object sender, EventArgs e)
-		{
-			int channel = this.comboBoxChannel.SelectedIndex;
-			if (channel < 0)
-				return;
-			this.display.ActiveChannel = channel;
-			ShowChannel(channel);
-			if (OnCommunicationFrameRateChangedHandler != null)
-				OnCommunicationFrameRateChangedHandler(this, new CommunicationFrameRateChangedArgs(string.Empty, channel));
-		}
-
-		#endregion
-
 		#region Channel options
-
-		private const int NUMBER_OF_CHANNELS = 64;
 
 		private ChannelIZSetup[] channelIZSetupArray = new ChannelIZSetup[NUMBER_OF_CHANNELS];
 		private System.Windows.Forms.CheckBox checkBoxEnable;
@@ -204,7 +119,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.IntelliZone_Setup
 			this.LastLoadedOrSavedSettings = null;
 		}
 
-		private void ShowChannel(int _channel)
+		protected override void ChannelShown(int _channel)
 		{
 			this.showing = true;
 			this.checkBoxEnable.Checked = this.channelIZSetupArray[_channel].bEnable;
@@ -226,31 +141,17 @@ namespace GraphicControls.Controls.PELBETRO_Specific.IntelliZone_Setup
 		#region Start/End
 
 		public IntelliZoneSetup()
+			: base("intelliZoneSetup")
 		{
 			InitializeComponent();
 			for (int i = 0; i < NUMBER_OF_CHANNELS; i++)
 				this.channelIZSetupArray[i] = new ChannelIZSetup();
-			this.lastSettings = new SetupPageLastSettings(this);
-			this.lastSettings.HookParentControlsChangedEvent();
+			HookChangedEvents(this.checkBoxEnable, this.numericSensitivity);
 		}
 
 		private void InitializeComponent()
 		{
 			this.SuspendLayout();
-			this.display = new DisplayIntelliZone();
-			this.display.Name = "display";
-			this.display.Location = new Point(8, 36);
-			this.display.Size = new Size(480, 360);
-
-			this.comboBoxChannel = new System.Windows.Forms.ComboBox();
-			this.comboBoxChannel.Name = "comboBoxChannel";
-			this.comboBoxChannel.DropDownStyle = ComboBoxStyle.DropDownList;
-			this.comboBoxChannel.Location = new Point(8, 8);
-			this.comboBoxChannel.Size = new Size(160, 20);
-			for (int i = 0; i < NUMBER_OF_CHANNELS; i++)
-				this.comboBoxChannel.Items.Add((i + 1).ToString());
-			this.comboBoxChannel.SelectedIndexChanged += new EventHandler(comboBoxChannel_SelectedIndexChanged);
-
 			this.checkBoxEnable = new System.Windows.Forms.CheckBox();
 			this.checkBoxEnable.Name = "checkBoxEnable";
 			this.checkBoxEnable.Location = new Point(496, 36);
@@ -264,12 +165,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.IntelliZone_Setup
 			this.numericSensitivity.Maximum = 100;
 			this.numericSensitivity.ValueChanged += new EventHandler(channelOptions_Changed);
 
-			this.Controls.Add(this.display);
-			this.Controls.Add(this.comboBoxChannel);
 			this.Controls.Add(this.checkBoxEnable);
 			this.Controls.Add(this.numericSensitivity);
-			this.Name = "intelliZoneSetup";
-			this.Size = new Size(824, 560);
 			this.ResumeLayout(false);
 		}
 
@@ -303,7 +200,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.IntelliZone_Setup
 				this.channelIZSetupArray[i] = setup;
 			}
 			if (this.comboBoxChannel.SelectedIndex >= 0)
-				ShowChannel(this.comboBoxChannel.SelectedIndex);
+				ChannelShown(this.comboBoxChannel.SelectedIndex);
 
 			this.LastLoadedOrSavedSettings = _settings;
 			this.HasChanged = false;
