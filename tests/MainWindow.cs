@@ -139,10 +139,22 @@ namespace Tests
 			get { lock (dialogs) return dialogs.ToArray(); }
 		}
 
-		/// <summary>Runs an action on the window's interface thread and waits for it.</summary>
+		/// <summary>
+		/// Runs an action on the window's interface thread and waits for it (two minutes at most:
+		/// a window that no longer answers fails the test instead of stopping the run).
+		/// </summary>
 		public void Do(Action<ClientInterface.MainForm> _action)
 		{
-			Form.Invoke(new MethodInvoker(() => _action(Form)));
+			MethodInvoker run = () => _action(Form);
+			if (!Form.InvokeRequired)
+			{
+				Form.Invoke(run);
+				return;
+			}
+			IAsyncResult done = Form.BeginInvoke(run);
+			if (!done.AsyncWaitHandle.WaitOne(TimeSpan.FromMinutes(2)))
+				throw new TimeoutException("the main window does not answer; dialogs: " + string.Join(" | ", Dialogs));
+			Form.EndInvoke(done);
 		}
 
 		public T Get<T>(Func<ClientInterface.MainForm, T> _read)
