@@ -125,6 +125,10 @@ namespace ClientInterface
 		private void MainForm_Load(object sender, System.EventArgs e)
 		{
 			Interop.MainForm = this;
+			// The displays draw for this window (overlay updates follow its size and state); with
+			// no recorder connected yet they start as ResetDefaults leaves them.
+			displayLive.Init(this, WORK_MODE.LIVE, videoStandard, RAW_VIDEO_DATA_FOURCC.DEFAULT, displayRatio);
+			displaySearch.Init(this, WORK_MODE.SEARCH, videoStandard, RAW_VIDEO_DATA_FOURCC.DEFAULT, displayRatio);
 			this.BeginInvoke(new MethodInvoker(() => Interop.SetCallbackFunctions(Interop.displayFuncPrototype, Interop.parameterFuncPrototype)));
 		}
 
