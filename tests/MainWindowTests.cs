@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -42,6 +43,8 @@ namespace Tests
 				{
 					w.Do(f => setup.SelectedTab = page);
 					Assert.True(w.Get(f => page.Controls.OfType<UserControl>().Any(c => c.Visible && c.Width > 0)), page.Name);
+					// and lies inside the setup tab on screen (not in a window left outside it)
+					Assert.True(w.Get(f => page.Controls.OfType<UserControl>().All(c => setup.RectangleToScreen(setup.ClientRectangle).Contains(c.PointToScreen(Point.Empty)))), page.Name);
 				}
 			}
 			finally

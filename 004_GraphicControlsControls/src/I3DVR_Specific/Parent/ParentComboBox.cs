@@ -16,7 +16,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Parent
 			// happens when the control is removed from a parent.
 			if ( this.Parent != null )
 			{
-				this.CreateParams.Parent = this.Parent.Handle;
+				if (this.Parent.IsHandleCreated)
+					this.CreateParams.Parent = this.Parent.Handle;
 				this.RecreateHandle();
 			}
 			base.OnParentChanged( e );

@@ -15,11 +15,12 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Parent
     
     protected override void  OnParentChanged(EventArgs e)
     {
-      // Recreation runs only when a parent is attached. Reading Parent.Handle creates the parent's
-      // handle if it does not exist yet.
+      // Recreation runs only when a parent is attached. Parent.Handle is read only once the parent
+      // has a window (Mono does not move a window created early back under its parent).
       if (this.Parent != null)
       {
-			  this.CreateParams.Parent = this.Parent.Handle; 
+			  if (this.Parent.IsHandleCreated)
+			    this.CreateParams.Parent = this.Parent.Handle; 
 			  this.RecreateHandle(); 
       }
       base.OnParentChanged( e );

@@ -13,9 +13,10 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Parent
         {
             if (Parent != null)
             {
-                // Reading Parent.Handle forces the parent's handle to exist before this one is
+                // Parent.Handle is read only once the parent has a window; this one is then
                 // recreated under it.
-                CreateParams.Parent = Parent.Handle;
+                if (Parent.IsHandleCreated)
+                    CreateParams.Parent = Parent.Handle;
                 RecreateHandle();
             }
 

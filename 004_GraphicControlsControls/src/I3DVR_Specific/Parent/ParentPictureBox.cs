@@ -14,7 +14,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Parent
             // notifies listeners.
             if (this.Parent != null)
             {
-                this.CreateParams.Parent = this.Parent.Handle;
+                if (this.Parent.IsHandleCreated)
+                    this.CreateParams.Parent = this.Parent.Handle;
                 this.RecreateHandle();
             }
             base.OnParentChanged(e);

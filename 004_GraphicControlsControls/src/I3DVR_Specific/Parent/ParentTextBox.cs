@@ -7,10 +7,11 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Parent
 	{
     protected override void  OnParentChanged(EventArgs e)
     {
-      // Runs only on attach. Reading Parent.Handle creates the parent's handle if needed.
+      // Runs only on attach. Parent.Handle is read only once the parent has a window.
       if (this.Parent != null)
       {
-        this.CreateParams.Parent = this.Parent.Handle; 
+        if (this.Parent.IsHandleCreated)
+            this.CreateParams.Parent = this.Parent.Handle; 
         this.RecreateHandle(); 
       }
       base.OnParentChanged( e );

@@ -12,7 +12,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Parent
 		{
 			if (this.Parent != null)
 			{
-				this.CreateParams.Parent = this.Parent.Handle;
+				if (this.Parent.IsHandleCreated)
+					this.CreateParams.Parent = this.Parent.Handle;
 				this.RecreateHandle();
 			}
 			base.OnParentChanged(e);

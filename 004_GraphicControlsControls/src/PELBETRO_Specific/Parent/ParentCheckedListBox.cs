@@ -13,7 +13,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Parent
 			if (this.Parent != null)
 			{
 				//Set the Parent of the User Control Window
-				this.CreateParams.Parent = this.Parent.Handle;
+				if (this.Parent.IsHandleCreated)
+					this.CreateParams.Parent = this.Parent.Handle;
 				this.RecreateHandle();
 			}
 

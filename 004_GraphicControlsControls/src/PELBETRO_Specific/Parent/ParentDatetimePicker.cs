@@ -16,7 +16,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Parent
 		{
 			if (this.Parent != null)
 			{
-				this.CreateParams.Parent = this.Parent.Handle;
+				if (this.Parent.IsHandleCreated)
+					this.CreateParams.Parent = this.Parent.Handle;
 				// Rebuilds the window handle under the new parent; when the control is removed,
 				// Parent is null and no handle is recreated.
 				this.RecreateHandle();

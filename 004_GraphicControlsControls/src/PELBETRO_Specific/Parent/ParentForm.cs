@@ -19,12 +19,13 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Parent {
 
         #region custom create_param invocation
         /// <summary>
-        /// Reading Parent.Handle creates the parent's window if needed, then this form's handle is
-        /// recreated for the new parent.
+        /// Parent.Handle is read only once the parent has a window (Mono does not move a window
+        /// created early back under its parent); this form's handle is recreated for the new parent.
         /// </summary>
         protected override void OnParentChanged(EventArgs e) {
             if (this.Parent != null) {
-                this.CreateParams.Parent = this.Parent.Handle;
+                if (this.Parent.IsHandleCreated)
+                    this.CreateParams.Parent = this.Parent.Handle;
                 this.RecreateHandle();
             }
             base.OnParentChanged(e);

@@ -11,11 +11,12 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Parent
 
 		protected override void OnParentChanged(EventArgs e)
 		{
-			// Rebuilds the native handle whenever a parent is set; reading Parent.Handle forces
-			// the parent's handle to exist.
+			// Rebuilds the native handle whenever a parent is set; Parent.Handle is read only
+			// once the parent has a window.
 			if (Parent != null)
 			{
-				CreateParams.Parent = Parent.Handle;
+				if (Parent.IsHandleCreated)
+					CreateParams.Parent = Parent.Handle;
 				RecreateHandle();
 			}
 			base.OnParentChanged(e);

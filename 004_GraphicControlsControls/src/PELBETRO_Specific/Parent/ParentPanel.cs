@@ -8,7 +8,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Parent
         {
             if (this.Parent != null)
             {
-                this.CreateParams.Parent = this.Parent.Handle;
+                if (this.Parent.IsHandleCreated)
+                    this.CreateParams.Parent = this.Parent.Handle;
                 // The native window is destroyed and created again under the new parent; removing
                 // the panel from its parent skips this.
                 this.RecreateHandle();

@@ -8,7 +8,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Parent {
     public class ParentTreeView : System.Windows.Forms.TreeView {
         protected override void OnParentChanged(EventArgs e) {
             if (this.Parent != null) {
-                this.CreateParams.Parent = this.Parent.Handle;
+                if (this.Parent.IsHandleCreated)
+                    this.CreateParams.Parent = this.Parent.Handle;
                 this.RecreateHandle();
             }
             base.OnParentChanged(e);

@@ -43,12 +43,13 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Parent {
 
         #region custom create_param invocation
         /// <summary>
-        /// Same as ParentForm: reading Parent.Handle creates the parent's window if needed, then
+        /// Same as ParentForm: Parent.Handle is read only once the parent has a window, and
         /// this control's handle is rebuilt for every new parent.
         /// </summary>
         protected override void OnParentChanged(EventArgs e) {
             if (this.Parent != null) {
-                this.CreateParams.Parent = this.Parent.Handle;
+                if (this.Parent.IsHandleCreated)
+                    this.CreateParams.Parent = this.Parent.Handle;
                 this.RecreateHandle();
             }
             base.OnParentChanged(e);
