@@ -92,6 +92,15 @@ namespace Tests
 		}
 
 		[Fact]
+		public void KillingTheCallbacksLogsOutAndReportsTheEngineDone()
+		{
+			Connect();
+			I3Wrapper.KillCallbackFunctions();
+			Assert.NotNull(Next(CS_MSG.CS_DESTROY_COMPLETE));
+			Assert.Equal("Remote logout", Recorder.RecorderServer.Find("127.0.0.1", 17221).Log.Last().Text);
+		}
+
+		[Fact]
 		public void LiveFramesReachTheDisplayUntilTheViewIsDisabled()
 		{
 			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_CONNECT_REQUEST, Login("admin", "1234"), 0);

@@ -129,7 +129,8 @@ namespace ClientInterface
 
 				#region Site tree
 				case CS_MSG.CS_RESPONSE_GET_SERVER_LIST:
-					return new ThreadMainFormEventArgs( MAIN_FORM_ACTION.FULL_TREE_LOADED );
+					// The sites kept from earlier runs (a CSServerStruct).
+					return new ThreadMainFormEventArgs( MAIN_FORM_ACTION.FULL_TREE_LOADED, _param );
 
 				case CS_MSG.CS_UPDATE_ROOT_SERVER_GROUP:
 				case CS_MSG.CS_UPDATE_ROOT_FAVORITE_GROUP:

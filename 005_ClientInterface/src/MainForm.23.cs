@@ -390,6 +390,23 @@ namespace ClientInterface
         }
 
         /// <summary>
+        /// Puts the sites the engine kept from earlier runs into the connection tree.
+        /// </summary>
+        private void LoadSavedSites(CSServerStruct _servers)
+        {
+            if (_servers == null)
+                return;
+            foreach (CSServer server in _servers.lgnStruct)
+                this.outlookTitlebarWorkMode.ConnectionManagement.LoadSite(
+                    StringUtils.CopySbyteArrayToString(server.serverID),
+                    StringUtils.CopySbyteArrayToString(server.RemoteServerName),
+                    StringUtils.CopySbyteArrayToString(server.server_name),
+                    server.port,
+                    StringUtils.CopySbyteArrayToString(server.user_name),
+                    StringUtils.CopySbyteArrayToString(server.password));
+        }
+
+        /// <summary>
         /// Searches queued before the tree finished loading are replayed here, because they need
         /// the full tree to resolve servers and channels.
         /// </summary>

@@ -1267,6 +1267,7 @@ namespace ClientInterface
                     }
                 case MAIN_FORM_ACTION.FULL_TREE_LOADED:
                     {
+                        LoadSavedSites(e.Value as CSServerStruct);
                         FullTreeLoaded();
                         break;
                     }

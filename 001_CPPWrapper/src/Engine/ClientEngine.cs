@@ -111,8 +111,7 @@ namespace CPPWrapper
                 m_videoThread = new Thread(() => VideoLoop(generation)) { IsBackground = true, Name = "Engine video" };
                 m_requestThread.Start();
                 m_videoThread.Start();
-                // The engine keeps no site tree of its own (the interface's tree holds the sites),
-                // so the tree is complete as soon as the engine runs.
+                // The interface's tree gets the sites the engine kept from earlier runs.
                 m_requests.Enqueue(new Request { Message = CS_MSG.CS_INIT_COMPLETE });
                 m_requests.Enqueue(new Request { Message = CS_MSG.CS_GET_SERVER_LIST });
                 Monitor.PulseAll(m_lock);
@@ -263,7 +262,7 @@ namespace CPPWrapper
                     Reply(CS_MSG.CS_INIT_COMPLETE, null, CS_RETURN_VALUE.SUCCESS);
                     return;
                 case CS_MSG.CS_GET_SERVER_LIST:
-                    Reply(CS_MSG.CS_RESPONSE_GET_SERVER_LIST, null, CS_RETURN_VALUE.SUCCESS);
+                    SendServerList();
                     return;
                 case CS_MSG.CSM_GET_NAME_LIST:
                     SendNameList(_param as CSNameList);
@@ -282,7 +281,7 @@ namespace CPPWrapper
             }
             if (HandleWindowRequest(_message, _param))
                 return;
-            if (HandleSetup(_message, _param))
+            if (HandleSetup(_message, _param) || HandleSiteTree(_message, _param))
                 return;
             HandleMore(_message, _param, _extra);
         }

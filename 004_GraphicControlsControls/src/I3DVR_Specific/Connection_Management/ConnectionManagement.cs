@@ -178,8 +178,26 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 		/// </summary>
 		internal ServerTreeNode AddOrUpdateSite(string _id, string _name, string _serverIp, int _port, string _userName, string _password)
 		{
+			bool isNew;
+			ServerTreeNode server = PlaceSite(_id, _name, _serverIp, _port, _userName, _password, out isNew);
+			RaiseConnectionChanged(new ConnectionChangedEventArgs(isNew ? CONNECTION_ACTION.CONNECT : CONNECTION_ACTION.UPDATE_SERVER,
+				new ServerTreeNode[] { server }));
+			return server;
+		}
+
+		/// <summary>
+		/// Puts a site the host kept from an earlier run into the tree (it is stored already).
+		/// </summary>
+		public void LoadSite(string _id, string _name, string _serverIp, int _port, string _userName, string _password)
+		{
+			bool isNew;
+			PlaceSite(_id, _name, _serverIp, _port, _userName, _password, out isNew);
+		}
+
+		private ServerTreeNode PlaceSite(string _id, string _name, string _serverIp, int _port, string _userName, string _password, out bool isNew)
+		{
 			ServerTreeNode server = FindServer(_serverIp);
-			bool isNew = server == null || !SameServer(server.ServerIp, _serverIp);
+			isNew = server == null || !SameServer(server.ServerIp, _serverIp);
 			if (isNew)
 			{
 				server = new ServerTreeNode(rootNode.Path, _id, _name, _serverIp, _port, _userName, _password);
@@ -201,8 +219,6 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			rootNode.Nodes.Insert(index, server);
 			rootNode.Expand();
 			SetConnectedServerBitmap(server.ServerIp);
-			RaiseConnectionChanged(new ConnectionChangedEventArgs(isNew ? CONNECTION_ACTION.CONNECT : CONNECTION_ACTION.UPDATE_SERVER,
-				new ServerTreeNode[] { server }));
 			return server;
 		}
 

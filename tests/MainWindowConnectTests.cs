@@ -1,0 +1,147 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using CPPWrapper;
+using ComboBox = GraphicControls.Controls.ComboBoxes.ComboBoxFlat.ComboBox;
+using GraphicControls.Controls.PELBETRO_Specific.Connection_Management;
+using GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar;
+using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>
+	/// The main window's connection jobs against the recorder stand-in, driven as a user drives
+	/// them: sites added and connected from the connection tree, channels dragged from the tree
+	/// onto the live display, the active server picked in its list. Each test leaves the window
+	/// disconnected and its sites removed.
+	/// </summary>
+	[Collection("Port6111")]
+	public class MainWindowConnectTests
+	{
+		readonly MainWindow w = MainWindow.Shared;
+		readonly ConnectionManagement tree;
+		readonly ComboBox servers;
+
+		readonly GraphicControls.Controls.TabControls.TabControl setup;
+		readonly GraphicControls.Controls.TabControls.TabPage[] shown;
+
+		public MainWindowConnectTests()
+		{
+			tree = w.Field<OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement;
+			servers = w.Field<ComboBox>("comboBoxActiveServer");
+			setup = w.Field<GraphicControls.Controls.TabControls.TabControl>("tabControlSetup");
+			shown = w.Get(f => setup.TabPages.Cast<GraphicControls.Controls.TabControls.TabPage>().ToArray());
+		}
+
+		static object Invoke(object _target, string _name, params object[] _args)
+		{
+			return _target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+				.First(m => m.Name == _name && m.GetParameters().Length == _args.Length).Invoke(_target, _args);
+		}
+
+		/// <summary>Adds (or updates) a site as the site dialog's Add/Update does.</summary>
+		void AddSite(string _name, string _address, string _password)
+		{
+			w.Do(f => Invoke(tree, "AddOrUpdateSite", _name.ToUpper(), _name, _address, 17221, "admin", _password));
+		}
+
+		/// <summary>Connects a site of the tree (its Connect button / a double click).</summary>
+		void Connect(string _address)
+		{
+			w.Do(f => tree.ConnectToServer(_address, false, false, true));
+		}
+
+		bool Listed(string _address)
+		{
+			return w.Get(f => servers.Items.IndexOf(_address) >= 0);
+		}
+
+		void DisconnectAndRemove()
+		{
+			w.Do(f => tree.DisconnectAllServer());
+			Assert.True(w.Until(f => tree.ConnectedServerCount == 0 && servers.Items.Count == 0));
+			foreach (string address in new[] { "127.0.0.1", "127.0.0.2", "127.0.0.3" })
+				w.Do(f => Invoke(tree, "RemoveSite", Invoke(tree, "FindServer", address)));
+			// A recorder's user rights hide setup pages when it becomes active; the window shows
+			// again those it showed before the test.
+			w.Do(f => { foreach (GraphicControls.Controls.TabControls.TabPage page in shown) setup.ShowTabPage(page); });
+		}
+
+		[Fact]
+		public void TheRightPasswordConnectsTwoRecordersAndTheActiveOneCanBeSwitched()
+		{
+			AddSite("Lobby", "127.0.0.1", "wrong");
+			Connect("127.0.0.1");
+			Assert.True(w.Until(f => w.Field<GraphicControls.Controls.Misc.ConnectingProgressForm>("connectingProgressForm").ConnectionResult == (int)CSLoginMessageStruct.LOGIN_RESULT.WRONG_PASSWORD));
+			Assert.True(w.Get(f => w.Field<GraphicControls.Controls.Misc.MsgBox>("LoginMessageBox").Visible));
+			Assert.False(Listed("127.0.0.1"));
+			w.Do(f => w.Field<GraphicControls.Controls.Misc.MsgBox>("LoginMessageBox").Close());
+
+			AddSite("Lobby", "127.0.0.1", "1234");
+			Connect("127.0.0.1");
+			Assert.True(w.Until(f => Listed("127.0.0.1") && tree.GetChannelTreeNodes("127.0.0.1").Count > 0));
+			AddSite("Parking", "127.0.0.2", "1234");
+			Connect("127.0.0.2");
+			Assert.True(w.Until(f => Listed("127.0.0.2") && tree.GetChannelTreeNodes("127.0.0.2").Count == 8));
+			Assert.True(w.Until(f => w.Field<string>("activeServer") == "127.0.0.2"));
+
+			w.Do(f => servers.SelectItemByTag("127.0.0.1"));
+			Assert.True(w.Until(f => w.Field<string>("activeServer") == "127.0.0.1"));
+			DisconnectAndRemove();
+		}
+
+		[Fact]
+		public void AChannelDroppedOnAViewShowsLiveFramesUntilTheViewIsDisabled()
+		{
+			AddSite("Lobby", "127.0.0.1", "1234");
+			Connect("127.0.0.1");
+			Assert.True(w.Until(f => tree.GetChannelTreeNode("127.0.0.1", 2) != null));
+			Display live = w.Field<Display>("displayLive");
+			w.Do(f =>
+			{
+				ChannelTreeNode node = (ChannelTreeNode)tree.GetChannelTreeNode("127.0.0.1", 2);
+				GraphicControls.Controls.Misc.TreeView view = (GraphicControls.Controls.Misc.TreeView)typeof(ConnectionManagement)
+					.GetField("treeViewServers", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tree);
+				view.SelectedNodes.Clear();
+				view.SelectedNodes.Add(node);
+				System.Drawing.Rectangle r = live.Screens[1].BackgroundRect;
+				System.Drawing.Point p = live.PointToScreen(new System.Drawing.Point(r.X + r.Width / 2, r.Y + r.Height / 2));
+				Invoke(f, "DragDropTreeControl", live, new DragEventArgs(new DataObject(node), 0, p.X, p.Y, DragDropEffects.All, DragDropEffects.Copy));
+			});
+			int shown = w.Get(f => live.GetViewNumber("127.0.0.1", 2));
+			Assert.Equal(1, w.Get(f => live.Views[shown].ScreenNumber));
+			Func<double> last = () => w.Get(f => live.Views[shown].ChannelAttr.LastFrameTimeInUtcSeconds);
+			Assert.True(w.Until(f => last() > 0));
+			double first = last();
+			Assert.True(w.Until(f => last() > first));
+
+			w.Do(f => Invoke(f, "displayLive_OnChannelDisabledHandler", live, new ChannelDisabledEventArgs(shown, "127.0.0.1")));
+			Thread.Sleep(500);
+			double stopped = last();
+			Thread.Sleep(1500);
+			Assert.Equal(stopped, last());
+			DisconnectAndRemove();
+		}
+
+		[Fact]
+		public void ASiteAddedToTheTreeComesBackWhenTheEngineStartsAgainAndARemovedOneDoesNot()
+		{
+			AddSite("Gate", "127.0.0.3", "1234");
+			I3Wrapper.Stop();
+			// A new start of the program: the tree is empty until the engine gives it its sites.
+			w.Do(f => ((TreeNode)Invoke(tree, "FindServer", "127.0.0.3")).Remove());
+			Assert.Null(w.Get(f => tree.GetServerNodeClone("127.0.0.3")));
+			Assert.Same(w, MainWindow.Shared);
+			Assert.True(w.Until(f => tree.GetServerNodeClone("127.0.0.3") != null));
+			Assert.Equal("Gate", w.Get(f => tree.GetServerNodeClone("127.0.0.3").Text));
+
+			DisconnectAndRemove();
+			string saved = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ServerTree.xml");
+			Assert.True(w.Until(f => !File.ReadAllText(saved).Contains("127.0.0.3")));
+		}
+	}
+}
