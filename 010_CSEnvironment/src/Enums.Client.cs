@@ -198,11 +198,13 @@ namespace CSEnvironment
 	}
 
 	/// <summary>
-	/// Zoom levels of the time search bar, widest first.
+	/// Zoom levels of the time search bar, widest first. A newly connected server's search
+	/// settings take the level as their playback delay, so the whole day (24 hours) is the search
+	/// delay slider's real-time step (6, within its range 1 to 13).
 	/// </summary>
 	public enum TIME_SEARCH_LEVELS : int
 	{
-		hours_24 = 0,
+		hours_24 = 6,
 	}
 
 	/// <summary>

@@ -256,6 +256,13 @@ namespace CPPWrapper
                         return;
                     m_workMode = ((CSWorkMode)_param).wmode;
                     Reply(CS_MSG.CS_RESPONSE_WMODE_SELECT, _param, CS_RETURN_VALUE.SUCCESS);
+                    // The channels each recorder lets the user see differ between live and search,
+                    // so they are told again in the new mode.
+                    Session[] connected;
+                    lock (m_lock)
+                        connected = m_sessions.Values.ToArray();
+                    foreach (Session s in connected)
+                        SendChannelConfig(s);
                     return;
                 case CS_MSG.CS_INIT_COMPLETE:
                     // The engine is up: the interface makes its start-up requests.
@@ -579,6 +586,8 @@ namespace CPPWrapper
             ulong all = channels >= 64 ? ulong.MaxValue : (1ul << channels) - 1;
             config.livePermissionPriviledge = _session.User.Can("live") ? all : 0;
             config.searchPermissionPriviledge = _session.User.Can("search") ? all : 0;
+            // The modes the user may enter (the interface's SYSTEMPRIVILEDGE bits: search 1, setup 2, PAC 4).
+            config.userPrivilege = (ushort)((_session.User.Can("search") ? 1 : 0) | (_session.User.Can("setup") ? 2 : 0) | (_session.User.Can("admin") ? 4 : 0));
             Reply(CS_MSG.CS_RESPONSE_REQUEST_CHANNEL, config, CS_RETURN_VALUE.SUCCESS);
         }
 
