@@ -32,6 +32,10 @@ namespace ClientInterface
 			if (action != null)
 			{
 				mainForm.SetMainFormMT( action );
+				// A recorder's channel list also carries the modes the user may enter, which the
+				// Search, Setup and PAC buttons follow for the active recorder.
+				if (_message == CS_MSG.CS_RESPONSE_REQUEST_CHANNEL || _message == CS_MSG.CS_RESPONSE_ACTIVE_SERVER)
+					mainForm.OnSetStatusForButtonLiveMode();
 				return;
 			}
 
