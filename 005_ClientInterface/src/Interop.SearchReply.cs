@@ -1,6 +1,8 @@
 using System;
 
+using CSEnvironment;
 using CPPWrapper;
+using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
 
 namespace ClientInterface
 {
@@ -21,6 +23,14 @@ namespace ClientInterface
 				case CS_MSG.CS_SEARCH_RESPONSE_TIME_INTERVAL:
 				case CS_MSG.CS_SEARCH_RESPONSE_TIME_INTERVAL_UPDATE:
 					mainForm.SetRecordIntervalsMT( (CSAllDayInterval) _param );
+					break;
+
+				case CS_MSG.CS_SEARCH_RESPONSE_PLAY_FW:
+					mainForm.SetMainFormMT( new ThreadMainFormEventArgs( MAIN_FORM_ACTION.UPDATE_SEARCH_STATE, SEARCH_STATE.SEARCH_STATE_FW ) );
+					break;
+
+				case CS_MSG.CS_SEARCH_RESPONSE_PLAY_BW:
+					mainForm.SetMainFormMT( new ThreadMainFormEventArgs( MAIN_FORM_ACTION.UPDATE_SEARCH_STATE, SEARCH_STATE.SEARCH_STATE_BW ) );
 					break;
 
 				case CS_MSG.CS_PTZCTRL_RESPONSE_STARTPTZ:

@@ -432,6 +432,16 @@ namespace ClientInterface
             }
         }
 
+        /// <summary>
+        /// Cameras dropped from the site tree onto the search display: search shows recorders
+        /// already connected, so the dropped cameras are placed at once and can be played.
+        /// </summary>
+        private void displaySearch_MultiConnectionHandler(object sender, GraphicControls.Controls.PELBETRO_Specific.Connection_Management.ConnectionChangedEventArgs e)
+        {
+            displaySearch.ContinueDragDropTreeNode();
+            EnablePlaybackButtons();
+        }
+
         private void buttonSearchRefresh_Click(object sender, EventArgs e)
         {
             if (this.usingSearchOffline == false)

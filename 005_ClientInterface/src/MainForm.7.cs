@@ -381,7 +381,7 @@ namespace ClientInterface
 
 		/// <summary>
 		/// Shows the recordings of the searched day on the time search bars, on the interface
-		/// thread.
+		/// thread; the input a date change disabled comes back with them.
 		/// </summary>
 		internal void SetRecordIntervalsMT(CSAllDayInterval _intervals)
 		{
@@ -391,6 +391,7 @@ namespace ClientInterface
 				return;
 			}
 			timeSearch.SetChannelRecordIntervals(_intervals);
+			EnableUserInput();
 		}
 
 		#endregion

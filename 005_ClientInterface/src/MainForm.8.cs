@@ -723,6 +723,7 @@ namespace ClientInterface {
 			outlookTitlebarWorkMode.ConnectionManagement.ConnectionChanged	+= new ConnectionChangedEventHandler(this.connectionManagement_ConnectionChanged);
 
 			this.displayLive.MultiConnectionHandler			+= new GraphicControls.Controls.PELBETRO_Specific.Connection_Management.ConnectionChangedEventHandler(ConnectMultiServerRequest);
+			this.displaySearch.MultiConnectionHandler		+= new GraphicControls.Controls.PELBETRO_Specific.Connection_Management.ConnectionChangedEventHandler(displaySearch_MultiConnectionHandler);
 
 			multiConnectionTimeoutTimer						= new System.Windows.Forms.Timer();
 			// One timer acts as a 60 s overall timeout for a multi-connection attempt. The other

@@ -246,6 +246,10 @@ namespace CPPWrapper
                     return;
                 case CS_MSG.CS_Active_Channel_Request:
                     SetActiveChannels((CSClientChannelAll)_param);
+                    // The search display's new cameras get their channel list again, upon which
+                    // the time line takes their rows and playback goes on with them.
+                    if (m_workMode == WORK_MODE_SEARCH)
+                        SendChannelConfigs();
                     return;
                 case CS_MSG.CS_Disable_Channel:
                     DisableChannel((CSDisableChannelStruct)_param);
@@ -258,11 +262,7 @@ namespace CPPWrapper
                     Reply(CS_MSG.CS_RESPONSE_WMODE_SELECT, _param, CS_RETURN_VALUE.SUCCESS);
                     // The channels each recorder lets the user see differ between live and search,
                     // so they are told again in the new mode.
-                    Session[] connected;
-                    lock (m_lock)
-                        connected = m_sessions.Values.ToArray();
-                    foreach (Session s in connected)
-                        SendChannelConfig(s);
+                    SendChannelConfigs();
                     return;
                 case CS_MSG.CS_INIT_COMPLETE:
                     // The engine is up: the interface makes its start-up requests.
@@ -605,6 +605,18 @@ namespace CPPWrapper
             config.pSysConfig.nMaxChannelCode = _session.Recorder.ChannelCount;
             config.pSysConfig.isPal = false;
             Reply(CS_MSG.CS_RESPONSE_GET_SYSTEM_CONFIG, config, CS_RETURN_VALUE.SUCCESS);
+        }
+
+        /// <summary>
+        /// Tells the channel list of every connected recorder again (SendChannelConfig).
+        /// </summary>
+        static void SendChannelConfigs()
+        {
+            Session[] connected;
+            lock (m_lock)
+                connected = m_sessions.Values.ToArray();
+            foreach (Session s in connected)
+                SendChannelConfig(s);
         }
 
         /// <summary>

@@ -30,6 +30,9 @@ namespace CPPWrapper
 
         static Playback m_playback;
 
+        /// <summary>The interface's paused search state (SEARCH_STATE.PAUSE), as SEARCH_REQ_FLAY carries it.</summary>
+        const int SEARCH_STATE_PAUSE = 3;
+
         static DateTime TimeOf(double _seconds)
         {
             return UTC_START.AddSeconds(_seconds);
@@ -76,6 +79,34 @@ namespace CPPWrapper
                         m_playback = position;
                     SendPlaybackFrames(session, position.Position, position.ChannelMask, 0);
                     Reply(CS_MSG.CS_SEARCH_RESPONSE_SET_POS, search, CS_RETURN_VALUE.SUCCESS);
+                    return;
+                case CS_MSG.SEARCH_UPDATE_EVENT_RESULT:
+                    // The search display's cameras changed: the day's recordings of its views again.
+                    if (search != null)
+                        Reply(CS_MSG.CS_SEARCH_RESPONSE_TIME_INTERVAL_UPDATE, DayIntervals(session, search), CS_RETURN_VALUE.SUCCESS);
+                    return;
+                case CS_MSG.CSID_SEARCH_COMMON_MSG:
+                case CS_MSG.CLIENT_SEARCH_SEARCH_BACKWARD:
+                    // The time line's tracker moved (or its channels got data): playback goes on
+                    // from there in its direction, and the frames at the new time are shown.
+                    if (search == null)
+                        return;
+                    lock (m_lock)
+                    {
+                        if (m_playback == null || m_playback.Session != session)
+                            m_playback = new Playback { Session = session };
+                        m_playback.Position = search.begin_position;
+                        if (search.channel_mask != 0)
+                            m_playback.ChannelMask = search.channel_mask;
+                    }
+                    SendPlaybackFrames(session, search.begin_position, search.channel_mask, 0);
+                    return;
+                case CS_MSG.SEARCH_REQ_FLAY:
+                    // Leaving search pauses a running playback, coming back lets it play on.
+                    if (search != null)
+                        lock (m_lock)
+                            if (m_playback != null)
+                                m_playback.Paused = search.mode == (byte)SEARCH_STATE_PAUSE;
                     return;
                 case CS_MSG.CS_SEARCH_REQUEST_PLAY_FW:
                 case CS_MSG.CS_SEARCH_REQUEST_PLAY_BW:
@@ -155,8 +186,8 @@ namespace CPPWrapper
         }
 
         /// <summary>
-        /// The recorded time intervals of the channels in the mask over the asked day: the
-        /// continuous recording, and a minute for each motion or sensor event.
+        /// The recorded time intervals of the views in the mask (of the channels they show) over
+        /// the asked day: the continuous recording, and a minute for each motion or sensor event.
         /// </summary>
         static CSAllDayInterval DayIntervals(Session _session, CSSearch_CommonMsg _search)
         {
@@ -168,19 +199,20 @@ namespace CPPWrapper
             DateTime dayStart = TimeOf(_search.begin_position), dayEnd = TimeOf(_search.end_position);
             DateTime from = recorder.RecordedFrom > dayStart ? recorder.RecordedFrom : dayStart;
             DateTime to = DateTime.UtcNow < dayEnd ? DateTime.UtcNow : dayEnd;
-            for (int ch = 0; ch < recorder.ChannelCount; ch++)
+            for (int view = 0; view < recorder.ChannelCount; view++)
             {
-                if ((_search.channel_mask & (1ul << ch)) == 0)
+                if ((_search.channel_mask & (1ul << view)) == 0)
                     continue;
-                intervals.channel_mask |= 1ul << ch;
+                int ch = ChannelOfView(_session, view);
+                intervals.channel_mask |= 1ul << view;
                 List<RecordEvent> events = from < to ? recorder.Events(ch, from, to) : new List<RecordEvent>();
-                intervals.Init(ch, from < to ? events.Count + 1 : 0);
-                intervals.di[ch].time = _search.begin_position;
+                intervals.Init(view, from < to ? events.Count + 1 : 0);
+                intervals.di[view].time = _search.begin_position;
                 if (from >= to)
                     continue;
-                Interval(intervals.di[ch].ti[0], from, to, (int)RECORD_TYPE.CONTINUOUS);
+                Interval(intervals.di[view].ti[0], from, to, (int)RECORD_TYPE.CONTINUOUS);
                 for (int i = 0; i < events.Count; i++)
-                    Interval(intervals.di[ch].ti[i + 1], events[i].Time, events[i].Time.AddMinutes(1), (int)events[i].Type);
+                    Interval(intervals.di[view].ti[i + 1], events[i].Time, events[i].Time.AddMinutes(1), (int)events[i].Type);
             }
             return intervals;
         }
@@ -197,18 +229,19 @@ namespace CPPWrapper
             events.Init(recorder.ChannelCount);
             SetText(_session.Server, events.server);
             DateTime dayStart = TimeOf(_search.time);
-            for (int ch = 0; ch < recorder.ChannelCount; ch++)
+            for (int view = 0; view < recorder.ChannelCount; view++)
             {
-                if ((_search.channelMask & (1ul << ch)) == 0)
+                if ((_search.channelMask & (1ul << view)) == 0)
                     continue;
-                events.channel_mask |= 1ul << ch;
+                int ch = ChannelOfView(_session, view);
+                events.channel_mask |= 1ul << view;
                 List<RecordEvent> day = recorder.Events(ch, dayStart, dayStart.AddDays(1)).Where(e => ((int)e.Type & _search.type) != 0).ToList();
-                events.Init(ch, day.Count);
-                events.di[ch].time = _search.time;
+                events.Init(view, day.Count);
+                events.di[view].time = _search.time;
                 for (int i = 0; i < day.Count; i++)
                 {
-                    Interval(events.di[ch].ti[i], day[i].Time, day[i].Time.AddMinutes(1), (int)day[i].Type);
-                    events.di[ch].ti[i].id = (int)day[i].Id;
+                    Interval(events.di[view].ti[i], day[i].Time, day[i].Time.AddMinutes(1), (int)day[i].Type);
+                    events.di[view].ti[i].id = (int)day[i].Id;
                 }
             }
             return events;
@@ -323,8 +356,8 @@ namespace CPPWrapper
         }
 
         /// <summary>
-        /// The recorded frames at the playback position, one per channel of the mask (view i shows
-        /// channel i), carrying the position as their time and the recording's type.
+        /// The recorded frames at the playback position, one per view of the mask (with the channel
+        /// the view shows), carrying the position as their time and the recording's type.
         /// </summary>
         static void SendPlaybackFrames(Session _session, double _position, ulong _channelMask, byte _frameIndex)
         {
@@ -332,13 +365,27 @@ namespace CPPWrapper
                 return;
             DateTime at = TimeOf(_position);
             RecorderServer recorder = _session.Recorder;
-            for (int ch = 0; ch < recorder.ChannelCount; ch++)
+            for (int view = 0; view < recorder.ChannelCount; view++)
             {
-                if ((_channelMask & (1ul << ch)) == 0 || !recorder.IsRecorded(ch, at))
+                int ch = ChannelOfView(_session, view);
+                if ((_channelMask & (1ul << view)) == 0 || !recorder.IsRecorded(ch, at))
                     continue;
                 RecordEvent e = recorder.Events(ch, at.AddMinutes(-1), at).LastOrDefault();
-                SendFrame(ch, ch, at, _frameIndex, (byte)(e != null ? e.Type : RECORD_TYPE.CONTINUOUS));
+                SendFrame(view, ch, at, _frameIndex, (byte)(e != null ? e.Type : RECORD_TYPE.CONTINUOUS));
             }
+        }
+
+        /// <summary>
+        /// The recorder channel a view of the display shows (the search masks count views): the
+        /// camera last placed on it from this recorder (CS_Active_Channel_Request), else the
+        /// channel of the same number.
+        /// </summary>
+        static int ChannelOfView(Session _session, int _view)
+        {
+            lock (m_lock)
+                if (_view < m_views.Length && m_views[_view] != null && m_views[_view].Server == _session.Server)
+                    return m_views[_view].Channel;
+            return _view;
         }
 
         static CSAllBookmarksInfo BookmarksOf(Session _session)

@@ -33,8 +33,10 @@ namespace GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar {
 
 		SERVER_GROUP,
 
-		/// <summary>A channel of a recorder that is not connected.</summary>
-		STATE_DISCONNECTED,
+		/// <summary>A camera the user may use in the current mode, as the main window lists it
+		/// again when the mode's permissions are applied: a camera node like any other (the
+		/// displays take only camera nodes from a drop).</summary>
+		STATE_DISCONNECTED = CHANNEL_NODE,
 
 		CAMERA = CHANNEL_NODE,
 		SENSOR = SENSOR_NODE,

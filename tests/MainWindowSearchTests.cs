@@ -1,0 +1,108 @@
+using System;
+using System.Reflection;
+using System.Windows.Forms;
+using CPPWrapper;
+using CSEnvironment;
+using GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search;
+using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>
+	/// The search, playback, log, backup, storage and PTZ jobs of the main window, connected to
+	/// the Lobby recorder and driven through the handlers its controls call. Each test leaves the
+	/// window disconnected (which takes it back to its start view).
+	/// </summary>
+	[Collection("Port6111")]
+	public class MainWindowSearchTests : IDisposable
+	{
+		readonly MainWindow window = MainWindow.Shared;
+
+		public MainWindowSearchTests()
+		{
+			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_CONNECT_REQUEST, Login(), 0);
+			var tree = window.Field<GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar.OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement;
+			Assert.True(window.Until(f => tree.GetChannelTreeNodes("127.0.0.1").Count > 0 && window.Field<string>("activeServer") == "127.0.0.1"), "not connected");
+		}
+
+		public void Dispose()
+		{
+			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_DISCONNECT_REQUEST, Login(), 0);
+			window.Until(f => window.Field<string>("activeServer") != "127.0.0.1");
+		}
+
+		static CSLoginStruct Login()
+		{
+			CSLoginStruct login = new CSLoginStruct();
+			login.Init();
+			StringUtils.CopyStringToSbyteArray("127.0.0.1", login.server);
+			StringUtils.CopyStringToSbyteArray("admin", login.username);
+			StringUtils.CopyStringToSbyteArray("1234", login.password);
+			return login;
+		}
+
+		/// <summary>
+		/// Waits until the engine has handled every request sent before (a reply code sent as a
+		/// request is one it ignores).
+		/// </summary>
+		static void Settle()
+		{
+			I3Wrapper.ParameterFromCSharp(CS_MSG.CS_SETUP_RESPONSE_GET_HARDWARE, null, 0, true);
+		}
+
+		/// <summary>
+		/// The Search button pressed, then camera _channel of the Lobby dragged from the site tree
+		/// onto the first screen of the search display.
+		/// </summary>
+		Display EnterSearch(int _channel)
+		{
+			GraphicControls.Controls.Buttons.ButtonToggleMulti button = window.Field<GraphicControls.Controls.Buttons.ButtonToggleMulti>("buttonSearchMode");
+			Assert.True(window.Until(f => button.Enabled), "the Search button stays disabled");
+			window.Do(f => button.Active = true);
+			Assert.True(window.Until(f => f.WorkMode == WORK_MODE.SEARCH));
+			Settle();
+			Display display = window.Field<Display>("displaySearch");
+			var tree = window.Field<GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar.OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement;
+			Assert.True(window.Until(f => tree.GetChannelTreeNode("127.0.0.1", _channel) != null), "no camera in the tree");
+			window.Do(f =>
+			{
+				TreeNode node = tree.GetChannelTreeNode("127.0.0.1", _channel);
+				var view = (GraphicControls.Controls.Misc.TreeView)tree.GetType().GetField("treeViewServers", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tree);
+				view.SelectedNodes.Clear();
+				view.SelectedNodes.Add(node);
+				System.Drawing.Rectangle r = display.Screens[0].BackgroundRect;
+				System.Drawing.Point p = display.PointToScreen(new System.Drawing.Point(r.X + r.Width / 2, r.Y + r.Height / 2));
+				window.Call("DragDropTreeControl", display, new DragEventArgs(new DataObject(node), 0, p.X, p.Y, DragDropEffects.All, DragDropEffects.Copy));
+			});
+			return display;
+		}
+
+		[Fact]
+		public void TimeSearch_ShowsTheRecordedDay_AndPlaysFromTheTracker()
+		{
+			Display display = EnterSearch(2);
+			TimeSearch timeSearch = window.Field<TimeSearch>("timeSearch");
+			// The calendar's day (today): camera 3, on the first view, has recordings; its row is
+			// selected and the tracker set at ten minutes ago.
+			window.Call("calendar_OnDateChangedHandler", null, null);
+			Assert.True(window.Until(f => (timeSearch.IsRecordedData() & 1) != 0), "no recordings on the time line");
+			double at = Math.Floor((DateTime.UtcNow.AddMinutes(-10) - ENV_CONSTS.UTC_START_DATE).TotalSeconds / 60) * 60;
+			window.Do(f =>
+			{
+				timeSearch.SelectedChannelsMask = 1;
+				timeSearch.PlaybackTrackerGlobalPositionInUTCSeconds = at;
+				timeSearch.GenerateOnTrackerChangedEvent();
+			});
+			Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds == at), "no frame at the tracker's time: " + window.Get(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds));
+
+			// Play forward: the state follows the engine, the frames and the tracker move on.
+			var play = window.Field<GraphicControls.Controls.Buttons.ButtonToggleMulti>("buttonSearchPlayFW");
+			window.Do(f => play.Active = true);
+			Assert.True(window.Until(f => window.Field<SEARCH_STATE>("searchState") == SEARCH_STATE.SEARCH_STATE_FW), "not playing");
+			Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds > at + 1 && timeSearch.PlaybackTrackerGlobalPositionInUTCSeconds >= at), "playback does not move on");
+			window.Call("buttonSearchStop_Click", window.Form, EventArgs.Empty);
+			Assert.True(window.Until(f => window.Field<SEARCH_STATE>("searchState") == SEARCH_STATE.SEARCH_STATE_NONE && !play.Active), "not stopped");
+		}
+	}
+}
