@@ -37,7 +37,7 @@ namespace Tests
 			shown = w.Get(f => setup.TabPages.Cast<GraphicControls.Controls.TabControls.TabPage>().ToArray());
 		}
 
-		static object Invoke(object _target, string _name, params object[] _args)
+		internal static object Invoke(object _target, string _name, params object[] _args)
 		{
 			return _target.GetType().GetMethods(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
 				.First(m => m.Name == _name && m.GetParameters().Length == _args.Length).Invoke(_target, _args);

@@ -1,10 +1,13 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using CPPWrapper;
 using CSEnvironment;
+using GraphicControls.Controls.PELBETRO_Specific.Connection_Management;
+using GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar;
 using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
 using Microsoft.Win32;
 using Xunit;
@@ -50,6 +53,56 @@ namespace Tests
 			finally
 			{
 				window.Do(f => live.DisplayLayout = before);
+			}
+		}
+
+		[Fact]
+		public void DigitalZoomOnAFullScreenView_IsKeptForItsChannelInsideTheFrameAndResetFromTheMenu()
+		{
+			ConnectionManagement tree = window.Field<OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement;
+			Display live = window.Field<Display>("displayLive");
+			Func<DIGITAL_ZOOM_INFO> kept = () => window.Get(f => ((DIGITAL_ZOOM_INFO[])window.Call("GetZoomInfo", "127.0.0.1", WORK_MODE.LIVE))[2]);
+			Rectangle frame = new Rectangle(0, 0, 320, 240);
+			// The Lobby recorder connected from the site tree, its channel 3 dropped on the second view.
+			window.Do(f => MainWindowConnectTests.Invoke(tree, "AddOrUpdateSite", "LOBBY", "Lobby", "127.0.0.1", 17221, "admin", "1234"));
+			window.Do(f => tree.ConnectToServer("127.0.0.1", false, false, true));
+			try
+			{
+				Assert.True(window.Until(f => tree.GetChannelTreeNode("127.0.0.1", 2) != null));
+				window.Do(f =>
+				{
+					ChannelTreeNode node = (ChannelTreeNode)tree.GetChannelTreeNode("127.0.0.1", 2);
+					((GraphicControls.Controls.Misc.TreeView)node.TreeView).SelectedNodes.Clear();
+					((GraphicControls.Controls.Misc.TreeView)node.TreeView).SelectedNodes.Add(node);
+					Rectangle r = live.Screens[live.Views[1].ScreenNumber].BackgroundRect;
+					Point p = live.PointToScreen(new Point(r.X + r.Width / 2, r.Y + r.Height / 2));
+					window.Call("DragDropTreeControl", live, new DragEventArgs(new DataObject(node), 0, p.X, p.Y, DragDropEffects.All, DragDropEffects.Copy));
+				});
+				Assert.True(window.Until(f => live.Views[1].ChannelAttr.Resolution == frame.Size));
+				// Full screen; once a frame is shown there, the wheel zooms towards the bottom right corner.
+				Func<double> last = () => window.Get(f => live.Views[1].ChannelAttr.LastFrameTimeInUtcSeconds);
+				double before = last();
+				window.Do(f => live.FullScreenView = live.Views[1]);
+				Assert.True(window.Until(f => last() > before));
+				MethodInfo wheel = typeof(Control).GetMethod("OnMouseWheel", BindingFlags.Instance | BindingFlags.NonPublic);
+				for (int i = 0; i < 40; i++)
+					window.Do(f => wheel.Invoke(live, new object[] { new MouseEventArgs(MouseButtons.None, 0, live.Width - 5, live.Height - 5, 120) }));
+
+				// The window keeps the zoom under channel 3 (index 2), not under the second view (index 1).
+				Assert.True(kept().ZoomOverlay);
+				Assert.Equal(window.Get(f => live.GetZoomRect()), kept().ZoomRect);
+				Assert.True(kept().ZoomRect.Width < frame.Width && frame.Contains(kept().ZoomRect));
+
+				window.Call("menuItemResetDigital_Click", window.Form, EventArgs.Empty);
+				Assert.False(kept().ZoomOverlay);
+				Assert.Equal(frame, window.Get(f => live.GetZoomRect()));
+			}
+			finally
+			{
+				window.Do(f => { if (live.FullScreen) live.SwitchFullScreen(live.Views[1].ScreenNumber); });
+				window.Do(f => tree.DisconnectAllServer());
+				window.Until(f => tree.ConnectedServerCount == 0);
+				window.Do(f => MainWindowConnectTests.Invoke(tree, "RemoveSite", MainWindowConnectTests.Invoke(tree, "FindServer", "127.0.0.1")));
 			}
 		}
 
