@@ -104,5 +104,15 @@ namespace Tests
 			window.Call("buttonSearchStop_Click", window.Form, EventArgs.Empty);
 			Assert.True(window.Until(f => window.Field<SEARCH_STATE>("searchState") == SEARCH_STATE.SEARCH_STATE_NONE && !play.Active), "not stopped");
 		}
+
+		[Fact]
+		public void StorageUsage_ShowsTheRecordersUsedSpace()
+		{
+			var storage = window.Field<GraphicControls.Controls.PELBETRO_Specific.Storage.Storage_Usage.StorageUsage>("storageUsage");
+			window.Do(f => storage.UsagePercentage = 0f);
+			window.Call("storageUsage_OnRequestStorageUsageEventHandler", storage, null);
+			// 16 channels recording for a day at 64 KB/s each, of a 2,000,000 MB storage.
+			Assert.True(window.Until(f => storage.UsagePercentage > 4f && storage.UsagePercentage < 5f), "usage " + window.Get(f => storage.UsagePercentage));
+		}
 	}
 }

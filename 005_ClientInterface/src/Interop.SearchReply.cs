@@ -33,6 +33,12 @@ namespace ClientInterface
 					mainForm.SetMainFormMT( new ThreadMainFormEventArgs( MAIN_FORM_ACTION.UPDATE_SEARCH_STATE, SEARCH_STATE.SEARCH_STATE_BW ) );
 					break;
 
+				case CS_MSG.CS_RESPONSE_STORAGE_USAGE:
+					// The status bar's bar: the recorder's storage size and what is free of it (MB).
+					CSStorageUsage usage = (CSStorageUsage) _param;
+					mainForm.storageUsage.SetProgress( usage.total_size, usage.free_size );
+					break;
+
 				case CS_MSG.CS_PTZCTRL_RESPONSE_STARTPTZ:
 					if (_extra == CS_RETURN_VALUE.SUCCESS)
 						mainForm.ResponseStartPTZ( (CSPTZ_CommonMsg) _param );

@@ -148,6 +148,8 @@ namespace CPPWrapper
                     Reply(CS_MSG.CS_RESPONSE_SET_ALL_BOOKMARKS, BookmarksOf(session), CS_RETURN_VALUE.SUCCESS);
                     return;
                 case CS_MSG.CS_MSG_REQ_AVAILABLE_STORAGE:
+                    if (recorderSession == null)
+                        return;
                     CSStorageUsage usage = new CSStorageUsage();
                     usage.Init();
                     usage.total_size = (int)recorderSession.Recorder.StorageTotalMB;
