@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using CPPWrapper;
@@ -113,6 +114,19 @@ namespace Tests
 			window.Call("storageUsage_OnRequestStorageUsageEventHandler", storage, null);
 			// 16 channels recording for a day at 64 KB/s each, of a 2,000,000 MB storage.
 			Assert.True(window.Until(f => storage.UsagePercentage > 4f && storage.UsagePercentage < 5f), "usage " + window.Get(f => storage.UsagePercentage));
+		}
+
+		[Fact]
+		public void LogPage_ListsTheRecordersLogDays()
+		{
+			var logView = window.Field<GraphicControls.Controls.PELBETRO_Specific.Log_View.LogView>("logView");
+			TreeView tree = window.Get(f => (TreeView)logView.Controls.Find("treeViewLogTree", true)[0]);
+			window.Call("buttonLogViewReload_Click", window.Form, EventArgs.Empty);
+			DateTime today = DateTime.Now.Date;
+			Func<GraphicControls.Controls.PELBETRO_Specific.Log_View.LogTreeNode> day = () => tree.Nodes.Cast<TreeNode>().SelectMany(y => y.Nodes.Cast<TreeNode>()).SelectMany(m => m.Nodes.Cast<TreeNode>())
+				.Cast<GraphicControls.Controls.PELBETRO_Specific.Log_View.LogTreeNode>().LastOrDefault(d => d.Year == today.Year && d.Month == today.Month && d.Day == today.Day);
+			// The login of this test is in today's log.
+			Assert.True(window.Until(f => day() != null), "today is not in the log tree");
 		}
 	}
 }

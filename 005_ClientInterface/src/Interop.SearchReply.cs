@@ -3,6 +3,7 @@ using System;
 using CSEnvironment;
 using CPPWrapper;
 using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
+using GraphicControls.Controls.PELBETRO_Specific.Log_View;
 
 namespace ClientInterface
 {
@@ -37,6 +38,26 @@ namespace ClientInterface
 					// The status bar's bar: the recorder's storage size and what is free of it (MB).
 					CSStorageUsage usage = (CSStorageUsage) _param;
 					mainForm.storageUsage.SetProgress( usage.total_size, usage.free_size );
+					break;
+
+				case CS_MSG.CS_LOG_RESPONSE_GET_TREE:
+					// The log page's tree: the recorder's log days under their years and months.
+					CSLogYearFileListAll tree = (CSLogYearFileListAll) _param;
+					LogTreeNode[] years = new LogTreeNode[tree.yearFileList.Length];
+					for (int y = 0; y < years.Length; y++)
+					{
+						years[y] = new LogTreeNode( LOG_NODE_TYPE.YEAR, tree.yearFileList[y].year );
+						foreach (CSLogMonthFileList month in tree.yearFileList[y].monthFileList)
+						{
+							LogTreeNode monthNode = new LogTreeNode( LOG_NODE_TYPE.MONTH, years[y].Year, month.month );
+							foreach (CSLogDayFile day in month.dayFile)
+								monthNode.Nodes.Add( new LogTreeNode( LOG_NODE_TYPE.DAY, years[y].Year, month.month, day.day, StringUtils.CopySbyteArrayToString( day.filename ) ) );
+							years[y].Nodes.Add( monthNode );
+						}
+					}
+					mainForm.logView.ClearLogTree();
+					mainForm.logView.AddLogViewTreeNodes( years );
+					mainForm.EnableInputMT();
 					break;
 
 				case CS_MSG.CS_PTZCTRL_RESPONSE_STARTPTZ:
