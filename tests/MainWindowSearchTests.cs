@@ -117,7 +117,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void LogPage_ListsTheRecordersLogDays()
+		public void LogPage_ListsTheRecordersLogDaysAndADaysEntries()
 		{
 			var logView = window.Field<GraphicControls.Controls.PELBETRO_Specific.Log_View.LogView>("logView");
 			TreeView tree = window.Get(f => (TreeView)logView.Controls.Find("treeViewLogTree", true)[0]);
@@ -127,6 +127,10 @@ namespace Tests
 				.Cast<GraphicControls.Controls.PELBETRO_Specific.Log_View.LogTreeNode>().LastOrDefault(d => d.Year == today.Year && d.Month == today.Month && d.Day == today.Day);
 			// The login of this test is in today's log.
 			Assert.True(window.Until(f => day() != null), "today is not in the log tree");
+			// Picking the day lists its entries.
+			window.Call("logView_LogViewChanged", logView, new GraphicControls.Controls.PELBETRO_Specific.Log_View.ThreadLogViewEventArgs(
+				GraphicControls.Controls.PELBETRO_Specific.Log_View.LOG_VIEW_ACTION.SELECT_DAY_LOG, new[] { day() }));
+			Assert.True(window.Until(f => logView.ListViewDayLogContentCount > 0), "today's entries are not listed");
 		}
 	}
 }

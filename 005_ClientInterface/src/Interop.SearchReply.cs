@@ -60,6 +60,22 @@ namespace ClientInterface
 					mainForm.EnableInputMT();
 					break;
 
+				case CS_MSG.CS_LOG_RESPONSE_GET_CONTENT:
+					// The log page's list: the entries of the day picked in its tree.
+					CSLogUserAccessAll log = (CSLogUserAccessAll) _param;
+					DayLogListViewItem[] entries = new DayLogListViewItem[log.logUserAccess.Length];
+					for (int i = 0; i < entries.Length; i++)
+					{
+						CSLogUserAccess entry = log.logUserAccess[i];
+						entries[i] = new DayLogListViewItem( StringUtils.CopySbyteArrayToString( entry.user_name ), StringUtils.CopySbyteArrayToString( entry.address ),
+							new DateTime( 1970, 1, 1, 0, 0, 0, DateTimeKind.Utc ).AddSeconds( entry.time ).ToLocalTime(), StringUtils.CopySbyteArrayToString( entry.operation ),
+							entry.ope_extra, StringUtils.CopySbyteArrayToString( entry.opeStr_extra ), StringUtils.CopySbyteArrayToString( entry.description ) );
+					}
+					mainForm.logView.ClearDayLogList();
+					mainForm.logView.AddDayLogListViewItems( entries );
+					mainForm.EnableInputMT();
+					break;
+
 				case CS_MSG.CS_PTZCTRL_RESPONSE_STARTPTZ:
 					if (_extra == CS_RETURN_VALUE.SUCCESS)
 						mainForm.ResponseStartPTZ( (CSPTZ_CommonMsg) _param );
