@@ -22,25 +22,15 @@ namespace Tests
 
 		public MainWindowSearchTests()
 		{
-			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_CONNECT_REQUEST, Login(), 0);
+			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_CONNECT_REQUEST, MainWindowJobsTests.Login(), 0);
 			var tree = window.Field<GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar.OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement;
 			Assert.True(window.Until(f => tree.GetChannelTreeNodes("127.0.0.1").Count > 0 && window.Field<string>("activeServer") == "127.0.0.1"), "not connected");
 		}
 
 		public void Dispose()
 		{
-			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_DISCONNECT_REQUEST, Login(), 0);
+			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_DISCONNECT_REQUEST, MainWindowJobsTests.Login(), 0);
 			window.Until(f => window.Field<string>("activeServer") != "127.0.0.1");
-		}
-
-		static CSLoginStruct Login()
-		{
-			CSLoginStruct login = new CSLoginStruct();
-			login.Init();
-			StringUtils.CopyStringToSbyteArray("127.0.0.1", login.server);
-			StringUtils.CopyStringToSbyteArray("admin", login.username);
-			StringUtils.CopyStringToSbyteArray("1234", login.password);
-			return login;
 		}
 
 		/// <summary>
