@@ -8,6 +8,7 @@ using CPPWrapper;
 using CSEnvironment;
 using GraphicControls.Controls.PELBETRO_Specific.Connection_Management;
 using GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar;
+using GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search;
 using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
 using Microsoft.Win32;
 using Xunit;
@@ -103,6 +104,65 @@ namespace Tests
 				window.Do(f => tree.DisconnectAllServer());
 				window.Until(f => tree.ConnectedServerCount == 0);
 				window.Do(f => MainWindowConnectTests.Invoke(tree, "RemoveSite", MainWindowConnectTests.Invoke(tree, "FindServer", "127.0.0.1")));
+			}
+		}
+
+		static double Luma(byte[] _yuy2)
+		{
+			double sum = 0;
+			for (int i = 0; i < _yuy2.Length; i += 2)
+				sum += _yuy2[i];
+			return sum / (_yuy2.Length / 2);
+		}
+
+		[Fact]
+		public void ImageTab_BrightensThePausedSearchFrameAndUndoes()
+		{
+			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_CONNECT_REQUEST, Login(), 0);
+			Display search = window.Field<Display>("displaySearch");
+			GraphicControls.Controls.Buttons.ButtonToggleMulti searchMode = window.Field<GraphicControls.Controls.Buttons.ButtonToggleMulti>("buttonSearchMode");
+			ConnectionManagement tree = window.Field<OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement;
+			try
+			{
+				// Search mode, camera 3 of the Lobby dropped on the first view, the day shown and
+				// its frame at the tracker, that view full screen.
+				Assert.True(window.Until(f => searchMode.Enabled));
+				window.Do(f => searchMode.Active = true);
+				Assert.True(window.Until(f => f.WorkMode == WORK_MODE.SEARCH && tree.GetChannelTreeNode("127.0.0.1", 2) != null));
+				window.Do(f =>
+				{
+					TreeNode node = tree.GetChannelTreeNode("127.0.0.1", 2);
+					GraphicControls.Controls.Misc.TreeView nodes = (GraphicControls.Controls.Misc.TreeView)node.TreeView;
+					nodes.SelectedNodes.Clear();
+					nodes.SelectedNodes.Add(node);
+					Rectangle r = search.Screens[0].BackgroundRect;
+					Point p = search.PointToScreen(new Point(r.X + r.Width / 2, r.Y + r.Height / 2));
+					window.Call("DragDropTreeControl", search, new DragEventArgs(new DataObject(node), 0, p.X, p.Y, DragDropEffects.All, DragDropEffects.Copy));
+				});
+				window.Call("calendar_OnDateChangedHandler", null, null);
+				TimeSearch timeSearch = window.Field<TimeSearch>("timeSearch");
+				Assert.True(window.Until(f => timeSearch.IsRecordedData() != 0));
+				window.Do(f => timeSearch.GenerateOnTrackerChangedEvent());
+				Assert.True(window.Until(f => search.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds > 0));
+				window.Do(f => search.FullScreenView = search.Views[0]);
+
+				// The frame is fetched again (CSM_SRCH_SET_POS_FRAME) and brightened; Undo takes
+				// it back.
+				window.Call("buttonBrightnessUp_Click", window.Form, EventArgs.Empty);
+				Assert.True(window.Until(f => search.OrigionalYUVBuffer != null && !search.NeedImageForProcessing));
+				double original = Luma(window.Get(f => search.OrigionalYUVBuffer));
+				double brighter = Luma(window.Get(f => search.YUVBuffer));
+				Assert.True(brighter > original + 1, original + " -> " + brighter);
+
+				window.Call("buttonUndo_Click", window.Form, EventArgs.Empty);
+				double undone = Luma(window.Get(f => search.YUVBuffer));
+				Assert.True(Math.Abs(undone - original) < 2 && undone < brighter - 2, original + " -> " + brighter + " -> " + undone);
+			}
+			finally
+			{
+				// The disconnect takes the window back to its start view.
+				I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_DISCONNECT_REQUEST, Login(), 0);
+				window.Until(f => window.Field<string>("activeServer") != "127.0.0.1");
 			}
 		}
 

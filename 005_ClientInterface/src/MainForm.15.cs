@@ -267,7 +267,7 @@ namespace ClientInterface
                         {
                             // If the full-screen channel no longer has data, leave full screen and
                             // refresh the display state.
-                            if ((this.displaySearch.FullScreen) && (((long)e.ChannelsWithDataMask & ((long)1 << this.displaySearch.FullScreenView.ChannelAttr.Index)) == 0))
+                            if ((this.displaySearch.FullScreen) && (((long)e.ChannelsWithDataMask & ((long)1 << this.displaySearch.FullScreenViewIndex)) == 0))
                             {
                                 this.displaySearch.SwitchFullScreen(this.displaySearch.FullScreenView.ScreenNumber);
                                 displaySearch_OnDisplayChangedEventHandler(this, new DisplayChangedEventArgs(DISPLAY_ACTION.DISPLAY_ACTION_UPDATE_VIEW, false));
