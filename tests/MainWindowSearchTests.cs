@@ -116,10 +116,11 @@ namespace Tests
 			Func<GraphicControls.Controls.PELBETRO_Specific.Log_View.LogTreeNode> day = () => tree.Nodes.Cast<TreeNode>().SelectMany(y => y.Nodes.Cast<TreeNode>()).SelectMany(m => m.Nodes.Cast<TreeNode>())
 				.Cast<GraphicControls.Controls.PELBETRO_Specific.Log_View.LogTreeNode>().LastOrDefault(d => d.Year == today.Year && d.Month == today.Month && d.Day == today.Day);
 			// The login of this test is in today's log.
-			Assert.True(window.Until(f => day() != null), "today is not in the log tree");
+			GraphicControls.Controls.PELBETRO_Specific.Log_View.LogTreeNode picked = null;
+			Assert.True(window.Until(f => (picked = day()) != null), "today is not in the log tree");
 			// Picking the day lists its entries.
 			window.Call("logView_LogViewChanged", logView, new GraphicControls.Controls.PELBETRO_Specific.Log_View.ThreadLogViewEventArgs(
-				GraphicControls.Controls.PELBETRO_Specific.Log_View.LOG_VIEW_ACTION.SELECT_DAY_LOG, new[] { day() }));
+				GraphicControls.Controls.PELBETRO_Specific.Log_View.LOG_VIEW_ACTION.SELECT_DAY_LOG, new[] { picked }));
 			Assert.True(window.Until(f => logView.ListViewDayLogContentCount > 0), "today's entries are not listed");
 		}
 	}
