@@ -141,7 +141,8 @@ namespace Tests
 
 			DisconnectAndRemove();
 			string saved = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ServerTree.xml");
-			Assert.True(w.Until(f => !File.ReadAllText(saved).Contains("127.0.0.3")));
+			// Read while the engine may write it: shared, as the engine's own save opens it.
+			Assert.True(w.Until(f => { using (StreamReader r = new StreamReader(new FileStream(saved, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))) return !r.ReadToEnd().Contains("127.0.0.3"); }));
 		}
 	}
 }
