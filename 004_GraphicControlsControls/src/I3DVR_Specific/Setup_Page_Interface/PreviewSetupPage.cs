@@ -18,53 +18,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Setup_Page_Interface
 	/// Setup page with a video preview of the selected channel. The recorder's settings are
 	/// shown with LoadSettings; the main window reads them back for Save.
 	/// </summary>
-	public class PreviewSetupPage<TDisplay> : ParentUserControl, SetupPageInterface, GlobalizationInterface
+	public class PreviewSetupPage<TDisplay> : SetupPage
 		where TDisplay : DisplayPreview, new()
 	{
-		#region Setup page interface
-
-		/// <summary>
-		/// The settings last loaded or saved; HasChanged is measured against them.
-		/// </summary>
-		private SetupPageLastSettings lastSettings;
-
-		public object LastLoadedOrSavedSettings
-		{
-			get { return this.lastSettings.LastLoadedOrSavedSettings; }
-			set { this.lastSettings.LastLoadedOrSavedSettings = value; }
-		}
-
-		public bool HasChanged
-		{
-			get { return this.lastSettings.HasChanged; }
-			set { this.lastSettings.HasChanged = value; }
-		}
-
-		#endregion
-
-		#region CommonGlobalization Variables
-
-		private CultureInfo cultureInfo = CultureInfo.InvariantCulture;
-
-		public CultureInfo CurrentUICulture
-		{
-			get { return this.cultureInfo; }
-			set
-			{
-				if (!Equals(this.cultureInfo, value))
-				{
-					this.cultureInfo = value;
-					ApplyCurrentUICulture();
-				}
-			}
-		}
-
-		public void ApplyCurrentUICulture()
-		{
-		}
-
-		#endregion
-
 		#region Events
 
 		public delegate void SubWindowCreatedDelegate(object sender, string strTitle);

@@ -22,52 +22,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Capture_Card_Setup.Video_Se
 	/// Setup page. The recorder's settings (the CPPWrapper settings object) are shown with
 	/// LoadSettings; the main window reads the controls back for Save.
 	/// </summary>
-	public class VideoSetup : ParentUserControl, SetupPageInterface, GlobalizationInterface
+	public class VideoSetup : SetupPage
 	{
-		#region Setup page interface
-
-		/// <summary>
-		/// The settings last loaded or saved; HasChanged is measured against them.
-		/// </summary>
-		private SetupPageLastSettings lastSettings;
-
-		public object LastLoadedOrSavedSettings
-		{
-			get { return this.lastSettings.LastLoadedOrSavedSettings; }
-			set { this.lastSettings.LastLoadedOrSavedSettings = value; }
-		}
-
-		public bool HasChanged
-		{
-			get { return this.lastSettings.HasChanged; }
-			set { this.lastSettings.HasChanged = value; }
-		}
-
-		#endregion
-
-		#region CommonGlobalization Variables
-
-		private CultureInfo cultureInfo = CultureInfo.InvariantCulture;
-
-		public CultureInfo CurrentUICulture
-		{
-			get { return this.cultureInfo; }
-			set
-			{
-				if (!Equals(this.cultureInfo, value))
-				{
-					this.cultureInfo = value;
-					ApplyCurrentUICulture();
-				}
-			}
-		}
-
-		public void ApplyCurrentUICulture()
-		{
-		}
-
-		#endregion
-
 		#region Preview
 
 		/// <summary>
