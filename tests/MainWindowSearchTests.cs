@@ -72,26 +72,100 @@ namespace Tests
 		[Fact]
 		public void TimeSearch_ShowsTheRecordedDay_AndPlaysFromTheTracker()
 		{
-			Display display = EnterSearch(2);
-			TimeSearch timeSearch = window.Field<TimeSearch>("timeSearch");
 			// The calendar's day (today): camera 3, on the first view, has recordings; its row is
 			// selected and the tracker set at ten minutes ago.
-			window.Call("calendar_OnDateChangedHandler", null, null);
-			Assert.True(window.Until(f => (timeSearch.IsRecordedData() & 1) != 0), "no recordings on the time line");
 			double at = Math.Floor((DateTime.UtcNow.AddMinutes(-10) - ENV_CONSTS.UTC_START_DATE).TotalSeconds / 60) * 60;
-			window.Do(f =>
-			{
-				timeSearch.SelectedChannelsMask = 1;
-				timeSearch.PlaybackTrackerGlobalPositionInUTCSeconds = at;
-				timeSearch.GenerateOnTrackerChangedEvent();
-			});
-			Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds == at), "no frame at the tracker's time: " + window.Get(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds));
+			Display display = PlaceAt(at);
+			TimeSearch timeSearch = window.Field<TimeSearch>("timeSearch");
 
 			// Play forward: the state follows the engine, the frames and the tracker move on.
 			var play = window.Field<GraphicControls.Controls.Buttons.ButtonToggleMulti>("buttonSearchPlayFW");
 			window.Do(f => play.Active = true);
 			Assert.True(window.Until(f => window.Field<SEARCH_STATE>("searchState") == SEARCH_STATE.SEARCH_STATE_FW), "not playing");
 			Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds > at + 1 && timeSearch.PlaybackTrackerGlobalPositionInUTCSeconds >= at), "playback does not move on");
+			window.Call("buttonSearchStop_Click", window.Form, EventArgs.Empty);
+			Assert.True(window.Until(f => window.Field<SEARCH_STATE>("searchState") == SEARCH_STATE.SEARCH_STATE_NONE && !play.Active), "not stopped");
+		}
+
+		/// <summary>
+		/// Camera 3 on the first view with the tracker at _at (a whole minute ten minutes ago),
+		/// its frame shown.
+		/// </summary>
+		Display PlaceAt(double _at)
+		{
+			Display display = EnterSearch(2);
+			TimeSearch timeSearch = window.Field<TimeSearch>("timeSearch");
+			window.Call("calendar_OnDateChangedHandler", null, null);
+			Assert.True(window.Until(f => (timeSearch.IsRecordedData() & 1) != 0), "no recordings on the time line");
+			window.Do(f =>
+			{
+				timeSearch.SelectedChannelsMask = 1;
+				timeSearch.PlaybackTrackerGlobalPositionInUTCSeconds = _at;
+				timeSearch.GenerateOnTrackerChangedEvent();
+			});
+			Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds == _at), "no frame at the tracker's time");
+			return display;
+		}
+
+		[Fact]
+		public void PlaybackControls_StepJumpSpeedAndKeyFrames_MoveTheFramesTrackerAndClock()
+		{
+			double at = Math.Floor((DateTime.UtcNow.AddMinutes(-10) - ENV_CONSTS.UTC_START_DATE).TotalSeconds / 60) * 60;
+			Display display = PlaceAt(at);
+			TimeSearch timeSearch = window.Field<TimeSearch>("timeSearch");
+			var time = window.Field<GraphicControls.Controls.Misc.DateTimePickerExtended>("timeCurrent");
+			Func<double> shown = () => window.Get(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds);
+			Func<string, object> click = name => window.Call(name.Contains("Jump") ? "buttonSearchJumpStartEnd_Click" : "buttonSearchStep_Click", window.Field<object>(name), EventArgs.Empty);
+
+			// A step back shows the frame before (a fifth of a second earlier), a step forward the
+			// tracker's second again; the tracker (a minute a step at this zoom) follows the frames.
+			click("buttonSearchStepBW");
+			Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds == at - 1 && timeSearch.PlaybackTrackerGlobalPositionInUTCSeconds < at), "step back: " + shown());
+			click("buttonSearchStepFW");
+			Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds == at), "step forward: " + shown());
+
+			// Jump to the day's start (today's midnight: the recorder has recorded since yesterday)
+			// and to its end (now); the clock follows.
+			var calendar = window.Field<GraphicControls.Controls.Misc.Calendar>("calendar");
+			double dayStart = window.Get(f => calendar.ValueInUtcSeconds);
+			click("buttonSearchJumpStart");
+			Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds == dayStart && time.UTCInDouble == dayStart), "jump start: " + shown());
+			click("buttonSearchJumpEnd");
+			Assert.True(window.Until(f => Math.Abs(display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds - (DateTime.UtcNow - ENV_CONSTS.UTC_START_DATE).TotalSeconds) < 5), "jump end: " + shown());
+
+			// Back at the tracker's time, playing backward at the slider's fastest speed (32X)
+			// rewinds fast; stopping holds the frame (a pause).
+			window.Do(f =>
+			{
+				timeSearch.PlaybackTrackerGlobalPositionInUTCSeconds = at;
+				timeSearch.GenerateOnTrackerChangedEvent();
+			});
+			Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds == at), "tracker: " + shown());
+			var delay = window.Field<GraphicControls.Controls.Misc.TrackBarExtended>("trackBarSearchDelay");
+			var back = window.Field<GraphicControls.Controls.Buttons.ButtonToggleMulti>("buttonSearchPlayBW");
+			window.Do(f => back.Active = true);
+			Assert.True(window.Until(f => window.Field<SEARCH_STATE>("searchState") == SEARCH_STATE.SEARCH_STATE_BW), "not rewinding");
+			window.Do(f => delay.Value = 13);
+			window.Call("trackBarSearchDelay_ValueChangedOnButtonRelease", delay, EventArgs.Empty);
+			Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds < at - 20 && timeSearch.PlaybackTrackerGlobalPositionInUTCSeconds < at - 20), "no fast rewind: " + shown());
+			window.Call("buttonSearchStop_Click", window.Form, EventArgs.Empty);
+			Assert.True(window.Until(f => window.Field<SEARCH_STATE>("searchState") == SEARCH_STATE.SEARCH_STATE_NONE), "not stopped");
+			double paused = shown();
+			System.Threading.Thread.Sleep(600);
+			Assert.Equal(paused, shown());
+
+			// Forward at real time (6) with key frames only: a key frame a second, so the
+			// second moves on with every frame shown.
+			window.Do(f => delay.Value = 6);
+			window.Call("trackBarSearchDelay_ValueChangedOnButtonRelease", delay, EventArgs.Empty);
+			var play = window.Field<GraphicControls.Controls.Buttons.ButtonToggleMulti>("buttonSearchPlayFW");
+			window.Do(f => play.Active = true);
+			Assert.True(window.Until(f => window.Field<SEARCH_STATE>("searchState") == SEARCH_STATE.SEARCH_STATE_FW), "not playing");
+			var keyFrames = window.Field<GraphicControls.Controls.Buttons.ButtonToggle>("buttonToggleKeyFramesOnly");
+			window.Do(f => keyFrames.Active = true);
+			double from = shown();
+			Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds >= from + 8, 4), "key frames only: " + from + " " + shown());
+			window.Do(f => keyFrames.Active = false);
 			window.Call("buttonSearchStop_Click", window.Form, EventArgs.Empty);
 			Assert.True(window.Until(f => window.Field<SEARCH_STATE>("searchState") == SEARCH_STATE.SEARCH_STATE_NONE && !play.Active), "not stopped");
 		}

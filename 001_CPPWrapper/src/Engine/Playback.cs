@@ -258,16 +258,20 @@ namespace CPPWrapper
         }
 
         /// <summary>
+        /// The speeds of the window's speed slider (frame_delay 1 to 13), as its label shows them:
+        /// 1/6X to 1/2X, real time at 6, then 2X up to 32X.
+        /// </summary>
+        static readonly double[] SPEEDS = { 1, 1 / 6.0, 1 / 5.0, 1 / 4.0, 1 / 3.0, 1 / 2.0, 1, 2, 4, 8, 16, 20, 24, 32 };
+
+        /// <summary>
         /// Starts playing from the message's position (or where playback stands) in the asked
-        /// direction; fast forward and rewind play at four times the speed. frame_delay 6 is real
-        /// time, a smaller delay plays faster, a larger one slower.
+        /// direction, at the speed of the slider's step (frame_delay); fast forward and rewind
+        /// (sent again with the key-frame and real-time choices) play as forward and backward do.
         /// </summary>
         static void Play(Session _session, CSSearch_CommonMsg _search, CS_MSG _message)
         {
             bool backward = _message == CS_MSG.CS_SEARCH_REQUEST_PLAY_BW || _message == CS_MSG.CSM_SRCH_REW;
-            double speed = _search.real_time || _search.frame_delay == 0 ? 1.0 : 6.0 / _search.frame_delay;
-            if (_message == CS_MSG.CSM_SRCH_FF || _message == CS_MSG.CSM_SRCH_REW)
-                speed *= 4;
+            double speed = _search.real_time || _search.frame_delay >= SPEEDS.Length ? 1.0 : SPEEDS[_search.frame_delay];
             lock (m_lock)
             {
                 if (m_playback == null || m_playback.Session != _session)
