@@ -170,6 +170,65 @@ namespace Tests
 			Assert.True(window.Until(f => window.Field<SEARCH_STATE>("searchState") == SEARCH_STATE.SEARCH_STATE_NONE && !play.Active), "not stopped");
 		}
 
+		/// <summary>Calls a control's own (private) handler on the window's thread, as a click would.</summary>
+		void Press(object _control, string _handler)
+		{
+			MethodInfo method = _control.GetType().GetMethod(_handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+			window.Do(f => method.Invoke(_control, new object[] { _control, EventArgs.Empty }));
+		}
+
+		[Fact]
+		public void Bookmarks_AddedAtTheTracker_AreSavedReloadedJumpedToAndRemoved()
+		{
+			double at = Math.Floor((DateTime.UtcNow.AddMinutes(-30) - ENV_CONSTS.UTC_START_DATE).TotalSeconds / 60) * 60;
+			Display display = PlaceAt(at);
+			TimeSearch timeSearch = window.Field<TimeSearch>("timeSearch");
+			var form = window.Field<GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search.BookMarkForm>("bookMarkForm");
+			ListView list = window.Get(f => (ListView)form.GetType().GetField("listViewBookMarks", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form));
+			Recorder.RecorderServer lobby = Recorder.RecorderServer.Find("127.0.0.1", 17221);
+
+			// The Bookmark button opens the form at the tracker; Add lists the bookmark, closing
+			// the form saves it on the recorder.
+			window.Call("buttonSearchBookMark_Click", window.Form, EventArgs.Empty);
+			Press(form, "buttonAddBookMark_Click");
+			Assert.Equal(1, window.Get(f => list.Items.Count));
+			window.Call("buttonSearchBookMark_Click", window.Form, EventArgs.Empty);
+			Assert.True(window.Until(f => lobby.Bookmarks.Count == 1), "not saved");
+			Assert.Equal(at, (lobby.Bookmarks[0].Time - ENV_CONSTS.UTC_START_DATE).TotalSeconds);
+
+			// Entering search asks the recorder's bookmarks again: the form lists what it saved.
+			window.Do(f => list.Items.Clear());
+			window.Call("RequestAllBookmarks");
+			Assert.True(window.Until(f => list.Items.Count == 1), "the recorder's bookmarks are not listed");
+
+			// With the tracker moved away, Go To brings it, and the frames, back to the bookmark.
+			window.Do(f =>
+			{
+				timeSearch.PlaybackTrackerGlobalPositionInUTCSeconds = at - 600;
+				timeSearch.GenerateOnTrackerChangedEvent();
+			});
+			Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds == at - 600));
+			window.Call("buttonSearchBookMark_Click", window.Form, EventArgs.Empty);
+			window.Do(f => list.Items[0].Selected = true);
+			Press(form, "buttonGotoBookMark_Click");
+			Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds == at && timeSearch.PlaybackTrackerGlobalPositionInUTCSeconds == at), "no jump: " + window.Get(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds));
+
+			// Delete (answered Yes) takes it off the list; closing saves the empty list.
+			window.Answer = DialogResult.Yes;
+			try
+			{
+				window.Do(f => list.Items[0].Selected = true);
+				Press(form, "buttonDeleteBookMark_Click");
+			}
+			finally
+			{
+				window.Answer = DialogResult.Cancel;
+			}
+			Assert.Equal(0, window.Get(f => list.Items.Count));
+			window.Call("buttonSearchBookMark_Click", window.Form, EventArgs.Empty);
+			Assert.True(window.Until(f => lobby.Bookmarks.Count == 0), "not removed on the recorder");
+		}
+
 		[Fact]
 		public void StorageUsage_ShowsTheRecordersUsedSpace()
 		{

@@ -34,6 +34,15 @@ namespace ClientInterface
 					mainForm.SetMainFormMT( new ThreadMainFormEventArgs( MAIN_FORM_ACTION.UPDATE_SEARCH_STATE, SEARCH_STATE.SEARCH_STATE_BW ) );
 					break;
 
+				case CS_MSG.CS_RESPONSE_GET_ALL_BOOKMARKS:
+					mainForm.bookMarkForm.OnGetAllBookmarks( (CSAllBookmarksInfo) _param );
+					break;
+
+				case CS_MSG.CS_RESPONSE_CHECK_DUMP_DATA_PRESENCE:
+					// The bookmark plays when any of its views has video then.
+					mainForm.bookMarkForm.OnGetBookmarkMatchesExistData( ((CSDumpDataSession) _param).channelMask != 0 );
+					break;
+
 				case CS_MSG.CS_RESPONSE_STORAGE_USAGE:
 					// The status bar's bar: the recorder's storage size and what is free of it (MB).
 					CSStorageUsage usage = (CSStorageUsage) _param;

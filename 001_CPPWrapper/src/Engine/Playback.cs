@@ -147,6 +147,16 @@ namespace CPPWrapper
                     session.Recorder.SetBookmarks(bookmarks.bookmarks.Select(b => new Bookmark { Time = TimeOf(b.time), ChannelMask = b.channelMask, Description = Text(b.description) }), session.User.Name);
                     Reply(CS_MSG.CS_RESPONSE_SET_ALL_BOOKMARKS, BookmarksOf(session), CS_RETURN_VALUE.SUCCESS);
                     return;
+                case CS_MSG.CS_REQUEST_CHECK_DUMP_DATA_PRESENCE:
+                    // A bookmark about to be played: its views that have video in its span.
+                    CSDumpDataSession span = _param as CSDumpDataSession;
+                    if (span == null)
+                        return;
+                    for (int view = 0; view < 64; view++)
+                        if ((span.channelMask & (1ul << view)) != 0 && !session.Recorder.IsRecorded(ChannelOfView(session, view), TimeOf(span.beginTime)) && !session.Recorder.IsRecorded(ChannelOfView(session, view), TimeOf(span.endTime)))
+                            span.channelMask &= ~(1ul << view);
+                    Reply(CS_MSG.CS_RESPONSE_CHECK_DUMP_DATA_PRESENCE, span, CS_RETURN_VALUE.SUCCESS);
+                    return;
                 case CS_MSG.CS_MSG_REQ_AVAILABLE_STORAGE:
                     if (recorderSession == null)
                         return;
