@@ -52,7 +52,8 @@ namespace ClientInterface
 			if (mainForm.LoadSetupPageMT( _message, _param, _extra ))
 				return;
 
-			SearchReply( _message, _param, _extra );
+			if (!BackupReply( _message, _param, _extra ))
+				SearchReply( _message, _param, _extra );
 		}
 
 		// -----------------------------------------------------------------------

@@ -369,9 +369,10 @@ namespace ClientInterface
 				case DUMP_ACTION.DUMP_NEW_TCDB_SESSION:
 					//取消用turbo cdb格式启动BACKUP任务
 				case DUMP_ACTION.DUMP_NEW_TCDB_SESSION_CANCEL:
+				case DUMP_ACTION.CHECK_FOR_DATA_PRESENCE:
 					{
-						// All four session actions share one marshalled structure; only the
-						// message sent at the end differs.
+						// The four session actions and the data check share one marshalled
+						// structure; only the message sent at the end differs.
 						CSDumpDataSession dumpSession = new CSDumpDataSession();
 						dumpSession.Init();
 						StringUtils.CopyStringToSbyteArray(e.dumpSession.Description, dumpSession.description);
@@ -420,6 +421,11 @@ namespace ClientInterface
 
 							case DUMP_ACTION.DUMP_NEW_TCDB_SESSION_CANCEL:
 								I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_DUMP_FORM_NEW_TCDB_SESSION_CANCEL, dumpSession);
+								break;
+
+							case DUMP_ACTION.CHECK_FOR_DATA_PRESENCE:
+								// The recorder's answer adds the session to the form's list.
+								I3Wrapper.ParameterFromCSharp(CS_MSG.CS_REQUEST_CHECK_DUMP_DATA_PRESENCE, dumpSession);
 								break;
 						}//end switch
 						break;

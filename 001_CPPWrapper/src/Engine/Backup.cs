@@ -40,6 +40,20 @@ namespace CPPWrapper
                     if (_session != null)
                         StartBackup(_session, (CSDumpDataSession)_param);
                     return true;
+                case CS_MSG.CS_REQUEST_CHECK_DUMP_DATA_PRESENCE:
+                    // A backup form's session (it has a description; a bookmark's check has
+                    // none): whether the span holds recordings of any of its channels; the
+                    // session comes back as asked.
+                    CSDumpDataSession check = (CSDumpDataSession)_param;
+                    if (Text(check.description).Length == 0)
+                        return false;
+                    bool recorded = false;
+                    if (_session != null)
+                        for (DateTime minute = TimeOf(check.beginTime); minute < TimeOf(check.endTime) && !recorded; minute = minute.AddMinutes(1))
+                            for (int ch = 0; ch < _session.Recorder.ChannelCount && !recorded; ch++)
+                                recorded = (check.channelMask & (1ul << ch)) != 0 && _session.Recorder.IsRecorded(ch, minute);
+                    Reply(CS_MSG.CS_RESPONSE_CHECK_DUMP_DATA_PRESENCE, check, recorded ? CS_RETURN_VALUE.SUCCESS : CS_RETURN_VALUE.FAILURE);
+                    return true;
                 case CS_MSG.CSM_DUMP_FORM_NEW_ALARM_SESSION_CANCEL:
                 case CS_MSG.CSM_DUMP_FORM_NEW_TCDB_SESSION_CANCEL:
                 case CS_MSG.CSM_DUMP_FORM_STOP_SESSION:
@@ -93,27 +107,34 @@ namespace CPPWrapper
             return false;
         }
 
+        /// <summary>Last session id given to a backup the interface asked for without one.</summary>
+        static int m_lastBackupSessionId;
+
         /// <summary>
         /// Starts a backup of the session's channels and span into the chosen folder
-        /// (destinationName, or the CD folder name when that is empty); a folder that does not
-        /// exist fails the session.
+        /// (destinationName, the folder of the file named there, or the CD folder name when it
+        /// is empty); a folder that does not exist fails the session. A new session (id below
+        /// 0) gets its id here; the session comes back with its id (CS_RESPONSE_DUMP_DATA_SESSION).
         /// </summary>
         static void StartBackup(Session _session, CSDumpDataSession _dump)
         {
             string folder = Text(_dump.destinationName);
             if (folder.Length == 0)
                 folder = Text(_dump.folderNameCDBackup);
+            else if (!Directory.Exists(folder))
+                folder = Path.GetDirectoryName(folder) ?? "";
+            if (_dump.sessionId < 0)
+                _dump.sessionId = System.Threading.Interlocked.Increment(ref m_lastBackupSessionId);
             Backup backup = new Backup { Session = _session, Type = _dump.sessionType };
             if (!_session.User.Can("backup") || !Directory.Exists(folder))
             {
-                backup.Job = new BackupJob { SessionId = _dump.sessionId };
-                Reply(CS_MSG.CS_RESPONSE_DUMP_DATA_SESSION, BackupStatus(backup), CS_RETURN_VALUE.FAILURE);
+                Reply(CS_MSG.CS_RESPONSE_DUMP_DATA_SESSION, _dump, CS_RETURN_VALUE.FAILURE);
                 return;
             }
             backup.Job = _session.Recorder.StartBackup(_dump.sessionId, _dump.channelMask, TimeOf(_dump.beginTime), TimeOf(_dump.endTime), folder, _session.User.Name);
             lock (m_lock)
                 m_backups.Add(backup);
-            Reply(CS_MSG.CS_RESPONSE_DUMP_DATA_SESSION, BackupStatus(backup), CS_RETURN_VALUE.SUCCESS);
+            Reply(CS_MSG.CS_RESPONSE_DUMP_DATA_SESSION, _dump, CS_RETURN_VALUE.SUCCESS);
         }
 
         static CSDumpDataSessionStatusExtended BackupStatus(Backup _backup)

@@ -339,6 +339,11 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 			this.ShowDialogHandler				= new ShowDialogEventDelegate(ShowDialog);
 			this.SetCaptureCardSeriesHandler	= new SetCaptureCardSeriesDelegate(SetCaptureCardSeries);
 
+			// The texts (the session rows' status names among them) are loaded once here, with
+			// the form's first incident type (Video); the culture setter reloads them only for
+			// another culture than the invariant one.
+			comboBoxIncidentType.SelectedIndex = 0;
+			ApplyCurrentUICulture();
 		}
 
 		/// <summary>

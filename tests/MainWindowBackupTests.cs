@@ -1,0 +1,132 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CPPWrapper;
+using CSEnvironment;
+using GraphicControls.Controls.PELBETRO_Specific.Dump_Form;
+using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>
+	/// The backup jobs of the main window, connected to the Lobby recorder: the backup (dump)
+	/// form's sessions. Each test leaves the window disconnected.
+	/// </summary>
+	[Collection("Port6111")]
+	public class MainWindowBackupTests : IDisposable
+	{
+		readonly MainWindow window = MainWindow.Shared;
+		readonly string folder = Path.Combine(Path.GetTempPath(), "backup-" + Guid.NewGuid().ToString("N"));
+
+		public MainWindowBackupTests()
+		{
+			Directory.CreateDirectory(folder);
+			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_CONNECT_REQUEST, MainWindowJobsTests.Login(), 0);
+			var tree = window.Field<GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar.OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement;
+			Assert.True(window.Until(f => tree.GetChannelTreeNodes("127.0.0.1").Count > 0 && window.Field<string>("activeServer") == "127.0.0.1"), "not connected");
+		}
+
+		public void Dispose()
+		{
+			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_DISCONNECT_REQUEST, MainWindowJobsTests.Login(), 0);
+			window.Until(f => window.Field<string>("activeServer") != "127.0.0.1");
+			Directory.Delete(folder, true);
+		}
+
+		/// <summary>A private field of a control.</summary>
+		static T Field<T>(object _control, string _name)
+		{
+			return (T)_control.GetType().GetField(_name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(_control);
+		}
+
+		/// <summary>Calls a handler of a control as its button would.</summary>
+		static void Click(object _control, string _handler, object _sender)
+		{
+			_control.GetType().GetMethod(_handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(_control, new object[] { _sender, EventArgs.Empty });
+		}
+
+		/// <summary>
+		/// The Search button pressed and camera 1 of the Lobby dragged from the site tree onto the
+		/// first screen of the search display, so the backup form offers it.
+		/// </summary>
+		void EnterSearch()
+		{
+			var button = window.Field<GraphicControls.Controls.Buttons.ButtonToggleMulti>("buttonSearchMode");
+			Assert.True(window.Until(f => button.Enabled), "the Search button stays disabled");
+			window.Do(f => button.Active = true);
+			Assert.True(window.Until(f => f.WorkMode == WORK_MODE.SEARCH));
+			Display display = window.Field<Display>("displaySearch");
+			var tree = window.Field<GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar.OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement;
+			Assert.True(window.Until(f => tree.GetChannelTreeNode("127.0.0.1", 0) != null), "no camera in the tree");
+			window.Do(f =>
+			{
+				TreeNode node = tree.GetChannelTreeNode("127.0.0.1", 0);
+				var view = (GraphicControls.Controls.Misc.TreeView)node.TreeView;
+				view.SelectedNodes.Clear();
+				view.SelectedNodes.Add(node);
+				System.Drawing.Rectangle r = display.Screens[0].BackgroundRect;
+				System.Drawing.Point p = display.PointToScreen(new System.Drawing.Point(r.X + r.Width / 2, r.Y + r.Height / 2));
+				window.Call("DragDropTreeControl", display, new DragEventArgs(new DataObject(node), 0, p.X, p.Y, DragDropEffects.All, DragDropEffects.Copy));
+			});
+			Assert.True(window.Until(f => (display.DisplayChannelMask & 1) != 0), "camera 1 is not on the search display");
+		}
+
+		[Fact]
+		public void BackupForm_ExportsASessionToTheChosenFolder_WithProgress_UntilStopped()
+		{
+			EnterSearch();
+			DumpForm form = window.Field<DumpForm>("dumpForm");
+			// The Backup button opens the form as a modal dialog (which the harness closes, back
+			// to search); the Backup menu's SHOW brings the form up again, without a modal loop.
+			window.Call("buttonDumpForm_Click", window.Form, EventArgs.Empty);
+			Type action = typeof(ClientInterface.MainForm).GetNestedType("OpenDumpFormThreadState", BindingFlags.NonPublic).GetNestedType("ACTION");
+			window.Call("StartOpenDumpForm", Enum.Parse(action, "SHOW"));
+			ListView sessions = window.Get(f => Field<ListView>(form, "listViewDumpSessions"));
+			Func<DumpSessionListViewItem> session = () => window.Get(f => sessions.Items.Cast<DumpSessionListViewItem>().FirstOrDefault());
+			try
+			{
+				Assert.True(window.Get(f => form.Visible));
+				// Camera 1, the last twelve hours, into the folder; Add asks the recorder for
+				// data in the span and lists the session.
+				double now = Math.Floor((DateTime.UtcNow - ENV_CONSTS.UTC_START_DATE).TotalSeconds);
+				window.Do(f =>
+				{
+					Field<CheckedListBox>(form, "checkedListBoxChannels").SetItemChecked(0, true);
+					Field<GraphicControls.Controls.Misc.DateTimePickerExtended>(form, "dateTimeEnd").UTCInDouble = now - 600;
+					Field<GraphicControls.Controls.Misc.DateTimePickerExtended>(form, "dateTimeStart").UTCInDouble = now - 12 * 3600;
+					object destination = Field<object>(form, "dumpExportDestination");
+					destination.GetType().GetProperty("DestinationName", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(destination, folder.Replace('/', '\\') + "\\Backup");
+					Click(form, "buttonAddStreamBackupSession_Click", Field<object>(form, "buttonAdd"));
+				});
+				Assert.True(window.Until(f => session() != null), "the session is not listed; dialogs: " + string.Join(" | ", window.Dialogs));
+				Assert.Equal(DUMP_SESSION_STATUS.READY, window.Get(f => session().SessionStatus));
+
+				// Start: the recorder runs it, the row shows its progress, the backup light is on
+				// and the file grows in the folder.
+				window.Do(f => Click(form, "buttonStartStreamBackup_Click", Field<object>(form, "buttonStart")));
+				Assert.True(window.Until(f => session().SessionStatus == DUMP_SESSION_STATUS.ACTIVE && session().Progress > 0f), "no progress: " + window.Get(f => session().SessionStatus));
+				Assert.True(window.Get(f => window.Field<PictureBox>("backupIndicate").Visible && form.HasRunningSession("")));
+				string file = Directory.GetFiles(folder).Single();
+				Assert.True(window.Until(f => new FileInfo(file).Length > 100));
+
+				// Stop: the session ends before its span and the light goes out.
+				window.Do(f => Click(form, "buttonStopCancelStreamBackup_Click", Field<object>(form, "buttonStop")));
+				Assert.True(window.Until(f => session().SessionStatus == DUMP_SESSION_STATUS.STOPPED), "not stopped: " + window.Get(f => session().SessionStatus));
+				Assert.True(window.Get(f => session().Progress < 1f && !window.Field<PictureBox>("backupIndicate").Visible && !form.HasRunningSession("")));
+			}
+			finally
+			{
+				window.Do(f =>
+				{
+					foreach (DumpSessionListViewItem item in sessions.Items.Cast<DumpSessionListViewItem>().ToArray())
+						form.RemoveDumpSession(item.DisplayID);
+					if (form.Visible)
+						form.CloseDumpForm();
+				});
+			}
+		}
+	}
+}
