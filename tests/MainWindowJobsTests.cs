@@ -60,25 +60,12 @@ namespace Tests
 		[Fact]
 		public void DigitalZoomOnAFullScreenView_IsKeptForItsChannelInsideTheFrameAndResetFromTheMenu()
 		{
-			ConnectionManagement tree = window.Field<OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement;
 			Display live = window.Field<Display>("displayLive");
 			Func<DIGITAL_ZOOM_INFO> kept = () => window.Get(f => ((DIGITAL_ZOOM_INFO[])window.Call("GetZoomInfo", "127.0.0.1", WORK_MODE.LIVE))[2]);
 			Rectangle frame = new Rectangle(0, 0, 320, 240);
-			// The Lobby recorder connected from the site tree, its channel 3 dropped on the second view.
-			window.Do(f => MainWindowConnectTests.Invoke(tree, "AddOrUpdateSite", "LOBBY", "Lobby", "127.0.0.1", 17221, "admin", "1234"));
-			window.Do(f => tree.ConnectToServer("127.0.0.1", false, false, true));
 			try
 			{
-				Assert.True(window.Until(f => tree.GetChannelTreeNode("127.0.0.1", 2) != null));
-				window.Do(f =>
-				{
-					ChannelTreeNode node = (ChannelTreeNode)tree.GetChannelTreeNode("127.0.0.1", 2);
-					((GraphicControls.Controls.Misc.TreeView)node.TreeView).SelectedNodes.Clear();
-					((GraphicControls.Controls.Misc.TreeView)node.TreeView).SelectedNodes.Add(node);
-					Rectangle r = live.Screens[live.Views[1].ScreenNumber].BackgroundRect;
-					Point p = live.PointToScreen(new Point(r.X + r.Width / 2, r.Y + r.Height / 2));
-					window.Call("DragDropTreeControl", live, new DragEventArgs(new DataObject(node), 0, p.X, p.Y, DragDropEffects.All, DragDropEffects.Copy));
-				});
+				ConnectLobbyAndDropChannel3OnTheSecondView();
 				Assert.True(window.Until(f => live.Views[1].ChannelAttr.Resolution == frame.Size));
 				// Full screen; once a frame is shown there, the wheel zooms towards the bottom right corner.
 				Func<double> last = () => window.Get(f => live.Views[1].ChannelAttr.LastFrameTimeInUtcSeconds);
@@ -100,10 +87,68 @@ namespace Tests
 			}
 			finally
 			{
-				window.Do(f => { if (live.FullScreen) live.SwitchFullScreen(live.Views[1].ScreenNumber); });
-				window.Do(f => tree.DisconnectAllServer());
-				window.Until(f => tree.ConnectedServerCount == 0);
-				window.Do(f => MainWindowConnectTests.Invoke(tree, "RemoveSite", MainWindowConnectTests.Invoke(tree, "FindServer", "127.0.0.1")));
+				LeaveFullScreenDisconnectAndRemoveLobby();
+			}
+		}
+
+		/// <summary>
+		/// The Lobby recorder connected from the site tree, its channel 3 dropped on the second
+		/// live view.
+		/// </summary>
+		void ConnectLobbyAndDropChannel3OnTheSecondView()
+		{
+			ConnectionManagement tree = window.Field<OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement;
+			Display live = window.Field<Display>("displayLive");
+			window.Do(f => MainWindowConnectTests.Invoke(tree, "AddOrUpdateSite", "LOBBY", "Lobby", "127.0.0.1", 17221, "admin", "1234"));
+			window.Do(f => tree.ConnectToServer("127.0.0.1", false, false, true));
+			Assert.True(window.Until(f => tree.GetChannelTreeNode("127.0.0.1", 2) != null));
+			window.Do(f =>
+			{
+				ChannelTreeNode node = (ChannelTreeNode)tree.GetChannelTreeNode("127.0.0.1", 2);
+				((GraphicControls.Controls.Misc.TreeView)node.TreeView).SelectedNodes.Clear();
+				((GraphicControls.Controls.Misc.TreeView)node.TreeView).SelectedNodes.Add(node);
+				Rectangle r = live.Screens[live.Views[1].ScreenNumber].BackgroundRect;
+				Point p = live.PointToScreen(new Point(r.X + r.Width / 2, r.Y + r.Height / 2));
+				window.Call("DragDropTreeControl", live, new DragEventArgs(new DataObject(node), 0, p.X, p.Y, DragDropEffects.All, DragDropEffects.Copy));
+			});
+		}
+
+		void LeaveFullScreenDisconnectAndRemoveLobby()
+		{
+			ConnectionManagement tree = window.Field<OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement;
+			Display live = window.Field<Display>("displayLive");
+			window.Do(f => { if (live.FullScreen) live.SwitchFullScreen(live.Views[1].ScreenNumber); });
+			window.Do(f => tree.DisconnectAllServer());
+			window.Until(f => tree.ConnectedServerCount == 0);
+			window.Do(f => MainWindowConnectTests.Invoke(tree, "RemoveSite", MainWindowConnectTests.Invoke(tree, "FindServer", "127.0.0.1")));
+		}
+
+		static object Engine(string _name)
+		{
+			return typeof(I3Wrapper).Assembly.GetType("CPPWrapper.ClientEngine").GetProperty(_name, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+		}
+
+		[Fact]
+		public void LiveAudio_FollowsTheFullScreenViewAndStopsWhenItLeaves()
+		{
+			Display live = window.Field<Display>("displayLive");
+			try
+			{
+				ConnectLobbyAndDropChannel3OnTheSecondView();
+				Assert.True(window.Until(f => live.Views[1].ChannelAttr.LastFrameTimeInUtcSeconds > 0));
+				// The full-screen view's sound is asked of its recorder (I3_MSG_ENABLE_LIVE_AUDIO_CHANNEL).
+				window.Do(f => live.FullScreenView = live.Views[1]);
+				I3Wrapper.ParameterFromCSharp(CS_MSG.CS_NONE, null, 0, true);
+				Assert.Equal("127.0.0.1", Engine("AudioServer"));
+				Assert.Equal(1, Engine("AudioChannel"));
+				// Back to the divided display: no view's sound.
+				window.Do(f => live.SwitchFullScreen(live.Views[1].ScreenNumber));
+				I3Wrapper.ParameterFromCSharp(CS_MSG.CS_NONE, null, 0, true);
+				Assert.Equal(-1, Engine("AudioChannel"));
+			}
+			finally
+			{
+				LeaveFullScreenDisconnectAndRemoveLobby();
 			}
 		}
 
@@ -120,31 +165,9 @@ namespace Tests
 		{
 			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_CONNECT_REQUEST, Login(), 0);
 			Display search = window.Field<Display>("displaySearch");
-			GraphicControls.Controls.Buttons.ButtonToggleMulti searchMode = window.Field<GraphicControls.Controls.Buttons.ButtonToggleMulti>("buttonSearchMode");
-			ConnectionManagement tree = window.Field<OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement;
 			try
 			{
-				// Search mode, camera 3 of the Lobby dropped on the first view, the day shown and
-				// its frame at the tracker, that view full screen.
-				Assert.True(window.Until(f => searchMode.Enabled));
-				window.Do(f => searchMode.Active = true);
-				Assert.True(window.Until(f => f.WorkMode == WORK_MODE.SEARCH && tree.GetChannelTreeNode("127.0.0.1", 2) != null));
-				window.Do(f =>
-				{
-					TreeNode node = tree.GetChannelTreeNode("127.0.0.1", 2);
-					GraphicControls.Controls.Misc.TreeView nodes = (GraphicControls.Controls.Misc.TreeView)node.TreeView;
-					nodes.SelectedNodes.Clear();
-					nodes.SelectedNodes.Add(node);
-					Rectangle r = search.Screens[0].BackgroundRect;
-					Point p = search.PointToScreen(new Point(r.X + r.Width / 2, r.Y + r.Height / 2));
-					window.Call("DragDropTreeControl", search, new DragEventArgs(new DataObject(node), 0, p.X, p.Y, DragDropEffects.All, DragDropEffects.Copy));
-				});
-				window.Call("calendar_OnDateChangedHandler", null, null);
-				TimeSearch timeSearch = window.Field<TimeSearch>("timeSearch");
-				Assert.True(window.Until(f => timeSearch.IsRecordedData() != 0));
-				window.Do(f => timeSearch.GenerateOnTrackerChangedEvent());
-				Assert.True(window.Until(f => search.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds > 0));
-				window.Do(f => search.FullScreenView = search.Views[0]);
+				SearchCamera3FullScreen();
 
 				// The frame is fetched again (CSM_SRCH_SET_POS_FRAME) and brightened; Undo takes
 				// it back.
@@ -161,6 +184,58 @@ namespace Tests
 			finally
 			{
 				// The disconnect takes the window back to its start view.
+				I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_DISCONNECT_REQUEST, Login(), 0);
+				window.Until(f => window.Field<string>("activeServer") != "127.0.0.1");
+			}
+		}
+
+		/// <summary>
+		/// With the Lobby logged in: search mode, camera 3 dropped on the first view, the day shown
+		/// and its frame at the tracker, that view full screen.
+		/// </summary>
+		void SearchCamera3FullScreen()
+		{
+			Display search = window.Field<Display>("displaySearch");
+			GraphicControls.Controls.Buttons.ButtonToggleMulti searchMode = window.Field<GraphicControls.Controls.Buttons.ButtonToggleMulti>("buttonSearchMode");
+			ConnectionManagement tree = window.Field<OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement;
+			Assert.True(window.Until(f => searchMode.Enabled));
+			window.Do(f => searchMode.Active = true);
+			Assert.True(window.Until(f => f.WorkMode == WORK_MODE.SEARCH && tree.GetChannelTreeNode("127.0.0.1", 2) != null));
+			window.Do(f =>
+			{
+				TreeNode node = tree.GetChannelTreeNode("127.0.0.1", 2);
+				GraphicControls.Controls.Misc.TreeView nodes = (GraphicControls.Controls.Misc.TreeView)node.TreeView;
+				nodes.SelectedNodes.Clear();
+				nodes.SelectedNodes.Add(node);
+				Rectangle r = search.Screens[0].BackgroundRect;
+				Point p = search.PointToScreen(new Point(r.X + r.Width / 2, r.Y + r.Height / 2));
+				window.Call("DragDropTreeControl", search, new DragEventArgs(new DataObject(node), 0, p.X, p.Y, DragDropEffects.All, DragDropEffects.Copy));
+			});
+			window.Call("calendar_OnDateChangedHandler", null, null);
+			TimeSearch timeSearch = window.Field<TimeSearch>("timeSearch");
+			Assert.True(window.Until(f => timeSearch.IsRecordedData() != 0));
+			window.Do(f => timeSearch.GenerateOnTrackerChangedEvent());
+			Assert.True(window.Until(f => search.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds > 0));
+			window.Do(f => search.FullScreenView = search.Views[0]);
+		}
+
+		[Fact]
+		public void PrintButton_HandsThePausedSearchFrameToThePrintDialog()
+		{
+			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_CONNECT_REQUEST, Login(), 0);
+			GraphicControls.Controls.PELBETRO_Specific.Dump_Form.DumpForm dump = window.Field<GraphicControls.Controls.PELBETRO_Specific.Dump_Form.DumpForm>("dumpForm");
+			try
+			{
+				SearchCamera3FullScreen();
+				int shown = window.Dialogs.Length;
+				// The frame shown is asked again (MSG_SEARCH_PRECISE_POSITION); once it is the
+				// backup window's snapshot, the print dialog opens.
+				window.Call("buttonSearchPrint_Click", window.Form, EventArgs.Empty);
+				Assert.True(window.Until(f => dump.SnapshotImageCome));
+				Assert.True(window.Until(f => window.Dialogs.Skip(shown).Any(d => d.StartsWith("Print:"))));
+			}
+			finally
+			{
 				I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_DISCONNECT_REQUEST, Login(), 0);
 				window.Until(f => window.Field<string>("activeServer") != "127.0.0.1");
 			}

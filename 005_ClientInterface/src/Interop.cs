@@ -169,6 +169,10 @@ namespace ClientInterface
 								mainForm.displaySearch.VideoSizeFilter = video_size;
 								mainForm.displaySearch.SetProcessingImageFirstTime((VIDEO_DATA_RESOLUTION) _resolution, (byte*) _videoData, video_size);
 							}
+							// The exact frame asked for printing (MSG_SEARCH_PRECISE_POSITION) becomes
+							// the snapshot that the backup window prints, under the view's channel.
+							if (mainForm.dumpForm.PrintRequestFromSearch && mainForm.displaySearch.FullScreenView != null && mainForm.displaySearch.FullScreenViewIndex == _channelIndex)
+								mainForm.dumpForm.AddSnapshotImage((byte*) _videoData, video_size, video_size, scale_size, mainForm.displaySearch.FullScreenView.ChannelAttr.Index, (VIDEO_DATA_RESOLUTION) _resolution, _frameTime, _frameIndex);
 						
 							if (mainForm.bPAC_NeedMakeFullScreen)
 							{

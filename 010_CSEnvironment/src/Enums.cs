@@ -31,6 +31,8 @@ namespace CSEnvironment
 		VIDEO_LIVE_STREAMING = LIVE,
 		WORK_MODE_REMOTE_LIVE = LIVE,
 		AS_SERVER_WORK_MODE = LIVE,
+		/// <summary>The live display's mode as the display's full-screen and drawing code names it.</summary>
+		CONTINUOUS_PLAY = LIVE,
 
 		SEARCH = 2,
 		MODE_SEARCH = SEARCH,
@@ -77,7 +79,6 @@ namespace CSEnvironment
 		IMAGE = 18,
 		RECODING = 19,
 		PREVIEW = 20,
-		CONTINUOUS_PLAY = 21,
 		REALTIME_PLAYBACK_CLIENT_WORK_MODE = 23,
 		WORK_MODE_NETWORK_CLIENT = 24,
 		WORK_MODE_NETWORK_HOST = 25,
@@ -107,6 +108,8 @@ namespace CSEnvironment
 		STATE_STOPPED = IDLE,
 		SS_STOP = IDLE,
 		SS_STOP_SEARCH = IDLE,
+		/// <summary>A time search stopped on a frame (the still frame can be printed).</summary>
+		IS_ON_TIME_SEARCH = IDLE,
 
 		PLAY = 1,
 		PLAYING = PLAY,
@@ -135,7 +138,6 @@ namespace CSEnvironment
 		PLAY_BACK_URGENT = 4,
 		FINISHED = 5,
 		NO_ARCHIVE_DATA = 6,
-		IS_ON_TIME_SEARCH = 7,
 	}
 
 	/// <summary>

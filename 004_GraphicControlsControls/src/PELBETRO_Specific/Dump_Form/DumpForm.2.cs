@@ -176,6 +176,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 			strDateTimeFormat									= " yyyy/MM/dd HH:mm ";
 			comboBoxSnapshotImageFormat.Items.Add("JPEG",			"JPEG");
 			comboBoxSnapshotImageFormat.Items.Add("BMP",			"BMP");
+			// A snapshot is saved or printed as JPEG until the user picks another format (the
+			// snapshot incident type reads the chosen format).
+			comboBoxSnapshotImageFormat.SelectedIndex			= 0;
 			comboBoxIncidentType.Items.Add("Video",					"Video");
 			comboBoxIncidentType.Items.Add("Snapshot",				"Snapshot");
 
