@@ -86,8 +86,23 @@ namespace ClientInterface
 					break;
 
 				case CS_MSG.CS_PTZCTRL_RESPONSE_STARTPTZ:
-					if (_extra == CS_RETURN_VALUE.SUCCESS)
-						mainForm.ResponseStartPTZ( (CSPTZ_CommonMsg) _param );
+					// A refused start (nExtra below 0) lets the view go at once.
+					mainForm.ResponseStartPTZ( (CSPTZ_CommonMsg) _param );
+					break;
+
+				case CS_MSG.CS_PTZCTRL_RESPONSE_STOPPTZ:
+					mainForm.ResponseStopPTZ( (CSPTZ_CommonMsg) _param );
+					break;
+
+				case CS_MSG.CS_PTZCTRL_UPDATE_HOLDER_VECTOR:
+					mainForm.RequestUpdateHolderVector( (CSPTZ_CommonMsg) _param );
+					break;
+
+				case CS_MSG.CS_PTZCTRL_UPDATE_PANTILT_INDICATOR_STATE:
+					// Which views of the recorder show a PTZ camera (entry i for view i).
+					CSPTZ_IndicatorParams indicators = (CSPTZ_IndicatorParams) _param;
+					for (int i = 0; i < indicators.bPanTiltSupport.Length; i++)
+						mainForm.RequestUpdatePanTiltIndicatorState( StringUtils.CopySbyteArrayToString( indicators.server_name ), i, indicators.bPanTiltSupport[i], i == indicators.bPanTiltSupport.Length - 1 );
 					break;
 
 				default:

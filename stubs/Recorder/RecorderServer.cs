@@ -232,6 +232,7 @@ namespace Recorder
 
 		public void Logout(string _user)
 		{
+			ReleasePtz(_user);
 			WriteLog(_user, "Remote logout");
 			PacLogin(false);
 		}

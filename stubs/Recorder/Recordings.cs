@@ -160,6 +160,7 @@ namespace Recorder
 				if (m_ptzOwner >= 0 && m_ptzOwner != _channel)
 					return false;
 				m_ptzOwner = _channel;
+				m_ptzUser = _user;
 			}
 			WriteLog(_user, "PTZ started on camera " + (_channel + 1));
 			return true;
@@ -193,6 +194,21 @@ namespace Recorder
 		public List<string> PtzCommands
 		{
 			get { lock (m_lock) return new List<string>(m_ptzCommands); }
+		}
+
+		/// <summary>The user who holds the PTZ camera.</summary>
+		string m_ptzUser;
+
+		/// <summary>
+		/// Lets go of the PTZ camera a user holds, as the user's logout does.
+		/// </summary>
+		public void ReleasePtz(string _user)
+		{
+			int channel;
+			lock (m_lock)
+				channel = m_ptzUser == _user ? m_ptzOwner : -1;
+			if (channel >= 0)
+				StopPtz(channel, _user);
 		}
 
 		#endregion

@@ -247,9 +247,12 @@ namespace CPPWrapper
                 case CS_MSG.CS_Active_Channel_Request:
                     SetActiveChannels((CSClientChannelAll)_param);
                     // The search display's new cameras get their channel list again, upon which
-                    // the time line takes their rows and playback goes on with them.
+                    // the time line takes their rows and playback goes on with them; the live
+                    // display's views learn which of them show a PTZ camera.
                     if (m_workMode == WORK_MODE_SEARCH)
                         SendChannelConfigs();
+                    else
+                        SendPtzIndicators();
                     return;
                 case CS_MSG.CS_Disable_Channel:
                     DisableChannel((CSDisableChannelStruct)_param);

@@ -194,6 +194,10 @@ namespace CPPWrapper
                     if (ptz != null && recorderSession != null)
                         Ptz(recorderSession, ptz, _message);
                     return;
+                case CS_MSG.CS_ENABLED_CAMERAS_MODIFIED_REQ:
+                    if (recorderSession != null)
+                        SendPtzHolders(recorderSession);
+                    return;
             }
         }
 
@@ -488,18 +492,26 @@ namespace CPPWrapper
         /// <summary>
         /// Starts or stops PTZ on a view's camera, or passes a command to it; the recorder records
         /// the commands and allows one PTZ camera at a time. Start and stop are answered, a refused
-        /// start with FAILURE.
+        /// start with FAILURE and nExtra -1, which the interface reads as refused.
         /// </summary>
         static void Ptz(Session _session, CSPTZ_CommonMsg _ptz, CS_MSG _message)
         {
             int channel = _ptz.channel_id;
             lock (m_lock)
                 if (channel >= 0 && channel < m_views.Length && m_views[channel] != null)
+                {
+                    // The camera is the view's, on the view's recorder.
+                    m_sessions.TryGetValue(m_views[channel].Server, out _session);
                     channel = m_views[channel].Channel;
+                }
             switch (_message)
             {
                 case CS_MSG.CS_PTZCTRL_STARTPTZ:
                     bool started = _session.User.Can("ptz") && _session.Recorder.StartPtz(channel, _session.User.Name);
+                    if (started)
+                        SetPtzCamera(_session, channel, _ptz);
+                    else
+                        _ptz.nExtra = -1;
                     Reply(CS_MSG.CS_PTZCTRL_RESPONSE_STARTPTZ, _ptz, started ? CS_RETURN_VALUE.SUCCESS : CS_RETURN_VALUE.FAILURE);
                     return;
                 case CS_MSG.CS_PTZCTRL_STOPPTZ:
@@ -510,7 +522,7 @@ namespace CPPWrapper
                     _session.Recorder.PtzCommand(channel, "STOP");
                     return;
                 default:
-                    _session.Recorder.PtzCommand(channel, _ptz.operation.ToString());
+                    _session.Recorder.PtzCommand(channel, PtzCommandText(_ptz));
                     return;
             }
         }

@@ -345,7 +345,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.PTZ {
 			if ( _msg == null )
 				return;
 			string server = _msg.server_name == null ? serverName : StringUtils.CopySbyteArrayToString( _msg.server_name );
-			int cam = _msg.channel_id;
+			// The recorder's camera, as Channel holds it.
+			int cam = _msg.server_channel_id;
 
 			ArrayList presets = new ArrayList();
 			if ( _msg.presetElement != null )

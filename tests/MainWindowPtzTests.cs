@@ -1,0 +1,125 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CPPWrapper;
+using GraphicControls.Controls.PELBETRO_Specific.Connection_Management;
+using GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar;
+using GraphicControls.Controls.PELBETRO_Specific.PTZ;
+using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
+using Recorder;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>
+	/// PTZ from the main window: a view of the Lobby recorder's camera 3, a PTZ camera on the
+	/// recorder's hardware page, shown full screen takes the camera; the PTZ panel moves it and
+	/// sends it to a preset, which the recorder records. Each test leaves the window disconnected
+	/// and the recorder's hardware page as it found them.
+	/// </summary>
+	[Collection("Port6111")]
+	public class MainWindowPtzTests : IDisposable
+	{
+		readonly MainWindow window = MainWindow.Shared;
+		readonly RecorderServer lobby = RecorderServer.Find("127.0.0.1", 17221);
+		readonly Dictionary<string, string> hardware;
+		readonly ConnectionManagement tree;
+		readonly Display live;
+		readonly PTZ panel;
+		readonly int view;
+
+		public MainWindowPtzTests()
+		{
+			hardware = lobby.GetSettings("hardware");
+			Dictionary<string, string> ptz = new Dictionary<string, string>(hardware);
+			ptz["ch_setup[2].ptz_type_index"] = "5";
+			lobby.SetSettings("hardware", ptz, "admin");
+			OutlookTitlebarPanel side = window.Field<OutlookTitlebarPanel>("outlookTitlebarWorkMode");
+			tree = side.ConnectionManagement;
+			panel = side.PTZControlPanel;
+			live = window.Field<Display>("displayLive");
+			// The Lobby recorder connected from the site tree, its camera 3 dropped on the second screen.
+			window.Do(f => MainWindowConnectTests.Invoke(tree, "AddOrUpdateSite", "LOBBY", "Lobby", "127.0.0.1", 17221, "admin", "1234"));
+			window.Do(f => tree.ConnectToServer("127.0.0.1", false, false, true));
+			Assert.True(window.Until(f => tree.GetChannelTreeNode("127.0.0.1", 2) != null));
+			window.Do(f =>
+			{
+				ChannelTreeNode node = (ChannelTreeNode)tree.GetChannelTreeNode("127.0.0.1", 2);
+				((GraphicControls.Controls.Misc.TreeView)node.TreeView).SelectedNodes.Clear();
+				((GraphicControls.Controls.Misc.TreeView)node.TreeView).SelectedNodes.Add(node);
+				System.Drawing.Rectangle r = live.Screens[1].BackgroundRect;
+				System.Drawing.Point p = live.PointToScreen(new System.Drawing.Point(r.X + r.Width / 2, r.Y + r.Height / 2));
+				window.Call("DragDropTreeControl", live, new DragEventArgs(new DataObject(node), 0, p.X, p.Y, DragDropEffects.All, DragDropEffects.Copy));
+			});
+			view = window.Get(f => live.GetViewNumber("127.0.0.1", 2));
+			Assert.True(window.Until(f => live.Views[view].PTZSupport));
+		}
+
+		public void Dispose()
+		{
+			window.Do(f => { if (live.FullScreen) live.SwitchFullScreen(live.Views[view].ScreenNumber); });
+			window.Do(f => tree.DisconnectAllServer());
+			window.Until(f => tree.ConnectedServerCount == 0);
+			window.Do(f => MainWindowConnectTests.Invoke(tree, "RemoveSite", MainWindowConnectTests.Invoke(tree, "FindServer", "127.0.0.1")));
+			lobby.SetSettings("hardware", hardware, "admin");
+		}
+
+		/// <summary>Double-clicks the second screen of the live display, as the user takes it full screen.</summary>
+		void DoubleClickTheView()
+		{
+			window.Do(f =>
+			{
+				System.Drawing.Rectangle r = live.Screens[1].BackgroundRect;
+				typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
+					.Invoke(live, new object[] { new MouseEventArgs(MouseButtons.Left, 2, r.X + r.Width / 2, r.Y + r.Height / 2, 0) });
+			});
+		}
+
+		void Press(string _button, params string[] _handlers)
+		{
+			Control button = window.Get(f => panel.Controls.Cast<Control>().First(c => c.Text == _button));
+			foreach (string handler in _handlers)
+				window.Do(f => typeof(Control).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic)
+					.Invoke(button, new object[] { handler == "OnClick" ? EventArgs.Empty : new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) }));
+		}
+
+		[Fact]
+		public void PtzOnAFullScreenView_MovesTheCameraToAPresetAndStopsWhenTheViewIsDisabled()
+		{
+			// Full screen on the view: the window asks for PTZ and the panel takes camera 3.
+			DoubleClickTheView();
+			Assert.True(window.Until(f => window.Field<int>("nCurrentPtzChannel") == view && panel.Channel == 2));
+
+			int before = lobby.PtzCommands.Count;
+			Press("\u2191", "OnMouseDown", "OnMouseUp");
+			window.Do(f => ((ComboBox)typeof(PTZ).GetField("comboBoxPreset", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(panel)).SelectedIndex = 2);
+			Press("Go", "OnClick");
+			I3Wrapper.ParameterFromCSharp(CS_MSG.CS_NONE, null, 0, true);
+			Assert.Equal(new[] { "3: PTZ_OPERATION_TILT_UP", "3: STOP", "3: PTZ_OPERATION_PRESET_START 3" }, lobby.PtzCommands.Skip(before));
+
+			// Disabling the view lets the camera go, on the recorder and in the window.
+			window.Call("displayLive_OnChannelDisabledHandler", live, new ChannelDisabledEventArgs(view, "127.0.0.1"));
+			Assert.True(window.Until(f => window.Field<int>("nCurrentPtzChannel") < 0 && panel.Channel < 0, 5));
+			Assert.Equal("PTZ stopped on camera 3", lobby.Log.Last().Text);
+		}
+
+		[Fact]
+		public void PtzHeldByAnotherUser_IsRefusedAndTheViewIsFreedAtOnce()
+		{
+			Assert.True(lobby.StartPtz(4, "guard"));
+			try
+			{
+				DoubleClickTheView();
+				// The refusal frees the view without waiting for the window's release timer.
+				Assert.True(window.Until(f => window.Field<int>("nExpectedPtzChannel") < 0 && !live.WaitForPTZStarted, 5));
+				Assert.True(window.Get(f => window.Field<int>("nCurrentPtzChannel") < 0 && panel.Channel < 0));
+			}
+			finally
+			{
+				lobby.StopPtz(4, "guard");
+			}
+		}
+	}
+}
