@@ -144,5 +144,44 @@ namespace Tests
 			// Read while the engine may write it: shared, as the engine's own save opens it.
 			Assert.True(w.Until(f => { using (StreamReader r = new StreamReader(new FileStream(saved, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))) return !r.ReadToEnd().Contains("127.0.0.3"); }));
 		}
+
+		[Fact]
+		public void AGroupWithASiteAndAFavoriteCameraComesBackWhenTheEngineStartsAgainAndGoesWithItsContents()
+		{
+			GraphicControls.Controls.Misc.TreeView view = (GraphicControls.Controls.Misc.TreeView)typeof(ConnectionManagement)
+				.GetField("treeViewServers", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tree);
+			// New Group on the tree's root, the Gate site added into it, camera 3 of the Lobby
+			// dragged onto it.
+			w.Do(f => { view.SelectedNode = view.Nodes[0]; Invoke(tree, "menuItemNewGroup_Click", tree, EventArgs.Empty); });
+			Func<GroupTreeNode> group = () => w.Get(f => view.Nodes[0].Nodes.OfType<GroupTreeNode>().FirstOrDefault(g => g.Text == "New Group"));
+			Assert.NotNull(group());
+			w.Do(f => Invoke(tree, "AddOrUpdateSite", "/Servers/New Group", "GATE", "Gate", "127.0.0.3", 17221, "admin", "1234"));
+			AddSite("Lobby", "127.0.0.1", "1234");
+			Connect("127.0.0.1");
+			Assert.True(w.Until(f => tree.GetChannelTreeNode("127.0.0.1", 2) != null));
+			w.Do(f =>
+			{
+				System.Drawing.Rectangle r = group().Bounds;
+				System.Drawing.Point p = view.PointToScreen(new System.Drawing.Point(r.X + r.Width / 2, r.Y + r.Height / 2));
+				Invoke(tree, "treeViewServers_DragDrop", view, new DragEventArgs(new DataObject(tree.GetChannelTreeNode("127.0.0.1", 2)), 0, p.X, p.Y, DragDropEffects.All, DragDropEffects.Copy));
+			});
+			w.Do(f => tree.DisconnectAllServer());
+			Assert.True(w.Until(f => tree.ConnectedServerCount == 0));
+
+			// A new start: the group, with the site and the favorite in it, comes from the engine.
+			I3Wrapper.Stop();
+			w.Do(f => group().Remove());
+			Assert.Same(w, MainWindow.Shared);
+			Assert.True(w.Until(f => group() != null));
+			Assert.Equal(new[] { "127.0.0.3" }, w.Get(f => group().Nodes.OfType<ServerTreeNode>().Select(n => n.ServerIp).ToArray()));
+			Assert.Equal(new[] { "127.0.0.1:2" }, w.Get(f => group().Nodes.OfType<ChannelTreeNode>().Select(n => n.Server + ":" + n.Id).ToArray()));
+
+			// Remove on the group takes the site and the favorite with it.
+			w.Do(f => { view.SelectedNode = group(); Invoke(tree, "menuItemRemoveGroup_Click", tree, EventArgs.Empty); });
+			Assert.Null(group());
+			DisconnectAndRemove();
+			string saved = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ServerTree.xml");
+			Assert.True(w.Until(f => { using (StreamReader r = new StreamReader(new FileStream(saved, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))) { string x = r.ReadToEnd(); return !x.Contains("New Group") && !x.Contains("127.0.0.3") && !x.Contains("<channel"); } }));
+		}
 	}
 }

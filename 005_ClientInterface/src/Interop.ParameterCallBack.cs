@@ -133,8 +133,11 @@ namespace ClientInterface
 				#endregion
 
 				#region Site tree
+				case CS_MSG.CS_RESPONSE_GET_GROUP_LIST:
+				case CS_MSG.CS_RESPONSE_GET_FAVORITE_CHANNEL_LIST:
 				case CS_MSG.CS_RESPONSE_GET_SERVER_LIST:
-					// The sites kept from earlier runs (a CSServerStruct).
+					// The groups (a CSGroupStruct), favorite channels (a CSFvrChannelStruct) and
+					// then the sites (a CSServerStruct) kept from earlier runs.
 					return new ThreadMainFormEventArgs( MAIN_FORM_ACTION.FULL_TREE_LOADED, _param );
 
 				case CS_MSG.CS_UPDATE_ROOT_SERVER_GROUP:

@@ -398,12 +398,38 @@ namespace ClientInterface
                 return;
             foreach (CSServer server in _servers.lgnStruct)
                 this.outlookTitlebarWorkMode.ConnectionManagement.LoadSite(
+                    StringUtils.CopySbyteArrayToString(server.path),
                     StringUtils.CopySbyteArrayToString(server.serverID),
                     StringUtils.CopySbyteArrayToString(server.RemoteServerName),
                     StringUtils.CopySbyteArrayToString(server.server_name),
                     server.port,
                     StringUtils.CopySbyteArrayToString(server.user_name),
                     StringUtils.CopySbyteArrayToString(server.password));
+        }
+
+        /// <summary>
+        /// Puts the groups (a CSGroupStruct) or favorite channels (a CSFvrChannelStruct) the engine
+        /// kept from earlier runs into the connection tree; false for anything else.
+        /// </summary>
+        private bool LoadSavedGroups(object _list)
+        {
+            ConnectionManagement tree = this.outlookTitlebarWorkMode.ConnectionManagement;
+            if (_list is CSGroupStruct)
+            {
+                foreach (CSGroup group in ((CSGroupStruct)_list).grpStruct)
+                    tree.LoadGroup(StringUtils.CopySbyteArrayToString(group.path), StringUtils.CopySbyteArrayToString(group.group_name));
+                return true;
+            }
+            if (_list is CSFvrChannelStruct)
+            {
+                foreach (CSFvrChannel channel in ((CSFvrChannelStruct)_list).fvrStruct)
+                    tree.LoadFavoriteChannel(StringUtils.CopySbyteArrayToString(channel.path), channel.channelid,
+                        StringUtils.CopySbyteArrayToString(channel.channelname), StringUtils.CopySbyteArrayToString(channel.serverip),
+                        StringUtils.CopySbyteArrayToString(channel.nameofserver), StringUtils.CopySbyteArrayToString(channel.serverid),
+                        StringUtils.CopySbyteArrayToString(channel.servername), new Size(channel.width, channel.height));
+                return true;
+            }
+            return false;
         }
 
         /// <summary>

@@ -1267,6 +1267,9 @@ namespace ClientInterface
                     }
                 case MAIN_FORM_ACTION.FULL_TREE_LOADED:
                     {
+                        // The groups and favorite channels come before the sites, which complete the tree.
+                        if (LoadSavedGroups(e.Value))
+                            break;
                         LoadSavedSites(e.Value as CSServerStruct);
                         FullTreeLoaded();
                         break;

@@ -13,7 +13,7 @@ namespace CPPWrapper
     /// stores (CSM_NET_ADD_TO_FAVORITE, CSM_NET_ADD_TO_MEMORY, CSM_PROP_UPDATE_SERV_CONF_INFO,
     /// CSM_NET_SORT_SERVER, CSM_NET_*_GROUP, CSM_NET_*_CHANNEL). Every change is written to
     /// ServerTree.xml in the program's folder, beside the interface's own Config.xml; at start
-    /// the sites go back to the interface with CS_RESPONSE_GET_SERVER_LIST.
+    /// the tree goes back to the interface (SendServerList).
     /// </summary>
     internal static partial class ClientEngine
     {
@@ -56,11 +56,9 @@ namespace CPPWrapper
                     break;
                 case CS_MSG.CSM_NET_SORT_GROUP:
                 case CS_MSG.CSM_NET_SORT_GROUP_2:
-                    // The groups of one folder in their new order replace that folder's groups.
-                    CSGroup[] groups = ((CSGroupStruct)_param).grpStruct;
-                    foreach (CSGroup g in groups)
-                        m_groups.RemoveAll(x => Text(x.path) == Text(g.path));
-                    m_groups.AddRange(groups);
+                    // The panel sends all its groups in their order; a group it no longer has
+                    // was removed.
+                    m_groups = new List<CSGroup>(((CSGroupStruct)_param).grpStruct);
                     break;
                 case CS_MSG.CSM_NET_ADD_CHANNEL:
                 case CS_MSG.CSM_NET_UPDATE_CHANNEL:
@@ -68,10 +66,8 @@ namespace CPPWrapper
                         Put(m_channels, c, x => Text(x.path) == Text(c.path) && Text(x.serverip) == Text(c.serverip) && x.channelid == c.channelid);
                     break;
                 case CS_MSG.CSM_NET_SORT_CHANNEL:
-                    CSFvrChannel[] channels = ((CSFvrChannelStruct)_param).fvrStruct;
-                    foreach (CSFvrChannel c in channels)
-                        m_channels.RemoveAll(x => Text(x.path) == Text(c.path));
-                    m_channels.AddRange(channels);
+                    // All the favorite channels of the panel, as for the groups.
+                    m_channels = new List<CSFvrChannel>(((CSFvrChannelStruct)_param).fvrStruct);
                     break;
                 default:
                     return false;
@@ -81,13 +77,21 @@ namespace CPPWrapper
         }
 
         /// <summary>
-        /// The sites kept from earlier runs, for the interface's tree (CS_RESPONSE_GET_SERVER_LIST).
+        /// The tree kept from earlier runs, for the interface: its groups
+        /// (CS_RESPONSE_GET_GROUP_LIST), favorite channels (CS_RESPONSE_GET_FAVORITE_CHANNEL_LIST),
+        /// then its sites (CS_RESPONSE_GET_SERVER_LIST), which complete it.
         /// </summary>
         static void SendServerList()
         {
             lock (m_lock)
                 m_servers = null;
             LoadSiteTree();
+            CSGroupStruct groups = new CSGroupStruct();
+            groups.grpStruct = m_groups.ToArray();
+            Reply(CS_MSG.CS_RESPONSE_GET_GROUP_LIST, groups, CS_RETURN_VALUE.SUCCESS);
+            CSFvrChannelStruct channels = new CSFvrChannelStruct();
+            channels.fvrStruct = m_channels.ToArray();
+            Reply(CS_MSG.CS_RESPONSE_GET_FAVORITE_CHANNEL_LIST, channels, CS_RETURN_VALUE.SUCCESS);
             CSServerStruct servers = new CSServerStruct();
             servers.lgnStruct = m_servers.ToArray();
             Reply(CS_MSG.CS_RESPONSE_GET_SERVER_LIST, servers, CS_RETURN_VALUE.SUCCESS);

@@ -28,6 +28,10 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 					connected.Add(s.ServerIp);
 			}
 			bool isAddNew = _server == null;
+			// A site whose cameras are favorites in a group warns before its address changes.
+			bool hasFavorite = false;
+			foreach (ChannelTreeNode favorite in FavoriteChannels)
+				hasFavorite |= !isAddNew && SameServer(favorite.Server, _server.ServerIp);
 			newSiteForm.InitSelectedServer(
 				isAddNew ? "" : _server.ID,
 				isAddNew ? "" : _server.ServerName,
@@ -35,7 +39,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 				isAddNew ? "" : _server.UserName,
 				isAddNew ? "" : _server.Password,
 				isAddNew ? 17221 : Util.ExtractPort(_server.ServerIp),
-				"", "", servers, connected, isAddNew, new ArrayList(), "/" + rootNode.Text, rootNode.Text, false);
+				"", "", servers, connected, isAddNew, Groups, isAddNew ? FolderPath(rootNode) : _server.Path, rootNode.Text, hasFavorite);
 
 			RaiseSubWindowCreated(newSiteForm.Text);
 			ConnectionChangedEventArgs skipFocus = new ConnectionChangedEventArgs(CONNECTION_ACTION.SET_SKIP_FOCUS, new ServerTreeNode[] { _server });
@@ -54,7 +58,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			}
 			if (!isAddNew && !SameServer(_server.ServerIp, newSiteForm.ServerIP))
 				RemoveSite(_server);
-			AddOrUpdateSite(newSiteForm.ServerID, newSiteForm.ServerName, newSiteForm.ServerIP, newSiteForm.Port,
+			AddOrUpdateSite(isAddNew ? newSiteForm.SelectedNodePath : _server.Path, newSiteForm.ServerID, newSiteForm.ServerName, newSiteForm.ServerIP, newSiteForm.Port,
 				newSiteForm.Username, newSiteForm.Password);
 		}
 	}

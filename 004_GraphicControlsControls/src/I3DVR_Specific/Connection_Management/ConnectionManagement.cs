@@ -51,6 +51,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 		private string strChannels = "Cameras";
 		private string strSensors = "Sensors";
 		private string strControls = "Controls";
+		private string strNewGroup = "New Group";
 
 		/// <summary>
 		/// The work mode of the main window; the tree acts on it (no connect while searching).
@@ -105,6 +106,12 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			this.treeViewServers.NodeMouseDoubleClick += new TreeNodeMouseClickEventHandler(treeViewServers_NodeMouseDoubleClick);
 			this.treeViewServers.NodeMouseClick += new TreeNodeMouseClickEventHandler(treeViewServers_NodeMouseClick);
 			this.treeViewServers.ItemDrag += new ItemDragEventHandler(treeViewServers_ItemDrag);
+			this.treeViewServers.AllowDrop = true;
+			this.treeViewServers.DragOver += new DragEventHandler(treeViewServers_DragOver);
+			this.treeViewServers.DragDrop += new DragEventHandler(treeViewServers_DragDrop);
+			this.treeViewServers.ContextMenu = new ContextMenu(new MenuItem[] {
+				new MenuItem("New Group", new EventHandler(menuItemNewGroup_Click)),
+				new MenuItem("Remove", new EventHandler(menuItemRemoveGroup_Click)) });
 
 			this.Controls.Add(this.treeViewServers);
 			this.Controls.Add(this.panelButtons);
@@ -137,17 +144,29 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 		#region Sites
 
 		/// <summary>
-		/// The sites of the tree, in tree order.
+		/// The sites of the tree, in tree order (those in groups too).
 		/// </summary>
 		private ArrayList Servers
 		{
 			get
 			{
 				ArrayList servers = new ArrayList();
-				foreach (TreeNode node in rootNode.Nodes)
-					if (node is ServerTreeNode)
-						servers.Add(node);
+				CollectFolder(rootNode, servers, typeof(ServerTreeNode));
 				return servers;
+			}
+		}
+
+		/// <summary>
+		/// Adds the nodes of type _type found in _folder and in its groups, parents first.
+		/// </summary>
+		private static void CollectFolder(TreeNode _folder, ArrayList _list, Type _type)
+		{
+			foreach (TreeNode node in _folder.Nodes)
+			{
+				if (_type.IsInstanceOfType(node))
+					_list.Add(node);
+				if (IsServerGroup(node))
+					CollectFolder(node, _list, _type);
 			}
 		}
 
@@ -178,8 +197,18 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 		/// </summary>
 		internal ServerTreeNode AddOrUpdateSite(string _id, string _name, string _serverIp, int _port, string _userName, string _password)
 		{
+			ServerTreeNode server = FindServer(_serverIp);
+			return AddOrUpdateSite(server == null ? FolderPath(rootNode) : server.Path, _id, _name, _serverIp, _port, _userName, _password);
+		}
+
+		/// <summary>
+		/// Adds a site to the group at _path (FolderPath), or updates the site with the same
+		/// ServerIp there.
+		/// </summary>
+		internal ServerTreeNode AddOrUpdateSite(string _path, string _id, string _name, string _serverIp, int _port, string _userName, string _password)
+		{
 			bool isNew;
-			ServerTreeNode server = PlaceSite(_id, _name, _serverIp, _port, _userName, _password, out isNew);
+			ServerTreeNode server = PlaceSite(_path, _id, _name, _serverIp, _port, _userName, _password, out isNew);
 			RaiseConnectionChanged(new ConnectionChangedEventArgs(isNew ? CONNECTION_ACTION.CONNECT : CONNECTION_ACTION.UPDATE_SERVER,
 				new ServerTreeNode[] { server }));
 			return server;
@@ -188,36 +217,40 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 		/// <summary>
 		/// Puts a site the host kept from an earlier run into the tree (it is stored already).
 		/// </summary>
-		public void LoadSite(string _id, string _name, string _serverIp, int _port, string _userName, string _password)
+		public void LoadSite(string _path, string _id, string _name, string _serverIp, int _port, string _userName, string _password)
 		{
 			bool isNew;
-			PlaceSite(_id, _name, _serverIp, _port, _userName, _password, out isNew);
+			PlaceSite(_path, _id, _name, _serverIp, _port, _userName, _password, out isNew);
 		}
 
-		private ServerTreeNode PlaceSite(string _id, string _name, string _serverIp, int _port, string _userName, string _password, out bool isNew)
+		private ServerTreeNode PlaceSite(string _path, string _id, string _name, string _serverIp, int _port, string _userName, string _password, out bool isNew)
 		{
+			// A site kept before groups were (no path), or in a group no longer there, goes to the root.
+			TreeNode folder = FindFolder(_path);
 			ServerTreeNode server = FindServer(_serverIp);
 			isNew = server == null || !SameServer(server.ServerIp, _serverIp);
 			if (isNew)
 			{
-				server = new ServerTreeNode(rootNode.Path, _id, _name, _serverIp, _port, _userName, _password);
-				server.OriginPosition = rootNode.Nodes.Count;
+				server = new ServerTreeNode(FolderPath(folder), _id, _name, _serverIp, _port, _userName, _password);
+				server.OriginPosition = folder.Nodes.Count;
 			}
 			else
 			{
 				server.Remove();
+				server.Path = FolderPath(folder);
 				server.ID = _id;
 				server.ServerName = server.Text = _name;
 				server.Port = _port;
 				server.UserName = _userName;
 				server.Password = _password;
 			}
+			// Groups first, then the sites sorted by name.
 			int index = 0;
-			while (index < rootNode.Nodes.Count &&
-				String.Compare(rootNode.Nodes[index].Text, _name, true, CultureInfo.InvariantCulture) <= 0)
+			while (index < folder.Nodes.Count && (IsServerGroup(folder.Nodes[index]) ||
+				String.Compare(folder.Nodes[index].Text, _name, true, CultureInfo.InvariantCulture) <= 0))
 				index++;
-			rootNode.Nodes.Insert(index, server);
-			rootNode.Expand();
+			folder.Nodes.Insert(index, server);
+			folder.Expand();
 			SetConnectedServerBitmap(server.ServerIp);
 			return server;
 		}
@@ -252,6 +285,184 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			ServerTreeNode server = FindServer(_serverName);
 			if (server != null)
 				server.PACID = _pacID == null ? string.Empty : _pacID;
+		}
+
+		#endregion
+
+		#region Groups and favorite channels
+
+		private static bool IsServerGroup(TreeNode _node)
+		{
+			return _node is GroupTreeNode && ((GroupTreeNode)_node).NodeDesctiption == NODE_DESCRIPTION.SERVER_GROUP;
+		}
+
+		/// <summary>
+		/// The path of the root or a group, as the site dialog builds it: "/Servers" for the root,
+		/// "/Servers/A/B" for group B in group A. A group's own Path is its parent's path and "/".
+		/// </summary>
+		private string FolderPath(TreeNode _folder)
+		{
+			GroupTreeNode group = _folder as GroupTreeNode;
+			return group == null ? "/" + rootNode.Text : group.Path + group.Name;
+		}
+
+		/// <summary>
+		/// The root or the group at _path; the root when there is none.
+		/// </summary>
+		private TreeNode FindFolder(string _path)
+		{
+			foreach (GroupTreeNode group in Groups)
+				if (FolderPath(group) == _path || FolderPath(group) + "/" == _path)
+					return group;
+			return rootNode;
+		}
+
+		/// <summary>
+		/// The groups of the tree, each before the groups it holds.
+		/// </summary>
+		private ArrayList Groups
+		{
+			get
+			{
+				ArrayList groups = new ArrayList();
+				foreach (TreeNode node in AllFolderNodes(typeof(GroupTreeNode)))
+					if (IsServerGroup(node))
+						groups.Add(node);
+				return groups;
+			}
+		}
+
+		/// <summary>
+		/// The favorite channels: camera nodes put into groups.
+		/// </summary>
+		private ArrayList FavoriteChannels
+		{
+			get { return AllFolderNodes(typeof(ChannelTreeNode)); }
+		}
+
+		private ArrayList AllFolderNodes(Type _type)
+		{
+			ArrayList nodes = new ArrayList();
+			CollectFolder(rootNode, nodes, _type);
+			return nodes;
+		}
+
+		/// <summary>
+		/// Adds a group named _name to the folder at _path and asks the host to store it (ADD_GROUP).
+		/// </summary>
+		internal GroupTreeNode AddGroup(string _path, string _name)
+		{
+			GroupTreeNode group = PlaceGroup(_path, _name);
+			RaiseConnectionChanged(new ConnectionChangedEventArgs(CONNECTION_ACTION.ADD_GROUP, new GroupTreeNode[] { group }, 0));
+			return group;
+		}
+
+		/// <summary>
+		/// Puts a group the host kept from an earlier run into the tree.
+		/// </summary>
+		public void LoadGroup(string _path, string _name)
+		{
+			PlaceGroup(_path, _name);
+		}
+
+		private GroupTreeNode PlaceGroup(string _path, string _name)
+		{
+			TreeNode folder = FindFolder(_path);
+			GroupTreeNode group = new GroupTreeNode(_name, FolderPath(folder) + "/", "", NODE_DESCRIPTION.SERVER_GROUP);
+			int index = 0;
+			while (index < folder.Nodes.Count && IsServerGroup(folder.Nodes[index]))
+				index++;
+			group.OriginPosition = index;
+			folder.Nodes.Insert(index, group);
+			folder.Expand();
+			return group;
+		}
+
+		/// <summary>
+		/// Puts a copy of a camera into a group as a favorite and asks the host to store it (ADD_CHANNEL).
+		/// </summary>
+		internal ChannelTreeNode AddFavoriteChannel(GroupTreeNode _group, ChannelTreeNode _channel)
+		{
+			ChannelTreeNode favorite = _channel.CloneChannel();
+			favorite.Path = FolderPath(_group);
+			favorite.OriginPosition = _group.Nodes.Count;
+			_group.Nodes.Add(favorite);
+			_group.Expand();
+			RaiseConnectionChanged(new ConnectionChangedEventArgs(CONNECTION_ACTION.ADD_CHANNEL, new ChannelTreeNode[] { favorite }));
+			return favorite;
+		}
+
+		/// <summary>
+		/// Puts a favorite channel the host kept from an earlier run into its group.
+		/// </summary>
+		public void LoadFavoriteChannel(string _path, int _id, string _name, string _serverIp, string _nameOfServer, string _serverID, string _serverName, Size _resolution)
+		{
+			TreeNode folder = FindFolder(_path);
+			ChannelTreeNode favorite = new ChannelTreeNode(_id, _name, "", _serverIp, true, NODE_DESCRIPTION.CHANNEL_NODE, FolderPath(folder));
+			favorite.NameOfServer = _nameOfServer;
+			favorite.ServerID = _serverID;
+			favorite.ServerName = _serverName;
+			favorite.Resolution = _resolution;
+			favorite.OriginPosition = folder.Nodes.Count;
+			folder.Nodes.Add(favorite);
+		}
+
+		/// <summary>
+		/// Takes a group, with the sites, groups and favorites in it, or a favorite channel out of
+		/// the tree; the host is sent what is left (SORT_SERVER, SORT_GROUP, SORT_CHANNEL).
+		/// </summary>
+		internal void RemoveGroupOrFavorite(TreeNode _node)
+		{
+			if (!IsServerGroup(_node) && !(_node is ChannelTreeNode && _node.Parent != null && IsServerGroup(_node.Parent)))
+				return;
+			ArrayList sites = new ArrayList();
+			CollectFolder(_node, sites, typeof(ServerTreeNode));
+			foreach (ServerTreeNode server in sites)
+				if (server.IsConnected)
+					RequestDisconnect(server);
+			_node.Remove();
+			if (sites.Count > 0)
+				RaiseConnectionChanged(new ConnectionChangedEventArgs(CONNECTION_ACTION.SORT_SERVER, (ServerTreeNode[])Servers.ToArray(typeof(ServerTreeNode))));
+			if (IsServerGroup(_node))
+				RaiseConnectionChanged(new ConnectionChangedEventArgs(CONNECTION_ACTION.SORT_GROUP, (GroupTreeNode[])Groups.ToArray(typeof(GroupTreeNode)), 0));
+			RaiseConnectionChanged(new ConnectionChangedEventArgs(CONNECTION_ACTION.SORT_CHANNEL, (ChannelTreeNode[])FavoriteChannels.ToArray(typeof(ChannelTreeNode))));
+		}
+
+		/// <summary>
+		/// New Group of the tree's menu: a group in the group selected (or the root).
+		/// </summary>
+		private void menuItemNewGroup_Click(object sender, EventArgs e)
+		{
+			TreeNode folder = treeViewServers.SelectedNode;
+			while (folder != null && folder != rootNode && !IsServerGroup(folder))
+				folder = folder.Parent;
+			AddGroup(FolderPath(folder == null ? rootNode : folder), strNewGroup);
+		}
+
+		/// <summary>
+		/// Remove of the tree's menu: the group or favorite channel selected.
+		/// </summary>
+		private void menuItemRemoveGroup_Click(object sender, EventArgs e)
+		{
+			if (treeViewServers.SelectedNode != null)
+				RemoveGroupOrFavorite(treeViewServers.SelectedNode);
+		}
+
+		/// <summary>
+		/// A camera dragged from a site onto a group becomes a favorite of that group.
+		/// </summary>
+		private void treeViewServers_DragOver(object sender, DragEventArgs e)
+		{
+			TreeNode target = treeViewServers.GetNodeAt(treeViewServers.PointToClient(new Point(e.X, e.Y)));
+			e.Effect = IsServerGroup(target) && e.Data.GetData(typeof(ChannelTreeNode)) != null ? DragDropEffects.Copy : DragDropEffects.None;
+		}
+
+		private void treeViewServers_DragDrop(object sender, DragEventArgs e)
+		{
+			TreeNode target = treeViewServers.GetNodeAt(treeViewServers.PointToClient(new Point(e.X, e.Y)));
+			ChannelTreeNode channel = e.Data.GetData(typeof(ChannelTreeNode)) as ChannelTreeNode;
+			if (IsServerGroup(target) && channel != null)
+				AddFavoriteChannel((GroupTreeNode)target, channel);
 		}
 
 		#endregion
