@@ -193,7 +193,7 @@ namespace Tests
 			CSEnvironment.StringUtils.CopyStringToSbyteArray(folder, session.destinationName);
 			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_DUMP_FORM_NEW_TCDB_SESSION, session);
 			Assert.Equal(100, ((CSDumpDataSessionStatusExtended)Next(CS_MSG.CS_DUMP_DATA_SESSION_FINISH).Item2).status);
-			Assert.Single(System.IO.Directory.GetFiles(folder));
+			Assert.Single(System.IO.Directory.GetFiles(folder, "*.bak"));
 
 			CSSearchSource source = new CSSearchSource();
 			source.Init();

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using CPPWrapper;
 using CSEnvironment;
 using GraphicControls.Controls.PELBETRO_Specific.Dump_Form;
+using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
 using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
 using Xunit;
 
@@ -61,6 +62,14 @@ namespace Tests
 			Display display = window.Field<Display>("displaySearch");
 			var tree = window.Field<GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar.OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement;
 			Assert.True(window.Until(f => tree.GetChannelTreeNode("127.0.0.1", 0) != null), "no camera in the tree");
+			DropCamera1();
+		}
+
+		/// <summary>Camera 1 of the Lobby dragged from the site tree onto the first screen of the search display.</summary>
+		void DropCamera1()
+		{
+			Display display = window.Field<Display>("displaySearch");
+			var tree = window.Field<GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar.OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement;
 			window.Do(f =>
 			{
 				TreeNode node = tree.GetChannelTreeNode("127.0.0.1", 0);
@@ -109,7 +118,7 @@ namespace Tests
 				window.Do(f => Click(form, "buttonStartStreamBackup_Click", Field<object>(form, "buttonStart")));
 				Assert.True(window.Until(f => session().SessionStatus == DUMP_SESSION_STATUS.ACTIVE && session().Progress > 0f), "no progress: " + window.Get(f => session().SessionStatus));
 				Assert.True(window.Get(f => window.Field<PictureBox>("backupIndicate").Visible && form.HasRunningSession("")));
-				string file = Directory.GetFiles(folder).Single();
+				string file = Directory.GetFiles(Path.Combine(folder, "Backup.i3d"), "*.bak").Single();
 				Assert.True(window.Until(f => new FileInfo(file).Length > 100));
 
 				// Stop: the session ends before its span and the light goes out.
@@ -127,6 +136,60 @@ namespace Tests
 						form.CloseDumpForm();
 				});
 			}
+		}
+		[Fact]
+		public void OfflineSearch_PlaysTheBackupClipFromTheArchive_AndReturnsToTheRecorder()
+		{
+			EnterSearch();
+			// A clip of camera 1, from 40 to 20 minutes ago, exported by the recorder.
+			double end = Math.Floor((DateTime.UtcNow - ENV_CONSTS.UTC_START_DATE).TotalSeconds / 60) * 60 - 1200;
+			CSDumpDataSession export = new CSDumpDataSession();
+			export.Init();
+			export.sessionId = -1;
+			export.channelMask = 1;
+			export.beginTime = (int)end - 1200;
+			export.endTime = (int)end;
+			StringUtils.CopyStringToSbyteArray("127.0.0.1", export.server);
+			StringUtils.CopyStringToSbyteArray(Path.Combine(folder, "Clip"), export.destinationName);
+			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_DUMP_FORM_NEW_TCDB_SESSION, export);
+			string clip = Path.Combine(folder, "Clip.i3d");
+			Assert.True(window.Until(f => Directory.Exists(clip) && Directory.GetFiles(clip, "*.bak").Sum(b => File.ReadAllLines(b).Length) == 3 + 20, 30), "the clip was not written");
+
+			// The clip picked in the Archive tab's folder browser becomes the search source.
+			var browser = window.Get(f => window.Field<GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar.OutlookTitlebarPanel>("outlookTitlebarWorkMode").OutlookTitlebarArchieve.FolderBrowserDialogADM);
+			window.Do(f =>
+			{
+				browser.GetType().GetField("selectedFolder", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browser, clip);
+				Click(browser, "OnBnOK", Field<object>(browser, "bnOK"));
+			});
+			Assert.True(window.Until(f => window.Field<SEARCH_SOURCE>("searchSource") == SEARCH_SOURCE.BACKUP && !window.Field<bool>("isLoadingSearchOffline")), "the clip is not the search source; dialogs: " + string.Join(" | ", window.Dialogs));
+			try
+			{
+				// Camera 1 put on the first view again: a minute of the clip plays there; a minute
+				// the recorder has but the clip has not does not.
+				DropCamera1();
+				Display display = window.Field<Display>("displaySearch");
+				var timeSearch = window.Field<GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search.TimeSearch>("timeSearch");
+				Func<double, bool> plays = at =>
+				{
+					window.Do(f =>
+					{
+						timeSearch.SelectedChannelsMask = 1;
+						timeSearch.PlaybackTrackerGlobalPositionInUTCSeconds = at;
+						timeSearch.GenerateOnTrackerChangedEvent();
+					});
+					return window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds == at, 3);
+				};
+				Assert.False(plays(end + 300), "a minute outside the clip plays");
+				Assert.True(plays(end - 600), "the clip does not play: " + window.Get(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds));
+			}
+			finally
+			{
+				// Back to the recorder, as the browser's return button does.
+				window.Do(f => Click(browser, "buttonReturnSearchDefault_Click", Field<object>(browser, "buttonReturnSearchDefault")));
+				window.Until(f => window.Field<SEARCH_SOURCE>("searchSource") == SEARCH_SOURCE.SERVER);
+			}
+			Assert.Equal(SEARCH_SOURCE.SERVER, window.Field<SEARCH_SOURCE>("searchSource"));
 		}
 	}
 }

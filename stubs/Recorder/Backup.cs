@@ -1,8 +1,9 @@
 // Stand-in for the video recorder's backup (export) and for reading a backup folder back: a
 // backup session writes, into the chosen folder, a file that lists the exported span's recorded
 // minutes per channel with their record type (the test picture of those minutes is what plays
-// back). A backup folder opened for offline search becomes a recorder of its own whose
-// recordings are the minutes its files list.
+// back), and the clip's profile record.cfg (a drive record with the exported span and the
+// recorder's time zone, UTC here, that the archive browser reads). A backup folder opened for
+// offline search becomes a recorder of its own whose recordings are the minutes its files list.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -44,6 +45,9 @@ namespace Recorder
 
 		const string BACKUP_HEADER = "RECORDER BACKUP 1";
 
+		/// <summary>Size of a clip's profile (a drive record; begin and end times at 268 and 272, time zone from 296).</summary>
+		const int RECORD_PROFILE_SIZE = 468;
+
 		/// <summary>
 		/// Minutes of recording of a backup folder opened for offline search (channel, minute
 		/// start, record type); null for a live recorder.
@@ -71,6 +75,10 @@ namespace Recorder
 				"recorder=" + Name,
 				"channels=" + ChannelCount.ToString(CultureInfo.InvariantCulture)
 			});
+			byte[] profile = new byte[RECORD_PROFILE_SIZE];
+			BitConverter.GetBytes((int)(_from - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds).CopyTo(profile, 268);
+			BitConverter.GetBytes((int)(_to - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds).CopyTo(profile, 272);
+			File.WriteAllBytes(Path.Combine(_folder, "record.cfg"), profile);
 			WriteLog(_user, "Backup started: " + Path.GetFileName(job.FileName));
 			return job;
 		}

@@ -112,17 +112,18 @@ namespace CPPWrapper
 
         /// <summary>
         /// Starts a backup of the session's channels and span into the chosen folder
-        /// (destinationName, the folder of the file named there, or the CD folder name when it
-        /// is empty); a folder that does not exist fails the session. A new session (id below
-        /// 0) gets its id here; the session comes back with its id (CS_RESPONSE_DUMP_DATA_SESSION).
+        /// (destinationName, or the CD folder name when that is empty); a file name there (the
+        /// backup form's) names a clip folder, the name with .i3d, in its folder. A folder that
+        /// does not exist fails the session. A new session (id below 0) gets its id here; the
+        /// session comes back with its id (CS_RESPONSE_DUMP_DATA_SESSION).
         /// </summary>
         static void StartBackup(Session _session, CSDumpDataSession _dump)
         {
             string folder = Text(_dump.destinationName);
             if (folder.Length == 0)
                 folder = Text(_dump.folderNameCDBackup);
-            else if (!Directory.Exists(folder))
-                folder = Path.GetDirectoryName(folder) ?? "";
+            else if (!Directory.Exists(folder) && Directory.Exists(Path.GetDirectoryName(folder) ?? ""))
+                folder = Directory.CreateDirectory(folder + ".i3d").FullName;
             if (_dump.sessionId < 0)
                 _dump.sessionId = System.Threading.Interlocked.Increment(ref m_lastBackupSessionId);
             Backup backup = new Backup { Session = _session, Type = _dump.sessionType };

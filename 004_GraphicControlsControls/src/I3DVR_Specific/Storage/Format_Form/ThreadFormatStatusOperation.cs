@@ -35,11 +35,11 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Storage.Format_Form
 		/// this single character is marshalled, and the rest of the bytes are just covered by the
 		/// fixed size.
 		/// </summary>
-		[MarshalAs(UnmanagedType.I1), FieldOffset(8)]	internal char		volumeName;
+		[MarshalAs(UnmanagedType.U1), FieldOffset(8)]	internal char		volumeName;
 		/// <summary>
 		/// This is a second 128-byte text field, from 136 to 264.
 		/// </summary>
-		[MarshalAs(UnmanagedType.I1), FieldOffset(136)]	internal char		name;
+		[MarshalAs(UnmanagedType.U1), FieldOffset(136)]	internal char		name;
 		/// <summary>
 		/// recordable and overwrite sit one byte apart (264, 265) and are then padded to 268, so
 		/// the native side uses one-byte booleans here.
