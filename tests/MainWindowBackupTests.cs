@@ -14,7 +14,8 @@ namespace Tests
 {
 	/// <summary>
 	/// The backup jobs of the main window, connected to the Lobby recorder: the backup (dump)
-	/// form's sessions. Each test leaves the window disconnected.
+	/// form's sessions, instant backup from a live view, offline search of a backup clip. Each
+	/// test leaves the window disconnected.
 	/// </summary>
 	[Collection("Port6111")]
 	public class MainWindowBackupTests : IDisposable
@@ -98,8 +99,8 @@ namespace Tests
 			try
 			{
 				Assert.True(window.Get(f => form.Visible));
-				// Camera 1, the last twelve hours, into the folder; Add asks the recorder for
-				// data in the span and lists the session.
+				// Camera 1, the last twelve hours, to local storage in the folder; Add asks the
+				// recorder for data in the span and lists the session.
 				double now = Math.Floor((DateTime.UtcNow - ENV_CONSTS.UTC_START_DATE).TotalSeconds);
 				window.Do(f =>
 				{
@@ -107,6 +108,7 @@ namespace Tests
 					Field<GraphicControls.Controls.Misc.DateTimePickerExtended>(form, "dateTimeEnd").UTCInDouble = now - 600;
 					Field<GraphicControls.Controls.Misc.DateTimePickerExtended>(form, "dateTimeStart").UTCInDouble = now - 12 * 3600;
 					object destination = Field<object>(form, "dumpExportDestination");
+					destination.GetType().GetProperty("ExportDestination", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(destination, EXPORT_DESTINATION.LOCAL);
 					destination.GetType().GetProperty("DestinationName", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(destination, folder.Replace('/', '\\') + "\\Backup");
 					Click(form, "buttonAddStreamBackupSession_Click", Field<object>(form, "buttonAdd"));
 				});
@@ -120,6 +122,25 @@ namespace Tests
 				Assert.True(window.Get(f => window.Field<PictureBox>("backupIndicate").Visible && form.HasRunningSession("")));
 				string file = Directory.GetFiles(Path.Combine(folder, "Backup.i3d"), "*.bak").Single();
 				Assert.True(window.Until(f => new FileInfo(file).Length > 100));
+
+				// Exit while it runs: after the exit question (answered OK) comes the running
+				// backup's warning, and cancelling that keeps the window.
+				int before = window.Dialogs.Length;
+				window.Answer = DialogResult.OK;
+				try
+				{
+					window.Form.BeginInvoke(new MethodInvoker(() => window.Call("buttonClose_Click", window.Form, EventArgs.Empty)));
+					DateTime end = DateTime.Now.AddSeconds(10);
+					while (window.Dialogs.Length == before && DateTime.Now < end)
+						System.Threading.Thread.Sleep(5);
+					window.Answer = DialogResult.Cancel;
+					Assert.True(window.Until(f => window.Dialogs.Length == before + 2), "no running-backup warning: " + string.Join(" | ", window.Dialogs.Skip(before)));
+				}
+				finally
+				{
+					window.Answer = DialogResult.Cancel;
+				}
+				Assert.False(window.Field<bool>("isExitRemote"));
 
 				// Stop: the session ends before its span and the light goes out.
 				window.Do(f => Click(form, "buttonStopCancelStreamBackup_Click", Field<object>(form, "buttonStop")));
@@ -137,6 +158,36 @@ namespace Tests
 				});
 			}
 		}
+		[Fact]
+		public void InstantBackupFromALiveView_ListsItsSpanInTheBackupForm()
+		{
+			Display live = window.Field<Display>("displayLive");
+			DumpForm form = window.Field<DumpForm>("dumpForm");
+			ListView sessions = window.Get(f => Field<ListView>(form, "listViewDumpSessions"));
+			int channel = window.Get(f => live.Views[1].ChannelAttr.Index);
+			DateTime day = DateTime.UtcNow.Date;
+			// The second view's instant search timeline, minutes 600 to 610 of the day marked for
+			// backup.
+			var marked = new GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search.InstantSearchChangedEventArgs(
+				GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search.TIME_SEARCH_ACTION.EXPORT_SELECTION, new GraphicControls.Controls.Misc.TimeZoneExtended(),
+				600, 610, day, day.AddMinutes(600), day.AddMinutes(610), 1, true);
+			window.Call("displayLive_OnDisplayInstantSearchChangedEventHandler", live, new DisplayInstantSearchChangedEventArgs(DISPLAY_INSTANT_SEARCH_ACTION.EXCUTE_BACKUP, DISPLAY_INSTANT_SEARCH_STATE.STOPPED, marked));
+			try
+			{
+				DumpSessionListViewItem session = window.Get(f => sessions.Items.Cast<DumpSessionListViewItem>().Single());
+				Assert.Equal(1ul << channel, session.ChannelMask);
+				Assert.Equal(new[] { (double)(int)marked.StartPositionInUTCSeconds, (int)marked.EndPositionInUTCSeconds }, new[] { session.StartTimeInUTCSeconds, session.EndTimeInUTCSeconds });
+			}
+			finally
+			{
+				window.Do(f =>
+				{
+					foreach (DumpSessionListViewItem item in sessions.Items.Cast<DumpSessionListViewItem>().ToArray())
+						form.RemoveDumpSession(item.DisplayID);
+				});
+			}
+		}
+
 		[Fact]
 		public void OfflineSearch_PlaysTheBackupClipFromTheArchive_AndReturnsToTheRecorder()
 		{
