@@ -6,8 +6,13 @@ cd "$(dirname "$0")"
 dotnet build ClientSuite.slnx -v q -clp:ErrorsOnly -nologo || { echo "0 passed, 1 failed"; exit 1; }
 runner="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 xml=$(mktemp)
+# A printer for the print jobs: the file printer of stubs/cups, for this run only.
+printer=$(mktemp -d)
+eval "$(bash stubs/cups/file-printer.sh start "$printer")"
 MONO_IOMAP=all xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/bin/Debug/Tests.dll -noshadow -parallel none -xml "$xml" "$@"
 status=$?
+bash stubs/cups/file-printer.sh stop "$printer"
+rm -rf "$printer"
 total=$(grep -o '<assembly [^>]*' "$xml" | grep -o ' total="[0-9]*"' | grep -o '[0-9]*')
 failed=$(grep -o '<assembly [^>]*' "$xml" | grep -o ' failed="[0-9]*"' | grep -o '[0-9]*')
 skipped=$(grep -o '<assembly [^>]*' "$xml" | grep -o ' skipped="[0-9]*"' | grep -o '[0-9]*')

@@ -220,8 +220,12 @@ namespace Tests
 		}
 
 		[Fact]
-		public void PrintButton_HandsThePausedSearchFrameToThePrintDialog()
+		public void PrintButton_PrintsThePausedSearchFrameOnThePrinter()
 		{
+			// The printer: the file printer of stubs/cups, which test.sh starts.
+			string printed = Environment.GetEnvironmentVariable("FILE_PRINTER_OUTPUT");
+			Assert.False(string.IsNullOrEmpty(printed), "no printer (stubs/cups/file-printer.sh)");
+			File.Delete(printed);
 			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_CONNECT_REQUEST, Login(), 0);
 			GraphicControls.Controls.PELBETRO_Specific.Dump_Form.DumpForm dump = window.Field<GraphicControls.Controls.PELBETRO_Specific.Dump_Form.DumpForm>("dumpForm");
 			try
@@ -229,13 +233,19 @@ namespace Tests
 				SearchCamera3FullScreen();
 				int shown = window.Dialogs.Length;
 				// The frame shown is asked again (MSG_SEARCH_PRECISE_POSITION); once it is the
-				// backup window's snapshot, the print dialog opens.
+				// backup window's snapshot, the print dialog opens, and its OK prints the page.
+				window.Answer = DialogResult.OK;
 				window.Call("buttonSearchPrint_Click", window.Form, EventArgs.Empty);
 				Assert.True(window.Until(f => dump.SnapshotImageCome));
 				Assert.True(window.Until(f => window.Dialogs.Skip(shown).Any(d => d.StartsWith("Print:"))));
+				Assert.True(window.Until(f => File.Exists(printed), 20));
+				string page = File.ReadAllText(printed);
+				Assert.StartsWith("%!PS", page);
+				Assert.Contains("image", page);
 			}
 			finally
 			{
+				window.Answer = DialogResult.Cancel;
 				I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_DISCONNECT_REQUEST, Login(), 0);
 				window.Until(f => window.Field<string>("activeServer") != "127.0.0.1");
 			}
