@@ -123,6 +123,31 @@ namespace Tests
 			window.Do(f => MainWindowConnectTests.Invoke(tree, "RemoveSite", MainWindowConnectTests.Invoke(tree, "FindServer", "127.0.0.1")));
 		}
 
+		[Fact]
+		public void DisableAll_StopsTheLiveViewsAndItsMenuItemWhenNoneIsLeft()
+		{
+			Display live = window.Field<Display>("displayLive");
+			MenuItem disableAll = window.Field<MenuItem>("menuItemDisableAll");
+			try
+			{
+				ConnectLobbyAndDropChannel3OnTheSecondView();
+				Func<double> last = () => window.Get(f => live.Views[1].ChannelAttr.LastFrameTimeInUtcSeconds);
+				Assert.True(window.Until(f => last() > 0 && disableAll.Enabled));
+				window.Call("menuItemDisableAll_Click", window.Form, EventArgs.Empty);
+				Assert.Equal(0, window.Get(f => live.NumberEnabledViews));
+				Assert.False(window.Get(f => disableAll.Enabled));
+				// The engine sends the view no more frames.
+				System.Threading.Thread.Sleep(500);
+				double stopped = last();
+				System.Threading.Thread.Sleep(1500);
+				Assert.Equal(stopped, last());
+			}
+			finally
+			{
+				LeaveFullScreenDisconnectAndRemoveLobby();
+			}
+		}
+
 		static object Engine(string _name)
 		{
 			return typeof(I3Wrapper).Assembly.GetType("CPPWrapper.ClientEngine").GetProperty(_name, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
