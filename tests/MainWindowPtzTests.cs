@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -14,17 +13,15 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
-	/// PTZ from the main window: a view of the Lobby recorder's camera 3, a PTZ camera on the
+	/// PTZ from the main window: a view of the Lobby recorder's camera 8, a PTZ camera on the
 	/// recorder's hardware page, shown full screen takes the camera; the PTZ panel moves it and
-	/// sends it to a preset, which the recorder records. Each test leaves the window disconnected
-	/// and the recorder's hardware page as it found them.
+	/// sends it to a preset, which the recorder records. Each test leaves the window disconnected.
 	/// </summary>
 	[Collection("Port6111")]
 	public class MainWindowPtzTests : IDisposable
 	{
 		readonly MainWindow window = MainWindow.Shared;
 		readonly RecorderServer lobby = RecorderServer.Find("127.0.0.1", 17221);
-		readonly Dictionary<string, string> hardware;
 		readonly ConnectionManagement tree;
 		readonly Display live;
 		readonly PTZ panel;
@@ -32,28 +29,24 @@ namespace Tests
 
 		public MainWindowPtzTests()
 		{
-			hardware = lobby.GetSettings("hardware");
-			Dictionary<string, string> ptz = new Dictionary<string, string>(hardware);
-			ptz["ch_setup[2].ptz_type_index"] = "5";
-			lobby.SetSettings("hardware", ptz, "admin");
 			OutlookTitlebarPanel side = window.Field<OutlookTitlebarPanel>("outlookTitlebarWorkMode");
 			tree = side.ConnectionManagement;
 			panel = side.PTZControlPanel;
 			live = window.Field<Display>("displayLive");
-			// The Lobby recorder connected from the site tree, its camera 3 dropped on the second screen.
+			// The Lobby recorder connected from the site tree, its camera 8 dropped on the second screen.
 			window.Do(f => MainWindowConnectTests.Invoke(tree, "AddOrUpdateSite", "LOBBY", "Lobby", "127.0.0.1", 17221, "admin", "1234"));
 			window.Do(f => tree.ConnectToServer("127.0.0.1", false, false, true));
-			Assert.True(window.Until(f => tree.GetChannelTreeNode("127.0.0.1", 2) != null));
+			Assert.True(window.Until(f => tree.GetChannelTreeNode("127.0.0.1", 7) != null));
 			window.Do(f =>
 			{
-				ChannelTreeNode node = (ChannelTreeNode)tree.GetChannelTreeNode("127.0.0.1", 2);
+				ChannelTreeNode node = (ChannelTreeNode)tree.GetChannelTreeNode("127.0.0.1", 7);
 				((GraphicControls.Controls.Misc.TreeView)node.TreeView).SelectedNodes.Clear();
 				((GraphicControls.Controls.Misc.TreeView)node.TreeView).SelectedNodes.Add(node);
 				System.Drawing.Rectangle r = live.Screens[1].BackgroundRect;
 				System.Drawing.Point p = live.PointToScreen(new System.Drawing.Point(r.X + r.Width / 2, r.Y + r.Height / 2));
 				window.Call("DragDropTreeControl", live, new DragEventArgs(new DataObject(node), 0, p.X, p.Y, DragDropEffects.All, DragDropEffects.Copy));
 			});
-			view = window.Get(f => live.GetViewNumber("127.0.0.1", 2));
+			view = window.Get(f => live.GetViewNumber("127.0.0.1", 7));
 			Assert.True(window.Until(f => live.Views[view].PTZSupport));
 		}
 
@@ -63,7 +56,6 @@ namespace Tests
 			window.Do(f => tree.DisconnectAllServer());
 			window.Until(f => tree.ConnectedServerCount == 0);
 			window.Do(f => MainWindowConnectTests.Invoke(tree, "RemoveSite", MainWindowConnectTests.Invoke(tree, "FindServer", "127.0.0.1")));
-			lobby.SetSettings("hardware", hardware, "admin");
 		}
 
 		/// <summary>Double-clicks the second screen of the live display, as the user takes it full screen.</summary>
@@ -88,21 +80,21 @@ namespace Tests
 		[Fact]
 		public void PtzOnAFullScreenView_MovesTheCameraToAPresetAndStopsWhenTheViewIsDisabled()
 		{
-			// Full screen on the view: the window asks for PTZ and the panel takes camera 3.
+			// Full screen on the view: the window asks for PTZ and the panel takes camera 8.
 			DoubleClickTheView();
-			Assert.True(window.Until(f => window.Field<int>("nCurrentPtzChannel") == view && panel.Channel == 2));
+			Assert.True(window.Until(f => window.Field<int>("nCurrentPtzChannel") == view && panel.Channel == 7));
 
 			int before = lobby.PtzCommands.Count;
 			Press("\u2191", "OnMouseDown", "OnMouseUp");
 			window.Do(f => ((ComboBox)typeof(PTZ).GetField("comboBoxPreset", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(panel)).SelectedIndex = 2);
 			Press("Go", "OnClick");
 			I3Wrapper.ParameterFromCSharp(CS_MSG.CS_NONE, null, 0, true);
-			Assert.Equal(new[] { "3: PTZ_OPERATION_TILT_UP", "3: STOP", "3: PTZ_OPERATION_PRESET_START 3" }, lobby.PtzCommands.Skip(before));
+			Assert.Equal(new[] { "8: PTZ_OPERATION_TILT_UP", "8: STOP", "8: PTZ_OPERATION_PRESET_START 3" }, lobby.PtzCommands.Skip(before));
 
 			// Disabling the view lets the camera go, on the recorder and in the window.
 			window.Call("displayLive_OnChannelDisabledHandler", live, new ChannelDisabledEventArgs(view, "127.0.0.1"));
 			Assert.True(window.Until(f => window.Field<int>("nCurrentPtzChannel") < 0 && panel.Channel < 0, 5));
-			Assert.Equal("PTZ stopped on camera 3", lobby.Log.Last().Text);
+			Assert.Equal("PTZ stopped on camera 8", lobby.Log.Last().Text);
 		}
 
 		[Fact]
