@@ -302,6 +302,32 @@ namespace Tests
 		}
 
 		[Fact]
+		public void TwoWayAudioButton_StartsItsProgramForTheActiveRecorder()
+		{
+			// The program in the working folder, as on Windows: it notes how it was started.
+			string program = Path.Combine(Environment.CurrentDirectory, "2waRemote.exe");
+			string log = Path.Combine(Environment.CurrentDirectory, "2waRemote.log");
+			File.WriteAllText(program, "#!/bin/sh\necho \"$@\" > '" + log + "'\n");
+			System.Diagnostics.Process.Start("chmod", "+x '" + program + "'").WaitForExit();
+			File.Delete(log);
+			try
+			{
+				I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_CONNECT_REQUEST, Login(), 0);
+				Assert.True(window.Until(f => window.Field<string>("activeServer") == "127.0.0.1"));
+				window.Call("button2wayAudio_Click", window.Form, EventArgs.Empty);
+				Assert.True(window.Until(f => File.Exists(log) && File.ReadAllText(log).Length > 0));
+				Assert.Equal("127.0.0.1 11109 2WAY_AUDIO_PARAMS", File.ReadAllText(log).Trim());
+			}
+			finally
+			{
+				I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_DISCONNECT_REQUEST, Login(), 0);
+				window.Until(f => window.Field<string>("activeServer") != "127.0.0.1");
+				File.Delete(program);
+				File.Delete(log);
+			}
+		}
+
+		[Fact]
 		public void PACButton_StartsThePACProgramWithTheModeOfTheRecordersPACFolder()
 		{
 			string folder = Path.Combine(Path.GetTempPath(), "pac-" + Guid.NewGuid().ToString("N"));
