@@ -7,6 +7,7 @@ using CSEnvironment;
 using GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search;
 using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
 using Xunit;
+using RECORD_TYPE = GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search.RECORD_TYPE;
 
 namespace Tests
 {
@@ -227,6 +228,41 @@ namespace Tests
 			Assert.Equal(0, window.Get(f => list.Items.Count));
 			window.Call("buttonSearchBookMark_Click", window.Form, EventArgs.Empty);
 			Assert.True(window.Until(f => lobby.Bookmarks.Count == 0), "not removed on the recorder");
+		}
+
+		[Fact]
+		public void IndexSearch_ListsTheDaysMotionEvents_AndPlaysThePickedOne()
+		{
+			double at = Math.Floor((DateTime.UtcNow.AddMinutes(-10) - ENV_CONSTS.UTC_START_DATE).TotalSeconds / 60) * 60;
+			Display display = PlaceAt(at);
+			var csmSearch = window.Field<GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.CSMSearch>("csmSearch");
+			var results = window.Field<GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.CSMSearchResult>("csmSearchResult");
+			ListView list = window.Get(f => (ListView)results.GetType().GetField("listViewResults", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(results));
+			var server = (GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.ServerSensorsMotions)GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.ServersSensorsMotionsList.ServerItems[0];
+
+			// Opening Index Search offers camera 3's motion (its events of the day).
+			window.Call("buttonCSMSearch_Click", window.Form, EventArgs.Empty);
+			Assert.True(window.Until(f => server.MotionItems.Cast<GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.SensorMotionItem>().Any(m => m.ChannelId == 2)), "no motion offered");
+
+			// Checking camera 3's motion lists its motion events of the day.
+			var motion = new System.Collections.ArrayList { new GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.SensorMotionItem(0, 2, RECORD_TYPE.MOTION, false) };
+			var camera = new System.Collections.ArrayList { new GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.ChannelItem(2, RECORD_TYPE.MOTION) };
+			window.Call("csmSearch_OnCSMCheckedEventHandler", csmSearch, new GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.CSMCheckedEventArgs(
+				true, GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.SEARCH_MODE.BY_CHANNEL, RECORD_TYPE.RT_MOTION, camera, motion));
+			Assert.True(window.Until(f => list.Items.Count > 1), "no results");
+			var picked = window.Get(f => list.Items.Cast<GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.CSMListViewItem>().Last());
+			double time = window.Get(f => picked.BeginTimeInUtcSeconds);
+			Assert.Equal(RECORD_TYPE.MOTION, window.Get(f => picked.SensorMotion.SearchType));
+
+			// Picking the last one shows its frame; Play plays on from there.
+			window.Call("csmSearchResult_OnSelectedCSMResultChangedEventHandler", results, new GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.SelectedCSMResultChangedEventArgs(list.Items.Count - 1, picked));
+			Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds == time), "the picked event is not shown: " + time);
+			var play = window.Field<GraphicControls.Controls.Buttons.ButtonToggleMulti>("buttonSearchPlayFW");
+			window.Do(f => play.Active = true);
+			Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds > time + 1), "does not play on");
+			window.Call("buttonSearchStop_Click", window.Form, EventArgs.Empty);
+			Assert.True(window.Until(f => window.Field<SEARCH_STATE>("searchState") == SEARCH_STATE.SEARCH_STATE_NONE), "not stopped");
+			window.Call("buttonCSMSearch_Click", window.Form, EventArgs.Empty);
 		}
 
 		[Fact]

@@ -4,6 +4,8 @@ using CSEnvironment;
 using CPPWrapper;
 using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
 using GraphicControls.Controls.PELBETRO_Specific.Log_View;
+using GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search;
+using RECORD_TYPE = GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search.RECORD_TYPE;
 
 namespace ClientInterface
 {
@@ -32,6 +34,45 @@ namespace ClientInterface
 
 				case CS_MSG.CS_SEARCH_RESPONSE_PLAY_BW:
 					mainForm.SetMainFormMT( new ThreadMainFormEventArgs( MAIN_FORM_ACTION.UPDATE_SEARCH_STATE, SEARCH_STATE.SEARCH_STATE_BW ) );
+					break;
+
+				case CS_MSG.CS_SEARCH_RESPONSE_ALL_SENSOR_MOTION:
+				case CS_MSG.CS_SEARCH_RESPONSE_SENSOR_LIST:
+					// The index search's choices: the cameras with events that day, a sensor (the
+					// camera's number) for each with sensor events, the motion of each with motion.
+					CSAllDayInterval found = (CSAllDayInterval) _param;
+					System.Collections.ArrayList channels = new System.Collections.ArrayList(), sensors = new System.Collections.ArrayList(), motions = new System.Collections.ArrayList();
+					for (int ch = 0; ch < found.di.Length; ch++)
+					{
+						if ((found.channel_mask & (1UL << ch)) == 0 || found.di[ch] == null || found.di[ch].ti.Length == 0)
+							continue;
+						channels.Add( new ChannelItem( ch, RECORD_TYPE.ALL ) );
+						if (Array.Exists( found.di[ch].ti, t => (t.type & (int) RECORD_TYPE.SENSOR) != 0 ))
+							sensors.Add( new SensorMotionItem( ch, ch, RECORD_TYPE.SENSOR, false ) );
+						if (Array.Exists( found.di[ch].ti, t => (t.type & (int) RECORD_TYPE.MOTION) != 0 ))
+							motions.Add( new SensorMotionItem( 0, ch, RECORD_TYPE.MOTION, false ) );
+					}
+					mainForm.csmSearch.AddSensorsToServer( (SensorMotionItem[]) sensors.ToArray( typeof(SensorMotionItem) ) );
+					mainForm.csmSearch.AddMotionsToServer( (SensorMotionItem[]) motions.ToArray( typeof(SensorMotionItem) ) );
+					mainForm.csmSearch.AddChannels( (ChannelItem[]) channels.ToArray( typeof(ChannelItem) ) );
+					break;
+
+				case CS_MSG.CS_SEARCH_RESPONSE_SENSOR_TIME_INTERVAL:
+					// The index search's results: each event of the day, by its sensor or motion.
+					CSAllDayInterval result = (CSAllDayInterval) _param;
+					System.Collections.ArrayList items = new System.Collections.ArrayList();
+					for (int ch = 0; ch < result.di.Length; ch++)
+					{
+						if ((result.channel_mask & (1UL << ch)) == 0 || result.di[ch] == null)
+							continue;
+						foreach (CSTimeInterval t in result.di[ch].ti)
+						{
+							bool sensor = (t.type & (int) RECORD_TYPE.SENSOR) != 0;
+							items.Add( new CSMListViewItem( t.begin, t.end, new SensorMotionItem( sensor ? ch : 0, ch, sensor ? RECORD_TYPE.SENSOR : RECORD_TYPE.MOTION, true ) ) );
+						}
+					}
+					mainForm.csmSearchResult.Add( (CSMListViewItem[]) items.ToArray( typeof(CSMListViewItem) ) );
+					mainForm.csmSearchResult.FinishAddItems();
 					break;
 
 				case CS_MSG.CS_RESPONSE_GET_ALL_BOOKMARKS:

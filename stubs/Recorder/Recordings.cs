@@ -85,8 +85,10 @@ namespace Recorder
 				_from = RecordedFrom;
 			if (_to > DateTime.UtcNow)
 				_to = DateTime.UtcNow;
-			long first = (long)Math.Ceiling((_from - RecordedFrom).Ticks / (double)EVENT_INTERVAL.Ticks);
-			for (long slot = first; RecordedFrom + TimeSpan.FromTicks(EVENT_INTERVAL.Ticks * slot) <= _to; slot++)
+			// A channel's events fall its stagger after their slot's start.
+			TimeSpan stagger = TimeSpan.FromSeconds(37 * _channel);
+			long first = Math.Max(0, (long)Math.Ceiling((_from - stagger - RecordedFrom).Ticks / (double)EVENT_INTERVAL.Ticks));
+			for (long slot = first; RecordedFrom + TimeSpan.FromTicks(EVENT_INTERVAL.Ticks * slot) + stagger <= _to; slot++)
 				events.Add(Event(slot, _channel));
 			return events;
 		}

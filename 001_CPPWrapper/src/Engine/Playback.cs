@@ -66,10 +66,15 @@ namespace CPPWrapper
                     return;
                 case CS_MSG.CS_SEARCH_SENSOR_LIST_BY_CHANNEL:
                 case CS_MSG.CLIENT_SEARCH_REFRESH_MOTION_SENSOR:
+                case CS_MSG.CLIENT_SEARCH_SEARCH_BY_CHANNEL:
+                case CS_MSG.CLIENT_SEARCH_SEARCH_BY_VIEW:
+                    // The index search's checked cameras come as channels and get their events
+                    // (CS_SEARCH_RESPONSE_SENSOR_TIME_INTERVAL); the others come as views.
                     CSSearchSensorList events = _param as CSSearchSensorList;
+                    bool byChannel = _message == CS_MSG.CLIENT_SEARCH_SEARCH_BY_CHANNEL || _message == CS_MSG.CLIENT_SEARCH_SEARCH_BY_VIEW;
                     if (events != null)
-                        Reply(_message == CS_MSG.CLIENT_SEARCH_REFRESH_MOTION_SENSOR ? CS_MSG.CS_SEARCH_RESPONSE_ALL_SENSOR_MOTION : CS_MSG.CS_SEARCH_RESPONSE_SENSOR_LIST,
-                            DayEvents(session, events), CS_RETURN_VALUE.SUCCESS);
+                        Reply(byChannel ? CS_MSG.CS_SEARCH_RESPONSE_SENSOR_TIME_INTERVAL : _message == CS_MSG.CLIENT_SEARCH_REFRESH_MOTION_SENSOR ? CS_MSG.CS_SEARCH_RESPONSE_ALL_SENSOR_MOTION : CS_MSG.CS_SEARCH_RESPONSE_SENSOR_LIST,
+                            DayEvents(session, events, byChannel), CS_RETURN_VALUE.SUCCESS);
                     return;
                 case CS_MSG.CS_SEARCH_SET_POS:
                     if (search == null)
@@ -235,10 +240,10 @@ namespace CPPWrapper
 
         /// <summary>
         /// The index search's list: the motion and sensor events of the day that starts at the
-        /// message's time, for its channels and record types, one interval (a minute, with the
-        /// event's id) per event.
+        /// message's time, for its views (or channels) and record types, one interval (a minute,
+        /// with the event's id) per event, under the recorder channel it happened on.
         /// </summary>
-        static CSAllDayInterval DayEvents(Session _session, CSSearchSensorList _search)
+        static CSAllDayInterval DayEvents(Session _session, CSSearchSensorList _search, bool _byChannel)
         {
             RecorderServer recorder = _session.Recorder;
             CSAllDayInterval events = new CSAllDayInterval();
@@ -249,15 +254,15 @@ namespace CPPWrapper
             {
                 if ((_search.channelMask & (1ul << view)) == 0)
                     continue;
-                int ch = ChannelOfView(_session, view);
-                events.channel_mask |= 1ul << view;
+                int ch = _byChannel ? view : ChannelOfView(_session, view);
+                events.channel_mask |= 1ul << ch;
                 List<RecordEvent> day = recorder.Events(ch, dayStart, dayStart.AddDays(1)).Where(e => ((int)e.Type & _search.type) != 0).ToList();
-                events.Init(view, day.Count);
-                events.di[view].time = _search.time;
+                events.Init(ch, day.Count);
+                events.di[ch].time = _search.time;
                 for (int i = 0; i < day.Count; i++)
                 {
-                    Interval(events.di[view].ti[i], day[i].Time, day[i].Time.AddMinutes(1), (int)day[i].Type);
-                    events.di[view].ti[i].id = (int)day[i].Id;
+                    Interval(events.di[ch].ti[i], day[i].Time, day[i].Time.AddMinutes(1), (int)day[i].Type);
+                    events.di[ch].ti[i].id = (int)day[i].Id;
                 }
             }
             return events;
