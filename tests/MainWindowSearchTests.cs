@@ -266,6 +266,39 @@ namespace Tests
 		}
 
 		[Fact]
+		public void InstantPlayback_OnALiveView_PlaysItsRecordedMinutes_ThenGoesBackToLive()
+		{
+			Display live = window.Field<Display>("displayLive");
+			var tree = window.Field<GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar.OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement;
+			window.Do(f =>
+			{
+				TreeNode node = tree.GetChannelTreeNode("127.0.0.1", 2);
+				((GraphicControls.Controls.Misc.TreeView)node.TreeView).SelectedNodes.Clear();
+				((GraphicControls.Controls.Misc.TreeView)node.TreeView).SelectedNodes.Add(node);
+				System.Drawing.Rectangle r = live.Screens[live.Views[1].ScreenNumber].BackgroundRect;
+				System.Drawing.Point p = live.PointToScreen(new System.Drawing.Point(r.X + r.Width / 2, r.Y + r.Height / 2));
+				window.Call("DragDropTreeControl", live, new DragEventArgs(new DataObject(node), 0, p.X, p.Y, DragDropEffects.All, DragDropEffects.Copy));
+			});
+			Func<double> now = () => (DateTime.UtcNow - ENV_CONSTS.UTC_START_DATE).TotalSeconds;
+			Assert.True(window.Until(f => live.Views[1].ChannelAttr.LastFrameTimeInUtcSeconds > now() - 5), "no live video");
+
+			// The view's instant playback of the minutes from a quarter of an hour ago: its frames
+			// carry those times and move on.
+			DateTime day = DateTime.Now.Date, from = DateTime.Now.AddMinutes(-15);
+			from = from.AddSeconds(-from.Second).AddMilliseconds(-from.Millisecond);
+			var span = new GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search.InstantSearchChangedEventArgs(
+				GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search.TIME_SEARCH_ACTION.SET_POSITION, new GraphicControls.Controls.Misc.TimeZoneExtended(),
+				(int)(from - day).TotalMinutes, (int)(from - day).TotalMinutes + 5, day, from, from.AddMinutes(5), 1, true);
+			double begin = span.BeginTimeInUTCSeconds;
+			window.Call("displayLive_OnChannelModeChangedHandler", live, new ChannelModeEventArgs(1, WORK_MODE.PLAYBACK, span));
+			Assert.True(window.Until(f => live.Views[1].ChannelAttr.LastFrameTimeInUtcSeconds >= begin + 1 && live.Views[1].ChannelAttr.LastFrameTimeInUtcSeconds < begin + 30), "no instant playback: " + begin + " " + window.Get(f => live.Views[1].ChannelAttr.LastFrameTimeInUtcSeconds));
+
+			// Back to live: the view shows the present again.
+			window.Call("displayLive_OnChannelModeChangedHandler", live, new ChannelModeEventArgs(1, WORK_MODE.LIVE, null));
+			Assert.True(window.Until(f => live.Views[1].ChannelAttr.LastFrameTimeInUtcSeconds > now() - 5), "not live again");
+		}
+
+		[Fact]
 		public void StorageUsage_ShowsTheRecordersUsedSpace()
 		{
 			var storage = window.Field<GraphicControls.Controls.PELBETRO_Specific.Storage.Storage_Usage.StorageUsage>("storageUsage");
