@@ -58,6 +58,33 @@ namespace Tests
 		}
 
 		[Fact]
+		public void FullScreenButton_LayoutPopupLaysOutTheDisplayAndItsSingleViewLeavesFullScreen()
+		{
+			Display live = window.Field<Display>("displayLive");
+			DISPLAY_LAYOUT layout = window.Get(f => live.DisplayLayout);
+			Size size = window.Get(f => live.Size);
+			Control popup = window.Field<Control>("buttonDisplayLayoutLive");
+			Func<int, GraphicControls.Controls.Misc.ImageListPopupEventArgs> pick = item => new GraphicControls.Controls.Misc.ImageListPopupEventArgs(item) { SelectedItem = item };
+			try
+			{
+				// The full-screen button hides the menus and bars; the display fills the window.
+				window.Call("buttonLayoutLive_Toggled", window.Field<Control>("buttonFSLive"), EventArgs.Empty);
+				Assert.Null(window.Get(f => f.Menu));
+				Assert.Equal(window.Get(f => f.Size), window.Get(f => live.Size));
+				// A grid picked in the popup lays out the display; single view leaves full screen.
+				window.Call("buttonDisplayLayoutLive_PopupImageClicked", popup, pick((int)DISPLAY_LAYOUT.CHANNELS_9));
+				Assert.Equal(DISPLAY_LAYOUT.CHANNELS_9, window.Get(f => live.DisplayLayout));
+				window.Call("buttonDisplayLayoutLive_PopupImageClicked", popup, pick((int)DISPLAY_LAYOUT.DISPLAY_LAYOUT_FULL));
+				Assert.NotNull(window.Get(f => f.Menu));
+				Assert.Equal(size, window.Get(f => live.Size));
+			}
+			finally
+			{
+				window.Do(f => live.DisplayLayout = layout);
+			}
+		}
+
+		[Fact]
 		public void DigitalZoomOnAFullScreenView_IsKeptForItsChannelInsideTheFrameAndResetFromTheMenu()
 		{
 			Display live = window.Field<Display>("displayLive");

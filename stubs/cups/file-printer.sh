@@ -14,8 +14,13 @@ action="$1"
 dir="$(mkdir -p "$2" && cd "$2" && pwd)"
 here="$(cd "$(dirname "$0")" && pwd)"
 if [ "$action" = stop ]; then
-	[ -f "$dir/cupsd.pid" ] && kill "$(cat "$dir/cupsd.pid")" 2>/dev/null || true
-	rm -f "$dir/cupsd.pid"
+	if [ -f "$dir/cupsd.pid" ]; then
+		pid="$(cat "$dir/cupsd.pid")"
+		kill "$pid" 2>/dev/null || true
+		# It writes its state on the way out; wait for it (5 s at most).
+		for i in $(seq 50); do kill -0 "$pid" 2>/dev/null || break; sleep 0.1; done
+		rm -f "$dir/cupsd.pid"
+	fi
 	exit 0
 fi
 if ! command -v cupsd >/dev/null 2>&1 && [ ! -x /usr/sbin/cupsd ]; then
