@@ -17,8 +17,13 @@ if [ "$action" = stop ]; then
 	if [ -f "$dir/cupsd.pid" ]; then
 		pid="$(cat "$dir/cupsd.pid")"
 		kill "$pid" 2>/dev/null || true
-		# It writes its state on the way out; wait for it (5 s at most).
-		for i in $(seq 50); do kill -0 "$pid" 2>/dev/null || break; sleep 0.1; done
+		# It writes its state on the way out; wait for it to end (5 s at most; an ended one
+		# nobody has reaped yet shows as Z).
+		for i in $(seq 50); do
+			state="$(awk '{print $3}' "/proc/$pid/stat" 2>/dev/null || true)"
+			[ -z "$state" ] || [ "$state" = Z ] && break
+			sleep 0.1
+		done
 		rm -f "$dir/cupsd.pid"
 	fi
 	exit 0
