@@ -7,6 +7,7 @@ using CPPWrapper;
 using CSEnvironment;
 using GraphicControls.Controls.PELBETRO_Specific.Dump_Form;
 using GraphicControls.Controls.PELBETRO_Specific.Main_Form;
+using GraphicControls.Controls.PELBETRO_Specific.Schedule_Backup;
 using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
 using Xunit;
 
@@ -14,8 +15,9 @@ namespace Tests
 {
 	/// <summary>
 	/// The backup jobs of the main window, connected to the Lobby recorder: the backup (dump)
-	/// form's sessions, instant backup from a live view, offline search of a backup clip. Each
-	/// test leaves the window disconnected.
+	/// form's sessions and the exit warning while one runs, instant backup from a live view,
+	/// scheduled backup jobs, offline search of a backup clip. Each test leaves the window
+	/// disconnected.
 	/// </summary>
 	[Collection("Port6111")]
 	public class MainWindowBackupTests : IDisposable
@@ -185,6 +187,59 @@ namespace Tests
 					foreach (DumpSessionListViewItem item in sessions.Items.Cast<DumpSessionListViewItem>().ToArray())
 						form.RemoveDumpSession(item.DisplayID);
 				});
+			}
+		}
+
+		[Fact]
+		public void ScheduleBackup_AJobAddedIsKeptByTheRecorderAndComesBackInANewForm()
+		{
+			Func<ScheduleBackupForm> open = () =>
+			{
+				window.Call("menuItemScheduleBackup_Click", window.Form, EventArgs.Empty);
+				return window.Field<ScheduleBackupForm>("scheduleBackupForm");
+			};
+			ScheduleBackupForm form = open();
+			Func<ListViewItem[]> jobs = () => window.Get(f => Field<ListView>(window.Field<ScheduleBackupForm>("scheduleBackupForm"), "listViewScheduleJobs").Items.Cast<ListViewItem>().ToArray());
+			try
+			{
+				Assert.Empty(jobs());
+				// Add: the job dialog (modal) filled as the user fills it, camera 1 from 01:00
+				// to 02:00, and OK.
+				window.Form.BeginInvoke(new MethodInvoker(() => Click(form, "buttonAdd_Click", Field<object>(form, "btnAdd"))));
+				window.Form.BeginInvoke(new MethodInvoker(() =>
+				{
+					ScheduleJobDialog dialog = Application.OpenForms.OfType<ScheduleJobDialog>().Single();
+					Field<CheckedListBox>(dialog, "checkedListBoxChannels").SetItemChecked(0, true);
+					Field<DateTimePicker>(dialog, "timeBegin").Value = DateTime.Today.AddHours(1);
+					Field<DateTimePicker>(dialog, "timeEnd").Value = DateTime.Today.AddHours(2);
+					Click(dialog, "buttonOK_Click", Field<object>(dialog, "buttonOK"));
+				}));
+				Assert.True(window.Until(f => jobs().Length == 1), "no job; dialogs: " + string.Join(" | ", window.Dialogs));
+
+				// The form closed for good, a new one asks the recorder, which gives the job back.
+				window.Do(f => form.Dispose());
+				form = open();
+				Assert.True(window.Until(f => jobs().Length == 1), "the job did not come back");
+				ScheduleDumpSessionListViewItem job = (ScheduleDumpSessionListViewItem)jobs()[0];
+				Assert.Equal(new object[] { "Scheduled Job #1", 1ul }, new object[] { job.Description, job.DumpSession.ChannelMask });
+
+				// Delete (confirmed): the recorder forgets it.
+				window.Answer = DialogResult.Yes;
+				window.Do(f =>
+				{
+					job.Selected = true;
+					Click(form, "buttonDelete_Click", Field<object>(form, "btnDelete"));
+				});
+				window.Answer = DialogResult.Cancel;
+				window.Do(f => form.Dispose());
+				form = open();
+				System.Threading.Thread.Sleep(500);
+				Assert.Empty(jobs());
+			}
+			finally
+			{
+				window.Answer = DialogResult.Cancel;
+				window.Do(f => form.Dispose());
 			}
 		}
 

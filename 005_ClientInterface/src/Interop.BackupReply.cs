@@ -12,7 +12,8 @@ namespace ClientInterface
 		/// <summary>
 		/// The replies of the backup (dump) form's sessions: the data check of a session the form
 		/// asked for adds it to the form's list; a started session gets its id and runs; its
-		/// progress, end and stop update its row. False for other messages.
+		/// progress, end and stop update its row. The recorder's scheduled jobs fill the schedule
+		/// backup form. False for other messages.
 		/// </summary>
 		private static bool BackupReply(
 			CS_MSG			_message,
@@ -46,6 +47,10 @@ namespace ClientInterface
 					mainForm.dumpForm.SetDumpSessionProgress( status.sessionId, StringUtils.CopySbyteArrayToString( status.server ), status.status / 100f );
 					mainForm.dumpForm.UpdateDumpSessionStatus( status.sessionId, StringUtils.CopySbyteArrayToString( status.server ),
 						_message == CS_MSG.CS_DUMP_DATA_STOP ? DUMP_SESSION_STATUS.STOPPED : DUMP_SESSION_STATUS.FINISHED );
+					return true;
+
+				case CS_MSG.CS_RESPONSE_GET_ALL_SCHEDULE_DUMP_SESSIONS:
+					mainForm.SetScheduleDumpSessions( (CSAllScheduledDumpDataSessions) _param );
 					return true;
 
 				default:

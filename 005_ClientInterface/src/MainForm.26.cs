@@ -828,8 +828,18 @@ namespace ClientInterface
 			{
 				scheduleBackupForm = new ScheduleBackupForm();
 				scheduleBackupForm.OnScheduleBackupFormRequestDisplayOSK += new ScheduleBackupForm.ScheduleBackupFormRequestDisplayOSK(this.loginForm_OnScheduleBackupFormRequestDisplayOSK);
+				scheduleBackupForm.ScheduleBackupChanged += new ThreadScheduleBackupEventDelegate(this.scheduleBackupForm_ScheduleBackupChanged);
 			}
 			scheduleBackupForm.CurrentUICulture = CurrentUICulture;
+			// The jobs may export the recorder's channels the user may search (all of them while
+			// the user's privileges are not loaded; the recorder checks its user's rights).
+			ulong searchChannels = 0;
+			PERMISSION_PRIVILEGE[] pp = userManagement.SearchModeChannels;
+			for (int i = 0; i < m_nMaxChannelSupport; i++)
+				if (pp == null || (i < pp.Length && pp[i] != PERMISSION_PRIVILEGE.DENY && pp[i] != PERMISSION_PRIVILEGE.INVISIBLE))
+					searchChannels |= 1ul << i;
+			scheduleBackupForm.SearchEnableChannels = searchChannels;
+			scheduleBackupForm.NumberOfChannels = m_nMaxChannelSupport;
 			scheduleBackupForm.Show();
 			scheduleBackupForm.Activate();
 		}

@@ -4,6 +4,7 @@
 // back), and the clip's profile record.cfg (a drive record with the exported span and the
 // recorder's time zone, UTC here, that the archive browser reads). A backup folder opened for
 // offline search becomes a recorder of its own whose recordings are the minutes its files list.
+// The scheduled backup jobs the client gives a recorder are kept as given (they are not run).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -47,6 +48,12 @@ namespace Recorder
 
 		/// <summary>Size of a clip's profile (a drive record; begin and end times at 268 and 272, time zone from 296).</summary>
 		const int RECORD_PROFILE_SIZE = 468;
+
+		/// <summary>
+		/// The scheduled backup jobs the client gave this recorder, kept as given while the
+		/// program runs.
+		/// </summary>
+		public readonly List<object> ScheduledBackups = new List<object>();
 
 		/// <summary>
 		/// Minutes of recording of a backup folder opened for offline search (channel, minute

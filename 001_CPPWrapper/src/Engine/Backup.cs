@@ -29,7 +29,8 @@ namespace CPPWrapper
         static Session m_offline;
 
         /// <summary>
-        /// Backup, offline search and instant playback requests; false for other messages.
+        /// Backup, scheduled backup, offline search and instant playback requests; false for
+        /// other messages.
         /// </summary>
         static bool HandleBackup(CS_MSG _message, object _param, Session _session)
         {
@@ -68,6 +69,28 @@ namespace CPPWrapper
                         return true;
                     backup.Session.Recorder.StopBackup(backup.Job, backup.Session.User.Name);
                     Reply(CS_MSG.CS_DUMP_DATA_STOP, BackupStatus(backup), CS_RETURN_VALUE.SUCCESS);
+                    return true;
+                case CS_MSG.CS_REQUEST_ADD_SCHEDULE_DUMP_SESSION:
+                case CS_MSG.CS_REQUEST_UPDATE_SCHEDULE_DUMP_SESSION:
+                case CS_MSG.CS_REQUEST_REMOVE_SCHEDULE_DUMP_SESSION:
+                    // A scheduled job (by its display id) added, changed or removed; the
+                    // recorder keeps them.
+                    CSScheduledDumpDataSession job = (CSScheduledDumpDataSession)_param;
+                    if (_session != null)
+                        lock (m_lock)
+                        {
+                            _session.Recorder.ScheduledBackups.RemoveAll(j => ((CSScheduledDumpDataSession)j).dumpDataSession.displayId == job.dumpDataSession.displayId);
+                            if (_message != CS_MSG.CS_REQUEST_REMOVE_SCHEDULE_DUMP_SESSION)
+                                _session.Recorder.ScheduledBackups.Add(job);
+                        }
+                    return true;
+                case CS_MSG.CS_REQUEST_GET_ALL_SCHEDULE_DUMP_SESSIONS:
+                    if (_session == null)
+                        return true;
+                    CSAllScheduledDumpDataSessions jobs = new CSAllScheduledDumpDataSessions();
+                    lock (m_lock)
+                        jobs.scheduledDumpDataSession = _session.Recorder.ScheduledBackups.Cast<CSScheduledDumpDataSession>().ToArray();
+                    Reply(CS_MSG.CS_RESPONSE_GET_ALL_SCHEDULE_DUMP_SESSIONS, jobs, CS_RETURN_VALUE.SUCCESS);
                     return true;
                 case CS_MSG.CS_SEARCH_SELECT_SOURCE:
                     CSSearchSource source = (CSSearchSource)_param;

@@ -1,0 +1,82 @@
+using System;
+using GraphicControls.Controls.PELBETRO_Specific.Dump_Form;
+using GraphicControls.Controls.PELBETRO_Specific.Schedule_Backup;
+using CSEnvironment;
+using CPPWrapper;
+
+namespace ClientInterface
+{
+	public partial class MainForm
+	{
+		#region Schedule Backup
+
+		/// <summary>
+		/// The schedule backup form's requests: its jobs are asked for when it loads, and a job
+		/// added, changed or removed there is sent to the active recorder, which keeps them.
+		/// </summary>
+		private void scheduleBackupForm_ScheduleBackupChanged(object sender, ThreadScheduleBackupEventArgs e)
+		{
+			switch (e.Action)
+			{
+				case SCHEDULE_BACKUP_ACTION.REQUEST_SCHEDULE_DUMP_SESSION:
+					I3Wrapper.ParameterFromCSharp(CS_MSG.CS_REQUEST_GET_ALL_SCHEDULE_DUMP_SESSIONS, null);
+					break;
+				case SCHEDULE_BACKUP_ACTION.ADD_SCHEDULE_DUMP_SESSION:
+				case SCHEDULE_BACKUP_ACTION.UPDATE_SCHEDULE_DUMP_SESSION:
+				case SCHEDULE_BACKUP_ACTION.REMOVE_SCHEDULE_DUMP_SESSION:
+					ScheduleDumpSessionListViewItem item = e.ScheduleDumpSession;
+					CSAllScheduledDumpDataSessions jobs = new CSAllScheduledDumpDataSessions();
+					jobs.Init(1);
+					CSScheduledDumpDataSession job = jobs.scheduledDumpDataSession[0];
+					job.rotationType = (byte)item.RotationType;
+					job.everyNthTime = item.EveryNthTime;
+					job.weekdayMask = item.WeekdayMask;
+					job.monthdayMask = item.MonthdayMask;
+					job.monthMask = item.MonthMask;
+					job.lastExecutionTime = item.LastExecutionTimeUTCInSeconds;
+					job.createdTime = item.CreatedTimeUTCInSeconds;
+					DumpSessionListViewItem session = item.DumpSession;
+					job.dumpDataSession.displayId = session.DisplayID;
+					job.dumpDataSession.sessionId = session.SessionID;
+					StringUtils.CopyStringToSbyteArray(item.Description, job.dumpDataSession.description);
+					StringUtils.CopyStringToSbyteArray(ActiveServer, job.dumpDataSession.server);
+					StringUtils.CopyStringToSbyteArray(session.DestinationName, job.dumpDataSession.destinationName);
+					job.dumpDataSession.destinationType = (int)session.ExportDestination;
+					job.dumpDataSession.numberOfCopies = session.NumberOfCopies;
+					job.dumpDataSession.channelMask = session.ChannelMask;
+					job.dumpDataSession.beginTime = (int)session.StartTimeInUTCSeconds;
+					job.dumpDataSession.endTime = (int)session.EndTimeInUTCSeconds;
+					job.dumpDataSession.fccHandler = session.FccHandler;
+					job.dumpDataSession.exportFormat = (int)session.ExportFormat;
+					I3Wrapper.ParameterFromCSharp(e.Action == SCHEDULE_BACKUP_ACTION.ADD_SCHEDULE_DUMP_SESSION ? CS_MSG.CS_REQUEST_ADD_SCHEDULE_DUMP_SESSION
+						: e.Action == SCHEDULE_BACKUP_ACTION.UPDATE_SCHEDULE_DUMP_SESSION ? CS_MSG.CS_REQUEST_UPDATE_SCHEDULE_DUMP_SESSION
+						: CS_MSG.CS_REQUEST_REMOVE_SCHEDULE_DUMP_SESSION, job);
+					break;
+			}
+		}
+
+		/// <summary>
+		/// The recorder's scheduled jobs (CS_RESPONSE_GET_ALL_SCHEDULE_DUMP_SESSIONS) become the
+		/// schedule backup form's rows.
+		/// </summary>
+		internal void SetScheduleDumpSessions(CSAllScheduledDumpDataSessions _jobs)
+		{
+			if (scheduleBackupForm == null || scheduleBackupForm.IsDisposed)
+				return;
+			scheduleBackupForm.RemoveAllScheduleDumpSessions();
+			foreach (CSScheduledDumpDataSession job in _jobs.scheduledDumpDataSession)
+			{
+				CSDumpDataSession d = job.dumpDataSession;
+				DumpSessionListViewItem session = new DumpSessionListViewItem((DumpForm)null, d.sessionId, StringUtils.CopySbyteArrayToString(d.description), false, false,
+					StringUtils.CopySbyteArrayToString(d.server), d.channelMask, StringUtils.CopySbyteArrayToString(d.destinationName), d.numberOfCopies,
+					(EXPORT_FORMAT)d.exportFormat, (EXPORT_DESTINATION)d.destinationType, d.fccHandler, d.beginTime, d.endTime, DUMP_SESSION_STATUS.NONE);
+				session.DisplayID = d.displayId;
+				scheduleBackupForm.AddScheduleDumpSession(new ScheduleDumpSessionListViewItem(scheduleBackupForm, (SCHEDULE_ROTATION_TYPE)job.rotationType, job.everyNthTime,
+					job.weekdayMask, job.monthdayMask, job.monthMask, ENV_CONSTS.UTC_START_DATE.AddSeconds(job.lastExecutionTime),
+					ENV_CONSTS.UTC_START_DATE.AddSeconds(job.createdTime), session));
+			}
+		}
+
+		#endregion
+	}
+}
