@@ -246,6 +246,11 @@ namespace Tests
 		[Fact]
 		public void OfflineSearch_PlaysTheBackupClipFromTheArchive_AndReturnsToTheRecorder()
 		{
+			// The clip's pseudo-server is 127.0.0.1, the Lobby's address: making it active applies
+			// the server's setup pages for a user whose rights the window does not know, which
+			// hides some; they are shown again at the end.
+			var setupTabs = window.Field<GraphicControls.Controls.TabControls.TabControl>("tabControlSetup");
+			var setupPages = window.Get(f => setupTabs.TabPages.Cast<GraphicControls.Controls.TabControls.TabPage>().ToArray());
 			EnterSearch();
 			// A clip of camera 1, from 40 to 20 minutes ago, exported by the recorder.
 			double end = Math.Floor((DateTime.UtcNow - ENV_CONSTS.UTC_START_DATE).TotalSeconds / 60) * 60 - 1200;
@@ -294,6 +299,11 @@ namespace Tests
 				// Back to the recorder, as the browser's return button does.
 				window.Do(f => Click(browser, "buttonReturnSearchDefault_Click", Field<object>(browser, "buttonReturnSearchDefault")));
 				window.Until(f => window.Field<SEARCH_SOURCE>("searchSource") == SEARCH_SOURCE.SERVER);
+				window.Do(f =>
+				{
+					foreach (var page in setupPages)
+						setupTabs.ShowTabPage(page);
+				});
 			}
 			Assert.Equal(SEARCH_SOURCE.SERVER, window.Field<SEARCH_SOURCE>("searchSource"));
 		}
