@@ -111,9 +111,12 @@ namespace Tests
 		/// <summary>How the modal dialogs are answered when closed: Cancel unless a test sets another.</summary>
 		public DialogResult Answer = DialogResult.Cancel;
 
+		/// <summary>Modal dialogs a test keeps open, to close them itself as a user would: none unless a test sets it.</summary>
+		public Func<Form, bool> Keep = f => false;
+
 		void CloseDialogs()
 		{
-			foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !(f is ClientInterface.MainForm)).ToArray())
+			foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && !(f is ClientInterface.MainForm) && !Keep(f)).ToArray())
 			{
 				lock (dialogs)
 					dialogs.Add(dialog.Text + ": " + string.Join(" ", Texts(dialog)));

@@ -101,7 +101,11 @@ namespace ClientInterface
 						{
 							LogTreeNode monthNode = new LogTreeNode( LOG_NODE_TYPE.MONTH, years[y].Year, month.month );
 							foreach (CSLogDayFile day in month.dayFile)
+							{
 								monthNode.Nodes.Add( new LogTreeNode( LOG_NODE_TYPE.DAY, years[y].Year, month.month, day.day, StringUtils.CopySbyteArrayToString( day.filename ) ) );
+								// The multi-log search picks its days from these names, oldest first.
+								mainForm.OnSetUpdateSearchMultiLogList( StringUtils.CopySbyteArrayToString( day.filename ) );
+							}
 							years[y].Nodes.Add( monthNode );
 						}
 					}
@@ -111,8 +115,11 @@ namespace ClientInterface
 					break;
 
 				case CS_MSG.CS_LOG_RESPONSE_GET_CONTENT:
-					// The log page's list: the entries of the day picked in its tree.
+				case CS_MSG.CS_LOG_RESPONSE_GET_MULTI_CONTENT:
+					// The log page's list: the entries of the day picked in its tree, or of the
+					// days a multi-log search picked (listed with their dates).
 					CSLogUserAccessAll log = (CSLogUserAccessAll) _param;
+					mainForm.logView.OnSetMultiLogView( _message == CS_MSG.CS_LOG_RESPONSE_GET_MULTI_CONTENT );
 					DayLogListViewItem[] entries = new DayLogListViewItem[log.logUserAccess.Length];
 					for (int i = 0; i < entries.Length; i++)
 					{

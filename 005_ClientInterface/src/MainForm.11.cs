@@ -123,6 +123,7 @@ namespace ClientInterface{
             this.hardwareSetup.SetClockDisplayFormat(strTimeFormat);
             this.intelliZoneSetup.SetClockDisplayFormat(strTimeFormat);
             this.logView.SetClockDisplayFormat(strDateFormat, strTimeFormat);
+            this.searchMultiLogsForm.SetClockDisplayFormat(strDateFormat, strTimeFormat);
             this.csmSearchResult.SetClockDisplayFormat(strTimeFormat);
             this.systemSetup.SetClockDisplayFormat(strDateFormat, strTimeFormat);
         }

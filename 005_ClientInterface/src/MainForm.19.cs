@@ -356,6 +356,11 @@ namespace ClientInterface
 		{
 			if(searchMultiLogsForm != null)
 			{
+				// The days' entries are listed with their dates: with no date or time format yet,
+				// this falls back to month/day/year with a 12-hour clock, as search mode does.
+				if (searchMultiLogsForm.DateFormat.Length == 0 || searchMultiLogsForm.TimeFormat.Length == 0)
+					OnSetClockDisplayFormat(1, 0);
+
 				OnManageSubWindowCreated(this, searchMultiLogsForm.Text);
 				searchMultiLogsForm.ShowDialog();
 

@@ -433,11 +433,12 @@ namespace CPPWrapper
         #region Logs
 
         /// <summary>
-        /// Name of a day's log file (local date): yyyyMMdd.log.
+        /// Name of a day's log file (local date): Lyyyy-MM-dd.log, the year at characters 1-4, the
+        /// month at 6-7 and the day at 9-10, where the multi-log search reads them.
         /// </summary>
         static string LogFileName(DateTime _time)
         {
-            return _time.ToLocalTime().ToString("yyyyMMdd") + ".log";
+            return _time.ToLocalTime().ToString("'L'yyyy-MM-dd") + ".log";
         }
 
         /// <summary>

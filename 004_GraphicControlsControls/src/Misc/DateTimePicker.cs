@@ -75,8 +75,9 @@ namespace GraphicControls.Controls.Misc
 
                 hDC = CSEnvironment.WindowsAPI.GetWindowDC(m.HWnd);
                 // A window DC is taken for every message, not only paint messages; the finally
-                // block releases it.
-                g = Graphics.FromHdc(hDC);
+                // block releases it. Without one (a host that gives none) the messages still get
+                // their default processing, and only the custom drawing fails.
+                g = hDC == IntPtr.Zero ? null : Graphics.FromHdc(hDC);
 
                 switch (m.Msg)
                 {

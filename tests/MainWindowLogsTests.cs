@@ -1,0 +1,152 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CPPWrapper;
+using GraphicControls.Controls.PELBETRO_Specific.Log_View;
+using GraphicControls.Controls.PELBETRO_Specific.PAC_Database_Download;
+using Microsoft.Win32;
+using Recorder;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>
+	/// The log page's multi-log search and export, and the PAC database download, from the main
+	/// window connected to the Lobby recorder. Each test leaves the window disconnected.
+	/// </summary>
+	[Collection("Port6111")]
+	public class MainWindowLogsTests : IDisposable
+	{
+		readonly MainWindow window = MainWindow.Shared;
+		readonly RecorderServer lobby = RecorderServer.Find("127.0.0.1", 17221);
+
+		public MainWindowLogsTests()
+		{
+			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_CONNECT_REQUEST, MainWindowJobsTests.Login(), 0);
+			Assert.True(window.Until(f => window.Field<string>("activeServer") == "127.0.0.1"), "not connected");
+		}
+
+		public void Dispose()
+		{
+			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_DISCONNECT_REQUEST, MainWindowJobsTests.Login(), 0);
+			window.Until(f => window.Field<string>("activeServer") != "127.0.0.1");
+		}
+
+		[Fact]
+		public void SearchMultiLogs_ListsTheDaysInItsRange_AndTheExportWritesThem()
+		{
+			// An entry the recorder logged two days ago, beside today's login.
+			List<LogEntry> log = (List<LogEntry>)typeof(RecorderServer).GetField("m_log", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(lobby);
+			object logLock = typeof(RecorderServer).GetField("m_lock", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(lobby);
+			LogEntry old = new LogEntry { Time = DateTime.UtcNow.AddDays(-2), User = "admin", Text = "Setup saved: old" };
+			lock (logLock)
+				log.Insert(0, old);
+			LogView logView = window.Field<LogView>("logView");
+			SearchMultiLog search = window.Field<SearchMultiLog>("searchMultiLogsForm");
+			string folder = Path.Combine(Path.GetTempPath(), "logs-" + Guid.NewGuid().ToString("N"));
+			Directory.CreateDirectory(folder);
+			try
+			{
+				// The log days the page lists are the ones the search dialog offers.
+				window.Call("buttonLogViewReload_Click", window.Form, EventArgs.Empty);
+				Func<DateTime, DateTime, int> days = (from, to) => window.Get(f =>
+				{
+					DatePicker(search, "StartDate").Value = from;
+					DatePicker(search, "EndDate").Value = to;
+					return search.GetSearchMultiLogList().Count;
+				});
+				Assert.True(window.Until(f => days(DateTime.Now.AddDays(-2), DateTime.Now) == 2), "the search dialog does not offer both log days");
+				Assert.Equal(1, days(DateTime.Now.AddDays(-1), DateTime.Now));
+
+				// The user searches the last three days: both days' entries are listed together.
+				window.Do(f => DatePicker(search, "StartDate").Value = DateTime.Now.AddDays(-2));
+				search.SearchMultiLogs = true;
+				window.Call("buttonSearchMultiLogs_Click", window.Form, EventArgs.Empty);
+				Assert.Contains(window.Dialogs, d => d.StartsWith(search.Text));
+				Func<string[]> listed = () => window.Get(f => ((ListView)logView.Controls.Find("listViewDayLogContent", true)[0]).Items.Cast<DayLogListViewItem>()
+					.Select(i => i.DescriptionId).ToArray());
+				Assert.True(window.Until(f => logView.IsSearchMultiLogs && listed().Contains("Setup saved: old") && listed().Contains("Remote login")), "the days' entries are not listed");
+
+				// Export (what the Export button does with the file the save dialog gives back):
+				// the file gets every listed entry, under the range of their dates.
+				string file = Path.Combine(folder, "LocalHost_MultiLogs.txt");
+				window.Do(f => logView.ExportDayLogRecord(file));
+				string text = File.ReadAllText(file);
+				Assert.Contains(DateTime.Now.AddDays(-2).ToString("MM/dd/yyyy") + " - " + DateTime.Now.ToString("MM/dd/yyyy"), text);
+				Assert.Contains("Setup saved: old", text);
+				Assert.Contains("Remote login", text);
+			}
+			finally
+			{
+				search.SearchMultiLogs = false;
+				lock (logLock)
+					log.Remove(old);
+				Directory.Delete(folder, true);
+			}
+		}
+
+		static DateTimePicker DatePicker(SearchMultiLog _search, string _name)
+		{
+			return (DateTimePicker)typeof(SearchMultiLog).GetField(_name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(_search);
+		}
+
+		[Fact]
+		public void PACDatabaseButtons_OpenTheDownload_WhichCopiesTheRecordersDatabase()
+		{
+			string recorderFolder = Path.Combine(Path.GetTempPath(), "pacdb-" + Guid.NewGuid().ToString("N"));
+			string localFolder = Path.Combine(Path.GetTempPath(), "pacdl-" + Guid.NewGuid().ToString("N"));
+			string database = Path.Combine(recorderFolder, "POS", "POS1", "POS1201", "POS12010.mdb");
+			Directory.CreateDirectory(Path.GetDirectoryName(database));
+			File.WriteAllBytes(database, Enumerable.Range(0, 10000).Select(i => (byte)i).ToArray());
+			string before = lobby.PacFolder;
+			lobby.PacFolder = recorderFolder;
+			RegistryKey key = Registry.LocalMachine.CreateSubKey("Software\\Pac");
+			key.SetValue("RemoteDataDir", localFolder + Path.DirectorySeparatorChar);
+			// The dialogs stay until their own Close button closes them.
+			window.Keep = f => f is PACDownloadDB;
+			try
+			{
+				// Each database button opens the download of its type, which lists the recorder's
+				// databases of that type (under the recorder's PAC id); only POS has one.
+				string[] buttons = { "buttonObjectCountDatabaseDownload_Click", "buttonCardAccessDatabaseDownload_Click", "buttonATMDatabaseDownload_Click", "buttonPOSDatabaseDownload_Click" };
+				PAC_TYPE[] types = { PAC_TYPE.OBJECT_COUNT, PAC_TYPE.CARD_ACCESS, PAC_TYPE.ATM, PAC_TYPE.POS };
+				for (int i = 0; i < buttons.Length; i++)
+				{
+					MethodInfo handler = typeof(ClientInterface.MainForm).GetMethod(buttons[i], BindingFlags.Instance | BindingFlags.NonPublic);
+					IAsyncResult shown = window.Form.BeginInvoke(new MethodInvoker(() => handler.Invoke(window.Form, new object[] { window.Form, EventArgs.Empty })));
+					PACDownloadDB download = null;
+					Assert.True(window.Until(f => (download = Application.OpenForms.OfType<PACDownloadDB>().FirstOrDefault()) != null && download.ActivePACType == types[i] && download.strPacID == "ABC1234"), "no list for " + types[i]);
+					Assert.Equal(types[i] == PAC_TYPE.POS ? 1 : 0, window.Get(f => download.ServerDatabaseListBox.Items.Count));
+					if (types[i] == PAC_TYPE.POS)
+					{
+						// Download: the database is copied into the PAC id's folder and listed.
+						window.Do(f => typeof(PACDownloadDB).GetMethod("buttonDownloadDB_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(download, new object[] { download, EventArgs.Empty }));
+						Assert.True(window.Until(f => download.LocalDatabaselistBox.Items.Count == 1), "the database is not downloaded");
+						string copy = Directory.GetFiles(Path.Combine(localFolder, "ABC1234"), "POS12010.mdb", SearchOption.AllDirectories).Single();
+						Assert.Equal(File.ReadAllBytes(database), File.ReadAllBytes(copy));
+					}
+					window.Do(f => download.ClosePACDownloadDB());
+					Assert.True(shown.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(10)), "the dialog does not close");
+				}
+			}
+			finally
+			{
+				window.Do(f =>
+				{
+					foreach (PACDownloadDB download in Application.OpenForms.OfType<PACDownloadDB>().ToArray())
+						download.ClosePACDownloadDB();
+				});
+				window.Keep = f => false;
+				lobby.PacFolder = before;
+				key.DeleteValue("RemoteDataDir", false);
+				key.Close();
+				Directory.Delete(recorderFolder, true);
+				if (Directory.Exists(localFolder))
+					Directory.Delete(localFolder, true);
+			}
+		}
+	}
+}
