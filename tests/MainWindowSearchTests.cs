@@ -299,6 +299,46 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ObjectSearch_InADrawnArea_ListsTheMotions_AndShowsThePickedOne()
+		{
+			double at = Math.Floor((DateTime.UtcNow.AddMinutes(-10) - ENV_CONSTS.UTC_START_DATE).TotalSeconds / 60) * 60;
+			Display display = PlaceAt(at);
+			var smart = window.Field<GraphicControls.Controls.PELBETRO_Specific.Search.Smart_Search.SmartSearch>("smartSearch");
+			Panel images = window.Get(f => (Panel)smart.GetType().GetField("panelImageItems", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(smart));
+			object areas = window.Get(f => typeof(Display).GetField("selectionAreaCollection", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(display));
+			try
+			{
+				// Camera 3 full screen, an area drawn on it, then Start over the last 40 minutes.
+				window.Do(f => display.SwitchFullScreen(display.Views[0].ScreenNumber));
+				window.Do(f => ((GraphicControls.Controls.PELBETRO_Specific.Video_Display.SelectionAreaCollection)areas).Add(display, new System.Drawing.Point(10, 10), new System.Drawing.Size(40, 30),
+					new System.Drawing.Size(640, 480), System.Drawing.Color.LightBlue, System.Drawing.Color.Black, true, display.ClientRectangle));
+				int from = (int)at - 1800, to = (int)at + 540;
+				window.Call("smartSearch_SmartSearchChanged", smart, new GraphicControls.Controls.PELBETRO_Specific.Search.Smart_Search.SetSmartSearchTimeEventArgs(
+					GraphicControls.Controls.PELBETRO_Specific.Search.Smart_Search.SMART_SEARCH_CHANGE_ACTION.START, from, to, 0, false));
+				// Each motion of camera 3 in the span is listed with its picture, in time order.
+				Assert.True(window.Until(f => images.Controls.Count >= 2 && !smart.IsSearching), "no objects found: " + window.Get(f => images.Controls.Count));
+				var first = window.Get(f => (GraphicControls.Controls.PELBETRO_Specific.Search.Smart_Search.DisplaySearchImage)images.Controls[0]);
+				int time = window.Get(f => first.TIME);
+				Assert.True(time >= from && time <= to && window.Get(f => first.CHID) == 2, "found at " + time);
+
+				// Clicking the first picture shows camera 3 at its time.
+				MethodInfo click = smart.GetType().GetMethod("SmartSearch_CurrentImageEventHandler", BindingFlags.Instance | BindingFlags.NonPublic);
+				window.Do(f => click.Invoke(smart, new object[] { first, new GraphicControls.Controls.PELBETRO_Specific.Search.Smart_Search.CurrentImageEventArg(0) }));
+				Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds == time), "the picked object is not shown: " + time);
+			}
+			finally
+			{
+				window.Do(f =>
+				{
+					((GraphicControls.Controls.PELBETRO_Specific.Video_Display.SelectionAreaCollection)areas).Clear();
+					smart.ResetAll();
+					if (display.FullScreen)
+						display.SwitchFullScreen(display.Views[0].ScreenNumber);
+				});
+			}
+		}
+
+		[Fact]
 		public void StorageUsage_ShowsTheRecordersUsedSpace()
 		{
 			var storage = window.Field<GraphicControls.Controls.PELBETRO_Specific.Storage.Storage_Usage.StorageUsage>("storageUsage");

@@ -75,6 +75,27 @@ namespace ClientInterface
 					mainForm.csmSearchResult.FinishAddItems();
 					break;
 
+				case CS_MSG.CS_SMARTSEARCH_RESPONSE_START:
+					mainForm.smartSearch.ResponseStartSmartSearchMT( _extra == CS_RETURN_VALUE.SUCCESS );
+					break;
+
+				case CS_MSG.CS_SMARTSEARCH_SEARCHED_DATA:
+					// An object found: its camera, time and picture (read before the reply returns).
+					CSImageDataInfo image = (CSImageDataInfo) _param;
+					unsafe
+					{
+						mainForm.smartSearch.SearchedImageSetting = new GraphicControls.Controls.PELBETRO_Specific.Search.Smart_Search.SearchedImageDataParam( image.chID, image.index, image.time, (int) image.pImage );
+					}
+					break;
+
+				case CS_MSG.CS_SMARTSEARCH_PRO_STATE:
+					mainForm.smartSearch.SetSmartSearchPro( ((CSSmartSearchPro) _param).time );
+					break;
+
+				case CS_MSG.CS_SMARTSEARCH_FINISH:
+					mainForm.smartSearch.SetSmartSearchState( GraphicControls.Controls.PELBETRO_Specific.Search.Smart_Search.SMART_SEARCH_STATE.FINISHED );
+					break;
+
 				case CS_MSG.CS_RESPONSE_GET_ALL_BOOKMARKS:
 					mainForm.bookMarkForm.OnGetAllBookmarks( (CSAllBookmarksInfo) _param );
 					break;

@@ -90,8 +90,14 @@ namespace CPPWrapper
                     if (search != null)
                         Reply(CS_MSG.CS_SEARCH_RESPONSE_TIME_INTERVAL_UPDATE, DayIntervals(session, search), CS_RETURN_VALUE.SUCCESS);
                     return;
+                case CS_MSG.CSM_SMART_SEARCH:
+                    CSSmartSearch_Setting objects = _param as CSSmartSearch_Setting;
+                    if (objects != null)
+                        ObjectSearch(session, objects);
+                    return;
                 case CS_MSG.CSID_SEARCH_COMMON_MSG:
                 case CS_MSG.CLIENT_SEARCH_SEARCH_BACKWARD:
+                case CS_MSG.CSM_SEARCH_SNAPSHOT_SEARCH:
                     // The time line's tracker moved (or its channels got data): playback goes on
                     // from there in its direction, and the frames at the new time are shown.
                     if (search == null)
@@ -266,6 +272,39 @@ namespace CPPWrapper
                 }
             }
             return events;
+        }
+
+        /// <summary>Thumbnail of an object search result: 80x60 pixels, 24-bit RGB.</summary>
+        const int THUMB_WIDTH = 80, THUMB_HEIGHT = 60;
+
+        /// <summary>The frame buffer slot (past the views') that holds the thumbnail being sent.</summary>
+        const int THUMB_BUFFER = 255;
+
+        /// <summary>
+        /// The object search over a camera's span: the recorder's motion events on that camera are
+        /// the objects that moved in the drawn areas. Each is sent with its picture
+        /// (CS_SMARTSEARCH_SEARCHED_DATA) and the search's progress (CS_SMARTSEARCH_PRO_STATE,
+        /// 1 when done), then the end (CS_SMARTSEARCH_FINISH). A search with no area is refused.
+        /// </summary>
+        static unsafe void ObjectSearch(Session _session, CSSmartSearch_Setting _setting)
+        {
+            Reply(CS_MSG.CS_SMARTSEARCH_RESPONSE_START, _setting, _setting.rectCnt > 0 ? CS_RETURN_VALUE.SUCCESS : CS_RETURN_VALUE.FAILURE);
+            if (_setting.rectCnt == 0)
+                return;
+            foreach (RecordEvent e in _session.Recorder.Events(_setting.channelId, TimeOf(_setting.searchStartTime), TimeOf(_setting.searchEndTime)).Where(e => e.Type == RECORD_TYPE.MOTION))
+            {
+                // The picture's luminance, every fourth pixel of every fourth line, in grey.
+                byte[] frame = TestPicture.Frame(_setting.channelId, e.Time);
+                byte* thumb = (byte*)FrameBuffer.Get(THUMB_BUFFER, THUMB_WIDTH * THUMB_HEIGHT * 3);
+                for (int y = 0; y < THUMB_HEIGHT; y++)
+                    for (int x = 0; x < THUMB_WIDTH; x++)
+                        thumb[(y * THUMB_WIDTH + x) * 3] = thumb[(y * THUMB_WIDTH + x) * 3 + 1] = thumb[(y * THUMB_WIDTH + x) * 3 + 2] = frame[(y * 4 * TestPicture.WIDTH + x * 4) * 2];
+                CSImageDataInfo found = new CSImageDataInfo { chID = _setting.channelId, time = SecondsOf(e.Time), pImage = thumb };
+                Reply(CS_MSG.CS_SMARTSEARCH_SEARCHED_DATA, found, CS_RETURN_VALUE.SUCCESS);
+                Reply(CS_MSG.CS_SMARTSEARCH_PRO_STATE, new CSSmartSearchPro { time = found.time }, CS_RETURN_VALUE.SUCCESS);
+            }
+            Reply(CS_MSG.CS_SMARTSEARCH_PRO_STATE, new CSSmartSearchPro { time = 1 }, CS_RETURN_VALUE.SUCCESS);
+            Reply(CS_MSG.CS_SMARTSEARCH_FINISH, _setting, CS_RETURN_VALUE.SUCCESS);
         }
 
         static void Interval(CSTimeInterval _interval, DateTime _begin, DateTime _end, int _type)

@@ -41,9 +41,11 @@ namespace GraphicControls.Controls.Misc
             }
             public int Compare(object x, object y)
             {
+                // With no sort column the items keep their order (equal), so a sort before the
+                // column is chosen does not fail on a comparer that contradicts itself.
                 if (listView.SortColumn < 0)
                 {
-                    return -1;
+                    return 0;
                 }
 
                 // Are there item comparers defined?
