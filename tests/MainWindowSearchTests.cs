@@ -171,6 +171,33 @@ namespace Tests
 			Assert.True(window.Until(f => window.Field<SEARCH_STATE>("searchState") == SEARCH_STATE.SEARCH_STATE_NONE && !play.Active), "not stopped");
 		}
 
+		[Fact]
+		public void IndividualSearch_GivesEachCameraItsOwnTracker()
+		{
+			double at = Math.Floor((DateTime.UtcNow.AddMinutes(-10) - ENV_CONSTS.UTC_START_DATE).TotalSeconds / 60) * 60;
+			Display display = PlaceAt(at);
+			TimeSearch timeSearch = window.Field<TimeSearch>("timeSearch");
+			CheckBox individual = window.Field<CheckBox>("checkBoxIndividualSearch");
+			try
+			{
+				// Individual search: the time line is drawn again for it and input comes back.
+				window.Do(f => individual.Checked = true);
+				Assert.True(window.Until(f => f.Enabled && !timeSearch.GlobalTracker), "input does not come back");
+				// Camera 3's own tracker, five minutes back, shows its frame then.
+				window.Do(f =>
+				{
+					timeSearch.SetPlaybackTrackerIndividualPositionInUTCSeconds(0, at - 300);
+					timeSearch.GenerateOnTrackerChangedEvent(0);
+				});
+				Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds == at - 300 && timeSearch.GetPlaybackTrackerIndividualPositionInUTCSeconds(0) < at), "the camera's tracker is not followed");
+			}
+			finally
+			{
+				window.Do(f => individual.Checked = false);
+			}
+			Assert.True(window.Until(f => f.Enabled && timeSearch.GlobalTracker), "not back to one tracker");
+		}
+
 		/// <summary>Calls a control's own (private) handler on the window's thread, as a click would.</summary>
 		void Press(object _control, string _handler)
 		{

@@ -30,6 +30,9 @@ namespace CPPWrapper
 
         static Playback m_playback;
 
+        /// <summary>The day the time line last asked the recordings of (CS_MSG_SEARCH_UPDATE_TIME).</summary>
+        static CSSearch_CommonMsg m_day;
+
         /// <summary>The interface's paused search state (SEARCH_STATE.PAUSE), as SEARCH_REQ_FLAY carries it.</summary>
         const int SEARCH_STATE_PAUSE = 3;
 
@@ -62,7 +65,21 @@ namespace CPPWrapper
             {
                 case CS_MSG.CS_MSG_SEARCH_UPDATE_TIME:
                     if (search != null)
-                        Reply(CS_MSG.CS_SEARCH_RESPONSE_TIME_INTERVAL, DayIntervals(session, search), CS_RETURN_VALUE.SUCCESS);
+                        Reply(CS_MSG.CS_SEARCH_RESPONSE_TIME_INTERVAL, DayIntervals(session, m_day = search), CS_RETURN_VALUE.SUCCESS);
+                    return;
+                case CS_MSG.CS_MSG_SEARCH_SHOW_BACK_IMAGE:
+                    // The time line changed between one tracker for all cameras and one for each:
+                    // the day's recordings again in the new mode, and the views' frames where
+                    // playback stands.
+                    if (search == null || m_day == null)
+                        return;
+                    m_day.mode = search.mode;
+                    Reply(CS_MSG.CS_SEARCH_RESPONSE_TIME_INTERVAL_UPDATE, DayIntervals(session, m_day), CS_RETURN_VALUE.SUCCESS);
+                    Playback shown;
+                    lock (m_lock)
+                        shown = m_playback;
+                    if (shown != null && shown.Session == session)
+                        SendPlaybackFrames(session, shown.Position, m_day.channel_mask, 0);
                     return;
                 case CS_MSG.CS_SEARCH_SENSOR_LIST_BY_CHANNEL:
                 case CS_MSG.CLIENT_SEARCH_REFRESH_MOTION_SENSOR:
