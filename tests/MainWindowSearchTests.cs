@@ -155,16 +155,16 @@ namespace Tests
 			System.Threading.Thread.Sleep(600);
 			Assert.Equal(paused, shown());
 
-			// Forward at real time (6) with key frames only: a key frame a second, so the
+			// Key frames only chosen, then forward at real time (6): a key frame a second, so the
 			// second moves on with every frame shown.
 			window.Do(f => delay.Value = 6);
 			window.Call("trackBarSearchDelay_ValueChangedOnButtonRelease", delay, EventArgs.Empty);
-			var play = window.Field<GraphicControls.Controls.Buttons.ButtonToggleMulti>("buttonSearchPlayFW");
-			window.Do(f => play.Active = true);
-			Assert.True(window.Until(f => window.Field<SEARCH_STATE>("searchState") == SEARCH_STATE.SEARCH_STATE_FW), "not playing");
 			var keyFrames = window.Field<GraphicControls.Controls.Buttons.ButtonToggle>("buttonToggleKeyFramesOnly");
 			window.Do(f => keyFrames.Active = true);
+			var play = window.Field<GraphicControls.Controls.Buttons.ButtonToggleMulti>("buttonSearchPlayFW");
 			double from = shown();
+			window.Do(f => play.Active = true);
+			Assert.True(window.Until(f => window.Field<SEARCH_STATE>("searchState") == SEARCH_STATE.SEARCH_STATE_FW), "not playing");
 			Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds >= from + 8, 4), "key frames only: " + from + " " + shown());
 			window.Do(f => keyFrames.Active = false);
 			window.Call("buttonSearchStop_Click", window.Form, EventArgs.Empty);

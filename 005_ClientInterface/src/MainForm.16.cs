@@ -177,7 +177,7 @@ namespace ClientInterface
 
 	        searchMsg.frame_delay = (ushort) search_speed_ui;
 	        searchMsg.frames_to_skip = (byte) trackBarSearchSkip.Value;
-	        searchMsg.only_iframe = checkBoxSearchOnlyKeyFrames.Checked;
+	        searchMsg.only_iframe = buttonToggleKeyFramesOnly.Active;
 	        // The real-time checkbox can only force real time on. It cannot turn off the real time
 	        // set by slider value 6.
 	        if (checkBoxRealtimePlayback.Checked)
