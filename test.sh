@@ -9,8 +9,16 @@ xml=$(mktemp)
 # A printer for the print jobs: the file printer of stubs/cups, for this run only.
 printer=$(mktemp -d)
 eval "$(bash stubs/cups/file-printer.sh start "$printer")"
-MONO_IOMAP=all xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/bin/Debug/Tests.dll -noshadow -parallel none -xml "$xml" "$@"
+run() { MONO_IOMAP=all xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/bin/Debug/Tests.dll -noshadow -parallel none -xml "$xml" "$@"; }
+run "$@"
 status=$?
+# libgdiplus now and then aborts the whole process freeing a font (a double free inside
+# fontconfig), before the runner writes any result; such a run is started once more.
+if [ "$status" -ne 0 ] && ! grep -q '<assembly ' "$xml"; then
+	echo "the test run ended without results (aborted); running it again"
+	run "$@"
+	status=$?
+fi
 bash stubs/cups/file-printer.sh stop "$printer"
 rm -rf "$printer"
 total=$(grep -o '<assembly [^>]*' "$xml" | grep -o ' total="[0-9]*"' | grep -o '[0-9]*')
