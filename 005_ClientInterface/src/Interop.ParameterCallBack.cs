@@ -36,6 +36,7 @@ namespace ClientInterface
 				// Search, Setup and PAC buttons follow for the active recorder.
 				if (_message == CS_MSG.CS_RESPONSE_REQUEST_CHANNEL || _message == CS_MSG.CS_RESPONSE_ACTIVE_SERVER)
 					mainForm.OnSetStatusForButtonLiveMode();
+				ResumeSearchHistories( _message );
 				return;
 			}
 
@@ -54,6 +55,31 @@ namespace ClientInterface
 
 			if (!BackupReply( _message, _param, _extra ))
 				SearchReply( _message, _param, _extra );
+			ResumeSearchHistories( _message );
+		}
+
+		// -----------------------------------------------------------------------
+		/// <summary>
+		/// A search request of a launcher or of the PAC data manager that waits for the work mode
+		/// it asked for (its handler's NeedCheck...Mode step) or, past that, for the day it asked
+		/// for (NeedCheckDate) goes on once that reply has been handled: the handler is called
+		/// again with the request, and resumes at the step it left.
+		/// </summary>
+		private static void ResumeSearchHistories( CS_MSG _message )
+		{
+			bool mode = _message == CS_MSG.CS_RESPONSE_WMODE_SELECT || _message == CS_MSG.CS_MSG_WORK_MODE_CHANGED;
+			bool day = _message == CS_MSG.CS_SEARCH_RESPONSE_TIME_INTERVAL || _message == CS_MSG.CS_SEARCH_RESPONSE_TIME_INTERVAL_UPDATE;
+			if (mainForm.csCALVIZA_HistoryInQueue != null && mainForm.bCALVIZA_Searching &&
+				((mode && (mainForm.bCALVIZA_NeedCheckSearchMode || mainForm.bCALVIZA_NeedCheckLiveMode)) || (day && !mainForm.bCALVIZA_NeedCheckSearchMode && mainForm.bCALVIZA_NeedCheckDate)))
+				mainForm.SetCALVIZASearchHistory( (object) mainForm.csCALVIZA_HistoryInQueue );
+			if (mainForm.csKSearch_HistoryInQueue != null && mainForm.bKSearch_Searching &&
+				((mode && mainForm.bKSearch_NeedCheckSearchMode) || (day && !mainForm.bKSearch_NeedCheckSearchMode && mainForm.bKSearch_NeedCheckDate)))
+				mainForm.SetKSearchSearchHistory( (object) mainForm.csKSearch_HistoryInQueue );
+			if (mainForm.csEMS_HistoryInQueue != null && mainForm.bEMS_Searching &&
+				((mode && (mainForm.bEMS_NeedCheckSearchMode || mainForm.bEMS_NeedCheckLiveMode)) || (day && !mainForm.bEMS_NeedCheckSearchMode && mainForm.bEMS_NeedCheckDate)))
+				mainForm.SetEMSSearchHistory( (object) mainForm.csEMS_HistoryInQueue );
+			if ((mode || day) && mainForm.bPAC_PACSearchStarted && !mainForm.bPAC_NeedMakeFullScreen && mainForm.mainform_csPAC_History != null)
+				mainForm.SetPACSearchHistory( (object) mainForm.mainform_csPAC_History );
 		}
 
 		// -----------------------------------------------------------------------

@@ -46,6 +46,13 @@ namespace CSEnvironment
 		ARCHIVE_MODE = SEARCH,
 		OFFLINE = SEARCH,
 		NETWORK_SEARCH = SEARCH,
+		/// <summary>
+		/// A display playing back recorded video: the search display, and a live view playing
+		/// back in place (the window reads such a view's mode as SEARCH).
+		/// </summary>
+		INSTANT_SEARCH = SEARCH,
+		SEARCH_INSTANT = SEARCH,
+		VIDEO_PLAYBACK = SEARCH,
 
 		RESERVED = 3,
 
@@ -55,11 +62,6 @@ namespace CSEnvironment
 		WORK_MODE_SETUP = SETUP,
 		WM_SETUP = SETUP,
 		CSM_SETUP = SETUP,
-
-		/// <summary>A live view playing back recorded video in place.</summary>
-		INSTANT_SEARCH = 5,
-		SEARCH_INSTANT = INSTANT_SEARCH,
-		VIDEO_PLAYBACK = INSTANT_SEARCH,
 
 		CONNECTIONS_MODE = 6,
 		BACKUP = 7,

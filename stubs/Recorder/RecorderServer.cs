@@ -287,6 +287,7 @@ namespace Recorder
 					values[node + "NodeText"] = Users[i].Name;
 					values[node + "NodePassword"] = Users[i].Password;
 					values[node + "NodeDescription"] = Users[i].Permissions;
+					AddPermissions(values, node, Users[i]);
 				}
 			}
 			lock (m_lock)
@@ -297,6 +298,42 @@ namespace Recorder
 						values[kv.Key] = kv.Value;
 			}
 			return values;
+		}
+
+		/// <summary>
+		/// A user's permission categories under its node on the users page, in the order the
+		/// client reads them (live, then search): each lists the recorder's channels, checked as the
+		/// user's rights allow (live channels with PTZ for a PTZ user), and search has "Dump data"
+		/// for a user who may back up. A channel is named with its video signal after a ':' (the
+		/// recorder reports NTSC), as the client expects under "Channels". Privileges are the
+		/// client's values: view 2, PTZ 4.
+		/// </summary>
+		void AddPermissions(Dictionary<string, string> _values, string _user, RecorderUser _rights)
+		{
+			string[] categories = { "Live", "Search" };
+			_values[_user + "Nodes#"] = categories.Length.ToString(CultureInfo.InvariantCulture);
+			for (int c = 0; c < categories.Length; c++)
+			{
+				bool granted = _rights.Can(categories[c].ToLowerInvariant());
+				string privilege = c == 0 && _rights.Can("ptz") ? "4" : "2";
+				string category = _user + "Nodes[" + c + "].";
+				Permission(_values, category, categories[c], "PERMISSION_GROUP", privilege, granted);
+				Permission(_values, category + "Nodes[0].", "Channels", "PERMISSION_GROUP", privilege, granted);
+				_values[category + "Nodes#"] = c == 1 ? "2" : "1";
+				if (c == 1)
+					Permission(_values, category + "Nodes[1].", "Dump data", "PERMISSION", "2", _rights.Can("backup"));
+				_values[category + "Nodes[0].Nodes#"] = ChannelCount.ToString(CultureInfo.InvariantCulture);
+				for (int i = 0; i < ChannelCount; i++)
+					Permission(_values, category + "Nodes[0].Nodes[" + i + "].", "Camera " + (i + 1) + ":NTSC", "PERMISSION", privilege, granted);
+			}
+		}
+
+		static void Permission(Dictionary<string, string> _values, string _node, string _text, string _type, string _privilege, bool _checked)
+		{
+			_values[_node + "NodeText"] = _text;
+			_values[_node + "NodeType"] = _type;
+			_values[_node + "NodePrivilege"] = _privilege;
+			_values[_node + "NodeChecked"] = _checked ? "True" : "False";
 		}
 
 		/// <summary>

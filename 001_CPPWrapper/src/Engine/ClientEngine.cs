@@ -178,6 +178,14 @@ namespace CPPWrapper
         {
             if (!m_running && I3Wrapper.ParameterFunc != null)
                 Start();
+            // The views' channel request is answered before the call returns: the interface reads
+            // the time line's rows of a camera it has just placed on the search display right
+            // after placing it (the launchers' and the PAC program's search requests).
+            if (_message == CS_MSG.CS_Active_Channel_Request && m_running && Thread.CurrentThread != m_requestThread)
+            {
+                Handle(_message, _param, _extra);
+                return;
+            }
             Request request = new Request { Message = _message, Param = _param, Extra = _extra };
             if (_wait)
                 request.Done = new ManualResetEvent(false);

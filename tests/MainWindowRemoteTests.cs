@@ -1,0 +1,98 @@
+using System;
+using System.Net.Sockets;
+using System.Text;
+using CSEnvironment;
+using GraphicControls.Controls.PELBETRO_Specific.Connection_Management;
+using GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar;
+using GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search;
+using GraphicControls.Controls.PELBETRO_Specific.User_Management;
+using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>
+	/// Remote commands reaching the running main window through the engine's port 6111, as the
+	/// launchers send them. Each test leaves the window disconnected and its sites removed.
+	/// </summary>
+	[Collection("Port6111")]
+	public class MainWindowRemoteTests : IDisposable
+	{
+		readonly MainWindow window = MainWindow.Shared;
+		readonly ConnectionManagement tree;
+		readonly GraphicControls.Controls.TabControls.TabControl setup;
+		readonly GraphicControls.Controls.TabControls.TabPage[] shown;
+
+		public MainWindowRemoteTests()
+		{
+			tree = window.Field<OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement;
+			setup = window.Field<GraphicControls.Controls.TabControls.TabControl>("tabControlSetup");
+			shown = window.Get(f => System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Cast<GraphicControls.Controls.TabControls.TabPage>(setup.TabPages)));
+		}
+
+		public void Dispose()
+		{
+			// The command's last steps run on the window's timers; one left pending would act on
+			// the recorder after it is gone.
+			window.Do(f => window.Field<System.Windows.Forms.Timer>("timerCALVIZA_SetPosition").Stop());
+			window.Do(f => tree.DisconnectAllServer());
+			window.Until(f => tree.ConnectedServerCount == 0);
+			// The engine's replies to the disconnects (and to the pages a remaining recorder's
+			// activation loads meanwhile) are handled before the pages are shown again.
+			for (int i = 0; i < 2; i++)
+				CPPWrapper.I3Wrapper.ParameterFromCSharp(CPPWrapper.CS_MSG.CS_NONE, null, 0, true);
+			foreach (string address in new[] { "127.0.0.1", "127.0.0.2" })
+				window.Do(f => MainWindowConnectTests.Invoke(tree, "RemoveSite", MainWindowConnectTests.Invoke(tree, "FindServer", address)));
+			// A recorder's user rights hide setup pages when it becomes active; the window shows
+			// again those it showed before the test.
+			window.Do(f => { foreach (GraphicControls.Controls.TabControls.TabPage page in shown) setup.ShowTabPage(page); });
+		}
+
+		/// <summary>Sends one command line to the engine's remote port, as a launcher does.</summary>
+		static void Send(string _line)
+		{
+			using (TcpClient client = new TcpClient("127.0.0.1", 6111))
+			{
+				byte[] bytes = Encoding.ASCII.GetBytes(_line);
+				client.GetStream().Write(bytes, 0, bytes.Length);
+			}
+		}
+
+		[Fact]
+		public void CalvizaCommand_ConnectsToTheNamedRecorderAndSearchesItsCameraAtItsTime()
+		{
+			// The Lobby is known to the site tree by its id; the Parking recorder is the active one,
+			// connected after the last disconnect of a Lobby session: the window then loads the
+			// next active recorder's setup pages and its user's profile (a first connection after
+			// start does not).
+			window.Do(f => MainWindowConnectTests.Invoke(tree, "AddOrUpdateSite", "ABC1234", "Lobby", "127.0.0.1", 17221, "admin", "1234"));
+			window.Do(f => MainWindowConnectTests.Invoke(tree, "AddOrUpdateSite", "XYZ7654", "Parking", "127.0.0.2", 17221, "admin", "1234"));
+			window.Do(f => tree.ConnectToServer("127.0.0.1", false, false, true));
+			Assert.True(window.Until(f => tree.ConnectedServerCount == 1));
+			window.Do(f => tree.DisconnectAllServer());
+			Assert.True(window.Until(f => tree.ConnectedServerCount == 0));
+			window.Do(f => tree.ConnectToServer("127.0.0.2", false, false, true));
+			GraphicControls.Controls.Misc.ConnectingProgressForm connecting = null;
+			Assert.True(window.Until(f => window.Field<string>("activeServer") == "127.0.0.2" && !(connecting = window.Field<GraphicControls.Controls.Misc.ConnectingProgressForm>("connectingProgressForm")).IsShow, 30),
+				"Parking not active: " + window.Field<string>("activeServer") + ", connecting " + window.Get(f => connecting.IsShow));
+
+			// Camera 7 half an hour ago, as VideoCalviza sends it (no end time).
+			DateTime at = DateTime.Now.AddMinutes(-30);
+			at = new DateTime(at.Year, at.Month, at.Day, at.Hour, at.Minute, 0);
+			Send(string.Format("calviza,ABC1234,07,{0:MM,dd,yyyy,HH,mm,ss},-1,-1,-1", at));
+
+			// The window connects to the Lobby, makes it active (its pages and its user's rights
+			// loaded), enters search, puts camera 7 on the search display with its row selected,
+			// and sets the tracker at the asked time.
+			Display search = window.Field<Display>("displaySearch");
+			TimeSearch timeSearch = window.Field<TimeSearch>("timeSearch");
+			double utc = (at.ToUniversalTime() - ENV_CONSTS.UTC_START_DATE).TotalSeconds;
+			Func<int> view = () => search.GetViewNumber("127.0.0.1", 6);
+			Assert.True(window.Until(f => f.WorkMode == WORK_MODE.SEARCH && window.Field<string>("activeServer") == "127.0.0.1" && view() >= 0
+				&& timeSearch.SelectedChannelsMask == 1UL << view() && timeSearch.PlaybackTrackerGlobalPositionInUTCSeconds == utc, 40),
+				"mode " + window.Get(f => f.WorkMode) + ", active " + window.Field<string>("activeServer") + ", view " + window.Get(f => view()) + ", tracker " + window.Get(f => timeSearch.PlaybackTrackerGlobalPositionInUTCSeconds) + " for " + utc);
+			Assert.Equal(2, window.Get(f => tree.ConnectedServerCount));
+			Assert.Equal("admin", window.Field<UserManagement>("userManagement").ActiveUser);
+		}
+	}
+}
