@@ -93,6 +93,10 @@ namespace Tests
 				"mode " + window.Get(f => f.WorkMode) + ", active " + window.Field<string>("activeServer") + ", view " + window.Get(f => view()) + ", tracker " + window.Get(f => timeSearch.PlaybackTrackerGlobalPositionInUTCSeconds) + " for " + utc);
 			Assert.Equal(2, window.Get(f => tree.ConnectedServerCount));
 			Assert.Equal("admin", window.Field<UserManagement>("userManagement").ActiveUser);
+			// Then the window's timers set the position and play: the camera's frames go on from
+			// the asked time.
+			Assert.True(window.Until(f => window.Field<SEARCH_STATE>("searchState") != SEARCH_STATE.SEARCH_STATE_NONE && search.Views[view()].ChannelAttr.LastFrameTimeInUtcSeconds > utc, 20),
+				"does not play: " + window.Field<SEARCH_STATE>("searchState") + ", frame " + window.Get(f => search.Views[view()].ChannelAttr.LastFrameTimeInUtcSeconds) + " for " + utc);
 		}
 	}
 }
