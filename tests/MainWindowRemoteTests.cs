@@ -35,6 +35,7 @@ namespace Tests
 			// The command's last steps run on the window's timers; one left pending would act on
 			// the recorder after it is gone.
 			window.Do(f => window.Field<System.Windows.Forms.Timer>("timerCALVIZA_SetPosition").Stop());
+			window.Do(f => window.Field<System.Windows.Forms.Timer>("timerKSearch_SetPosition").Stop());
 			window.Do(f => tree.DisconnectAllServer());
 			window.Until(f => tree.ConnectedServerCount == 0);
 			// The engine's replies to the disconnects (and to the pages a remaining recorder's
@@ -58,13 +59,14 @@ namespace Tests
 			}
 		}
 
-		[Fact]
-		public void CalvizaCommand_ConnectsToTheNamedRecorderAndSearchesItsCameraAtItsTime()
+		/// <summary>
+		/// The Lobby and the Parking recorders in the site tree, the Parking recorder active,
+		/// connected after the last disconnect of a Lobby session: the window then loads the next
+		/// active recorder's setup pages and its user's profile (a first connection after start
+		/// does not).
+		/// </summary>
+		void ParkingActive()
 		{
-			// The Lobby is known to the site tree by its id; the Parking recorder is the active one,
-			// connected after the last disconnect of a Lobby session: the window then loads the
-			// next active recorder's setup pages and its user's profile (a first connection after
-			// start does not).
 			window.Do(f => MainWindowConnectTests.Invoke(tree, "AddOrUpdateSite", "ABC1234", "Lobby", "127.0.0.1", 17221, "admin", "1234"));
 			window.Do(f => MainWindowConnectTests.Invoke(tree, "AddOrUpdateSite", "XYZ7654", "Parking", "127.0.0.2", 17221, "admin", "1234"));
 			window.Do(f => tree.ConnectToServer("127.0.0.1", false, false, true));
@@ -75,28 +77,59 @@ namespace Tests
 			GraphicControls.Controls.Misc.ConnectingProgressForm connecting = null;
 			Assert.True(window.Until(f => window.Field<string>("activeServer") == "127.0.0.2" && !(connecting = window.Field<GraphicControls.Controls.Misc.ConnectingProgressForm>("connectingProgressForm")).IsShow, 30),
 				"Parking not active: " + window.Field<string>("activeServer") + ", connecting " + window.Get(f => connecting.IsShow));
+		}
 
+		[Fact]
+		public void CalvizaCommand_ConnectsToTheNamedRecorderAndSearchesItsCameraAtItsTime()
+		{
+			ParkingActive();
 			// Camera 7 half an hour ago, as VideoCalviza sends it (no end time).
 			DateTime at = DateTime.Now.AddMinutes(-30);
 			at = new DateTime(at.Year, at.Month, at.Day, at.Hour, at.Minute, 0);
 			Send(string.Format("calviza,ABC1234,07,{0:MM,dd,yyyy,HH,mm,ss},-1,-1,-1", at));
+			int view = SearchesCamera7At(at);
+			// Then the window's timers set the position and play: the camera's frames go on from
+			// the asked time.
+			Display search = window.Field<Display>("displaySearch");
+			double utc = (at.ToUniversalTime() - ENV_CONSTS.UTC_START_DATE).TotalSeconds;
+			Assert.True(window.Until(f => window.Field<SEARCH_STATE>("searchState") != SEARCH_STATE.SEARCH_STATE_NONE && search.Views[view].ChannelAttr.LastFrameTimeInUtcSeconds > utc, 20),
+				"does not play: " + window.Field<SEARCH_STATE>("searchState") + ", frame " + window.Get(f => search.Views[view].ChannelAttr.LastFrameTimeInUtcSeconds) + " for " + utc);
+		}
 
-			// The window connects to the Lobby, makes it active (its pages and its user's rights
-			// loaded), enters search, puts camera 7 on the search display with its row selected,
-			// and sets the tracker at the asked time.
+		[Fact]
+		public void KSearchCommand_ConnectsToTheUnitsRecorderAndSearchesItsCameraAtItsTime()
+		{
+			ParkingActive();
+			// Camera 7 half an hour ago, as KSearch sends it (the unit id padded with '`').
+			DateTime at = DateTime.Now.AddMinutes(-30);
+			at = new DateTime(at.Year, at.Month, at.Day, at.Hour, at.Minute, 0);
+			Send(string.Format("ksearch,{0},{1:yyyy,MM,dd,HH,mm,ss},07", "ABC1234".PadRight(64, '`'), at));
+			int view = SearchesCamera7At(at);
+			// Then its timer sets the position and shows the camera full screen; KSearch does not
+			// play: the view holds the frame of the asked time.
+			Display search = window.Field<Display>("displaySearch");
+			double utc = (at.ToUniversalTime() - ENV_CONSTS.UTC_START_DATE).TotalSeconds;
+			Assert.True(window.Until(f => search.CheckSearchModeFullScreen(view) && search.Views[view].ChannelAttr.LastFrameTimeInUtcSeconds == utc && !window.Field<System.Windows.Forms.Timer>("timerKSearch_SetPosition").Enabled, 20),
+				"not shown full screen at the time: frame " + window.Get(f => search.Views[view].ChannelAttr.LastFrameTimeInUtcSeconds) + " for " + utc);
+		}
+
+		/// <summary>
+		/// The window connects to the Lobby, makes it active (its pages and its user's rights
+		/// loaded), enters search, puts camera 7 on the search display with its row selected, sets
+		/// the tracker at _at; the view's number.
+		/// </summary>
+		int SearchesCamera7At(DateTime _at)
+		{
 			Display search = window.Field<Display>("displaySearch");
 			TimeSearch timeSearch = window.Field<TimeSearch>("timeSearch");
-			double utc = (at.ToUniversalTime() - ENV_CONSTS.UTC_START_DATE).TotalSeconds;
+			double utc = (_at.ToUniversalTime() - ENV_CONSTS.UTC_START_DATE).TotalSeconds;
 			Func<int> view = () => search.GetViewNumber("127.0.0.1", 6);
 			Assert.True(window.Until(f => f.WorkMode == WORK_MODE.SEARCH && window.Field<string>("activeServer") == "127.0.0.1" && view() >= 0
 				&& timeSearch.SelectedChannelsMask == 1UL << view() && timeSearch.PlaybackTrackerGlobalPositionInUTCSeconds == utc, 40),
 				"mode " + window.Get(f => f.WorkMode) + ", active " + window.Field<string>("activeServer") + ", view " + window.Get(f => view()) + ", tracker " + window.Get(f => timeSearch.PlaybackTrackerGlobalPositionInUTCSeconds) + " for " + utc);
 			Assert.Equal(2, window.Get(f => tree.ConnectedServerCount));
 			Assert.Equal("admin", window.Field<UserManagement>("userManagement").ActiveUser);
-			// Then the window's timers set the position and play: the camera's frames go on from
-			// the asked time.
-			Assert.True(window.Until(f => window.Field<SEARCH_STATE>("searchState") != SEARCH_STATE.SEARCH_STATE_NONE && search.Views[view()].ChannelAttr.LastFrameTimeInUtcSeconds > utc, 20),
-				"does not play: " + window.Field<SEARCH_STATE>("searchState") + ", frame " + window.Get(f => search.Views[view()].ChannelAttr.LastFrameTimeInUtcSeconds) + " for " + utc);
+			return view();
 		}
 	}
 }
