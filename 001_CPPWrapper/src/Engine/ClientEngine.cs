@@ -571,6 +571,16 @@ namespace CPPWrapper
         static readonly object m_frameLock = new object();
 
         /// <summary>
+        /// A recorder's hardware page as it keeps it (channels, sensors, controls).
+        /// </summary>
+        static CSHardwareSetup HardwareOf(Session _session)
+        {
+            CSHardwareSetup hardware = (CSHardwareSetup)NewSettings(typeof(CSHardwareSetup), _session.Recorder.ChannelCount);
+            Unflatten(_session.Recorder.GetSettings("hardware"), hardware);
+            return hardware;
+        }
+
+        /// <summary>
         /// Tells the interface a recorder's channels, sensors and controls as its hardware page
         /// holds them, with the channels the user may watch live and search
         /// (CS_RESPONSE_REQUEST_CHANNEL with a CSChannelConfigList): after the login, and after
@@ -579,8 +589,7 @@ namespace CPPWrapper
         internal static void SendChannelConfig(Session _session)
         {
             int channels = _session.Recorder.ChannelCount;
-            CSHardwareSetup hardware = (CSHardwareSetup)NewSettings(typeof(CSHardwareSetup), channels);
-            Unflatten(_session.Recorder.GetSettings("hardware"), hardware);
+            CSHardwareSetup hardware = HardwareOf(_session);
             CSChannelConfigList config = new CSChannelConfigList();
             config.Init(hardware.ch_setup.Length, hardware.sen_setup.Length, hardware.con_setup.Length);
             SetText(_session.Server, config.server);

@@ -571,7 +571,7 @@ namespace CPPWrapper
                 case CS_MSG.CS_PTZCTRL_STARTPTZ:
                     bool started = _session.User.Can("ptz") && _session.Recorder.StartPtz(channel, _session.User.Name);
                     if (started)
-                        SetPtzCamera(_session, channel, _ptz);
+                        SetPtzCamera(_session, channel, PtzType(_session, channel), _ptz);
                     else
                         _ptz.nExtra = -1;
                     Reply(CS_MSG.CS_PTZCTRL_RESPONSE_STARTPTZ, _ptz, started ? CS_RETURN_VALUE.SUCCESS : CS_RETURN_VALUE.FAILURE);

@@ -22,9 +22,7 @@ namespace CPPWrapper
         /// </summary>
         static CS_PTZ_CODE_TYPE[] PtzTypes(Session _session)
         {
-            CSHardwareSetup hardware = (CSHardwareSetup)NewSettings(typeof(CSHardwareSetup), _session.Recorder.ChannelCount);
-            Unflatten(_session.Recorder.GetSettings("hardware"), hardware);
-            return hardware.ch_setup.Select(c => (CS_PTZ_CODE_TYPE)c.ptz_type_index).ToArray();
+            return HardwareOf(_session).ch_setup.Select(c => (CS_PTZ_CODE_TYPE)c.ptz_type_index).ToArray();
         }
 
         /// <summary>
@@ -60,14 +58,14 @@ namespace CPPWrapper
 
         /// <summary>
         /// Fills the answer to a PTZ start with the camera the view shows: its recorder and
-        /// channel, its PTZ type and the controls a PTZ camera has (with its patterns). The PTZ
-        /// panel reads them.
+        /// channel, its PTZ type (_type) and the controls a PTZ camera has (with its patterns).
+        /// The PTZ panel reads them.
         /// </summary>
-        static void SetPtzCamera(Session _session, int _channel, CSPTZ_CommonMsg _ptz)
+        static void SetPtzCamera(Session _session, int _channel, CS_PTZ_CODE_TYPE _type, CSPTZ_CommonMsg _ptz)
         {
             _ptz.server_channel_id = _channel;
             SetText(_session.Server, _ptz.server_name);
-            _ptz.ptzCodeType = PtzType(_session, _channel);
+            _ptz.ptzCodeType = _type;
             _ptz.EnablePantilt = _ptz.EnableZoom = _ptz.EnableFocus = _ptz.EnableIris = _ptz.EnablePreset = _ptz.EnablePTZSpeed
                 = _ptz.ptzCodeType != CS_PTZ_CODE_TYPE.CS_PTZ_NONE;
             _ptz.nPatternSupported = _ptz.EnablePreset ? _ptz.patternElement.Length : 0;
@@ -89,7 +87,7 @@ namespace CPPWrapper
                 CSPTZ_CommonMsg holders = new CSPTZ_CommonMsg();
                 holders.Init();
                 holders.channel_id = channel;
-                SetPtzCamera(_session, channel, holders);
+                SetPtzCamera(_session, channel, types[channel], holders);
                 Reply(CS_MSG.CS_PTZCTRL_UPDATE_HOLDER_VECTOR, holders, CS_RETURN_VALUE.SUCCESS);
             }
         }
