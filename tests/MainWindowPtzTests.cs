@@ -77,6 +77,30 @@ namespace Tests
 					.Invoke(button, new object[] { handler == "OnClick" ? EventArgs.Empty : new MouseEventArgs(MouseButtons.Left, 1, 1, 1, 0) }));
 		}
 
+		/// <summary>A private control of the PTZ panel.</summary>
+		T PanelControl<T>(string _field)
+		{
+			return (T)typeof(PTZ).GetField(_field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(panel);
+		}
+
+		/// <summary>The texts a list of the PTZ panel shows.</summary>
+		string[] Listed(string _comboBox)
+		{
+			return window.Get(f => PanelControl<ComboBox>(_comboBox).Items.Cast<object>().Select(i => PanelControl<ComboBox>(_comboBox).GetItemText(i)).ToArray());
+		}
+
+		/// <summary>Clicks a button of the PTZ panel.</summary>
+		void Click(string _button)
+		{
+			window.Do(f => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(PanelControl<Button>(_button), new object[] { EventArgs.Empty }));
+		}
+
+		/// <summary>Sends a command as the PTZ panel raises it (the window's PTZ handler).</summary>
+		void Command(PTZOperationChangedEventArgs _command)
+		{
+			window.Call("ptzControl_OnOperationChangedHandler", panel, _command);
+		}
+
 		[Fact]
 		public void PtzOnAFullScreenView_MovesTheCameraToAPresetAndStopsWhenTheViewIsDisabled()
 		{
@@ -95,6 +119,63 @@ namespace Tests
 			window.Call("displayLive_OnChannelDisabledHandler", live, new ChannelDisabledEventArgs(view, "127.0.0.1"));
 			Assert.True(window.Until(f => window.Field<int>("nCurrentPtzChannel") < 0 && panel.Channel < 0, 5));
 			Assert.Equal("PTZ stopped on camera 8", lobby.Log.Last().Text);
+		}
+
+		[Fact]
+		public void PtzPanel_ListsTheCamerasPresetsAndPatterns_AndADeletedPresetLeavesTheList()
+		{
+			DoubleClickTheView();
+			Assert.True(window.Until(f => panel.Channel == 7));
+			// The recorder's named presets take their slots, the others keep their default names.
+			Assert.Equal(new[] { "Entrance", "Front desk", "Lifts", "Preset 4" }, Listed("comboBoxPreset").Take(4));
+			Assert.Equal(new[] { "Lobby sweep" }, Listed("comboBoxPattern"));
+
+			PTZOperationChangedEventArgs delete = new PTZOperationChangedEventArgs(PTZ_OP_CODE.DELETE_PRESET, true);
+			delete.nPresetIndex = 1;
+			delete.strPresetName = "Front desk";
+			Command(delete);
+			Assert.True(window.Until(f => Listed("comboBoxPreset")[1] == "Preset 2"));
+			Assert.Null(lobby.GetPtzCamera(7).Presets[1]);
+		}
+
+		[Fact]
+		public void PtzTours_SavedRenamedAndChangedAreListed_AndATourOrPatternRunsFromThePanel()
+		{
+			DoubleClickTheView();
+			Assert.True(window.Until(f => panel.Channel == 7));
+			// A new tour over presets 1 and 3, five seconds at each; saved again under another name.
+			foreach (string name in new[] { "Round", "Night round" })
+			{
+				PTZOperationChangedEventArgs save = new PTZOperationChangedEventArgs(PTZ_OP_CODE.ADD_TO_TOUR, true);
+				save.nTourIndex = 1;
+				save.strTourName = name;
+				save.nTourCheckedPreset = new[] { 0, 2, -1, -1, -1, -1, -1, -1, -1, -1 };
+				save.nTourDewellTime = 5;
+				Command(save);
+				Assert.True(window.Until(f => Listed("comboBoxTour").SequenceEqual(new[] { name })));
+			}
+			PTZOperationChangedEventArgs presets = new PTZOperationChangedEventArgs(PTZ_OP_CODE.TOUR_ADD_PRESET, true);
+			presets.nTourIndex = 1;
+			presets.strTourName = "Night round";
+			presets.nTourCheckedPreset = new[] { 0, 1, 2, -1, -1, -1, -1, -1, -1, -1 };
+			Command(presets);
+			PTZOperationChangedEventArgs delay = new PTZOperationChangedEventArgs(PTZ_OP_CODE.TOUR_SET_DELAY, true);
+			delay.nTourIndex = 1;
+			delay.strTourName = "Night round";
+			delay.nTourDewellTime = 8;
+			Command(delay);
+			Assert.True(window.Until(f => ((TouringObject)PanelControl<ComboBox>("comboBoxTour").Items[0]).TourDewellTime == 8));
+			Assert.Equal(new[] { 0, 1, 2 }, lobby.GetPtzCamera(7).Tours[1].Presets.Take(3));
+
+			// Run the tour, then the pattern, which ends the tour; stop it.
+			window.Do(f => PanelControl<ComboBox>("comboBoxTour").SelectedIndex = 0);
+			window.Do(f => PanelControl<ComboBox>("comboBoxPattern").SelectedIndex = 0);
+			Click("buttonTour");
+			Assert.True(window.Until(f => lobby.GetPtzCamera(7).ActiveTour == 1));
+			Click("buttonPatternRun");
+			Assert.True(window.Until(f => lobby.GetPtzCamera(7).ActivePattern == 0 && lobby.GetPtzCamera(7).ActiveTour == -1));
+			Click("buttonPatternRun");
+			Assert.True(window.Until(f => lobby.GetPtzCamera(7).ActivePattern == -1));
 		}
 
 		[Fact]

@@ -584,7 +584,7 @@ namespace CPPWrapper
                     _session.Recorder.PtzCommand(channel, "STOP");
                     return;
                 default:
-                    _session.Recorder.PtzCommand(channel, PtzCommandText(_ptz));
+                    PtzOperation(_session, channel, _ptz);
                     return;
             }
         }

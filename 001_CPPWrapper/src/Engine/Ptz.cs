@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using Recorder;
 
 namespace CPPWrapper
 {
@@ -69,27 +70,105 @@ namespace CPPWrapper
             _ptz.EnablePantilt = _ptz.EnableZoom = _ptz.EnableFocus = _ptz.EnableIris = _ptz.EnablePreset = _ptz.EnablePTZSpeed
                 = _ptz.ptzCodeType != CS_PTZ_CODE_TYPE.CS_PTZ_NONE;
             _ptz.nPatternSupported = _ptz.EnablePreset ? _ptz.patternElement.Length : 0;
+            SetPtzLists(_session.Recorder.GetPtzCamera(_channel), _ptz);
+        }
+
+        /// <summary>
+        /// Fills a PTZ message with the named presets, tours and patterns the recorder keeps for
+        /// the camera (an element with an empty name and index -1 for an empty slot), and the tour
+        /// and pattern that run. The PTZ panel lists the named ones.
+        /// </summary>
+        static void SetPtzLists(PtzCamera _camera, CSPTZ_CommonMsg _ptz)
+        {
+            for (int i = 0; i < PtzCamera.SLOTS; i++)
+            {
+                SetText(_camera.Presets[i] ?? string.Empty, _ptz.presetElement[i].chName);
+                _ptz.presetElement[i].nIndex = _camera.Presets[i] == null ? -1 : i;
+                PtzTour tour = _camera.Tours[i];
+                SetText(tour == null ? string.Empty : tour.Name, _ptz.touringElement[i].chTourName);
+                _ptz.touringElement[i].nTourIndex = tour == null ? -1 : i;
+                if (tour != null)
+                    _ptz.touringElement[i].nTourCheckedPreset = (int[])tour.Presets.Clone();
+                _ptz.touringElement[i].nTourDewellTime = tour == null ? -1 : tour.DwellTime;
+                SetText(_camera.Patterns[i] ?? string.Empty, _ptz.patternElement[i].chPatternName);
+                _ptz.patternElement[i].nPatternIndex = _camera.Patterns[i] == null ? -1 : i;
+            }
+            _ptz.nActiveTourIndex = _camera.ActiveTour;
+            _ptz.nActivePatternIndex = _camera.ActivePattern;
         }
 
         /// <summary>
         /// Answers the interface's request for a recorder's PTZ cameras (sent after its login)
         /// with one CS_PTZCTRL_UPDATE_HOLDER_VECTOR per PTZ camera, which the PTZ panel keeps per
-        /// recorder and camera; the recorder holds no named presets, tours or patterns, so their
-        /// lists are empty.
+        /// recorder and camera with the camera's presets, tours and patterns.
         /// </summary>
         static void SendPtzHolders(Session _session)
         {
             CS_PTZ_CODE_TYPE[] types = PtzTypes(_session);
             for (int channel = 0; channel < types.Length; channel++)
+                if (types[channel] != CS_PTZ_CODE_TYPE.CS_PTZ_NONE)
+                    SendPtzHolder(_session, channel, types[channel]);
+        }
+
+        /// <summary>
+        /// Sends the interface one PTZ camera's holders (CS_PTZCTRL_UPDATE_HOLDER_VECTOR).
+        /// </summary>
+        static void SendPtzHolder(Session _session, int _channel, CS_PTZ_CODE_TYPE _type)
+        {
+            CSPTZ_CommonMsg holders = new CSPTZ_CommonMsg();
+            holders.Init();
+            holders.channel_id = _channel;
+            SetPtzCamera(_session, _channel, _type, holders);
+            Reply(CS_MSG.CS_PTZCTRL_UPDATE_HOLDER_VECTOR, holders, CS_RETURN_VALUE.SUCCESS);
+        }
+
+        /// <summary>
+        /// Passes a PTZ command to the camera, which the recorder takes only from the user who
+        /// holds it. Deleting a preset, saving a tour, setting a tour's presets or dwell time and
+        /// starting or stopping a tour or pattern change what the recorder keeps for the camera;
+        /// the interface is then sent the camera's holders again, which the PTZ panel lists.
+        /// </summary>
+        static void PtzOperation(Session _session, int _channel, CSPTZ_CommonMsg _ptz)
+        {
+            if (!_session.Recorder.PtzCommand(_channel, PtzCommandText(_ptz)))
+                return;
+            RecorderServer recorder = _session.Recorder;
+            string user = _session.User.Name;
+            CSPresetElement preset = Array.Find(_ptz.presetElement, p => p.nIndex >= 0);
+            CSTouringElement tour = Array.Find(_ptz.touringElement, t => t.nTourIndex >= 0);
+            CSPatternElement pattern = Array.Find(_ptz.patternElement, p => p.nPatternIndex >= 0);
+            bool changed;
+            switch (_ptz.operation)
             {
-                if (types[channel] == CS_PTZ_CODE_TYPE.CS_PTZ_NONE)
-                    continue;
-                CSPTZ_CommonMsg holders = new CSPTZ_CommonMsg();
-                holders.Init();
-                holders.channel_id = channel;
-                SetPtzCamera(_session, channel, types[channel], holders);
-                Reply(CS_MSG.CS_PTZCTRL_UPDATE_HOLDER_VECTOR, holders, CS_RETURN_VALUE.SUCCESS);
+                case CS_PTZ_OPERATION.PTZ_OPERATION_CHANGED_MNL_DELETE_PRESET:
+                    changed = preset != null && recorder.DeletePreset(_channel, preset.nIndex, user);
+                    break;
+                case CS_PTZ_OPERATION.PTZ_OPERATION_CHANGED_MNL_ADD_TOUR:
+                    changed = tour != null && recorder.SaveTour(_channel, tour.nTourIndex, Text(tour.chTourName), tour.nTourCheckedPreset, tour.nTourDewellTime, user);
+                    break;
+                case CS_PTZ_OPERATION.PTZ_OPERATION_CHANGED_MNL_TOUR_ADD_PRESET:
+                    changed = tour != null && recorder.SetTourPresets(_channel, tour.nTourIndex, tour.nTourCheckedPreset, user);
+                    break;
+                case CS_PTZ_OPERATION.PTZ_OPERATION_SET_TOUR_DELAY:
+                    changed = tour != null && recorder.SetTourDelay(_channel, tour.nTourIndex, tour.nTourDewellTime, user);
+                    break;
+                case CS_PTZ_OPERATION.PTZ_OPERATION_PTZ_TOUR_START:
+                    changed = tour != null && recorder.RunTour(_channel, tour.nTourIndex, user);
+                    break;
+                case CS_PTZ_OPERATION.PTZ_OPERATION_PTZ_TOUR_STOP:
+                    changed = recorder.RunTour(_channel, -1, user);
+                    break;
+                case CS_PTZ_OPERATION.PTZ_OPERATION_PATTERN_START:
+                    changed = pattern != null && recorder.RunPattern(_channel, pattern.nPatternIndex, user);
+                    break;
+                case CS_PTZ_OPERATION.PTZ_OPERATION_PATTERN_STOP:
+                    changed = recorder.RunPattern(_channel, -1, user);
+                    break;
+                default:
+                    return;
             }
+            if (changed)
+                SendPtzHolder(_session, _channel, PtzType(_session, _channel));
         }
 
         /// <summary>
@@ -101,8 +180,11 @@ namespace CPPWrapper
             if (!_ptz.state && _ptz.operation >= CS_PTZ_OPERATION.PTZ_OPERATION_TILT_UP && _ptz.operation <= CS_PTZ_OPERATION.PTZ_OPERATION_TILT_UP_IRIS_CLOSE)
                 return "STOP";
             string text = _ptz.operation.ToString();
+            CSPresetElement preset = Array.Find(_ptz.presetElement, p => p.nIndex >= 0);
             if (_ptz.PresetNumber >= 0)
                 text += " " + _ptz.PresetNumber;
+            else if (preset != null)
+                text += " preset " + (preset.nIndex + 1);
             CSTouringElement tour = Array.Find(_ptz.touringElement, t => t.nTourIndex >= 0);
             if (tour != null)
                 text += " tour " + (tour.nTourIndex + 1);

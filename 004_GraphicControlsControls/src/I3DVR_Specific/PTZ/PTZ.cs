@@ -389,9 +389,11 @@ namespace GraphicControls.Controls.PELBETRO_Specific.PTZ {
 		}
 
 		/// <summary>
-		/// Fills the preset, tour and pattern lists for the current camera.
+		/// Fills the preset, tour and pattern lists for the current camera; a list keeps its
+		/// selected position while it still has one there.
 		/// </summary>
 		private void FillLists() {
+			int[] selected = { comboBoxPreset.SelectedIndex, comboBoxTour.SelectedIndex, comboBoxPattern.SelectedIndex };
 			comboBoxPreset.Items.Clear();
 			for ( int i = 0; i < c_NumberOfPresets; i++ )
 				comboBoxPreset.Items.Add( "Preset " + ( i + 1 ).ToString() );
@@ -412,6 +414,10 @@ namespace GraphicControls.Controls.PELBETRO_Specific.PTZ {
 						comboBoxPattern.Items.Add( pattern );
 			comboBoxTour.DisplayMember = "TourName";
 			comboBoxPattern.DisplayMember = "PatterName";
+			ComboBox[] lists = { comboBoxPreset, comboBoxTour, comboBoxPattern };
+			for ( int i = 0; i < lists.Length; i++ )
+				if ( selected[i] < lists[i].Items.Count )
+					lists[i].SelectedIndex = selected[i];
 			frmPTManager.SetLists( comboBoxPreset.Items, comboBoxTour.Items, comboBoxPattern.Items );
 		}
 
