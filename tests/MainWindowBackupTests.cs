@@ -276,10 +276,10 @@ namespace Tests
 			Assert.True(window.Until(f => window.Field<SEARCH_SOURCE>("searchSource") == SEARCH_SOURCE.BACKUP && !window.Field<bool>("isLoadingSearchOffline")), "the clip is not the search source; dialogs: " + string.Join(" | ", window.Dialogs));
 			try
 			{
-				// Camera 1 put on the first view again: a minute of the clip plays there; a minute
-				// the recorder has but the clip has not does not.
-				DropCamera1();
+				// The clip's cameras are on the views as it opens, camera 1 on the first: a minute
+				// of the clip plays there; a minute the recorder has but the clip has not does not.
 				Display display = window.Field<Display>("displaySearch");
+				Assert.True(window.Get(f => (display.DisplayChannelMask & 1) != 0 && display.Views[0].ChannelAttr.Index == 0), "camera 1 is not placed");
 				var timeSearch = window.Field<GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search.TimeSearch>("timeSearch");
 				Func<double, bool> plays = at =>
 				{

@@ -303,7 +303,6 @@ namespace CSEnvironment
 		VIDEO_RESOLUTION_UNKNOWN = VIDEO_RESOLUTION_NONE,
 		NO_VIDEO = VIDEO_RESOLUTION_NONE,
 		NOT_STARTED = VIDEO_RESOLUTION_NONE,
-		NOT_SPECIFIE = VIDEO_RESOLUTION_NONE,
 		NOT_CONNECTED = VIDEO_RESOLUTION_NONE,
 		ERASED = VIDEO_RESOLUTION_NONE,
 
@@ -420,6 +419,8 @@ namespace CSEnvironment
 		SAME_AS_PRIMARY,
 		STAMP,
 		THUMBNAIL,
+		/// <summary>A view placed before its video's size is known (a backup clip's camera).</summary>
+		NOT_SPECIFIE,
 		/// <summary>Any resolution; like INVALID, nothing is drawn for it.</summary>
 		VDR_ANY = 254,
 		#endregion
