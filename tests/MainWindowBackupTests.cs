@@ -244,6 +244,54 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ScheduleBackup_ADueJobIsRunByTheRecorder_ItsRowFollowsTheRun()
+		{
+			window.Call("menuItemScheduleBackup_Click", window.Form, EventArgs.Empty);
+			ScheduleBackupForm form = window.Field<ScheduleBackupForm>("scheduleBackupForm");
+			Func<ScheduleDumpSessionListViewItem> job = () => window.Get(f => Field<ListView>(form, "listViewScheduleJobs").Items.Cast<ScheduleDumpSessionListViewItem>().FirstOrDefault());
+			try
+			{
+				// A job run once, camera 1 from an hour to a minute ago (from midnight at the
+				// earliest), to local storage in the folder: its span has ended, so it is due.
+				DateTime end = DateTime.Now.AddMinutes(-1);
+				window.Form.BeginInvoke(new MethodInvoker(() => Click(form, "buttonAdd_Click", Field<object>(form, "btnAdd"))));
+				window.Form.BeginInvoke(new MethodInvoker(() =>
+				{
+					ScheduleJobDialog dialog = Application.OpenForms.OfType<ScheduleJobDialog>().Single();
+					Field<ComboBox>(dialog, "comboBoxRotation").SelectedItem = SCHEDULE_ROTATION_TYPE.ONCE;
+					Field<CheckedListBox>(dialog, "checkedListBoxChannels").SetItemChecked(0, true);
+					Field<DateTimePicker>(dialog, "timeBegin").Value = end.AddHours(-1) < DateTime.Today ? DateTime.Today : end.AddHours(-1);
+					Field<DateTimePicker>(dialog, "timeEnd").Value = end;
+					object destination = Field<object>(dialog, "dumpExportDestination");
+					destination.GetType().GetProperty("ExportDestination", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(destination, EXPORT_DESTINATION.LOCAL);
+					destination.GetType().GetProperty("DestinationName", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(destination, folder.Replace('/', '\\') + "\\Scheduled");
+					Click(dialog, "buttonOK_Click", Field<object>(dialog, "buttonOK"));
+				}));
+
+				// The recorder runs it: the row shows it active with its progress and its last
+				// run, then finished; the file is in the folder.
+				Assert.True(window.Until(f => job() != null && job().DumpSession.SessionStatus == DUMP_SESSION_STATUS.ACTIVE && job().DumpSession.Progress > 0f),
+					"the job does not run: " + window.Get(f => job() == null ? "no job" : job().DumpSession.SessionStatus.ToString()) + "; dialogs: " + string.Join(" | ", window.Dialogs));
+				Assert.True(window.Get(f => job().LastExecutionTimeUTC) > DateTime.UtcNow.AddMinutes(-1));
+				Assert.True(window.Until(f => job().DumpSession.SessionStatus == DUMP_SESSION_STATUS.FINISHED, 20), "not finished: " + window.Get(f => job().DumpSession.SessionStatus));
+				Assert.True(File.ReadAllLines(Directory.GetFiles(Path.Combine(folder, "Scheduled.i3d"), "*.bak").Single()).Length > 3);
+			}
+			finally
+			{
+				// The job deleted (confirmed), so the recorder forgets it.
+				window.Answer = DialogResult.Yes;
+				window.Do(f =>
+				{
+					foreach (ListViewItem item in Field<ListView>(form, "listViewScheduleJobs").Items)
+						item.Selected = true;
+					Click(form, "buttonDelete_Click", Field<object>(form, "btnDelete"));
+				});
+				window.Answer = DialogResult.Cancel;
+				window.Do(f => form.Dispose());
+			}
+		}
+
+		[Fact]
 		public void OfflineSearch_PlaysTheBackupClipFromTheArchive_AndReturnsToTheRecorder()
 		{
 			// The clip's pseudo-server is 127.0.0.1, the Lobby's address: making it active applies

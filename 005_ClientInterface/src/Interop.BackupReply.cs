@@ -13,7 +13,7 @@ namespace ClientInterface
 		/// The replies of the backup (dump) form's sessions: the data check of a session the form
 		/// asked for adds it to the form's list; a started session gets its id and runs; its
 		/// progress, end and stop update its row. The recorder's scheduled jobs fill the schedule
-		/// backup form. False for other messages.
+		/// backup form, and a job the recorder runs shows its run there. False for other messages.
 		/// </summary>
 		private static bool BackupReply(
 			CS_MSG			_message,
@@ -38,19 +38,29 @@ namespace ClientInterface
 					return true;
 
 				case CS_MSG.CS_DUMP_DATA_PROGRESS:
-					// The row shows the progress as a fraction; the engine counts in percent.
-					mainForm.dumpForm.SetDumpSessionProgress( status.sessionId, StringUtils.CopySbyteArrayToString( status.server ), status.status / 100f );
+					// The row shows the progress as a fraction; the engine counts in percent. A
+					// session the form does not list is a scheduled job's run.
+					if (!mainForm.dumpForm.SetDumpSessionProgress( status.sessionId, StringUtils.CopySbyteArrayToString( status.server ), status.status / 100f ))
+						mainForm.SetScheduleDumpSessionProgress( status.sessionId, StringUtils.CopySbyteArrayToString( status.server ), status.status / 100f, false );
 					return true;
 
 				case CS_MSG.CS_DUMP_DATA_SESSION_FINISH:
 				case CS_MSG.CS_DUMP_DATA_STOP:
-					mainForm.dumpForm.SetDumpSessionProgress( status.sessionId, StringUtils.CopySbyteArrayToString( status.server ), status.status / 100f );
+					if (!mainForm.dumpForm.SetDumpSessionProgress( status.sessionId, StringUtils.CopySbyteArrayToString( status.server ), status.status / 100f ))
+					{
+						mainForm.SetScheduleDumpSessionProgress( status.sessionId, StringUtils.CopySbyteArrayToString( status.server ), status.status / 100f, true );
+						return true;
+					}
 					mainForm.dumpForm.UpdateDumpSessionStatus( status.sessionId, StringUtils.CopySbyteArrayToString( status.server ),
 						_message == CS_MSG.CS_DUMP_DATA_STOP ? DUMP_SESSION_STATUS.STOPPED : DUMP_SESSION_STATUS.FINISHED );
 					return true;
 
 				case CS_MSG.CS_RESPONSE_GET_ALL_SCHEDULE_DUMP_SESSIONS:
 					mainForm.SetScheduleDumpSessions( (CSAllScheduledDumpDataSessions) _param );
+					return true;
+
+				case CS_MSG.CS_RESPONSE_UPDATE_SCHEDULE_DUMP_SESSION:
+					mainForm.UpdateScheduleDumpSession( (CSScheduledDumpDataSession) _param );
 					return true;
 
 				default:

@@ -65,16 +65,61 @@ namespace ClientInterface
 				return;
 			scheduleBackupForm.RemoveAllScheduleDumpSessions();
 			foreach (CSScheduledDumpDataSession job in _jobs.scheduledDumpDataSession)
+				scheduleBackupForm.AddScheduleDumpSession(ScheduleDumpSessionOf(job));
+		}
+
+		/// <summary>
+		/// A job of the recorder as a row of the schedule backup form, with its status and last run.
+		/// </summary>
+		private ScheduleDumpSessionListViewItem ScheduleDumpSessionOf(CSScheduledDumpDataSession _job)
+		{
+			CSDumpDataSession d = _job.dumpDataSession;
+			DumpSessionListViewItem session = new DumpSessionListViewItem((DumpForm)null, d.sessionId, StringUtils.CopySbyteArrayToString(d.description), false, false,
+				StringUtils.CopySbyteArrayToString(d.server), d.channelMask, StringUtils.CopySbyteArrayToString(d.destinationName), d.numberOfCopies,
+				(EXPORT_FORMAT)d.exportFormat, (EXPORT_DESTINATION)d.destinationType, d.fccHandler, d.beginTime, d.endTime, (DUMP_SESSION_STATUS)d.ddStatus);
+			session.DisplayID = d.displayId;
+			return new ScheduleDumpSessionListViewItem(scheduleBackupForm, (SCHEDULE_ROTATION_TYPE)_job.rotationType, _job.everyNthTime,
+				_job.weekdayMask, _job.monthdayMask, _job.monthMask, ENV_CONSTS.UTC_START_DATE.AddSeconds(_job.lastExecutionTime),
+				ENV_CONSTS.UTC_START_DATE.AddSeconds(_job.createdTime), session);
+		}
+
+		/// <summary>
+		/// A scheduled job the recorder has started (CS_RESPONSE_UPDATE_SCHEDULE_DUMP_SESSION): the
+		/// backup form keeps the run among its scheduled sessions, by which its progress and end
+		/// are found (SetScheduleDumpSessionProgress); the job's row shows its last run and status.
+		/// </summary>
+		internal void UpdateScheduleDumpSession(CSScheduledDumpDataSession _job)
+		{
+			if (InvokeRequired)
 			{
-				CSDumpDataSession d = job.dumpDataSession;
-				DumpSessionListViewItem session = new DumpSessionListViewItem((DumpForm)null, d.sessionId, StringUtils.CopySbyteArrayToString(d.description), false, false,
-					StringUtils.CopySbyteArrayToString(d.server), d.channelMask, StringUtils.CopySbyteArrayToString(d.destinationName), d.numberOfCopies,
-					(EXPORT_FORMAT)d.exportFormat, (EXPORT_DESTINATION)d.destinationType, d.fccHandler, d.beginTime, d.endTime, DUMP_SESSION_STATUS.NONE);
-				session.DisplayID = d.displayId;
-				scheduleBackupForm.AddScheduleDumpSession(new ScheduleDumpSessionListViewItem(scheduleBackupForm, (SCHEDULE_ROTATION_TYPE)job.rotationType, job.everyNthTime,
-					job.weekdayMask, job.monthdayMask, job.monthMask, ENV_CONSTS.UTC_START_DATE.AddSeconds(job.lastExecutionTime),
-					ENV_CONSTS.UTC_START_DATE.AddSeconds(job.createdTime), session));
+				Invoke(new Action<CSScheduledDumpDataSession>(UpdateScheduleDumpSession), _job);
+				return;
 			}
+			if ((DUMP_SESSION_STATUS)_job.dumpDataSession.ddStatus == DUMP_SESSION_STATUS.ACTIVE)
+				dumpForm.AddDumpSessionFromCPP(_job.dumpDataSession, true, true);
+			if (scheduleBackupForm != null && !scheduleBackupForm.IsDisposed)
+				scheduleBackupForm.UpdateScheduleDumpSession(ScheduleDumpSessionOf(_job));
+		}
+
+		/// <summary>
+		/// The progress, and with _finished the end, of a scheduled job's run on the job's row;
+		/// false when the session is no scheduled run the backup form keeps.
+		/// </summary>
+		internal bool SetScheduleDumpSessionProgress(int _sessionId, string _server, float _progress, bool _finished)
+		{
+			DumpSessionListViewItem[] runs = dumpForm.scheduleDumpSessions.Items;
+			DumpSessionListViewItem run = runs == null ? null : Array.Find(runs, r => r.SessionID == _sessionId && r.Server == _server);
+			if (run == null)
+				return false;
+			if (scheduleBackupForm != null && !scheduleBackupForm.IsDisposed)
+			{
+				scheduleBackupForm.UpdateSessionProgress(run.DisplayID, _progress);
+				if (_finished)
+					scheduleBackupForm.ScheduleBackupFinished(run.DisplayID);
+			}
+			if (_finished)
+				dumpForm.ScheduleBackupFinished(run.DisplayID);
+			return true;
 		}
 
 		#endregion

@@ -4,7 +4,9 @@
 // back), and the clip's profile record.cfg (a drive record with the exported span and the
 // recorder's time zone, UTC here, that the archive browser reads). A backup folder opened for
 // offline search becomes a recorder of its own whose recordings are the minutes its files list.
-// The scheduled backup jobs the client gives a recorder are kept as given (they are not run).
+// The scheduled backup jobs the client gives a recorder are kept, each with when it runs (once, or
+// on the days its repeat names) and the span of those days it exports; a job whose span has ended
+// since its last run is due, and the recorder runs it as a backup session.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -39,6 +41,68 @@ namespace Recorder
 		}
 	}
 
+	/// <summary>
+	/// One scheduled backup job of a recorder: when it runs and what it exports.
+	/// </summary>
+	public class ScheduledBackup
+	{
+		/// <summary>The job as the client gave it, given back as it is.</summary>
+		public object Job;
+		/// <summary>0 once, 1 daily, 2 weekly, 3 monthly, 4 yearly.</summary>
+		public int Rotation;
+		/// <summary>A daily job runs every this many days.</summary>
+		public int EveryNth;
+		/// <summary>Days of the week of a weekly job (bit 0 Sunday).</summary>
+		public int WeekdayMask;
+		/// <summary>Days of the month of a monthly or yearly job (bit 0 the 1st).</summary>
+		public uint MonthdayMask;
+		/// <summary>Months of a yearly job (bit 0 January).</summary>
+		public int MonthMask;
+		/// <summary>The span a job that runs once exports; a repeating job exports its time of day.</summary>
+		public DateTime From;
+		public DateTime To;
+		public DateTime Created;
+		public DateTime LastRun;
+		/// <summary>The backup of its run, while it runs.</summary>
+		public BackupJob Running;
+
+		/// <summary>
+		/// Whether the job is due at _now, and the span it exports then: a job that runs once,
+		/// its span once it has ended; a repeating job, its span of the last day it runs on that
+		/// has ended since the job was made. Not while it runs, nor again for a span it has run.
+		/// </summary>
+		public bool Due(DateTime _now, out DateTime _from, out DateTime _to)
+		{
+			_from = From;
+			_to = To;
+			if (Running != null)
+				return false;
+			if (Rotation == 0)
+				return To <= _now && LastRun < To;
+			for (DateTime day = _now.Date; day > _now.Date.AddDays(-366); day = day.AddDays(-1))
+			{
+				_from = day + From.TimeOfDay;
+				_to = _from + (To - From);
+				if (_to > _now || !RunsOn(_from))
+					continue;
+				return _to > LastRun && _to > Created;
+			}
+			return false;
+		}
+
+		bool RunsOn(DateTime _day)
+		{
+			switch (Rotation)
+			{
+				case 1: return (_day.Date - From.Date).Days % Math.Max(1, EveryNth) == 0;
+				case 2: return (WeekdayMask & (1 << (int)_day.DayOfWeek)) != 0;
+				case 3: return (MonthdayMask & (1u << (_day.Day - 1))) != 0;
+				case 4: return (MonthdayMask & (1u << (_day.Day - 1))) != 0 && (MonthMask & (1 << (_day.Month - 1))) != 0;
+				default: return false;
+			}
+		}
+	}
+
 	public partial class RecorderServer
 	{
 		/// <summary>Video exported in one step of a backup.</summary>
@@ -50,10 +114,9 @@ namespace Recorder
 		const int RECORD_PROFILE_SIZE = 468;
 
 		/// <summary>
-		/// The scheduled backup jobs the client gave this recorder, kept as given while the
-		/// program runs.
+		/// The scheduled backup jobs the client gave this recorder, kept while the program runs.
 		/// </summary>
-		public readonly List<object> ScheduledBackups = new List<object>();
+		public readonly List<ScheduledBackup> ScheduledBackups = new List<ScheduledBackup>();
 
 		/// <summary>
 		/// Minutes of recording of a backup folder opened for offline search (channel, minute

@@ -13,11 +13,18 @@ namespace CPPWrapper
         /// <summary>Search source value of a backup folder (the interface's SEARCH_SOURCE.BACKUP).</summary>
         const int SEARCH_SOURCE_BACKUP = 1;
 
+        /// <summary>The interface's DUMP_SESSION_STATUS of a scheduled job's run: ACTIVE, FINISHED, STOPPED.</summary>
+        const int DUMP_SESSION_ACTIVE = 3;
+        const int DUMP_SESSION_FINISHED = 6;
+        const int DUMP_SESSION_STOPPED = 7;
+
         class Backup
         {
             public Session Session;
             public BackupJob Job;
             public int Type;
+            /// <summary>The scheduled job this backup is a run of; null for the backup form's sessions.</summary>
+            public ScheduledBackup Scheduled;
         }
 
         static readonly List<Backup> m_backups = new List<Backup>();
@@ -74,14 +81,26 @@ namespace CPPWrapper
                 case CS_MSG.CS_REQUEST_UPDATE_SCHEDULE_DUMP_SESSION:
                 case CS_MSG.CS_REQUEST_REMOVE_SCHEDULE_DUMP_SESSION:
                     // A scheduled job (by its display id) added, changed or removed; the
-                    // recorder keeps them.
+                    // recorder keeps them, and runs each when it is due (RunScheduledBackups).
                     CSScheduledDumpDataSession job = (CSScheduledDumpDataSession)_param;
                     if (_session != null)
                         lock (m_lock)
                         {
-                            _session.Recorder.ScheduledBackups.RemoveAll(j => ((CSScheduledDumpDataSession)j).dumpDataSession.displayId == job.dumpDataSession.displayId);
+                            _session.Recorder.ScheduledBackups.RemoveAll(j => ((CSScheduledDumpDataSession)j.Job).dumpDataSession.displayId == job.dumpDataSession.displayId);
                             if (_message != CS_MSG.CS_REQUEST_REMOVE_SCHEDULE_DUMP_SESSION)
-                                _session.Recorder.ScheduledBackups.Add(job);
+                                _session.Recorder.ScheduledBackups.Add(new ScheduledBackup
+                                {
+                                    Job = job,
+                                    Rotation = job.rotationType,
+                                    EveryNth = job.everyNthTime,
+                                    WeekdayMask = job.weekdayMask,
+                                    MonthdayMask = job.monthdayMask,
+                                    MonthMask = job.monthMask,
+                                    From = TimeOf(job.dumpDataSession.beginTime),
+                                    To = TimeOf(job.dumpDataSession.endTime),
+                                    Created = TimeOf(job.createdTime),
+                                    LastRun = TimeOf(job.lastExecutionTime)
+                                });
                         }
                     return true;
                 case CS_MSG.CS_REQUEST_GET_ALL_SCHEDULE_DUMP_SESSIONS:
@@ -89,7 +108,7 @@ namespace CPPWrapper
                         return true;
                     CSAllScheduledDumpDataSessions jobs = new CSAllScheduledDumpDataSessions();
                     lock (m_lock)
-                        jobs.scheduledDumpDataSession = _session.Recorder.ScheduledBackups.Cast<CSScheduledDumpDataSession>().ToArray();
+                        jobs.scheduledDumpDataSession = _session.Recorder.ScheduledBackups.Select(j => (CSScheduledDumpDataSession)j.Job).ToArray();
                     Reply(CS_MSG.CS_RESPONSE_GET_ALL_SCHEDULE_DUMP_SESSIONS, jobs, CS_RETURN_VALUE.SUCCESS);
                     return true;
                 case CS_MSG.CS_SEARCH_SELECT_SOURCE:
@@ -138,9 +157,10 @@ namespace CPPWrapper
         /// (destinationName, or the CD folder name when that is empty); a file name there (the
         /// backup form's) names a clip folder, the name with .i3d, in its folder. A folder that
         /// does not exist fails the session. A new session (id below 0) gets its id here; the
-        /// session comes back with its id (CS_RESPONSE_DUMP_DATA_SESSION).
+        /// session comes back with its id (CS_RESPONSE_DUMP_DATA_SESSION). Returns the backup;
+        /// null when it failed.
         /// </summary>
-        static void StartBackup(Session _session, CSDumpDataSession _dump)
+        static Backup StartBackup(Session _session, CSDumpDataSession _dump)
         {
             string folder = Text(_dump.destinationName);
             if (folder.Length == 0)
@@ -153,12 +173,64 @@ namespace CPPWrapper
             if (!_session.User.Can("backup") || !Directory.Exists(folder))
             {
                 Reply(CS_MSG.CS_RESPONSE_DUMP_DATA_SESSION, _dump, CS_RETURN_VALUE.FAILURE);
-                return;
+                return null;
             }
             backup.Job = _session.Recorder.StartBackup(_dump.sessionId, _dump.channelMask, TimeOf(_dump.beginTime), TimeOf(_dump.endTime), folder, _session.User.Name);
             lock (m_lock)
                 m_backups.Add(backup);
             Reply(CS_MSG.CS_RESPONSE_DUMP_DATA_SESSION, _dump, CS_RETURN_VALUE.SUCCESS);
+            return backup;
+        }
+
+        /// <summary>
+        /// Runs the scheduled jobs of the connected recorders that are due: each exports the span
+        /// it is due for as a backup session of its own does (its progress and end follow as
+        /// theirs, CS_DUMP_DATA_PROGRESS and CS_DUMP_DATA_SESSION_FINISH). The job, with its run's
+        /// session id, its last run time and its status, goes to the interface
+        /// (CS_RESPONSE_UPDATE_SCHEDULE_DUMP_SESSION); a run that cannot start is STOPPED.
+        /// </summary>
+        static void RunScheduledBackups()
+        {
+            DateTime now = DateTime.UtcNow;
+            List<Tuple<Session, ScheduledBackup, DateTime, DateTime>> due = new List<Tuple<Session, ScheduledBackup, DateTime, DateTime>>();
+            lock (m_lock)
+                foreach (Session session in m_sessions.Values)
+                    foreach (ScheduledBackup job in session.Recorder.ScheduledBackups)
+                    {
+                        DateTime from, to;
+                        if (job.Due(now, out from, out to))
+                            due.Add(Tuple.Create(session, job, from, to));
+                    }
+            foreach (Tuple<Session, ScheduledBackup, DateTime, DateTime> d in due)
+            {
+                CSScheduledDumpDataSession job = (CSScheduledDumpDataSession)d.Item2.Job;
+                CSDumpDataSession dump = new CSDumpDataSession();
+                dump.Init();
+                dump.displayId = job.dumpDataSession.displayId;
+                dump.sessionId = -1;
+                dump.sessionType = job.dumpDataSession.sessionType;
+                dump.channelMask = job.dumpDataSession.channelMask;
+                dump.destinationType = job.dumpDataSession.destinationType;
+                dump.beginTime = (int)(d.Item3 - UTC_START).TotalSeconds;
+                dump.endTime = (int)(d.Item4 - UTC_START).TotalSeconds;
+                job.dumpDataSession.server.CopyTo(dump.server, 0);
+                job.dumpDataSession.destinationName.CopyTo(dump.destinationName, 0);
+                job.dumpDataSession.folderNameCDBackup.CopyTo(dump.folderNameCDBackup, 0);
+                Backup backup = StartBackup(d.Item1, dump);
+                lock (m_lock)
+                {
+                    d.Item2.LastRun = now;
+                    job.lastExecutionTime = (int)(now - UTC_START).TotalSeconds;
+                    job.dumpDataSession.sessionId = dump.sessionId;
+                    job.dumpDataSession.ddStatus = backup != null ? DUMP_SESSION_ACTIVE : DUMP_SESSION_STOPPED;
+                    if (backup != null)
+                    {
+                        backup.Scheduled = d.Item2;
+                        d.Item2.Running = backup.Job;
+                    }
+                }
+                Reply(CS_MSG.CS_RESPONSE_UPDATE_SCHEDULE_DUMP_SESSION, job, CS_RETURN_VALUE.SUCCESS);
+            }
         }
 
         static CSDumpDataSessionStatusExtended BackupStatus(Backup _backup)
@@ -175,11 +247,12 @@ namespace CPPWrapper
         }
 
         /// <summary>
-        /// Moves every running backup on by one step, reporting its progress
+        /// Runs the scheduled jobs that are due, then moves every running backup on by one step, reporting its progress
         /// (CS_DUMP_DATA_PROGRESS) and its end (CS_DUMP_DATA_SESSION_FINISH).
         /// </summary>
         static void BackupTick()
         {
+            RunScheduledBackups();
             Backup[] backups;
             lock (m_lock)
                 backups = m_backups.ToArray();
@@ -192,7 +265,14 @@ namespace CPPWrapper
                     continue;
                 }
                 lock (m_lock)
+                {
                     m_backups.Remove(backup);
+                    if (backup.Scheduled != null)
+                    {
+                        backup.Scheduled.Running = null;
+                        ((CSScheduledDumpDataSession)backup.Scheduled.Job).dumpDataSession.ddStatus = DUMP_SESSION_FINISHED;
+                    }
+                }
                 Reply(CS_MSG.CS_DUMP_DATA_SESSION_FINISH, BackupStatus(backup), CS_RETURN_VALUE.SUCCESS);
             }
         }
