@@ -151,6 +151,59 @@ namespace Tests
 		}
 
 		[Fact]
+		public void RenamedGroupAndFavoriteAndUpdatedSite_ComeBackWhenTheEngineStartsAgain()
+		{
+			ConnectionManagement tree = window.Field<OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement;
+			GraphicControls.Controls.Misc.TreeView view = (GraphicControls.Controls.Misc.TreeView)typeof(ConnectionManagement)
+				.GetField("treeViewServers", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tree);
+			Func<string, GroupTreeNode> group = name => window.Get(f => view.Nodes[0].Nodes.OfType<GroupTreeNode>().FirstOrDefault(g => g.Text == name));
+			// Modify on a node: its name is edited in the tree, and the edit ends with the new name.
+			Action<TreeNode, string> modify = (node, name) => window.Do(f =>
+			{
+				view.SelectedNode = node;
+				MainWindowConnectTests.Invoke(tree, "menuItemModify_Click", tree, EventArgs.Empty);
+				Assert.True(view.LabelEdit);
+				MainWindowConnectTests.Invoke(tree, "treeViewServers_AfterLabelEdit", view, new NodeLabelEditEventArgs(node, name));
+				node.EndEdit(true);
+			});
+			try
+			{
+				// A group holding the Lobby site and, as a favorite, its camera 2.
+				window.Do(f => { view.SelectedNode = view.Nodes[0]; MainWindowConnectTests.Invoke(tree, "menuItemNewGroup_Click", tree, EventArgs.Empty); });
+				window.Do(f => MainWindowConnectTests.Invoke(tree, "AddOrUpdateSite", "/Servers/New Group", "LOBBY", "Lobby", "127.0.0.1", 17221, "admin", "1234"));
+				window.Do(f => tree.ConnectToServer("127.0.0.1", false, false, true));
+				Assert.True(window.Until(f => tree.GetChannelTreeNode("127.0.0.1", 2) != null));
+				window.Do(f => MainWindowConnectTests.Invoke(tree, "AddFavoriteChannel", group("New Group"), tree.GetChannelTreeNode("127.0.0.1", 2)));
+				window.Do(f => tree.DisconnectAllServer());
+				Assert.True(window.Until(f => tree.ConnectedServerCount == 0));
+
+				// The group and the favorite renamed from the tree's menu, then the site updated
+				// (the site dialog's Update).
+				modify(group("New Group"), "Yard");
+				modify(window.Get(f => group("Yard").Nodes.OfType<ChannelTreeNode>().Single()), "Gate camera");
+				window.Do(f => MainWindowConnectTests.Invoke(tree, "AddOrUpdateSite", "LOBBY", "Front desk", "127.0.0.1", 17221, "admin", "1234"));
+
+				// A new start, once the engine has taken the changes: the group comes back under
+				// its new name, with the site and the favorite in it, each under its new name.
+				I3Wrapper.ParameterFromCSharp(CS_MSG.CS_NONE, null, 0, true);
+				I3Wrapper.Stop();
+				window.Do(f => group("Yard").Remove());
+				Assert.Same(window, MainWindow.Shared);
+				Assert.True(window.Until(f => group("Yard") != null));
+				Assert.Null(group("New Group"));
+				Assert.Equal(new[] { "/Servers/Yard Front desk" }, window.Get(f => group("Yard").Nodes.OfType<ServerTreeNode>().Select(n => n.Path + " " + n.Text).ToArray()));
+				Assert.Equal(new[] { "/Servers/Yard Gate camera 127.0.0.1:2" }, window.Get(f => group("Yard").Nodes.OfType<ChannelTreeNode>().Select(n => n.Path + " " + n.Text + " " + n.Server + ":" + n.Id).ToArray()));
+			}
+			finally
+			{
+				window.Do(f => tree.DisconnectAllServer());
+				window.Until(f => tree.ConnectedServerCount == 0);
+				foreach (string name in new[] { "New Group", "Yard" })
+					window.Do(f => { if (group(name) != null) MainWindowConnectTests.Invoke(tree, "RemoveGroupOrFavorite", group(name)); });
+			}
+		}
+
+		[Fact]
 		public void DisableAll_StopsTheLiveViewsAndItsMenuItemWhenNoneIsLeft()
 		{
 			Display live = window.Field<Display>("displayLive");

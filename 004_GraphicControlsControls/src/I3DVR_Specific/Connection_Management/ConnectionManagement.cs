@@ -109,8 +109,10 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			this.treeViewServers.AllowDrop = true;
 			this.treeViewServers.DragOver += new DragEventHandler(treeViewServers_DragOver);
 			this.treeViewServers.DragDrop += new DragEventHandler(treeViewServers_DragDrop);
+			this.treeViewServers.AfterLabelEdit += new NodeLabelEditEventHandler(treeViewServers_AfterLabelEdit);
 			this.treeViewServers.ContextMenu = new ContextMenu(new MenuItem[] {
 				new MenuItem("New Group", new EventHandler(menuItemNewGroup_Click)),
+				new MenuItem("Modify", new EventHandler(menuItemModify_Click)),
 				new MenuItem("Remove", new EventHandler(menuItemRemoveGroup_Click)) });
 
 			this.Controls.Add(this.treeViewServers);
@@ -426,6 +428,80 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			if (IsServerGroup(_node))
 				RaiseConnectionChanged(new ConnectionChangedEventArgs(CONNECTION_ACTION.SORT_GROUP, (GroupTreeNode[])Groups.ToArray(typeof(GroupTreeNode)), 0));
 			RaiseConnectionChanged(new ConnectionChangedEventArgs(CONNECTION_ACTION.SORT_CHANNEL, (ChannelTreeNode[])FavoriteChannels.ToArray(typeof(ChannelTreeNode))));
+		}
+
+		/// <summary>
+		/// Gives a group or a favorite channel a new name. A favorite is sent to the host as it is
+		/// now (UPDATE_CHANNEL). A group's name is part of the path of what it holds, so the sites,
+		/// groups and favorites in it take the new path and the host is sent the groups, the sites
+		/// (when the group holds some) and the favorites (SORT_GROUP, SORT_SERVER, SORT_CHANNEL).
+		/// </summary>
+		internal void RenameGroupOrFavorite(TreeNode _node, string _name)
+		{
+			if (_name == null || _name.Length == 0)
+				return;
+			if (_node is ChannelTreeNode && _node.Parent != null && IsServerGroup(_node.Parent))
+			{
+				_node.Name = _node.Text = _name;
+				RaiseConnectionChanged(new ConnectionChangedEventArgs(CONNECTION_ACTION.UPDATE_CHANNEL, new ChannelTreeNode[] { (ChannelTreeNode)_node }));
+				return;
+			}
+			if (!IsServerGroup(_node))
+				return;
+			_node.Name = _node.Text = _name;
+			SetFolderPaths(_node);
+			ArrayList sites = new ArrayList();
+			CollectFolder(_node, sites, typeof(ServerTreeNode));
+			if (sites.Count > 0)
+				RaiseConnectionChanged(new ConnectionChangedEventArgs(CONNECTION_ACTION.SORT_SERVER, (ServerTreeNode[])Servers.ToArray(typeof(ServerTreeNode))));
+			RaiseConnectionChanged(new ConnectionChangedEventArgs(CONNECTION_ACTION.SORT_GROUP, (GroupTreeNode[])Groups.ToArray(typeof(GroupTreeNode)), 0));
+			RaiseConnectionChanged(new ConnectionChangedEventArgs(CONNECTION_ACTION.SORT_CHANNEL, (ChannelTreeNode[])FavoriteChannels.ToArray(typeof(ChannelTreeNode))));
+		}
+
+		/// <summary>
+		/// Gives the sites, groups and favorites in _folder, and in its groups, the folder's path.
+		/// </summary>
+		private void SetFolderPaths(TreeNode _folder)
+		{
+			foreach (TreeNode node in _folder.Nodes)
+			{
+				if (node is ServerTreeNode)
+					((ServerTreeNode)node).Path = FolderPath(_folder);
+				else if (node is ChannelTreeNode)
+					((ChannelTreeNode)node).Path = FolderPath(_folder);
+				else if (IsServerGroup(node))
+				{
+					((GroupTreeNode)node).Path = FolderPath(_folder) + "/";
+					SetFolderPaths(node);
+				}
+			}
+		}
+
+		/// <summary>
+		/// Modify of the tree's menu: the name of the group or favorite selected is edited in the
+		/// tree; a site opens the site dialog.
+		/// </summary>
+		private void menuItemModify_Click(object sender, EventArgs e)
+		{
+			TreeNode node = treeViewServers.SelectedNode;
+			if (node is ServerTreeNode && node != rootNode)
+				EditSite((ServerTreeNode)node);
+			else if (IsServerGroup(node) || (node is ChannelTreeNode && node.Parent != null && IsServerGroup(node.Parent)))
+			{
+				treeViewServers.LabelEdit = true;
+				node.BeginEdit();
+			}
+		}
+
+		/// <summary>
+		/// The edited name is taken by RenameGroupOrFavorite (an edit left empty or cancelled keeps
+		/// the name).
+		/// </summary>
+		private void treeViewServers_AfterLabelEdit(object sender, NodeLabelEditEventArgs e)
+		{
+			treeViewServers.LabelEdit = false;
+			e.CancelEdit = true;
+			RenameGroupOrFavorite(e.Node, e.Label);
 		}
 
 		/// <summary>
