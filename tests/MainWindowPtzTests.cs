@@ -95,10 +95,10 @@ namespace Tests
 			window.Do(f => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(PanelControl<Button>(_button), new object[] { EventArgs.Empty }));
 		}
 
-		/// <summary>Sends a command as the PTZ panel raises it (the window's PTZ handler).</summary>
-		void Command(PTZOperationChangedEventArgs _command)
+		/// <summary>A control of the preset / tour manager.</summary>
+		static T ManagerControl<T>(PresetTourManagerForm _manager, string _field)
 		{
-			window.Call("ptzControl_OnOperationChangedHandler", panel, _command);
+			return (T)typeof(PresetTourManagerForm).GetField(_field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(_manager);
 		}
 
 		[Fact]
@@ -130,48 +130,51 @@ namespace Tests
 			Assert.Equal(new[] { "Entrance", "Front desk", "Lifts", "Preset 4" }, Listed("comboBoxPreset").Take(4));
 			Assert.Equal(new[] { "Lobby sweep" }, Listed("comboBoxPattern"));
 
-			PTZOperationChangedEventArgs delete = new PTZOperationChangedEventArgs(PTZ_OP_CODE.DELETE_PRESET, true);
-			delete.nPresetIndex = 1;
-			delete.strPresetName = "Front desk";
-			Command(delete);
+			// The preset list's Delete on the second preset.
+			window.Do(f => PanelControl<ComboBox>("comboBoxPreset").SelectedIndex = 1);
+			window.Do(f => PanelControl<ContextMenu>("contextMenuPreset").MenuItems[0].PerformClick());
 			Assert.True(window.Until(f => Listed("comboBoxPreset")[1] == "Preset 2"));
 			Assert.Null(lobby.GetPtzCamera(7).Presets[1]);
 		}
 
 		[Fact]
-		public void PtzTours_SavedRenamedAndChangedAreListed_AndATourOrPatternRunsFromThePanel()
+		public void PtzTours_SavedRenamedAndChangedInTheManagerAreListed_AndATourOrPatternRunsFromThePanel()
 		{
 			DoubleClickTheView();
 			Assert.True(window.Until(f => panel.Channel == 7));
-			// A new tour over presets 1 and 3, five seconds at each; saved again under another name.
-			foreach (string name in new[] { "Round", "Night round" })
+			// The manager on a new tour over presets 1 and 3, five seconds at each; saved again
+			// under another name; then with preset 2 too and eight seconds.
+			Click("buttonManage");
+			PresetTourManagerForm manager = panel.frmPTManager;
+			window.Do(f =>
 			{
-				PTZOperationChangedEventArgs save = new PTZOperationChangedEventArgs(PTZ_OP_CODE.ADD_TO_TOUR, true);
-				save.nTourIndex = 1;
-				save.strTourName = name;
-				save.nTourCheckedPreset = new[] { 0, 2, -1, -1, -1, -1, -1, -1, -1, -1 };
-				save.nTourDewellTime = 5;
-				Command(save);
-				Assert.True(window.Until(f => Listed("comboBoxTour").SequenceEqual(new[] { name })));
-			}
-			PTZOperationChangedEventArgs presets = new PTZOperationChangedEventArgs(PTZ_OP_CODE.TOUR_ADD_PRESET, true);
-			presets.nTourIndex = 1;
-			presets.strTourName = "Night round";
-			presets.nTourCheckedPreset = new[] { 0, 1, 2, -1, -1, -1, -1, -1, -1, -1 };
-			Command(presets);
-			PTZOperationChangedEventArgs delay = new PTZOperationChangedEventArgs(PTZ_OP_CODE.TOUR_SET_DELAY, true);
-			delay.nTourIndex = 1;
-			delay.strTourName = "Night round";
-			delay.nTourDewellTime = 8;
-			Command(delay);
+				ManagerControl<TextBox>(manager, "textBoxTourName").Text = "Round";
+				ManagerControl<CheckedListBox>(manager, "checkedListBoxPresets").SetItemChecked(0, true);
+				ManagerControl<CheckedListBox>(manager, "checkedListBoxPresets").SetItemChecked(2, true);
+				ManagerControl<NumericUpDown>(manager, "numericDwellTime").Value = 5;
+				ManagerControl<Button>(manager, "buttonSave").PerformClick();
+			});
+			Assert.True(window.Until(f => Listed("comboBoxTour").SequenceEqual(new[] { "Round" })));
+			window.Do(f =>
+			{
+				ManagerControl<TextBox>(manager, "textBoxTourName").Text = "Night round";
+				ManagerControl<Button>(manager, "buttonSave").PerformClick();
+			});
+			Assert.True(window.Until(f => Listed("comboBoxTour").SequenceEqual(new[] { "Night round" })));
+			window.Do(f =>
+			{
+				ManagerControl<CheckedListBox>(manager, "checkedListBoxPresets").SetItemChecked(1, true);
+				ManagerControl<NumericUpDown>(manager, "numericDwellTime").Value = 8;
+				ManagerControl<Button>(manager, "buttonSave").PerformClick();
+			});
 			Assert.True(window.Until(f => ((TouringObject)PanelControl<ComboBox>("comboBoxTour").Items[0]).TourDewellTime == 8));
-			Assert.Equal(new[] { 0, 1, 2 }, lobby.GetPtzCamera(7).Tours[1].Presets.Take(3));
+			Assert.Equal(new[] { 0, 1, 2, -1 }, lobby.GetPtzCamera(7).Tours[0].Presets.Take(4));
 
 			// Run the tour, then the pattern, which ends the tour; stop it.
 			window.Do(f => PanelControl<ComboBox>("comboBoxTour").SelectedIndex = 0);
 			window.Do(f => PanelControl<ComboBox>("comboBoxPattern").SelectedIndex = 0);
 			Click("buttonTour");
-			Assert.True(window.Until(f => lobby.GetPtzCamera(7).ActiveTour == 1));
+			Assert.True(window.Until(f => lobby.GetPtzCamera(7).ActiveTour == 0));
 			Click("buttonPatternRun");
 			Assert.True(window.Until(f => lobby.GetPtzCamera(7).ActivePattern == 0 && lobby.GetPtzCamera(7).ActiveTour == -1));
 			Click("buttonPatternRun");

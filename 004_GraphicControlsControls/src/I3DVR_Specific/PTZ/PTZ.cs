@@ -58,6 +58,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.PTZ {
 		private Button buttonTour;
 		private Button buttonPatternRecord;
 		private Button buttonPatternRun;
+		private ContextMenu contextMenuPreset;
+		private Button buttonManage;
 
 		/// <summary>
 		/// The preset / tour manager of the camera.
@@ -78,6 +80,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.PTZ {
 			frmPtzAuxControl.Text = "PTZ Aux";
 			frmPtzAuxControl.FormBorderStyle = FormBorderStyle.FixedToolWindow;
 			frmPtzAuxControl.ShowInTaskbar = false;
+			frmPTManager.Send = delegate( object sender, PTZOperationChangedEventArgs e ) { e.channelID = channel; Raise( e ); };
 		}
 
 		private Button AddHeldButton( string _text, int _x, int _y, PTZ_OP_CODE _operation, bool _active ) {
@@ -127,6 +130,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.PTZ {
 			buttonPresetGo.Bounds = new Rectangle( 128, 125, 44, 23 );
 			buttonPresetGo.Click += new EventHandler( buttonPresetGo_Click );
 			this.Controls.Add( buttonPresetGo );
+			contextMenuPreset = new ContextMenu();
+			contextMenuPreset.MenuItems.Add( "Delete", new EventHandler( menuItemDeletePreset_Click ) );
+			comboBoxPreset.ContextMenu = contextMenuPreset;
 
 			comboBoxTour = new ComboBox();
 			comboBoxTour.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -152,9 +158,14 @@ namespace GraphicControls.Controls.PELBETRO_Specific.PTZ {
 			buttonPatternRun.Bounds = new Rectangle( 132, 181, 40, 23 );
 			buttonPatternRun.Click += new EventHandler( buttonPatternRun_Click );
 			this.Controls.Add( buttonPatternRun );
+			buttonManage = new Button();
+			buttonManage.Text = "Tours...";
+			buttonManage.Bounds = new Rectangle( 4, 209, 168, 23 );
+			buttonManage.Click += new EventHandler( buttonManage_Click );
+			this.Controls.Add( buttonManage );
 
 			this.Name = "PTZ";
-			this.Size = new Size( 176, 210 );
+			this.Size = new Size( 176, 236 );
 			this.ResumeLayout( false );
 			FillLists();
 		}
@@ -235,6 +246,28 @@ namespace GraphicControls.Controls.PELBETRO_Specific.PTZ {
 			args.nPresetIndex = index;
 			args.strPresetName = comboBoxPreset.Text;
 			Raise( args );
+		}
+
+		/// <summary>
+		/// Deletes the selected preset on the camera.
+		/// </summary>
+		private void menuItemDeletePreset_Click( object sender, EventArgs e ) {
+			int index = comboBoxPreset.SelectedIndex;
+			if ( index < 0 || index >= c_NumberOfPresets )
+				return;
+			PTZOperationChangedEventArgs args = new PTZOperationChangedEventArgs( PTZ_OP_CODE.DELETE_PRESET, true );
+			args.channelID = channel;
+			args.nPresetIndex = index;
+			args.strPresetName = comboBoxPreset.Text;
+			Raise( args );
+		}
+
+		/// <summary>
+		/// Opens the preset / tour manager on the selected tour, or on a new one when none is.
+		/// </summary>
+		private void buttonManage_Click( object sender, EventArgs e ) {
+			frmPTManager.Edit( comboBoxTour.SelectedItem as TouringObject );
+			frmPTManager.Show();
 		}
 
 		private void buttonTour_Click( object sender, EventArgs e ) {
@@ -454,18 +487,56 @@ namespace GraphicControls.Controls.PELBETRO_Specific.PTZ {
 	}
 
 	/// <summary>
-	/// Lists the presets, tours and patterns of the camera under control.
+	/// Lists the presets, tours and patterns of the camera under control, and edits one tour: its
+	/// name, the presets it visits (in preset order) and the dwell time at each. Save sends a new
+	/// or renamed tour whole (ADD_TO_TOUR), else the changed presets (TOUR_ADD_PRESET) and dwell
+	/// time (TOUR_SET_DELAY), through Send.
 	/// </summary>
 	public class PresetTourManagerForm : Form {
+		private const int c_NumberOfTours = 10;
+
 		private ListBox listBox = new ListBox();
+		private TextBox textBoxTourName = new TextBox();
+		private CheckedListBox checkedListBoxPresets = new CheckedListBox();
+		private NumericUpDown numericDwellTime = new NumericUpDown();
+		private Button buttonNewTour = new Button();
+		private Button buttonSave = new Button();
+		private IList tours = new ArrayList();
+		/// <summary>
+		/// The tour being edited, as the recorder last reported it; a new tour has no name yet.
+		/// </summary>
+		private TouringObject tour = new TouringObject();
+
+		/// <summary>
+		/// Sends a tour command to the camera (the panel's host).
+		/// </summary>
+		internal PTZOperationChangedEventHandler Send;
 
 		public PresetTourManagerForm() {
 			this.Text = "Presets / Tours";
 			this.FormBorderStyle = FormBorderStyle.FixedToolWindow;
 			this.ShowInTaskbar = false;
-			this.Size = new Size( 220, 260 );
-			listBox.Dock = DockStyle.Fill;
+			this.Size = new Size( 220, 420 );
+			listBox.Bounds = new Rectangle( 4, 4, 204, 108 );
 			this.Controls.Add( listBox );
+			textBoxTourName.Bounds = new Rectangle( 4, 118, 204, 20 );
+			this.Controls.Add( textBoxTourName );
+			checkedListBoxPresets.Bounds = new Rectangle( 4, 144, 204, 154 );
+			checkedListBoxPresets.CheckOnClick = true;
+			this.Controls.Add( checkedListBoxPresets );
+			numericDwellTime.Bounds = new Rectangle( 4, 304, 60, 20 );
+			numericDwellTime.Minimum = 1;
+			numericDwellTime.Maximum = 60;
+			numericDwellTime.Value = 5;
+			this.Controls.Add( numericDwellTime );
+			buttonNewTour.Text = "New";
+			buttonNewTour.Bounds = new Rectangle( 70, 302, 66, 23 );
+			buttonNewTour.Click += delegate( object sender, EventArgs e ) { Edit( null ); };
+			this.Controls.Add( buttonNewTour );
+			buttonSave.Text = "Save";
+			buttonSave.Bounds = new Rectangle( 142, 302, 66, 23 );
+			buttonSave.Click += new EventHandler( buttonSave_Click );
+			this.Controls.Add( buttonSave );
 		}
 
 		internal void SetLists( IList _presets, IList _tours, IList _patterns ) {
@@ -476,6 +547,67 @@ namespace GraphicControls.Controls.PELBETRO_Specific.PTZ {
 				listBox.Items.Add( "Tour: " + t.TourName );
 			foreach ( PatternObject p in _patterns )
 				listBox.Items.Add( "Pattern: " + p.PatterName );
+			for ( int i = 0; i < _presets.Count; i++ )
+				if ( i < checkedListBoxPresets.Items.Count )
+					checkedListBoxPresets.Items[i] = _presets[i].ToString();
+				else
+					checkedListBoxPresets.Items.Add( _presets[i].ToString() );
+			tours = _tours;
+			// The tour being edited, as the recorder now holds it.
+			foreach ( TouringObject t in _tours )
+				if ( t.TourIndex == tour.TourIndex )
+					tour = t;
+		}
+
+		/// <summary>
+		/// Shows a tour to edit; null starts a new tour in the first free tour slot.
+		/// </summary>
+		public void Edit( TouringObject _tour ) {
+			tour = _tour;
+			if ( tour == null ) {
+				tour = new TouringObject();
+				for ( int i = 0; i < c_NumberOfTours && tour.TourIndex < 0; i++ ) {
+					tour.TourIndex = i;
+					foreach ( TouringObject t in tours )
+						if ( t.TourIndex == i )
+							tour.TourIndex = -1;
+				}
+			}
+			textBoxTourName.Text = tour.TourName.Length > 0 ? tour.TourName : "Tour " + ( tour.TourIndex + 1 ).ToString();
+			for ( int i = 0; i < checkedListBoxPresets.Items.Count; i++ )
+				checkedListBoxPresets.SetItemChecked( i, Array.IndexOf( tour.TourCheckedPreset, i ) >= 0 );
+			if ( tour.TourDewellTime >= numericDwellTime.Minimum && tour.TourDewellTime <= numericDwellTime.Maximum )
+				numericDwellTime.Value = tour.TourDewellTime;
+		}
+
+		private void buttonSave_Click( object sender, EventArgs e ) {
+			if ( tour.TourIndex < 0 || Send == null )
+				return;
+			// The checked presets in preset order, then empty (-1) slots.
+			int[] presets = new int[c_NumberOfTours];
+			for ( int i = 0; i < presets.Length; i++ )
+				presets[i] = -1;
+			foreach ( int index in checkedListBoxPresets.CheckedIndices )
+				presets[Array.IndexOf( presets, -1 )] = index;
+			int dwellTime = (int)numericDwellTime.Value;
+			bool presetsChanged = tour.TourCheckedPreset == null || String.Join( ",", presets ) != String.Join( ",", tour.TourCheckedPreset );
+			if ( tour.TourName != textBoxTourName.Text )
+				SendTour( PTZ_OP_CODE.ADD_TO_TOUR, presets, dwellTime );
+			else {
+				if ( presetsChanged )
+					SendTour( PTZ_OP_CODE.TOUR_ADD_PRESET, presets, dwellTime );
+				if ( tour.TourDewellTime != dwellTime )
+					SendTour( PTZ_OP_CODE.TOUR_SET_DELAY, presets, dwellTime );
+			}
+		}
+
+		private void SendTour( PTZ_OP_CODE _operation, int[] _presets, int _dwellTime ) {
+			PTZOperationChangedEventArgs args = new PTZOperationChangedEventArgs( _operation, true );
+			args.nTourIndex = tour.TourIndex;
+			args.strTourName = textBoxTourName.Text;
+			args.nTourCheckedPreset = _presets;
+			args.nTourDewellTime = _dwellTime;
+			Send( this, args );
 		}
 
 		public void CloseDialog() {
