@@ -138,7 +138,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void PtzTours_SavedRenamedAndChangedInTheManagerAreListed_AndATourOrPatternRunsFromThePanel()
+		public void PtzTours_SavedRenamedAndChangedInTheManagerAreListed_AndATourOrPatternRunsUntilAManualMove()
 		{
 			DoubleClickTheView();
 			Assert.True(window.Until(f => panel.Channel == 7));
@@ -170,15 +170,18 @@ namespace Tests
 			Assert.True(window.Until(f => ((TouringObject)PanelControl<ComboBox>("comboBoxTour").Items[0]).TourDewellTime == 8));
 			Assert.Equal(new[] { 0, 1, 2, -1 }, lobby.GetPtzCamera(7).Tours[0].Presets.Take(4));
 
-			// Run the tour, then the pattern, which ends the tour; stop it.
+			// Run the tour and stop it; run the pattern.
 			window.Do(f => PanelControl<ComboBox>("comboBoxTour").SelectedIndex = 0);
 			window.Do(f => PanelControl<ComboBox>("comboBoxPattern").SelectedIndex = 0);
 			Click("buttonTour");
-			Assert.True(window.Until(f => lobby.GetPtzCamera(7).ActiveTour == 0));
+			Assert.True(window.Until(f => lobby.GetPtzCamera(7).ActiveTour == 0 && PanelControl<Button>("buttonTour").Text == "Stop"));
+			Click("buttonTour");
+			Assert.True(window.Until(f => lobby.GetPtzCamera(7).ActiveTour == -1 && PanelControl<Button>("buttonTour").Text == "Run"));
 			Click("buttonPatternRun");
-			Assert.True(window.Until(f => lobby.GetPtzCamera(7).ActivePattern == 0 && lobby.GetPtzCamera(7).ActiveTour == -1));
-			Click("buttonPatternRun");
-			Assert.True(window.Until(f => lobby.GetPtzCamera(7).ActivePattern == -1));
+			Assert.True(window.Until(f => lobby.GetPtzCamera(7).ActivePattern == 0 && PanelControl<Button>("buttonPatternRun").Text == "Stop"));
+			// A manual move ends the pattern.
+			Press("\u2191", "OnMouseDown", "OnMouseUp");
+			Assert.True(window.Until(f => lobby.GetPtzCamera(7).ActivePattern == -1 && PanelControl<Button>("buttonPatternRun").Text == "Run"));
 		}
 
 		[Fact]

@@ -151,6 +151,18 @@ namespace Recorder
 			});
 		}
 
+		/// <summary>
+		/// Ends the tour or pattern that runs, as a manual move of the camera does; false when
+		/// none runs (or PTZ was not started on the channel).
+		/// </summary>
+		public bool EndRun(int _channel, string _user)
+		{
+			lock (m_lock)
+				if (PtzCameraOf(_channel).ActiveTour < 0 && PtzCameraOf(_channel).ActivePattern < 0)
+					return false;
+			return ChangePtz(_channel, _user, "tour or pattern ended by a manual move", c => c.ActiveTour = c.ActivePattern = -1);
+		}
+
 		#endregion
 	}
 }

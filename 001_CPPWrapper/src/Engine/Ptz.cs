@@ -124,9 +124,10 @@ namespace CPPWrapper
 
         /// <summary>
         /// Passes a PTZ command to the camera, which the recorder takes only from the user who
-        /// holds it. Deleting a preset, saving a tour, setting a tour's presets or dwell time and
-        /// starting or stopping a tour or pattern change what the recorder keeps for the camera;
-        /// the interface is then sent the camera's holders again, which the PTZ panel lists.
+        /// holds it. Deleting a preset, saving a tour, setting a tour's presets or dwell time,
+        /// starting or stopping a tour or pattern, and a manual move that ends one, change what the
+        /// recorder keeps for the camera; the interface is then sent the camera's holders again,
+        /// which the PTZ panel lists (and shows the tour or pattern that runs).
         /// </summary>
         static void PtzOperation(Session _session, int _channel, CSPTZ_CommonMsg _ptz)
         {
@@ -165,7 +166,11 @@ namespace CPPWrapper
                     changed = recorder.RunPattern(_channel, -1, user);
                     break;
                 default:
-                    return;
+                    // A move, zoom, focus or iris pressed ends the tour or pattern that runs.
+                    if (!_ptz.state || _ptz.operation < CS_PTZ_OPERATION.PTZ_OPERATION_TILT_UP || _ptz.operation > CS_PTZ_OPERATION.PTZ_OPERATION_TILT_UP_IRIS_CLOSE)
+                        return;
+                    changed = recorder.EndRun(_channel, user);
+                    break;
             }
             if (changed)
                 SendPtzHolder(_session, _channel, PtzType(_session, _channel));

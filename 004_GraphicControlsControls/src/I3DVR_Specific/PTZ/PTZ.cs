@@ -365,6 +365,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.PTZ {
 			trackBarSpeed.Enabled = _msg.EnablePTZSpeed;
 			comboBoxPreset.Enabled = buttonPresetGo.Enabled = _msg.EnablePreset;
 			buttonPatternRecord.Enabled = buttonPatternRun.Enabled = _msg.nPatternSupported > 0;
+			ShowRunning( _msg );
 			UpdateHolderVector( _msg );
 			if ( OnSetPTZLoadedReadyHandler != null )
 				OnSetPTZLoadedReadyHandler( this, true );
@@ -404,11 +405,22 @@ namespace GraphicControls.Controls.PELBETRO_Specific.PTZ {
 			vctTouringHolderAllCam.Add( new TouringHolder( cam, _msg.nActiveTourIndex, server, tours ) );
 			vctPatternHolderAllCam.Add( new PatternHolder( cam, _msg.nActivePatternIndex, server, patterns ) );
 			FillLists();
+			if ( cam == channel && String.Compare( server, serverName, true ) == 0 )
+				ShowRunning( _msg );
 
 			if ( OnUpdateVctHolderAllCamHandler != null )
 				OnUpdateVctHolderAllCamHandler( this, server, vctPresetHolderAllCam, vctTouringHolderAllCam, vctPatternHolderAllCam, true, true, true );
 			if ( OnUpdatePTZPanelHandler != null )
 				OnUpdatePTZPanelHandler( this, _msg );
+		}
+
+		/// <summary>
+		/// The tour and pattern Run buttons show what the camera runs.
+		/// </summary>
+		private void ShowRunning( CSPTZ_CommonMsg _msg ) {
+			tourRunning = _msg.nActiveTourIndex >= 0;
+			patternRunning = _msg.nActivePatternIndex >= 0;
+			UpdateRunButtons();
 		}
 
 		private static void RemoveHolder( ArrayList _holders, string _server, int _channel ) {
