@@ -78,6 +78,8 @@ namespace Tests
 			double at = Math.Floor((DateTime.UtcNow.AddMinutes(-10) - ENV_CONSTS.UTC_START_DATE).TotalSeconds / 60) * 60;
 			Display display = PlaceAt(at);
 			TimeSearch timeSearch = window.Field<TimeSearch>("timeSearch");
+			// Its row has the recorder's record types: continuous, motion and sensor.
+			Assert.Equal(1ul, window.Get(f => timeSearch.SelectedChannelsMaskWithDataType((int)RECORD_TYPE.CONTINUOUS) & timeSearch.SelectedChannelsMaskWithDataType((int)RECORD_TYPE.MOTION) & timeSearch.SelectedChannelsMaskWithDataType((int)RECORD_TYPE.SENSOR)));
 
 			// Play forward: the state follows the engine, the frames and the tracker move on.
 			var play = window.Field<GraphicControls.Controls.Buttons.ButtonToggleMulti>("buttonSearchPlayFW");
@@ -258,30 +260,49 @@ namespace Tests
 		}
 
 		[Fact]
-		public void IndexSearch_ListsTheDaysMotionEvents_AndPlaysThePickedOne()
+		public void IndexSearch_ListsTheDaysMotionOrSensorEvents_AndPlaysThePickedOne()
 		{
 			double at = Math.Floor((DateTime.UtcNow.AddMinutes(-10) - ENV_CONSTS.UTC_START_DATE).TotalSeconds / 60) * 60;
 			Display display = PlaceAt(at);
+			TimeSearch timeSearch = window.Field<TimeSearch>("timeSearch");
 			var csmSearch = window.Field<GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.CSMSearch>("csmSearch");
+			var bands = window.Get(f => (GraphicControls.Controls.Misc.OutlookBar)csmSearch.GetType().GetField("outlookBar", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(csmSearch));
 			var results = window.Field<GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.CSMSearchResult>("csmSearchResult");
 			ListView list = window.Get(f => (ListView)results.GetType().GetField("listViewResults", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(results));
 			var server = (GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.ServerSensorsMotions)GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.ServersSensorsMotionsList.ServerItems[0];
+			Recorder.RecorderServer lobby = Recorder.RecorderServer.Find("127.0.0.1", 17221);
+			DateTime dayStart = ENV_CONSTS.UTC_START_DATE.AddSeconds(window.Get(f => window.Field<GraphicControls.Controls.Misc.Calendar>("calendar").ValueInUtcSeconds));
+			// The list holds camera 3's events of the day of one type, as the recorder has them.
+			Func<RECORD_TYPE, bool> listed = type => list.Items.Cast<GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.CSMListViewItem>().All(i => i.SensorMotion.SearchType == type)
+				&& list.Items.Cast<GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.CSMListViewItem>().Select(i => i.BeginTimeInUtcSeconds).OrderBy(t => t).SequenceEqual(
+					lobby.Events(2, dayStart, DateTime.UtcNow).Where(ev => (int)ev.Type == (int)type).Select(ev => Math.Floor((ev.Time - ENV_CONSTS.UTC_START_DATE).TotalSeconds)));
+			Func<RECORD_TYPE, GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.CSMCheckedEventArgs> check = type => new GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.CSMCheckedEventArgs(
+				true, GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.SEARCH_MODE.BY_CHANNEL, type,
+				new System.Collections.ArrayList { new GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.ChannelItem(2, type) },
+				new System.Collections.ArrayList { new GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.SensorMotionItem(type == RECORD_TYPE.SENSOR ? 2 : 0, 2, type, false) });
 
-			// Opening Index Search offers camera 3's motion (its events of the day).
+			// Opening Index Search offers camera 3's motion and its sensor (the events of the day).
 			window.Call("buttonCSMSearch_Click", window.Form, EventArgs.Empty);
-			Assert.True(window.Until(f => server.MotionItems.Cast<GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.SensorMotionItem>().Any(m => m.ChannelId == 2)), "no motion offered");
+			Assert.True(window.Until(f => server.MotionItems.Cast<GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.SensorMotionItem>().Any(m => m.ChannelId == 2)
+				&& server.SensorItems.Cast<GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.SensorMotionItem>().Any(m => m.ChannelId == 2)), "no motion or sensor offered");
 
-			// Checking camera 3's motion lists its motion events of the day.
-			var motion = new System.Collections.ArrayList { new GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.SensorMotionItem(0, 2, RECORD_TYPE.MOTION, false) };
-			var camera = new System.Collections.ArrayList { new GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.ChannelItem(2, RECORD_TYPE.MOTION) };
-			window.Call("csmSearch_OnCSMCheckedEventHandler", csmSearch, new GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.CSMCheckedEventArgs(
-				true, GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.SEARCH_MODE.BY_CHANNEL, RECORD_TYPE.RT_MOTION, camera, motion));
-			Assert.True(window.Until(f => list.Items.Count > 1), "no results");
-			var picked = window.Get(f => list.Items.Cast<GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.CSMListViewItem>().Last());
-			double time = window.Get(f => picked.BeginTimeInUtcSeconds);
-			Assert.Equal(RECORD_TYPE.MOTION, window.Get(f => picked.SensorMotion.SearchType));
+			// The Motion band: the time line shows motion; checking camera 3's motion lists its
+			// motion events.
+			window.Do(f => bands.SelectedBand = 2);
+			Assert.Equal(RECORD_TYPE.MOTION, window.Get(f => timeSearch.RecordTypeFilter));
+			window.Call("csmSearch_OnCSMCheckedEventHandler", csmSearch, check(RECORD_TYPE.MOTION));
+			Assert.True(window.Until(f => list.Items.Count > 1 && listed(RECORD_TYPE.MOTION)), "motion events not listed");
+
+			// The Sensor band: the list is emptied, the time line shows sensors; checking camera
+			// 3's sensor lists its sensor events.
+			window.Do(f => bands.SelectedBand = 1);
+			Assert.Equal(RECORD_TYPE.SENSOR, window.Get(f => timeSearch.RecordTypeFilter));
+			window.Call("csmSearch_OnCSMCheckedEventHandler", csmSearch, check(RECORD_TYPE.SENSOR));
+			Assert.True(window.Until(f => list.Items.Count > 0 && listed(RECORD_TYPE.SENSOR)), "sensor events not listed");
 
 			// Picking the last one shows its frame; Play plays on from there.
+			var picked = window.Get(f => list.Items.Cast<GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.CSMListViewItem>().Last());
+			double time = window.Get(f => picked.BeginTimeInUtcSeconds);
 			window.Call("csmSearchResult_OnSelectedCSMResultChangedEventHandler", results, new GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.SelectedCSMResultChangedEventArgs(list.Items.Count - 1, picked));
 			Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds == time), "the picked event is not shown: " + time);
 			var play = window.Field<GraphicControls.Controls.Buttons.ButtonToggleMulti>("buttonSearchPlayFW");
@@ -289,6 +310,7 @@ namespace Tests
 			Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds > time + 1), "does not play on");
 			window.Call("buttonSearchStop_Click", window.Form, EventArgs.Empty);
 			Assert.True(window.Until(f => window.Field<SEARCH_STATE>("searchState") == SEARCH_STATE.SEARCH_STATE_NONE), "not stopped");
+			window.Do(f => bands.SelectedBand = 0);
 			window.Call("buttonCSMSearch_Click", window.Form, EventArgs.Empty);
 		}
 
@@ -325,8 +347,22 @@ namespace Tests
 			Assert.True(window.Until(f => live.Views[1].ChannelAttr.LastFrameTimeInUtcSeconds > now() - 5), "not live again");
 		}
 
+		/// <summary>Camera 3's objects (motions) of the span whose box meets one of the areas (640x480 frame).</summary>
+		static int[] ObjectsIn(int _from, int _to, params System.Drawing.Rectangle[] _areas)
+		{
+			return Recorder.RecorderServer.Find("127.0.0.1", 17221).Events(2, ENV_CONSTS.UTC_START_DATE.AddSeconds(_from), ENV_CONSTS.UTC_START_DATE.AddSeconds(_to))
+				.Where(e => e.Type == Recorder.RECORD_TYPE.MOTION && _areas.Any(a => a.IntersectsWith(new System.Drawing.Rectangle(e.X, e.Y, e.Width, e.Height))))
+				.Select(e => (int)(e.Time - ENV_CONSTS.UTC_START_DATE).TotalSeconds).ToArray();
+		}
+
+		/// <summary>The times of the object search panel's pictures, in their order.</summary>
+		int[] Found(Panel _images)
+		{
+			return window.Get(f => _images.Controls.Cast<GraphicControls.Controls.PELBETRO_Specific.Search.Smart_Search.DisplaySearchImage>().Select(i => i.TIME).ToArray());
+		}
+
 		[Fact]
-		public void ObjectSearch_InADrawnArea_ListsTheMotions_AndShowsThePickedOne()
+		public void ObjectSearch_InADrawnArea_ListsTheObjectsThatMovedThere_AndShowsThePickedOne()
 		{
 			double at = Math.Floor((DateTime.UtcNow.AddMinutes(-10) - ENV_CONSTS.UTC_START_DATE).TotalSeconds / 60) * 60;
 			Display display = PlaceAt(at);
@@ -335,23 +371,28 @@ namespace Tests
 			object areas = window.Get(f => typeof(Display).GetField("selectionAreaCollection", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(display));
 			try
 			{
-				// Camera 3 full screen, an area drawn on it, then Start over the last 40 minutes.
-				window.Do(f => display.SwitchFullScreen(display.Views[0].ScreenNumber));
-				window.Do(f => ((GraphicControls.Controls.PELBETRO_Specific.Video_Display.SelectionAreaCollection)areas).Add(display, new System.Drawing.Point(10, 10), new System.Drawing.Size(40, 30),
-					new System.Drawing.Size(640, 480), System.Drawing.Color.LightBlue, System.Drawing.Color.Black, true, display.ClientRectangle));
+				// Camera 3 full screen, an area drawn over the place where the first object of the
+				// last 40 minutes moved, then Start over those minutes.
 				int from = (int)at - 1800, to = (int)at + 540;
+				Recorder.RecordEvent first = Recorder.RecorderServer.Find("127.0.0.1", 17221).Events(2, ENV_CONSTS.UTC_START_DATE.AddSeconds(from), ENV_CONSTS.UTC_START_DATE.AddSeconds(to)).First(e => e.Type == Recorder.RECORD_TYPE.MOTION);
+				window.Do(f => display.SwitchFullScreen(display.Views[0].ScreenNumber));
+				window.Do(f => ((GraphicControls.Controls.PELBETRO_Specific.Video_Display.SelectionAreaCollection)areas).Add(display,
+					new System.Drawing.Point((first.X + first.Width / 2) * display.ClientRectangle.Width / 640 - 20, (first.Y + first.Height / 2) * display.ClientRectangle.Height / 480 - 15), new System.Drawing.Size(40, 30),
+					new System.Drawing.Size(640, 480), System.Drawing.Color.LightBlue, System.Drawing.Color.Black, true, display.ClientRectangle));
+				int[] there = ObjectsIn(from, to + 1, window.Get(f => display.SmartSearchRectangles));
+				Assert.True(there.Contains(SecondsOf(first)) && there.Length < ObjectsIn(from, to + 1, new System.Drawing.Rectangle(0, 0, 640, 480)).Length, "the area is not over one object's place");
 				window.Call("smartSearch_SmartSearchChanged", smart, new GraphicControls.Controls.PELBETRO_Specific.Search.Smart_Search.SetSmartSearchTimeEventArgs(
 					GraphicControls.Controls.PELBETRO_Specific.Search.Smart_Search.SMART_SEARCH_CHANGE_ACTION.START, from, to, 0, false));
-				// Each motion of camera 3 in the span is listed with its picture, in time order.
-				Assert.True(window.Until(f => images.Controls.Count >= 2 && !smart.IsSearching), "no objects found: " + window.Get(f => images.Controls.Count));
-				var first = window.Get(f => (GraphicControls.Controls.PELBETRO_Specific.Search.Smart_Search.DisplaySearchImage)images.Controls[0]);
-				int time = window.Get(f => first.TIME);
-				Assert.True(time >= from && time <= to && window.Get(f => first.CHID) == 2, "found at " + time);
+				// Each object that moved in the area is listed with its picture, in time order.
+				Assert.True(window.Until(f => !smart.IsSearching && images.Controls.Count == there.Length), "objects found: " + string.Join(" ", Found(images)));
+				Assert.Equal(there, Found(images));
+				var shown = window.Get(f => (GraphicControls.Controls.PELBETRO_Specific.Search.Smart_Search.DisplaySearchImage)images.Controls[0]);
+				Assert.Equal(2, window.Get(f => shown.CHID));
 
 				// Clicking the first picture shows camera 3 at its time.
 				MethodInfo click = smart.GetType().GetMethod("SmartSearch_CurrentImageEventHandler", BindingFlags.Instance | BindingFlags.NonPublic);
-				window.Do(f => click.Invoke(smart, new object[] { first, new GraphicControls.Controls.PELBETRO_Specific.Search.Smart_Search.CurrentImageEventArg(0) }));
-				Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds == time), "the picked object is not shown: " + time);
+				window.Do(f => click.Invoke(smart, new object[] { shown, new GraphicControls.Controls.PELBETRO_Specific.Search.Smart_Search.CurrentImageEventArg(0) }));
+				Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds == there[0]), "the picked object is not shown: " + there[0]);
 			}
 			finally
 			{
@@ -362,6 +403,62 @@ namespace Tests
 					if (display.FullScreen)
 						display.SwitchFullScreen(display.Views[0].ScreenNumber);
 				});
+			}
+		}
+
+		static int SecondsOf(Recorder.RecordEvent _event)
+		{
+			return (int)(_event.Time - ENV_CONSTS.UTC_START_DATE).TotalSeconds;
+		}
+
+		/// <summary>
+		/// The object search's matching of the areas a request carries (640x480 frame) with where
+		/// each object moved: an area inside an object's place, over its edge, or over two places
+		/// finds those objects; one that only touches a place's border, or lies where nothing
+		/// moved, finds none.
+		/// </summary>
+		[Fact]
+		public void ObjectSearch_FindsTheObjectsWhosePlaceMeetsAnArea()
+		{
+			var smart = window.Field<GraphicControls.Controls.PELBETRO_Specific.Search.Smart_Search.SmartSearch>("smartSearch");
+			Panel images = window.Get(f => (Panel)smart.GetType().GetField("panelImageItems", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(smart));
+			int to = (int)(DateTime.UtcNow - ENV_CONSTS.UTC_START_DATE).TotalSeconds, from = to - 7200;
+			// The stand-in's objects move in the middle of a quarter: (80, 60) to (240, 180) in the top left one.
+			Func<System.Drawing.Rectangle[], int[]> search = rects =>
+			{
+				CSSmartSearch_Setting setting = new CSSmartSearch_Setting();
+				setting.Init(rects.Length);
+				setting.rectCnt = rects.Length;
+				setting.channelId = 2;
+				setting.searchStartTime = from;
+				setting.searchEndTime = to;
+				for (int i = 0; i < rects.Length; i++)
+				{
+					setting.objectsearchchannalsetting[i].x = rects[i].X;
+					setting.objectsearchchannalsetting[i].y = rects[i].Y;
+					setting.objectsearchchannalsetting[i].w = rects[i].Width;
+					setting.objectsearchchannalsetting[i].h = rects[i].Height;
+				}
+				window.Do(f => { smart.ResetAll(); smart.IsSearching = true; });
+				I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_SMART_SEARCH, setting);
+				Assert.True(window.Until(f => !smart.IsSearching), "the search does not end");
+				return Found(images);
+			};
+			try
+			{
+				System.Drawing.Rectangle inside = new System.Drawing.Rectangle(100, 80, 20, 20), edge = new System.Drawing.Rectangle(230, 170, 40, 40),
+					bottomRight = new System.Drawing.Rectangle(500, 400, 10, 10), border = new System.Drawing.Rectangle(240, 60, 20, 20), nothing = new System.Drawing.Rectangle(0, 0, 60, 40);
+				Assert.NotEmpty(ObjectsIn(from, to, inside));
+				Assert.Equal(ObjectsIn(from, to, inside), search(new[] { inside }));
+				Assert.Equal(ObjectsIn(from, to, inside), search(new[] { edge }));
+				Assert.Equal(ObjectsIn(from, to, inside, bottomRight), search(new[] { inside, bottomRight }));
+				Assert.True(ObjectsIn(from, to, inside, bottomRight).Length > ObjectsIn(from, to, inside).Length);
+				Assert.Empty(search(new[] { border }));
+				Assert.Empty(search(new[] { nothing }));
+			}
+			finally
+			{
+				window.Do(f => { smart.ResetAll(); smart.IsSearching = false; });
 			}
 		}
 

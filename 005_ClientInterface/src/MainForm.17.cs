@@ -466,12 +466,12 @@ namespace ClientInterface
             StringUtils.CopyStringToSbyteArray("127.0.0.1", searchSensorMsg.server);
             searchSensorMsg.type = (Byte)e.SearchType;
             searchSensorMsg.time = (Int32)calendar.ValueInUtcSeconds;
-            if (e.SearchType == RECORD_TYPE.RT_MOTION)
+            if (e.SearchType == RECORD_TYPE.RT_IO1 || e.SearchType == RECORD_TYPE.RT_MOTION)
             {
                 foreach (SensorMotionItem sensorItem in e.SensorMotionItems)
                 {
-                    // Plain motion searches OR every chosen sensor into one shared mask for all
-                    // channels.
+                    // Sensor and plain motion searches OR every chosen sensor (or motion) into one
+                    // shared mask for all channels.
                     searchSensorMsg.sensorMask |= ((UInt64)1 << (Int32)sensorItem.SensorMotionId);
                 }
                 foreach (ChannelItem channelItem in e.ChannelItems)
@@ -625,18 +625,15 @@ namespace ClientInterface
         {
             csmSearchResult.Clear();
 
-            // The band order is fixed: 0 sensor (IO1), 1 motion, 2 multiple motion. Any other
-            // index shows every event type.
+            // The panel's band order is fixed: 0 continuous, 1 sensor (IO1), 2 motion. The
+            // continuous band, or any other index, shows every event type.
             switch (csmSearch.SelectedBand)
             {
-                case 0:
+                case 1:
                     timeSearch.RecordTypeFilter = RECORD_TYPE.RT_IO1;
                     break;
-                case 1:
-                    timeSearch.RecordTypeFilter = RECORD_TYPE.RT_MOTION;
-                    break;
                 case 2:
-                    timeSearch.RecordTypeFilter = RECORD_TYPE.RT_MULTIPLE_MOTION;
+                    timeSearch.RecordTypeFilter = RECORD_TYPE.RT_MOTION;
                     break;
                 default:
                     timeSearch.RecordTypeFilter = (RECORD_TYPE.RT_MOTION | RECORD_TYPE.RT_MOVE_DETECT | RECORD_TYPE.RT_MULTIPLE_MOTION | RECORD_TYPE.RT_IO1);

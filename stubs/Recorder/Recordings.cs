@@ -1,7 +1,7 @@
 // Stand-in for the video recorder's recordings: every channel records continuously from
 // INITIAL_SPAN before the recorder started until now, with a motion or sensor event every
-// EVENT_INTERVAL (an event's id says its slot and channel); bookmarks and PTZ commands are kept as
-// they are given.
+// EVENT_INTERVAL (an event's id says its slot and channel); the object of a motion moves in one
+// quarter of the picture, the slot's; bookmarks and PTZ commands are kept as they are given.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -19,7 +19,9 @@ namespace Recorder
 	}
 
 	/// <summary>
-	/// A motion or sensor event of a channel.
+	/// A motion or sensor event of a channel; the object of a motion moved in the box X, Y,
+	/// Width, Height of the picture, counted in the 640x480 frame the object search's areas
+	/// are drawn in.
 	/// </summary>
 	public class RecordEvent
 	{
@@ -27,6 +29,7 @@ namespace Recorder
 		public int Channel;
 		public DateTime Time;
 		public RECORD_TYPE Type;
+		public int X, Y, Width, Height;
 	}
 
 	public class Bookmark
@@ -40,6 +43,9 @@ namespace Recorder
 	{
 		public static readonly TimeSpan INITIAL_SPAN = TimeSpan.FromHours(24);
 		public static readonly TimeSpan EVENT_INTERVAL = TimeSpan.FromMinutes(10);
+
+		/// <summary>The frame a motion's object box is counted in.</summary>
+		public const int OBJECT_AREA_WIDTH = 640, OBJECT_AREA_HEIGHT = 480;
 
 		readonly List<Bookmark> m_bookmarks = new List<Bookmark>();
 		readonly List<string> m_ptzCommands = new List<string>();
@@ -101,7 +107,13 @@ namespace Recorder
 				Channel = _channel,
 				// Channels are staggered by 37 s so their events do not all fall together.
 				Time = RecordedFrom + TimeSpan.FromTicks(EVENT_INTERVAL.Ticks * _slot) + TimeSpan.FromSeconds(37 * _channel),
-				Type = (_slot + _channel) % 3 == 0 ? RECORD_TYPE.SENSOR : RECORD_TYPE.MOTION
+				Type = (_slot + _channel) % 3 == 0 ? RECORD_TYPE.SENSOR : RECORD_TYPE.MOTION,
+				// The object moves in the middle of a quarter of the picture: top left, top right,
+				// bottom left, bottom right, slot after slot.
+				X = (int)(_slot % 2) * OBJECT_AREA_WIDTH / 2 + OBJECT_AREA_WIDTH / 8,
+				Y = (int)(_slot / 2 % 2) * OBJECT_AREA_HEIGHT / 2 + OBJECT_AREA_HEIGHT / 8,
+				Width = OBJECT_AREA_WIDTH / 4,
+				Height = OBJECT_AREA_HEIGHT / 4
 			};
 		}
 

@@ -298,8 +298,9 @@ namespace CPPWrapper
         const int THUMB_BUFFER = 255;
 
         /// <summary>
-        /// The object search over a camera's span: the recorder's motion events on that camera are
-        /// the objects that moved in the drawn areas. Each is sent with its picture
+        /// The object search over a camera's span: the recorder's motion events on that camera
+        /// whose object's box meets one of the drawn areas are the objects that moved there
+        /// (both counted in the 640x480 frame). Each is sent with its picture
         /// (CS_SMARTSEARCH_SEARCHED_DATA) and the search's progress (CS_SMARTSEARCH_PRO_STATE,
         /// 1 when done), then the end (CS_SMARTSEARCH_FINISH). A search with no area is refused.
         /// </summary>
@@ -308,7 +309,7 @@ namespace CPPWrapper
             Reply(CS_MSG.CS_SMARTSEARCH_RESPONSE_START, _setting, _setting.rectCnt > 0 ? CS_RETURN_VALUE.SUCCESS : CS_RETURN_VALUE.FAILURE);
             if (_setting.rectCnt == 0)
                 return;
-            foreach (RecordEvent e in _session.Recorder.Events(_setting.channelId, TimeOf(_setting.searchStartTime), TimeOf(_setting.searchEndTime)).Where(e => e.Type == RECORD_TYPE.MOTION))
+            foreach (RecordEvent e in _session.Recorder.Events(_setting.channelId, TimeOf(_setting.searchStartTime), TimeOf(_setting.searchEndTime)).Where(e => e.Type == RECORD_TYPE.MOTION && InAreas(e, _setting)))
             {
                 // The picture's luminance, every fourth pixel of every fourth line, in grey.
                 byte[] frame = TestPicture.Frame(_setting.channelId, e.Time);
@@ -322,6 +323,15 @@ namespace CPPWrapper
             }
             Reply(CS_MSG.CS_SMARTSEARCH_PRO_STATE, new CSSmartSearchPro { time = 1 }, CS_RETURN_VALUE.SUCCESS);
             Reply(CS_MSG.CS_SMARTSEARCH_FINISH, _setting, CS_RETURN_VALUE.SUCCESS);
+        }
+
+        /// <summary>
+        /// Whether an object's box meets one of the search's drawn areas.
+        /// </summary>
+        static bool InAreas(RecordEvent _object, CSSmartSearch_Setting _setting)
+        {
+            System.Drawing.Rectangle box = new System.Drawing.Rectangle(_object.X, _object.Y, _object.Width, _object.Height);
+            return _setting.objectsearchchannalsetting.Take(_setting.rectCnt).Any(r => box.IntersectsWith(new System.Drawing.Rectangle(r.x, r.y, r.w, r.h)));
         }
 
         static void Interval(CSTimeInterval _interval, DateTime _begin, DateTime _end, int _type)

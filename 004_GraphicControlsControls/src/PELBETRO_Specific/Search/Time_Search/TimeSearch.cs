@@ -381,7 +381,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search
         }
 
         /// <summary>
-        /// Record types shown in the grid.
+        /// Event types shown in the grid (the index search's band); continuous recording is
+        /// always shown.
         /// </summary>
         public RECORD_TYPE RecordTypeFilter
         {
@@ -1081,6 +1082,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search
                 gr.FillRectangle(back, grid);
 
             // Record data: runs of equal type per row are drawn as one block.
+            int shown = (int)recordTypeFilter | (int)RECORD_TYPE.CONTINUOUS;
             for (int row = 0; row < rows; row++)
             {
                 float top = grid.Top + row * rowHeight;
@@ -1088,9 +1090,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search
                 int last = z.StartInterval + z.NumberOfIntervals;
                 while (col < last)
                 {
-                    int type = cellMatrix[row, col].RecordType & (int)recordTypeFilter;
+                    int type = cellMatrix[row, col].RecordType & shown;
                     int run = col + 1;
-                    while (run < last && (cellMatrix[row, run].RecordType & (int)recordTypeFilter) == type)
+                    while (run < last && (cellMatrix[row, run].RecordType & shown) == type)
                         run++;
                     if (type != (int)RECORD_TYPE.EMPTY)
                         using (SolidBrush b = new SolidBrush(RecordColor(type)))
