@@ -51,7 +51,7 @@ namespace Tests
 		{
 			CSLoginStruct login = new CSLoginStruct();
 			login.Init();
-			CSEnvironment.StringUtils.CopyStringToSbyteArray("127.0.0.1", login.server);
+			CSEnvironment.StringUtils.CopyStringToSbyteArray("127.0.0.3", login.server);
 			CSEnvironment.StringUtils.CopyStringToSbyteArray(_user, login.username);
 			CSEnvironment.StringUtils.CopyStringToSbyteArray(_password, login.password);
 			return login;
@@ -82,7 +82,7 @@ namespace Tests
 			Assert.Equal((int)CSLoginMessageStruct.LOGIN_RESULT.WRONG_PASSWORD, failed.model);
 
 			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_CONNECT_REQUEST, Login("admin", "1234"), 0);
-			Assert.Equal("127.0.0.1", Text(((CSLoginMessageStruct)Next(CS_MSG.CS_RESPONSE_LOGIN).Item2).server));
+			Assert.Equal("127.0.0.3", Text(((CSLoginMessageStruct)Next(CS_MSG.CS_RESPONSE_LOGIN).Item2).server));
 			CSChannelConfigList channels = (CSChannelConfigList)Next(CS_MSG.CS_RESPONSE_REQUEST_CHANNEL).Item2;
 			Assert.Equal(16, channels.channel_config.Length);
 			Assert.Equal("Camera 16", Text(channels.channel_config[15].chName));
@@ -97,7 +97,7 @@ namespace Tests
 			Connect();
 			I3Wrapper.KillCallbackFunctions();
 			Assert.NotNull(Next(CS_MSG.CS_DESTROY_COMPLETE));
-			Assert.Equal("Remote logout", Recorder.RecorderServer.Find("127.0.0.1", 17221).Log.Last().Text);
+			Assert.Equal("Remote logout", Recorder.RecorderServer.Find("127.0.0.3", 17221).Log.Last().Text);
 		}
 
 		[Fact]
@@ -108,7 +108,7 @@ namespace Tests
 			CSClientChannelAll views = new CSClientChannelAll();
 			views.Init(4);
 			views.clientChannel[2].server_channel_id = 5;
-			CSEnvironment.StringUtils.CopyStringToSbyteArray("127.0.0.1", views.clientChannel[2].server);
+			CSEnvironment.StringUtils.CopyStringToSbyteArray("127.0.0.3", views.clientChannel[2].server);
 			I3Wrapper.ParameterFromCSharp(CS_MSG.CS_Active_Channel_Request, views, 0);
 
 			int[] frame;
@@ -257,7 +257,7 @@ namespace Tests
 				new[] { calviza.nChannel, calviza.timeBegin, calviza.timeEnd });
 
 			Send("ksearch,ABC1234" + new string('`', 57) + ",2025,12,25,10,30,00,07");
-			Assert.Equal("127.0.0.1", Text(((CSKSearch_History)Next(CS_MSG.CS_KSEARCH_SEARCH_HISTORY).Item2).chServerIP));
+			Assert.Equal("127.0.0.3", Text(((CSKSearch_History)Next(CS_MSG.CS_KSEARCH_SEARCH_HISTORY).Item2).chServerIP));
 
 			Send("ems,ABC1234,3,2,admin,1234,clip.avi,-1".PadRight(187));
 			CSEMS_History ems = (CSEMS_History)Next(CS_MSG.CS_EMS_SEARCH_HISTORY).Item2;

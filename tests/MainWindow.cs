@@ -205,6 +205,39 @@ namespace Tests
 			return false;
 		}
 
+		GraphicControls.Controls.PELBETRO_Specific.Connection_Management.ConnectionManagement Tree
+		{
+			get { return Field<GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar.OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement; }
+		}
+
+		GraphicControls.Controls.TabControls.TabPage[] setupPages;
+
+		/// <summary>
+		/// The Lobby recorder (admin) added to the site tree and connected from it, as the user's
+		/// Connect does; returns once it is the active server and its connecting dialog is done.
+		/// </summary>
+		public bool ConnectLobby()
+		{
+			var setup = Field<GraphicControls.Controls.TabControls.TabControl>("tabControlSetup");
+			setupPages = Get(f => setup.TabPages.Cast<GraphicControls.Controls.TabControls.TabPage>().ToArray());
+			Do(f => MainWindowConnectTests.Invoke(Tree, "AddOrUpdateSite", "ABC1234", "Lobby", "127.0.0.3", 17221, "admin", "1234"));
+			Do(f => Tree.ConnectToServer("127.0.0.3", false, false, true));
+			return Until(f => Field<string>("activeServer") == "127.0.0.3" && !Field<GraphicControls.Controls.Misc.ConnectingProgressForm>("connectingProgressForm").IsShow, 30);
+		}
+
+		/// <summary>
+		/// Disconnects every recorder and takes the Lobby out of the site tree. The setup pages that
+		/// the recorder's type and user rights hid when it became active are shown again.
+		/// </summary>
+		public void DisconnectLobby()
+		{
+			Do(f => Tree.DisconnectAllServer());
+			Until(f => Tree.ConnectedServerCount == 0 && Field<string>("activeServer") != "127.0.0.3");
+			Do(f => MainWindowConnectTests.Invoke(Tree, "RemoveSite", MainWindowConnectTests.Invoke(Tree, "FindServer", "127.0.0.3")));
+			var setup = Field<GraphicControls.Controls.TabControls.TabControl>("tabControlSetup");
+			Do(f => { foreach (GraphicControls.Controls.TabControls.TabPage page in setupPages) setup.ShowTabPage(page); });
+		}
+
 		/// <summary>Closes the shared window, if one was opened, and stops the engine.</summary>
 		internal static void CloseShared()
 		{

@@ -28,15 +28,13 @@ namespace Tests
 		public MainWindowBackupTests()
 		{
 			Directory.CreateDirectory(folder);
-			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_CONNECT_REQUEST, MainWindowJobsTests.Login(), 0);
 			var tree = window.Field<GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar.OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement;
-			Assert.True(window.Until(f => tree.GetChannelTreeNodes("127.0.0.1").Count > 0 && window.Field<string>("activeServer") == "127.0.0.1"), "not connected");
+			Assert.True(window.ConnectLobby() && window.Until(f => tree.GetChannelTreeNodes("127.0.0.3").Count > 0), "not connected");
 		}
 
 		public void Dispose()
 		{
-			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_DISCONNECT_REQUEST, MainWindowJobsTests.Login(), 0);
-			window.Until(f => window.Field<string>("activeServer") != "127.0.0.1");
+			window.DisconnectLobby();
 			Directory.Delete(folder, true);
 		}
 
@@ -64,7 +62,7 @@ namespace Tests
 			Assert.True(window.Until(f => f.WorkMode == WORK_MODE.SEARCH));
 			Display display = window.Field<Display>("displaySearch");
 			var tree = window.Field<GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar.OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement;
-			Assert.True(window.Until(f => tree.GetChannelTreeNode("127.0.0.1", 0) != null), "no camera in the tree");
+			Assert.True(window.Until(f => tree.GetChannelTreeNode("127.0.0.3", 0) != null), "no camera in the tree");
 			DropCamera1();
 		}
 
@@ -75,7 +73,7 @@ namespace Tests
 			var tree = window.Field<GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar.OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement;
 			window.Do(f =>
 			{
-				TreeNode node = tree.GetChannelTreeNode("127.0.0.1", 0);
+				TreeNode node = tree.GetChannelTreeNode("127.0.0.3", 0);
 				var view = (GraphicControls.Controls.Misc.TreeView)node.TreeView;
 				view.SelectedNodes.Clear();
 				view.SelectedNodes.Add(node);
@@ -294,7 +292,7 @@ namespace Tests
 		[Fact]
 		public void OfflineSearch_PlaysTheBackupClipFromTheArchive_AndReturnsToTheRecorder()
 		{
-			// The clip's pseudo-server is 127.0.0.1, the Lobby's address: making it active applies
+			// The clip's pseudo-server is 127.0.0.1, the window's offline source: making it active applies
 			// the server's setup pages for a user whose rights the window does not know, which
 			// hides some; they are shown again at the end.
 			var setupTabs = window.Field<GraphicControls.Controls.TabControls.TabControl>("tabControlSetup");
@@ -308,7 +306,7 @@ namespace Tests
 			export.channelMask = 1;
 			export.beginTime = (int)end - 1200;
 			export.endTime = (int)end;
-			StringUtils.CopyStringToSbyteArray("127.0.0.1", export.server);
+			StringUtils.CopyStringToSbyteArray("127.0.0.3", export.server);
 			StringUtils.CopyStringToSbyteArray(Path.Combine(folder, "Clip"), export.destinationName);
 			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_DUMP_FORM_NEW_TCDB_SESSION, export);
 			string clip = Path.Combine(folder, "Clip.i3d");

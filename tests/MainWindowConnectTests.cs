@@ -64,7 +64,7 @@ namespace Tests
 		{
 			w.Do(f => tree.DisconnectAllServer());
 			Assert.True(w.Until(f => tree.ConnectedServerCount == 0 && servers.Items.Count == 0));
-			foreach (string address in new[] { "127.0.0.1", "127.0.0.2", "127.0.0.3" })
+			foreach (string address in new[] { "127.0.0.3", "127.0.0.2" })
 				w.Do(f => Invoke(tree, "RemoveSite", Invoke(tree, "FindServer", address)));
 			// A recorder's user rights hide setup pages when it becomes active; the window shows
 			// again those it showed before the test.
@@ -74,36 +74,36 @@ namespace Tests
 		[Fact]
 		public void TheRightPasswordConnectsTwoRecordersAndTheActiveOneCanBeSwitched()
 		{
-			AddSite("Lobby", "127.0.0.1", "wrong");
-			Connect("127.0.0.1");
+			AddSite("Lobby", "127.0.0.3", "wrong");
+			Connect("127.0.0.3");
 			Assert.True(w.Until(f => w.Field<GraphicControls.Controls.Misc.ConnectingProgressForm>("connectingProgressForm").ConnectionResult == (int)CSLoginMessageStruct.LOGIN_RESULT.WRONG_PASSWORD));
 			Assert.True(w.Get(f => w.Field<GraphicControls.Controls.Misc.MsgBox>("LoginMessageBox").Visible));
-			Assert.False(Listed("127.0.0.1"));
+			Assert.False(Listed("127.0.0.3"));
 			w.Do(f => w.Field<GraphicControls.Controls.Misc.MsgBox>("LoginMessageBox").Close());
 
-			AddSite("Lobby", "127.0.0.1", "1234");
-			Connect("127.0.0.1");
-			Assert.True(w.Until(f => Listed("127.0.0.1") && tree.GetChannelTreeNodes("127.0.0.1").Count > 0));
+			AddSite("Lobby", "127.0.0.3", "1234");
+			Connect("127.0.0.3");
+			Assert.True(w.Until(f => Listed("127.0.0.3") && tree.GetChannelTreeNodes("127.0.0.3").Count > 0));
 			AddSite("Parking", "127.0.0.2", "1234");
 			Connect("127.0.0.2");
 			Assert.True(w.Until(f => Listed("127.0.0.2") && tree.GetChannelTreeNodes("127.0.0.2").Count == 8));
 			Assert.True(w.Until(f => w.Field<string>("activeServer") == "127.0.0.2"));
 
-			w.Do(f => servers.SelectItemByTag("127.0.0.1"));
-			Assert.True(w.Until(f => w.Field<string>("activeServer") == "127.0.0.1"));
+			w.Do(f => servers.SelectItemByTag("127.0.0.3"));
+			Assert.True(w.Until(f => w.Field<string>("activeServer") == "127.0.0.3"));
 			DisconnectAndRemove();
 		}
 
 		[Fact]
 		public void AChannelDroppedOnAViewShowsLiveFramesUntilTheViewIsDisabled()
 		{
-			AddSite("Lobby", "127.0.0.1", "1234");
-			Connect("127.0.0.1");
-			Assert.True(w.Until(f => tree.GetChannelTreeNode("127.0.0.1", 2) != null));
+			AddSite("Lobby", "127.0.0.3", "1234");
+			Connect("127.0.0.3");
+			Assert.True(w.Until(f => tree.GetChannelTreeNode("127.0.0.3", 2) != null));
 			Display live = w.Field<Display>("displayLive");
 			w.Do(f =>
 			{
-				ChannelTreeNode node = (ChannelTreeNode)tree.GetChannelTreeNode("127.0.0.1", 2);
+				ChannelTreeNode node = (ChannelTreeNode)tree.GetChannelTreeNode("127.0.0.3", 2);
 				GraphicControls.Controls.Misc.TreeView view = (GraphicControls.Controls.Misc.TreeView)typeof(ConnectionManagement)
 					.GetField("treeViewServers", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tree);
 				view.SelectedNodes.Clear();
@@ -112,14 +112,14 @@ namespace Tests
 				System.Drawing.Point p = live.PointToScreen(new System.Drawing.Point(r.X + r.Width / 2, r.Y + r.Height / 2));
 				Invoke(f, "DragDropTreeControl", live, new DragEventArgs(new DataObject(node), 0, p.X, p.Y, DragDropEffects.All, DragDropEffects.Copy));
 			});
-			int shown = w.Get(f => live.GetViewNumber("127.0.0.1", 2));
+			int shown = w.Get(f => live.GetViewNumber("127.0.0.3", 2));
 			Assert.Equal(1, w.Get(f => live.Views[shown].ScreenNumber));
 			Func<double> last = () => w.Get(f => live.Views[shown].ChannelAttr.LastFrameTimeInUtcSeconds);
 			Assert.True(w.Until(f => last() > 0));
 			double first = last();
 			Assert.True(w.Until(f => last() > first));
 
-			w.Do(f => Invoke(f, "displayLive_OnChannelDisabledHandler", live, new ChannelDisabledEventArgs(shown, "127.0.0.1")));
+			w.Do(f => Invoke(f, "displayLive_OnChannelDisabledHandler", live, new ChannelDisabledEventArgs(shown, "127.0.0.3")));
 			Thread.Sleep(500);
 			double stopped = last();
 			Thread.Sleep(1500);
@@ -156,14 +156,14 @@ namespace Tests
 			Func<GroupTreeNode> group = () => w.Get(f => view.Nodes[0].Nodes.OfType<GroupTreeNode>().FirstOrDefault(g => g.Text == "New Group"));
 			Assert.NotNull(group());
 			w.Do(f => Invoke(tree, "AddOrUpdateSite", "/Servers/New Group", "GATE", "Gate", "127.0.0.3", 17221, "admin", "1234"));
-			AddSite("Lobby", "127.0.0.1", "1234");
-			Connect("127.0.0.1");
-			Assert.True(w.Until(f => tree.GetChannelTreeNode("127.0.0.1", 2) != null));
+			AddSite("Lobby", "127.0.0.3", "1234");
+			Connect("127.0.0.3");
+			Assert.True(w.Until(f => tree.GetChannelTreeNode("127.0.0.3", 2) != null));
 			w.Do(f =>
 			{
 				System.Drawing.Rectangle r = group().Bounds;
 				System.Drawing.Point p = view.PointToScreen(new System.Drawing.Point(r.X + r.Width / 2, r.Y + r.Height / 2));
-				Invoke(tree, "treeViewServers_DragDrop", view, new DragEventArgs(new DataObject(tree.GetChannelTreeNode("127.0.0.1", 2)), 0, p.X, p.Y, DragDropEffects.All, DragDropEffects.Copy));
+				Invoke(tree, "treeViewServers_DragDrop", view, new DragEventArgs(new DataObject(tree.GetChannelTreeNode("127.0.0.3", 2)), 0, p.X, p.Y, DragDropEffects.All, DragDropEffects.Copy));
 			});
 			w.Do(f => tree.DisconnectAllServer());
 			Assert.True(w.Until(f => tree.ConnectedServerCount == 0));
@@ -174,7 +174,7 @@ namespace Tests
 			Assert.Same(w, MainWindow.Shared);
 			Assert.True(w.Until(f => group() != null));
 			Assert.Equal(new[] { "127.0.0.3" }, w.Get(f => group().Nodes.OfType<ServerTreeNode>().Select(n => n.ServerIp).ToArray()));
-			Assert.Equal(new[] { "127.0.0.1:2" }, w.Get(f => group().Nodes.OfType<ChannelTreeNode>().Select(n => n.Server + ":" + n.Id).ToArray()));
+			Assert.Equal(new[] { "127.0.0.3:2" }, w.Get(f => group().Nodes.OfType<ChannelTreeNode>().Select(n => n.Server + ":" + n.Id).ToArray()));
 
 			// Remove on the group takes the site and the favorite with it.
 			w.Do(f => { view.SelectedNode = group(); Invoke(tree, "menuItemRemoveGroup_Click", tree, EventArgs.Empty); });

@@ -23,17 +23,6 @@ namespace Tests
 	{
 		readonly MainWindow window = MainWindow.Shared;
 
-		/// <summary>The Lobby recorder's login (as the site tree sends it).</summary>
-		internal static CSLoginStruct Login()
-		{
-			CSLoginStruct login = new CSLoginStruct();
-			login.Init();
-			StringUtils.CopyStringToSbyteArray("127.0.0.1", login.server);
-			StringUtils.CopyStringToSbyteArray("admin", login.username);
-			StringUtils.CopyStringToSbyteArray("1234", login.password);
-			return login;
-		}
-
 		[Fact]
 		public void DivisionMenu_LaysOutTheLiveDisplay()
 		{
@@ -88,7 +77,7 @@ namespace Tests
 		public void DigitalZoomOnAFullScreenView_IsKeptForItsChannelInsideTheFrameAndResetFromTheMenu()
 		{
 			Display live = window.Field<Display>("displayLive");
-			Func<DIGITAL_ZOOM_INFO> kept = () => window.Get(f => ((DIGITAL_ZOOM_INFO[])window.Call("GetZoomInfo", "127.0.0.1", WORK_MODE.LIVE))[2]);
+			Func<DIGITAL_ZOOM_INFO> kept = () => window.Get(f => ((DIGITAL_ZOOM_INFO[])window.Call("GetZoomInfo", "127.0.0.3", WORK_MODE.LIVE))[2]);
 			Rectangle frame = new Rectangle(0, 0, 320, 240);
 			try
 			{
@@ -126,12 +115,10 @@ namespace Tests
 		{
 			ConnectionManagement tree = window.Field<OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement;
 			Display live = window.Field<Display>("displayLive");
-			window.Do(f => MainWindowConnectTests.Invoke(tree, "AddOrUpdateSite", "LOBBY", "Lobby", "127.0.0.1", 17221, "admin", "1234"));
-			window.Do(f => tree.ConnectToServer("127.0.0.1", false, false, true));
-			Assert.True(window.Until(f => tree.GetChannelTreeNode("127.0.0.1", 2) != null));
+			Assert.True(window.ConnectLobby() && window.Until(f => tree.GetChannelTreeNode("127.0.0.3", 2) != null));
 			window.Do(f =>
 			{
-				ChannelTreeNode node = (ChannelTreeNode)tree.GetChannelTreeNode("127.0.0.1", 2);
+				ChannelTreeNode node = (ChannelTreeNode)tree.GetChannelTreeNode("127.0.0.3", 2);
 				((GraphicControls.Controls.Misc.TreeView)node.TreeView).SelectedNodes.Clear();
 				((GraphicControls.Controls.Misc.TreeView)node.TreeView).SelectedNodes.Add(node);
 				Rectangle r = live.Screens[live.Views[1].ScreenNumber].BackgroundRect;
@@ -145,9 +132,7 @@ namespace Tests
 			ConnectionManagement tree = window.Field<OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement;
 			Display live = window.Field<Display>("displayLive");
 			window.Do(f => { if (live.FullScreen) live.SwitchFullScreen(live.Views[1].ScreenNumber); });
-			window.Do(f => tree.DisconnectAllServer());
-			window.Until(f => tree.ConnectedServerCount == 0);
-			window.Do(f => MainWindowConnectTests.Invoke(tree, "RemoveSite", MainWindowConnectTests.Invoke(tree, "FindServer", "127.0.0.1")));
+			window.DisconnectLobby();
 		}
 
 		[Fact]
@@ -244,7 +229,7 @@ namespace Tests
 				// The full-screen view's sound is asked of its recorder (I3_MSG_ENABLE_LIVE_AUDIO_CHANNEL).
 				window.Do(f => live.FullScreenView = live.Views[1]);
 				I3Wrapper.ParameterFromCSharp(CS_MSG.CS_NONE, null, 0, true);
-				Assert.Equal("127.0.0.1", Engine("AudioServer"));
+				Assert.Equal("127.0.0.3", Engine("AudioServer"));
 				Assert.Equal(1, Engine("AudioChannel"));
 				// Back to the divided display: no view's sound.
 				window.Do(f => live.SwitchFullScreen(live.Views[1].ScreenNumber));
@@ -268,7 +253,7 @@ namespace Tests
 		[Fact]
 		public void ImageTab_BrightensThePausedSearchFrameAndUndoes()
 		{
-			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_CONNECT_REQUEST, Login(), 0);
+			Assert.True(window.ConnectLobby());
 			Display search = window.Field<Display>("displaySearch");
 			try
 			{
@@ -289,8 +274,7 @@ namespace Tests
 			finally
 			{
 				// The disconnect takes the window back to its start view.
-				I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_DISCONNECT_REQUEST, Login(), 0);
-				window.Until(f => window.Field<string>("activeServer") != "127.0.0.1");
+				window.DisconnectLobby();
 			}
 		}
 
@@ -305,10 +289,10 @@ namespace Tests
 			ConnectionManagement tree = window.Field<OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement;
 			Assert.True(window.Until(f => searchMode.Enabled));
 			window.Do(f => searchMode.Active = true);
-			Assert.True(window.Until(f => f.WorkMode == WORK_MODE.SEARCH && tree.GetChannelTreeNode("127.0.0.1", 2) != null));
+			Assert.True(window.Until(f => f.WorkMode == WORK_MODE.SEARCH && tree.GetChannelTreeNode("127.0.0.3", 2) != null));
 			window.Do(f =>
 			{
-				TreeNode node = tree.GetChannelTreeNode("127.0.0.1", 2);
+				TreeNode node = tree.GetChannelTreeNode("127.0.0.3", 2);
 				GraphicControls.Controls.Misc.TreeView nodes = (GraphicControls.Controls.Misc.TreeView)node.TreeView;
 				nodes.SelectedNodes.Clear();
 				nodes.SelectedNodes.Add(node);
@@ -331,7 +315,7 @@ namespace Tests
 			string printed = Environment.GetEnvironmentVariable("FILE_PRINTER_OUTPUT");
 			Assert.False(string.IsNullOrEmpty(printed), "no printer (stubs/cups/file-printer.sh)");
 			File.Delete(printed);
-			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_CONNECT_REQUEST, Login(), 0);
+			Assert.True(window.ConnectLobby());
 			GraphicControls.Controls.PELBETRO_Specific.Dump_Form.DumpForm dump = window.Field<GraphicControls.Controls.PELBETRO_Specific.Dump_Form.DumpForm>("dumpForm");
 			try
 			{
@@ -351,8 +335,7 @@ namespace Tests
 			finally
 			{
 				window.Answer = DialogResult.Cancel;
-				I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_DISCONNECT_REQUEST, Login(), 0);
-				window.Until(f => window.Field<string>("activeServer") != "127.0.0.1");
+				window.DisconnectLobby();
 			}
 		}
 
@@ -392,16 +375,14 @@ namespace Tests
 			File.Delete(log);
 			try
 			{
-				I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_CONNECT_REQUEST, Login(), 0);
-				Assert.True(window.Until(f => window.Field<string>("activeServer") == "127.0.0.1"));
+				Assert.True(window.ConnectLobby());
 				window.Call("button2wayAudio_Click", window.Form, EventArgs.Empty);
 				Assert.True(window.Until(f => File.Exists(log) && File.ReadAllText(log).Length > 0));
-				Assert.Equal("127.0.0.1 11109 2WAY_AUDIO_PARAMS", File.ReadAllText(log).Trim());
+				Assert.Equal("127.0.0.3 11109 2WAY_AUDIO_PARAMS", File.ReadAllText(log).Trim());
 			}
 			finally
 			{
-				I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_DISCONNECT_REQUEST, Login(), 0);
-				window.Until(f => window.Field<string>("activeServer") != "127.0.0.1");
+				window.DisconnectLobby();
 				File.Delete(program);
 				File.Delete(log);
 			}
@@ -422,7 +403,7 @@ namespace Tests
 			key.SetValue("REMOTEDATADIR", folder);
 			try
 			{
-				I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_CONNECT_REQUEST, Login(), 0);
+				Assert.True(window.ConnectLobby());
 				Assert.True(window.Until(f => window.Field<Control>("buttonPACDM").Visible));
 				window.Call("buttonPACDM_Click", window.Form, EventArgs.Empty);
 				Assert.True(window.Until(f => File.Exists(log)));
@@ -430,8 +411,7 @@ namespace Tests
 			}
 			finally
 			{
-				I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_DISCONNECT_REQUEST, Login(), 0);
-				window.Until(f => window.Field<string>("activeServer") != "127.0.0.1");
+				window.DisconnectLobby();
 				key.DeleteValue("REMOTEDATADIR", false);
 				key.Close();
 				Directory.Delete(folder, true);

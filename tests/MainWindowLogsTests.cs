@@ -21,18 +21,16 @@ namespace Tests
 	public class MainWindowLogsTests : IDisposable
 	{
 		readonly MainWindow window = MainWindow.Shared;
-		readonly RecorderServer lobby = RecorderServer.Find("127.0.0.1", 17221);
+		readonly RecorderServer lobby = RecorderServer.Find("127.0.0.3", 17221);
 
 		public MainWindowLogsTests()
 		{
-			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_CONNECT_REQUEST, MainWindowJobsTests.Login(), 0);
-			Assert.True(window.Until(f => window.Field<string>("activeServer") == "127.0.0.1"), "not connected");
+			Assert.True(window.ConnectLobby(), "not connected");
 		}
 
 		public void Dispose()
 		{
-			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_DISCONNECT_REQUEST, MainWindowJobsTests.Login(), 0);
-			window.Until(f => window.Field<string>("activeServer") != "127.0.0.1");
+			window.DisconnectLobby();
 		}
 
 		[Fact]

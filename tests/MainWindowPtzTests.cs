@@ -21,7 +21,7 @@ namespace Tests
 	public class MainWindowPtzTests : IDisposable
 	{
 		readonly MainWindow window = MainWindow.Shared;
-		readonly RecorderServer lobby = RecorderServer.Find("127.0.0.1", 17221);
+		readonly RecorderServer lobby = RecorderServer.Find("127.0.0.3", 17221);
 		readonly ConnectionManagement tree;
 		readonly Display live;
 		readonly PTZ panel;
@@ -34,28 +34,24 @@ namespace Tests
 			panel = side.PTZControlPanel;
 			live = window.Field<Display>("displayLive");
 			// The Lobby recorder connected from the site tree, its camera 8 dropped on the second screen.
-			window.Do(f => MainWindowConnectTests.Invoke(tree, "AddOrUpdateSite", "LOBBY", "Lobby", "127.0.0.1", 17221, "admin", "1234"));
-			window.Do(f => tree.ConnectToServer("127.0.0.1", false, false, true));
-			Assert.True(window.Until(f => tree.GetChannelTreeNode("127.0.0.1", 7) != null));
+			Assert.True(window.ConnectLobby() && window.Until(f => tree.GetChannelTreeNode("127.0.0.3", 7) != null));
 			window.Do(f =>
 			{
-				ChannelTreeNode node = (ChannelTreeNode)tree.GetChannelTreeNode("127.0.0.1", 7);
+				ChannelTreeNode node = (ChannelTreeNode)tree.GetChannelTreeNode("127.0.0.3", 7);
 				((GraphicControls.Controls.Misc.TreeView)node.TreeView).SelectedNodes.Clear();
 				((GraphicControls.Controls.Misc.TreeView)node.TreeView).SelectedNodes.Add(node);
 				System.Drawing.Rectangle r = live.Screens[1].BackgroundRect;
 				System.Drawing.Point p = live.PointToScreen(new System.Drawing.Point(r.X + r.Width / 2, r.Y + r.Height / 2));
 				window.Call("DragDropTreeControl", live, new DragEventArgs(new DataObject(node), 0, p.X, p.Y, DragDropEffects.All, DragDropEffects.Copy));
 			});
-			view = window.Get(f => live.GetViewNumber("127.0.0.1", 7));
+			view = window.Get(f => live.GetViewNumber("127.0.0.3", 7));
 			Assert.True(window.Until(f => live.Views[view].PTZSupport));
 		}
 
 		public void Dispose()
 		{
 			window.Do(f => { if (live.FullScreen) live.SwitchFullScreen(live.Views[view].ScreenNumber); });
-			window.Do(f => tree.DisconnectAllServer());
-			window.Until(f => tree.ConnectedServerCount == 0);
-			window.Do(f => MainWindowConnectTests.Invoke(tree, "RemoveSite", MainWindowConnectTests.Invoke(tree, "FindServer", "127.0.0.1")));
+			window.DisconnectLobby();
 		}
 
 		/// <summary>Double-clicks the second screen of the live display, as the user takes it full screen.</summary>
@@ -116,7 +112,7 @@ namespace Tests
 			Assert.Equal(new[] { "8: PTZ_OPERATION_TILT_UP", "8: STOP", "8: PTZ_OPERATION_PRESET_START 3" }, lobby.PtzCommands.Skip(before));
 
 			// Disabling the view lets the camera go, on the recorder and in the window.
-			window.Call("displayLive_OnChannelDisabledHandler", live, new ChannelDisabledEventArgs(view, "127.0.0.1"));
+			window.Call("displayLive_OnChannelDisabledHandler", live, new ChannelDisabledEventArgs(view, "127.0.0.3"));
 			Assert.True(window.Until(f => window.Field<int>("nCurrentPtzChannel") < 0 && panel.Channel < 0, 5));
 			Assert.Equal("PTZ stopped on camera 8", lobby.Log.Last().Text);
 		}

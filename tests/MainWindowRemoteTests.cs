@@ -42,7 +42,7 @@ namespace Tests
 			// activation loads meanwhile) are handled before the pages are shown again.
 			for (int i = 0; i < 2; i++)
 				CPPWrapper.I3Wrapper.ParameterFromCSharp(CPPWrapper.CS_MSG.CS_NONE, null, 0, true);
-			foreach (string address in new[] { "127.0.0.1", "127.0.0.2" })
+			foreach (string address in new[] { "127.0.0.3", "127.0.0.2" })
 				window.Do(f => MainWindowConnectTests.Invoke(tree, "RemoveSite", MainWindowConnectTests.Invoke(tree, "FindServer", address)));
 			// A recorder's user rights hide setup pages when it becomes active; the window shows
 			// again those it showed before the test.
@@ -67,9 +67,9 @@ namespace Tests
 		/// </summary>
 		void ParkingActive()
 		{
-			window.Do(f => MainWindowConnectTests.Invoke(tree, "AddOrUpdateSite", "ABC1234", "Lobby", "127.0.0.1", 17221, "admin", "1234"));
+			window.Do(f => MainWindowConnectTests.Invoke(tree, "AddOrUpdateSite", "ABC1234", "Lobby", "127.0.0.3", 17221, "admin", "1234"));
 			window.Do(f => MainWindowConnectTests.Invoke(tree, "AddOrUpdateSite", "XYZ7654", "Parking", "127.0.0.2", 17221, "admin", "1234"));
-			window.Do(f => tree.ConnectToServer("127.0.0.1", false, false, true));
+			window.Do(f => tree.ConnectToServer("127.0.0.3", false, false, true));
 			Assert.True(window.Until(f => tree.ConnectedServerCount == 1));
 			window.Do(f => tree.DisconnectAllServer());
 			Assert.True(window.Until(f => tree.ConnectedServerCount == 0));
@@ -123,8 +123,8 @@ namespace Tests
 			Display search = window.Field<Display>("displaySearch");
 			TimeSearch timeSearch = window.Field<TimeSearch>("timeSearch");
 			double utc = (_at.ToUniversalTime() - ENV_CONSTS.UTC_START_DATE).TotalSeconds;
-			Func<int> view = () => search.GetViewNumber("127.0.0.1", 6);
-			Assert.True(window.Until(f => f.WorkMode == WORK_MODE.SEARCH && window.Field<string>("activeServer") == "127.0.0.1" && view() >= 0
+			Func<int> view = () => search.GetViewNumber("127.0.0.3", 6);
+			Assert.True(window.Until(f => f.WorkMode == WORK_MODE.SEARCH && window.Field<string>("activeServer") == "127.0.0.3" && view() >= 0
 				&& timeSearch.SelectedChannelsMask == 1UL << view() && timeSearch.PlaybackTrackerGlobalPositionInUTCSeconds == utc, 40),
 				"mode " + window.Get(f => f.WorkMode) + ", active " + window.Field<string>("activeServer") + ", view " + window.Get(f => view()) + ", tracker " + window.Get(f => timeSearch.PlaybackTrackerGlobalPositionInUTCSeconds) + " for " + utc);
 			Assert.Equal(2, window.Get(f => tree.ConnectedServerCount));

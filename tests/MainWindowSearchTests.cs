@@ -23,15 +23,13 @@ namespace Tests
 
 		public MainWindowSearchTests()
 		{
-			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_CONNECT_REQUEST, MainWindowJobsTests.Login(), 0);
 			var tree = window.Field<GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar.OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement;
-			Assert.True(window.Until(f => tree.GetChannelTreeNodes("127.0.0.1").Count > 0 && window.Field<string>("activeServer") == "127.0.0.1"), "not connected");
+			Assert.True(window.ConnectLobby() && window.Until(f => tree.GetChannelTreeNodes("127.0.0.3").Count > 0), "not connected");
 		}
 
 		public void Dispose()
 		{
-			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_DISCONNECT_REQUEST, MainWindowJobsTests.Login(), 0);
-			window.Until(f => window.Field<string>("activeServer") != "127.0.0.1");
+			window.DisconnectLobby();
 		}
 
 		/// <summary>
@@ -56,10 +54,10 @@ namespace Tests
 			Settle();
 			Display display = window.Field<Display>("displaySearch");
 			var tree = window.Field<GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar.OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement;
-			Assert.True(window.Until(f => tree.GetChannelTreeNode("127.0.0.1", _channel) != null), "no camera in the tree");
+			Assert.True(window.Until(f => tree.GetChannelTreeNode("127.0.0.3", _channel) != null), "no camera in the tree");
 			window.Do(f =>
 			{
-				TreeNode node = tree.GetChannelTreeNode("127.0.0.1", _channel);
+				TreeNode node = tree.GetChannelTreeNode("127.0.0.3", _channel);
 				var view = (GraphicControls.Controls.Misc.TreeView)tree.GetType().GetField("treeViewServers", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tree);
 				view.SelectedNodes.Clear();
 				view.SelectedNodes.Add(node);
@@ -215,7 +213,7 @@ namespace Tests
 			TimeSearch timeSearch = window.Field<TimeSearch>("timeSearch");
 			var form = window.Field<GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search.BookMarkForm>("bookMarkForm");
 			ListView list = window.Get(f => (ListView)form.GetType().GetField("listViewBookMarks", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form));
-			Recorder.RecorderServer lobby = Recorder.RecorderServer.Find("127.0.0.1", 17221);
+			Recorder.RecorderServer lobby = Recorder.RecorderServer.Find("127.0.0.3", 17221);
 
 			// The Bookmark button opens the form at the tracker; Add lists the bookmark, closing
 			// the form saves it on the recorder.
@@ -321,7 +319,7 @@ namespace Tests
 			var tree = window.Field<GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar.OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement;
 			window.Do(f =>
 			{
-				TreeNode node = tree.GetChannelTreeNode("127.0.0.1", 2);
+				TreeNode node = tree.GetChannelTreeNode("127.0.0.3", 2);
 				((GraphicControls.Controls.Misc.TreeView)node.TreeView).SelectedNodes.Clear();
 				((GraphicControls.Controls.Misc.TreeView)node.TreeView).SelectedNodes.Add(node);
 				System.Drawing.Rectangle r = live.Screens[live.Views[1].ScreenNumber].BackgroundRect;

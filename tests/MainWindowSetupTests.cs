@@ -22,14 +22,12 @@ namespace Tests
 
 		public MainWindowSetupTests()
 		{
-			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_CONNECT_REQUEST, MainWindowJobsTests.Login(), 0);
-			Assert.True(window.Until(f => window.Field<string>("activeServer") == "127.0.0.1"));
+			Assert.True(window.ConnectLobby());
 		}
 
 		public void Dispose()
 		{
-			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_DISCONNECT_REQUEST, MainWindowJobsTests.Login(), 0);
-			window.Until(f => window.Field<string>("activeServer") != "127.0.0.1");
+			window.DisconnectLobby();
 		}
 
 		/// <summary>
@@ -101,7 +99,9 @@ namespace Tests
 		/// <summary>
 		/// Each other page through its own Save and Reload handlers: a field as the page's
 		/// controls hold it after the user's change (an edited copy of what Reload brought), saved,
-		/// then reloaded; then the page's first settings saved back.
+		/// then reloaded; then the page's first settings saved back. The recorder stand-in reports
+		/// no server type, so the window takes it as a non-real-time recorder and hides its Video,
+		/// Recording/Display and VisionCount pages once a recorder has been made active.
 		/// </summary>
 		[Fact]
 		public void EveryOtherPage_SavedThenReloaded_KeepsTheChange()
@@ -116,11 +116,8 @@ namespace Tests
 				new[] { "motionSetup", "buttonMotionSetupReload_Click", "buttonMotionSetupSave_Click", "nRotateDwellTime" },
 				new[] { "textOverlaySetup", "buttonTextOverlaySetupReload_Click", "buttonTextOverlaySetupSave_Click", "allchannel_tosetting[1].sd" },
 				new[] { "rulerSetup", "buttonRulerSetupReload_Click", "buttonRulerSetupSave_Click", "pcsRulerProp[1].nUnit" },
-				new[] { "videoSetup", "buttonVideoSetupReload_Click", "buttonVideoSetupSave_Click", "videoInput[1].brightness" },
-				new[] { "recordingDisplaySetup", "buttonRecordingDisplaySetupReload_Click", "buttonRecordingDisplaySetupSave_Click", "videoInput[1].recordingFPS" },
 				new[] { "intelliZoneSetup", "buttonIntelliZoneSetupReload_Click", "buttonIntelliZoneSetupSave_Click", "pAllSettings[1].nSensitivity" },
 				new[] { "mineNiaSetup", "buttonMineNiaSetupReload_Click", "buttonMineNiaSetupSave_Click", "pAllSettings[1].bEnable" },
-				new[] { "visionCountSetup", "buttonVisionCountSetupReload_Click", "buttonVisionCountSetupSave_Click", "pAllSettings[1].bEnable" },
 			};
 			System.Collections.Generic.List<string> wrong = new System.Collections.Generic.List<string>();
 			foreach (string[] p in pages)
@@ -245,8 +242,7 @@ namespace Tests
 				s => string.Join(",", ((CSUserManagement)s).users.Nodes.Cast<CSTreeNodeUM>().Select(u => StringUtils.CopySbyteArrayToString(u.NodeText)).ToArray()), "admin,guard,night");
 			// The accounts saved with the page still log in with their passwords.
 			Dispose();
-			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_CONNECT_REQUEST, MainWindowJobsTests.Login(), 0);
-			Assert.True(window.Until(f => window.Field<string>("activeServer") == "127.0.0.1"));
+			Assert.True(window.ConnectLobby());
 			AddedItemIsKept("intelliGuard", "buttonIntelliGuardSetupReload_Click", "buttonIntelliGuardSetupSave_Click", zone,
 				s => ((CSAllIntelliGuard_Setting)s).allchannel_motionsetting.Where(c => c.motionCnt > 0).Select(c => c.channelId + ":" + c.pRects[0].wPercent).FirstOrDefault(), "2:30");
 			AddedItemIsKept("eMapSetup", "buttonEMapSetupReload_Click", "buttonEMapSetupSave_Click", map,

@@ -73,7 +73,7 @@ namespace Tests
 		{
 			Socket client, server;
 			Connect(out client, out server);
-			using (PACDownloadDB wnd = new PACDownloadDB("127.0.0.1", PAC_TYPE.POS))
+			using (PACDownloadDB wnd = new PACDownloadDB("127.0.0.3", PAC_TYPE.POS))
 			{
 				FileTransferWorker worker = new FileTransferWorker(wnd, client);
 				FileTransferWorker.WriteFrame(server, Encoding.UTF8.GetBytes(
