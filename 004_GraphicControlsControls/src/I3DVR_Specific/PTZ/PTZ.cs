@@ -528,7 +528,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.PTZ {
 			this.Text = "Presets / Tours";
 			this.FormBorderStyle = FormBorderStyle.FixedToolWindow;
 			this.ShowInTaskbar = false;
-			this.Size = new Size( 220, 420 );
+			this.Size = new Size( 220, 364 );
 			listBox.Bounds = new Rectangle( 4, 4, 204, 108 );
 			this.Controls.Add( listBox );
 			textBoxTourName.Bounds = new Rectangle( 4, 118, 204, 20 );
