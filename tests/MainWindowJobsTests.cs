@@ -189,6 +189,38 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ACameraRenamedOnTheHardwarePage_IsRenamedInTheRecordersUserRights()
+		{
+			Recorder.RecorderServer lobby = Recorder.RecorderServer.Find("127.0.0.1", 17221);
+			GraphicControls.Controls.PELBETRO_Specific.Hardware_Setup.HardwareSetup page = window.Field<GraphicControls.Controls.PELBETRO_Specific.Hardware_Setup.HardwareSetup>("hardwareSetup");
+			DataGridView grid = window.Get(f => (DataGridView)page.Controls.Find("dataGridViewChannels", true)[0]);
+			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_CONNECT_REQUEST, Login(), 0);
+			Assert.True(window.Until(f => window.Field<string>("activeServer") == "127.0.0.1"));
+			// The hardware and users pages as the recorder holds them.
+			window.Call("buttonHardwareSetupReload_Click", window.Form, EventArgs.Empty);
+			window.Call("buttonUserManagementSetupReload_Click", window.Form, EventArgs.Empty);
+			Assert.True(window.Until(f => page.GetChannel(3).Name.Length > 0 && window.Field<GraphicControls.Controls.PELBETRO_Specific.User_Management.UserManagement>("userManagement").LastLoadedOrSavedSettings != null));
+			string before = window.Get(f => page.GetChannel(3).Name);
+			Func<string, bool> named = name => lobby.GetSettings("users").Values.Contains(name);
+			try
+			{
+				// Saved from the hardware page, the name reaches the users page's channel trees,
+				// which the window saves on the recorder (with the channel's video signal).
+				window.Do(f => grid.Rows[3].Cells[1].Value = "Back door");
+				window.Call("buttonHardwareSetupSave_Click", window.Form, EventArgs.Empty);
+				Assert.True(window.Until(f => named("Back door:NTSC")));
+			}
+			finally
+			{
+				window.Do(f => grid.Rows[3].Cells[1].Value = before);
+				window.Call("buttonHardwareSetupSave_Click", window.Form, EventArgs.Empty);
+				window.Until(f => !named("Back door:NTSC"));
+				I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_DISCONNECT_REQUEST, Login(), 0);
+				window.Until(f => window.Field<string>("activeServer") != "127.0.0.1");
+			}
+		}
+
+		[Fact]
 		public void DisableAll_StopsTheLiveViewsAndItsMenuItemWhenNoneIsLeft()
 		{
 			Display live = window.Field<Display>("displayLive");

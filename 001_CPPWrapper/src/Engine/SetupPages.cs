@@ -85,7 +85,12 @@ namespace CPPWrapper
                 StoreSettings(session, page, _param);
                 Reply(page.ResponseSet, _param, CS_RETURN_VALUE.SUCCESS);
                 if (_param is CSHardwareSetup)
+                {
                     SendChannelConfig(session);
+                    // The recorder's camera names may have changed: the window takes them into
+                    // the users page's channel trees (RECEIVED_RELOAD_TREE).
+                    Reply(CS_MSG.CS_UPDATE_ROOT_SERVER_GROUP, null, CS_RETURN_VALUE.SUCCESS);
+                }
                 return true;
             }
             object settings = StoredSettings(session, page, _param);

@@ -304,13 +304,23 @@ namespace GraphicControls.Controls.PELBETRO_Specific.User_Management
 				if (child.NodeText == CHANNELS_NODE)
 				{
 					for (int i = 0; i < child.Nodes.Count && i < _names.Count; i++)
-						((TreeNodeUM)child.Nodes[i]).NodeText = (string)_names[i];
+						((TreeNodeUM)child.Nodes[i]).NodeText = (string)_names[i] + SignalOf(((TreeNodeUM)child.Nodes[i]).NodeText);
 				}
 				else
 				{
 					RenameChannels(child, _names);
 				}
 			}
+		}
+
+		/// <summary>
+		/// The video signal the recorder puts after a channel's name (":NTSC" of "Camera 1:NTSC"),
+		/// which the users page shows beside the name; "" when there is none.
+		/// </summary>
+		private static string SignalOf(string _text)
+		{
+			int colon = _text.LastIndexOf(':');
+			return colon < 0 ? string.Empty : _text.Substring(colon);
 		}
 
 		/// <summary>
@@ -340,7 +350,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.User_Management
 				{
 					for (int i = 0; i < child.Nodes.Count && i < this.oldNames.Count; i++)
 					{
-						if (((TreeNodeUM)child.Nodes[i]).NodeText != (string)this.oldNames[i])
+						if (((TreeNodeUM)child.Nodes[i]).NodeText != (string)this.oldNames[i] + SignalOf(((TreeNodeUM)child.Nodes[i]).NodeText))
 							return true;
 					}
 				}
