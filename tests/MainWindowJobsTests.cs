@@ -155,10 +155,10 @@ namespace Tests
 			{
 				// A group holding the Lobby site and, as a favorite, its camera 2.
 				window.Do(f => { view.SelectedNode = view.Nodes[0]; MainWindowConnectTests.Invoke(tree, "menuItemNewGroup_Click", tree, EventArgs.Empty); });
-				window.Do(f => MainWindowConnectTests.Invoke(tree, "AddOrUpdateSite", "/Servers/New Group", "LOBBY", "Lobby", "127.0.0.1", 17221, "admin", "1234"));
-				window.Do(f => tree.ConnectToServer("127.0.0.1", false, false, true));
-				Assert.True(window.Until(f => tree.GetChannelTreeNode("127.0.0.1", 2) != null));
-				window.Do(f => MainWindowConnectTests.Invoke(tree, "AddFavoriteChannel", group("New Group"), tree.GetChannelTreeNode("127.0.0.1", 2)));
+				window.Do(f => MainWindowConnectTests.Invoke(tree, "AddOrUpdateSite", "/Servers/New Group", "LOBBY", "Lobby", "127.0.0.3", 17221, "admin", "1234"));
+				window.Do(f => tree.ConnectToServer("127.0.0.3", false, false, true));
+				Assert.True(window.Until(f => tree.GetChannelTreeNode("127.0.0.3", 2) != null));
+				window.Do(f => MainWindowConnectTests.Invoke(tree, "AddFavoriteChannel", group("New Group"), tree.GetChannelTreeNode("127.0.0.3", 2)));
 				window.Do(f => tree.DisconnectAllServer());
 				Assert.True(window.Until(f => tree.ConnectedServerCount == 0));
 
@@ -166,7 +166,7 @@ namespace Tests
 				// (the site dialog's Update).
 				modify(group("New Group"), "Yard");
 				modify(window.Get(f => group("Yard").Nodes.OfType<ChannelTreeNode>().Single()), "Gate camera");
-				window.Do(f => MainWindowConnectTests.Invoke(tree, "AddOrUpdateSite", "LOBBY", "Front desk", "127.0.0.1", 17221, "admin", "1234"));
+				window.Do(f => MainWindowConnectTests.Invoke(tree, "AddOrUpdateSite", "LOBBY", "Front desk", "127.0.0.3", 17221, "admin", "1234"));
 
 				// A new start, once the engine has taken the changes: the group comes back under
 				// its new name, with the site and the favorite in it, each under its new name.
@@ -177,7 +177,7 @@ namespace Tests
 				Assert.True(window.Until(f => group("Yard") != null));
 				Assert.Null(group("New Group"));
 				Assert.Equal(new[] { "/Servers/Yard Front desk" }, window.Get(f => group("Yard").Nodes.OfType<ServerTreeNode>().Select(n => n.Path + " " + n.Text).ToArray()));
-				Assert.Equal(new[] { "/Servers/Yard Gate camera 127.0.0.1:2" }, window.Get(f => group("Yard").Nodes.OfType<ChannelTreeNode>().Select(n => n.Path + " " + n.Text + " " + n.Server + ":" + n.Id).ToArray()));
+				Assert.Equal(new[] { "/Servers/Yard Gate camera 127.0.0.3:2" }, window.Get(f => group("Yard").Nodes.OfType<ChannelTreeNode>().Select(n => n.Path + " " + n.Text + " " + n.Server + ":" + n.Id).ToArray()));
 			}
 			finally
 			{
@@ -191,11 +191,10 @@ namespace Tests
 		[Fact]
 		public void ACameraRenamedOnTheHardwarePage_IsRenamedInTheRecordersUserRights()
 		{
-			Recorder.RecorderServer lobby = Recorder.RecorderServer.Find("127.0.0.1", 17221);
+			Recorder.RecorderServer lobby = Recorder.RecorderServer.Find("127.0.0.3", 17221);
 			GraphicControls.Controls.PELBETRO_Specific.Hardware_Setup.HardwareSetup page = window.Field<GraphicControls.Controls.PELBETRO_Specific.Hardware_Setup.HardwareSetup>("hardwareSetup");
 			DataGridView grid = window.Get(f => (DataGridView)page.Controls.Find("dataGridViewChannels", true)[0]);
-			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_CONNECT_REQUEST, Login(), 0);
-			Assert.True(window.Until(f => window.Field<string>("activeServer") == "127.0.0.1"));
+			Assert.True(window.ConnectLobby());
 			// The hardware and users pages as the recorder holds them.
 			window.Call("buttonHardwareSetupReload_Click", window.Form, EventArgs.Empty);
 			window.Call("buttonUserManagementSetupReload_Click", window.Form, EventArgs.Empty);
@@ -215,8 +214,7 @@ namespace Tests
 				window.Do(f => grid.Rows[3].Cells[1].Value = before);
 				window.Call("buttonHardwareSetupSave_Click", window.Form, EventArgs.Empty);
 				window.Until(f => !named("Back door:NTSC"));
-				I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_NET_DISCONNECT_REQUEST, Login(), 0);
-				window.Until(f => window.Field<string>("activeServer") != "127.0.0.1");
+				window.DisconnectLobby();
 			}
 		}
 

@@ -268,7 +268,7 @@ namespace Tests
 			var results = window.Field<GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.CSMSearchResult>("csmSearchResult");
 			ListView list = window.Get(f => (ListView)results.GetType().GetField("listViewResults", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(results));
 			var server = (GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.ServerSensorsMotions)GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.ServersSensorsMotionsList.ServerItems[0];
-			Recorder.RecorderServer lobby = Recorder.RecorderServer.Find("127.0.0.1", 17221);
+			Recorder.RecorderServer lobby = Recorder.RecorderServer.Find("127.0.0.3", 17221);
 			DateTime dayStart = ENV_CONSTS.UTC_START_DATE.AddSeconds(window.Get(f => window.Field<GraphicControls.Controls.Misc.Calendar>("calendar").ValueInUtcSeconds));
 			// The list holds camera 3's events of the day of one type, as the recorder has them.
 			Func<RECORD_TYPE, bool> listed = type => list.Items.Cast<GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.CSMListViewItem>().All(i => i.SensorMotion.SearchType == type)
@@ -348,7 +348,7 @@ namespace Tests
 		/// <summary>Camera 3's objects (motions) of the span whose box meets one of the areas (640x480 frame).</summary>
 		static int[] ObjectsIn(int _from, int _to, params System.Drawing.Rectangle[] _areas)
 		{
-			return Recorder.RecorderServer.Find("127.0.0.1", 17221).Events(2, ENV_CONSTS.UTC_START_DATE.AddSeconds(_from), ENV_CONSTS.UTC_START_DATE.AddSeconds(_to))
+			return Recorder.RecorderServer.Find("127.0.0.3", 17221).Events(2, ENV_CONSTS.UTC_START_DATE.AddSeconds(_from), ENV_CONSTS.UTC_START_DATE.AddSeconds(_to))
 				.Where(e => e.Type == Recorder.RECORD_TYPE.MOTION && _areas.Any(a => a.IntersectsWith(new System.Drawing.Rectangle(e.X, e.Y, e.Width, e.Height))))
 				.Select(e => (int)(e.Time - ENV_CONSTS.UTC_START_DATE).TotalSeconds).ToArray();
 		}
@@ -372,7 +372,7 @@ namespace Tests
 				// Camera 3 full screen, an area drawn over the place where the first object of the
 				// last 40 minutes moved, then Start over those minutes.
 				int from = (int)at - 1800, to = (int)at + 540;
-				Recorder.RecordEvent first = Recorder.RecorderServer.Find("127.0.0.1", 17221).Events(2, ENV_CONSTS.UTC_START_DATE.AddSeconds(from), ENV_CONSTS.UTC_START_DATE.AddSeconds(to)).First(e => e.Type == Recorder.RECORD_TYPE.MOTION);
+				Recorder.RecordEvent first = Recorder.RecorderServer.Find("127.0.0.3", 17221).Events(2, ENV_CONSTS.UTC_START_DATE.AddSeconds(from), ENV_CONSTS.UTC_START_DATE.AddSeconds(to)).First(e => e.Type == Recorder.RECORD_TYPE.MOTION);
 				window.Do(f => display.SwitchFullScreen(display.Views[0].ScreenNumber));
 				window.Do(f => ((GraphicControls.Controls.PELBETRO_Specific.Video_Display.SelectionAreaCollection)areas).Add(display,
 					new System.Drawing.Point((first.X + first.Width / 2) * display.ClientRectangle.Width / 640 - 20, (first.Y + first.Height / 2) * display.ClientRectangle.Height / 480 - 15), new System.Drawing.Size(40, 30),
