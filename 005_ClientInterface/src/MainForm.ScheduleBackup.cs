@@ -86,7 +86,8 @@ namespace ClientInterface
 		/// <summary>
 		/// A scheduled job the recorder has started (CS_RESPONSE_UPDATE_SCHEDULE_DUMP_SESSION): the
 		/// backup form keeps the run among its scheduled sessions, by which its progress and end
-		/// are found (SetScheduleDumpSessionProgress); the job's row shows its last run and status.
+		/// are found (SetScheduleDumpSessionProgress); the job's row (listed when the form has none
+		/// for it yet) shows its last run and status.
 		/// </summary>
 		internal void UpdateScheduleDumpSession(CSScheduledDumpDataSession _job)
 		{
@@ -98,7 +99,11 @@ namespace ClientInterface
 			if ((DUMP_SESSION_STATUS)_job.dumpDataSession.ddStatus == DUMP_SESSION_STATUS.ACTIVE)
 				dumpForm.AddDumpSessionFromCPP(_job.dumpDataSession, true, true);
 			if (scheduleBackupForm != null && !scheduleBackupForm.IsDisposed)
-				scheduleBackupForm.UpdateScheduleDumpSession(ScheduleDumpSessionOf(_job));
+			{
+				ScheduleDumpSessionListViewItem row = ScheduleDumpSessionOf(_job);
+				scheduleBackupForm.AddScheduleDumpSession(row);
+				scheduleBackupForm.UpdateScheduleDumpSession(row);
+			}
 		}
 
 		/// <summary>
