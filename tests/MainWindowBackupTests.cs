@@ -159,6 +159,56 @@ namespace Tests
 			}
 		}
 		[Fact]
+		public void BackupForm_ToCdDvd_WritesTheSessionOnTheDisc()
+		{
+			EnterSearch();
+			DumpForm form = window.Field<DumpForm>("dumpForm");
+			window.Call("buttonDumpForm_Click", window.Form, EventArgs.Empty);
+			Type action = typeof(ClientInterface.MainForm).GetNestedType("OpenDumpFormThreadState", BindingFlags.NonPublic).GetNestedType("ACTION");
+			window.Call("StartOpenDumpForm", Enum.Parse(action, "SHOW"));
+			ListView sessions = window.Get(f => Field<ListView>(form, "listViewDumpSessions"));
+			Func<DumpSessionListViewItem> session = () => window.Get(f => sessions.Items.Cast<DumpSessionListViewItem>().FirstOrDefault());
+			string written = null;
+			try
+			{
+				// Camera 1, the half hour before the last ten minutes, to CD/DVD: added, then
+				// started.
+				double now = Math.Floor((DateTime.UtcNow - ENV_CONSTS.UTC_START_DATE).TotalSeconds);
+				window.Do(f =>
+				{
+					Field<CheckedListBox>(form, "checkedListBoxChannels").SetItemChecked(0, true);
+					Field<GraphicControls.Controls.Misc.DateTimePickerExtended>(form, "dateTimeEnd").UTCInDouble = now - 600;
+					Field<GraphicControls.Controls.Misc.DateTimePickerExtended>(form, "dateTimeStart").UTCInDouble = now - 2400;
+					object destination = Field<object>(form, "dumpExportDestination");
+					destination.GetType().GetProperty("ExportDestination", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(destination, EXPORT_DESTINATION.CD_DVD);
+					Click(form, "buttonAddStreamBackupSession_Click", Field<object>(form, "buttonAdd"));
+				});
+				Assert.True(window.Until(f => session() != null), "the session is not listed; dialogs: " + string.Join(" | ", window.Dialogs));
+				written = Path.Combine(Recorder.Disc.Folder, window.Get(f => session().FolderNameCDBackup));
+				window.Do(f => Click(form, "buttonStartStreamBackup_Click", Field<object>(form, "buttonStart")));
+
+				// The session ends with the disc written: its file is in the session's folder on
+				// the disc, and the form has the sizes of the backup and of the disc.
+				Assert.True(window.Until(f => session().SessionStatus == DUMP_SESSION_STATUS.FINISHED, 20), "not finished: " + window.Get(f => session().SessionStatus));
+				Assert.True(File.ReadAllLines(Directory.GetFiles(written, "*.bak").Single()).Length == 3 + 30);
+				Assert.Equal(new[] { true, true }, window.Get(f => new[] { Field<int>(form, "backupSize") > 0, Field<int>(form, "totalSizeCD") == 4700 * 1024 }));
+				Assert.InRange(window.Get(f => Field<int>(form, "freeSizeCD")), 0, 4700 * 1024 - 1);
+			}
+			finally
+			{
+				window.Do(f =>
+				{
+					foreach (DumpSessionListViewItem item in sessions.Items.Cast<DumpSessionListViewItem>().ToArray())
+						form.RemoveDumpSession(item.DisplayID);
+					if (form.Visible)
+						form.CloseDumpForm();
+				});
+				if (written != null && Directory.Exists(written))
+					Directory.Delete(written, true);
+			}
+		}
+
+		[Fact]
 		public void InstantBackupFromALiveView_ListsItsSpanInTheBackupForm()
 		{
 			Display live = window.Field<Display>("displayLive");

@@ -12,8 +12,9 @@ namespace ClientInterface
 		/// <summary>
 		/// The replies of the backup (dump) form's sessions: the data check of a session the form
 		/// asked for adds it to the form's list; a started session gets its id and runs; its
-		/// progress, end and stop update its row. The recorder's scheduled jobs fill the schedule
-		/// backup form, and a job the recorder runs shows its run there. False for other messages.
+		/// progress, end and stop update its row, and a backup to CD/DVD tells of its disc. The
+		/// recorder's scheduled jobs fill the schedule backup form, and a job the recorder runs
+		/// shows its run there. False for other messages.
 		/// </summary>
 		private static bool BackupReply(
 			CS_MSG			_message,
@@ -53,6 +54,13 @@ namespace ClientInterface
 					}
 					mainForm.dumpForm.UpdateDumpSessionStatus( status.sessionId, StringUtils.CopySbyteArrayToString( status.server ),
 						_message == CS_MSG.CS_DUMP_DATA_STOP ? DUMP_SESSION_STATUS.STOPPED : DUMP_SESSION_STATUS.FINISHED );
+					return true;
+
+				case CS_MSG.CS_DUMP_SESSION_STATUS_EXTENDED:
+					// A backup's disc writer: the disc's state and sizes (a disc written, a disc
+					// to insert, one too small ...).
+					mainForm.dumpForm.UpdateDumpSessionStatusExtended( status.sessionId, StringUtils.CopySbyteArrayToString( status.server ), (EXPORT_DESTINATION) status.type,
+						status.status, status.freeSizeCD, status.totalSizeCD, status.backupSize );
 					return true;
 
 				case CS_MSG.CS_RESPONSE_GET_ALL_SCHEDULE_DUMP_SESSIONS:

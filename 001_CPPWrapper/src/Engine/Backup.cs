@@ -18,11 +18,17 @@ namespace CPPWrapper
         const int DUMP_SESSION_FINISHED = 6;
         const int DUMP_SESSION_STOPPED = 7;
 
+        /// <summary>The interface's EXPORT_DESTINATION.CD_DVD, and its DUMP_SESSION_STATUS_CD of a disc written.</summary>
+        const int EXPORT_DESTINATION_CD_DVD = 3;
+        const int CD_FEEDBACK_SUCCESS = 4;
+
         class Backup
         {
             public Session Session;
             public BackupJob Job;
             public int Type;
+            /// <summary>Where the backup goes (the interface's EXPORT_DESTINATION).</summary>
+            public int Destination;
             /// <summary>The scheduled job this backup is a run of; null for the backup form's sessions.</summary>
             public ScheduledBackup Scheduled;
         }
@@ -154,22 +160,22 @@ namespace CPPWrapper
 
         /// <summary>
         /// Starts a backup of the session's channels and span into the chosen folder
-        /// (destinationName, or the CD folder name when that is empty); a file name there (the
-        /// backup form's) names a clip folder, the name with .i3d, in its folder. A folder that
-        /// does not exist fails the session. A new session (id below 0) gets its id here; the
-        /// session comes back with its id (CS_RESPONSE_DUMP_DATA_SESSION). Returns the backup;
-        /// null when it failed.
+        /// (destinationName; to CD/DVD, the session's folder on the disc in the disc writer); a
+        /// file name there (the backup form's) names a clip folder, the name with .i3d, in its
+        /// folder. A folder that does not exist (no disc) fails the session. A new session (id
+        /// below 0) gets its id here; the session comes back with its id
+        /// (CS_RESPONSE_DUMP_DATA_SESSION). Returns the backup; null when it failed.
         /// </summary>
         static Backup StartBackup(Session _session, CSDumpDataSession _dump)
         {
             string folder = Text(_dump.destinationName);
-            if (folder.Length == 0)
-                folder = Text(_dump.folderNameCDBackup);
+            if (_dump.destinationType == EXPORT_DESTINATION_CD_DVD)
+                folder = Disc.Folder == null ? "" : Directory.CreateDirectory(Path.Combine(Disc.Folder, Text(_dump.folderNameCDBackup))).FullName;
             else if (!Directory.Exists(folder) && Directory.Exists(Path.GetDirectoryName(folder) ?? ""))
                 folder = Directory.CreateDirectory(folder + ".i3d").FullName;
             if (_dump.sessionId < 0)
                 _dump.sessionId = System.Threading.Interlocked.Increment(ref m_lastBackupSessionId);
-            Backup backup = new Backup { Session = _session, Type = _dump.sessionType };
+            Backup backup = new Backup { Session = _session, Type = _dump.sessionType, Destination = _dump.destinationType };
             if (!_session.User.Can("backup") || !Directory.Exists(folder))
             {
                 Reply(CS_MSG.CS_RESPONSE_DUMP_DATA_SESSION, _dump, CS_RETURN_VALUE.FAILURE);
@@ -247,8 +253,9 @@ namespace CPPWrapper
         }
 
         /// <summary>
-        /// Runs the scheduled jobs that are due, then moves every running backup on by one step, reporting its progress
-        /// (CS_DUMP_DATA_PROGRESS) and its end (CS_DUMP_DATA_SESSION_FINISH).
+        /// Runs the scheduled jobs that are due, then moves every running backup on by one step,
+        /// reporting its progress (CS_DUMP_DATA_PROGRESS) and its end (CS_DUMP_DATA_SESSION_FINISH;
+        /// a backup to CD/DVD first reports the disc written, CS_DUMP_SESSION_STATUS_EXTENDED).
         /// </summary>
         static void BackupTick()
         {
@@ -272,6 +279,17 @@ namespace CPPWrapper
                         backup.Scheduled.Running = null;
                         ((CSScheduledDumpDataSession)backup.Scheduled.Job).dumpDataSession.ddStatus = DUMP_SESSION_FINISHED;
                     }
+                }
+                if (backup.Destination == EXPORT_DESTINATION_CD_DVD)
+                {
+                    // Written to the disc: the sizes of the backup and of the disc, in KB.
+                    CSDumpDataSessionStatusExtended disc = BackupStatus(backup);
+                    disc.type = backup.Destination;
+                    disc.status = CD_FEEDBACK_SUCCESS;
+                    disc.backupSize = (disc.backupSize + 1023) / 1024;
+                    disc.totalSizeCD = (int)Disc.SizeKB;
+                    disc.freeSizeCD = (int)(Disc.SizeKB - Disc.UsedKB);
+                    Reply(CS_MSG.CS_DUMP_SESSION_STATUS_EXTENDED, disc, CS_RETURN_VALUE.SUCCESS);
                 }
                 Reply(CS_MSG.CS_DUMP_DATA_SESSION_FINISH, BackupStatus(backup), CS_RETURN_VALUE.SUCCESS);
             }
