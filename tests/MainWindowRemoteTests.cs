@@ -7,6 +7,7 @@ using GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar;
 using GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search;
 using GraphicControls.Controls.PELBETRO_Specific.User_Management;
 using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
+using Recorder;
 using Xunit;
 
 namespace Tests
@@ -18,6 +19,9 @@ namespace Tests
 	[Collection("Port6111")]
 	public class MainWindowRemoteTests : IDisposable
 	{
+		/// <summary>The recorders' sites, as the site dialog stores them (address and port).</summary>
+		const string LOBBY = "127.0.0.3:17221", PARKING = "127.0.0.2:17221";
+
 		readonly MainWindow window = MainWindow.Shared;
 		readonly ConnectionManagement tree;
 		readonly GraphicControls.Controls.TabControls.TabControl setup;
@@ -42,7 +46,7 @@ namespace Tests
 			// activation loads meanwhile) are handled before the pages are shown again.
 			for (int i = 0; i < 2; i++)
 				CPPWrapper.I3Wrapper.ParameterFromCSharp(CPPWrapper.CS_MSG.CS_NONE, null, 0, true);
-			foreach (string address in new[] { "127.0.0.3", "127.0.0.2" })
+			foreach (string address in new[] { LOBBY, PARKING })
 				window.Do(f => MainWindowConnectTests.Invoke(tree, "RemoveSite", MainWindowConnectTests.Invoke(tree, "FindServer", address)));
 			// A recorder's user rights hide setup pages when it becomes active; the window shows
 			// again those it showed before the test.
@@ -67,15 +71,15 @@ namespace Tests
 		/// </summary>
 		void ParkingActive()
 		{
-			window.Do(f => MainWindowConnectTests.Invoke(tree, "AddOrUpdateSite", "ABC1234", "Lobby", "127.0.0.3", 17221, "admin", "1234"));
-			window.Do(f => MainWindowConnectTests.Invoke(tree, "AddOrUpdateSite", "XYZ7654", "Parking", "127.0.0.2", 17221, "admin", "1234"));
-			window.Do(f => tree.ConnectToServer("127.0.0.3", false, false, true));
+			window.Do(f => MainWindowConnectTests.Invoke(tree, "AddOrUpdateSite", "ABC1234", "Lobby", LOBBY, 17221, "admin", "1234"));
+			window.Do(f => MainWindowConnectTests.Invoke(tree, "AddOrUpdateSite", "XYZ7654", "Parking", PARKING, 17221, "admin", "1234"));
+			window.Do(f => tree.ConnectToServer(LOBBY, false, false, true));
 			Assert.True(window.Until(f => tree.ConnectedServerCount == 1));
 			window.Do(f => tree.DisconnectAllServer());
 			Assert.True(window.Until(f => tree.ConnectedServerCount == 0));
-			window.Do(f => tree.ConnectToServer("127.0.0.2", false, false, true));
+			window.Do(f => tree.ConnectToServer(PARKING, false, false, true));
 			GraphicControls.Controls.Misc.ConnectingProgressForm connecting = null;
-			Assert.True(window.Until(f => window.Field<string>("activeServer") == "127.0.0.2" && !(connecting = window.Field<GraphicControls.Controls.Misc.ConnectingProgressForm>("connectingProgressForm")).IsShow, 30),
+			Assert.True(window.Until(f => window.Field<string>("activeServer") == PARKING && !(connecting = window.Field<GraphicControls.Controls.Misc.ConnectingProgressForm>("connectingProgressForm")).IsShow, 30),
 				"Parking not active: " + window.Field<string>("activeServer") + ", connecting " + window.Get(f => connecting.IsShow));
 		}
 
@@ -113,6 +117,26 @@ namespace Tests
 				"not shown full screen at the time: frame " + window.Get(f => search.Views[view].ChannelAttr.LastFrameTimeInUtcSeconds) + " for " + utc);
 		}
 
+		[Fact]
+		public void EmsCommand_ConnectsToTheSitesRecorderAndPlaysTheEventsCameraFromItsTime()
+		{
+			ParkingActive();
+			// The Lobby's last event of camera 7 of more than half an hour ago, as VideoEMS sends
+			// it (padded with spaces to 187 characters).
+			RecordEvent e = System.Linq.Enumerable.Last(RecorderServer.FindById("ABC1234").Events(6, DateTime.UtcNow.AddMinutes(-50), DateTime.UtcNow.AddMinutes(-30)));
+			Send(string.Format("ems,ABC1234,7,2,admin,1234,clip.avi,{0}", e.Id).PadRight(187));
+			// The Lobby's own site becomes active, in search, with the camera full screen, playing
+			// on from the event's time.
+			Display search = window.Field<Display>("displaySearch");
+			double utc = (e.Time - ENV_CONSTS.UTC_START_DATE).TotalSeconds;
+			Func<int> view = () => search.GetViewNumber(LOBBY, 6);
+			Assert.True(window.Until(f => f.WorkMode == WORK_MODE.SEARCH && window.Field<string>("activeServer") == LOBBY && view() >= 0 && search.CheckSearchModeFullScreen(view())
+				&& window.Field<SEARCH_STATE>("searchState") == SEARCH_STATE.SEARCH_STATE_FW && search.Views[view()].ChannelAttr.LastFrameTimeInUtcSeconds > utc, 40),
+				"mode " + window.Get(f => f.WorkMode) + ", active " + window.Field<string>("activeServer") + ", view " + window.Get(f => view()) + ", " + window.Field<SEARCH_STATE>("searchState")
+				+ ", full screen " + window.Get(f => search.FullScreen) + ", frame " + window.Get(f => view() < 0 ? 0 : search.Views[view()].ChannelAttr.LastFrameTimeInUtcSeconds) + " for " + utc);
+			Assert.Equal(2, window.Get(f => tree.ConnectedServerCount));
+		}
+
 		/// <summary>
 		/// The window connects to the Lobby, makes it active (its pages and its user's rights
 		/// loaded), enters search, puts camera 7 on the search display with its row selected, sets
@@ -123,8 +147,8 @@ namespace Tests
 			Display search = window.Field<Display>("displaySearch");
 			TimeSearch timeSearch = window.Field<TimeSearch>("timeSearch");
 			double utc = (_at.ToUniversalTime() - ENV_CONSTS.UTC_START_DATE).TotalSeconds;
-			Func<int> view = () => search.GetViewNumber("127.0.0.3", 6);
-			Assert.True(window.Until(f => f.WorkMode == WORK_MODE.SEARCH && window.Field<string>("activeServer") == "127.0.0.3" && view() >= 0
+			Func<int> view = () => search.GetViewNumber(LOBBY, 6);
+			Assert.True(window.Until(f => f.WorkMode == WORK_MODE.SEARCH && window.Field<string>("activeServer") == LOBBY && view() >= 0
 				&& timeSearch.SelectedChannelsMask == 1UL << view() && timeSearch.PlaybackTrackerGlobalPositionInUTCSeconds == utc, 40),
 				"mode " + window.Get(f => f.WorkMode) + ", active " + window.Field<string>("activeServer") + ", view " + window.Get(f => view()) + ", tracker " + window.Get(f => timeSearch.PlaybackTrackerGlobalPositionInUTCSeconds) + " for " + utc);
 			Assert.Equal(2, window.Get(f => tree.ConnectedServerCount));

@@ -421,9 +421,11 @@ namespace ClientInterface
 
 				// The first pass moves the calendar to the entry's date and returns. A later pass
 				// that still sees another date discards the entry. Entries dated UTC_START_DATE
-				// skip this check.
+				// skip this check. The time line takes the calendar's day first, as for the CALVIZA
+				// and KSearch entries (it has none when search mode was entered for this entry).
 				if(bEMS_NeedCheckDate)
 				{
+					timeSearch.CurrentDate = calendar.Value.Date;
 					if(emsHistory.Time.Date > ENV_CONSTS.UTC_START_DATE)
 					{
 						if((emsHistory.Time.Date != calendar.Value.Date))

@@ -94,6 +94,7 @@ namespace CPPWrapper
                             DayEvents(session, events, byChannel), CS_RETURN_VALUE.SUCCESS);
                     return;
                 case CS_MSG.CS_SEARCH_SET_POS:
+                case CS_MSG._EVENT_SEARCHING_COMMONMESSAGE:
                     if (search == null)
                         return;
                     Playback position = new Playback { Session = session, Position = search.begin_position, ChannelMask = search.channel_mask };
@@ -143,6 +144,7 @@ namespace CPPWrapper
                 case CS_MSG.CSM_SEARCH_PLAY_REQUEST:
                 case CS_MSG.CSM_SEARCH_PLAY_REQUEST_URGENT:
                 case CS_MSG.MSG_SEARCH_DO_SEARCHING:
+                case CS_MSG._EVENT_SEARCH_COMMONMESSEGE:
                     if (search != null)
                         Play(session, search, _message);
                     return;
