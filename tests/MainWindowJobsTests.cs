@@ -195,10 +195,13 @@ namespace Tests
 			GraphicControls.Controls.PELBETRO_Specific.Hardware_Setup.HardwareSetup page = window.Field<GraphicControls.Controls.PELBETRO_Specific.Hardware_Setup.HardwareSetup>("hardwareSetup");
 			DataGridView grid = window.Get(f => (DataGridView)page.Controls.Find("dataGridViewChannels", true)[0]);
 			Assert.True(window.ConnectLobby());
-			// The hardware and users pages as the recorder holds them.
+			// Once the window has loaded the recorder's pages: the hardware and users pages as the
+			// recorder holds them (every request answered).
+			Assert.True(window.Until(f => !window.Field<bool>("waitForSettingsToLoad")));
 			window.Call("buttonHardwareSetupReload_Click", window.Form, EventArgs.Empty);
 			window.Call("buttonUserManagementSetupReload_Click", window.Form, EventArgs.Empty);
-			Assert.True(window.Until(f => page.GetChannel(3).Name.Length > 0 && window.Field<GraphicControls.Controls.PELBETRO_Specific.User_Management.UserManagement>("userManagement").LastLoadedOrSavedSettings != null));
+			for (int i = 0; i < 2; i++)
+				I3Wrapper.ParameterFromCSharp(CS_MSG.CS_NONE, null, 0, true);
 			string before = window.Get(f => page.GetChannel(3).Name);
 			Func<string, bool> named = name => lobby.GetSettings("users").Values.Contains(name);
 			try
