@@ -222,6 +222,26 @@ namespace Tests
 		}
 
 		[Fact]
+		public void SimpleViewMode_HidesTheSidePanelsAdvancedBarsWhichTreeModeShows()
+		{
+			OutlookTitlebarPanel panel = window.Field<OutlookTitlebarPanel>("outlookTitlebarWorkMode");
+			Func<string, bool> shown = name => window.Get(f => ((Control)typeof(OutlookTitlebarPanel).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(panel)).Visible);
+			try
+			{
+				window.Call("menuItemSimpleMode_Click", window.Form, EventArgs.Empty);
+				Assert.True(window.Field<MenuItem>("menuItemSimpleMode").Checked);
+				Assert.False(shown("outlookTitlebarPEE") || shown("outlookTitlebarArchieve"));
+				Assert.True(shown("outlookTitlebarTree"));
+			}
+			finally
+			{
+				window.Call("menuItemTreeMode_Click", window.Form, EventArgs.Empty);
+			}
+			Assert.True(window.Field<MenuItem>("menuItemTreeMode").Checked);
+			Assert.True(shown("outlookTitlebarPEE") && shown("outlookTitlebarArchieve"));
+		}
+
+		[Fact]
 		public void DisableAll_StopsTheLiveViewsAndItsMenuItemWhenNoneIsLeft()
 		{
 			Display live = window.Field<Display>("displayLive");

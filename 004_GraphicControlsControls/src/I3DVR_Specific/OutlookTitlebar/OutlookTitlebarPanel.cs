@@ -126,13 +126,14 @@ namespace GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar
 
 		/// <summary>
 		/// The viewing mode of the main window (VIEWING_MODE: 1 simple, 2 advanced, 4 tree): the
-		/// advanced bars show only in advanced mode.
+		/// advanced bars show in the advanced and tree modes (the window's advanced tree mode),
+		/// not in the simple one.
 		/// </summary>
 		public void ChangeMode(int _mode)
 		{
 			if (outlookTitlebarTree == null)
 				return;
-			bool advanced = (_mode & 2) != 0;
+			bool advanced = (_mode & (2 | 4)) != 0;
 			outlookTitlebarPEE.Visible = advanced;
 			outlookTitlebarArchieve.Visible = advanced;
 		}
