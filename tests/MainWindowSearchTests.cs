@@ -274,10 +274,11 @@ namespace Tests
 			Func<RECORD_TYPE, bool> listed = type => list.Items.Cast<GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.CSMListViewItem>().All(i => i.SensorMotion.SearchType == type)
 				&& list.Items.Cast<GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.CSMListViewItem>().Select(i => i.BeginTimeInUtcSeconds).OrderBy(t => t).SequenceEqual(
 					lobby.Events(2, dayStart, DateTime.UtcNow).Where(ev => (int)ev.Type == (int)type).Select(ev => Math.Floor((ev.Time - ENV_CONSTS.UTC_START_DATE).TotalSeconds)));
-			Func<RECORD_TYPE, GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.CSMCheckedEventArgs> check = type => new GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.CSMCheckedEventArgs(
+			// Camera 3 checked with a motion (0) or a sensor of the recorder.
+			Func<RECORD_TYPE, int, GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.CSMCheckedEventArgs> check = (type, id) => new GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.CSMCheckedEventArgs(
 				true, GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.SEARCH_MODE.BY_CHANNEL, type,
 				new System.Collections.ArrayList { new GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.ChannelItem(2, type) },
-				new System.Collections.ArrayList { new GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.SensorMotionItem(type == RECORD_TYPE.SENSOR ? 2 : 0, 2, type, false) });
+				new System.Collections.ArrayList { new GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.SensorMotionItem(id, 2, type, false) });
 
 			// Opening Index Search offers camera 3's motion and its sensor (the events of the day).
 			window.Call("buttonCSMSearch_Click", window.Form, EventArgs.Empty);
@@ -288,14 +289,17 @@ namespace Tests
 			// motion events.
 			window.Do(f => bands.SelectedBand = 2);
 			Assert.Equal(RECORD_TYPE.MOTION, window.Get(f => timeSearch.RecordTypeFilter));
-			window.Call("csmSearch_OnCSMCheckedEventHandler", csmSearch, check(RECORD_TYPE.MOTION));
+			window.Call("csmSearch_OnCSMCheckedEventHandler", csmSearch, check(RECORD_TYPE.MOTION, 0));
 			Assert.True(window.Until(f => list.Items.Count > 1 && listed(RECORD_TYPE.MOTION)), "motion events not listed");
 
-			// The Sensor band: the list is emptied, the time line shows sensors; checking camera
-			// 3's sensor lists its sensor events.
+			// The Sensor band: the list is emptied, the time line shows sensors. Camera 3 with
+			// another camera's sensor lists nothing; with its own sensor, its sensor events.
 			window.Do(f => bands.SelectedBand = 1);
 			Assert.Equal(RECORD_TYPE.SENSOR, window.Get(f => timeSearch.RecordTypeFilter));
-			window.Call("csmSearch_OnCSMCheckedEventHandler", csmSearch, check(RECORD_TYPE.SENSOR));
+			window.Call("csmSearch_OnCSMCheckedEventHandler", csmSearch, check(RECORD_TYPE.SENSOR, 5));
+			Settle();
+			Assert.Equal(0, window.Get(f => list.Items.Count));
+			window.Call("csmSearch_OnCSMCheckedEventHandler", csmSearch, check(RECORD_TYPE.SENSOR, 2));
 			Assert.True(window.Until(f => list.Items.Count > 0 && listed(RECORD_TYPE.SENSOR)), "sensor events not listed");
 
 			// Picking the last one shows its frame; Play plays on from there.

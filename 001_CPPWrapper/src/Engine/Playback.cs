@@ -266,7 +266,9 @@ namespace CPPWrapper
         /// <summary>
         /// The index search's list: the motion and sensor events of the day that starts at the
         /// message's time, for its views (or channels) and record types, one interval (a minute,
-        /// with the event's id) per event, under the recorder channel it happened on.
+        /// with the event's id) per event, under the recorder channel it happened on. A search lists
+        /// a sensor event only when its sensor is among the chosen ones (sensorMask; a camera's
+        /// sensor has the camera's number, as the window offers it).
         /// </summary>
         static CSAllDayInterval DayEvents(Session _session, CSSearchSensorList _search, bool _byChannel)
         {
@@ -281,7 +283,7 @@ namespace CPPWrapper
                     continue;
                 int ch = _byChannel ? view : ChannelOfView(_session, view);
                 events.channel_mask |= 1ul << ch;
-                List<RecordEvent> day = recorder.Events(ch, dayStart, dayStart.AddDays(1)).Where(e => ((int)e.Type & _search.type) != 0).ToList();
+                List<RecordEvent> day = recorder.Events(ch, dayStart, dayStart.AddDays(1)).Where(e => ((int)e.Type & _search.type) != 0 && (!_byChannel || e.Type != RECORD_TYPE.SENSOR || (_search.sensorMask & (1ul << ch)) != 0)).ToList();
                 events.Init(ch, day.Count);
                 events.di[ch].time = _search.time;
                 for (int i = 0; i < day.Count; i++)
@@ -418,8 +420,10 @@ namespace CPPWrapper
 
         /// <summary>
         /// Moves a playing position on by one video tick and sends its frames; playback that
-        /// leaves the recorded span stops (CS_SEARCH_RESPONSE_STOP). Callbacks are made outside
-        /// the engine's lock, since the interface may be sending a request meanwhile.
+        /// leaves the recorded span stops (CS_SEARCH_RESPONSE_STOP). The playback of a session
+        /// that has logged out stays still, even once its recorder is connected again. Callbacks
+        /// are made outside the engine's lock, since the interface may be sending a request
+        /// meanwhile.
         /// </summary>
         static partial void PlaybackTick(Dictionary<string, Session> _sessions, byte _frameIndex)
         {
@@ -430,7 +434,7 @@ namespace CPPWrapper
             lock (m_lock)
             {
                 Playback playback = m_playback;
-                if (playback == null || playback.Direction == 0 || playback.Paused || m_workMode != WORK_MODE_SEARCH || playback.Session != m_offline && !_sessions.ContainsKey(playback.Session.Server))
+                if (playback == null || playback.Direction == 0 || playback.Paused || m_workMode != WORK_MODE_SEARCH || playback.Session != m_offline && !_sessions.ContainsValue(playback.Session))
                     return;
                 double step = playback.KeyFramesOnly ? Math.Max(1.0, playback.Speed) : playback.Speed / FRAME_RATE;
                 playback.Position += playback.Direction * step;
