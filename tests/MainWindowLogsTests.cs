@@ -86,6 +86,40 @@ namespace Tests
 			}
 		}
 
+		[Fact]
+		public void TheRecordersClockFormat_IsTheOneTheLogsAndSearchShow()
+		{
+			GraphicControls.Controls.PELBETRO_Specific.System_Setup.SystemSetup system = window.Field<GraphicControls.Controls.PELBETRO_Specific.System_Setup.SystemSetup>("systemSetup");
+			SearchMultiLog search = window.Field<SearchMultiLog>("searchMultiLogsForm");
+			GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search.TimeSearch timeSearch = window.Field<GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search.TimeSearch>("timeSearch");
+			Func<string> shown = () => window.Get(f => search.DateFormat + " " + search.TimeFormat + " " + timeSearch.TimeFormat);
+			try
+			{
+				// The system page as the recorder holds it (once the window's own page loads and
+				// this reload are answered), saved with year/month/day and 24 hours: the window
+				// takes them.
+				Assert.True(window.Until(f => !window.Field<bool>("waitForSettingsToLoad")));
+				window.Call("buttonSystemSetupReload_Click", window.Form, EventArgs.Empty);
+				for (int i = 0; i < 2; i++)
+					I3Wrapper.ParameterFromCSharp(CS_MSG.CS_NONE, null, 0, true);
+				Assert.Equal("MM/dd/yyyy hh:mm:ss tt hh:mm:ss tt", shown());
+				window.Do(f => { system.ClockDisplayDateFormat = 2; system.ClockDisplayTimeFormat = 1; });
+				window.Call("buttonSystemSetupSave_Click", window.Form, EventArgs.Empty);
+				Assert.True(window.Until(f => shown() == "yyyy/MM/dd HH:mm:ss HH:mm:ss"), shown());
+
+				// The recorder keeps them: loaded again, its system settings bring them back.
+				window.Call("OnSetClockDisplayFormat", 1, 0);
+				window.Call("buttonSystemSetupReload_Click", window.Form, EventArgs.Empty);
+				Assert.True(window.Until(f => shown() == "yyyy/MM/dd HH:mm:ss HH:mm:ss"), shown());
+			}
+			finally
+			{
+				window.Do(f => { system.ClockDisplayDateFormat = 1; system.ClockDisplayTimeFormat = 0; });
+				window.Call("buttonSystemSetupSave_Click", window.Form, EventArgs.Empty);
+				window.Until(f => shown() == "MM/dd/yyyy hh:mm:ss tt hh:mm:ss tt");
+			}
+		}
+
 		static DateTimePicker DatePicker(SearchMultiLog _search, string _name)
 		{
 			return (DateTimePicker)typeof(SearchMultiLog).GetField(_name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(_search);

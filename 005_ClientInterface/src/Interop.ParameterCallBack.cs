@@ -50,6 +50,11 @@ namespace ClientInterface
 				return;
 			}
 
+			// The recorder's clock format travels in its system settings (loaded, or saved from
+			// the system page): the window shows its dates and times in it.
+			if ((_message == CS_MSG.CS_SETUP_RESPONSE_GET_SYSTEM_SETTING || _message == CS_MSG.CS_SETUP_RESPONSE_SET_SYSTEM_SETTING) && _param is CSSystemSetting)
+				mainForm.SetClockDisplayFormat( ((CSSystemSetting) _param).clockDisplayDateFormat, ((CSSystemSetting) _param).clockDisplayTimeFormat );
+
 			if (mainForm.LoadSetupPageMT( _message, _param, _extra ))
 				return;
 
