@@ -137,6 +137,48 @@ namespace Tests
 			Assert.Equal(2, window.Get(f => tree.ConnectedServerCount));
 		}
 
+		[Fact]
+		public void PacTransaction_ShowsItsCameraFullScreenAtItsTime()
+		{
+			// The PAC data manager installed as the PAC button test installs it, so that the window
+			// learns the Lobby's PAC ID (its id) when it connects.
+			string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "pac-" + Guid.NewGuid().ToString("N"));
+			System.IO.Directory.CreateDirectory(System.IO.Path.Combine(folder, "ABC1234", "POS"));
+			foreach (string name in new[] { "PAC", "PAC.exe" })
+				System.IO.File.Copy(System.IO.Path.Combine(LaunchersTests.RepoRoot(), "stubs", "PAC", "PAC"), System.IO.Path.Combine(folder, name));
+			Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.LocalMachine.CreateSubKey("SOFTWARE\\PAC");
+			key.SetValue("REMOTEDATADIR", folder);
+			try
+			{
+				window.Do(f => MainWindowConnectTests.Invoke(tree, "AddOrUpdateSite", "ABC1234", "Lobby", LOBBY, 17221, "admin", "1234"));
+				window.Do(f => tree.ConnectToServer(LOBBY, false, false, true));
+				GraphicControls.Controls.Misc.ConnectingProgressForm connecting = window.Field<GraphicControls.Controls.Misc.ConnectingProgressForm>("connectingProgressForm");
+				Assert.True(window.Until(f => window.Field<string>("activeServer") == LOBBY && !connecting.IsShow && window.Field<System.Windows.Forms.Control>("buttonPACDM").Visible, 30));
+				// The user picks a transaction of camera 7 half an hour ago in the PAC program.
+				DateTime at = DateTime.Now.AddMinutes(-30);
+				at = new DateTime(at.Year, at.Month, at.Day, at.Hour, at.Minute, 0);
+				using (System.Diagnostics.Process pac = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("sh",
+					string.Format("{0} -history ABC1234 7 {1:yyyy-MM-dd HH:mm:ss} 250", System.IO.Path.Combine(folder, "PAC"), at)) { UseShellExecute = false }))
+					pac.WaitForExit();
+				// The window enters search and shows the camera full screen with its frame of that
+				// time, the tracker there.
+				Display search = window.Field<Display>("displaySearch");
+				TimeSearch timeSearch = window.Field<TimeSearch>("timeSearch");
+				double utc = (at.ToUniversalTime() - ENV_CONSTS.UTC_START_DATE).TotalSeconds;
+				Func<int> view = () => search.GetViewNumber(LOBBY, 6);
+				Assert.True(window.Until(f => f.WorkMode == WORK_MODE.SEARCH && view() >= 0 && search.CheckSearchModeFullScreen(view())
+					&& search.Views[view()].ChannelAttr.LastFrameTimeInUtcSeconds == utc && timeSearch.PlaybackTrackerGlobalPositionInUTCSeconds == utc, 30),
+					"mode " + window.Get(f => f.WorkMode) + ", view " + window.Get(f => view()) + ", full screen " + window.Get(f => search.FullScreen)
+					+ ", frame " + window.Get(f => view() < 0 ? 0 : search.Views[view()].ChannelAttr.LastFrameTimeInUtcSeconds) + ", tracker " + window.Get(f => timeSearch.PlaybackTrackerGlobalPositionInUTCSeconds) + " for " + utc);
+			}
+			finally
+			{
+				key.DeleteValue("REMOTEDATADIR", false);
+				key.Close();
+				System.IO.Directory.Delete(folder, true);
+			}
+		}
+
 		/// <summary>
 		/// The window connects to the Lobby, makes it active (its pages and its user's rights
 		/// loaded), enters search, puts camera 7 on the search display with its row selected, sets

@@ -68,17 +68,17 @@ namespace ClientInterface
 		/// A search request of a launcher or of the PAC data manager that waits for the work mode
 		/// it asked for (its handler's NeedCheck...Mode step) or, past that, for the day it asked
 		/// for (NeedCheckDate) goes on once that reply has been handled: the handler is called
-		/// again with the request, and resumes at the step it left. After a work mode it resumes
-		/// once the engine has also answered what the window asked for on entering the mode (the
-		/// day of its display's cameras) and while taking those answers, so that they do not undo
-		/// what the request then sets up (an answer for the still empty display leaves a
-		/// full-screen camera).
+		/// again with the request, and resumes at the step it left. It resumes once the engine has
+		/// also answered what the window asked for on entering the mode or the day (the day of its
+		/// display's cameras) and while taking those answers, so that they do not undo what the
+		/// request then sets up (an answer for the still empty display leaves a full-screen
+		/// camera).
 		/// </summary>
 		private static void ResumeSearchHistories( CS_MSG _message )
 		{
 			bool mode = _message == CS_MSG.CS_RESPONSE_WMODE_SELECT || _message == CS_MSG.CS_MSG_WORK_MODE_CHANGED;
 			bool day = _message == CS_MSG.CS_SEARCH_RESPONSE_TIME_INTERVAL || _message == CS_MSG.CS_SEARCH_RESPONSE_TIME_INTERVAL_UPDATE;
-			if (mode)
+			if (mode || day)
 				System.Threading.ThreadPool.QueueUserWorkItem( delegate
 				{
 					for (int i = 0; i < 3; i++)
@@ -86,8 +86,6 @@ namespace ClientInterface
 					if (mainForm != null && mainForm.IsHandleCreated)
 						ResumeSearchHistories( mode, day );
 				} );
-			else
-				ResumeSearchHistories( mode, day );
 		}
 
 		private static void ResumeSearchHistories( bool mode, bool day )

@@ -95,6 +95,7 @@ namespace CPPWrapper
                     return;
                 case CS_MSG.CS_SEARCH_SET_POS:
                 case CS_MSG._EVENT_SEARCHING_COMMONMESSAGE:
+                case CS_MSG.CS_MSG_SEARCH_RANGE_START:
                     if (search == null)
                         return;
                     Playback position = new Playback { Session = session, Position = search.begin_position, ChannelMask = search.channel_mask };

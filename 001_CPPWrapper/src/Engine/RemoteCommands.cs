@@ -14,7 +14,9 @@ namespace CPPWrapper
     /// connect to 127.0.0.1:6111, write one command and close. Each command becomes a search
     /// history reply to the interface: "ksearch,..." CS_KSEARCH_SEARCH_HISTORY (CSKSearch_History),
     /// "calviza,..." CS_CALVIZA_SEARCH_HISTORY (CSNAVCO_History), "ems,..." CS_EMS_SEARCH_HISTORY
-    /// (CSEMS_History). Empty connections (the launchers' probes) and malformed commands are ignored.
+    /// (CSEMS_History). The PAC data manager, which the window starts, sends the transaction the
+    /// user picked the same way: "pac,..." CS_PAC_SEARCH_HISTORY (CSPAC_History). Empty
+    /// connections (the launchers' probes) and malformed commands are ignored.
     /// </summary>
     internal static class RemoteCommandListener
     {
@@ -162,6 +164,20 @@ namespace CPPWrapper
                     ems.nTime = record >= 0 && recorder != null ? recorder.EventTime(camera - 1, record) : 0;
                     _message = CS_MSG.CS_EMS_SEARCH_HISTORY;
                     return ems;
+
+                // pac,<PAC ID>,CC,YYYY,MM,DD,hh,mm,ss,<milliseconds>
+                case "pac":
+                    if (f.Length != 10 || f[1].Length == 0 || !Numbers(f, 2, 8, out n) || n[0] < 1 || n[0] > 64 || n[7] < 0 || n[7] > 999)
+                        return null;
+                    CSPAC_History pac = new CSPAC_History();
+                    pac.Init();
+                    if (!Seconds(n[1], n[2], n[3], n[4], n[5], n[6], out pac.time))
+                        return null;
+                    ClientEngine.SetText(f[1], pac.PAC_ID);
+                    pac.channel = n[0] - 1;
+                    pac.millisecondOffset = n[7];
+                    _message = CS_MSG.CS_PAC_SEARCH_HISTORY;
+                    return pac;
             }
             return null;
         }
