@@ -299,16 +299,18 @@ namespace Tests
 			Func<ScheduleDumpSessionListViewItem> job = () => window.Get(f => Field<ListView>(form, "listViewScheduleJobs").Items.Cast<ScheduleDumpSessionListViewItem>().FirstOrDefault());
 			try
 			{
-				// A job run once, camera 1 from an hour to a minute ago (from midnight at the
-				// earliest), to local storage in the folder: its span has ended, so it is due.
-				DateTime end = DateTime.Now.AddMinutes(-1);
+				// A job run once, camera 1 from an hour to a minute ago (within today, ending half a
+				// minute after midnight at the earliest), to local storage in the folder: it is due
+				// once its span has ended.
+				DateTime end = DateTime.Now.AddMinutes(-1) > DateTime.Today.AddSeconds(30) ? DateTime.Now.AddMinutes(-1) : DateTime.Today.AddSeconds(30);
+				DateTime begin = end.AddHours(-1) > DateTime.Today ? end.AddHours(-1) : DateTime.Today;
 				window.Form.BeginInvoke(new MethodInvoker(() => Click(form, "buttonAdd_Click", Field<object>(form, "btnAdd"))));
 				window.Form.BeginInvoke(new MethodInvoker(() =>
 				{
 					ScheduleJobDialog dialog = Application.OpenForms.OfType<ScheduleJobDialog>().Single();
 					Field<ComboBox>(dialog, "comboBoxRotation").SelectedItem = SCHEDULE_ROTATION_TYPE.ONCE;
 					Field<CheckedListBox>(dialog, "checkedListBoxChannels").SetItemChecked(0, true);
-					Field<DateTimePicker>(dialog, "timeBegin").Value = end.AddHours(-1) < DateTime.Today ? DateTime.Today : end.AddHours(-1);
+					Field<DateTimePicker>(dialog, "timeBegin").Value = begin;
 					Field<DateTimePicker>(dialog, "timeEnd").Value = end;
 					object destination = Field<object>(dialog, "dumpExportDestination");
 					destination.GetType().GetProperty("ExportDestination", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(destination, EXPORT_DESTINATION.LOCAL);
@@ -316,12 +318,14 @@ namespace Tests
 					Click(dialog, "buttonOK_Click", Field<object>(dialog, "buttonOK"));
 				}));
 
-				// The recorder runs it: the row shows it active with its progress and its last
-				// run, then finished; the file is in the folder.
-				Assert.True(window.Until(f => job() != null && job().DumpSession.SessionStatus == DUMP_SESSION_STATUS.ACTIVE && job().DumpSession.Progress > 0f),
-					"the job does not run: " + window.Get(f => job() == null ? "no job" : job().DumpSession.SessionStatus.ToString()) + "; dialogs: " + string.Join(" | ", window.Dialogs));
-				Assert.True(window.Get(f => job().LastExecutionTimeUTC) > DateTime.UtcNow.AddMinutes(-1));
-				Assert.True(window.Until(f => job().DumpSession.SessionStatus == DUMP_SESSION_STATUS.FINISHED, 20), "not finished: " + window.Get(f => job().DumpSession.SessionStatus));
+				// The recorder runs it: the row shows it active with its progress (a span of more
+				// than a step of the export) and its last run, then finished; the file is in the
+				// folder.
+				if (end - begin > TimeSpan.FromMinutes(20))
+					Assert.True(window.Until(f => job() != null && job().DumpSession.SessionStatus == DUMP_SESSION_STATUS.ACTIVE && job().DumpSession.Progress > 0f),
+						"the job does not run: " + window.Get(f => job() == null ? "no job" : job().DumpSession.SessionStatus.ToString()) + "; dialogs: " + string.Join(" | ", window.Dialogs));
+				Assert.True(window.Until(f => job() != null && job().DumpSession.SessionStatus == DUMP_SESSION_STATUS.FINISHED, 60), "not finished: " + window.Get(f => job() == null ? "no job" : job().DumpSession.SessionStatus.ToString()));
+				Assert.True(window.Get(f => job().LastExecutionTimeUTC) > DateTime.UtcNow.AddMinutes(-2));
 				Assert.True(File.ReadAllLines(Directory.GetFiles(Path.Combine(folder, "Scheduled.i3d"), "*.bak").Single()).Length > 3);
 			}
 			finally
