@@ -183,13 +183,14 @@ namespace Tests
 				// Individual search: the time line is drawn again for it and input comes back.
 				window.Do(f => individual.Checked = true);
 				Assert.True(window.Until(f => f.Enabled && !timeSearch.GlobalTracker), "input does not come back");
-				// Camera 3's own tracker, five minutes back, shows its frame then.
+				// Camera 3's own tracker, five minutes on (still in the day whenever the first
+				// tracker is), shows its frame then.
 				window.Do(f =>
 				{
-					timeSearch.SetPlaybackTrackerIndividualPositionInUTCSeconds(0, at - 300);
+					timeSearch.SetPlaybackTrackerIndividualPositionInUTCSeconds(0, at + 300);
 					timeSearch.GenerateOnTrackerChangedEvent(0);
 				});
-				Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds == at - 300 && timeSearch.GetPlaybackTrackerIndividualPositionInUTCSeconds(0) < at), "the camera's tracker is not followed");
+				Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds == at + 300 && timeSearch.GetPlaybackTrackerIndividualPositionInUTCSeconds(0) > at), "the camera's tracker is not followed");
 			}
 			finally
 			{
@@ -208,7 +209,7 @@ namespace Tests
 		[Fact]
 		public void Bookmarks_AddedAtTheTracker_AreSavedReloadedJumpedToAndRemoved()
 		{
-			double at = Math.Floor((DateTime.UtcNow.AddMinutes(-30) - ENV_CONSTS.UTC_START_DATE).TotalSeconds / 60) * 60;
+			double at = Math.Floor((DateTime.UtcNow.AddMinutes(-10) - ENV_CONSTS.UTC_START_DATE).TotalSeconds / 60) * 60;
 			Display display = PlaceAt(at);
 			TimeSearch timeSearch = window.Field<TimeSearch>("timeSearch");
 			var form = window.Field<GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search.BookMarkForm>("bookMarkForm");
@@ -232,10 +233,10 @@ namespace Tests
 			// With the tracker moved away, Go To brings it, and the frames, back to the bookmark.
 			window.Do(f =>
 			{
-				timeSearch.PlaybackTrackerGlobalPositionInUTCSeconds = at - 600;
+				timeSearch.PlaybackTrackerGlobalPositionInUTCSeconds = at + 300;
 				timeSearch.GenerateOnTrackerChangedEvent();
 			});
-			Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds == at - 600));
+			Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds == at + 300));
 			window.Call("buttonSearchBookMark_Click", window.Form, EventArgs.Empty);
 			window.Do(f => list.Items[0].Selected = true);
 			Press(form, "buttonGotoBookMark_Click");
