@@ -187,10 +187,12 @@ namespace Tests
 				written = Path.Combine(Recorder.Disc.Folder, window.Get(f => session().FolderNameCDBackup));
 				window.Do(f => Click(form, "buttonStartStreamBackup_Click", Field<object>(form, "buttonStart")));
 
-				// The session ends with the disc written: its file is in the session's folder on
-				// the disc, and the form has the sizes of the backup and of the disc.
+				// The session ends with the disc written: its file, a line a minute of its span (as
+				// the form keeps it), is in the session's folder on the disc, and the form has the
+				// sizes of the backup and of the disc.
 				Assert.True(window.Until(f => session().SessionStatus == DUMP_SESSION_STATUS.FINISHED, 20), "not finished: " + window.Get(f => session().SessionStatus));
-				Assert.True(File.ReadAllLines(Directory.GetFiles(written, "*.bak").Single()).Length == 3 + 30);
+				double minutes = window.Get(f => Math.Ceiling((session().EndTimeInUTCSeconds - session().StartTimeInUTCSeconds) / 60));
+				Assert.Equal(3 + (int)minutes, File.ReadAllLines(Directory.GetFiles(written, "*.bak").Single()).Length);
 				Assert.Equal(new[] { true, true }, window.Get(f => new[] { Field<int>(form, "backupSize") > 0, Field<int>(form, "totalSizeCD") == 4700 * 1024 }));
 				Assert.InRange(window.Get(f => Field<int>(form, "freeSizeCD")), 0, 4700 * 1024 - 1);
 			}
@@ -381,8 +383,16 @@ namespace Tests
 				Display display = window.Field<Display>("displaySearch");
 				Assert.True(window.Get(f => (display.DisplayChannelMask & 1) != 0 && display.Views[0].ChannelAttr.Index == 0), "camera 1 is not placed");
 				var timeSearch = window.Field<GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search.TimeSearch>("timeSearch");
+				var calendar = window.Field<GraphicControls.Controls.Misc.Calendar>("calendar");
 				Func<double, bool> plays = at =>
 				{
+					// The calendar on the minute's day first (the day before, just after midnight).
+					DateTime day = ENV_CONSTS.UTC_START_DATE.AddSeconds(at).ToLocalTime().Date;
+					if (window.Get(f => calendar.Value.Date) != day)
+					{
+						window.Do(f => calendar.Value = day);
+						window.Until(f => f.Enabled);
+					}
 					window.Do(f =>
 					{
 						timeSearch.SelectedChannelsMask = 1;
