@@ -71,7 +71,7 @@ namespace Tests
 		[Fact]
 		public void TimeSearch_ShowsTheRecordedDay_AndPlaysFromTheTracker()
 		{
-			// The calendar's day (today): camera 3, on the first view, has recordings; its row is
+			// The tracker's day (today, or yesterday just after midnight): camera 3, on the first view, has recordings; its row is
 			// selected and the tracker set at ten minutes ago.
 			double at = Math.Floor((DateTime.UtcNow.AddMinutes(-10) - ENV_CONSTS.UTC_START_DATE).TotalSeconds / 60) * 60;
 			Display display = PlaceAt(at);
@@ -88,6 +88,19 @@ namespace Tests
 			Assert.True(window.Until(f => window.Field<SEARCH_STATE>("searchState") == SEARCH_STATE.SEARCH_STATE_NONE && !play.Active), "not stopped");
 		}
 
+		[Fact]
+		public void EnteringSearch_MarksTheRecordedDaysOnTheCalendar()
+		{
+			// The Lobby has recorded since 24 hours before it started: from yesterday on.
+			EnterSearch(2);
+			var calendar = window.Field<GraphicControls.Controls.Misc.Calendar>("calendar");
+			FieldInfo recorded = typeof(GraphicControls.Controls.Misc.Calendar).GetField("recordedDatesArray", BindingFlags.Instance | BindingFlags.NonPublic);
+			Func<DateTime, bool> marked = day => ((System.Collections.ArrayList)recorded.GetValue(calendar)).Cast<DateTime>().Any(d => d.Date == day);
+			DateTime first = calendar.TimeZone.ToLocalTime(Recorder.RecorderServer.Find("127.0.0.3", 17221).RecordedFrom).Date;
+			Assert.True(window.Until(f => marked(DateTime.Today) && marked(first)), "the recorded days are not marked");
+			Assert.False(window.Get(f => marked(first.AddDays(-1))));
+		}
+
 		/// <summary>
 		/// Camera 3 on the first view with the tracker at _at (a whole minute ten minutes ago),
 		/// its frame shown.
@@ -96,7 +109,9 @@ namespace Tests
 		{
 			Display display = EnterSearch(2);
 			TimeSearch timeSearch = window.Field<TimeSearch>("timeSearch");
-			window.Call("calendar_OnDateChangedHandler", null, null);
+			// The calendar on _at's day (yesterday's, just after midnight), which the stand-in has recorded.
+			var calendar = window.Field<GraphicControls.Controls.Misc.Calendar>("calendar");
+			window.Do(f => calendar.Value = calendar.TimeZone.ToLocalTime(ENV_CONSTS.UTC_START_DATE.AddSeconds(_at)));
 			Assert.True(window.Until(f => (timeSearch.IsRecordedData() & 1) != 0), "no recordings on the time line");
 			window.Do(f =>
 			{

@@ -28,6 +28,13 @@ namespace ClientInterface
 					mainForm.SetRecordIntervalsMT( (CSAllDayInterval) _param );
 					break;
 
+				case CS_MSG.CS_SEARCH_RESPONSE_DAY_LIST:
+					// The calendar marks the recorder's days anew: those of the recorded times
+					// (UTC seconds) in the list.
+					mainForm.calendar.CleanRecordedDates();
+					mainForm.calendar.AddRecordedDateList( (System.Collections.ArrayList) _param );
+					break;
+
 				case CS_MSG.CS_SEARCH_RESPONSE_PLAY_FW:
 					mainForm.SetMainFormMT( new ThreadMainFormEventArgs( MAIN_FORM_ACTION.UPDATE_SEARCH_STATE, SEARCH_STATE.SEARCH_STATE_FW ) );
 					break;

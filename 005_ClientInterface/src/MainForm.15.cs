@@ -639,6 +639,11 @@ namespace ClientInterface
                     return;
                 }
             }
+            else
+            {
+                // A refresh (search entered, another recorder or source): its recorded days.
+                I3Wrapper.ParameterFromCSharp(CS_MSG.CS_SEARCH_REQUEST_DAY_LIST, null);
+            }
             if (this.frmSmartSearch.Visible)
             {
                 this.buttonSmartSearch_Click(this, System.EventArgs.Empty);

@@ -99,6 +99,21 @@ namespace Recorder
 			return events;
 		}
 
+		/// <summary>
+		/// Times with video, oldest first, at least one in every hour that has some (the days they
+		/// fall on are the recorded days).
+		/// </summary>
+		public List<DateTime> RecordedTimes()
+		{
+			if (m_backupMinutes != null)
+				return m_backupMinutes.Select(m => m.Item2).OrderBy(t => t).ToList();
+			List<DateTime> times = new List<DateTime>();
+			for (DateTime t = RecordedFrom; t < DateTime.UtcNow; t = t.AddHours(1))
+				times.Add(t);
+			times.Add(DateTime.UtcNow);
+			return times;
+		}
+
 		RecordEvent Event(long _slot, int _channel)
 		{
 			return new RecordEvent

@@ -109,6 +109,11 @@ namespace CPPWrapper
                     if (search != null)
                         Reply(CS_MSG.CS_SEARCH_RESPONSE_TIME_INTERVAL_UPDATE, DayIntervals(session, search), CS_RETURN_VALUE.SUCCESS);
                     return;
+                case CS_MSG.CS_SEARCH_REQUEST_DAY_LIST:
+                    // The calendar's recorded days: a time (UTC seconds) in each hour with video,
+                    // which the calendar turns into days of its own time zone.
+                    Reply(CS_MSG.CS_SEARCH_RESPONSE_DAY_LIST, new System.Collections.ArrayList(session.Recorder.RecordedTimes().Select(SecondsOf).ToArray()), CS_RETURN_VALUE.SUCCESS);
+                    return;
                 case CS_MSG.CSM_SMART_SEARCH:
                     CSSmartSearch_Setting objects = _param as CSSmartSearch_Setting;
                     if (objects != null)
