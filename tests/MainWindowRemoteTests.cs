@@ -101,6 +101,21 @@ namespace Tests
 		}
 
 		[Fact]
+		public void CalvizaCommand_DisconnectedBeforeItsPositionIsSet_SetsNoneAfterwards()
+		{
+			ParkingActive();
+			DateTime at = DateTime.Now.AddMinutes(-30);
+			at = new DateTime(at.Year, at.Month, at.Day, at.Hour, at.Minute, 0);
+			Send(string.Format("calviza,ABC1234,07,{0:MM,dd,yyyy,HH,mm,ss},-1,-1,-1", at));
+			SearchesCamera7At(at);
+			// The position is set 2 s later; the recorders are disconnected before: the command
+			// is dropped with its pending step (which had no time zone left to convert with).
+			window.Do(f => tree.DisconnectAllServer());
+			Assert.True(window.Until(f => tree.ConnectedServerCount == 0));
+			Assert.False(window.Get(f => window.Field<System.Windows.Forms.Timer>("timerCALVIZA_SetPosition").Enabled));
+		}
+
+		[Fact]
 		public void KSearchCommand_ConnectsToTheUnitsRecorderAndSearchesItsCameraAtItsTime()
 		{
 			ParkingActive();

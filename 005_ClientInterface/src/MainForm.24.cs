@@ -974,13 +974,16 @@ namespace ClientInterface
 		}
 
 		/// <summary>
-		/// Drops the queued command and stops the ready-wait timer, so no pending step resumes
-		/// afterwards.
+		/// Drops the queued command and stops the set-position and ready-wait timers, so no pending
+		/// step resumes afterwards (a position set after its recorder's disconnect has no time zone
+		/// to convert the time with).
 		/// </summary>
 		public void DiscardCALVIZASearchCommand()
 		{
 			this.FinishCALVIZASearchParameter();
 			this.csCALVIZA_HistoryInQueue = null;
+			this.timerCALVIZA_SetPosition.Stop();
+			this.bCALVIZA_RunSetPositionTimer = false;
 			this.timerCALVIZA_WaitForReady.Enabled = false;
 			this.bCALVIZA_WaitForReady = false;
 		}

@@ -640,6 +640,9 @@ namespace ClientInterface
       FinishKSearchParameter();
       csKSearch_HistoryInQueue = null;
 
+      // A pending position step is dropped with the command, as for CALVIZA.
+      timerKSearch_SetPosition.Stop();
+      bKSearch_RunSetPositionTimer = false;
       timerKSearch_WaitForReady.Enabled = false;
       bKSearch_WaitForReady = false;
     }
