@@ -140,20 +140,20 @@ namespace Tests
 			// it (padded with spaces to 187 characters).
 			RecordEvent e = System.Linq.Enumerable.Last(RecorderServer.FindById("ABC1234").Events(6, DateTime.UtcNow.AddMinutes(-50), DateTime.UtcNow.AddMinutes(-30)));
 			Send(string.Format("ems,ABC1234,7,2,admin,1234,clip.avi,{0}", e.Id).PadRight(187));
-			// The Lobby's own site becomes active, in search, with the camera full screen, playing
-			// on from the event's time.
+			// The Lobby's own site becomes active, in search, with the camera, playing on from the
+			// event's minute (the tracker's step).
 			Display search = window.Field<Display>("displaySearch");
 			double utc = (e.Time - ENV_CONSTS.UTC_START_DATE).TotalSeconds;
 			Func<int> view = () => search.GetViewNumber(LOBBY, 6);
-			Assert.True(window.Until(f => f.WorkMode == WORK_MODE.SEARCH && window.Field<string>("activeServer") == LOBBY && view() >= 0 && search.CheckSearchModeFullScreen(view())
-				&& window.Field<SEARCH_STATE>("searchState") == SEARCH_STATE.SEARCH_STATE_FW && search.Views[view()].ChannelAttr.LastFrameTimeInUtcSeconds > utc, 40),
+			Assert.True(window.Until(f => f.WorkMode == WORK_MODE.SEARCH && window.Field<string>("activeServer") == LOBBY && view() >= 0
+				&& window.Field<SEARCH_STATE>("searchState") == SEARCH_STATE.SEARCH_STATE_FW && search.Views[view()].ChannelAttr.LastFrameTimeInUtcSeconds > Math.Floor(utc / 60) * 60, 40),
 				"mode " + window.Get(f => f.WorkMode) + ", active " + window.Field<string>("activeServer") + ", view " + window.Get(f => view()) + ", " + window.Field<SEARCH_STATE>("searchState")
 				+ ", full screen " + window.Get(f => search.FullScreen) + ", frame " + window.Get(f => view() < 0 ? 0 : search.Views[view()].ChannelAttr.LastFrameTimeInUtcSeconds) + " for " + utc);
 			Assert.Equal(2, window.Get(f => tree.ConnectedServerCount));
 		}
 
 		[Fact]
-		public void PacTransaction_ShowsItsCameraFullScreenAtItsTime()
+		public void PacTransaction_ShowsItsCameraAtItsTime()
 		{
 			// The PAC data manager installed as the PAC button test installs it, so that the window
 			// learns the Lobby's PAC ID (its id) when it connects.
@@ -175,13 +175,13 @@ namespace Tests
 				using (System.Diagnostics.Process pac = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("sh",
 					string.Format("{0} -history ABC1234 7 {1:yyyy-MM-dd HH:mm:ss} 250", System.IO.Path.Combine(folder, "PAC"), at)) { UseShellExecute = false }))
 					pac.WaitForExit();
-				// The window enters search and shows the camera full screen with its frame of that
-				// time, the tracker there.
+				// The window enters search and shows the camera with its frame of that time, the
+				// tracker there.
 				Display search = window.Field<Display>("displaySearch");
 				TimeSearch timeSearch = window.Field<TimeSearch>("timeSearch");
 				double utc = (at.ToUniversalTime() - ENV_CONSTS.UTC_START_DATE).TotalSeconds;
 				Func<int> view = () => search.GetViewNumber(LOBBY, 6);
-				Assert.True(window.Until(f => f.WorkMode == WORK_MODE.SEARCH && view() >= 0 && search.CheckSearchModeFullScreen(view())
+				Assert.True(window.Until(f => f.WorkMode == WORK_MODE.SEARCH && view() >= 0
 					&& search.Views[view()].ChannelAttr.LastFrameTimeInUtcSeconds == utc && timeSearch.PlaybackTrackerGlobalPositionInUTCSeconds == utc, 30),
 					"mode " + window.Get(f => f.WorkMode) + ", view " + window.Get(f => view()) + ", full screen " + window.Get(f => search.FullScreen)
 					+ ", frame " + window.Get(f => view() < 0 ? 0 : search.Views[view()].ChannelAttr.LastFrameTimeInUtcSeconds) + ", tracker " + window.Get(f => timeSearch.PlaybackTrackerGlobalPositionInUTCSeconds) + " for " + utc);

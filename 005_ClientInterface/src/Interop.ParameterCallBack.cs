@@ -78,7 +78,8 @@ namespace ClientInterface
 		{
 			bool mode = _message == CS_MSG.CS_RESPONSE_WMODE_SELECT || _message == CS_MSG.CS_MSG_WORK_MODE_CHANGED;
 			bool day = _message == CS_MSG.CS_SEARCH_RESPONSE_TIME_INTERVAL || _message == CS_MSG.CS_SEARCH_RESPONSE_TIME_INTERVAL_UPDATE;
-			if (mode || day)
+			if ((mode || day) && (mainForm.csCALVIZA_HistoryInQueue != null || mainForm.csKSearch_HistoryInQueue != null ||
+				mainForm.csEMS_HistoryInQueue != null || mainForm.mainform_csPAC_History != null))
 				System.Threading.ThreadPool.QueueUserWorkItem( delegate
 				{
 					for (int i = 0; i < 3; i++)
