@@ -123,6 +123,13 @@ namespace Tests
 			return display;
 		}
 
+		/// <summary>Five minutes after _at, or before it when that would leave the calendar's day.</summary>
+		double Away(double _at)
+		{
+			var calendar = window.Field<GraphicControls.Controls.Misc.Calendar>("calendar");
+			return _at + 300 < window.Get(f => calendar.ValueOfNextDayInUtcSeconds) ? _at + 300 : _at - 300;
+		}
+
 		[Fact]
 		public void PlaybackControls_StepJumpSpeedAndKeyFrames_MoveTheFramesTrackerAndClock()
 		{
@@ -140,14 +147,15 @@ namespace Tests
 			click("buttonSearchStepFW");
 			Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds == at), "step forward: " + shown());
 
-			// Jump to the day's start (today's midnight: the recorder has recorded since yesterday)
-			// and to its end (now); the clock follows.
+			// Jump to the day's start (today's midnight; on yesterday, the first recorded second:
+			// the recorder has recorded since 24 hours before it started) and to its end (now, or
+			// yesterday's last second); the clock follows.
 			var calendar = window.Field<GraphicControls.Controls.Misc.Calendar>("calendar");
-			double dayStart = window.Get(f => calendar.ValueInUtcSeconds);
+			double dayStart = Math.Max(window.Get(f => calendar.ValueInUtcSeconds), Math.Ceiling((Recorder.RecorderServer.Find("127.0.0.3", 17221).RecordedFrom - ENV_CONSTS.UTC_START_DATE).TotalSeconds));
 			click("buttonSearchJumpStart");
 			Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds == dayStart && time.UTCInDouble == dayStart), "jump start: " + shown());
 			click("buttonSearchJumpEnd");
-			Assert.True(window.Until(f => Math.Abs(display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds - (DateTime.UtcNow - ENV_CONSTS.UTC_START_DATE).TotalSeconds) < 5), "jump end: " + shown());
+			Assert.True(window.Until(f => Math.Abs(display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds - Math.Min(calendar.ValueOfNextDayInUtcSeconds - 1, (DateTime.UtcNow - ENV_CONSTS.UTC_START_DATE).TotalSeconds)) < 5), "jump end: " + shown());
 
 			// Back at the tracker's time, playing backward at the slider's fastest speed (32X)
 			// rewinds fast; stopping holds the frame (a pause).
@@ -198,14 +206,14 @@ namespace Tests
 				// Individual search: the time line is drawn again for it and input comes back.
 				window.Do(f => individual.Checked = true);
 				Assert.True(window.Until(f => f.Enabled && !timeSearch.GlobalTracker), "input does not come back");
-				// Camera 3's own tracker, five minutes on (still in the day whenever the first
-				// tracker is), shows its frame then.
+				// Camera 3's own tracker, five minutes away on the same day, shows its frame then.
+				double away = Away(at);
 				window.Do(f =>
 				{
-					timeSearch.SetPlaybackTrackerIndividualPositionInUTCSeconds(0, at + 300);
+					timeSearch.SetPlaybackTrackerIndividualPositionInUTCSeconds(0, away);
 					timeSearch.GenerateOnTrackerChangedEvent(0);
 				});
-				Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds == at + 300 && timeSearch.GetPlaybackTrackerIndividualPositionInUTCSeconds(0) > at), "the camera's tracker is not followed");
+				Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds == away && timeSearch.GetPlaybackTrackerIndividualPositionInUTCSeconds(0) != at), "the camera's tracker is not followed");
 			}
 			finally
 			{
@@ -246,12 +254,13 @@ namespace Tests
 			Assert.True(window.Until(f => list.Items.Count == 1), "the recorder's bookmarks are not listed");
 
 			// With the tracker moved away, Go To brings it, and the frames, back to the bookmark.
+			double away = Away(at);
 			window.Do(f =>
 			{
-				timeSearch.PlaybackTrackerGlobalPositionInUTCSeconds = at + 300;
+				timeSearch.PlaybackTrackerGlobalPositionInUTCSeconds = away;
 				timeSearch.GenerateOnTrackerChangedEvent();
 			});
-			Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds == at + 300));
+			Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds == away));
 			window.Call("buttonSearchBookMark_Click", window.Form, EventArgs.Empty);
 			window.Do(f => list.Items[0].Selected = true);
 			Press(form, "buttonGotoBookMark_Click");
@@ -289,7 +298,7 @@ namespace Tests
 			// The list holds camera 3's events of the day of one type, as the recorder has them.
 			Func<RECORD_TYPE, bool> listed = type => list.Items.Cast<GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.CSMListViewItem>().All(i => i.SensorMotion.SearchType == type)
 				&& list.Items.Cast<GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.CSMListViewItem>().Select(i => i.BeginTimeInUtcSeconds).OrderBy(t => t).SequenceEqual(
-					lobby.Events(2, dayStart, DateTime.UtcNow).Where(ev => (int)ev.Type == (int)type).Select(ev => Math.Floor((ev.Time - ENV_CONSTS.UTC_START_DATE).TotalSeconds)));
+					lobby.Events(2, dayStart, dayStart.AddDays(1)).Where(ev => (int)ev.Type == (int)type).Select(ev => Math.Floor((ev.Time - ENV_CONSTS.UTC_START_DATE).TotalSeconds)));
 			// Camera 3 checked with a motion (0) or a sensor of the recorder.
 			Func<RECORD_TYPE, int, GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.CSMCheckedEventArgs> check = (type, id) => new GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.CSMCheckedEventArgs(
 				true, GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.SEARCH_MODE.BY_CHANNEL, type,

@@ -409,7 +409,7 @@ namespace CPPWrapper
                         response = CS_MSG.CS_SEARCH_RESPONSE_STEP_BW;
                         break;
                     case CS_MSG.CS_SEARCH_REQUEST_JUMP_START:
-                        m_playback.Position = Math.Max(_search.begin_position, SecondsOf(recorder.RecordedFrom));
+                        m_playback.Position = Math.Max(_search.begin_position, Math.Ceiling((recorder.RecordedFrom - UTC_START).TotalSeconds));
                         response = CS_MSG.CS_SEARCH_RESPONSE_JUMP_START;
                         break;
                     default:
