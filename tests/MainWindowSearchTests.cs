@@ -285,7 +285,8 @@ namespace Tests
 		[Fact]
 		public void IndexSearch_ListsTheDaysMotionOrSensorEvents_AndPlaysThePickedOne()
 		{
-			double at = Math.Floor((DateTime.UtcNow.AddMinutes(-10) - ENV_CONSTS.UTC_START_DATE).TotalSeconds / 60) * 60;
+			// An hour ago: its day has an hour of events at least (six), whenever the test runs.
+			double at = Math.Floor((DateTime.UtcNow.AddHours(-1) - ENV_CONSTS.UTC_START_DATE).TotalSeconds / 60) * 60;
 			Display display = PlaceAt(at);
 			TimeSearch timeSearch = window.Field<TimeSearch>("timeSearch");
 			var csmSearch = window.Field<GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.CSMSearch>("csmSearch");
