@@ -9,7 +9,8 @@ xml=$(mktemp)
 # A printer for the print jobs: the file printer of stubs/cups, for this run only.
 printer=$(mktemp -d)
 eval "$(bash stubs/cups/file-printer.sh start "$printer")"
-run() { MONO_IOMAP=all xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/bin/Debug/Tests.dll -noshadow -parallel none -xml "$xml" "$@"; }
+# Each run starts as a first start: no site tree left by an earlier (or aborted) run.
+run() { rm -f tests/bin/Debug/ServerTree.xml; MONO_IOMAP=all xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/bin/Debug/Tests.dll -noshadow -parallel none -xml "$xml" "$@"; }
 run "$@"
 status=$?
 # libgdiplus now and then aborts the whole process freeing a font (a double free inside

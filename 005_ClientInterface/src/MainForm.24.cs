@@ -844,6 +844,8 @@ namespace ClientInterface
 			PAC_Timer.Enabled = false;
 
 			FinishPacSearchParameters();
+			// The image wait ends with the search: the wait timer clears it.
+			ResetPacSearchHistoryInQueue();
 		}
 
 		private static void closePACDM()
