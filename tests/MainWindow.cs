@@ -80,7 +80,12 @@ namespace Tests
 			if (!Until(f => CPPWrapper.I3Wrapper.ParameterFunc != null))
 				throw new InvalidOperationException("the main window did not start the engine");
 			Settle();
+			var setup = Field<GraphicControls.Controls.TabControls.TabControl>("tabControlSetup");
+			setupPages = Get(f => setup.TabPages.Cast<GraphicControls.Controls.TabControls.TabPage>().ToArray());
 		}
+
+		/// <summary>The setup pages the window shows at its start.</summary>
+		readonly GraphicControls.Controls.TabControls.TabPage[] setupPages;
 
 		void Run()
 		{
@@ -210,16 +215,12 @@ namespace Tests
 			get { return Field<GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar.OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement; }
 		}
 
-		GraphicControls.Controls.TabControls.TabPage[] setupPages;
-
 		/// <summary>
 		/// The Lobby recorder (admin) added to the site tree and connected from it, as the user's
 		/// Connect does; returns once it is the active server and its connecting dialog is done.
 		/// </summary>
 		public bool ConnectLobby()
 		{
-			var setup = Field<GraphicControls.Controls.TabControls.TabControl>("tabControlSetup");
-			setupPages = Get(f => setup.TabPages.Cast<GraphicControls.Controls.TabControls.TabPage>().ToArray());
 			Do(f => MainWindowConnectTests.Invoke(Tree, "AddOrUpdateSite", "ABC1234", "Lobby", "127.0.0.3", 17221, "admin", "1234"));
 			Do(f => Tree.ConnectToServer("127.0.0.3", false, false, true));
 			return Until(f => Field<string>("activeServer") == "127.0.0.3" && !Field<GraphicControls.Controls.Misc.ConnectingProgressForm>("connectingProgressForm").IsShow, 30);
@@ -234,6 +235,17 @@ namespace Tests
 			Do(f => Tree.DisconnectAllServer());
 			Until(f => Tree.ConnectedServerCount == 0 && Field<string>("activeServer") != "127.0.0.3");
 			Do(f => MainWindowConnectTests.Invoke(Tree, "RemoveSite", MainWindowConnectTests.Invoke(Tree, "FindServer", "127.0.0.3")));
+			ShowSetupPages();
+		}
+
+		/// <summary>
+		/// Shows again the setup pages the window showed at its start, once the engine's replies
+		/// to what went before are handled (a recorder's type and user rights hide some when it
+		/// becomes active, the window's own placeholder server too).
+		/// </summary>
+		public void ShowSetupPages()
+		{
+			Settle();
 			var setup = Field<GraphicControls.Controls.TabControls.TabControl>("tabControlSetup");
 			Do(f => { foreach (GraphicControls.Controls.TabControls.TabPage page in setupPages) setup.ShowTabPage(page); });
 		}

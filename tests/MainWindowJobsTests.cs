@@ -185,6 +185,7 @@ namespace Tests
 				window.Until(f => tree.ConnectedServerCount == 0);
 				foreach (string name in new[] { "New Group", "Yard" })
 					window.Do(f => { if (group(name) != null) MainWindowConnectTests.Invoke(tree, "RemoveGroupOrFavorite", group(name)); });
+				window.ShowSetupPages();
 			}
 		}
 

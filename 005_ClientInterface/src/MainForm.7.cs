@@ -129,6 +129,9 @@ namespace ClientInterface
 			// no recorder connected yet they start as ResetDefaults leaves them.
 			displayLive.Init(this, WORK_MODE.LIVE, videoStandard, RAW_VIDEO_DATA_FOURCC.DEFAULT, displayRatio);
 			displaySearch.Init(this, WORK_MODE.SEARCH, videoStandard, RAW_VIDEO_DATA_FOURCC.DEFAULT, displayRatio);
+			// As after ResetDefaults, the first recorder made active loads its setup pages and its
+			// user's profile.
+			isRequestLoadSetupPage = true;
 			this.BeginInvoke(new MethodInvoker(() => Interop.SetCallbackFunctions(Interop.displayFuncPrototype, Interop.parameterFuncPrototype)));
 		}
 
