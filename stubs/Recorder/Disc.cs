@@ -5,7 +5,6 @@
 // disc's free space is its size less what the folder holds. With no [disc] section there is no
 // disc in the drive.
 using System;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 
@@ -16,32 +15,11 @@ namespace Recorder
 	/// </summary>
 	public static class Disc
 	{
-		/// <summary>The folder that stands for the disc; null when there is none.</summary>
-		public static readonly string Folder;
+		/// <summary>The folder that stands for the disc; null when there is none (read with the settings file).</summary>
+		public static string Folder { get; internal set; }
 
 		/// <summary>Size of the disc in KB.</summary>
-		public static readonly long SizeKB;
-
-		static Disc()
-		{
-			string path = Path.Combine(Path.GetDirectoryName(typeof(Disc).Assembly.Location), "Recorders.ini");
-			bool inDisc = false;
-			foreach (string raw in File.ReadAllLines(path))
-			{
-				string line = raw.Trim();
-				if (line.StartsWith("["))
-					inDisc = line == "[disc]";
-				int eq = line.IndexOf('=');
-				if (!inDisc || eq < 0)
-					continue;
-				string key = line.Substring(0, eq).Trim();
-				string value = line.Substring(eq + 1).Trim();
-				if (key == "folder")
-					Folder = Path.Combine(Path.GetDirectoryName(path), value);
-				else if (key == "size")
-					SizeKB = long.Parse(value, CultureInfo.InvariantCulture) * 1024;
-			}
-		}
+		public static long SizeKB { get; internal set; }
 
 		/// <summary>What the disc holds, in KB (each file rounded up to a whole KB).</summary>
 		public static long UsedKB

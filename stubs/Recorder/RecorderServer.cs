@@ -121,7 +121,7 @@ namespace Recorder
 			List<RecorderServer> recorders = new List<RecorderServer>();
 			List<KeyValuePair<string, string>> defaults = new List<KeyValuePair<string, string>>();
 			RecorderServer current = null;
-			bool inDefaults = false;
+			bool inDefaults = false, inDisc = false;
 			foreach (string raw in File.ReadAllLines(_path))
 			{
 				string line = raw.Trim();
@@ -131,13 +131,14 @@ namespace Recorder
 				{
 					current = new RecorderServer();
 					recorders.Add(current);
-					inDefaults = false;
+					inDefaults = inDisc = false;
 					continue;
 				}
-				if (line == "[defaults]")
+				if (line == "[defaults]" || line == "[disc]")
 				{
 					current = null;
-					inDefaults = true;
+					inDefaults = line == "[defaults]";
+					inDisc = !inDefaults;
 					continue;
 				}
 				int eq = line.IndexOf('=');
@@ -148,6 +149,14 @@ namespace Recorder
 				if (inDefaults)
 				{
 					defaults.Add(new KeyValuePair<string, string>(key, value));
+					continue;
+				}
+				if (inDisc)
+				{
+					if (key == "folder")
+						Disc.Folder = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(_path)), value);
+					else if (key == "size")
+						Disc.SizeKB = long.Parse(value, CultureInfo.InvariantCulture) * 1024;
 					continue;
 				}
 				if (current == null)
