@@ -84,16 +84,57 @@ namespace Tests
 			Assert.True(window.Until(f => (display.DisplayChannelMask & 1) != 0), "camera 1 is not on the search display");
 		}
 
-		[Fact]
-		public void BackupForm_ExportsASessionToTheChosenFolder_WithProgress_UntilStopped()
+		/// <summary>
+		/// The backup form opened from search, with camera 1 on the search display: the Backup
+		/// button opens it as a modal dialog (which the harness closes, back to search); the Backup
+		/// menu's SHOW brings it up again, without a modal loop.
+		/// </summary>
+		DumpForm OpenDumpForm()
 		{
 			EnterSearch();
 			DumpForm form = window.Field<DumpForm>("dumpForm");
-			// The Backup button opens the form as a modal dialog (which the harness closes, back
-			// to search); the Backup menu's SHOW brings the form up again, without a modal loop.
 			window.Call("buttonDumpForm_Click", window.Form, EventArgs.Empty);
 			Type action = typeof(ClientInterface.MainForm).GetNestedType("OpenDumpFormThreadState", BindingFlags.NonPublic).GetNestedType("ACTION");
 			window.Call("StartOpenDumpForm", Enum.Parse(action, "SHOW"));
+			return form;
+		}
+
+		/// <summary>
+		/// Camera 1 from _start to _end (UTC seconds) to _destination (local storage: _name in the
+		/// test's folder) filled in the backup form as the user fills it, then Add, which asks the
+		/// recorder for data in the span and lists the session.
+		/// </summary>
+		void AddSession(DumpForm _form, double _start, double _end, EXPORT_DESTINATION _destination, string _name = null)
+		{
+			window.Do(f =>
+			{
+				Field<CheckedListBox>(_form, "checkedListBoxChannels").SetItemChecked(0, true);
+				Field<GraphicControls.Controls.Misc.DateTimePickerExtended>(_form, "dateTimeEnd").UTCInDouble = _end;
+				Field<GraphicControls.Controls.Misc.DateTimePickerExtended>(_form, "dateTimeStart").UTCInDouble = _start;
+				object destination = Field<object>(_form, "dumpExportDestination");
+				destination.GetType().GetProperty("ExportDestination", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(destination, _destination);
+				if (_name != null)
+					destination.GetType().GetProperty("DestinationName", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(destination, folder.Replace('/', '\\') + "\\" + _name);
+				Click(_form, "buttonAddStreamBackupSession_Click", Field<object>(_form, "buttonAdd"));
+			});
+		}
+
+		/// <summary>The backup form's sessions removed, and the form closed when it shows.</summary>
+		void ClearDumpForm(DumpForm _form, ListView _sessions)
+		{
+			window.Do(f =>
+			{
+				foreach (DumpSessionListViewItem item in _sessions.Items.Cast<DumpSessionListViewItem>().ToArray())
+					_form.RemoveDumpSession(item.DisplayID);
+				if (_form.Visible)
+					_form.CloseDumpForm();
+			});
+		}
+
+		[Fact]
+		public void BackupForm_ExportsASessionToTheChosenFolder_WithProgress_UntilStopped()
+		{
+			DumpForm form = OpenDumpForm();
 			ListView sessions = window.Get(f => Field<ListView>(form, "listViewDumpSessions"));
 			Func<DumpSessionListViewItem> session = () => window.Get(f => sessions.Items.Cast<DumpSessionListViewItem>().FirstOrDefault());
 			try
@@ -102,16 +143,7 @@ namespace Tests
 				// Camera 1, the last twelve hours, to local storage in the folder; Add asks the
 				// recorder for data in the span and lists the session.
 				double now = Math.Floor((DateTime.UtcNow - ENV_CONSTS.UTC_START_DATE).TotalSeconds);
-				window.Do(f =>
-				{
-					Field<CheckedListBox>(form, "checkedListBoxChannels").SetItemChecked(0, true);
-					Field<GraphicControls.Controls.Misc.DateTimePickerExtended>(form, "dateTimeEnd").UTCInDouble = now - 600;
-					Field<GraphicControls.Controls.Misc.DateTimePickerExtended>(form, "dateTimeStart").UTCInDouble = now - 12 * 3600;
-					object destination = Field<object>(form, "dumpExportDestination");
-					destination.GetType().GetProperty("ExportDestination", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(destination, EXPORT_DESTINATION.LOCAL);
-					destination.GetType().GetProperty("DestinationName", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(destination, folder.Replace('/', '\\') + "\\Backup");
-					Click(form, "buttonAddStreamBackupSession_Click", Field<object>(form, "buttonAdd"));
-				});
+				AddSession(form, now - 12 * 3600, now - 600, EXPORT_DESTINATION.LOCAL, "Backup");
 				Assert.True(window.Until(f => session() != null), "the session is not listed; dialogs: " + string.Join(" | ", window.Dialogs));
 				Assert.Equal(DUMP_SESSION_STATUS.READY, window.Get(f => session().SessionStatus));
 
@@ -149,23 +181,13 @@ namespace Tests
 			}
 			finally
 			{
-				window.Do(f =>
-				{
-					foreach (DumpSessionListViewItem item in sessions.Items.Cast<DumpSessionListViewItem>().ToArray())
-						form.RemoveDumpSession(item.DisplayID);
-					if (form.Visible)
-						form.CloseDumpForm();
-				});
+				ClearDumpForm(form, sessions);
 			}
 		}
 		[Fact]
 		public void BackupForm_ToCdDvd_WritesTheSessionOnTheDisc()
 		{
-			EnterSearch();
-			DumpForm form = window.Field<DumpForm>("dumpForm");
-			window.Call("buttonDumpForm_Click", window.Form, EventArgs.Empty);
-			Type action = typeof(ClientInterface.MainForm).GetNestedType("OpenDumpFormThreadState", BindingFlags.NonPublic).GetNestedType("ACTION");
-			window.Call("StartOpenDumpForm", Enum.Parse(action, "SHOW"));
+			DumpForm form = OpenDumpForm();
 			ListView sessions = window.Get(f => Field<ListView>(form, "listViewDumpSessions"));
 			Func<DumpSessionListViewItem> session = () => window.Get(f => sessions.Items.Cast<DumpSessionListViewItem>().FirstOrDefault());
 			string written = null;
@@ -174,15 +196,7 @@ namespace Tests
 				// Camera 1, the half hour before the last ten minutes, to CD/DVD: added, then
 				// started.
 				double now = Math.Floor((DateTime.UtcNow - ENV_CONSTS.UTC_START_DATE).TotalSeconds);
-				window.Do(f =>
-				{
-					Field<CheckedListBox>(form, "checkedListBoxChannels").SetItemChecked(0, true);
-					Field<GraphicControls.Controls.Misc.DateTimePickerExtended>(form, "dateTimeEnd").UTCInDouble = now - 600;
-					Field<GraphicControls.Controls.Misc.DateTimePickerExtended>(form, "dateTimeStart").UTCInDouble = now - 2400;
-					object destination = Field<object>(form, "dumpExportDestination");
-					destination.GetType().GetProperty("ExportDestination", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(destination, EXPORT_DESTINATION.CD_DVD);
-					Click(form, "buttonAddStreamBackupSession_Click", Field<object>(form, "buttonAdd"));
-				});
+				AddSession(form, now - 2400, now - 600, EXPORT_DESTINATION.CD_DVD);
 				Assert.True(window.Until(f => session() != null), "the session is not listed; dialogs: " + string.Join(" | ", window.Dialogs));
 				written = Path.Combine(Recorder.Disc.Folder, window.Get(f => session().FolderNameCDBackup));
 				window.Do(f => Click(form, "buttonStartStreamBackup_Click", Field<object>(form, "buttonStart")));
@@ -198,13 +212,7 @@ namespace Tests
 			}
 			finally
 			{
-				window.Do(f =>
-				{
-					foreach (DumpSessionListViewItem item in sessions.Items.Cast<DumpSessionListViewItem>().ToArray())
-						form.RemoveDumpSession(item.DisplayID);
-					if (form.Visible)
-						form.CloseDumpForm();
-				});
+				ClearDumpForm(form, sessions);
 				if (written != null && Directory.Exists(written))
 					Directory.Delete(written, true);
 			}

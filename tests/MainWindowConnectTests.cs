@@ -26,15 +26,10 @@ namespace Tests
 		readonly ConnectionManagement tree;
 		readonly ComboBox servers;
 
-		readonly GraphicControls.Controls.TabControls.TabControl setup;
-		readonly GraphicControls.Controls.TabControls.TabPage[] shown;
-
 		public MainWindowConnectTests()
 		{
 			tree = w.Field<OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement;
 			servers = w.Field<ComboBox>("comboBoxActiveServer");
-			setup = w.Field<GraphicControls.Controls.TabControls.TabControl>("tabControlSetup");
-			shown = w.Get(f => setup.TabPages.Cast<GraphicControls.Controls.TabControls.TabPage>().ToArray());
 		}
 
 		internal static object Invoke(object _target, string _name, params object[] _args)
@@ -66,9 +61,7 @@ namespace Tests
 			Assert.True(w.Until(f => tree.ConnectedServerCount == 0 && servers.Items.Count == 0));
 			foreach (string address in new[] { "127.0.0.3", "127.0.0.2" })
 				w.Do(f => Invoke(tree, "RemoveSite", Invoke(tree, "FindServer", address)));
-			// A recorder's user rights hide setup pages when it becomes active; the window shows
-			// again those it showed before the test.
-			w.Do(f => { foreach (GraphicControls.Controls.TabControls.TabPage page in shown) setup.ShowTabPage(page); });
+			w.ShowSetupPages();
 		}
 
 		[Fact]

@@ -24,14 +24,10 @@ namespace Tests
 
 		readonly MainWindow window = MainWindow.Shared;
 		readonly ConnectionManagement tree;
-		readonly GraphicControls.Controls.TabControls.TabControl setup;
-		readonly GraphicControls.Controls.TabControls.TabPage[] shown;
 
 		public MainWindowRemoteTests()
 		{
 			tree = window.Field<OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement;
-			setup = window.Field<GraphicControls.Controls.TabControls.TabControl>("tabControlSetup");
-			shown = window.Get(f => System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Cast<GraphicControls.Controls.TabControls.TabPage>(setup.TabPages)));
 		}
 
 		public void Dispose()
@@ -42,15 +38,9 @@ namespace Tests
 			window.Do(f => window.Field<System.Windows.Forms.Timer>("timerKSearch_SetPosition").Stop());
 			window.Do(f => tree.DisconnectAllServer());
 			window.Until(f => tree.ConnectedServerCount == 0);
-			// The engine's replies to the disconnects (and to the pages a remaining recorder's
-			// activation loads meanwhile) are handled before the pages are shown again.
-			for (int i = 0; i < 2; i++)
-				CPPWrapper.I3Wrapper.ParameterFromCSharp(CPPWrapper.CS_MSG.CS_NONE, null, 0, true);
 			foreach (string address in new[] { LOBBY, PARKING })
 				window.Do(f => MainWindowConnectTests.Invoke(tree, "RemoveSite", MainWindowConnectTests.Invoke(tree, "FindServer", address)));
-			// A recorder's user rights hide setup pages when it becomes active; the window shows
-			// again those it showed before the test.
-			window.Do(f => { foreach (GraphicControls.Controls.TabControls.TabPage page in shown) setup.ShowTabPage(page); });
+			window.ShowSetupPages();
 		}
 
 		/// <summary>Sends one command line to the engine's remote port, as a launcher does.</summary>
@@ -64,19 +54,13 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// The Lobby and the Parking recorders in the site tree, the Parking recorder active,
-		/// connected after the last disconnect of a Lobby session: the window then loads the next
-		/// active recorder's setup pages and its user's profile (a first connection after start
-		/// does not).
+		/// The Lobby and the Parking recorders in the site tree, the Parking recorder connected
+		/// and active, with its setup pages and its user's profile loaded.
 		/// </summary>
 		void ParkingActive()
 		{
 			window.Do(f => MainWindowConnectTests.Invoke(tree, "AddOrUpdateSite", "ABC1234", "Lobby", LOBBY, 17221, "admin", "1234"));
 			window.Do(f => MainWindowConnectTests.Invoke(tree, "AddOrUpdateSite", "XYZ7654", "Parking", PARKING, 17221, "admin", "1234"));
-			window.Do(f => tree.ConnectToServer(LOBBY, false, false, true));
-			Assert.True(window.Until(f => tree.ConnectedServerCount == 1));
-			window.Do(f => tree.DisconnectAllServer());
-			Assert.True(window.Until(f => tree.ConnectedServerCount == 0));
 			window.Do(f => tree.ConnectToServer(PARKING, false, false, true));
 			GraphicControls.Controls.Misc.ConnectingProgressForm connecting = null;
 			Assert.True(window.Until(f => window.Field<string>("activeServer") == PARKING && !(connecting = window.Field<GraphicControls.Controls.Misc.ConnectingProgressForm>("connectingProgressForm")).IsShow, 30),
