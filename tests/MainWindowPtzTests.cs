@@ -91,6 +91,27 @@ namespace Tests
 			window.Do(f => typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(PanelControl<Button>(_button), new object[] { EventArgs.Empty }));
 		}
 
+		/// <summary>Clicks a menu item of the panel and types the name it asks for, then OK.</summary>
+		void GiveName(MenuItem _item, string _name)
+		{
+			Form ask = null;
+			window.Keep = f => f.Text.EndsWith(" name");
+			try
+			{
+				window.Do(f => f.BeginInvoke((MethodInvoker)(() => _item.PerformClick())));
+				Assert.True(window.Until(f => (ask = Application.OpenForms.Cast<Form>().FirstOrDefault(d => d.Modal && d.Text.EndsWith(" name"))) != null));
+				window.Do(f =>
+				{
+					ask.Controls.OfType<TextBox>().Single().Text = _name;
+					((Button)ask.AcceptButton).PerformClick();
+				});
+			}
+			finally
+			{
+				window.Keep = f => false;
+			}
+		}
+
 		/// <summary>A control of the preset / tour manager.</summary>
 		static T ManagerControl<T>(PresetTourManagerForm _manager, string _field)
 		{
@@ -134,7 +155,57 @@ namespace Tests
 		}
 
 		[Fact]
-		public void PtzTours_SavedRenamedAndChangedInTheManagerAreListed_AndATourOrPatternRunsUntilAManualMove()
+		public void PtzPresets_SavedAndRenamedFromThePresetListAreListed()
+		{
+			DoubleClickTheView();
+			Assert.True(window.Until(f => panel.Channel == 7));
+			// The preset list's Save on the fifth preset, named by the user; then its Rename.
+			window.Do(f => PanelControl<ComboBox>("comboBoxPreset").SelectedIndex = 4);
+			GiveName(PanelControl<ContextMenu>("contextMenuPreset").MenuItems[1], "Reception");
+			Assert.True(window.Until(f => Listed("comboBoxPreset")[4] == "Reception"));
+			GiveName(PanelControl<ContextMenu>("contextMenuPreset").MenuItems[2], "Front door");
+			Assert.True(window.Until(f => Listed("comboBoxPreset")[4] == "Front door"));
+			Assert.Equal("Front door", lobby.GetPtzCamera(7).Presets[4]);
+
+			// Deleted again: the slot is empty as the other tests expect it.
+			window.Do(f => PanelControl<ContextMenu>("contextMenuPreset").MenuItems[0].PerformClick());
+			Assert.True(window.Until(f => Listed("comboBoxPreset")[4] == "Preset 5"));
+		}
+
+		[Fact]
+		public void PtzPatterns_RecordedSavedRenamedAndDeletedFromThePanel()
+		{
+			DoubleClickTheView();
+			Assert.True(window.Until(f => panel.Channel == 7));
+			try
+			{
+				// Rec with no pattern selected records a new one in the first free slot; the move
+				// made meanwhile is kept; End, and the recorded pattern is saved.
+				window.Answer = DialogResult.Yes;
+				window.Do(f => PanelControl<ComboBox>("comboBoxPattern").SelectedIndex = -1);
+				Click("buttonPatternRecord");
+				Press("\u2192", "OnMouseDown", "OnMouseUp");
+				Click("buttonPatternRecord");
+				Assert.True(window.Until(f => Listed("comboBoxPattern").SequenceEqual(new[] { "Lobby sweep", "Pattern 2" })));
+				Assert.Equal(new[] { "PTZ_OPERATION_PAN_RIGHT", "STOP" }, lobby.GetPtzCamera(7).PatternMoves[1]);
+
+				// Its Rename and Delete in the pattern list.
+				window.Do(f => PanelControl<ComboBox>("comboBoxPattern").SelectedIndex = 1);
+				GiveName(PanelControl<ContextMenu>("contextMenuPattern").MenuItems[0], "Stairs");
+				Assert.True(window.Until(f => Listed("comboBoxPattern").SequenceEqual(new[] { "Lobby sweep", "Stairs" })));
+				window.Do(f => PanelControl<ComboBox>("comboBoxPattern").SelectedIndex = 1);
+				window.Do(f => PanelControl<ContextMenu>("contextMenuPattern").MenuItems[1].PerformClick());
+				Assert.True(window.Until(f => Listed("comboBoxPattern").SequenceEqual(new[] { "Lobby sweep" })));
+				Assert.Null(lobby.GetPtzCamera(7).Patterns[1]);
+			}
+			finally
+			{
+				window.Answer = DialogResult.Cancel;
+			}
+		}
+
+		[Fact]
+		public void PtzTours_SavedRenamedChangedAndDeletedInTheManagerAreListed_AndATourOrPatternRunsUntilAManualMove()
 		{
 			DoubleClickTheView();
 			Assert.True(window.Until(f => panel.Channel == 7));
@@ -178,6 +249,13 @@ namespace Tests
 			// A manual move ends the pattern.
 			Press("\u2191", "OnMouseDown", "OnMouseUp");
 			Assert.True(window.Until(f => lobby.GetPtzCamera(7).ActivePattern == -1 && PanelControl<Button>("buttonPatternRun").Text == "Run"));
+
+			// The manager's Delete (confirmed) on the tour.
+			window.Answer = DialogResult.Yes;
+			window.Do(f => ManagerControl<Button>(manager, "buttonDeleteTour").PerformClick());
+			window.Answer = DialogResult.Cancel;
+			Assert.True(window.Until(f => Listed("comboBoxTour").Length == 0));
+			Assert.Null(lobby.GetPtzCamera(7).Tours[0]);
 		}
 
 		[Fact]

@@ -140,6 +140,18 @@ namespace CPPWrapper
         PTZ_OPERATION_GET_PAN_TILT_ZOOM,
         PTZ_OPERATION_SEND_AUX_CMD,
         /// <summary>
+        /// The panel's preset, tour and pattern management (PTZ_OP_CODE LOAD_SAVE_PRESET to
+        /// DELETE_PATTERN): the preset, tour or pattern element the message carries names it.
+        /// </summary>
+        PTZ_OPERATION_SAVE_PRESET,
+        PTZ_OPERATION_RENAME_PRESET,
+        PTZ_OPERATION_DELETE_TOUR,
+        PTZ_OPERATION_START_RECORD_PATTERN,
+        PTZ_OPERATION_STOP_RECORD_PATTERN,
+        PTZ_OPERATION_SAVE_PATTERN,
+        PTZ_OPERATION_RENAME_PATTERN,
+        PTZ_OPERATION_DELETE_PATTERN,
+        /// <summary>
         /// Sent when the IntelliZone setup page takes the PTZ over; the interface then stops the
         /// PTZ it was driving.
         /// </summary>

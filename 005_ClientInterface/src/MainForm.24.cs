@@ -188,6 +188,30 @@ namespace ClientInterface
 				case PTZ_OP_CODE.TOUR_SET_DELAY:
 					csPTZ_CommonMsg.operation = CPPWrapper.CS_PTZ_OPERATION.PTZ_OPERATION_SET_TOUR_DELAY;
 					break;
+				case PTZ_OP_CODE.LOAD_SAVE_PRESET:
+					csPTZ_CommonMsg.operation = CPPWrapper.CS_PTZ_OPERATION.PTZ_OPERATION_SAVE_PRESET;
+					break;
+				case PTZ_OP_CODE.RENAME_PRESET:
+					csPTZ_CommonMsg.operation = CPPWrapper.CS_PTZ_OPERATION.PTZ_OPERATION_RENAME_PRESET;
+					break;
+				case PTZ_OP_CODE.DELETE_TOUR:
+					csPTZ_CommonMsg.operation = CPPWrapper.CS_PTZ_OPERATION.PTZ_OPERATION_DELETE_TOUR;
+					break;
+				case PTZ_OP_CODE.START_RECORD_PATTERN:
+					csPTZ_CommonMsg.operation = CPPWrapper.CS_PTZ_OPERATION.PTZ_OPERATION_START_RECORD_PATTERN;
+					break;
+				case PTZ_OP_CODE.STOP_RECORD_PATTERN:
+					csPTZ_CommonMsg.operation = CPPWrapper.CS_PTZ_OPERATION.PTZ_OPERATION_STOP_RECORD_PATTERN;
+					break;
+				case PTZ_OP_CODE.SAVE_PATTERN:
+					csPTZ_CommonMsg.operation = CPPWrapper.CS_PTZ_OPERATION.PTZ_OPERATION_SAVE_PATTERN;
+					break;
+				case PTZ_OP_CODE.RENAME_PATTERN:
+					csPTZ_CommonMsg.operation = CPPWrapper.CS_PTZ_OPERATION.PTZ_OPERATION_RENAME_PATTERN;
+					break;
+				case PTZ_OP_CODE.DELETE_PATTERN:
+					csPTZ_CommonMsg.operation = CPPWrapper.CS_PTZ_OPERATION.PTZ_OPERATION_DELETE_PATTERN;
+					break;
 
 				case PTZ_OP_CODE.TOUR_RUN:
 					if (e.Active) 

@@ -124,10 +124,12 @@ namespace CPPWrapper
 
         /// <summary>
         /// Passes a PTZ command to the camera, which the recorder takes only from the user who
-        /// holds it. Deleting a preset, saving a tour, setting a tour's presets or dwell time,
+        /// holds it. Saving, renaming or deleting a preset, saving or deleting a tour, setting a
+        /// tour's presets or dwell time, recording, saving, renaming or deleting a pattern,
         /// starting or stopping a tour or pattern, and a manual move that ends one, change what the
         /// recorder keeps for the camera; the interface is then sent the camera's holders again,
-        /// which the PTZ panel lists (and shows the tour or pattern that runs).
+        /// which the PTZ panel lists (and shows the tour or pattern that runs). The moves made while
+        /// a pattern is recorded are kept for it.
         /// </summary>
         static void PtzOperation(Session _session, int _channel, CSPTZ_CommonMsg _ptz)
         {
@@ -143,6 +145,30 @@ namespace CPPWrapper
             {
                 case CS_PTZ_OPERATION.PTZ_OPERATION_CHANGED_MNL_DELETE_PRESET:
                     changed = preset != null && recorder.DeletePreset(_channel, preset.nIndex, user);
+                    break;
+                case CS_PTZ_OPERATION.PTZ_OPERATION_SAVE_PRESET:
+                    changed = preset != null && recorder.SavePreset(_channel, preset.nIndex, Text(preset.chName), user);
+                    break;
+                case CS_PTZ_OPERATION.PTZ_OPERATION_RENAME_PRESET:
+                    changed = preset != null && recorder.RenamePreset(_channel, preset.nIndex, Text(preset.chName), user);
+                    break;
+                case CS_PTZ_OPERATION.PTZ_OPERATION_DELETE_TOUR:
+                    changed = tour != null && recorder.DeleteTour(_channel, tour.nTourIndex, user);
+                    break;
+                case CS_PTZ_OPERATION.PTZ_OPERATION_START_RECORD_PATTERN:
+                    changed = pattern != null && recorder.RecordPattern(_channel, pattern.nPatternIndex, user);
+                    break;
+                case CS_PTZ_OPERATION.PTZ_OPERATION_STOP_RECORD_PATTERN:
+                    changed = recorder.RecordPattern(_channel, -1, user);
+                    break;
+                case CS_PTZ_OPERATION.PTZ_OPERATION_SAVE_PATTERN:
+                    changed = pattern != null && recorder.SavePattern(_channel, pattern.nPatternIndex, Text(pattern.chPatternName), user);
+                    break;
+                case CS_PTZ_OPERATION.PTZ_OPERATION_RENAME_PATTERN:
+                    changed = pattern != null && recorder.RenamePattern(_channel, pattern.nPatternIndex, Text(pattern.chPatternName), user);
+                    break;
+                case CS_PTZ_OPERATION.PTZ_OPERATION_DELETE_PATTERN:
+                    changed = pattern != null && recorder.DeletePattern(_channel, pattern.nPatternIndex, user);
                     break;
                 case CS_PTZ_OPERATION.PTZ_OPERATION_CHANGED_MNL_ADD_TOUR:
                     changed = tour != null && recorder.SaveTour(_channel, tour.nTourIndex, Text(tour.chTourName), tour.nTourCheckedPreset, tour.nTourDewellTime, user);
@@ -166,8 +192,12 @@ namespace CPPWrapper
                     changed = recorder.RunPattern(_channel, -1, user);
                     break;
                 default:
-                    // A move, zoom, focus or iris pressed ends the tour or pattern that runs.
-                    if (!_ptz.state || _ptz.operation < CS_PTZ_OPERATION.PTZ_OPERATION_TILT_UP || _ptz.operation > CS_PTZ_OPERATION.PTZ_OPERATION_TILT_UP_IRIS_CLOSE)
+                    // A move, zoom, focus or iris (pressed or let go) goes into the pattern being
+                    // recorded; pressed, it ends the tour or pattern that runs.
+                    if (_ptz.operation < CS_PTZ_OPERATION.PTZ_OPERATION_TILT_UP || _ptz.operation > CS_PTZ_OPERATION.PTZ_OPERATION_TILT_UP_IRIS_CLOSE)
+                        return;
+                    recorder.RecordPatternMove(_channel, PtzCommandText(_ptz));
+                    if (!_ptz.state)
                         return;
                     changed = recorder.EndRun(_channel, user);
                     break;

@@ -12,9 +12,11 @@ namespace GraphicControls.Controls.PELBETRO_Specific.PTZ {
 
 	/// <summary>
 	/// The PTZ control panel of the side panel: direction, zoom, focus and iris buttons (held
-	/// while pressed), the speed, the presets, tours and patterns of the camera in Channel. Every
-	/// command goes to the host through OnPTZOperationChangedHandler. The panel keeps, per server
-	/// and camera, the presets, tours and patterns the recorder reported (UpdateHolderVector).
+	/// while pressed), the speed, the presets, tours and patterns of the camera in Channel (a
+	/// preset saved or renamed, a pattern recorded, saved, renamed or deleted from here; tours in
+	/// the manager). Every command goes to the host through OnPTZOperationChangedHandler. The
+	/// panel keeps, per server and camera, the presets, tours and patterns the recorder reported
+	/// (UpdateHolderVector).
 	/// </summary>
 	public class PTZ : ParentUserControl, GlobalizationInterface {
 		#region Delegates and events
@@ -41,6 +43,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.PTZ {
 		private string serverName = string.Empty;
 		private bool onServerSide = true;
 		private bool recordingPattern = false;
+		private int recordingPatternIndex = -1;
 		private bool tourRunning = false;
 		private bool patternRunning = false;
 		private int speed = 5;
@@ -59,6 +62,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.PTZ {
 		private Button buttonPatternRecord;
 		private Button buttonPatternRun;
 		private ContextMenu contextMenuPreset;
+		private ContextMenu contextMenuPattern;
 		private Button buttonManage;
 
 		/// <summary>
@@ -132,6 +136,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.PTZ {
 			this.Controls.Add( buttonPresetGo );
 			contextMenuPreset = new ContextMenu();
 			contextMenuPreset.MenuItems.Add( "Delete", new EventHandler( menuItemDeletePreset_Click ) );
+			contextMenuPreset.MenuItems.Add( "Save", new EventHandler( menuItemCreatePreset_Click ) );
+			contextMenuPreset.MenuItems.Add( "Rename", new EventHandler( menuItemRenamePreset_Click ) );
 			comboBoxPreset.ContextMenu = contextMenuPreset;
 
 			comboBoxTour = new ComboBox();
@@ -148,6 +154,10 @@ namespace GraphicControls.Controls.PELBETRO_Specific.PTZ {
 			comboBoxPattern.DropDownStyle = ComboBoxStyle.DropDownList;
 			comboBoxPattern.Bounds = new Rectangle( 4, 182, 80, 21 );
 			this.Controls.Add( comboBoxPattern );
+			contextMenuPattern = new ContextMenu();
+			contextMenuPattern.MenuItems.Add( "Rename", new EventHandler( menuItemRenamePattern_Click ) );
+			contextMenuPattern.MenuItems.Add( "Delete", new EventHandler( menuItemDeletePattern_Click ) );
+			comboBoxPattern.ContextMenu = contextMenuPattern;
 			buttonPatternRecord = new Button();
 			buttonPatternRecord.Text = "Rec";
 			buttonPatternRecord.Bounds = new Rectangle( 88, 181, 40, 23 );
@@ -263,6 +273,34 @@ namespace GraphicControls.Controls.PELBETRO_Specific.PTZ {
 		}
 
 		/// <summary>
+		/// Saves the camera's position as the selected preset, under the name the user gives.
+		/// </summary>
+		private void menuItemCreatePreset_Click( object sender, EventArgs e ) {
+			SendPresetName( PTZ_OP_CODE.LOAD_SAVE_PRESET );
+		}
+
+		/// <summary>
+		/// Renames the selected preset.
+		/// </summary>
+		private void menuItemRenamePreset_Click( object sender, EventArgs e ) {
+			SendPresetName( PTZ_OP_CODE.RENAME_PRESET );
+		}
+
+		private void SendPresetName( PTZ_OP_CODE _operation ) {
+			int index = comboBoxPreset.SelectedIndex;
+			if ( index < 0 || index >= c_NumberOfPresets )
+				return;
+			string name = PTZNameForm.Ask( this, "Preset name", comboBoxPreset.Text );
+			if ( name == null )
+				return;
+			PTZOperationChangedEventArgs args = new PTZOperationChangedEventArgs( _operation, true );
+			args.channelID = channel;
+			args.nPresetIndex = index;
+			args.strPresetName = name;
+			Raise( args );
+		}
+
+		/// <summary>
 		/// Opens the preset / tour manager on the selected tour, or on a new one when none is.
 		/// </summary>
 		private void buttonManage_Click( object sender, EventArgs e ) {
@@ -287,15 +325,73 @@ namespace GraphicControls.Controls.PELBETRO_Specific.PTZ {
 
 		private void buttonPatternRecord_Click( object sender, EventArgs e ) {
 			if ( recordingPattern ) {
-				RequestStopRecordPattern();
+				StopRecordAndSavePattern();
 				return;
 			}
+			// The selected pattern is recorded again; with none, a new one in the first free slot.
+			PatternObject pattern = comboBoxPattern.SelectedItem as PatternObject;
+			recordingPatternIndex = pattern != null ? pattern.PatternIndex : -1;
+			for ( int i = 0; i < c_NumberOfPresets && recordingPatternIndex < 0; i++ )
+				if ( PatternNamed( i ) == null )
+					recordingPatternIndex = i;
+			if ( recordingPatternIndex < 0 )
+				return;
 			recordingPattern = true;
 			PTZOperationChangedEventArgs args = new PTZOperationChangedEventArgs( PTZ_OP_CODE.START_RECORD_PATTERN, true );
 			args.channelID = channel;
-			args.nPatternIndex = Math.Max( 0, comboBoxPattern.SelectedIndex );
+			args.nPatternIndex = recordingPatternIndex;
 			UpdateRunButtons();
 			Raise( args );
+		}
+
+		/// <summary>
+		/// The pattern in a slot of the camera, or null.
+		/// </summary>
+		private PatternObject PatternNamed( int _index ) {
+			foreach ( PatternObject pattern in comboBoxPattern.Items )
+				if ( pattern.PatternIndex == _index )
+					return pattern;
+			return null;
+		}
+
+		/// <summary>
+		/// Ends the recording from the End button and, if the user wants it, saves the recorded
+		/// pattern under its name (a new one as "Pattern n").
+		/// </summary>
+		private void StopRecordAndSavePattern() {
+			int index = recordingPatternIndex;
+			RequestStopRecordPattern();
+			if ( MessageBox.Show( this, "Save the recorded pattern?", "Save pattern", MessageBoxButtons.YesNo, MessageBoxIcon.Question ) != DialogResult.Yes )
+				return;
+			PatternObject pattern = PatternNamed( index );
+			SendPattern( PTZ_OP_CODE.SAVE_PATTERN, index, pattern != null ? pattern.PatterName : "Pattern " + ( index + 1 ).ToString() );
+		}
+
+		private void SendPattern( PTZ_OP_CODE _operation, int _index, string _name ) {
+			PTZOperationChangedEventArgs args = new PTZOperationChangedEventArgs( _operation, true );
+			args.channelID = channel;
+			args.nPatternIndex = _index;
+			args.strPatternName = _name;
+			Raise( args );
+		}
+
+		/// <summary>
+		/// Renames the selected pattern.
+		/// </summary>
+		private void menuItemRenamePattern_Click( object sender, EventArgs e ) {
+			PatternObject pattern = comboBoxPattern.SelectedItem as PatternObject;
+			string name = pattern == null ? null : PTZNameForm.Ask( this, "Pattern name", pattern.PatterName );
+			if ( name != null )
+				SendPattern( PTZ_OP_CODE.RENAME_PATTERN, pattern.PatternIndex, name );
+		}
+
+		/// <summary>
+		/// Deletes the selected pattern, once the user confirms.
+		/// </summary>
+		private void menuItemDeletePattern_Click( object sender, EventArgs e ) {
+			PatternObject pattern = comboBoxPattern.SelectedItem as PatternObject;
+			if ( pattern != null && MessageBox.Show( this, "Delete the pattern " + pattern.PatterName + "?", "Delete pattern", MessageBoxButtons.YesNo, MessageBoxIcon.Question ) == DialogResult.Yes )
+				SendPattern( PTZ_OP_CODE.DELETE_PATTERN, pattern.PatternIndex, pattern.PatterName );
 		}
 
 		private void buttonPatternRun_Click( object sender, EventArgs e ) {
@@ -320,7 +416,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.PTZ {
 			recordingPattern = false;
 			PTZOperationChangedEventArgs args = new PTZOperationChangedEventArgs( PTZ_OP_CODE.STOP_RECORD_PATTERN, false );
 			args.channelID = channel;
-			args.nPatternIndex = Math.Max( 0, comboBoxPattern.SelectedIndex );
+			args.nPatternIndex = recordingPatternIndex;
 			UpdateRunButtons();
 			Raise( args );
 		}
@@ -502,7 +598,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.PTZ {
 	/// Lists the presets, tours and patterns of the camera under control, and edits one tour: its
 	/// name, the presets it visits (in preset order) and the dwell time at each. Save sends a new
 	/// or renamed tour whole (ADD_TO_TOUR), else the changed presets (TOUR_ADD_PRESET) and dwell
-	/// time (TOUR_SET_DELAY), through Send.
+	/// time (TOUR_SET_DELAY), through Send; Delete (confirmed) deletes the tour (DELETE_TOUR).
 	/// </summary>
 	public class PresetTourManagerForm : Form {
 		private const int c_NumberOfTours = 10;
@@ -513,6 +609,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.PTZ {
 		private NumericUpDown numericDwellTime = new NumericUpDown();
 		private Button buttonNewTour = new Button();
 		private Button buttonSave = new Button();
+		private Button buttonDeleteTour = new Button();
 		private IList tours = new ArrayList();
 		/// <summary>
 		/// The tour being edited, as the recorder last reported it; a new tour has no name yet.
@@ -528,7 +625,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.PTZ {
 			this.Text = "Presets / Tours";
 			this.FormBorderStyle = FormBorderStyle.FixedToolWindow;
 			this.ShowInTaskbar = false;
-			this.Size = new Size( 220, 364 );
+			this.Size = new Size( 220, 392 );
 			listBox.Bounds = new Rectangle( 4, 4, 204, 108 );
 			this.Controls.Add( listBox );
 			textBoxTourName.Bounds = new Rectangle( 4, 118, 204, 20 );
@@ -549,6 +646,10 @@ namespace GraphicControls.Controls.PELBETRO_Specific.PTZ {
 			buttonSave.Bounds = new Rectangle( 142, 302, 66, 23 );
 			buttonSave.Click += new EventHandler( buttonSave_Click );
 			this.Controls.Add( buttonSave );
+			buttonDeleteTour.Text = "Delete";
+			buttonDeleteTour.Bounds = new Rectangle( 142, 330, 66, 23 );
+			buttonDeleteTour.Click += new EventHandler( buttonDeleteTour_Click );
+			this.Controls.Add( buttonDeleteTour );
 		}
 
 		internal void SetLists( IList _presets, IList _tours, IList _patterns ) {
@@ -565,10 +666,15 @@ namespace GraphicControls.Controls.PELBETRO_Specific.PTZ {
 				else
 					checkedListBoxPresets.Items.Add( _presets[i].ToString() );
 			tours = _tours;
-			// The tour being edited, as the recorder now holds it.
+			// The tour being edited, as the recorder now holds it; a new one once it was deleted.
+			bool listed = tour.TourName.Length == 0;
 			foreach ( TouringObject t in _tours )
-				if ( t.TourIndex == tour.TourIndex )
+				if ( t.TourIndex == tour.TourIndex ) {
 					tour = t;
+					listed = true;
+				}
+			if ( !listed )
+				Edit( null );
 		}
 
 		/// <summary>
@@ -613,6 +719,16 @@ namespace GraphicControls.Controls.PELBETRO_Specific.PTZ {
 			}
 		}
 
+		/// <summary>
+		/// Deletes the tour being edited, when the recorder has it and the user confirms.
+		/// </summary>
+		private void buttonDeleteTour_Click( object sender, EventArgs e ) {
+			if ( tour.TourIndex < 0 || tour.TourName.Length == 0 || Send == null )
+				return;
+			if ( MessageBox.Show( this, "Delete the tour " + tour.TourName + "?", "Delete tour", MessageBoxButtons.YesNo, MessageBoxIcon.Question ) == DialogResult.Yes )
+				SendTour( PTZ_OP_CODE.DELETE_TOUR, tour.TourCheckedPreset, tour.TourDewellTime );
+		}
+
 		private void SendTour( PTZ_OP_CODE _operation, int[] _presets, int _dwellTime ) {
 			PTZOperationChangedEventArgs args = new PTZOperationChangedEventArgs( _operation, true );
 			args.nTourIndex = tour.TourIndex;
@@ -624,6 +740,48 @@ namespace GraphicControls.Controls.PELBETRO_Specific.PTZ {
 
 		public void CloseDialog() {
 			this.Hide();
+		}
+	}
+
+	/// <summary>
+	/// Asks the user for the name of a preset or pattern.
+	/// </summary>
+	internal class PTZNameForm : Form {
+		private TextBox textBoxName = new TextBox();
+		private Button buttonOK = new Button();
+		private Button buttonCancel = new Button();
+
+		private PTZNameForm( string _title, string _name ) {
+			this.Text = _title;
+			this.FormBorderStyle = FormBorderStyle.FixedDialog;
+			this.ShowInTaskbar = false;
+			this.MinimizeBox = this.MaximizeBox = false;
+			this.ClientSize = new Size( 212, 58 );
+			textBoxName.Bounds = new Rectangle( 4, 4, 204, 20 );
+			textBoxName.MaxLength = 31;
+			textBoxName.Text = _name;
+			this.Controls.Add( textBoxName );
+			buttonOK.Text = "OK";
+			buttonOK.Bounds = new Rectangle( 70, 30, 66, 23 );
+			buttonOK.DialogResult = DialogResult.OK;
+			this.Controls.Add( buttonOK );
+			buttonCancel.Text = "Cancel";
+			buttonCancel.Bounds = new Rectangle( 142, 30, 66, 23 );
+			buttonCancel.DialogResult = DialogResult.Cancel;
+			this.Controls.Add( buttonCancel );
+			this.AcceptButton = buttonOK;
+			this.CancelButton = buttonCancel;
+		}
+
+		/// <summary>
+		/// The name the user gave, or null when cancelled or left empty.
+		/// </summary>
+		internal static string Ask( IWin32Window _owner, string _title, string _name ) {
+			using ( PTZNameForm form = new PTZNameForm( _title, _name ) ) {
+				if ( form.ShowDialog( _owner ) != DialogResult.OK || form.textBoxName.Text.Trim().Length == 0 )
+					return null;
+				return form.textBoxName.Text.Trim();
+			}
 		}
 	}
 }
