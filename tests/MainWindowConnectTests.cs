@@ -88,6 +88,22 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ARecorderOfNineChannelsOrFewerLeavesTheSearchDisplayAtNineViewsAndTheNextRecorderConnects()
+		{
+			// The last recorder disconnected sets the search display by its channel count: the
+			// Parking's 8 channels fit the 9-split, not full screen with no view to show.
+			AddSite("Parking", "127.0.0.2", "1234");
+			Connect("127.0.0.2");
+			Assert.True(w.Until(f => tree.GetChannelTreeNodes("127.0.0.2").Count == 8 && w.Field<string>("activeServer") == "127.0.0.2"));
+			DisconnectAndRemove();
+			Display search = w.Field<Display>("displaySearch");
+			Assert.Equal(DISPLAY_LAYOUT.CHANNELS_9, w.Get(f => search.DisplayLayout));
+			Assert.False(w.Get(f => search.FullScreen));
+			Assert.True(w.ConnectLobby());
+			DisconnectAndRemove();
+		}
+
+		[Fact]
 		public void AChannelDroppedOnAViewShowsLiveFramesUntilTheViewIsDisabled()
 		{
 			AddSite("Lobby", "127.0.0.3", "1234");
