@@ -301,12 +301,67 @@ namespace Tests
 			}
 		}
 
+		/// <summary>The schedule backup form opened from the menu.</summary>
+		ScheduleBackupForm OpenScheduleBackupForm()
+		{
+			window.Call("menuItemScheduleBackup_Click", window.Form, EventArgs.Empty);
+			return window.Field<ScheduleBackupForm>("scheduleBackupForm");
+		}
+
+		/// <summary>The schedule backup form's job rows.</summary>
+		ScheduleDumpSessionListViewItem[] Jobs(ScheduleBackupForm _form)
+		{
+			return window.Get(f => Field<ListView>(_form, "listViewScheduleJobs").Items.Cast<ScheduleDumpSessionListViewItem>().ToArray());
+		}
+
+		/// <summary>
+		/// Add on the schedule backup form, and the job dialog filled as the user fills it: a job
+		/// run once, camera 1 from _begin to _end (times of today), to local storage (_name in the
+		/// test's folder); then OK, and the job is listed.
+		/// </summary>
+		void AddOnceJob(ScheduleBackupForm _form, DateTime _begin, DateTime _end, string _name)
+		{
+			int before = Jobs(_form).Length;
+			window.Form.BeginInvoke(new MethodInvoker(() => Click(_form, "buttonAdd_Click", Field<object>(_form, "btnAdd"))));
+			window.Form.BeginInvoke(new MethodInvoker(() =>
+			{
+				ScheduleJobDialog dialog = Application.OpenForms.OfType<ScheduleJobDialog>().Single();
+				Field<ComboBox>(dialog, "comboBoxRotation").SelectedItem = SCHEDULE_ROTATION_TYPE.ONCE;
+				Field<CheckedListBox>(dialog, "checkedListBoxChannels").SetItemChecked(0, true);
+				Field<DateTimePicker>(dialog, "timeBegin").Value = _begin;
+				Field<DateTimePicker>(dialog, "timeEnd").Value = _end;
+				object destination = Field<object>(dialog, "dumpExportDestination");
+				destination.GetType().GetProperty("ExportDestination", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(destination, EXPORT_DESTINATION.LOCAL);
+				destination.GetType().GetProperty("DestinationName", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(destination, folder.Replace('/', '\\') + "\\" + _name);
+				Click(dialog, "buttonOK_Click", Field<object>(dialog, "buttonOK"));
+			}));
+			Assert.True(window.Until(f => Jobs(_form).Length == before + 1), "the job is not listed; dialogs: " + string.Join(" | ", window.Dialogs));
+		}
+
+		/// <summary>
+		/// The schedule backup form's jobs deleted one by one (confirmed), so the recorder forgets
+		/// them, and the form closed.
+		/// </summary>
+		void DeleteJobsAndClose(ScheduleBackupForm _form)
+		{
+			window.Answer = DialogResult.Yes;
+			window.Do(f =>
+			{
+				foreach (ScheduleDumpSessionListViewItem job in Jobs(_form))
+				{
+					job.Selected = true;
+					Click(_form, "buttonDelete_Click", Field<object>(_form, "btnDelete"));
+				}
+			});
+			window.Answer = DialogResult.Cancel;
+			window.Do(f => _form.Dispose());
+		}
+
 		[Fact]
 		public void ScheduleBackup_ADueJobIsRunByTheRecorder_ItsRowFollowsTheRun()
 		{
-			window.Call("menuItemScheduleBackup_Click", window.Form, EventArgs.Empty);
-			ScheduleBackupForm form = window.Field<ScheduleBackupForm>("scheduleBackupForm");
-			Func<ScheduleDumpSessionListViewItem> job = () => window.Get(f => Field<ListView>(form, "listViewScheduleJobs").Items.Cast<ScheduleDumpSessionListViewItem>().FirstOrDefault());
+			ScheduleBackupForm form = OpenScheduleBackupForm();
+			Func<ScheduleDumpSessionListViewItem> job = () => Jobs(form).FirstOrDefault();
 			try
 			{
 				// A job run once, camera 1 from an hour to a minute ago (within today, ending half a
@@ -314,19 +369,7 @@ namespace Tests
 				// once its span has ended.
 				DateTime end = DateTime.Now.AddMinutes(-1) > DateTime.Today.AddSeconds(30) ? DateTime.Now.AddMinutes(-1) : DateTime.Today.AddSeconds(30);
 				DateTime begin = end.AddHours(-1) > DateTime.Today ? end.AddHours(-1) : DateTime.Today;
-				window.Form.BeginInvoke(new MethodInvoker(() => Click(form, "buttonAdd_Click", Field<object>(form, "btnAdd"))));
-				window.Form.BeginInvoke(new MethodInvoker(() =>
-				{
-					ScheduleJobDialog dialog = Application.OpenForms.OfType<ScheduleJobDialog>().Single();
-					Field<ComboBox>(dialog, "comboBoxRotation").SelectedItem = SCHEDULE_ROTATION_TYPE.ONCE;
-					Field<CheckedListBox>(dialog, "checkedListBoxChannels").SetItemChecked(0, true);
-					Field<DateTimePicker>(dialog, "timeBegin").Value = begin;
-					Field<DateTimePicker>(dialog, "timeEnd").Value = end;
-					object destination = Field<object>(dialog, "dumpExportDestination");
-					destination.GetType().GetProperty("ExportDestination", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(destination, EXPORT_DESTINATION.LOCAL);
-					destination.GetType().GetProperty("DestinationName", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(destination, folder.Replace('/', '\\') + "\\Scheduled");
-					Click(dialog, "buttonOK_Click", Field<object>(dialog, "buttonOK"));
-				}));
+				AddOnceJob(form, begin, end, "Scheduled");
 
 				// The recorder runs it: the row shows it active with its progress (a span of more
 				// than a step of the export) and its last run, then finished; the file is in the
@@ -340,16 +383,90 @@ namespace Tests
 			}
 			finally
 			{
-				// The job deleted (confirmed), so the recorder forgets it.
-				window.Answer = DialogResult.Yes;
-				window.Do(f =>
+				DeleteJobsAndClose(form);
+			}
+		}
+
+		[Fact]
+		public void ScheduleBackup_RunningJobsStoppedOrCancelledFromTheForm_TheBackupLightOnWhileTheyRun()
+		{
+			ScheduleBackupForm form = OpenScheduleBackupForm();
+			Recorder.RecorderServer lobby = Recorder.RecorderServer.Find("127.0.0.3", 17221);
+			PictureBox light = window.Field<PictureBox>("backupIndicate");
+			Func<string, string> files = name => Path.Combine(folder, name + ".i3d");
+			try
+			{
+				// Two jobs run once, camera 1 from midnight to five seconds from now: both fall due
+				// then and run together; the backup light comes on.
+				DateTime end = DateTime.Today.AddSeconds(Math.Floor((DateTime.Now - DateTime.Today).TotalSeconds) + 5);
+				AddOnceJob(form, DateTime.Today, end, "First");
+				AddOnceJob(form, DateTime.Today, end, "Second");
+				Assert.True(window.Until(f => Jobs(form).All(j => j.DumpSession.SessionStatus == DUMP_SESSION_STATUS.ACTIVE), 15),
+					"the jobs do not run: " + string.Join(", ", Jobs(form).Select(j => j.DumpSession.SessionStatus)));
+				Assert.True(window.Get(f => light.Visible), "the backup light is off");
+
+				// The Stop button on the first, answered Yes (stop), then on the second, answered No
+				// (cancel); the recorder's clock is held meanwhile (its jobs locked), so that the
+				// runs still go on when the requests reach it.
+				lock (lobby.ScheduledBackups)
 				{
-					foreach (ListViewItem item in Field<ListView>(form, "listViewScheduleJobs").Items)
-						item.Selected = true;
-					Click(form, "buttonDelete_Click", Field<object>(form, "btnDelete"));
-				});
+					Assert.Equal(2, lobby.ScheduledBackups.Count(j => j.Running));
+					foreach (DialogResult answer in new[] { DialogResult.Yes, DialogResult.No })
+					{
+						window.Answer = answer;
+						window.Do(f =>
+						{
+							ScheduleDumpSessionListViewItem[] jobs = Jobs(form);
+							foreach (ScheduleDumpSessionListViewItem j in jobs)
+								j.Selected = j == jobs[answer == DialogResult.Yes ? 0 : 1];
+							Click(form, "buttonStop_Click", Field<object>(form, "btnStop"));
+						});
+					}
+					window.Answer = DialogResult.Cancel;
+				}
+				Assert.True(window.Until(f => Jobs(form).Select(j => j.DumpSession.SessionStatus).SequenceEqual(new[] { DUMP_SESSION_STATUS.STOPPED, DUMP_SESSION_STATUS.CANCELED })),
+					"not stopped and cancelled: " + string.Join(", ", Jobs(form).Select(j => j.DumpSession.SessionStatus)));
+				// The light is off, and neither file holds the whole span.
+				Assert.True(window.Until(f => !light.Visible), "the backup light stays on");
+				double minutes = Math.Ceiling((end - DateTime.Today).TotalMinutes);
+				foreach (string name in new[] { "First", "Second" })
+					Assert.InRange(File.ReadAllLines(Directory.GetFiles(files(name), "*.bak").Single()).Length, 3, 3 + minutes - 1);
+			}
+			finally
+			{
 				window.Answer = DialogResult.Cancel;
-				window.Do(f => form.Dispose());
+				DeleteJobsAndClose(form);
+			}
+		}
+
+		[Fact]
+		public void ScheduleBackup_TheRecorderRunsADueJobWithNoClientConnected()
+		{
+			ScheduleBackupForm form = OpenScheduleBackupForm();
+			string clip = Path.Combine(folder, "Unattended.i3d");
+			try
+			{
+				// A job run once, camera 1 from half an hour (at most, within today) to five seconds
+				// from now, added; then the window disconnects before it is due.
+				DateTime end = DateTime.Today.AddSeconds(Math.Floor((DateTime.Now - DateTime.Today).TotalSeconds) + 5);
+				DateTime begin = end.AddMinutes(-30) > DateTime.Today ? end.AddMinutes(-30) : DateTime.Today;
+				AddOnceJob(form, begin, end, "Unattended");
+				window.DisconnectLobby();
+				Assert.False(Directory.Exists(clip), "the job ran before the disconnect");
+
+				// The recorder runs it alone: the clip holds a line a minute of the span.
+				int lines = 3 + (int)Math.Ceiling((end - begin).TotalMinutes);
+				Func<int> written = () => Directory.Exists(clip) ? Directory.GetFiles(clip, "*.bak").Sum(b => File.ReadAllLines(b).Length) : 0;
+				Assert.True(window.Until(f => written() == lines, 30), "the job did not run alone: " + written() + " lines");
+
+				// Connected again, the job's row shows the run finished, and when.
+				Assert.True(window.ConnectLobby(), "not connected");
+				Assert.True(window.Until(f => Jobs(form).Single().DumpSession.SessionStatus == DUMP_SESSION_STATUS.FINISHED), "the row does not show the run: " + Jobs(form).Single().DumpSession.SessionStatus);
+				Assert.True(window.Get(f => Jobs(form).Single().LastExecutionTimeUTC) > DateTime.UtcNow.AddMinutes(-1));
+			}
+			finally
+			{
+				DeleteJobsAndClose(form);
 			}
 		}
 

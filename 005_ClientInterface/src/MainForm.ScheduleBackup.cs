@@ -12,7 +12,8 @@ namespace ClientInterface
 
 		/// <summary>
 		/// The schedule backup form's requests: its jobs are asked for when it loads, and a job
-		/// added, changed or removed there is sent to the active recorder, which keeps them.
+		/// added, changed or removed there is sent to the active recorder, which keeps them; the
+		/// Stop button's stop or cancel of a job's run goes to the recorder too.
 		/// </summary>
 		private void scheduleBackupForm_ScheduleBackupChanged(object sender, ThreadScheduleBackupEventArgs e)
 		{
@@ -24,6 +25,8 @@ namespace ClientInterface
 				case SCHEDULE_BACKUP_ACTION.ADD_SCHEDULE_DUMP_SESSION:
 				case SCHEDULE_BACKUP_ACTION.UPDATE_SCHEDULE_DUMP_SESSION:
 				case SCHEDULE_BACKUP_ACTION.REMOVE_SCHEDULE_DUMP_SESSION:
+				case SCHEDULE_BACKUP_ACTION.STOP_SCHEDULE_DUMP_SESSION:
+				case SCHEDULE_BACKUP_ACTION.CANCEL_SCHEDULE_DUMP_SESSION:
 					ScheduleDumpSessionListViewItem item = e.ScheduleDumpSession;
 					CSAllScheduledDumpDataSessions jobs = new CSAllScheduledDumpDataSessions();
 					jobs.Init(1);
@@ -50,6 +53,8 @@ namespace ClientInterface
 					job.dumpDataSession.exportFormat = (int)session.ExportFormat;
 					I3Wrapper.ParameterFromCSharp(e.Action == SCHEDULE_BACKUP_ACTION.ADD_SCHEDULE_DUMP_SESSION ? CS_MSG.CS_REQUEST_ADD_SCHEDULE_DUMP_SESSION
 						: e.Action == SCHEDULE_BACKUP_ACTION.UPDATE_SCHEDULE_DUMP_SESSION ? CS_MSG.CS_REQUEST_UPDATE_SCHEDULE_DUMP_SESSION
+						: e.Action == SCHEDULE_BACKUP_ACTION.STOP_SCHEDULE_DUMP_SESSION ? CS_MSG.CS_REQUEST_STOP_SCHEDULE_DUMP_SESSION
+						: e.Action == SCHEDULE_BACKUP_ACTION.CANCEL_SCHEDULE_DUMP_SESSION ? CS_MSG.CS_REQUEST_CANCEL_SCHEDULE_DUMP_SESSION
 						: CS_MSG.CS_REQUEST_REMOVE_SCHEDULE_DUMP_SESSION, job);
 					break;
 			}
@@ -84,10 +89,12 @@ namespace ClientInterface
 		}
 
 		/// <summary>
-		/// A scheduled job the recorder has started (CS_RESPONSE_UPDATE_SCHEDULE_DUMP_SESSION): the
-		/// backup form keeps the run among its scheduled sessions, by which its progress and end
-		/// are found (SetScheduleDumpSessionProgress); the job's row (listed when the form has none
-		/// for it yet) shows its last run and status.
+		/// A scheduled job the recorder has started, or whose run ended without a finish to report
+		/// (stopped, cancelled, or ended while unreported) (CS_RESPONSE_UPDATE_SCHEDULE_DUMP_SESSION):
+		/// the backup form keeps a started run among its scheduled sessions, by which its progress
+		/// and end are found (SetScheduleDumpSessionProgress), and drops an ended one; the backup
+		/// light follows; the job's row (listed when the form has none for it yet) shows its last
+		/// run and status.
 		/// </summary>
 		internal void UpdateScheduleDumpSession(CSScheduledDumpDataSession _job)
 		{
@@ -96,8 +103,12 @@ namespace ClientInterface
 				Invoke(new Action<CSScheduledDumpDataSession>(UpdateScheduleDumpSession), _job);
 				return;
 			}
-			if ((DUMP_SESSION_STATUS)_job.dumpDataSession.ddStatus == DUMP_SESSION_STATUS.ACTIVE)
+			bool started = (DUMP_SESSION_STATUS)_job.dumpDataSession.ddStatus == DUMP_SESSION_STATUS.ACTIVE;
+			if (started)
 				dumpForm.AddDumpSessionFromCPP(_job.dumpDataSession, true, true);
+			else
+				dumpForm.ScheduleBackupFinished(_job.dumpDataSession.displayId);
+			SetScheduleBackupIndicator(started);
 			if (scheduleBackupForm != null && !scheduleBackupForm.IsDisposed)
 			{
 				ScheduleDumpSessionListViewItem row = ScheduleDumpSessionOf(_job);
@@ -123,8 +134,20 @@ namespace ClientInterface
 					scheduleBackupForm.ScheduleBackupFinished(run.DisplayID);
 			}
 			if (_finished)
+			{
 				dumpForm.ScheduleBackupFinished(run.DisplayID);
+				SetScheduleBackupIndicator(false);
+			}
 			return true;
+		}
+
+		/// <summary>
+		/// The backup light as a scheduled run starts (on) or ends: then on while a session of the
+		/// backup form or another scheduled run goes on.
+		/// </summary>
+		private void SetScheduleBackupIndicator(bool _started)
+		{
+			dumpForm_DumpIndicateChanged(dumpForm, new ThreadDumpIndicateEventArgs(_started || dumpForm.HasRunningSession("") || dumpForm.scheduleDumpSessions.SessionCount() > 0));
 		}
 
 		#endregion

@@ -5,8 +5,9 @@
 // recorder's time zone, UTC here, that the archive browser reads). A backup folder opened for
 // offline search becomes a recorder of its own whose recordings are the minutes its files list.
 // The scheduled backup jobs the client gives a recorder are kept, each with when it runs (once, or
-// on the days its repeat names) and the span of those days it exports; a job whose span has ended
-// since its last run is due, and the recorder runs it as a backup session.
+// on the days its repeat names), the span of those days it exports and where; a job whose span has
+// ended since its last run is due, and the recorder runs it as a backup session on its own clock,
+// whether or not a client is connected.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -48,6 +49,16 @@ namespace Recorder
 	{
 		/// <summary>The job as the client gave it, given back as it is.</summary>
 		public object Job;
+		/// <summary>The job's id (the client's display id).</summary>
+		public int Id;
+		/// <summary>The user who gave the job: its runs need the user's backup right and are logged under the name.</summary>
+		public string User;
+		/// <summary>The channels a run exports.</summary>
+		public ulong ChannelMask;
+		/// <summary>Where a run writes (see RecorderServer.BackupFolder).</summary>
+		public string Destination;
+		public bool ToDisc;
+		public string DiscFolder;
 		/// <summary>0 once, 1 daily, 2 weekly, 3 monthly, 4 yearly.</summary>
 		public int Rotation;
 		/// <summary>A daily job runs every this many days.</summary>
@@ -63,8 +74,14 @@ namespace Recorder
 		public DateTime To;
 		public DateTime Created;
 		public DateTime LastRun;
-		/// <summary>The backup of its run, while it runs.</summary>
-		public BackupJob Running;
+		/// <summary>The backup of its last run; null when that run could not start.</summary>
+		public BackupJob Run;
+
+		/// <summary>Whether its last run goes on.</summary>
+		public bool Running
+		{
+			get { return Run != null && !Run.Finished && !Run.Stopped; }
+		}
 
 		/// <summary>
 		/// Whether the job is due at _now, and the span it exports then: a job that runs once,
@@ -75,7 +92,7 @@ namespace Recorder
 		{
 			_from = From;
 			_to = To;
-			if (Running != null)
+			if (Running)
 				return false;
 			if (Rotation == 0)
 				return To <= _now && LastRun < To;
@@ -114,7 +131,8 @@ namespace Recorder
 		const int RECORD_PROFILE_SIZE = 468;
 
 		/// <summary>
-		/// The scheduled backup jobs the client gave this recorder, kept while the program runs.
+		/// The scheduled backup jobs the client gave this recorder, kept while the program runs
+		/// (used under a lock of the list).
 		/// </summary>
 		public readonly List<ScheduledBackup> ScheduledBackups = new List<ScheduledBackup>();
 
@@ -123,6 +141,30 @@ namespace Recorder
 		/// start, record type); null for a live recorder.
 		/// </summary>
 		List<Tuple<int, DateTime, RECORD_TYPE>> m_backupMinutes;
+
+		/// <summary>Last session id given to a backup.</summary>
+		static int m_lastSessionId;
+
+		/// <summary>A new backup session id, one no backup of this process had.</summary>
+		public static int NewSessionId()
+		{
+			return System.Threading.Interlocked.Increment(ref m_lastSessionId);
+		}
+
+		/// <summary>
+		/// The folder a backup writes to: with _toDisc, its folder (_discFolder) on the disc in the
+		/// disc writer, null when there is no disc; else the destination folder, or for a file name
+		/// in a folder (the backup form's) a clip folder, the name with .i3d, in that folder; null
+		/// when the destination's folder does not exist.
+		/// </summary>
+		public static string BackupFolder(string _destination, bool _toDisc, string _discFolder)
+		{
+			if (_toDisc)
+				return Disc.Folder == null ? null : Directory.CreateDirectory(Path.Combine(Disc.Folder, _discFolder)).FullName;
+			if (!Directory.Exists(_destination) && Directory.Exists(Path.GetDirectoryName(_destination) ?? ""))
+				return Directory.CreateDirectory(_destination + ".i3d").FullName;
+			return Directory.Exists(_destination) ? _destination : null;
+		}
 
 		/// <summary>
 		/// Starts a backup of the channels and span into the folder; the file is written as the
@@ -180,6 +222,55 @@ namespace Recorder
 		{
 			_job.Stopped = true;
 			WriteLog(_user, "Backup stopped: " + Path.GetFileName(_job.FileName));
+		}
+
+		/// <summary>The recorders' clock, which runs their scheduled jobs (RunScheduledBackups) each second.</summary>
+		static System.Threading.Timer m_clock;
+
+		static void StartClock()
+		{
+			m_clock = new System.Threading.Timer(_ =>
+			{
+				foreach (RecorderServer recorder in all)
+					recorder.RunScheduledBackups(DateTime.UtcNow);
+			}, null, 1000, 1000);
+		}
+
+		/// <summary>
+		/// Moves the running scheduled jobs on by a step of their export, and starts those due at
+		/// _now (the job's last run is then _now): a run of the job's user without the backup
+		/// right, or with no folder to write to, does not start.
+		/// </summary>
+		public void RunScheduledBackups(DateTime _now)
+		{
+			lock (ScheduledBackups)
+				foreach (ScheduledBackup job in ScheduledBackups)
+				{
+					DateTime from, to;
+					if (job.Running)
+						AdvanceBackup(job.Run, job.User);
+					else if (job.Due(_now, out from, out to))
+					{
+						job.LastRun = _now;
+						RecorderUser user = GetUser(job.User);
+						string folder = user != null && user.Can("backup") ? BackupFolder(job.Destination, job.ToDisc, job.DiscFolder) : null;
+						job.Run = folder == null ? null : StartBackup(NewSessionId(), job.ChannelMask, from, to, folder, job.User);
+					}
+				}
+		}
+
+		/// <summary>
+		/// Stops the run of a scheduled job; false when it does not run.
+		/// </summary>
+		public bool StopScheduledBackup(ScheduledBackup _job, string _user)
+		{
+			lock (ScheduledBackups)
+			{
+				if (!_job.Running)
+					return false;
+				StopBackup(_job.Run, _user);
+				return true;
+			}
 		}
 
 		/// <summary>

@@ -89,7 +89,10 @@ namespace Recorder
 				lock (typeof(RecorderServer))
 				{
 					if (all == null)
+					{
 						all = Load(Path.Combine(Path.GetDirectoryName(typeof(RecorderServer).Assembly.Location), "Recorders.ini"));
+						StartClock();
+					}
 					return all;
 				}
 			}

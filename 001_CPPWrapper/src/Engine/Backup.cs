@@ -13,10 +13,11 @@ namespace CPPWrapper
         /// <summary>Search source value of a backup folder (the interface's SEARCH_SOURCE.BACKUP).</summary>
         const int SEARCH_SOURCE_BACKUP = 1;
 
-        /// <summary>The interface's DUMP_SESSION_STATUS of a scheduled job's run: ACTIVE, FINISHED, STOPPED.</summary>
+        /// <summary>The interface's DUMP_SESSION_STATUS of a scheduled job's run: ACTIVE, FINISHED, STOPPED, CANCELED.</summary>
         const int DUMP_SESSION_ACTIVE = 3;
         const int DUMP_SESSION_FINISHED = 6;
         const int DUMP_SESSION_STOPPED = 7;
+        const int DUMP_SESSION_CANCELED = 8;
 
         /// <summary>The interface's EXPORT_DESTINATION.CD_DVD, and its DUMP_SESSION_STATUS_CD of a disc written.</summary>
         const int EXPORT_DESTINATION_CD_DVD = 3;
@@ -87,16 +88,23 @@ namespace CPPWrapper
                 case CS_MSG.CS_REQUEST_UPDATE_SCHEDULE_DUMP_SESSION:
                 case CS_MSG.CS_REQUEST_REMOVE_SCHEDULE_DUMP_SESSION:
                     // A scheduled job (by its display id) added, changed or removed; the
-                    // recorder keeps them, and runs each when it is due (RunScheduledBackups).
+                    // recorder keeps them, and runs each on its own clock when it is due
+                    // (FollowScheduledBackups tells the interface of the runs).
                     CSScheduledDumpDataSession job = (CSScheduledDumpDataSession)_param;
                     if (_session != null)
-                        lock (m_lock)
+                        lock (_session.Recorder.ScheduledBackups)
                         {
-                            _session.Recorder.ScheduledBackups.RemoveAll(j => ((CSScheduledDumpDataSession)j.Job).dumpDataSession.displayId == job.dumpDataSession.displayId);
+                            _session.Recorder.ScheduledBackups.RemoveAll(j => j.Id == job.dumpDataSession.displayId);
                             if (_message != CS_MSG.CS_REQUEST_REMOVE_SCHEDULE_DUMP_SESSION)
                                 _session.Recorder.ScheduledBackups.Add(new ScheduledBackup
                                 {
                                     Job = job,
+                                    Id = job.dumpDataSession.displayId,
+                                    User = _session.User.Name,
+                                    ChannelMask = job.dumpDataSession.channelMask,
+                                    Destination = Text(job.dumpDataSession.destinationName),
+                                    ToDisc = job.dumpDataSession.destinationType == EXPORT_DESTINATION_CD_DVD,
+                                    DiscFolder = Text(job.dumpDataSession.folderNameCDBackup),
                                     Rotation = job.rotationType,
                                     EveryNth = job.everyNthTime,
                                     WeekdayMask = job.weekdayMask,
@@ -113,9 +121,26 @@ namespace CPPWrapper
                     if (_session == null)
                         return true;
                     CSAllScheduledDumpDataSessions jobs = new CSAllScheduledDumpDataSessions();
-                    lock (m_lock)
+                    lock (_session.Recorder.ScheduledBackups)
                         jobs.scheduledDumpDataSession = _session.Recorder.ScheduledBackups.Select(j => (CSScheduledDumpDataSession)j.Job).ToArray();
                     Reply(CS_MSG.CS_RESPONSE_GET_ALL_SCHEDULE_DUMP_SESSIONS, jobs, CS_RETURN_VALUE.SUCCESS);
+                    return true;
+                case CS_MSG.CS_REQUEST_STOP_SCHEDULE_DUMP_SESSION:
+                case CS_MSG.CS_REQUEST_CANCEL_SCHEDULE_DUMP_SESSION:
+                    // The run of a scheduled job (by its display id) stopped or cancelled: the
+                    // recorder ends it, and the job comes back STOPPED or CANCELED.
+                    CSScheduledDumpDataSession end = (CSScheduledDumpDataSession)_param;
+                    ScheduledBackup scheduled = null;
+                    if (_session != null)
+                        lock (_session.Recorder.ScheduledBackups)
+                            scheduled = _session.Recorder.ScheduledBackups.FirstOrDefault(j => j.Id == end.dumpDataSession.displayId);
+                    if (scheduled == null || !_session.Recorder.StopScheduledBackup(scheduled, _session.User.Name))
+                        return true;
+                    lock (m_lock)
+                        m_backups.RemoveAll(b => b.Job == scheduled.Run);
+                    CSScheduledDumpDataSession ended = (CSScheduledDumpDataSession)scheduled.Job;
+                    ended.dumpDataSession.ddStatus = _message == CS_MSG.CS_REQUEST_STOP_SCHEDULE_DUMP_SESSION ? DUMP_SESSION_STOPPED : DUMP_SESSION_CANCELED;
+                    Reply(CS_MSG.CS_RESPONSE_UPDATE_SCHEDULE_DUMP_SESSION, ended, CS_RETURN_VALUE.SUCCESS);
                     return true;
                 case CS_MSG.CS_SEARCH_SELECT_SOURCE:
                     CSSearchSource source = (CSSearchSource)_param;
@@ -155,28 +180,22 @@ namespace CPPWrapper
             return false;
         }
 
-        /// <summary>Last session id given to a backup the interface asked for without one.</summary>
-        static int m_lastBackupSessionId;
-
         /// <summary>
         /// Starts a backup of the session's channels and span into the chosen folder
         /// (destinationName; to CD/DVD, the session's folder on the disc in the disc writer); a
         /// file name there (the backup form's) names a clip folder, the name with .i3d, in its
-        /// folder. A folder that does not exist (no disc) fails the session. A new session (id
-        /// below 0) gets its id here; the session comes back with its id
-        /// (CS_RESPONSE_DUMP_DATA_SESSION). Returns the backup; null when it failed.
+        /// folder (RecorderServer.BackupFolder). A folder that does not exist (no disc) fails the
+        /// session. A new session (id below 0) gets its id from the recorder; the session comes
+        /// back with its id (CS_RESPONSE_DUMP_DATA_SESSION). Returns the backup; null when it
+        /// failed.
         /// </summary>
         static Backup StartBackup(Session _session, CSDumpDataSession _dump)
         {
-            string folder = Text(_dump.destinationName);
-            if (_dump.destinationType == EXPORT_DESTINATION_CD_DVD)
-                folder = Disc.Folder == null ? "" : Directory.CreateDirectory(Path.Combine(Disc.Folder, Text(_dump.folderNameCDBackup))).FullName;
-            else if (!Directory.Exists(folder) && Directory.Exists(Path.GetDirectoryName(folder) ?? ""))
-                folder = Directory.CreateDirectory(folder + ".i3d").FullName;
+            string folder = RecorderServer.BackupFolder(Text(_dump.destinationName), _dump.destinationType == EXPORT_DESTINATION_CD_DVD, Text(_dump.folderNameCDBackup));
             if (_dump.sessionId < 0)
-                _dump.sessionId = System.Threading.Interlocked.Increment(ref m_lastBackupSessionId);
+                _dump.sessionId = RecorderServer.NewSessionId();
             Backup backup = new Backup { Session = _session, Type = _dump.sessionType, Destination = _dump.destinationType };
-            if (!_session.User.Can("backup") || !Directory.Exists(folder))
+            if (!_session.User.Can("backup") || folder == null)
             {
                 Reply(CS_MSG.CS_RESPONSE_DUMP_DATA_SESSION, _dump, CS_RETURN_VALUE.FAILURE);
                 return null;
@@ -189,52 +208,38 @@ namespace CPPWrapper
         }
 
         /// <summary>
-        /// Runs the scheduled jobs of the connected recorders that are due: each exports the span
-        /// it is due for as a backup session of its own does (its progress and end follow as
-        /// theirs, CS_DUMP_DATA_PROGRESS and CS_DUMP_DATA_SESSION_FINISH). The job, with its run's
-        /// session id, its last run time and its status, goes to the interface
-        /// (CS_RESPONSE_UPDATE_SCHEDULE_DUMP_SESSION); a run that cannot start is STOPPED.
+        /// Follows the scheduled jobs of the connected recorders, which run them on their own
+        /// clock: a run the interface was not told of (the job's last run time is not the one it
+        /// was told) goes to it, the job with its run's session id, last run time and status
+        /// (CS_RESPONSE_UPDATE_SCHEDULE_DUMP_SESSION): ACTIVE, its progress and end then following
+        /// as a backup session's (CS_DUMP_DATA_PROGRESS and CS_DUMP_DATA_SESSION_FINISH); FINISHED
+        /// or STOPPED when it ended, or could not start, before.
         /// </summary>
-        static void RunScheduledBackups()
+        static void FollowScheduledBackups()
         {
-            DateTime now = DateTime.UtcNow;
-            List<Tuple<Session, ScheduledBackup, DateTime, DateTime>> due = new List<Tuple<Session, ScheduledBackup, DateTime, DateTime>>();
+            Session[] sessions;
             lock (m_lock)
-                foreach (Session session in m_sessions.Values)
-                    foreach (ScheduledBackup job in session.Recorder.ScheduledBackups)
+                sessions = m_sessions.Values.ToArray();
+            List<Backup> runs = new List<Backup>();
+            foreach (Session session in sessions)
+                lock (session.Recorder.ScheduledBackups)
+                    foreach (ScheduledBackup scheduled in session.Recorder.ScheduledBackups)
                     {
-                        DateTime from, to;
-                        if (job.Due(now, out from, out to))
-                            due.Add(Tuple.Create(session, job, from, to));
+                        CSScheduledDumpDataSession job = (CSScheduledDumpDataSession)scheduled.Job;
+                        int lastRun = (int)(scheduled.LastRun - UTC_START).TotalSeconds;
+                        if (job.lastExecutionTime == lastRun)
+                            continue;
+                        job.lastExecutionTime = lastRun;
+                        job.dumpDataSession.sessionId = scheduled.Run != null ? scheduled.Run.SessionId : -1;
+                        job.dumpDataSession.ddStatus = scheduled.Running ? DUMP_SESSION_ACTIVE : scheduled.Run != null && scheduled.Run.Finished ? DUMP_SESSION_FINISHED : DUMP_SESSION_STOPPED;
+                        runs.Add(new Backup { Session = session, Job = scheduled.Run, Type = job.dumpDataSession.sessionType, Destination = job.dumpDataSession.destinationType, Scheduled = scheduled });
                     }
-            foreach (Tuple<Session, ScheduledBackup, DateTime, DateTime> d in due)
+            foreach (Backup run in runs)
             {
-                CSScheduledDumpDataSession job = (CSScheduledDumpDataSession)d.Item2.Job;
-                CSDumpDataSession dump = new CSDumpDataSession();
-                dump.Init();
-                dump.displayId = job.dumpDataSession.displayId;
-                dump.sessionId = -1;
-                dump.sessionType = job.dumpDataSession.sessionType;
-                dump.channelMask = job.dumpDataSession.channelMask;
-                dump.destinationType = job.dumpDataSession.destinationType;
-                dump.beginTime = (int)(d.Item3 - UTC_START).TotalSeconds;
-                dump.endTime = (int)(d.Item4 - UTC_START).TotalSeconds;
-                job.dumpDataSession.server.CopyTo(dump.server, 0);
-                job.dumpDataSession.destinationName.CopyTo(dump.destinationName, 0);
-                job.dumpDataSession.folderNameCDBackup.CopyTo(dump.folderNameCDBackup, 0);
-                Backup backup = StartBackup(d.Item1, dump);
-                lock (m_lock)
-                {
-                    d.Item2.LastRun = now;
-                    job.lastExecutionTime = (int)(now - UTC_START).TotalSeconds;
-                    job.dumpDataSession.sessionId = dump.sessionId;
-                    job.dumpDataSession.ddStatus = backup != null ? DUMP_SESSION_ACTIVE : DUMP_SESSION_STOPPED;
-                    if (backup != null)
-                    {
-                        backup.Scheduled = d.Item2;
-                        d.Item2.Running = backup.Job;
-                    }
-                }
+                CSScheduledDumpDataSession job = (CSScheduledDumpDataSession)run.Scheduled.Job;
+                if (job.dumpDataSession.ddStatus == DUMP_SESSION_ACTIVE)
+                    lock (m_lock)
+                        m_backups.Add(run);
                 Reply(CS_MSG.CS_RESPONSE_UPDATE_SCHEDULE_DUMP_SESSION, job, CS_RETURN_VALUE.SUCCESS);
             }
         }
@@ -253,19 +258,21 @@ namespace CPPWrapper
         }
 
         /// <summary>
-        /// Runs the scheduled jobs that are due, then moves every running backup on by one step,
-        /// reporting its progress (CS_DUMP_DATA_PROGRESS) and its end (CS_DUMP_DATA_SESSION_FINISH;
+        /// Tells the interface of the scheduled jobs' new runs, then moves every running backup of
+        /// the backup form on by one step (the recorder moves its scheduled runs on), reporting
+        /// each backup's progress (CS_DUMP_DATA_PROGRESS) and its end (CS_DUMP_DATA_SESSION_FINISH;
         /// a backup to CD/DVD first reports the disc written, CS_DUMP_SESSION_STATUS_EXTENDED).
         /// </summary>
         static void BackupTick()
         {
-            RunScheduledBackups();
+            FollowScheduledBackups();
             Backup[] backups;
             lock (m_lock)
                 backups = m_backups.ToArray();
             foreach (Backup backup in backups)
             {
-                backup.Session.Recorder.AdvanceBackup(backup.Job, backup.Session.User.Name);
+                if (backup.Scheduled == null)
+                    backup.Session.Recorder.AdvanceBackup(backup.Job, backup.Session.User.Name);
                 if (!backup.Job.Finished)
                 {
                     Reply(CS_MSG.CS_DUMP_DATA_PROGRESS, BackupStatus(backup), CS_RETURN_VALUE.SUCCESS);
@@ -275,10 +282,7 @@ namespace CPPWrapper
                 {
                     m_backups.Remove(backup);
                     if (backup.Scheduled != null)
-                    {
-                        backup.Scheduled.Running = null;
                         ((CSScheduledDumpDataSession)backup.Scheduled.Job).dumpDataSession.ddStatus = DUMP_SESSION_FINISHED;
-                    }
                 }
                 if (backup.Destination == EXPORT_DESTINATION_CD_DVD)
                 {
