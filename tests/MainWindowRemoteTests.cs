@@ -85,6 +85,26 @@ namespace Tests
 		}
 
 		[Fact]
+		public void CalvizaCommand_AfterTheLastRecorderWasDisconnected_PlaysItsCamera()
+		{
+			ParkingActive();
+			window.Do(f => tree.DisconnectAllServer());
+			Assert.True(window.Until(f => tree.ConnectedServerCount == 0));
+			// The Lobby's camera 12, which the Parking recorder (8 cameras), whose pages the window
+			// still holds, does not have: the Lobby connects and becomes active at once, and the
+			// command waits for its pages and its user's rights.
+			DateTime at = DateTime.Now.AddMinutes(-30);
+			at = new DateTime(at.Year, at.Month, at.Day, at.Hour, at.Minute, 0);
+			Send(string.Format("calviza,ABC1234,12,{0:MM,dd,yyyy,HH,mm,ss},-1,-1,-1", at));
+			Display search = window.Field<Display>("displaySearch");
+			double utc = (at.ToUniversalTime() - ENV_CONSTS.UTC_START_DATE).TotalSeconds;
+			Func<int> view = () => search.GetViewNumber(LOBBY, 11);
+			Assert.True(window.Until(f => f.WorkMode == WORK_MODE.SEARCH && view() >= 0 && window.Field<SEARCH_STATE>("searchState") != SEARCH_STATE.SEARCH_STATE_NONE
+				&& search.Views[view()].ChannelAttr.LastFrameTimeInUtcSeconds > utc, 40),
+				"mode " + window.Get(f => f.WorkMode) + ", view " + window.Get(f => view()) + ", " + window.Field<SEARCH_STATE>("searchState"));
+		}
+
+		[Fact]
 		public void CalvizaCommand_DisconnectedBeforeItsPositionIsSet_SetsNoneAfterwards()
 		{
 			ParkingActive();

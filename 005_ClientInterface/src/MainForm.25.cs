@@ -255,6 +255,14 @@ namespace ClientInterface
         }
       }
 
+      // The recorder just made active is still loading its setup pages and its user's profile,
+      // which the camera check reads: the request waits for them (RELOAD_USER_PROFILE resumes it).
+      if(waitForSettingsToLoad)
+      {
+        csCALVIZA_HistoryInQueue = _csCALVIZA_History;
+        return;
+      }
+
       // new search history
       if(bCALVIZA_Searching == false)
       {
@@ -845,6 +853,13 @@ namespace ClientInterface
         csKSearch_HistoryInQueue = _csKSearch_History;
         // this will change active server and redirect to full screen, waiting for AfterChangeActiveServeHandler()
         comboBoxActiveServer.SelectItemByTag(_serverName);
+        return;
+      }
+
+      // As for CALVIZA, the check waits for the pages of a recorder just made active.
+      if(waitForSettingsToLoad)
+      {
+        csKSearch_HistoryInQueue = _csKSearch_History;
         return;
       }
 

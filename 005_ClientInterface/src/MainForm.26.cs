@@ -260,6 +260,13 @@ namespace ClientInterface
             	}
             }
 
+			// As for CALVIZA, the entry waits for the pages of a recorder just made active.
+			if(waitForSettingsToLoad)
+			{
+				csEMS_HistoryInQueue = _csEMS_History;
+				return;
+			}
+
 			// The parameters are built once per entry. A repeated call while bEMS_Searching is set
 			// reuses emsHistory.
 			if(!bEMS_Searching)
