@@ -185,26 +185,46 @@ namespace Tests
 			}
 		}
 		[Fact]
-		public void BackupForm_ToCdDvd_WritesTheSessionOnTheDisc()
+		public void BackupForm_ToCdDvd_AsksForADiscUntilOneWithRoomIsIn_ThenWritesTheSessionOnIt()
 		{
 			DumpForm form = OpenDumpForm();
 			ListView sessions = window.Get(f => Field<ListView>(form, "listViewDumpSessions"));
 			Func<DumpSessionListViewItem> session = () => window.Get(f => sessions.Items.Cast<DumpSessionListViewItem>().FirstOrDefault());
+			Func<SimpleMsgBox> box = () => window.Field<SimpleMsgBox>("msgBox");
+			// The disc writer's drive as the [disc] section of a settings file sets it; the
+			// recorders' own settings file puts its disc back.
+			string settings = Path.Combine(Path.GetDirectoryName(typeof(Recorder.RecorderServer).Assembly.Location), "Recorders.ini");
+			Action<string> drive = section =>
+			{
+				File.WriteAllText(Path.Combine(folder, "drive.ini"), "[disc]\n" + section + "\n");
+				Recorder.RecorderServer.Load(Path.Combine(folder, "drive.ini"));
+			};
 			string written = null;
 			try
 			{
 				// Camera 1, the half hour before the last ten minutes, to CD/DVD: added, then
-				// started.
+				// started with no disc in the drive: once exported, the writer asks for a disc
+				// (the session's box, with its Cancel) and the session waits.
 				double now = Math.Floor((DateTime.UtcNow - ENV_CONSTS.UTC_START_DATE).TotalSeconds);
 				AddSession(form, now - 2400, now - 600, EXPORT_DESTINATION.CD_DVD);
 				Assert.True(window.Until(f => session() != null), "the session is not listed; dialogs: " + string.Join(" | ", window.Dialogs));
 				written = Path.Combine(Recorder.Disc.Folder, window.Get(f => session().FolderNameCDBackup));
+				drive("folder =");
 				window.Do(f => Click(form, "buttonStartStreamBackup_Click", Field<object>(form, "buttonStart")));
+				Assert.True(window.Until(f => box().Visible && box().CurrentSession == session()), "no disc asked for: " + window.Get(f => session().SessionStatus));
 
-				// The session ends with the disc written: its file, a line a minute of its span (as
-				// the form keeps it), is in the session's folder on the disc, and the form has the
-				// sizes of the backup and of the disc.
+				// A disc too small: the form has the sizes of the backup and of the disc, which has
+				// no room for it; the session still waits.
+				drive("folder = " + Path.Combine(folder, "small") + "\nsize = 0");
+				Assert.True(window.Until(f => Field<int>(form, "totalSizeCD") == 0 && Field<int>(form, "backupSize") > Field<int>(form, "freeSizeCD")), "no disc too small");
+				Assert.Equal(DUMP_SESSION_STATUS.ACTIVE, window.Get(f => session().SessionStatus));
+
+				// The disc of the settings: the box closes and the session ends with the disc
+				// written: its file, a line a minute of its span (as the form keeps it), is in the
+				// session's folder on the disc, and the form has the sizes of the backup and of the disc.
+				Recorder.RecorderServer.Load(settings);
 				Assert.True(window.Until(f => session().SessionStatus == DUMP_SESSION_STATUS.FINISHED, 20), "not finished: " + window.Get(f => session().SessionStatus));
+				Assert.True(window.Until(f => !box().Visible), "the box stays");
 				double minutes = window.Get(f => Math.Ceiling((session().EndTimeInUTCSeconds - session().StartTimeInUTCSeconds) / 60));
 				Assert.Equal(3 + (int)minutes, File.ReadAllLines(Directory.GetFiles(written, "*.bak").Single()).Length);
 				Assert.Equal(new[] { true, true }, window.Get(f => new[] { Field<int>(form, "backupSize") > 0, Field<int>(form, "totalSizeCD") == 4700 * 1024 }));
@@ -212,6 +232,7 @@ namespace Tests
 			}
 			finally
 			{
+				Recorder.RecorderServer.Load(settings);
 				ClearDumpForm(form, sessions);
 				if (written != null && Directory.Exists(written))
 					Directory.Delete(written, true);

@@ -157,7 +157,7 @@ namespace Recorder
 				if (inDisc)
 				{
 					if (key == "folder")
-						Disc.Folder = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(_path)), value);
+						Disc.Folder = value.Length == 0 ? null : Path.Combine(Path.GetDirectoryName(Path.GetFullPath(_path)), value);
 					else if (key == "size")
 						Disc.SizeKB = long.Parse(value, CultureInfo.InvariantCulture) * 1024;
 					continue;

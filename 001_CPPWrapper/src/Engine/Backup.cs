@@ -19,9 +19,15 @@ namespace CPPWrapper
         const int DUMP_SESSION_STOPPED = 7;
         const int DUMP_SESSION_CANCELED = 8;
 
-        /// <summary>The interface's EXPORT_DESTINATION.CD_DVD, and its DUMP_SESSION_STATUS_CD of a disc written.</summary>
+        /// <summary>
+        /// The interface's EXPORT_DESTINATION.CD_DVD, and its DUMP_SESSION_STATUS_CD of a disc
+        /// written, a disc to insert, a disc too small, and a disc about to be written.
+        /// </summary>
         const int EXPORT_DESTINATION_CD_DVD = 3;
         const int CD_FEEDBACK_SUCCESS = 4;
+        const int CD_FEEDBACK_INSERT_CD_OR_DVR = 3;
+        const int CD_FEEDBACK_EXCEED_THE_CD_SIZE_LIMIT = 14;
+        const int CD_FEEDBACK_READY_TO_BURN = 15;
 
         class Backup
         {
@@ -32,6 +38,13 @@ namespace CPPWrapper
             public int Destination;
             /// <summary>The scheduled job this backup is a run of; null for the backup form's sessions.</summary>
             public ScheduledBackup Scheduled;
+            /// <summary>
+            /// A backup form's session to CD/DVD: the image folder it is exported into, its
+            /// folder on the disc, and the disc writer's state last reported (-1 none).
+            /// </summary>
+            public string Image;
+            public string DiscFolder;
+            public int DiscFeedback = -1;
         }
 
         static readonly List<Backup> m_backups = new List<Backup>();
@@ -182,20 +195,21 @@ namespace CPPWrapper
 
         /// <summary>
         /// Starts a backup of the session's channels and span into the chosen folder
-        /// (destinationName; to CD/DVD, the session's folder on the disc in the disc writer); a
-        /// file name there (the backup form's) names a clip folder, the name with .i3d, in its
-        /// folder (RecorderServer.BackupFolder). A folder that does not exist (no disc) fails the
-        /// session. A new session (id below 0) gets its id from the recorder; the session comes
-        /// back with its id (CS_RESPONSE_DUMP_DATA_SESSION). Returns the backup; null when it
-        /// failed.
+        /// (destinationName; to CD/DVD, an image folder, written to the disc in the disc writer,
+        /// into the session's folder there, once exported: WriteDisc); a file name there (the
+        /// backup form's) names a clip folder, the name with .i3d, in its folder
+        /// (RecorderServer.BackupFolder). A folder that does not exist fails the session. A new
+        /// session (id below 0) gets its id from the recorder; the session comes back with its id
+        /// (CS_RESPONSE_DUMP_DATA_SESSION). Returns the backup; null when it failed.
         /// </summary>
         static Backup StartBackup(Session _session, CSDumpDataSession _dump)
         {
-            string folder = RecorderServer.BackupFolder(Text(_dump.destinationName), _dump.destinationType == EXPORT_DESTINATION_CD_DVD, Text(_dump.folderNameCDBackup));
+            bool toDisc = _dump.destinationType == EXPORT_DESTINATION_CD_DVD;
+            string folder = !_session.User.Can("backup") ? null : toDisc ? Disc.NewImage() : RecorderServer.BackupFolder(Text(_dump.destinationName), false, null);
             if (_dump.sessionId < 0)
                 _dump.sessionId = RecorderServer.NewSessionId();
-            Backup backup = new Backup { Session = _session, Type = _dump.sessionType, Destination = _dump.destinationType };
-            if (!_session.User.Can("backup") || folder == null)
+            Backup backup = new Backup { Session = _session, Type = _dump.sessionType, Destination = _dump.destinationType, Image = toDisc ? folder : null, DiscFolder = Text(_dump.folderNameCDBackup) };
+            if (folder == null)
             {
                 Reply(CS_MSG.CS_RESPONSE_DUMP_DATA_SESSION, _dump, CS_RETURN_VALUE.FAILURE);
                 return null;
@@ -258,10 +272,41 @@ namespace CPPWrapper
         }
 
         /// <summary>
+        /// Writes a backup form's session to CD/DVD, once exported, from its image to the disc
+        /// (Disc.Write), telling the interface the disc writer's state when it changes
+        /// (CS_DUMP_SESSION_STATUS_EXTENDED, with the sizes of the backup and of the disc in KB):
+        /// ready to burn, or with no disc, or one with less room than the backup, a disc to insert
+        /// or one too small. False while the session waits for a disc.
+        /// </summary>
+        static bool WriteDisc(Backup _backup)
+        {
+            long size = Disc.SizeOfKB(_backup.Image);
+            string file = Path.GetFileName(_backup.Job.FileName);
+            DISC_WRITE written = Disc.Write(_backup.Image, _backup.DiscFolder);
+            int feedback = written == DISC_WRITE.NO_DISC ? CD_FEEDBACK_INSERT_CD_OR_DVR : written == DISC_WRITE.TOO_SMALL ? CD_FEEDBACK_EXCEED_THE_CD_SIZE_LIMIT : CD_FEEDBACK_READY_TO_BURN;
+            if (feedback != _backup.DiscFeedback)
+            {
+                CSDumpDataSessionStatusExtended disc = BackupStatus(_backup);
+                disc.type = _backup.Destination;
+                disc.status = feedback;
+                disc.backupSize = (int)size;
+                disc.totalSizeCD = (int)Disc.SizeKB;
+                disc.freeSizeCD = (int)(Disc.SizeKB - Disc.UsedKB);
+                Reply(CS_MSG.CS_DUMP_SESSION_STATUS_EXTENDED, disc, CS_RETURN_VALUE.SUCCESS);
+            }
+            _backup.DiscFeedback = feedback;
+            if (written != DISC_WRITE.WRITTEN)
+                return false;
+            _backup.Job.FileName = Path.Combine(Path.Combine(Disc.Folder, _backup.DiscFolder), file);
+            return true;
+        }
+
+        /// <summary>
         /// Tells the interface of the scheduled jobs' new runs, then moves every running backup of
         /// the backup form on by one step (the recorder moves its scheduled runs on), reporting
         /// each backup's progress (CS_DUMP_DATA_PROGRESS) and its end (CS_DUMP_DATA_SESSION_FINISH;
-        /// a backup to CD/DVD first reports the disc written, CS_DUMP_SESSION_STATUS_EXTENDED).
+        /// a backup to CD/DVD is first written to the disc, WriteDisc, and reports the disc
+        /// written, CS_DUMP_SESSION_STATUS_EXTENDED).
         /// </summary>
         static void BackupTick()
         {
@@ -278,6 +323,8 @@ namespace CPPWrapper
                     Reply(CS_MSG.CS_DUMP_DATA_PROGRESS, BackupStatus(backup), CS_RETURN_VALUE.SUCCESS);
                     continue;
                 }
+                if (backup.Image != null && !WriteDisc(backup))
+                    continue;
                 lock (m_lock)
                 {
                     m_backups.Remove(backup);
