@@ -113,6 +113,11 @@ namespace Tests
 			var calendar = window.Field<GraphicControls.Controls.Misc.Calendar>("calendar");
 			window.Do(f => calendar.Value = calendar.TimeZone.ToLocalTime(ENV_CONSTS.UTC_START_DATE.AddSeconds(_at)));
 			Assert.True(window.Until(f => (timeSearch.IsRecordedData() & 1) != 0), "no recordings on the time line");
+			// A new day (entering search too) moves the clock, which the window takes up a second
+			// later, placing playback at the clock's whole second: that comes first, so that it
+			// does not undo a later step or a camera's own tracker.
+			var clockChanged = window.Field<System.Timers.Timer>("timerCurrentTimeChanged");
+			Assert.True(window.Until(f => !clockChanged.Enabled), "the clock's change is not taken up");
 			window.Do(f =>
 			{
 				timeSearch.SelectedChannelsMask = 1;
