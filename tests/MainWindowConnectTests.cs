@@ -140,8 +140,10 @@ namespace Tests
 		public void ASiteAddedToTheTreeComesBackWhenTheEngineStartsAgainAndARemovedOneDoesNot()
 		{
 			AddSite("Gate", "127.0.0.3", "1234");
+			// A new start of the program, once the engine has taken the site: the tree is empty
+			// until the engine gives it its sites.
+			I3Wrapper.ParameterFromCSharp(CS_MSG.CS_NONE, null, 0, true);
 			I3Wrapper.Stop();
-			// A new start of the program: the tree is empty until the engine gives it its sites.
 			w.Do(f => ((TreeNode)Invoke(tree, "FindServer", "127.0.0.3")).Remove());
 			Assert.Null(w.Get(f => tree.GetServerNodeClone("127.0.0.3")));
 			Assert.Same(w, MainWindow.Shared);
@@ -177,7 +179,9 @@ namespace Tests
 			w.Do(f => tree.DisconnectAllServer());
 			Assert.True(w.Until(f => tree.ConnectedServerCount == 0));
 
-			// A new start: the group, with the site and the favorite in it, comes from the engine.
+			// A new start, once the engine has taken the changes: the group, with the site and the
+			// favorite in it, comes from the engine.
+			I3Wrapper.ParameterFromCSharp(CS_MSG.CS_NONE, null, 0, true);
 			I3Wrapper.Stop();
 			w.Do(f => group().Remove());
 			Assert.Same(w, MainWindow.Shared);
