@@ -134,6 +134,24 @@ namespace Tests
 			double utc = (at.ToUniversalTime() - ENV_CONSTS.UTC_START_DATE).TotalSeconds;
 			Assert.True(window.Until(f => search.CheckSearchModeFullScreen(view) && search.Views[view].ChannelAttr.LastFrameTimeInUtcSeconds == utc && !window.Field<System.Windows.Forms.Timer>("timerKSearch_SetPosition").Enabled, 20),
 				"not shown full screen at the time: frame " + window.Get(f => search.Views[view].ChannelAttr.LastFrameTimeInUtcSeconds) + " for " + utc);
+			// The frame stays on the screen when the display paints again (the test picture is
+			// green, where the display paints its overlay's colour key).
+			window.Do(f => search.Invalidate());
+			System.Threading.Thread.Sleep(1000);
+			System.Drawing.Color shown = window.Get(f => ScreenAtCentreOf(search));
+			Assert.True(shown.G > 60, "the view shows " + shown);
+		}
+
+		/// <summary>The colour on the screen at the centre of the display.</summary>
+		static System.Drawing.Color ScreenAtCentreOf(Display _display)
+		{
+			System.Drawing.Point centre = _display.PointToScreen(new System.Drawing.Point(_display.Width / 2, _display.Height / 2));
+			using (System.Drawing.Bitmap b = new System.Drawing.Bitmap(1, 1))
+			{
+				using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(b))
+					g.CopyFromScreen(centre, System.Drawing.Point.Empty, b.Size);
+				return b.GetPixel(0, 0);
+			}
 		}
 
 		[Fact]

@@ -6,8 +6,9 @@
 // UpdateOverlay copy (and stretch) between them; what lands on the primary surface is converted to
 // RGB there and drawn with GDI+ into the window of the primary surface's clipper. A shown overlay
 // is drawn again whenever it is unlocked or blitted to, as a hardware overlay would show it at
-// once. Colour keys are accepted but not applied. A display mode change loses every surface, as
-// in DirectDraw; Restore gives back a cleared surface at the same address.
+// once, and after each paint of that window, where a hardware overlay stays on the screen over the
+// colour key the window paints. Colour keys are accepted but not applied. A display mode change
+// loses every surface, as in DirectDraw; Restore gives back a cleared surface at the same address.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -114,6 +115,44 @@ namespace DirectX {
 
 		private static byte Clamp( int _x ) {
 			return ( byte )( _x < 0 ? 0 : ( _x > 255 ? 255 : _x ));
+		}
+
+		private static bool paintFilterAdded;
+
+		internal static void AddPaintFilter() {
+			if( !paintFilterAdded )
+				Application.AddMessageFilter( new PaintFilter());
+			paintFilterAdded = true;
+		}
+
+		/// <summary>
+		/// Sees a WM_PAINT as it is taken from the queue and, once its window has painted, draws
+		/// again the overlays shown in that window.
+		/// </summary>
+		private sealed class PaintFilter : IMessageFilter {
+			public bool PreFilterMessage( ref Message _m ) {
+				Control control = _m.Msg == 0x000F ? Control.FromHandle( _m.HWnd ) : null;
+				if( control != null && ShowOverlaysIn( control, false ))
+					control.BeginInvoke(( MethodInvoker ) delegate { ShowOverlaysIn( control, true ); } );
+				return false;
+			}
+		}
+
+		/// <summary>Whether an overlay is shown in _control; with _present, draws them there again.</summary>
+		private static bool ShowOverlaysIn( Control _control, bool _present ) {
+			bool shown = false;
+			lock( directDrawObjects ) {
+				foreach( IntPtr p in directDrawObjects )
+					for( IDirectDrawSurface7* s = (( IDirectDraw7* ) p )->firstSurface; s != null; s = s->next ) {
+						IDirectDrawSurface7* dest = s->overlayDest;
+						if( dest == null || s->lost != 0 || dest->lost != 0 || dest->clipper == null || dest->clipper->Control != _control )
+							continue;
+						shown = true;
+						if( _present )
+							Present( dest, s->overlayDst );
+					}
+			}
+			return shown;
 		}
 
 		/// <summary>Draws rectangle _r (screen coordinates) of the primary surface into the clipper's window.</summary>
@@ -236,6 +275,7 @@ namespace DirectX {
 				GCHandle.FromIntPtr( control ).Free();
 			Control owner = Control.FromHandle( _hWnd );
 			control = owner == null ? IntPtr.Zero : GCHandle.ToIntPtr( GCHandle.Alloc( owner, GCHandleType.Weak ));
+			DDraw.AddPaintFilter();
 			return DD.DD_OK;
 		}
 
