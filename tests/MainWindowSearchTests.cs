@@ -71,9 +71,10 @@ namespace Tests
 		[Fact]
 		public void TimeSearch_ShowsTheRecordedDay_AndPlaysFromTheTracker()
 		{
-			// The tracker's day (today, or yesterday just after midnight): camera 3, on the first view, has recordings; its row is
-			// selected and the tracker set at ten minutes ago.
-			double at = Math.Floor((DateTime.UtcNow.AddMinutes(-10) - ENV_CONSTS.UTC_START_DATE).TotalSeconds / 60) * 60;
+			// The tracker's day (today, or yesterday in the first hour after midnight): camera 3, on
+			// the first view, has recordings; its row is selected and the tracker set at an hour ago,
+			// so that its day has an hour of events at least, motion and sensor ones.
+			double at = Math.Floor((DateTime.UtcNow.AddHours(-1) - ENV_CONSTS.UTC_START_DATE).TotalSeconds / 60) * 60;
 			Display display = PlaceAt(at);
 			TimeSearch timeSearch = window.Field<TimeSearch>("timeSearch");
 			// Its row has the recorder's record types: continuous, motion and sensor.
@@ -102,7 +103,7 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// Camera 3 on the first view with the tracker at _at (a whole minute ten minutes ago),
+		/// Camera 3 on the first view with the tracker at _at (a whole minute of the last hours),
 		/// its frame shown.
 		/// </summary>
 		Display PlaceAt(double _at)
@@ -138,7 +139,11 @@ namespace Tests
 		[Fact]
 		public void PlaybackControls_StepJumpSpeedAndKeyFrames_MoveTheFramesTrackerAndClock()
 		{
+			// Ten minutes ago, but two minutes into its day at least: the step back and the rewind
+			// stay on the calendar's day (its tracker does not go before the day's start).
 			double at = Math.Floor((DateTime.UtcNow.AddMinutes(-10) - ENV_CONSTS.UTC_START_DATE).TotalSeconds / 60) * 60;
+			var zone = window.Field<GraphicControls.Controls.Misc.Calendar>("calendar").TimeZone;
+			at = Math.Max(at, (zone.ToUniversalTime(zone.ToLocalTime(ENV_CONSTS.UTC_START_DATE.AddSeconds(at)).Date) - ENV_CONSTS.UTC_START_DATE).TotalSeconds + 120);
 			Display display = PlaceAt(at);
 			TimeSearch timeSearch = window.Field<TimeSearch>("timeSearch");
 			var time = window.Field<GraphicControls.Controls.Misc.DateTimePickerExtended>("timeCurrent");
