@@ -138,9 +138,10 @@ namespace Recorder
 
 		/// <summary>
 		/// Minutes of recording of a backup folder opened for offline search (channel, minute
-		/// start, record type); null for a live recorder.
+		/// start, record type, and the place x, y, width, height of its event's object); null for
+		/// a live recorder.
 		/// </summary>
-		List<Tuple<int, DateTime, RECORD_TYPE>> m_backupMinutes;
+		List<Tuple<int, DateTime, RECORD_TYPE, int[]>> m_backupMinutes;
 
 		/// <summary>Last session id given to a backup.</summary>
 		static int m_lastSessionId;
@@ -196,7 +197,8 @@ namespace Recorder
 		}
 
 		/// <summary>
-		/// Exports the next BACKUP_STEP of a backup: one line per recorded minute and channel.
+		/// Exports the next BACKUP_STEP of a backup: one line per recorded minute and channel, with
+		/// its record type and the place of its event's object (where object search looks).
 		/// </summary>
 		public void AdvanceBackup(BackupJob _job, string _user)
 		{
@@ -210,7 +212,8 @@ namespace Recorder
 					if ((_job.ChannelMask & (1ul << ch)) == 0 || !IsRecorded(ch, minute))
 						continue;
 					RecordEvent e = Events(ch, minute.AddMinutes(-1), minute).LastOrDefault();
-					lines.Add(string.Format(CultureInfo.InvariantCulture, "{0},{1},{2}", ch, (long)(minute - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds, (int)(e != null ? e.Type : RECORD_TYPE.CONTINUOUS)));
+					lines.Add(string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5},{6}", ch, (long)(minute - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds, (int)(e != null ? e.Type : RECORD_TYPE.CONTINUOUS),
+						e != null ? e.X : 0, e != null ? e.Y : 0, e != null ? e.Width : 0, e != null ? e.Height : 0));
 				}
 			File.AppendAllLines(_job.FileName, lines);
 			_job.Done = end;
@@ -286,14 +289,14 @@ namespace Recorder
 				if (lines.Length < 3 || lines[0] != BACKUP_HEADER)
 					continue;
 				if (backup == null)
-					backup = new RecorderServer { Name = Path.GetFileName(_folder), Id = _folder, Address = _folder, m_backupMinutes = new List<Tuple<int, DateTime, RECORD_TYPE>>() };
+					backup = new RecorderServer { Name = Path.GetFileName(_folder), Id = _folder, Address = _folder, m_backupMinutes = new List<Tuple<int, DateTime, RECORD_TYPE, int[]>>() };
 				backup.ChannelCount = Math.Max(backup.ChannelCount, int.Parse(lines[2].Substring("channels=".Length), CultureInfo.InvariantCulture));
 				foreach (string line in lines.Skip(3))
 				{
 					string[] f = line.Split(',');
 					backup.m_backupMinutes.Add(Tuple.Create(int.Parse(f[0], CultureInfo.InvariantCulture),
 						new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(long.Parse(f[1], CultureInfo.InvariantCulture)),
-						(RECORD_TYPE)int.Parse(f[2], CultureInfo.InvariantCulture)));
+						(RECORD_TYPE)int.Parse(f[2], CultureInfo.InvariantCulture), f.Skip(3).Select(n => int.Parse(n, CultureInfo.InvariantCulture)).ToArray()));
 				}
 			}
 			return backup;

@@ -82,9 +82,9 @@ namespace Recorder
 			List<RecordEvent> events = new List<RecordEvent>();
 			if (m_backupMinutes != null)
 			{
-				foreach (Tuple<int, DateTime, RECORD_TYPE> m in m_backupMinutes)
+				foreach (Tuple<int, DateTime, RECORD_TYPE, int[]> m in m_backupMinutes)
 					if (m.Item1 == _channel && m.Item2 >= _from && m.Item2 <= _to && m.Item3 != RECORD_TYPE.CONTINUOUS)
-						events.Add(new RecordEvent { Id = -1, Channel = _channel, Time = m.Item2, Type = m.Item3 });
+						events.Add(new RecordEvent { Id = -1, Channel = _channel, Time = m.Item2, Type = m.Item3, X = m.Item4[0], Y = m.Item4[1], Width = m.Item4[2], Height = m.Item4[3] });
 				return events;
 			}
 			if (_from < RecordedFrom)
