@@ -242,54 +242,66 @@ namespace Tests
 		[Fact]
 		public void Bookmarks_AddedAtTheTracker_AreSavedReloadedJumpedToAndRemoved()
 		{
-			double at = Math.Floor((DateTime.UtcNow.AddMinutes(-10) - ENV_CONSTS.UTC_START_DATE).TotalSeconds / 60) * 60;
-			Display display = PlaceAt(at);
-			TimeSearch timeSearch = window.Field<TimeSearch>("timeSearch");
-			var form = window.Field<GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search.BookMarkForm>("bookMarkForm");
-			ListView list = window.Get(f => (ListView)form.GetType().GetField("listViewBookMarks", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form));
-			Recorder.RecorderServer lobby = Recorder.RecorderServer.Find("127.0.0.3", 17221);
-
-			// The Bookmark button opens the form at the tracker; Add lists the bookmark, closing
-			// the form saves it on the recorder.
-			window.Call("buttonSearchBookMark_Click", window.Form, EventArgs.Empty);
-			Press(form, "buttonAddBookMark_Click");
-			Assert.Equal(1, window.Get(f => list.Items.Count));
-			window.Call("buttonSearchBookMark_Click", window.Form, EventArgs.Empty);
-			Assert.True(window.Until(f => lobby.Bookmarks.Count == 1), "not saved");
-			Assert.Equal(at, (lobby.Bookmarks[0].Time - ENV_CONSTS.UTC_START_DATE).TotalSeconds);
-
-			// Entering search asks the recorder's bookmarks again: the form lists what it saved.
-			window.Do(f => list.Items.Clear());
-			window.Call("RequestAllBookmarks");
-			Assert.True(window.Until(f => list.Items.Count == 1), "the recorder's bookmarks are not listed");
-
-			// With the tracker moved away, Go To brings it, and the frames, back to the bookmark.
-			double away = Away(at);
-			window.Do(f =>
-			{
-				timeSearch.PlaybackTrackerGlobalPositionInUTCSeconds = away;
-				timeSearch.GenerateOnTrackerChangedEvent();
-			});
-			Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds == away));
-			window.Call("buttonSearchBookMark_Click", window.Form, EventArgs.Empty);
-			window.Do(f => list.Items[0].Selected = true);
-			Press(form, "buttonGotoBookMark_Click");
-			Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds == at && timeSearch.PlaybackTrackerGlobalPositionInUTCSeconds == at), "no jump: " + window.Get(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds));
-
-			// Delete (answered Yes) takes it off the list; closing saves the empty list.
-			window.Answer = DialogResult.Yes;
+			// In a zone nine hours east of UTC (the recorder's, as the window takes it up), whatever
+			// the machine's: the bookmark keeps its UTC time through the form, the recorder and back.
+			var zone = window.Field<TimeSearch>("timeSearch").TimeZone;
+			Action<object> zoneFromRecorder = tz => window.Call("SetMainForm", window.Form, new GraphicControls.Controls.PELBETRO_Specific.Main_Form.ThreadMainFormEventArgs(GraphicControls.Controls.PELBETRO_Specific.Main_Form.MAIN_FORM_ACTION.UPDATE_TIMEZONE_FROM_SERVE, "127.0.0.3", tz));
+			zoneFromRecorder(GraphicControls.Controls.Misc.TimeZoneExtended.GetTimeZoneExtendedFromStruct(new GraphicControls.Win32.TIME_ZONE_INFORMATION { Bias = -540 }));
 			try
 			{
+				double at = Math.Floor((DateTime.UtcNow.AddMinutes(-10) - ENV_CONSTS.UTC_START_DATE).TotalSeconds / 60) * 60;
+				Display display = PlaceAt(at);
+				TimeSearch timeSearch = window.Field<TimeSearch>("timeSearch");
+				var form = window.Field<GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search.BookMarkForm>("bookMarkForm");
+				ListView list = window.Get(f => (ListView)form.GetType().GetField("listViewBookMarks", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form));
+				Recorder.RecorderServer lobby = Recorder.RecorderServer.Find("127.0.0.3", 17221);
+
+				// The Bookmark button opens the form at the tracker; Add lists the bookmark, closing
+				// the form saves it on the recorder.
+				window.Call("buttonSearchBookMark_Click", window.Form, EventArgs.Empty);
+				Press(form, "buttonAddBookMark_Click");
+				Assert.Equal(1, window.Get(f => list.Items.Count));
+				window.Call("buttonSearchBookMark_Click", window.Form, EventArgs.Empty);
+				Assert.True(window.Until(f => lobby.Bookmarks.Count == 1), "not saved");
+				Assert.Equal(at, (lobby.Bookmarks[0].Time - ENV_CONSTS.UTC_START_DATE).TotalSeconds);
+
+				// Entering search asks the recorder's bookmarks again: the form lists what it saved.
+				window.Do(f => list.Items.Clear());
+				window.Call("RequestAllBookmarks");
+				Assert.True(window.Until(f => list.Items.Count == 1), "the recorder's bookmarks are not listed");
+
+				// With the tracker moved away, Go To brings it, and the frames, back to the bookmark.
+				double away = Away(at);
+				window.Do(f =>
+				{
+					timeSearch.PlaybackTrackerGlobalPositionInUTCSeconds = away;
+					timeSearch.GenerateOnTrackerChangedEvent();
+				});
+				Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds == away));
+				window.Call("buttonSearchBookMark_Click", window.Form, EventArgs.Empty);
 				window.Do(f => list.Items[0].Selected = true);
-				Press(form, "buttonDeleteBookMark_Click");
+				Press(form, "buttonGotoBookMark_Click");
+				Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds == at && timeSearch.PlaybackTrackerGlobalPositionInUTCSeconds == at), "no jump: " + window.Get(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds));
+
+				// Delete (answered Yes) takes it off the list; closing saves the empty list.
+				window.Answer = DialogResult.Yes;
+				try
+				{
+					window.Do(f => list.Items[0].Selected = true);
+					Press(form, "buttonDeleteBookMark_Click");
+				}
+				finally
+				{
+					window.Answer = DialogResult.Cancel;
+				}
+				Assert.Equal(0, window.Get(f => list.Items.Count));
+				window.Call("buttonSearchBookMark_Click", window.Form, EventArgs.Empty);
+				Assert.True(window.Until(f => lobby.Bookmarks.Count == 0), "not removed on the recorder");
 			}
 			finally
 			{
-				window.Answer = DialogResult.Cancel;
+				zoneFromRecorder(zone);
 			}
-			Assert.Equal(0, window.Get(f => list.Items.Count));
-			window.Call("buttonSearchBookMark_Click", window.Form, EventArgs.Empty);
-			Assert.True(window.Until(f => lobby.Bookmarks.Count == 0), "not removed on the recorder");
 		}
 
 		[Fact]

@@ -1100,12 +1100,11 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search
 			{
 				CSBookmarkInfoParam	bmItem = csAllBookmarksInfo.bookmarks[i];
 
-                // Server time counts seconds from UTC_START_DATE. The row is built from the local
-                // time after the daylight-saving adjustment.
+                // Server time counts seconds from UTC_START_DATE. The row keeps the UTC time, as
+                // an added one does; it shows it in local time itself.
                 DateTime dateTimeUTC = CSEnvironment.ENV_CONSTS.UTC_START_DATE.AddSeconds(bmItem.time);
-                DateTime localTime = this.TimeZone.ToLocalTimeWithDLTime(dateTimeUTC);
 
-                BookMarkListViewItem newItem = new BookMarkListViewItem(localTime,
+                BookMarkListViewItem newItem = new BookMarkListViewItem(dateTimeUTC,
 					bmItem.channelMask,
 					StringUtils.CopySbyteArrayToString(bmItem.description),
                     DateFormat,
@@ -1154,10 +1153,10 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search
 				// it.
 				bookmarks.Init( i, bmItem.Description.Length );
 
-				// Converts back to UTC and truncates to whole seconds since UTC_START_DATE, so a
+				// The row's UTC time, truncated to whole seconds since UTC_START_DATE, so a
 				// bookmark 90.7 s after the start is saved as 90. An int holds this only up to
 				// about 68 years after the start date.
-				bookmarks.bookmarks[i].time = (int)this.TimeZone.ToUniversalTime(bmItem.DateTimeUTC).Subtract(CSEnvironment.ENV_CONSTS.UTC_START_DATE).TotalSeconds;
+				bookmarks.bookmarks[i].time = (int)bmItem.DateTimeUTC.Subtract(CSEnvironment.ENV_CONSTS.UTC_START_DATE).TotalSeconds;
 				bookmarks.bookmarks[i].channelMask = bmItem.ChannelMask;
 				StringUtils.CopyStringToSbyteArray(bmItem.Description, bookmarks.bookmarks[i].description);
 			}
