@@ -360,6 +360,15 @@ namespace Tests
 			Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds > time + 1), "does not play on");
 			window.Call("buttonSearchStop_Click", window.Form, EventArgs.Empty);
 			Assert.True(window.Until(f => window.Field<SEARCH_STATE>("searchState") == SEARCH_STATE.SEARCH_STATE_NONE), "not stopped");
+
+			// By view, camera 6 ticked after the sensors (the panel's other list) searches again:
+			// its sensor events join camera 3's.
+			window.Call("csmSearch_OnCSMCheckedEventHandler", csmSearch, new GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.CSMCheckedEventArgs(
+				false, GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.SEARCH_MODE.BY_VIEW, RECORD_TYPE.SENSOR,
+				new System.Collections.ArrayList { new GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.ChannelItem(2, RECORD_TYPE.SENSOR), new GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.ChannelItem(5, RECORD_TYPE.SENSOR) },
+				new System.Collections.ArrayList { new GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.SensorMotionItem(2, 2, RECORD_TYPE.SENSOR, false), new GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.SensorMotionItem(5, 5, RECORD_TYPE.SENSOR, false) }));
+			int sensors6 = lobby.Events(5, dayStart, dayStart.AddDays(1)).Count(ev => (int)ev.Type == (int)RECORD_TYPE.SENSOR);
+			Assert.True(sensors6 > 0 && window.Until(f => list.Items.Cast<GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.CSMListViewItem>().Count(i => i.SensorMotion.ChannelId == 5) == sensors6), "camera 6's sensor events not listed");
 			window.Do(f => bands.SelectedBand = 0);
 			window.Call("buttonCSMSearch_Click", window.Form, EventArgs.Empty);
 		}

@@ -85,10 +85,12 @@ namespace CPPWrapper
                 case CS_MSG.CLIENT_SEARCH_REFRESH_MOTION_SENSOR:
                 case CS_MSG.CLIENT_SEARCH_SEARCH_BY_CHANNEL:
                 case CS_MSG.CLIENT_SEARCH_SEARCH_BY_VIEW:
+                case CS_MSG.CLIENT_SEARCH_REFRESH_RESULT_HIGHLIGHT:
                     // The index search's checked cameras come as channels and get their events
-                    // (CS_SEARCH_RESPONSE_SENSOR_TIME_INTERVAL); the others come as views.
+                    // (CS_SEARCH_RESPONSE_SENSOR_TIME_INTERVAL), again when the panel's other list
+                    // changes (the results list adds the new ones); the others come as views.
                     CSSearchSensorList events = _param as CSSearchSensorList;
-                    bool byChannel = _message == CS_MSG.CLIENT_SEARCH_SEARCH_BY_CHANNEL || _message == CS_MSG.CLIENT_SEARCH_SEARCH_BY_VIEW;
+                    bool byChannel = _message == CS_MSG.CLIENT_SEARCH_SEARCH_BY_CHANNEL || _message == CS_MSG.CLIENT_SEARCH_SEARCH_BY_VIEW || _message == CS_MSG.CLIENT_SEARCH_REFRESH_RESULT_HIGHLIGHT;
                     if (events != null)
                         Reply(byChannel ? CS_MSG.CS_SEARCH_RESPONSE_SENSOR_TIME_INTERVAL : _message == CS_MSG.CLIENT_SEARCH_REFRESH_MOTION_SENSOR ? CS_MSG.CS_SEARCH_RESPONSE_ALL_SENSOR_MOTION : CS_MSG.CS_SEARCH_RESPONSE_SENSOR_LIST,
                             DayEvents(session, events, byChannel), CS_RETURN_VALUE.SUCCESS);
