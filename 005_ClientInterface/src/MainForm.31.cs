@@ -582,7 +582,8 @@ namespace ClientInterface
 			}
 			else
 			{
-                if (e.IndicateState == true)
+                // A scheduled job's run the backup form keeps (one the recorder runs) keeps it on.
+                if (e.IndicateState == true || dumpForm.scheduleDumpSessions.SessionCount() > 0)
                 {
                     backupIndicate.Visible = true;
                 }

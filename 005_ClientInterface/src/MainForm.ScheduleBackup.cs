@@ -143,11 +143,11 @@ namespace ClientInterface
 
 		/// <summary>
 		/// The backup light as a scheduled run starts (on) or ends: then on while a session of the
-		/// backup form or another scheduled run goes on.
+		/// backup form (or another scheduled run, dumpForm_DumpIndicateChanged) goes on.
 		/// </summary>
 		private void SetScheduleBackupIndicator(bool _started)
 		{
-			dumpForm_DumpIndicateChanged(dumpForm, new ThreadDumpIndicateEventArgs(_started || dumpForm.HasRunningSession("") || dumpForm.scheduleDumpSessions.SessionCount() > 0));
+			dumpForm_DumpIndicateChanged(dumpForm, new ThreadDumpIndicateEventArgs(_started || dumpForm.HasRunningSession("")));
 		}
 
 		#endregion
