@@ -14,12 +14,15 @@ run() { rm -f tests/bin/Debug/ServerTree.xml; MONO_IOMAP=all xvfb-run -a -s "-sc
 run "$@"
 status=$?
 # libgdiplus now and then aborts the whole process freeing a font (a double free inside
-# fontconfig), before the runner writes any result; such a run is started once more.
-if [ "$status" -ne 0 ] && ! grep -q '<assembly ' "$xml"; then
-	echo "the test run ended without results (aborted); running it again"
-	run "$@"
-	status=$?
-fi
+# fontconfig), or a window's finalizer fails on a freed font while the test domain unloads,
+# before the runner writes any result; such a run is started again, twice at most.
+for again in 1 2; do
+	if [ "$status" -ne 0 ] && ! grep -q '<assembly ' "$xml"; then
+		echo "the test run ended without results (aborted); running it again"
+		run "$@"
+		status=$?
+	fi
+done
 bash stubs/cups/file-printer.sh stop "$printer"
 rm -rf "$printer"
 total=$(grep -o '<assembly [^>]*' "$xml" | grep -o ' total="[0-9]*"' | grep -o '[0-9]*')
