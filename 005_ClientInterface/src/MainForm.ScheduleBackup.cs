@@ -103,12 +103,11 @@ namespace ClientInterface
 				Invoke(new Action<CSScheduledDumpDataSession>(UpdateScheduleDumpSession), _job);
 				return;
 			}
-			bool started = (DUMP_SESSION_STATUS)_job.dumpDataSession.ddStatus == DUMP_SESSION_STATUS.ACTIVE;
-			if (started)
+			if ((DUMP_SESSION_STATUS)_job.dumpDataSession.ddStatus == DUMP_SESSION_STATUS.ACTIVE)
 				dumpForm.AddDumpSessionFromCPP(_job.dumpDataSession, true, true);
 			else
 				dumpForm.ScheduleBackupFinished(_job.dumpDataSession.displayId);
-			SetScheduleBackupIndicator(started);
+			SetScheduleBackupIndicator();
 			if (scheduleBackupForm != null && !scheduleBackupForm.IsDisposed)
 			{
 				ScheduleDumpSessionListViewItem row = ScheduleDumpSessionOf(_job);
@@ -136,18 +135,18 @@ namespace ClientInterface
 			if (_finished)
 			{
 				dumpForm.ScheduleBackupFinished(run.DisplayID);
-				SetScheduleBackupIndicator(false);
+				SetScheduleBackupIndicator();
 			}
 			return true;
 		}
 
 		/// <summary>
-		/// The backup light as a scheduled run starts (on) or ends: then on while a session of the
-		/// backup form (or another scheduled run, dumpForm_DumpIndicateChanged) goes on.
+		/// The backup light as a scheduled run starts or ends: on while a session of the backup
+		/// form or a scheduled run it keeps goes on (dumpForm_DumpIndicateChanged).
 		/// </summary>
-		private void SetScheduleBackupIndicator(bool _started)
+		private void SetScheduleBackupIndicator()
 		{
-			dumpForm_DumpIndicateChanged(dumpForm, new ThreadDumpIndicateEventArgs(_started || dumpForm.HasRunningSession("")));
+			dumpForm_DumpIndicateChanged(dumpForm, new ThreadDumpIndicateEventArgs(dumpForm.HasRunningSession("")));
 		}
 
 		#endregion

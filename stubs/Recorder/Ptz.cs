@@ -1,6 +1,7 @@
 // Stand-in for the PTZ cameras of a video recorder: what each PTZ camera keeps, its named presets,
 // tours (a name, the presets it visits and the dwell time at each) and patterns (a name and the
-// moves recorded for it), which tour or pattern runs and which pattern is being recorded. A camera starts with the presets and patterns the settings file gives it
+// moves recorded for it), which tour or pattern runs and which pattern is being recorded. A
+// camera starts with the presets and patterns the settings file gives it
 // ("ptz.preset[channel][slot]" and "ptz.pattern[channel][slot]" in [defaults]); the client's
 // commands change them while the process runs.
 using System;

@@ -285,20 +285,27 @@ namespace CPPWrapper
             DISC_WRITE written = Disc.Write(_backup.Image, _backup.DiscFolder);
             int feedback = written == DISC_WRITE.NO_DISC ? CD_FEEDBACK_INSERT_CD_OR_DVR : written == DISC_WRITE.TOO_SMALL ? CD_FEEDBACK_EXCEED_THE_CD_SIZE_LIMIT : CD_FEEDBACK_READY_TO_BURN;
             if (feedback != _backup.DiscFeedback)
-            {
-                CSDumpDataSessionStatusExtended disc = BackupStatus(_backup);
-                disc.type = _backup.Destination;
-                disc.status = feedback;
-                disc.backupSize = (int)size;
-                disc.totalSizeCD = (int)Disc.SizeKB;
-                disc.freeSizeCD = (int)(Disc.SizeKB - Disc.UsedKB);
-                Reply(CS_MSG.CS_DUMP_SESSION_STATUS_EXTENDED, disc, CS_RETURN_VALUE.SUCCESS);
-            }
+                ReplyDisc(_backup, feedback, (int)size);
             _backup.DiscFeedback = feedback;
             if (written != DISC_WRITE.WRITTEN)
                 return false;
             _backup.Job.FileName = Path.Combine(Path.Combine(Disc.Folder, _backup.DiscFolder), file);
             return true;
+        }
+
+        /// <summary>
+        /// Tells the interface the disc writer's state for a backup to CD/DVD
+        /// (CS_DUMP_SESSION_STATUS_EXTENDED), with the sizes of the backup and of the disc in KB.
+        /// </summary>
+        static void ReplyDisc(Backup _backup, int _feedback, int _backupKB)
+        {
+            CSDumpDataSessionStatusExtended disc = BackupStatus(_backup);
+            disc.type = _backup.Destination;
+            disc.status = _feedback;
+            disc.backupSize = _backupKB;
+            disc.totalSizeCD = (int)Disc.SizeKB;
+            disc.freeSizeCD = (int)(Disc.SizeKB - Disc.UsedKB);
+            Reply(CS_MSG.CS_DUMP_SESSION_STATUS_EXTENDED, disc, CS_RETURN_VALUE.SUCCESS);
         }
 
         /// <summary>
@@ -332,16 +339,8 @@ namespace CPPWrapper
                         ((CSScheduledDumpDataSession)backup.Scheduled.Job).dumpDataSession.ddStatus = DUMP_SESSION_FINISHED;
                 }
                 if (backup.Destination == EXPORT_DESTINATION_CD_DVD)
-                {
-                    // Written to the disc: the sizes of the backup and of the disc, in KB.
-                    CSDumpDataSessionStatusExtended disc = BackupStatus(backup);
-                    disc.type = backup.Destination;
-                    disc.status = CD_FEEDBACK_SUCCESS;
-                    disc.backupSize = (disc.backupSize + 1023) / 1024;
-                    disc.totalSizeCD = (int)Disc.SizeKB;
-                    disc.freeSizeCD = (int)(Disc.SizeKB - Disc.UsedKB);
-                    Reply(CS_MSG.CS_DUMP_SESSION_STATUS_EXTENDED, disc, CS_RETURN_VALUE.SUCCESS);
-                }
+                    // Written to the disc.
+                    ReplyDisc(backup, CD_FEEDBACK_SUCCESS, (BackupStatus(backup).backupSize + 1023) / 1024);
                 Reply(CS_MSG.CS_DUMP_DATA_SESSION_FINISH, BackupStatus(backup), CS_RETURN_VALUE.SUCCESS);
             }
         }
