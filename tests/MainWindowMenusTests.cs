@@ -20,11 +20,6 @@ namespace Tests
 	{
 		readonly MainWindow window = MainWindow.Shared;
 
-		static void Invoke(object _target, string _name, params object[] _args)
-		{
-			_target.GetType().GetMethod(_name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(_target, _args);
-		}
-
 		[Fact]
 		public void HelpIndexAndPageHelp_AMissingHelpFileIsReported()
 		{
@@ -87,7 +82,7 @@ namespace Tests
 				{
 					string radio = rgb ? "radioButtonRGBMode" : "radioButtonDirectXMode";
 					((RadioButton)form.GetType().GetField(radio, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form)).Checked = true;
-					Invoke(form, "buttonSave_Click", form, EventArgs.Empty);
+					MainWindowConnectTests.Invoke(form, "buttonSave_Click", form, EventArgs.Empty);
 				});
 				Assert.True(window.Until(f => !form.Visible));
 				Assert.Equal(chosen, window.Get(f => live.BltMethod));

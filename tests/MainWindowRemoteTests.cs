@@ -53,6 +53,13 @@ namespace Tests
 			}
 		}
 
+		/// <summary>Half an hour ago, at its whole minute (the time the commands ask for).</summary>
+		static DateTime HalfAnHourAgo()
+		{
+			DateTime at = DateTime.Now.AddMinutes(-30);
+			return new DateTime(at.Year, at.Month, at.Day, at.Hour, at.Minute, 0);
+		}
+
 		/// <summary>
 		/// The Lobby and the Parking recorders in the site tree, the Parking recorder connected
 		/// and active, with its setup pages and its user's profile loaded.
@@ -72,8 +79,7 @@ namespace Tests
 		{
 			ParkingActive();
 			// Camera 7 half an hour ago, as VideoCalviza sends it (no end time).
-			DateTime at = DateTime.Now.AddMinutes(-30);
-			at = new DateTime(at.Year, at.Month, at.Day, at.Hour, at.Minute, 0);
+			DateTime at = HalfAnHourAgo();
 			Send(string.Format("calviza,ABC1234,07,{0:MM,dd,yyyy,HH,mm,ss},-1,-1,-1", at));
 			int view = SearchesCamera7At(at);
 			// Then the window's timers set the position and play: the camera's frames go on from
@@ -93,8 +99,7 @@ namespace Tests
 			// The Lobby's camera 12, which the Parking recorder (8 cameras), whose pages the window
 			// still holds, does not have: the Lobby connects and becomes active at once, and the
 			// command waits for its pages and its user's rights.
-			DateTime at = DateTime.Now.AddMinutes(-30);
-			at = new DateTime(at.Year, at.Month, at.Day, at.Hour, at.Minute, 0);
+			DateTime at = HalfAnHourAgo();
 			Send(string.Format("calviza,ABC1234,12,{0:MM,dd,yyyy,HH,mm,ss},-1,-1,-1", at));
 			Display search = window.Field<Display>("displaySearch");
 			double utc = (at.ToUniversalTime() - ENV_CONSTS.UTC_START_DATE).TotalSeconds;
@@ -108,8 +113,7 @@ namespace Tests
 		public void CalvizaCommand_DisconnectedBeforeItsPositionIsSet_SetsNoneAfterwards()
 		{
 			ParkingActive();
-			DateTime at = DateTime.Now.AddMinutes(-30);
-			at = new DateTime(at.Year, at.Month, at.Day, at.Hour, at.Minute, 0);
+			DateTime at = HalfAnHourAgo();
 			Send(string.Format("calviza,ABC1234,07,{0:MM,dd,yyyy,HH,mm,ss},-1,-1,-1", at));
 			SearchesCamera7At(at);
 			// The position is set 2 s later; the recorders are disconnected before: the command
@@ -124,8 +128,7 @@ namespace Tests
 		{
 			ParkingActive();
 			// Camera 7 half an hour ago, as KSearch sends it (the unit id padded with '`').
-			DateTime at = DateTime.Now.AddMinutes(-30);
-			at = new DateTime(at.Year, at.Month, at.Day, at.Hour, at.Minute, 0);
+			DateTime at = HalfAnHourAgo();
 			Send(string.Format("ksearch,{0},{1:yyyy,MM,dd,HH,mm,ss},07", "ABC1234".PadRight(64, '`'), at));
 			int view = SearchesCamera7At(at);
 			// Then its timer sets the position and shows the camera full screen; KSearch does not
@@ -192,8 +195,7 @@ namespace Tests
 				GraphicControls.Controls.Misc.ConnectingProgressForm connecting = window.Field<GraphicControls.Controls.Misc.ConnectingProgressForm>("connectingProgressForm");
 				Assert.True(window.Until(f => window.Field<string>("activeServer") == LOBBY && !connecting.IsShow && window.Field<System.Windows.Forms.Control>("buttonPACDM").Visible, 30));
 				// The user picks a transaction of camera 7 half an hour ago in the PAC program.
-				DateTime at = DateTime.Now.AddMinutes(-30);
-				at = new DateTime(at.Year, at.Month, at.Day, at.Hour, at.Minute, 0);
+				DateTime at = HalfAnHourAgo();
 				using (System.Diagnostics.Process pac = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("sh",
 					string.Format("{0} -history ABC1234 7 {1:yyyy-MM-dd HH:mm:ss} 250", System.IO.Path.Combine(folder, "PAC"), at)) { UseShellExecute = false }))
 					pac.WaitForExit();
