@@ -4,25 +4,22 @@
 set -u
 cd "$(dirname "$0")"
 dotnet build ClientSuite.slnx -v q -clp:ErrorsOnly -nologo || { echo "0 passed, 1 failed"; exit 1; }
-runner="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+# The processor description the main window's configuration check reads (stubs/registry).
+bash stubs/registry/seed-cpu.sh
+# The runner beside the tests, so that the tests' folder stays the program's folder (its
+# Config.xml and ServerTree.xml) when the tests run in the runner's own domain (below).
+cp -n "$HOME"/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/* tests/bin/Debug/
+runner=tests/bin/Debug/xunit.console.exe
 xml=$(mktemp)
 # A printer for the print jobs: the file printer of stubs/cups, for this run only.
 printer=$(mktemp -d)
 eval "$(bash stubs/cups/file-printer.sh start "$printer")"
-# Each run starts as a first start: no site tree left by an earlier (or aborted) run.
-run() { rm -f tests/bin/Debug/ServerTree.xml; MONO_IOMAP=all xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/bin/Debug/Tests.dll -noshadow -parallel none -xml "$xml" "$@"; }
-run "$@"
+# The run starts as a first start: no site tree left by an earlier (or aborted) run. The tests
+# run in the runner's own domain (-noappdomain): unloading a test domain waits on the windows'
+# finalizers, which now and then fail on a freed font and time the unload out, with no results.
+rm -f tests/bin/Debug/ServerTree.xml
+MONO_IOMAP=all xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/bin/Debug/Tests.dll -noshadow -noappdomain -parallel none -xml "$xml" "$@"
 status=$?
-# libgdiplus now and then aborts the whole process freeing a font (a double free inside
-# fontconfig), or a window's finalizer fails on a freed font while the test domain unloads,
-# before the runner writes any result; such a run is started again, twice at most.
-for again in 1 2; do
-	if [ "$status" -ne 0 ] && ! grep -q '<assembly ' "$xml"; then
-		echo "the test run ended without results (aborted); running it again"
-		run "$@"
-		status=$?
-	fi
-done
 bash stubs/cups/file-printer.sh stop "$printer"
 rm -rf "$printer"
 total=$(grep -o '<assembly [^>]*' "$xml" | grep -o ' total="[0-9]*"' | grep -o '[0-9]*')

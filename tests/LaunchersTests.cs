@@ -28,7 +28,7 @@ namespace Tests
 	{
 		internal static string RepoRoot()
 		{
-			string dir = AppDomain.CurrentDomain.BaseDirectory;
+			string dir = Path.GetDirectoryName(typeof(LaunchersTests).Assembly.Location);
 			while (dir != null && !File.Exists(Path.Combine(dir, "ClientSuite.slnx")))
 				dir = Path.GetDirectoryName(dir.TrimEnd(Path.DirectorySeparatorChar));
 			return dir;
