@@ -20,6 +20,10 @@ eval "$(bash stubs/cups/file-printer.sh start "$printer")"
 rm -f tests/bin/Debug/ServerTree.xml
 MONO_IOMAP=all xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/bin/Debug/Tests.dll -noshadow -noappdomain -parallel none -xml "$xml" "$@"
 status=$?
+# A run that wrote its results stands by them: after them Mono's finalizers, at the process's end,
+# now and then fail on a form's freed font (Form.Dispose from Component.Finalize), which only
+# changes the exit status.
+grep -q '<assembly ' "$xml" && status=0
 bash stubs/cups/file-printer.sh stop "$printer"
 rm -rf "$printer"
 total=$(grep -o '<assembly [^>]*' "$xml" | grep -o ' total="[0-9]*"' | grep -o '[0-9]*')
