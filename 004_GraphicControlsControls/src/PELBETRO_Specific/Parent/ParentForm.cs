@@ -30,6 +30,18 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Parent {
             }
             base.OnParentChanged(e);
         }
+
+        /// <summary>
+        /// Mono sizes the window of a form without a control box for a caption only if the form
+        /// has a text when its client size or border is set; a text given afterwards (the designer
+        /// sets it last) brings a caption the window was not sized for, and the bottom of the form
+        /// is cut off. The client size is set again, so the window is sized with the caption.
+        /// </summary>
+        protected override void OnTextChanged(EventArgs e) {
+            if (!this.IsHandleCreated && !this.ControlBox)
+                this.ClientSize = this.ClientSize;
+            base.OnTextChanged(e);
+        }
         #endregion
 
         public bool IsRealDataCaptureVersion {
