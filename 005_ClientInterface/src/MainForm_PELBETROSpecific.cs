@@ -308,16 +308,18 @@ namespace ClientInterface
                 case MAIN_FORM_ACTION.CONSOLE_INITIALIZED:
                     // Startup requests are sent to the native layer first, then live mode is
                     // requested and the window is shown. The splash screen is parented to this
-                    // form before it is closed.
+                    // form before it is closed. Live mode (which disables input until its answer)
+                    // is requested after ShowInTaskbar: that makes the window anew, and under Mono
+                    // a main window made while disabled stays disabled, whatever Enabled says.
                     I3Wrapper.ParameterFromCSharp(CPPWrapper.CS_MSG.GET_SUPRTED_VIDEO_CODEC, null, 0);
                     I3Wrapper.ParameterFromCSharp(CPPWrapper.CS_MSG.GET_CODEC_CONFIG_BY_CHANNEL, null, 0);
                     I3Wrapper.ParameterFromCSharp(CPPWrapper.CS_MSG.LOAD_CORRUPTED_FILE, null, 0);
                     I3Wrapper.ParameterFromCSharp(CPPWrapper.CS_MSG.CHECK_STARTUP_CONDITION, null, 0);
                     I3Wrapper.ParameterFromCSharp(CPPWrapper.CS_MSG.GET_SYSTEM_FONT_SIZE, null, 0);
-                    RequestWorkMode(WORK_MODE.LIVE);
                     dumpForm.LoadCodecList();
                     base.ShowInTaskbar = true;
                     base.WindowState = FormWindowState.Normal;
+                    RequestWorkMode(WORK_MODE.LIVE);
                     if (SplashScreenFade.SplashForm != null)
                     {
                         SplashScreenFade.SplashForm.Owner = this;
