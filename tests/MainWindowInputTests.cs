@@ -17,19 +17,39 @@ namespace Tests
 	public class MainWindowInputTests
 	{
 		[Fact]
-		public void AClickOnTheSiteTreesAddButtonOpensTheSiteDialog()
+		public void ClicksOnTheSiteTreesAddButtonOpenTheSiteDialogAgainAfterItsCloseButton()
 		{
 			MainWindow w = MainWindow.Shared;
 			ConnectionManagement tree = w.Field<OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement;
 			Button add = (Button)typeof(ConnectionManagement).GetField("buttonAddSite", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tree);
 			Assert.True(w.Until(f => f.Enabled && add.Enabled && add.Visible));
 
-			// the button's left part (the panel it stands in shows that part), as the screen has it
-			Point point = w.Get(f => add.PointToScreen(new Point(8, add.Height / 2)));
+			// the site dialog opens, and its Close button (which hides it) gives the window back
+			w.Keep = f => f is NewSiteForm;
+			try
+			{
+				Click(w, add);
+				NewSiteForm site = null;
+				Assert.True(w.Until(f => (site = Application.OpenForms.OfType<NewSiteForm>().FirstOrDefault(d => d.Visible)) != null));
+				w.Do(f => site.CloseNewSiteForm());
+			}
+			finally
+			{
+				w.Keep = f => false;
+			}
+			Click(w, add);
+			Assert.True(w.Until(f => w.Dialogs.Any(d => d.StartsWith("Add a new site:"))), string.Join(" | ", w.Dialogs));
+		}
+
+		/// <summary>
+		/// Clicks a control's left part (the panel it stands in shows that part) where the screen
+		/// has it, through the X server.
+		/// </summary>
+		static void Click(MainWindow _w, Control _control)
+		{
+			Point point = _w.Get(f => _control.PointToScreen(new Point(8, _control.Height / 2)));
 			using (Process xdotool = Process.Start("xdotool", "mousemove " + point.X + " " + point.Y + " click 1"))
 				xdotool.WaitForExit();
-
-			Assert.True(w.Until(f => w.Dialogs.Any(d => d.StartsWith("Add a new site:"))), string.Join(" | ", w.Dialogs));
 		}
 	}
 }

@@ -52,10 +52,14 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Parent {
 
         /// <summary>
         /// The form hides before Closing handlers run, so it stays hidden even if a handler cancels
-        /// the close.
+        /// the close. A modal form hidden with no result (its buttons hide it) ends as cancelled:
+        /// under Mono only a dialog that ends with a result enables the forms its ShowDialog
+        /// disabled again (the main window among them).
         /// </summary>
         protected override void OnClosing(System.ComponentModel.CancelEventArgs e) {
             this.Hide();
+            if (this.Modal && this.DialogResult == DialogResult.None)
+                this.DialogResult = DialogResult.Cancel;
             base.OnClosing(e);
         }
     }
