@@ -37,8 +37,9 @@ namespace Tests
 			{
 				w.Keep = f => false;
 			}
+			int opened = w.Dialogs.Count(d => d.StartsWith("Add a new site:"));
 			Click(w, add);
-			Assert.True(w.Until(f => w.Dialogs.Any(d => d.StartsWith("Add a new site:"))), string.Join(" | ", w.Dialogs));
+			Assert.True(w.Until(f => w.Dialogs.Count(d => d.StartsWith("Add a new site:")) > opened), string.Join(" | ", w.Dialogs));
 		}
 
 		/// <summary>
