@@ -26,6 +26,15 @@ namespace Tests
 	[Collection("Port6111")]
 	public class LaunchersTests
 	{
+		/// <summary>
+		/// The engine a window or engine test started before gives the port up (the next window
+		/// test registers the window's callbacks again, which starts it).
+		/// </summary>
+		public LaunchersTests()
+		{
+			CPPWrapper.I3Wrapper.Stop();
+		}
+
 		internal static string RepoRoot()
 		{
 			string dir = Path.GetDirectoryName(typeof(LaunchersTests).Assembly.Location);
