@@ -797,6 +797,13 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 			if (this.transparentForm == null)
 			{
 				this.transparentForm = new DragDropTransparentForm();
+				// The form lies under the pointer, so a drag over it reaches the form: it takes the
+				// drag and passes it on to this display.
+				this.transparentForm.AllowDrop = true;
+				this.transparentForm.DragEnter += delegate(object _sender, DragEventArgs _e) { this.OnDragEnter(_e); };
+				this.transparentForm.DragOver += delegate(object _sender, DragEventArgs _e) { this.OnDragOver(_e); };
+				this.transparentForm.DragLeave += delegate(object _sender, EventArgs _e) { this.OnDragLeave(_e); };
+				this.transparentForm.DragDrop += delegate(object _sender, DragEventArgs _e) { this.OnDragDrop(_e); };
 			}
 				
 			System.Drawing.Point newP = ((GraphicControls.Controls.PELBETRO_Specific.Video_Display.Display)sender).PointToClient(new System.Drawing.Point(e.X, e.Y));
@@ -812,7 +819,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 
 		public void DoDragLeaveTreeControl(object sender, EventArgs e)
 		{
-			if (this.transparentForm != null)
+			// A drag that leaves the display for the form over it stays on the display.
+			if (this.transparentForm != null && !this.transparentForm.Bounds.Contains(Control.MousePosition))
 			{
 				this.transparentForm.Dispose();
 				this.transparentForm = null;
