@@ -1,0 +1,63 @@
+using System.Diagnostics;
+using System.Drawing;
+using System.Threading;
+using System.Windows.Forms;
+using GraphicControls.Controls.PELBETRO_Specific.Connection_Management;
+using GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar;
+using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>
+	/// A camera dragged from the site tree onto the live display with the mouse: the X server's
+	/// pointer, moved by xdotool, as the user moves it.
+	/// </summary>
+	[Collection("Port6111")]
+	public class MainWindowDragTests
+	{
+		readonly MainWindow w = MainWindow.Shared;
+
+		/// <summary>Runs xdotool with the arguments, then gives the window time to take the events.</summary>
+		static void Mouse(string _format, params object[] _args)
+		{
+			using (Process xdotool = Process.Start(new ProcessStartInfo("xdotool", string.Format(_format, _args)) { UseShellExecute = false }))
+				xdotool.WaitForExit();
+			Thread.Sleep(300);
+		}
+
+		[Fact]
+		public void ACameraDraggedWithTheMouseOntoAViewShowsLiveVideo()
+		{
+			ConnectionManagement tree = w.Field<OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement;
+			Display live = w.Field<Display>("displayLive");
+			Assert.True(w.ConnectLobby() && w.Until(f => tree.GetChannelTreeNode("127.0.0.3", 1) != null));
+			Point from = w.Get(f =>
+			{
+				TreeNode node = tree.GetChannelTreeNode("127.0.0.3", 1);
+				node.EnsureVisible();
+				return node.TreeView.PointToScreen(new Point(node.Bounds.X + node.Bounds.Width / 2, node.Bounds.Y + node.Bounds.Height / 2));
+			});
+			Point to = w.Get(f =>
+			{
+				Rectangle r = live.Screens[1].BackgroundRect;
+				return live.PointToScreen(new Point(r.X + r.Width / 2, r.Y + r.Height / 2));
+			});
+
+			// Pressed on Camera 2 and moved out of the tree, then over the second view in small
+			// steps: the highlight the display lays over the view is under the pointer from the
+			// second step on, and the release is over it.
+			Mouse("mousemove {0} {1} mousedown 1", from.X, from.Y);
+			Mouse("mousemove {0} {1}", from.X + 10, from.Y);
+			for (int step = 7; step >= 0; step--)
+				Mouse("mousemove {0} {1}", to.X - 2 * step, to.Y);
+			Mouse("mouseup 1");
+
+			Assert.True(w.Until(f => live.GetViewNumber("127.0.0.3", 1) >= 0));
+			int shown = w.Get(f => live.GetViewNumber("127.0.0.3", 1));
+			Assert.Equal(1, w.Get(f => live.Views[shown].ScreenNumber));
+			Assert.True(w.Until(f => live.Views[shown].ChannelAttr.LastFrameTimeInUtcSeconds > 0));
+			w.DisconnectLobby();
+		}
+	}
+}
