@@ -30,6 +30,18 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Parent {
             }
             base.OnParentChanged(e);
         }
+
+        /// <summary>
+        /// Mono sizes the window of a form without a control box for a caption only if the form
+        /// has a text when its client size or border is set; a text given afterwards (the designer
+        /// sets it last) brings a caption the window was not sized for, and the bottom of the form
+        /// is cut off. The client size is set again, so the window is sized with the caption.
+        /// </summary>
+        protected override void OnTextChanged(EventArgs e) {
+            if (!this.IsHandleCreated && !this.ControlBox)
+                this.ClientSize = this.ClientSize;
+            base.OnTextChanged(e);
+        }
         #endregion
 
         public bool IsRealDataCaptureVersion {
@@ -52,10 +64,14 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Parent {
 
         /// <summary>
         /// The form hides before Closing handlers run, so it stays hidden even if a handler cancels
-        /// the close.
+        /// the close. A modal form hidden with no result (its buttons hide it) ends as cancelled:
+        /// under Mono only a dialog that ends with a result enables the forms its ShowDialog
+        /// disabled again (the main window among them).
         /// </summary>
         protected override void OnClosing(System.ComponentModel.CancelEventArgs e) {
             this.Hide();
+            if (this.Modal && this.DialogResult == DialogResult.None)
+                this.DialogResult = DialogResult.Cancel;
             base.OnClosing(e);
         }
     }
