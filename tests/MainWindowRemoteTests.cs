@@ -91,6 +91,31 @@ namespace Tests
 		}
 
 		[Fact]
+		public void KSearchCommand_AfterACalvizaOneOnTheSameRecorder_ShowsItsCameraAtItsOwnTime()
+		{
+			ParkingActive();
+			DateTime at = HalfAnHourAgo();
+			Send(string.Format("calviza,ABC1234,07,{0:MM,dd,yyyy,HH,mm,ss},-1,-1,-1", at));
+			SearchesCamera7At(at);
+			Assert.True(window.Until(f => window.Field<SEARCH_STATE>("searchState") == SEARCH_STATE.SEARCH_STATE_FW, 20));
+			// Then camera 4 ten minutes earlier, while the Lobby's camera 7 plays: once the view is
+			// full screen and the engine has taken what the window asked for, it shows that time.
+			DateTime earlier = at.AddMinutes(-10);
+			Send(string.Format("ksearch,{0},{1:yyyy,MM,dd,HH,mm,ss},04", "ABC1234".PadRight(64, '`'), earlier));
+			Display search = window.Field<Display>("displaySearch");
+			TimeSearch timeSearch = window.Field<TimeSearch>("timeSearch");
+			double utc = (earlier.ToUniversalTime() - ENV_CONSTS.UTC_START_DATE).TotalSeconds;
+			Func<int> view = () => search.GetViewNumber(LOBBY, 3);
+			Assert.True(window.Until(f => view() >= 0 && search.FullScreen && search.FullScreenViewIndex == view() && !window.Field<System.Windows.Forms.Timer>("timerKSearch_SetPosition").Enabled, 30));
+			// The engine handles what the window has asked for by then (the position, and the
+			// frames the full screen switch asks for), and the view is left at the line's time.
+			for (int i = 0; i < 2; i++)
+				CPPWrapper.I3Wrapper.ParameterFromCSharp(CPPWrapper.CS_MSG.CS_NONE, null, 0, true);
+			Assert.True(window.Until(f => search.Views[view()].ChannelAttr.LastFrameTimeInUtcSeconds == utc && timeSearch.PlaybackTrackerGlobalPositionInUTCSeconds == utc, 5),
+				"frame " + window.Get(f => search.Views[view()].ChannelAttr.LastFrameTimeInUtcSeconds) + ", tracker " + window.Get(f => timeSearch.PlaybackTrackerGlobalPositionInUTCSeconds) + " for " + utc);
+		}
+
+		[Fact]
 		public void CalvizaCommand_AfterTheLastRecorderWasDisconnected_PlaysItsCamera()
 		{
 			ParkingActive();

@@ -600,8 +600,6 @@ namespace ClientInterface
       timerCALVIZA_SetPosition.Stop();
       bCALVIZA_RunSetPositionTimer = false;
 
-      CALVIZASetPosition();
-
       // Channel is never -1 here, since this timer is only started in search mode after a valid
       // channel.
       if(calvizaHistory.Channel < 64)
@@ -612,6 +610,10 @@ namespace ClientInterface
           displaySearch.SetSearchModeFullScreen(nViewNumber);
         }
       }
+
+      // The position goes after the full screen switch: leaving another view's full screen asks
+      // for the views' frames at the time they last showed, which would undo the position.
+      CALVIZASetPosition();
 
       FinishCALVIZASearchCommand();
     }
@@ -1067,8 +1069,6 @@ namespace ClientInterface
       timerKSearch_SetPosition.Stop();
       bKSearch_RunSetPositionTimer = false;
 
-      KSearchSetPosition();
-
       if(kSearchHistory.Channel < 64)
       {
         int nViewNumber = displaySearch.GetViewNumber(kSearchHistory.ServerIP, kSearchHistory.Channel);
@@ -1077,6 +1077,9 @@ namespace ClientInterface
           displaySearch.SetSearchModeFullScreen(nViewNumber);
         }
       }
+
+      // After the full screen switch, as for CALVIZA.
+      KSearchSetPosition();
 
       FinishKSearchSearchCommand();
     }

@@ -504,13 +504,14 @@ namespace ClientInterface
                 // Blocks the UI thread for half a second before the position message is sent.
                 System.Threading.Thread.Sleep(500);
 				
-               EMSSetPosition();
 				// A single selected channel is shown full screen, unless it already is.
 				if(_count == 1)
 				{
 					if(!displaySearch.CheckSearchModeFullScreen(tempID))
 						displaySearch.SetSearchModeFullScreen(displaySearch.GetViewNumber(activeServer,tempID));
 				}
+				// After the full screen switch, as for CALVIZA.
+               EMSSetPosition();
 				FinishEMSSearchCommand();
 					
 				this.Activate();
