@@ -106,7 +106,8 @@ namespace Tests
 			TimeSearch timeSearch = window.Field<TimeSearch>("timeSearch");
 			double utc = (earlier.ToUniversalTime() - ENV_CONSTS.UTC_START_DATE).TotalSeconds;
 			Func<int> view = () => search.GetViewNumber(LOBBY, 3);
-			Assert.True(window.Until(f => view() >= 0 && search.FullScreen && search.FullScreenViewIndex == view() && !window.Field<System.Windows.Forms.Timer>("timerKSearch_SetPosition").Enabled, 30));
+			Assert.True(window.Until(f => view() >= 0 && search.FullScreen && search.FullScreenViewIndex == view() && !window.Field<System.Windows.Forms.Timer>("timerKSearch_SetPosition").Enabled, 30),
+				"view " + window.Get(f => view()) + ", full screen " + window.Get(f => search.FullScreen) + " " + window.Get(f => search.FullScreenViewIndex) + ", layout " + window.Get(f => search.DisplayLayout) + ", timer " + window.Get(f => window.Field<System.Windows.Forms.Timer>("timerKSearch_SetPosition").Enabled) + ", state " + window.Get(f => window.Field<SEARCH_STATE>("searchState")));
 			// The engine handles what the window has asked for by then (the position, and the
 			// frames the full screen switch asks for), and the view is left at the line's time.
 			for (int i = 0; i < 2; i++)
