@@ -85,13 +85,15 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// The backup form opened from search, with camera 1 on the search display: the Backup
-		/// button opens it as a modal dialog (which the harness closes, back to search); the Backup
-		/// menu's SHOW brings it up again, without a modal loop.
+		/// The backup form opened from search, with camera 1 on the search display (and what
+		/// _inSearch does there): the Backup button opens it as a modal dialog (which the harness
+		/// closes, back to search); the Backup menu's SHOW brings it up again, without a modal loop.
 		/// </summary>
-		DumpForm OpenDumpForm()
+		DumpForm OpenDumpForm(Action _inSearch = null)
 		{
 			EnterSearch();
+			if (_inSearch != null)
+				_inSearch();
 			DumpForm form = window.Field<DumpForm>("dumpForm");
 			window.Call("buttonDumpForm_Click", window.Form, EventArgs.Empty);
 			Type action = typeof(ClientInterface.MainForm).GetNestedType("OpenDumpFormThreadState", BindingFlags.NonPublic).GetNestedType("ACTION");
@@ -184,6 +186,38 @@ namespace Tests
 				ClearDumpForm(form, sessions);
 			}
 		}
+		[Fact]
+		public void BackupForm_OfAPausedFullScreenFrame_LiesOnTheWorkModeTabs_WithEveryButtonInFront()
+		{
+			// Camera 1's frame at the tracker, its view full screen: the form offers the snapshot.
+			Display display = window.Field<Display>("displaySearch");
+			DumpForm form = OpenDumpForm(() =>
+			{
+				window.Call("calendar_OnDateChangedHandler", null, null);
+				var timeSearch = window.Field<GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search.TimeSearch>("timeSearch");
+				Assert.True(window.Until(f => timeSearch.IsRecordedData() != 0));
+				window.Do(f => timeSearch.GenerateOnTrackerChangedEvent());
+				Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds > 0));
+				window.Do(f => display.FullScreenView = display.Views[0]);
+			});
+			try
+			{
+				Assert.True(window.Get(f => form.Visible && form.SnapshotBackupEnabled && Field<Control>(form, "panelBackupSnapShot").Visible));
+				// Sized to the search tab: on the work-mode tabs, each shown button inside it and
+				// under no other control.
+				Control tabs = window.Field<Control>("tabControlWorkMode");
+				Assert.True(window.Get(f => tabs.RectangleToScreen(tabs.ClientRectangle).Contains(form.Bounds)), window.Get(f => form.Bounds + " off " + tabs.RectangleToScreen(tabs.ClientRectangle)));
+				string[] hidden = window.Get(f => form.Controls.Cast<Control>().Where(c => c is GraphicControls.Controls.Buttons.Button && c.Visible
+					&& (!form.ClientRectangle.Contains(c.Bounds) || form.Controls.Cast<Control>().Take(form.Controls.GetChildIndex(c)).Any(o => o.Visible && o.Bounds.IntersectsWith(c.Bounds))))
+					.Select(c => c.Name + " " + c.Bounds).ToArray());
+				Assert.Empty(hidden);
+			}
+			finally
+			{
+				ClearDumpForm(form, window.Get(f => Field<ListView>(form, "listViewDumpSessions")));
+			}
+		}
+
 		[Fact]
 		public void BackupForm_ToCdDvd_AsksForADiscUntilOneWithRoomIsIn_ThenWritesTheSessionOnIt()
 		{

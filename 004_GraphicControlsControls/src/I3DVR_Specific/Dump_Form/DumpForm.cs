@@ -48,10 +48,15 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 
                 dumpExportDestination.SendToBack();
                 panelSnapShotFilename.BringToFront();
+                // Sending the stream panel back shows the snapshot panel over it; the snapshot
+                // panel stays behind the bottom buttons, which the window's lower height (its
+                // search tab's) moves up over the panel's foot.
                 panelBackupStream.SendToBack();
-                panelBackupSnapShot.BringToFront();
                 buttonPrintSnapshotBackup.Visible = true;
                 buttonSaveSnapshotBackup.Visible = true;
+                // Under Mono hidden controls keep their place when the window resizes the form,
+                // and their bottom anchor is taken from there as it shows: on the bottom row.
+                buttonPrintSnapshotBackup.Top = buttonSaveSnapshotBackup.Top = buttonBackupHelp.Top;
                 lblEmailSettingNote.Visible = false;
             }
 

@@ -347,6 +347,11 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 			// another culture than the invariant one.
 			comboBoxIncidentType.SelectedIndex = 0;
 			ApplyCurrentUICulture();
+
+			// The font's scaling (AutoScaleBaseSize) is applied to the designed layout now: left to
+			// the first Load, it also scaled the size the main window gives the form (its search
+			// tab) before showing it, and the form ran past the tab and the screen.
+			this.ApplyAutoScaling();
 		}
 
 		/// <summary>
@@ -951,6 +956,15 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 		{			
 			CloseDumpForm();
 			base.OnClosing (e);
+		}
+		/// <summary>
+		/// Mono ignores BringToFront while the form is hidden and shows it where it stands among
+		/// the windows: made before the main window, it opened behind it. It is raised once shown.
+		/// </summary>
+		protected override void OnShown(EventArgs e)
+		{
+			this.BringToFront();
+			base.OnShown(e);
 		}
 		/// <summary>
 		/// This reports the channel currently shown in the time search control.
