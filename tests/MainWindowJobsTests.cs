@@ -84,9 +84,9 @@ namespace Tests
 				ConnectLobbyAndDropChannel3OnTheSecondView();
 				Assert.True(window.Until(f => live.Views[1].ChannelAttr.Resolution == frame.Size));
 				// Full screen; once a frame is shown there, the wheel zooms towards the bottom right corner.
+				// The frame time is read as the view goes full screen, so that a later one was shown there.
 				Func<double> last = () => window.Get(f => live.Views[1].ChannelAttr.LastFrameTimeInUtcSeconds);
-				double before = last();
-				window.Do(f => live.FullScreenView = live.Views[1]);
+				double before = window.Get(f => { live.FullScreenView = live.Views[1]; return live.Views[1].ChannelAttr.LastFrameTimeInUtcSeconds; });
 				Assert.True(window.Until(f => last() > before));
 				MethodInfo wheel = typeof(Control).GetMethod("OnMouseWheel", BindingFlags.Instance | BindingFlags.NonPublic);
 				for (int i = 0; i < 40; i++)
