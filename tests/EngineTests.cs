@@ -137,14 +137,26 @@ namespace Tests
 
 			CSEnvironment.StringUtils.CopyStringToSbyteArray("Back door", loaded.ch_setup[3].ch_name);
 			loaded.ch_setup[3].ch_enable = false;
-			I3Wrapper.ParameterFromCSharp(CS_MSG.CS_HARDWARE_SETUP, loaded, 0);
-			Assert.NotNull(Next(CS_MSG.CS_SETUP_RESPONSE_SET_HARDWARE));
-			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_HW_GET_SETUP, null, 0);
-			CSHardwareSetup reloaded = (CSHardwareSetup)Next(CS_MSG.CSMSG_GET_SET_HARDWARE).Item2;
-			Assert.NotSame(loaded, reloaded);
-			Assert.Equal("Back door", Text(reloaded.ch_setup[3].ch_name));
-			Assert.False(reloaded.ch_setup[3].ch_enable);
-			Assert.Equal("Camera 5", Text(reloaded.ch_setup[4].ch_name));
+			try
+			{
+				I3Wrapper.ParameterFromCSharp(CS_MSG.CS_HARDWARE_SETUP, loaded, 0);
+				Assert.NotNull(Next(CS_MSG.CS_SETUP_RESPONSE_SET_HARDWARE));
+				I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_HW_GET_SETUP, null, 0);
+				CSHardwareSetup reloaded = (CSHardwareSetup)Next(CS_MSG.CSMSG_GET_SET_HARDWARE).Item2;
+				Assert.NotSame(loaded, reloaded);
+				Assert.Equal("Back door", Text(reloaded.ch_setup[3].ch_name));
+				Assert.False(reloaded.ch_setup[3].ch_enable);
+				Assert.Equal("Camera 5", Text(reloaded.ch_setup[4].ch_name));
+			}
+			finally
+			{
+				// The recorder stand-in keeps the page for the process: camera 4 is saved back as it
+				// was, for the window tests that use it.
+				CSEnvironment.StringUtils.CopyStringToSbyteArray("Camera 4", loaded.ch_setup[3].ch_name);
+				loaded.ch_setup[3].ch_enable = true;
+				I3Wrapper.ParameterFromCSharp(CS_MSG.CS_HARDWARE_SETUP, loaded, 0);
+				Next(CS_MSG.CS_SETUP_RESPONSE_SET_HARDWARE);
+			}
 		}
 
 		[Fact]

@@ -93,12 +93,6 @@ namespace Tests
 		[Fact]
 		public void KSearchCommand_AfterACalvizaOneOnTheSameRecorder_ShowsItsCameraAtItsOwnTime()
 		{
-			// The Lobby's camera 4 enabled on its hardware page, as its settings file has it (an
-			// engine test saves it disabled; a line for a disabled camera is dropped).
-			RecorderServer lobby = RecorderServer.FindById("ABC1234");
-			System.Collections.Generic.Dictionary<string, string> hardware = lobby.GetSettings("hardware");
-			hardware["ch_setup[3].ch_enable"] = "True";
-			lobby.SetSettings("hardware", hardware, "admin");
 			ParkingActive();
 			DateTime at = HalfAnHourAgo();
 			Send(string.Format("calviza,ABC1234,07,{0:MM,dd,yyyy,HH,mm,ss},-1,-1,-1", at));
