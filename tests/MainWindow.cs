@@ -251,6 +251,17 @@ namespace Tests
 		}
 
 		/// <summary>Closes the shared window, if one was opened, and stops the engine.</summary>
+		/// <summary>
+		/// Runs xdotool with the arguments (the X server's pointer, moved as the user moves it),
+		/// then gives the window time to take the events.
+		/// </summary>
+		public static void Mouse(string _format, params object[] _args)
+		{
+			using (System.Diagnostics.Process xdotool = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("xdotool", string.Format(_format, _args)) { UseShellExecute = false }))
+				xdotool.WaitForExit();
+			Thread.Sleep(300);
+		}
+
 		internal static void CloseShared()
 		{
 			if (shared == null)

@@ -1,6 +1,4 @@
-using System.Diagnostics;
 using System.Drawing;
-using System.Threading;
 using System.Windows.Forms;
 using GraphicControls.Controls.PELBETRO_Specific.Connection_Management;
 using GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar;
@@ -17,14 +15,6 @@ namespace Tests
 	public class MainWindowDragTests
 	{
 		readonly MainWindow w = MainWindow.Shared;
-
-		/// <summary>Runs xdotool with the arguments, then gives the window time to take the events.</summary>
-		static void Mouse(string _format, params object[] _args)
-		{
-			using (Process xdotool = Process.Start(new ProcessStartInfo("xdotool", string.Format(_format, _args)) { UseShellExecute = false }))
-				xdotool.WaitForExit();
-			Thread.Sleep(300);
-		}
 
 		[Fact]
 		public void ACameraDraggedWithTheMouseOntoAViewShowsLiveVideo()
@@ -47,11 +37,11 @@ namespace Tests
 			// Pressed on Camera 2 and moved out of the tree, then over the second view in small
 			// steps: the highlight the display lays over the view is under the pointer from the
 			// second step on, and the release is over it.
-			Mouse("mousemove {0} {1} mousedown 1", from.X, from.Y);
-			Mouse("mousemove {0} {1}", from.X + 10, from.Y);
+			MainWindow.Mouse("mousemove {0} {1} mousedown 1", from.X, from.Y);
+			MainWindow.Mouse("mousemove {0} {1}", from.X + 10, from.Y);
 			for (int step = 7; step >= 0; step--)
-				Mouse("mousemove {0} {1}", to.X - 2 * step, to.Y);
-			Mouse("mouseup 1");
+				MainWindow.Mouse("mousemove {0} {1}", to.X - 2 * step, to.Y);
+			MainWindow.Mouse("mouseup 1");
 
 			Assert.True(w.Until(f => live.GetViewNumber("127.0.0.3", 1) >= 0));
 			int shown = w.Get(f => live.GetViewNumber("127.0.0.3", 1));

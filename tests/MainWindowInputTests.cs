@@ -1,4 +1,3 @@
-using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
@@ -49,8 +48,7 @@ namespace Tests
 		static void Click(MainWindow _w, Control _control)
 		{
 			Point point = _w.Get(f => _control.PointToScreen(new Point(8, _control.Height / 2)));
-			using (Process xdotool = Process.Start("xdotool", "mousemove " + point.X + " " + point.Y + " click 1"))
-				xdotool.WaitForExit();
+			MainWindow.Mouse("mousemove {0} {1} click 1", point.X, point.Y);
 		}
 	}
 }
