@@ -53,6 +53,23 @@ namespace Tests
 					Directory.Delete(folder, true);
 		}
 
+		/// <summary>
+		/// The databases the recorder keeps (paths below its PAC folder) and the download's folder;
+		/// then the Lobby is connected.
+		/// </summary>
+		void Recorded(params string[] _files)
+		{
+			foreach (string file in _files)
+			{
+				string path = Path.Combine(recorder, file);
+				Directory.CreateDirectory(Path.GetDirectoryName(path));
+				File.WriteAllBytes(path, new byte[5000]);
+			}
+			using (RegistryKey key = Registry.LocalMachine.CreateSubKey("Software\\Pac"))
+				key.SetValue("RemoteDataDir", local + Path.DirectorySeparatorChar);
+			Assert.True(window.ConnectLobby(), "not connected");
+		}
+
 		/// <summary>The PAC tab's button opens its download dialog, which lists the recorder's databases; the first is selected.</summary>
 		PACDownloadDB Open(string _button)
 		{
@@ -61,6 +78,11 @@ namespace Tests
 			PACDownloadDB download = null;
 			Assert.True(window.Until(f => (download = Application.OpenForms.OfType<PACDownloadDB>().FirstOrDefault()) != null && download.strPacID == "ABC1234"), "no list");
 			return download;
+		}
+
+		void Click(PACDownloadDB _download, string _button)
+		{
+			window.Do(f => typeof(PACDownloadDB).GetMethod(_button, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(_download, new object[] { _download, EventArgs.Empty }));
 		}
 
 		[Fact]
@@ -80,6 +102,23 @@ namespace Tests
 			Assert.True(window.Until(f => File.Exists(Path.Combine(local, "PAC.log"))), "the PAC program does not start");
 			PACDownloadDB download = Open("buttonPOSDatabaseDownload_Click");
 			Assert.True(window.Until(f => download.LocalDatabaselistBox.Items.Count == 1), "the downloaded database is not listed");
+		}
+
+		[Fact]
+		public void Download_PutsTheFilesWhereTheListTheDeleteAndThePACButtonLook()
+		{
+			Recorded(Path.Combine("CA", "CA12", "CA12010", "CA120101.mdb"), "ReportingDb.mdb");
+			PACDownloadDB download = Open("buttonCardAccessDatabaseDownload_Click");
+			Click(download, "buttonDownloadDB_Click");
+			// The card access database is listed, the reporting database is in the PAC id's folder.
+			Assert.True(window.Until(f => download.LocalDatabaselistBox.Items.Count == 1 && File.Exists(Path.Combine(local, "ABC1234", "ReportingDb.mdb"))), "not listed or not in place");
+			// Delete removes the file (picked and deleted at once: each file's end lists anew).
+			window.Do(f =>
+			{
+				download.LocalDatabaselistBox.SelectedIndex = 0;
+				Click(download, "buttonDeleteDB_Click");
+			});
+			Assert.Empty(Directory.GetFiles(local, "CA120101.mdb", SearchOption.AllDirectories));
 		}
 	}
 }

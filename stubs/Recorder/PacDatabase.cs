@@ -2,7 +2,8 @@
 // the recorder listens on its address and PacPort (7500, the client's default) and answers the
 // client's framed requests (a 4-byte little-endian length, then the command text ending in \u0007
 // and its payload): a type's file list (the *.mdb files under PacFolder's POS, IOPC, CA or ATM
-// folder) and a file's download (its size, its bytes in 4096-byte pieces, then the done answer).
+// folder, with the reporting database ReportingDb.mdb straight in PacFolder) and a file's download
+// (its size, its bytes in 4096-byte pieces, then the done answer).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -11,6 +12,7 @@ using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading;
 
 namespace Recorder
@@ -112,23 +114,32 @@ namespace Recorder
 		}
 
 		/// <summary>
-		/// The databases of a type as the client lists them: full paths written with backslashes,
-		/// each followed by an apostrophe.
+		/// The databases of a type, with those straight in PacFolder (the reporting database), as
+		/// the client lists them: Windows paths, each followed by an apostrophe. The client keeps
+		/// what follows the first folder below the drive, under its own POS folder for POS and under
+		/// the PAC id's folder for the rest; so a POS database is given below C:\ as it lies below
+		/// PacFolder (POS first), any other below C:\Pac\, which stands for PacFolder.
 		/// </summary>
 		string PacFileList(string _folder)
 		{
 			string folder = Path.Combine(PacFolder, _folder);
 			if (!Directory.Exists(folder))
 				return string.Empty;
-			return string.Concat(Directory.GetFiles(folder, "*.mdb", SearchOption.AllDirectories)
-				.OrderBy(f => f, StringComparer.OrdinalIgnoreCase).Select(f => f.Replace(Path.DirectorySeparatorChar, '\\') + "'"));
+			return string.Concat(Directory.GetFiles(folder, "*.mdb", SearchOption.AllDirectories).Concat(Directory.GetFiles(PacFolder, "*.mdb"))
+				.Select(f => f.Substring(PacFolder.Length).TrimStart(Path.DirectorySeparatorChar).Replace(Path.DirectorySeparatorChar, '\\'))
+				.OrderBy(f => f, StringComparer.OrdinalIgnoreCase).Select(f => (f.StartsWith("POS\\") ? "C:\\" : "C:\\Pac\\") + f + "'"));
 		}
 
+		/// <summary>
+		/// Sends a database the list gave (_path as PacFileList writes it); one straight in
+		/// PacFolder ends with POS's answer (the client takes each type's alike).
+		/// </summary>
 		void PacSendFile(Socket _client, string _path)
 		{
 			string root = Path.GetFullPath(PacFolder).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
-			string full = Path.GetFullPath(_path.Replace('\\', Path.DirectorySeparatorChar));
-			string[] type = pacTypes.FirstOrDefault(t => full.StartsWith(root + t[1] + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase));
+			string full = Path.GetFullPath(Path.Combine(root, Regex.Replace(_path, @"^C:\\(Pac\\)?", "").Replace('\\', Path.DirectorySeparatorChar)));
+			string[] type = pacTypes.FirstOrDefault(t => full.StartsWith(root + t[1] + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase))
+				?? (Path.GetDirectoryName(full) + Path.DirectorySeparatorChar == root ? pacTypes[0] : null);
 			if (type == null || !File.Exists(full))
 			{
 				// 2 is the client's status count: a failure with no reason of its own.
