@@ -105,6 +105,16 @@ namespace Tests
 		}
 
 		[Fact]
+		public void Download_EndsWithTheReportingDatabase()
+		{
+			Recorded(Path.Combine("POS", "POS1", "POS1201", "POS12010.mdb"), "ReportingDb.mdb");
+			PACDownloadDB download = Open("buttonPOSDatabaseDownload_Click");
+			Click(download, "buttonDownloadDB_Click");
+			// The database, then the reporting database; then the dialog's buttons come back.
+			Assert.True(window.Until(f => !download.PACDownloading && Directory.GetFiles(local, "ReportingDb.mdb", SearchOption.AllDirectories).Length == 1), "the download does not end");
+		}
+
+		[Fact]
 		public void Download_PutsTheFilesWhereTheListTheDeleteAndThePACButtonLook()
 		{
 			Recorded(Path.Combine("CA", "CA12", "CA12010", "CA120101.mdb"), "ReportingDb.mdb");

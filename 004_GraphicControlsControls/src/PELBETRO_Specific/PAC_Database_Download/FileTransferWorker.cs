@@ -205,7 +205,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.PAC_Database_Download
 					return;
 				file.Write(_payload, 0, _payload.Length);
 				received += _payload.Length;
-				wnd.SetProgressBarValue(received, fileSize, false);
+				if (received < fileSize)
+					wnd.SetProgressBarValue(received, fileSize, false);
 			}
 			else if (_command == Command(GLOBAL_VALUE.PCOMMAND.POS_DATABASE_DOWNLOAD_FILE_RESPONSE) ||
 				_command == Command(GLOBAL_VALUE.PCOMMAND.OBJECT_COUNT_DATABASE_DOWNLOAD_FILE_RESPONSE) ||
@@ -215,7 +216,10 @@ namespace GraphicControls.Controls.PELBETRO_Specific.PAC_Database_Download
 					return;
 				file.Close();
 				file = null;
-				wnd.SetProgressBarValue(received, fileSize, true);
+				// The dialog takes a report of the full size as its call for the next companion
+				// database (so progress stops short of it), a completed one a byte short as the end
+				// of the download: the reporting database ends the chain.
+				wnd.SetProgressBarValue(wnd.strFileName == "ReportingDb.mdb" ? received - 1 : received, fileSize, true);
 				wnd.UpdateLocalList();
 			}
 			else if (_command == Command(GLOBAL_VALUE.PCOMMAND.COMMON_FILE_TRANS_FAILED))
