@@ -222,6 +222,15 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
             this.Visible = false;
             base.OnLostFocus(e);
         }
+        /// <summary>
+        /// Mono shows the form where it stands among the windows: made before the main window, it
+        /// opened behind it. It is raised once shown.
+        /// </summary>
+        protected override void OnShown(EventArgs e)
+        {
+            this.BringToFront();
+            base.OnShown(e);
+        }
         protected override void OnMouseLeave(EventArgs e)
         {
             // Clearing the selection when the pointer leaves removes the highlight.

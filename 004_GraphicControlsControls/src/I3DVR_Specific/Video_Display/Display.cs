@@ -573,6 +573,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
                 Screen.FromRectangle(this.RectangleToScreen(this.ClientRectangle)).Bounds.Height);
 
             channelPopup.Picked += new System.EventHandler(channelPopup_Picked);
+            // The designer only gives the invariant culture, which the display already has, so
+            // nothing else loads its texts (the popup's items, video loss, pan/tilt).
+            ApplyCurrentUICulture();
             SetDisplayDelegate = new ThreadDisplayEventDelegate(SetDisplay);
 
             arrLastScreenViews = new ArrayList();

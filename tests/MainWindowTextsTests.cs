@@ -1,0 +1,99 @@
+using System;
+using System.Drawing;
+using System.Reflection;
+using System.Windows.Forms;
+using CSEnvironment;
+using GraphicControls.Controls.PELBETRO_Specific.Connection_Management;
+using GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar;
+using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>
+	/// The window's texts from the string resources: a message box's, and the live view's menu,
+	/// whose size comes from its items' texts and which is clicked with the X server's pointer.
+	/// </summary>
+	[Collection("Port6111")]
+	public class MainWindowTextsTests
+	{
+		readonly MainWindow w = MainWindow.Shared;
+		readonly ConnectionManagement tree;
+		readonly Display live;
+
+		public MainWindowTextsTests()
+		{
+			tree = w.Field<OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement;
+			live = w.Field<Display>("displayLive");
+		}
+
+		[Fact]
+		public void AWrongPasswordShowsItsMessageWithText()
+		{
+			w.Do(f => MainWindowConnectTests.Invoke(tree, "AddOrUpdateSite", "ABC1234", "Lobby", "127.0.0.3", 17221, "admin", "wrong"));
+			w.Do(f => tree.ConnectToServer("127.0.0.3", false, false, true));
+			Assert.True(w.Until(f => w.Field<GraphicControls.Controls.Misc.MsgBox>("LoginMessageBox") != null && w.Field<GraphicControls.Controls.Misc.MsgBox>("LoginMessageBox").Visible));
+			GraphicControls.Controls.Misc.MsgBox box = w.Field<GraphicControls.Controls.Misc.MsgBox>("LoginMessageBox");
+			Label message = (Label)typeof(GraphicControls.Controls.Misc.MsgBox).GetField("labelMessage", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box);
+			Assert.Equal("Wrong user name or password.", w.Get(f => message.Text));
+			Assert.Contains("127.0.0.3", w.Get(f => box.Text));
+			w.Do(f => box.Close());
+			w.DisconnectLobby();
+		}
+
+		/// <summary>
+		/// Camera 2 of the Lobby shown in the live display's second view; returns the view's
+		/// middle on the screen.
+		/// </summary>
+		Point ShowCamera2()
+		{
+			Assert.True(w.ConnectLobby() && w.Until(f => tree.GetChannelTreeNode("127.0.0.3", 2) != null));
+			Point middle = Point.Empty;
+			w.Do(f =>
+			{
+				TreeNode node = tree.GetChannelTreeNode("127.0.0.3", 2);
+				((GraphicControls.Controls.Misc.TreeView)node.TreeView).SelectedNodes.Clear();
+				((GraphicControls.Controls.Misc.TreeView)node.TreeView).SelectedNodes.Add(node);
+				Rectangle r = live.Screens[1].BackgroundRect;
+				middle = live.PointToScreen(new Point(r.X + r.Width / 2, r.Y + r.Height / 2));
+				w.Call("DragDropTreeControl", live, new DragEventArgs(new DataObject(node), 0, middle.X, middle.Y, DragDropEffects.All, DragDropEffects.Copy));
+			});
+			Assert.True(w.Until(f => live.GetViewNumber("127.0.0.3", 2) >= 0 && live.Views[live.GetViewNumber("127.0.0.3", 2)].ChannelAttr.LastFrameTimeInUtcSeconds > 0));
+			return middle;
+		}
+
+		/// <summary>Right-clicks the view and clicks the menu's row (0 the first) as the user does.</summary>
+		void PickFromMenu(Point _view, int _row)
+		{
+			Form popup = (Form)typeof(Display).GetField("channelPopup", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(live);
+			MainWindow.Mouse("mousemove {0} {1} click 3", _view.X, _view.Y);
+			Assert.True(w.Until(f => popup.Visible));
+			Rectangle menu = w.Get(f => popup.Bounds);
+			// Two rows, each as high as its text and as wide as one and a half times the widest.
+			Assert.True(menu.Width > 60 && menu.Height > 20, "menu " + menu);
+			MainWindow.Mouse("mousemove {0} {1} click 1", menu.X + menu.Width / 2, menu.Y + menu.Height * (2 * _row + 1) / 4);
+		}
+
+		[Fact]
+		public void TheLiveViewsMenu_ItsDisableItemBlanksTheView()
+		{
+			PickFromMenu(ShowCamera2(), 1);
+			Assert.True(w.Until(f => live.GetViewNumber("127.0.0.3", 2) < 0));
+			w.DisconnectLobby();
+		}
+
+		[Fact]
+		public void TheLiveViewsMenu_ItsInstantPlaybackPlaysRecordedVideoInTheView()
+		{
+			Point middle = ShowCamera2();
+			int view = w.Get(f => live.GetViewNumber("127.0.0.3", 2));
+			PickFromMenu(middle, 0);
+			Func<double> last = () => w.Get(f => live.Views[view].ChannelAttr.LastFrameTimeInUtcSeconds);
+			Func<double> now = () => (DateTime.UtcNow - ENV_CONSTS.UTC_START_DATE).TotalSeconds;
+			Assert.True(w.Until(f => live.Views[view].WorkMode == WORK_MODE.PLAYBACK && last() < now() - 5), "played from " + (now() - last()) + " s ago");
+			double first = last();
+			Assert.True(w.Until(f => last() > first));
+			w.DisconnectLobby();
+		}
+	}
+}
