@@ -253,12 +253,13 @@ namespace Tests
 				Assert.True(window.Until(f => Field<int>(form, "totalSizeCD") == 0 && Field<int>(form, "backupSize") > Field<int>(form, "freeSizeCD")), "no disc too small");
 				Assert.Equal(DUMP_SESSION_STATUS.ACTIVE, window.Get(f => session().SessionStatus));
 
-				// The disc of the settings: the box closes and the session ends with the disc
-				// written: its file, a line a minute of its span (as the form keeps it), is in the
-				// session's folder on the disc, and the form has the sizes of the backup and of the disc.
+				// The disc of the settings: the box asking for a disc gives way (to the one saying it
+				// is written) and the session ends with the disc written: its file, a line a minute
+				// of its span (as the form keeps it), is in the session's folder on the disc, and
+				// the form has the sizes of the backup and of the disc.
 				Recorder.RecorderServer.Load(settings);
 				Assert.True(window.Until(f => session().SessionStatus == DUMP_SESSION_STATUS.FINISHED, 20), "not finished: " + window.Get(f => session().SessionStatus));
-				Assert.True(window.Until(f => !box().Visible), "the box stays");
+				Assert.True(window.Until(f => !box().Visible || box().CurrentSession == null), "the box stays");
 				double minutes = window.Get(f => Math.Ceiling((session().EndTimeInUTCSeconds - session().StartTimeInUTCSeconds) / 60));
 				Assert.Equal(3 + (int)minutes, File.ReadAllLines(Directory.GetFiles(written, "*.bak").Single()).Length);
 				Assert.Equal(new[] { true, true }, window.Get(f => new[] { Field<int>(form, "backupSize") > 0, Field<int>(form, "totalSizeCD") == 4700 * 1024 }));
