@@ -67,9 +67,10 @@ namespace GraphicControls.Controls.ComboBoxes.ComboBoxFlat
 			base.OnLostFocus (e);
 
 			// Focus loss closes the pop-up unless the mouse is over the combo's drop button at
-			// that moment.
+			// that moment, or the pop-up is being disposed (closed already: its list loses the
+			// focus as its window goes, and closing it again would dispose it again, without end).
 			ComboBox comboBox = (ComboBox)((ComboPopUp)this.Parent).parent;
-			if( !comboBox.buttonComboBox.ClientRectangle.Contains(comboBox.buttonComboBox.PointToClient(System.Windows.Forms.Control.MousePosition)) )
+			if( !this.Parent.Disposing && !comboBox.buttonComboBox.ClientRectangle.Contains(comboBox.buttonComboBox.PointToClient(System.Windows.Forms.Control.MousePosition)) )
 			{	
 				((ComboPopUp)this.Parent).Close();
 			}
