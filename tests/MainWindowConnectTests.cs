@@ -64,6 +64,22 @@ namespace Tests
 			w.ShowSetupPages();
 		}
 
+		/// <summary>A private field of the tree or of a dialog.</summary>
+		static T Private<T>(object _control, string _name)
+		{
+			return (T)_control.GetType().GetField(_name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(_control);
+		}
+
+		GraphicControls.Controls.Misc.TreeView View
+		{
+			get { return Private<GraphicControls.Controls.Misc.TreeView>(tree, "treeViewServers"); }
+		}
+
+		void Select(string _address)
+		{
+			w.Do(f => View.SelectedNode = (TreeNode)Invoke(tree, "FindServer", _address));
+		}
+
 		[Fact]
 		public void TheRightPasswordConnectsTwoRecordersAndTheActiveOneCanBeSwitched()
 		{
@@ -195,6 +211,22 @@ namespace Tests
 			DisconnectAndRemove();
 			string saved = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ServerTree.xml");
 			Assert.True(w.Until(f => { using (StreamReader r = new StreamReader(new FileStream(saved, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))) { string x = r.ReadToEnd(); return !x.Contains("New Group") && !x.Contains("127.0.0.3") && !x.Contains("<channel"); } }));
+		}
+
+		[Fact]
+		public void TheTreesRemoveButtonIsReachedByTheMouseAndItsMenusRemoveTakesASiteOutToo()
+		{
+			AddSite("Lobby", "127.0.0.3", "1234");
+			AddSite("Parking", "127.0.0.2", "1234");
+			Select("127.0.0.3");
+			Button remove = Private<Button>(tree, "buttonRemoveSite");
+			System.Drawing.Point p = w.Get(f => remove.PointToScreen(new System.Drawing.Point(remove.Width / 2, remove.Height / 2)));
+			MainWindow.Mouse("mousemove {0} {1} click 1", p.X, p.Y);
+			Assert.True(w.Until(f => tree.GetServerNodeClone("127.0.0.3") == null));
+
+			Select("127.0.0.2");
+			w.Do(f => Invoke(tree, "menuItemRemoveGroup_Click", tree, EventArgs.Empty));
+			Assert.Null(w.Get(f => tree.GetServerNodeClone("127.0.0.2")));
 		}
 	}
 }

@@ -36,7 +36,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 		private const string c_LocalHost = "127.0.0.1";
 
 		private GraphicControls.Controls.Misc.TreeView treeViewServers;
-		private Panel panelButtons;
+		private FlowLayoutPanel panelButtons;
 		private System.Windows.Forms.Button buttonConnect;
 		private System.Windows.Forms.Button buttonDisconnect;
 		private System.Windows.Forms.Button buttonAddSite;
@@ -73,7 +73,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 		private void InitializeComponent()
 		{
 			this.treeViewServers = new GraphicControls.Controls.Misc.TreeView();
-			this.panelButtons = new Panel();
+			this.panelButtons = new FlowLayoutPanel();
 			this.buttonConnect = new System.Windows.Forms.Button();
 			this.buttonDisconnect = new System.Windows.Forms.Button();
 			this.buttonAddSite = new System.Windows.Forms.Button();
@@ -87,7 +87,6 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			{
 				buttons[i].Text = texts[i];
 				buttons[i].Size = new Size(64, 24);
-				buttons[i].Location = new Point(2 + i * 66, 2);
 				buttons[i].FlatStyle = FlatStyle.Flat;
 				this.panelButtons.Controls.Add(buttons[i]);
 			}
@@ -98,7 +97,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			this.buttonRemoveSite.Click += new EventHandler(buttonRemoveSite_Click);
 
 			this.panelButtons.Dock = DockStyle.Top;
-			this.panelButtons.Height = 28;
+			this.panelButtons.AutoSize = true;
 
 			this.treeViewServers.Dock = DockStyle.Fill;
 			this.treeViewServers.HideSelection = false;
@@ -516,12 +515,15 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 		}
 
 		/// <summary>
-		/// Remove of the tree's menu: the group or favorite channel selected.
+		/// Remove of the tree's menu: the site, group or favorite channel selected.
 		/// </summary>
 		private void menuItemRemoveGroup_Click(object sender, EventArgs e)
 		{
-			if (treeViewServers.SelectedNode != null)
-				RemoveGroupOrFavorite(treeViewServers.SelectedNode);
+			TreeNode node = treeViewServers.SelectedNode;
+			if (node is ServerTreeNode && node != rootNode)
+				RemoveSite((ServerTreeNode)node);
+			else if (node != null)
+				RemoveGroupOrFavorite(node);
 		}
 
 		/// <summary>
