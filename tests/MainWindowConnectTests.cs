@@ -228,5 +228,32 @@ namespace Tests
 			w.Do(f => Invoke(tree, "menuItemRemoveGroup_Click", tree, EventArgs.Empty));
 			Assert.Null(w.Get(f => tree.GetServerNodeClone("127.0.0.2")));
 		}
+
+		[Fact]
+		public void TheSiteDialogShowsAddForANewSiteAndUpdateForAModifiedOneEachTime()
+		{
+			AddSite("Lobby", "127.0.0.3", "1234");
+			Select("127.0.0.3");
+			w.Keep = f => f is NewSiteForm;
+			try
+			{
+				foreach (string button in new[] { "buttonAddSite", "buttonEditSite", "buttonAddSite" })
+				{
+					w.Form.BeginInvoke(new MethodInvoker(() => Invoke(tree, button + "_Click", tree, EventArgs.Empty)));
+					NewSiteForm site = null;
+					Assert.True(w.Until(f => (site = Application.OpenForms.OfType<NewSiteForm>().FirstOrDefault(d => d.Visible)) != null));
+					bool adding = button == "buttonAddSite";
+					Assert.Equal(new[] { adding, !adding }, w.Get(f => new[] { Private<Control>(site, "buttonAdd").Visible, Private<Control>(site, "buttonUpdate").Visible }));
+					w.Do(f => site.CloseNewSiteForm());
+					// Its modal loop has ended before the next button opens it again.
+					Assert.True(w.Until(f => !site.Modal));
+				}
+			}
+			finally
+			{
+				w.Keep = f => false;
+			}
+			DisconnectAndRemove();
+		}
 	}
 }

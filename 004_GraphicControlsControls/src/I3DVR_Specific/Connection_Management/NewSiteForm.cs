@@ -596,10 +596,13 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 				// Add and Update sit at the same place and only one is visible. The Enter key
 				// picks whichever is shown.
 				buttonUpdate.Visible = false;
+				buttonAdd.Visible = true;
+				dropDownTreeView.Enabled = true;
 			}
 			else
 			{
 				buttonAdd.Visible = false;
+				buttonUpdate.Visible = true;
 				// Editing keeps the server in its current group, so the group picker is locked.
 				dropDownTreeView.Enabled = false;
 			}
