@@ -255,5 +255,16 @@ namespace Tests
 			}
 			DisconnectAndRemove();
 		}
+
+		[Fact]
+		public void ASelectedSiteUpdatedStaysSelectedAndConnectConnectsIt()
+		{
+			AddSite("Lobby", "127.0.0.3", "1234");
+			Select("127.0.0.3");
+			AddSite("Hall", "127.0.0.3", "1234");
+			w.Do(f => Invoke(tree, "buttonConnect_Click", tree, EventArgs.Empty));
+			Assert.True(w.Until(f => Listed("127.0.0.3")));
+			DisconnectAndRemove();
+		}
 	}
 }

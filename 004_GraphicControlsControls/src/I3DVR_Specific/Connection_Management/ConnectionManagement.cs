@@ -230,6 +230,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			TreeNode folder = FindFolder(_path);
 			ServerTreeNode server = FindServer(_serverIp);
 			isNew = server == null || !SameServer(server.ServerIp, _serverIp);
+			// Remove would hand the site's selection to the next node: it is given back once the
+			// site is in its new place.
+			bool selected = !isNew && treeViewServers.SelectedNode == server;
 			if (isNew)
 			{
 				server = new ServerTreeNode(FolderPath(folder), _id, _name, _serverIp, _port, _userName, _password);
@@ -237,6 +240,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			}
 			else
 			{
+				if (selected)
+					treeViewServers.SelectedNode = null;
 				server.Remove();
 				server.Path = FolderPath(folder);
 				server.ID = _id;
@@ -253,6 +258,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			folder.Nodes.Insert(index, server);
 			folder.Expand();
 			SetConnectedServerBitmap(server.ServerIp);
+			if (selected)
+				treeViewServers.SelectedNode = server;
 			return server;
 		}
 
