@@ -266,5 +266,17 @@ namespace Tests
 			Assert.True(w.Until(f => Listed("127.0.0.3")));
 			DisconnectAndRemove();
 		}
+
+		[Fact]
+		public void DisconnectWithNoBackupRunningDisconnectsWithoutAQuestion()
+		{
+			Assert.True(w.ConnectLobby());
+			int dialogs = w.Dialogs.Length;
+			Select("127.0.0.3");
+			w.Do(f => Invoke(tree, "buttonDisconnect_Click", tree, EventArgs.Empty));
+			Assert.True(w.Until(f => tree.ConnectedServerCount == 0 && !Listed("127.0.0.3")), string.Join(" | ", w.Dialogs.Skip(dialogs)));
+			Assert.Equal(dialogs, w.Dialogs.Length);
+			DisconnectAndRemove();
+		}
 	}
 }

@@ -1030,15 +1030,13 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			ServerTreeNode server = SelectedServer;
 			if (server == null || !server.IsConnected)
 				return;
-			// Exports of the site that still run are stopped first, once the user agrees.
+			// Exports of the site that still run are stopped first, once the user agrees: the host
+			// asks, and answers true when none run or the user agreed, false to keep the connection.
 			server.ResponseResult = false;
 			RaiseConnectionChanged(new ConnectionChangedEventArgs(CONNECTION_ACTION.SET_SELECTED_NODE_IN_TREE, new ServerTreeNode[] { server }));
-			if (server.ResponseResult)
-			{
-				if (MessageBox.Show(this, server.ServerName, buttonDisconnect.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
-					return;
-				RaiseConnectionChanged(new ConnectionChangedEventArgs(CONNECTION_ACTION.STOP_RUNNING_SESSIONS, new ServerTreeNode[] { server }));
-			}
+			if (!server.ResponseResult)
+				return;
+			RaiseConnectionChanged(new ConnectionChangedEventArgs(CONNECTION_ACTION.STOP_RUNNING_SESSIONS, new ServerTreeNode[] { server }));
 			RequestDisconnect(server);
 		}
 

@@ -38,7 +38,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 		private bool isConnected;
 
 		/// <summary>
-		/// The host's answer to SET_SELECTED_NODE_IN_TREE: whether sessions of this site run.
+		/// The host's answer to SET_SELECTED_NODE_IN_TREE: true when no export of this site runs
+		/// or the user agreed to stop them, false to keep the connection.
 		/// </summary>
 		public bool ResponseResult;
 
