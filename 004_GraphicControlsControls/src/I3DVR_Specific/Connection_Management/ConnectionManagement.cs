@@ -36,7 +36,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 		private const string c_LocalHost = "127.0.0.1";
 
 		private GraphicControls.Controls.Misc.TreeView treeViewServers;
-		private Panel panelButtons;
+		private FlowLayoutPanel panelButtons;
 		private System.Windows.Forms.Button buttonConnect;
 		private System.Windows.Forms.Button buttonDisconnect;
 		private System.Windows.Forms.Button buttonAddSite;
@@ -73,7 +73,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 		private void InitializeComponent()
 		{
 			this.treeViewServers = new GraphicControls.Controls.Misc.TreeView();
-			this.panelButtons = new Panel();
+			this.panelButtons = new FlowLayoutPanel();
 			this.buttonConnect = new System.Windows.Forms.Button();
 			this.buttonDisconnect = new System.Windows.Forms.Button();
 			this.buttonAddSite = new System.Windows.Forms.Button();
@@ -87,7 +87,6 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			{
 				buttons[i].Text = texts[i];
 				buttons[i].Size = new Size(64, 24);
-				buttons[i].Location = new Point(2 + i * 66, 2);
 				buttons[i].FlatStyle = FlatStyle.Flat;
 				this.panelButtons.Controls.Add(buttons[i]);
 			}
@@ -98,7 +97,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			this.buttonRemoveSite.Click += new EventHandler(buttonRemoveSite_Click);
 
 			this.panelButtons.Dock = DockStyle.Top;
-			this.panelButtons.Height = 28;
+			this.panelButtons.AutoSize = true;
 
 			this.treeViewServers.Dock = DockStyle.Fill;
 			this.treeViewServers.HideSelection = false;
@@ -231,6 +230,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			TreeNode folder = FindFolder(_path);
 			ServerTreeNode server = FindServer(_serverIp);
 			isNew = server == null || !SameServer(server.ServerIp, _serverIp);
+			// Remove would hand the site's selection to the next node: it is given back once the
+			// site is in its new place.
+			bool selected = !isNew && treeViewServers.SelectedNode == server;
 			if (isNew)
 			{
 				server = new ServerTreeNode(FolderPath(folder), _id, _name, _serverIp, _port, _userName, _password);
@@ -238,6 +240,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			}
 			else
 			{
+				if (selected)
+					treeViewServers.SelectedNode = null;
 				server.Remove();
 				server.Path = FolderPath(folder);
 				server.ID = _id;
@@ -254,6 +258,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			folder.Nodes.Insert(index, server);
 			folder.Expand();
 			SetConnectedServerBitmap(server.ServerIp);
+			if (selected)
+				treeViewServers.SelectedNode = server;
 			return server;
 		}
 
@@ -516,12 +522,15 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 		}
 
 		/// <summary>
-		/// Remove of the tree's menu: the group or favorite channel selected.
+		/// Remove of the tree's menu: the site, group or favorite channel selected.
 		/// </summary>
 		private void menuItemRemoveGroup_Click(object sender, EventArgs e)
 		{
-			if (treeViewServers.SelectedNode != null)
-				RemoveGroupOrFavorite(treeViewServers.SelectedNode);
+			TreeNode node = treeViewServers.SelectedNode;
+			if (node is ServerTreeNode && node != rootNode)
+				RemoveSite((ServerTreeNode)node);
+			else if (node != null)
+				RemoveGroupOrFavorite(node);
 		}
 
 		/// <summary>
@@ -1021,15 +1030,13 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			ServerTreeNode server = SelectedServer;
 			if (server == null || !server.IsConnected)
 				return;
-			// Exports of the site that still run are stopped first, once the user agrees.
+			// Exports of the site that still run are stopped first, once the user agrees: the host
+			// asks, and answers true when none run or the user agreed, false to keep the connection.
 			server.ResponseResult = false;
 			RaiseConnectionChanged(new ConnectionChangedEventArgs(CONNECTION_ACTION.SET_SELECTED_NODE_IN_TREE, new ServerTreeNode[] { server }));
-			if (server.ResponseResult)
-			{
-				if (MessageBox.Show(this, server.ServerName, buttonDisconnect.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
-					return;
-				RaiseConnectionChanged(new ConnectionChangedEventArgs(CONNECTION_ACTION.STOP_RUNNING_SESSIONS, new ServerTreeNode[] { server }));
-			}
+			if (!server.ResponseResult)
+				return;
+			RaiseConnectionChanged(new ConnectionChangedEventArgs(CONNECTION_ACTION.STOP_RUNNING_SESSIONS, new ServerTreeNode[] { server }));
 			RequestDisconnect(server);
 		}
 
