@@ -278,5 +278,17 @@ namespace Tests
 			Assert.Equal(dialogs, w.Dialogs.Length);
 			DisconnectAndRemove();
 		}
+
+		[Fact]
+		public void TheTreesRowsFollowEachOtherAfterACollapsedSiteTakesItsCameras()
+		{
+			AddSite("Parking", "127.0.0.2", "1234");
+			Assert.True(w.ConnectLobby());
+			I3Wrapper.ParameterFromCSharp(CS_MSG.CS_NONE, null, 0, true);
+			// Servers, Lobby (collapsed), Parking: one row each.
+			Assert.Equal(new[] { 0, 1, 2 }, w.Get(f => new[] { View.Nodes[0], View.Nodes[0].Nodes[0], View.Nodes[0].Nodes[1] }
+				.Select(n => (n.Bounds.Y - View.Nodes[0].Bounds.Y) / View.ItemHeight).ToArray()));
+			DisconnectAndRemove();
+		}
 	}
 }

@@ -751,7 +751,12 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			_node.ServerID = server.ID;
 			_node.ServerName = server.ServerName;
 			_node.ForeColor = _node.bIsConnected ? treeViewServers.ForeColor : Color.Gray;
+			// A node taken out of a collapsed site (a camera replaced, a group emptied) has the
+			// rows below it counted from its own hidden place, and the tree draws them over each
+			// other or out of view; between BeginUpdate and EndUpdate the rows are counted afresh.
+			treeViewServers.BeginUpdate();
 			GetGroup(server, _group).AddOrUpdate(_node);
+			treeViewServers.EndUpdate();
 		}
 
 		/// <summary>
@@ -781,6 +786,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			if (server == null || _channel == null)
 				return;
 			GroupTreeNode group = GetGroup(server, NODE_DESCRIPTION.CHANNEL_GROUP);
+			treeViewServers.BeginUpdate();
 			foreach (TreeNode node in group.Nodes)
 			{
 				if (node is ChannelTreeNode && ((ChannelTreeNode)node).Id == _channel.Id)
@@ -789,6 +795,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 					break;
 				}
 			}
+			treeViewServers.EndUpdate();
 		}
 
 		/// <summary>
@@ -810,8 +817,10 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 		public void ClearServer(string _serverIp)
 		{
 			ServerTreeNode server = FindServer(_serverIp);
+			treeViewServers.BeginUpdate();
 			if (server != null)
 				GetGroup(server, NODE_DESCRIPTION.CHANNEL_GROUP).Nodes.Clear();
+			treeViewServers.EndUpdate();
 		}
 
 		public void ClearControlSensor(string _serverIp)
@@ -819,8 +828,10 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			ServerTreeNode server = FindServer(_serverIp);
 			if (server == null)
 				return;
+			treeViewServers.BeginUpdate();
 			GetGroup(server, NODE_DESCRIPTION.SENSOR_GROUP).Nodes.Clear();
 			GetGroup(server, NODE_DESCRIPTION.CONTROL_GROUP).Nodes.Clear();
+			treeViewServers.EndUpdate();
 		}
 
 		/// <summary>
@@ -832,9 +843,11 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			if (server == null)
 				return;
 			GroupTreeNode group = GetGroup(server, NODE_DESCRIPTION.CHANNEL_GROUP);
+			treeViewServers.BeginUpdate();
 			for (int i = group.Nodes.Count - 1; i >= 0; i--)
 				if (group.Nodes[i] is ChannelTreeNode && ((ChannelTreeNode)group.Nodes[i]).Id >= _numberOfInputs)
 					group.Nodes.RemoveAt(i);
+			treeViewServers.EndUpdate();
 		}
 
 		/// <summary>
