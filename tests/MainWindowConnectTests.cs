@@ -290,5 +290,26 @@ namespace Tests
 				.Select(n => (n.Bounds.Y - View.Nodes[0].Bounds.Y) / View.ItemHeight).ToArray()));
 			DisconnectAndRemove();
 		}
+
+		[Fact]
+		public void AFavoriteCameraRemovedLeavesTheActiveServer()
+		{
+			AddSite("Lobby", "127.0.0.3", "1234");
+			AddSite("Parking", "127.0.0.2", "1234");
+			Connect("127.0.0.3");
+			Assert.True(w.Until(f => tree.GetChannelTreeNode("127.0.0.3", 2) != null));
+			Connect("127.0.0.2");
+			Assert.True(w.Until(f => w.Field<string>("activeServer") == "127.0.0.2"));
+			// A group at the root, camera 3 of the Lobby a favorite in it and selected: the Lobby
+			// comes next in the tree.
+			GroupTreeNode group = w.Get(f => (GroupTreeNode)Invoke(tree, "AddGroup", "/Servers", "Favorites"));
+			w.Do(f => View.SelectedNode = (TreeNode)Invoke(tree, "AddFavoriteChannel", group, tree.GetChannelTreeNode("127.0.0.3", 2)));
+			w.Do(f => Invoke(tree, "menuItemRemoveGroup_Click", tree, EventArgs.Empty));
+			Assert.Equal(0, w.Get(f => group.Nodes.Count));
+			I3Wrapper.ParameterFromCSharp(CS_MSG.CS_NONE, null, 0, true);
+			Assert.Equal("127.0.0.2", w.Field<string>("activeServer"));
+			w.Do(f => { View.SelectedNode = group; Invoke(tree, "menuItemRemoveGroup_Click", tree, EventArgs.Empty); });
+			DisconnectAndRemove();
+		}
 	}
 }

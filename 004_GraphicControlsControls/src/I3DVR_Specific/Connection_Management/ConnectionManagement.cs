@@ -428,6 +428,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			foreach (ServerTreeNode server in sites)
 				if (server.IsConnected)
 					RequestDisconnect(server);
+			// Removing the selected node would select the next one, another site maybe, and make
+			// it the active server: the node's group (or the root) is selected instead.
+			treeViewServers.SelectedNode = _node.Parent;
 			_node.Remove();
 			if (sites.Count > 0)
 				RaiseConnectionChanged(new ConnectionChangedEventArgs(CONNECTION_ACTION.SORT_SERVER, (ServerTreeNode[])Servers.ToArray(typeof(ServerTreeNode))));
