@@ -35,15 +35,7 @@ namespace Tests
 			live = window.Field<Display>("displayLive");
 			// The Lobby recorder connected from the site tree, its camera 8 dropped on the second screen.
 			Assert.True(window.ConnectLobby() && window.Until(f => tree.GetChannelTreeNode("127.0.0.3", 7) != null));
-			window.Do(f =>
-			{
-				ChannelTreeNode node = (ChannelTreeNode)tree.GetChannelTreeNode("127.0.0.3", 7);
-				((GraphicControls.Controls.Misc.TreeView)node.TreeView).SelectedNodes.Clear();
-				((GraphicControls.Controls.Misc.TreeView)node.TreeView).SelectedNodes.Add(node);
-				System.Drawing.Rectangle r = live.Screens[1].BackgroundRect;
-				System.Drawing.Point p = live.PointToScreen(new System.Drawing.Point(r.X + r.Width / 2, r.Y + r.Height / 2));
-				window.Call("DragDropTreeControl", live, new DragEventArgs(new DataObject(node), 0, p.X, p.Y, DragDropEffects.All, DragDropEffects.Copy));
-			});
+			Drop(7, 1);
 			view = window.Get(f => live.GetViewNumber("127.0.0.3", 7));
 			Assert.True(window.Until(f => live.Views[view].PTZSupport));
 		}
@@ -54,12 +46,26 @@ namespace Tests
 			window.DisconnectLobby();
 		}
 
-		/// <summary>Double-clicks the second screen of the live display, as the user takes it full screen.</summary>
-		void DoubleClickTheView()
+		/// <summary>Drops a Lobby camera (its index) from the site tree on a screen of the live display.</summary>
+		void Drop(int _channel, int _screen)
 		{
 			window.Do(f =>
 			{
-				System.Drawing.Rectangle r = live.Screens[1].BackgroundRect;
+				ChannelTreeNode node = (ChannelTreeNode)tree.GetChannelTreeNode("127.0.0.3", _channel);
+				((GraphicControls.Controls.Misc.TreeView)node.TreeView).SelectedNodes.Clear();
+				((GraphicControls.Controls.Misc.TreeView)node.TreeView).SelectedNodes.Add(node);
+				System.Drawing.Rectangle r = live.Screens[_screen].BackgroundRect;
+				System.Drawing.Point p = live.PointToScreen(new System.Drawing.Point(r.X + r.Width / 2, r.Y + r.Height / 2));
+				window.Call("DragDropTreeControl", live, new DragEventArgs(new DataObject(node), 0, p.X, p.Y, DragDropEffects.All, DragDropEffects.Copy));
+			});
+		}
+
+		/// <summary>Double-clicks a screen (the second one) of the live display, as the user takes it full screen.</summary>
+		void DoubleClickTheView(int _screen = 1)
+		{
+			window.Do(f =>
+			{
+				System.Drawing.Rectangle r = live.Screens[_screen].BackgroundRect;
 				typeof(Control).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic)
 					.Invoke(live, new object[] { new MouseEventArgs(MouseButtons.Left, 2, r.X + r.Width / 2, r.Y + r.Height / 2, 0) });
 			});
@@ -136,6 +142,18 @@ namespace Tests
 			window.Call("displayLive_OnChannelDisabledHandler", live, new ChannelDisabledEventArgs(view, "127.0.0.3"));
 			Assert.True(window.Until(f => window.Field<int>("nCurrentPtzChannel") < 0 && panel.Channel < 0, 5));
 			Assert.Equal("PTZ stopped on camera 8", lobby.Log.Last().Text);
+		}
+
+		[Fact]
+		public void PtzPanel_ShowsWhileCamera8IsShownAlone_AndNotForCamera2()
+		{
+			DoubleClickTheView();
+			Assert.True(window.Until(f => panel.Channel == 7 && panel.Visible));
+			// Back to the views; camera 2, no PTZ camera, dropped on the third screen and shown alone.
+			window.Do(f => live.SwitchFullScreen(live.Views[view].ScreenNumber));
+			Drop(1, 2);
+			DoubleClickTheView(2);
+			Assert.True(window.Until(f => window.Field<int>("nCurrentPtzChannel") < 0 && !panel.Visible, 5));
 		}
 
 		[Fact]

@@ -167,8 +167,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar
 		}
 		private void OnSelectionChanged(Crownwood.DotNetMagic.Controls.TabControl sender, Crownwood.DotNetMagic.Controls.TabPage oldPage, Crownwood.DotNetMagic.Controls.TabPage newPage)
 		{
-            // Visibility is refreshed only when the PTZ tab, index 0, becomes selected, so
-            // changing ShowPTZPanel takes effect on the next switch to that tab.
+            // Visibility is refreshed when the PTZ tab, index 0, becomes selected or is
+            // activated again by ActivePTZPanel.
             if (sender.SelectedIndex == 0)
             {
                 ptzControl1.Visible = showPTZPanel;
@@ -180,6 +180,10 @@ namespace GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar
 			if(TabControl.SelectedIndex != 0)
 			{
 				TabControl.SelectedIndex = 0;
+			}
+			else
+			{
+				OnSelectionChanged(TabControl, pagePTZ, pagePTZ);
 			}
 		}
 	}
