@@ -176,6 +176,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.PTZ {
 
 			this.Name = "PTZ";
 			this.Size = new Size( 176, 236 );
+			// The side panel's PTZ tab is less tall than the panel: the panel scrolls in it.
+			this.AutoScroll = true;
 			this.ResumeLayout( false );
 			FillLists();
 		}
