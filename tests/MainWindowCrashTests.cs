@@ -1,10 +1,14 @@
 using System;
 using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using CSEnvironment;
 using GraphicControls.Controls.ComboBoxes.ComboBoxFlat;
+using GraphicControls.Controls.PELBETRO_Specific.Dump_Form;
 using GraphicControls.Controls.PELBETRO_Specific.Schedule_Backup;
+using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
 using Xunit;
 using ComboBox = GraphicControls.Controls.ComboBoxes.ComboBoxFlat.ComboBox;
 
@@ -19,15 +23,18 @@ namespace Tests
 	public class MainWindowCrashTests : IDisposable
 	{
 		readonly MainWindow window = MainWindow.Shared;
+		readonly string folder = Path.Combine(Path.GetTempPath(), "crash-" + Guid.NewGuid().ToString("N"));
 
 		public MainWindowCrashTests()
 		{
+			Directory.CreateDirectory(folder);
 			Assert.True(window.ConnectLobby(), "not connected");
 		}
 
 		public void Dispose()
 		{
 			window.DisconnectLobby();
+			Directory.Delete(folder, true);
 		}
 
 		/// <summary>A private field of a control.</summary>
@@ -50,6 +57,103 @@ namespace Tests
 			Click(button, () => button.ClientRectangle);
 			Assert.True(window.Until(f => Field<ComboPopUp>(_combo, "comboPopUp") != null && Field<ComboPopUp>(_combo, "comboPopUp").Visible), "the drop-down did not open");
 			return window.Get(f => Field<ListBox>(Field<ComboPopUp>(_combo, "comboPopUp"), "comboListBox"));
+		}
+
+		/// <summary>
+		/// The backup form as the Backup button opens it, camera 1 of the Lobby dragged from the
+		/// site tree onto the search display before; shown again without a modal loop (the
+		/// harness closes the modal dialog the button opens).
+		/// </summary>
+		DumpForm OpenDumpForm()
+		{
+			var search = window.Field<GraphicControls.Controls.Buttons.ButtonToggleMulti>("buttonSearchMode");
+			Assert.True(window.Until(f => search.Enabled));
+			window.Do(f => search.Active = true);
+			Display display = window.Field<Display>("displaySearch");
+			var tree = window.Field<GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar.OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement;
+			Assert.True(window.Until(f => f.WorkMode == WORK_MODE.SEARCH && tree.GetChannelTreeNode("127.0.0.3", 0) != null));
+			window.Do(f =>
+			{
+				TreeNode node = tree.GetChannelTreeNode("127.0.0.3", 0);
+				var view = (GraphicControls.Controls.Misc.TreeView)node.TreeView;
+				view.SelectedNodes.Clear();
+				view.SelectedNodes.Add(node);
+				Rectangle r = display.Screens[0].BackgroundRect;
+				Point p = display.PointToScreen(new Point(r.X + r.Width / 2, r.Y + r.Height / 2));
+				window.Call("DragDropTreeControl", display, new DragEventArgs(new DataObject(node), 0, p.X, p.Y, DragDropEffects.All, DragDropEffects.Copy));
+			});
+			Assert.True(window.Until(f => (display.DisplayChannelMask & 1) != 0), "camera 1 is not on the search display");
+			window.Call("buttonDumpForm_Click", window.Form, EventArgs.Empty);
+			window.Call("StartOpenDumpForm", Enum.Parse(typeof(ClientInterface.MainForm).GetNestedType("OpenDumpFormThreadState", BindingFlags.NonPublic).GetNestedType("ACTION"), "SHOW"));
+			return window.Field<DumpForm>("dumpForm");
+		}
+
+		/// <summary>
+		/// Camera 1, the half hour before the last ten minutes, added on the backup form to the
+		/// destination its box shows (_destination, when given, put there first), and started;
+		/// true when the recorder ran it to its end, false when it refused it. The form is emptied
+		/// and closed.
+		/// </summary>
+		bool Backup(DumpForm _form, string _destination = null)
+		{
+			ListView sessions = window.Get(f => Field<ListView>(_form, "listViewDumpSessions"));
+			double now = Math.Floor((DateTime.UtcNow - ENV_CONSTS.UTC_START_DATE).TotalSeconds);
+			Action<string, string> click = (handler, button) => _form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(_form, new object[] { Field<object>(_form, button), EventArgs.Empty });
+			try
+			{
+				window.Do(f =>
+				{
+					Field<CheckedListBox>(_form, "checkedListBoxChannels").SetItemChecked(0, true);
+					Field<GraphicControls.Controls.Misc.DateTimePickerExtended>(_form, "dateTimeEnd").UTCInDouble = now - 600;
+					Field<GraphicControls.Controls.Misc.DateTimePickerExtended>(_form, "dateTimeStart").UTCInDouble = now - 2400;
+					object destination = Field<object>(_form, "dumpExportDestination");
+					if (_destination != null)
+						destination.GetType().GetProperty("DestinationName", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(destination, _destination);
+					click("buttonAddStreamBackupSession_Click", "buttonAdd");
+				});
+				Func<DumpSessionListViewItem> session = () => sessions.Items.Cast<DumpSessionListViewItem>().FirstOrDefault();
+				Assert.True(window.Until(f => session() != null), "the session is not listed; dialogs: " + string.Join(" | ", window.Dialogs));
+				window.Do(f => click("buttonStartStreamBackup_Click", "buttonStart"));
+				Assert.True(window.Until(f => session().SessionStatus == DUMP_SESSION_STATUS.FINISHED || session().SessionStatus == DUMP_SESSION_STATUS.STOPPED));
+				return window.Get(f => session().SessionStatus == DUMP_SESSION_STATUS.FINISHED);
+			}
+			finally
+			{
+				window.Do(f =>
+				{
+					foreach (DumpSessionListViewItem item in sessions.Items.Cast<DumpSessionListViewItem>().ToArray())
+						_form.RemoveDumpSession(item.DisplayID);
+					_form.CloseDumpForm();
+				});
+			}
+		}
+
+		[Fact]
+		public void ABackupToAFileNameInADriveStyleFolderWritesItsClipThere()
+		{
+			// The form's default kind of destination, D:\<folder>\Backup.i3d: a relative folder here.
+			string drive = Path.GetFullPath("D:"), name = Path.GetFileName(folder);
+			Directory.CreateDirectory(Path.Combine(drive, name));
+			try
+			{
+				Assert.True(Backup(OpenDumpForm(), "D:\\" + name + "\\Backup.i3d"));
+				Assert.True(File.Exists(Path.Combine(drive, name, "Backup.i3d", "record.cfg")));
+			}
+			finally
+			{
+				Directory.Delete(Path.Combine(drive, name), true);
+				if (!Directory.EnumerateFileSystemEntries(drive).Any())
+					Directory.Delete(drive);
+			}
+		}
+
+		[Fact]
+		public void ABackupTheRecorderCannotWriteIsRefused_TheProgramGoesOn()
+		{
+			// The clip folder's profile can't be written: a folder stands in its place.
+			Directory.CreateDirectory(Path.Combine(folder, "Full.i3d", "record.cfg"));
+			Assert.False(Backup(OpenDumpForm(), folder.Replace('/', '\\') + "\\Full.i3d"));
+			Assert.True(window.Get(f => f.Visible));
 		}
 
 		[Fact]

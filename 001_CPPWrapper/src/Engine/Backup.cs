@@ -197,9 +197,10 @@ namespace CPPWrapper
         /// Starts a backup of the session's channels and span into the chosen folder
         /// (destinationName; to CD/DVD, an image folder, written to the disc in the disc writer,
         /// into the session's folder there, once exported: WriteDisc); a file name there (the
-        /// backup form's) names a clip folder, the name with .i3d, in its folder
-        /// (RecorderServer.BackupFolder). A folder that does not exist fails the session. A new
-        /// session (id below 0) gets its id from the recorder; the session comes back with its id
+        /// backup form's) names a clip folder, the name with .i3d (unless it ends so already), in
+        /// its folder (RecorderServer.BackupFolder). A folder that does not exist fails the
+        /// session, and so does one the recorder cannot write its files in. A new session (id
+        /// below 0) gets its id from the recorder; the session comes back with its id
         /// (CS_RESPONSE_DUMP_DATA_SESSION). Returns the backup; null when it failed.
         /// </summary>
         static Backup StartBackup(Session _session, CSDumpDataSession _dump)
@@ -214,7 +215,15 @@ namespace CPPWrapper
                 Reply(CS_MSG.CS_RESPONSE_DUMP_DATA_SESSION, _dump, CS_RETURN_VALUE.FAILURE);
                 return null;
             }
-            backup.Job = _session.Recorder.StartBackup(_dump.sessionId, _dump.channelMask, TimeOf(_dump.beginTime), TimeOf(_dump.endTime), folder, _session.User.Name);
+            try
+            {
+                backup.Job = _session.Recorder.StartBackup(_dump.sessionId, _dump.channelMask, TimeOf(_dump.beginTime), TimeOf(_dump.endTime), folder, _session.User.Name);
+            }
+            catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
+            {
+                Reply(CS_MSG.CS_RESPONSE_DUMP_DATA_SESSION, _dump, CS_RETURN_VALUE.FAILURE);
+                return null;
+            }
             lock (m_lock)
                 m_backups.Add(backup);
             Reply(CS_MSG.CS_RESPONSE_DUMP_DATA_SESSION, _dump, CS_RETURN_VALUE.SUCCESS);
