@@ -129,6 +129,32 @@ namespace Tests
 		}
 
 		[Fact]
+		public void TheBackupFormsPathButtonLetsTheUserPickTheFile_TheBackupWritesItsClipThere()
+		{
+			DumpForm form = OpenDumpForm();
+			object destination = window.Get(f => Field<object>(form, "dumpExportDestination"));
+			Button path = window.Get(f => Field<Button>(destination, "buttonDestinationLocalPath"));
+			Func<Form> dialog = () => Application.OpenForms.Cast<Form>().FirstOrDefault(d => d.GetType().Name == "DialogForm" && d.Visible);
+			window.Keep = f => f.GetType().Name == "DialogForm";
+			try
+			{
+				// "..." clicked: the save dialog; a folder and a name typed in its name box, Enter.
+				Click(path, () => path.ClientRectangle);
+				Assert.True(window.Until(f => dialog() != null), "no save dialog");
+				MainWindow.Mouse("type {0}/Clip", folder);
+				MainWindow.Mouse("key Return");
+				Assert.True(window.Until(f => dialog() == null));
+			}
+			finally
+			{
+				window.Keep = f => false;
+			}
+			Assert.Equal(folder.Replace('/', '\\') + "\\Clip.i3d", window.Get(f => Field<TextBox>(destination, "textBoxDestinationLocal").Text));
+			Assert.True(Backup(form));
+			Assert.True(File.Exists(Path.Combine(folder, "Clip.i3d", "record.cfg")));
+		}
+
+		[Fact]
 		public void ABackupToAFileNameInADriveStyleFolderWritesItsClipThere()
 		{
 			// The form's default kind of destination, D:\<folder>\Backup.i3d: a relative folder here.
