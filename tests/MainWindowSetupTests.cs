@@ -251,6 +251,30 @@ namespace Tests
 				s => (((CSRecordSchedule)s).adrs[1].drs ?? new CSDayRecordSchedule[0]).Skip(2).Select(d => StringUtils.CopySbyteArrayToString(d.name) + ":" + d.ti[0].begin).FirstOrDefault(), "Day 2:3600");
 		}
 
+		/// <summary>
+		/// The site page's note, saved twice (with a Reload between), comes back whole; then the
+		/// first note is saved back.
+		/// </summary>
+		[Fact]
+		public void SitePage_NoteSavedTwiceComesBackWhole()
+		{
+			object reload = window.Field<object>("buttonSiteInfoSetupReload"), save = window.Field<object>("buttonSiteInfoSetupSave");
+			var page = window.Field<GraphicControls.Controls.PELBETRO_Specific.Site_Information.SiteInformation>("siteInformation");
+			CSSiteSetupInfo found = (CSSiteSetupInfo)Reload("siteInformation", "buttonSiteInfoSetupReload_Click", reload);
+			CSSiteSetupInfo edited = (CSSiteSetupInfo)Reload("siteInformation", "buttonSiteInfoSetupReload_Click", reload);
+			StringUtils.CopyStringToSbyteArray("Front entrance", edited.csSiteInfo.note);
+			window.Do(f => { page.LoadSettings(edited); page.LastLoadedOrSavedSettings = found; });
+			CSSiteSetupInfo reloaded = null;
+			for (int i = 0; i < 2; i++)
+			{
+				window.Call("buttonSite_ServerInfoSetupSave_Click", save, EventArgs.Empty);
+				reloaded = (CSSiteSetupInfo)Reload("siteInformation", "buttonSiteInfoSetupReload_Click", reload);
+			}
+			Assert.Equal("Front entrance", StringUtils.CopySbyteArrayToString(reloaded.csSiteInfo.note));
+			window.Do(f => { page.LoadSettings(found); page.LastLoadedOrSavedSettings = reloaded; });
+			window.Call("buttonSite_ServerInfoSetupSave_Click", save, EventArgs.Empty);
+		}
+
 		void AddedItemIsKept(string _page, string _reload, string _save, object _edited, Func<object, string> _read, string _expected)
 		{
 			object page = window.Field<object>(_page);

@@ -531,8 +531,8 @@ namespace ClientInterface
             }
 			
 			CSSiteInfo csSiteInfo = new CSSiteInfo();
-			// The note buffer is sized from the length of the note string.
-			csSiteInfo.Init(siteInformationToUse.SiteNote.Length);
+			// The note buffer holds the note and the zero that ends it.
+			csSiteInfo.Init(siteInformationToUse.SiteNote.Length + 1);
             StringUtils.CopyStringToSbyteArray(activeServer, csSiteInfo.server);
             StringUtils.CopyStringToSbyteArray(siteInformationToUse.SiteUserName, csSiteInfo.user_name);
             StringUtils.CopyStringToSbyteArray(siteInformationToUse.SiteID, csSiteInfo.id);
