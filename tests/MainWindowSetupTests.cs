@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -249,6 +250,68 @@ namespace Tests
 				s => ((CSAllEMap)s).em.Select(m => StringUtils.CopySbyteArrayToString(m.name) + ":" + m.emi[0].x).FirstOrDefault(), "Floor 1:40");
 			AddedItemIsKept("scheduleSetup", "buttonScheduleSetupReload_Click", "buttonScheduleSetupSave_Click", schedule,
 				s => (((CSRecordSchedule)s).adrs[1].drs ?? new CSDayRecordSchedule[0]).Skip(2).Select(d => StringUtils.CopySbyteArrayToString(d.name) + ":" + d.ti[0].begin).FirstOrDefault(), "Day 2:3600");
+		}
+
+		/// <summary>The colour of a pixel of the screen.</summary>
+		static Color Pixel(int _x, int _y)
+		{
+			using (Bitmap pixel = new Bitmap(1, 1))
+			{
+				using (Graphics g = Graphics.FromImage(pixel))
+					g.CopyFromScreen(_x, _y, 0, 0, new Size(1, 1));
+				return pixel.GetPixel(0, 0);
+			}
+		}
+
+		/// <summary>Whether the screen shows the trackers' red within two pixels of a point.</summary>
+		static bool RedNear(Point _p)
+		{
+			return Enumerable.Range(-2, 5).Any(d => { Color c = Pixel(_p.X + d, _p.Y + d / 2); return c.R > 200 && c.G < 60 && c.B < 60; });
+		}
+
+		/// <summary>
+		/// In setup mode the camera picked on a preview page is shown in its preview, and what is
+		/// dragged over the picture is drawn on it: on the Motion page an area, which is saved and
+		/// back on Reload (then the page's first areas are saved back), on the Ruler page a ruler.
+		/// </summary>
+		[Fact]
+		public void PreviewPages_ShowThePickedCameraAndWhatIsDrawnOnIt()
+		{
+			var tabs = window.Field<GraphicControls.Controls.TabControls.TabControl>("tabControlSetup");
+			var motion = window.Field<GraphicControls.Controls.PELBETRO_Specific.Motion_Setup.MotionSetup>("motionSetup");
+			var ruler = window.Field<GraphicControls.Controls.PELBETRO_Specific.Ruler.RulerSetup>("rulerSetup");
+			CSAllMotion_Setting found = (CSAllMotion_Setting)Reload("motionSetup", "buttonMotionSetupReload_Click");
+			// No camera left open on the live display: the preview shows what comes for the page.
+			window.Call("menuItemDisableAll_Click", window.Form, EventArgs.Empty);
+			window.Call("menuItemSetup_Click", window.Form, EventArgs.Empty);
+			try
+			{
+				Assert.True(window.Until(f => f.WorkMode == WORK_MODE.SETUP));
+				foreach (Control page in new Control[] { motion, ruler })
+				{
+					window.Do(f => tabs.SelectedTab = (GraphicControls.Controls.TabControls.TabPage)page.Parent);
+					window.Do(f => ((ComboBox)page.Controls.Find("comboBoxChannel", true)[0]).SelectedIndex = 2);
+					var display = window.Get(f => (GraphicControls.Controls.PELBETRO_Specific.Video_Display.DisplayPreview)page.Controls.Find("display", true)[0]);
+					Rectangle preview = window.Get(f => display.RectangleToScreen(display.ClientRectangle));
+					Assert.True(window.Until(f => !display.LastBlittedFrameResolutionInPixels.IsEmpty && Pixel(preview.X + 300, preview.Y + 100).GetBrightness() > 0.2), "the preview stays black");
+					Point from = new Point(preview.X + 150, preview.Y + 80), to = new Point(preview.X + 300, preview.Y + 200);
+					MainWindow.Mouse("mousemove {0} {1} mousedown 1", from.X, from.Y);
+					MainWindow.Mouse("mousemove {0} {1}", to.X, to.Y);
+					MainWindow.Mouse("mouseup 1");
+					Point edge = page == motion ? new Point(from.X, (from.Y + to.Y) / 2) : new Point((from.X + to.X) / 2, (from.Y + to.Y) / 2);
+					Assert.True(window.Until(f => RedNear(edge)), "nothing drawn on " + page.Name);
+				}
+				window.Call("buttonMotionSetupSave_Click", window.Form, EventArgs.Empty);
+				CSAllMotion_Setting reloaded = (CSAllMotion_Setting)Reload("motionSetup", "buttonMotionSetupReload_Click");
+				Assert.Equal(1, reloaded.allchannel_motionsetting.Single(c => c.channelId == 2).motionCnt);
+				window.Do(f => { motion.LoadSettings(found); motion.LastLoadedOrSavedSettings = reloaded; });
+				window.Call("buttonMotionSetupSave_Click", window.Form, EventArgs.Empty);
+			}
+			finally
+			{
+				window.Call("menuItemLiveMode_Click", window.Form, EventArgs.Empty);
+				window.Until(f => f.WorkMode == WORK_MODE.LIVE);
+			}
 		}
 
 		/// <summary>

@@ -436,6 +436,11 @@ namespace ClientInterface
 			if (workMode != WORK_MODE.SETUP)
 				return;
 
+			// The page entered shows its preview video again (SelectionChanging took it down).
+			foreach (DisplayPreview preview in new DisplayPreview[] { videoSetup.Display, motionSetup.Display, textOverlaySetup.Display, rulerSetup.Display, intelliGuard.Display, intelliZoneSetup.Display, ipCameraSetup.Display, mineNiaSetup.Display, visionCountSetup.Display })
+				if (tabControlSetup.SelectedTab.Contains(preview))
+					preview.OverlayRestore();
+
 			if (tabControlSetup.SelectedTab == tabPageSetupHW)
 				buttonHardwareSetupReload_Click(this, EventArgs.Empty);
 			else if (tabControlSetup.SelectedTab == tabPageSetupMotion)

@@ -504,7 +504,7 @@ namespace CPPWrapper
         /// <summary>
         /// Sends a frame of the test picture for each active view whose recorder is connected and
         /// whose user may watch live video, FRAME_RATE times a second. In search mode the playback
-        /// frames are sent instead.
+        /// frames are sent instead, in setup mode the setup page's preview (PreviewTick).
         /// </summary>
         static void VideoLoop(int _generation)
         {
@@ -517,7 +517,7 @@ namespace CPPWrapper
                 lock (m_lock)
                 {
                     sessions = new Dictionary<string, Session>(m_sessions);
-                    if (m_workMode != WORK_MODE_SEARCH)
+                    if (m_workMode != WORK_MODE_SEARCH && m_workMode != WORK_MODE_SETUP)
                         for (int i = 0; i < m_views.Length; i++)
                         {
                             View view = m_views[i];
@@ -538,6 +538,8 @@ namespace CPPWrapper
                     SendFrame(v.Item1, v.Item2.Channel, v.Item3, frameIndex, 0);
                 }
                 PlaybackTick(sessions, frameIndex);
+                if (m_workMode == WORK_MODE_SETUP)
+                    PreviewTick(sessions, frameIndex);
                 if (frameIndex % FRAME_RATE == 0)
                     BackupTick();
                 frameIndex++;

@@ -72,6 +72,11 @@ namespace CPPWrapper
         {
             if (HandleIPCameraRequest(_message, _param))
                 return true;
+            if (_message == CS_MSG.MSG_COMM__CHANGE_ALL_SELECTED_CHANNEL && m_workMode == WORK_MODE_SETUP)
+            {
+                SetPreviews((CSI3TransferRateParams)_param);
+                return true;
+            }
             Page page = pages.FirstOrDefault(p => p.Set == _message || p.Get.Contains(_message));
             if (page == null)
                 return false;
@@ -201,6 +206,42 @@ namespace CPPWrapper
         static bool IsLength(string _name)
         {
             return _name.IndexOf("length", StringComparison.OrdinalIgnoreCase) >= 0;
+        }
+
+        #endregion
+
+        #region Setup previews
+
+        /// <summary>The setup work mode as the interface numbers it (CSWorkMode.wmode).</summary>
+        const int WORK_MODE_SETUP = 4;
+
+        /// <summary>
+        /// The channels the setup page's preview shows (recorder, channel), as the page last asked
+        /// for them.
+        /// </summary>
+        static Tuple<string, int>[] m_previews = new Tuple<string, int>[0];
+
+        /// <summary>
+        /// The setup page's preview asks each recorder for the channels of its mask.
+        /// </summary>
+        static void SetPreviews(CSI3TransferRateParams _params)
+        {
+            m_previews = _params.pICTRParams.SelectMany(p => Enumerable.Range(0, 64).Where(c => (p.nSelectedChannelsMask >> c & 1) != 0)
+                .Select(c => Tuple.Create(Text(p.server_name), c))).ToArray();
+        }
+
+        /// <summary>
+        /// Sends a live frame of each previewed channel whose recorder is connected, in setup mode
+        /// (the display callback's SETUP case hands it to the page's preview).
+        /// </summary>
+        static void PreviewTick(Dictionary<string, Session> _sessions, byte _frameIndex)
+        {
+            foreach (Tuple<string, int> preview in m_previews)
+            {
+                Session session;
+                if (_sessions.TryGetValue(preview.Item1, out session) && preview.Item2 < session.Recorder.ChannelCount)
+                    SendFrame(preview.Item2, preview.Item2, DateTime.UtcNow, _frameIndex, 0);
+            }
         }
 
         #endregion

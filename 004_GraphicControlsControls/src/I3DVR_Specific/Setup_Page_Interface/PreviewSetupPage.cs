@@ -56,7 +56,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Setup_Page_Interface
 		public ANALOG_VIDEO_INPUT_STANDARD VideoStandard
 		{
 			get { return this.videoStandard; }
-			set { this.videoStandard = value; }
+			set { this.videoStandard = this.display.VideoStandard = value; }
 		}
 
 		/// <summary>

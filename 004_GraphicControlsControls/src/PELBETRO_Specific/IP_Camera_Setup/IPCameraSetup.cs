@@ -48,7 +48,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.IP_Camera_Setup
 		public ANALOG_VIDEO_INPUT_STANDARD VideoStandard
 		{
 			get { return this.videoStandard; }
-			set { this.videoStandard = value; }
+			set { this.videoStandard = this.display.VideoStandard = value; }
 		}
 
 		#endregion

@@ -42,8 +42,43 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Ruler
 
 		public ArrayList ArrayRuler
 		{
-			get { return this.arrayRuler; }
+			get { KeepShownRuler(); return this.arrayRuler; }
 			set { this.arrayRuler = (value == null) ? new ArrayList() : value; }
+		}
+
+		/// <summary>
+		/// The channel whose ruler the preview shows; -1 until a channel is picked.
+		/// </summary>
+		private int shownChannel = -1;
+
+		/// <summary>
+		/// The picked channel's ruler is shown in the preview (in one division, as the preview
+		/// starts a ruler); the ruler of the channel shown before, as drawn there, is kept.
+		/// </summary>
+		protected override void ChannelShown(int _channel)
+		{
+			KeepShownRuler();
+			this.shownChannel = _channel;
+			ShowRuler();
+		}
+
+		private void ShowRuler()
+		{
+			if (this.shownChannel < 0 || this.shownChannel >= this.arrayRuler.Count)
+				return;
+			RulerProperty ruler = (RulerProperty)this.arrayRuler[this.shownChannel];
+			this.display.SetRulerPos(ruler.nPercentStartX, ruler.nPercentStartY, ruler.nPercentEndX, ruler.nPercentEndY, 1);
+		}
+
+		/// <summary>
+		/// The ruler drawn in the preview becomes the shown channel's.
+		/// </summary>
+		private void KeepShownRuler()
+		{
+			if (this.shownChannel < 0 || this.shownChannel >= this.arrayRuler.Count)
+				return;
+			RulerProperty ruler = (RulerProperty)this.arrayRuler[this.shownChannel];
+			this.display.GetRulerPos(ref ruler.nPercentStartX, ref ruler.nPercentStartY, ref ruler.nPercentEndX, ref ruler.nPercentEndY);
 		}
 
 		public void SwitchServer()
@@ -79,6 +114,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Ruler
 				rulers.Add(ruler);
 			}
 			this.arrayRuler = rulers;
+			ShowRuler();
 
 			this.LastLoadedOrSavedSettings = _settings;
 			this.HasChanged = false;

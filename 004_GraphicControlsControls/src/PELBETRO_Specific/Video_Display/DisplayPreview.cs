@@ -52,7 +52,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
         private ThreadDisplayEventDelegate SetDisplayPreviewDelegate;
 
         protected Image backgroundImage;
-        protected CSEnvironment.ANALOG_VIDEO_INPUT_STANDARD videoStandard;
+        protected CSEnvironment.ANALOG_VIDEO_INPUT_STANDARD videoStandard = CSEnvironment.ANALOG_VIDEO_INPUT_STANDARD.INVALID;
         protected DISPLAY_RATIO displayRatio;
         protected CSEnvironment.RAW_VIDEO_DATA_FOURCC colorConversion = CSEnvironment.RAW_VIDEO_DATA_FOURCC.YUV422_YUY2;
 
@@ -667,8 +667,14 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
                                     return false;
                             }
 
-                            // [4] Update overlay surface
-                            return this.ddWrapper.UpdateOverlayToPrimary(this.overlaySrcRect, this.ddVars.PrimaryRect, false);
+                            // [4] Update overlay surface; what the page draws over the video (DrawMisc:
+                            // areas, rulers) is drawn again in front of it, where a hardware overlay
+                            // leaves the window's drawing in view.
+                            if (!this.ddWrapper.UpdateOverlayToPrimary(this.overlaySrcRect, this.ddVars.PrimaryRect, false))
+                                return false;
+                            using (Graphics g = this.CreateGraphics())
+                                DrawMisc(g, this.ClientRectangle);
+                            return true;
                         }
                         catch
                         {
