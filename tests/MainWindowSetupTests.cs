@@ -315,6 +315,49 @@ namespace Tests
 		}
 
 		/// <summary>
+		/// A user added on the users page (its Add opens the user form: name, password twice, OK)
+		/// and saved logs in to the recorder; then the page's first users are saved back.
+		/// </summary>
+		[Fact]
+		public void UsersPage_AUserAddedAndSavedLogsIn()
+		{
+			var page = window.Field<GraphicControls.Controls.PELBETRO_Specific.User_Management.UserManagement>("userManagement");
+			var tree = window.Field<GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar.OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement;
+			CSUserManagement found = (CSUserManagement)Reload("userManagement", "buttonUserManagementSetupReload_Click");
+			Button add = window.Get(f => (Button)page.Controls.Find("buttonAdd", true)[0]);
+			MethodInfo click = typeof(Button).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic);
+			Func<Form, bool> userForm = f => f.Controls.OfType<GraphicControls.Controls.PELBETRO_Specific.User_Management.UserForm>().Any();
+			window.Keep = userForm;
+			try
+			{
+				window.Form.BeginInvoke((MethodInvoker)(() => click.Invoke(add, new object[] { EventArgs.Empty })));
+				Assert.True(window.Until(f => Application.OpenForms.Cast<Form>().Any(userForm)), "no user form");
+				window.Do(f =>
+				{
+					Form dialog = Application.OpenForms.Cast<Form>().First(userForm);
+					foreach (string[] box in new[] { new[] { "textBoxUserName", "night" }, new[] { "textBoxPassword", "owl12" }, new[] { "textBoxConfirmPassword", "owl12" } })
+						dialog.Controls.Find(box[0], true)[0].Text = box[1];
+					click.Invoke(dialog.Controls.Find("buttonOk", true)[0], new object[] { EventArgs.Empty });
+				});
+				Assert.True(window.Until(f => page.GetUserNodesWithUndefined().Nodes.Count == 3), "the user is not on the page");
+				window.Call("buttonUserManagementSetupSave_Click", window.Form, EventArgs.Empty);
+				window.DisconnectLobby();
+				window.Do(f => MainWindowConnectTests.Invoke(tree, "AddOrUpdateSite", "ABC1234", "Lobby", "127.0.0.3", 17221, "night", "owl12"));
+				window.Do(f => tree.ConnectToServer("127.0.0.3", false, false, true));
+				Assert.True(window.Until(f => window.Field<string>("activeServer") == "127.0.0.3", 30), "night does not log in: " + string.Join(" | ", window.Dialogs));
+			}
+			finally
+			{
+				window.Keep = f => false;
+				window.DisconnectLobby();
+				Assert.True(window.ConnectLobby());
+				object reloaded = Reload("userManagement", "buttonUserManagementSetupReload_Click");
+				window.Do(f => { page.LoadSettings(found); page.LastLoadedOrSavedSettings = reloaded; });
+				window.Call("buttonUserManagementSetupSave_Click", window.Form, EventArgs.Empty);
+			}
+		}
+
+		/// <summary>
 		/// The site page's note, saved twice (with a Reload between), comes back whole; then the
 		/// first note is saved back.
 		/// </summary>

@@ -288,9 +288,11 @@ namespace Recorder
 				else
 					values[key] = Expand(d.Value, 0);
 			}
-			// The users page starts with the accounts of the settings file.
+			// The users page starts with the accounts of the settings file, and offers their
+			// permissions (none granted) for new accounts.
 			if (_page == USERS_PAGE)
 			{
+				AddPermissions(values, "permissions.", new RecorderUser { Permissions = "ptz" });
 				values["users.Nodes#"] = Users.Count.ToString(CultureInfo.InvariantCulture);
 				for (int i = 0; i < Users.Count; i++)
 				{

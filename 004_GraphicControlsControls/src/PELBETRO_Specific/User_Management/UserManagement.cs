@@ -38,6 +38,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.User_Management
 		private TreeViewUM treeViewUsers;
 		private TreeViewUM treeViewGroups;
 		private System.Windows.Forms.Button buttonRemove;
+		private System.Windows.Forms.Button buttonAdd;
+		private System.Windows.Forms.Button buttonEdit;
 		private System.Windows.Forms.CheckBox checkBoxAutoLogout;
 		private System.Windows.Forms.NumericUpDown numericAutoLogout;
 
@@ -99,6 +101,19 @@ namespace GraphicControls.Controls.PELBETRO_Specific.User_Management
 			this.buttonRemove.Enabled = false;
 			this.buttonRemove.Click += new EventHandler(buttonRemove_Click);
 
+			this.buttonAdd = new System.Windows.Forms.Button();
+			this.buttonAdd.Name = "buttonAdd";
+			this.buttonAdd.Location = new Point(624, 40);
+			this.buttonAdd.Size = new Size(120, 24);
+			this.buttonAdd.Click += new EventHandler(buttonAdd_Click);
+
+			this.buttonEdit = new System.Windows.Forms.Button();
+			this.buttonEdit.Name = "buttonEdit";
+			this.buttonEdit.Location = new Point(624, 72);
+			this.buttonEdit.Size = new Size(120, 24);
+			this.buttonEdit.Enabled = false;
+			this.buttonEdit.Click += new EventHandler(buttonEdit_Click);
+
 			this.checkBoxAutoLogout = new System.Windows.Forms.CheckBox();
 			this.checkBoxAutoLogout.Name = "checkBoxAutoLogout";
 			this.checkBoxAutoLogout.Location = new Point(8, 496);
@@ -113,6 +128,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.User_Management
 			this.Controls.Add(this.treeViewUsers);
 			this.Controls.Add(this.treeViewGroups);
 			this.Controls.Add(this.buttonRemove);
+			this.Controls.Add(this.buttonAdd);
+			this.Controls.Add(this.buttonEdit);
 			this.Controls.Add(this.checkBoxAutoLogout);
 			this.Controls.Add(this.numericAutoLogout);
 			this.Name = "userManagement";
@@ -392,8 +409,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.User_Management
 		}
 
 		/// <summary>
-		/// Editing and removing need a user or group selected, and are not offered for a remote
-		/// recorder.
+		/// Editing and removing need a user or group selected (editing: a user), and removing is
+		/// not offered for a remote recorder.
 		/// </summary>
 		public void RequestUpdateEditerButtonState()
 		{
@@ -403,6 +420,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.User_Management
 			TreeNodeUM node = selected as TreeNodeUM;
 			this.buttonRemove.Enabled = !this.isRemote && node != null
 				&& (node.NodeType == CS_UM_NODE_TYPE.USER || node.NodeType == CS_UM_NODE_TYPE.GROUP);
+			this.buttonEdit.Enabled = node != null && node.NodeType == CS_UM_NODE_TYPE.USER && node.Parent == null;
 		}
 
 		private void treeView_AfterSelect(object sender, TreeViewEventArgs e)
@@ -419,6 +437,80 @@ namespace GraphicControls.Controls.PELBETRO_Specific.User_Management
 			RequestUpdateEditerButtonState();
 			if (TreeViewUserListChanged != null)
 				TreeViewUserListChanged(this, EventArgs.Empty);
+		}
+
+		private void buttonAdd_Click(object sender, EventArgs e)
+		{
+			EditUser(null);
+		}
+
+		private void buttonEdit_Click(object sender, EventArgs e)
+		{
+			EditUser(this.treeViewUsers.SelectedNode as TreeNodeUM);
+		}
+
+		/// <summary>
+		/// Opens the user form for a new user (_user null) or the given one, with the recorder's
+		/// permissions to choose from. Its OK makes the name, password and chosen permissions
+		/// the user's entry on the page, which the page's Save sends to the recorder.
+		/// </summary>
+		private void EditUser(TreeNodeUM _user)
+		{
+			TreeViewUM permissionList = new TreeViewUM();
+			foreach (TreeNodeUM permission in this.permissions.Nodes)
+				permissionList.Nodes.Add(permission.CloneNode());
+			using (Form dialog = new Form())
+			{
+				UserForm userForm = new UserForm();
+				userForm.SetServerTypeInfo(this.isRealDataCaptureVersion, this.isLiteVersion, this.isULVersion);
+				userForm.CreateNewUser = _user == null;
+				userForm.Init(permissionList, _user == null ? string.Empty : _user.NodeText, _user == null ? string.Empty : _user.NodePassword, false);
+				if (_user != null)
+				{
+					foreach (TreeNodeUM category in _user.Nodes)
+						userForm.SelectedPermissions = category;
+				}
+				EventHandler accepted = delegate { dialog.DialogResult = DialogResult.OK; };
+				userForm.CreateUser += accepted;
+				userForm.UpdateUserInfo += accepted;
+				System.Windows.Forms.Button buttonOk = new System.Windows.Forms.Button();
+				buttonOk.Name = "buttonOk";
+				buttonOk.Bounds = new Rectangle(userForm.Width - 176, userForm.Height + 8, 80, 24);
+				buttonOk.Click += new EventHandler(userForm.buttonOk_Click);
+				System.Windows.Forms.Button buttonCancel = new System.Windows.Forms.Button();
+				buttonCancel.Name = "buttonCancel";
+				buttonCancel.Bounds = new Rectangle(userForm.Width - 88, userForm.Height + 8, 80, 24);
+				buttonCancel.DialogResult = DialogResult.Cancel;
+				dialog.Text = userForm.Text;
+				dialog.FormBorderStyle = FormBorderStyle.FixedDialog;
+				dialog.StartPosition = FormStartPosition.CenterParent;
+				dialog.ClientSize = new Size(userForm.Width, userForm.Height + 40);
+				dialog.CancelButton = buttonCancel;
+				dialog.Controls.AddRange(new Control[] { userForm, buttonOk, buttonCancel });
+				if (dialog.ShowDialog(this) != DialogResult.OK)
+					return;
+
+				// The entry's check states are the form's, not its parent's.
+				this.treeViewUsers.CheckItemRecursive = false;
+				if (_user == null)
+				{
+					_user = new TreeNodeUM(userForm.UserName, CS_UM_NODE_TYPE.USER, PERMISSION_PRIVILEGE.UNDEFINED, 0, true, false, true, this.cultureInfo);
+					this.treeViewUsers.Nodes.Add(_user);
+				}
+				_user.NodePassword = userForm.NewPassword;
+				foreach (TreeNodeUM category in new ArrayList(_user.Nodes))
+				{
+					if (category.NodeType != CS_UM_NODE_TYPE.GROUP)
+						category.Remove();
+				}
+				foreach (TreeNodeUM category in new ArrayList(userForm.SelectedPermissions.Nodes))
+				{
+					category.Remove();
+					_user.Nodes.Add(category);
+				}
+				this.treeViewUsers.CheckItemRecursive = true;
+				this.HasChanged = true;
+			}
 		}
 
 		/// <summary>
