@@ -206,9 +206,9 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// The pages that start with nothing on a new recorder keep what the user added: a user,
-		/// an Intelli-Guard zone, an e-map, a schedule day with a recording interval;
-		/// then the page's first settings are saved back.
+		/// The pages that start with nothing (the schedule: with the week) on a new recorder keep
+		/// what the user added: a user, an Intelli-Guard zone, an e-map, a schedule day with a
+		/// recording interval; then the page's first settings are saved back.
 		/// </summary>
 		[Fact]
 		public void PagesStartingEmpty_KeepAnAddedItem()
@@ -355,6 +355,29 @@ namespace Tests
 				window.Do(f => { page.LoadSettings(found); page.LastLoadedOrSavedSettings = reloaded; });
 				window.Call("buttonUserManagementSetupSave_Click", window.Form, EventArgs.Empty);
 			}
+		}
+
+		/// <summary>
+		/// The schedule page shows the recorder's days; its grid selected and set to motion
+		/// recording (the record type box) is saved and back on Reload; then the first schedule
+		/// is saved back.
+		/// </summary>
+		[Fact]
+		public void SchedulePage_TimeSetToARecordTypeIsSavedAndReloaded()
+		{
+			var page = window.Field<GraphicControls.Controls.PELBETRO_Specific.Schedule.ScheduleSetup>("scheduleSetup");
+			CSRecordSchedule found = (CSRecordSchedule)Reload("scheduleSetup", "buttonScheduleSetupReload_Click");
+			Control grid = window.Get(f => page.Controls.Find("schedule", true)[0]);
+			CheckBox motion = window.Get(f => (CheckBox)page.Controls.Find("checkBoxRecordType4", true)[0]);
+			window.Do(f => grid.GetType().GetMethod("buttonSelectAll_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { grid, EventArgs.Empty }));
+			Assert.True(window.Until(f => motion.Enabled), "no time selected");
+			window.Do(f => typeof(CheckBox).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(motion, new object[] { EventArgs.Empty }));
+			window.Call("buttonScheduleSetupSave_Click", window.Form, EventArgs.Empty);
+			CSRecordSchedule reloaded = (CSRecordSchedule)Reload("scheduleSetup", "buttonScheduleSetupReload_Click");
+			CSDayRecordSchedule monday = reloaded.adrs[0].drs[1];
+			Assert.Equal("Monday 0-86399:4", StringUtils.CopySbyteArrayToString(monday.name) + " " + string.Join(",", monday.ti.Select(t => t.begin + "-" + t.end + ":" + t.type).ToArray()));
+			window.Do(f => { page.LoadSettings(found); page.LastLoadedOrSavedSettings = reloaded; });
+			window.Call("buttonScheduleSetupSave_Click", window.Form, EventArgs.Empty);
 		}
 
 		/// <summary>

@@ -39,6 +39,14 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Schedule
 
 		private Schedule schedule;
 		private System.Windows.Forms.ComboBox comboBoxChannel;
+		private System.Windows.Forms.Button buttonAddDay;
+
+		/// <summary>
+		/// The record types the selected time is set to, in the colours the grid shows them in:
+		/// continuous, sensor and motion (the record type bits 1, 2 and 4 of the grid's cells).
+		/// </summary>
+		private System.Windows.Forms.CheckBox[] checkBoxRecordTypes;
+		private static readonly int[] RECORD_TYPES = { 1, 2, 4 };
 
 		/// <summary>
 		/// The recorder keeps one schedule per channel slot.
@@ -79,6 +87,49 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Schedule
 				this.schedule.ActiveChannel = this.comboBoxChannel.SelectedIndex;
 		}
 
+		/// <summary>
+		/// The record type boxes show the types of the selected time, and are offered while some
+		/// time is selected.
+		/// </summary>
+		private void schedule_ScheduleChanged(object sender, ThreadScheduleEventArgs e)
+		{
+			foreach (System.Windows.Forms.CheckBox checkBox in this.checkBoxRecordTypes)
+			{
+				checkBox.Enabled = e.HasSelectedCells;
+				checkBox.Checked = (e.RecordTypeMask & (int)checkBox.Tag) != 0;
+			}
+		}
+
+		/// <summary>
+		/// The selected time takes the record types ticked: continuous recording, or recording on
+		/// sensor and/or motion, not both.
+		/// </summary>
+		private void checkBoxRecordType_Click(object sender, EventArgs e)
+		{
+			int mask = 0;
+			foreach (System.Windows.Forms.CheckBox checkBox in this.checkBoxRecordTypes)
+			{
+				if (checkBox != sender && ((System.Windows.Forms.CheckBox)sender).Checked && ((int)checkBox.Tag == 1 || (int)((System.Windows.Forms.CheckBox)sender).Tag == 1))
+					checkBox.Checked = false;
+				if (checkBox.Checked)
+					mask |= (int)checkBox.Tag;
+			}
+			this.schedule.SetSelectedRecordTypeMask(mask);
+		}
+
+		/// <summary>
+		/// Opens the dialog that adds a special day to the shown channel's schedule.
+		/// </summary>
+		private void buttonAddDay_Click(object sender, EventArgs e)
+		{
+			using (AddCustomSchedule dialog = new AddCustomSchedule(this.schedule))
+			{
+				if (OnSubWindowCreated != null)
+					OnSubWindowCreated(this, dialog.Text);
+				dialog.ShowDialog(this);
+			}
+		}
+
 		#endregion
 
 		#region Start/End
@@ -105,8 +156,31 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Schedule
 			this.schedule.Name = "schedule";
 			this.schedule.Location = new Point(8, 36);
 			this.schedule.Size = new Size(808, 516);
+			this.schedule.ScheduleChanged += new ThreadScheduleEventDelegate(schedule_ScheduleChanged);
+
+			Color[] colors = { Resources.RESOURCES.COLOR_CONSTANTS.CONTINUOUS_RECORDING_COLOR, Resources.RESOURCES.COLOR_CONSTANTS.SENSOR_RECORDING_COLOR, Resources.RESOURCES.COLOR_CONSTANTS.MOTION_RECORDING_COLOR };
+			this.checkBoxRecordTypes = new System.Windows.Forms.CheckBox[RECORD_TYPES.Length];
+			for (int i = 0; i < RECORD_TYPES.Length; i++)
+			{
+				this.checkBoxRecordTypes[i] = new System.Windows.Forms.CheckBox();
+				this.checkBoxRecordTypes[i].Name = "checkBoxRecordType" + RECORD_TYPES[i];
+				this.checkBoxRecordTypes[i].Tag = RECORD_TYPES[i];
+				this.checkBoxRecordTypes[i].BackColor = colors[i];
+				this.checkBoxRecordTypes[i].Location = new Point(184 + 96 * i, 8);
+				this.checkBoxRecordTypes[i].Size = new Size(88, 20);
+				this.checkBoxRecordTypes[i].Enabled = false;
+				this.checkBoxRecordTypes[i].Click += new EventHandler(checkBoxRecordType_Click);
+			}
+
+			this.buttonAddDay = new System.Windows.Forms.Button();
+			this.buttonAddDay.Name = "buttonAddDay";
+			this.buttonAddDay.Location = new Point(696, 8);
+			this.buttonAddDay.Size = new Size(120, 24);
+			this.buttonAddDay.Click += new EventHandler(buttonAddDay_Click);
 
 			this.Controls.Add(this.comboBoxChannel);
+			this.Controls.AddRange(this.checkBoxRecordTypes);
+			this.Controls.Add(this.buttonAddDay);
 			this.Controls.Add(this.schedule);
 			this.Name = "scheduleSetup";
 			this.Size = new Size(824, 560);
