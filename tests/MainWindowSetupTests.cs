@@ -102,7 +102,8 @@ namespace Tests
 		/// controls hold it after the user's change (an edited copy of what Reload brought), saved,
 		/// then reloaded; then the page's first settings saved back. The recorder stand-in reports
 		/// no server type, so the window takes it as a non-real-time recorder and hides its Video,
-		/// Recording/Display and VisionCount pages once a recorder has been made active.
+		/// Recording/Display, VisionCount, Text Overlay and MineNia pages once a recorder has been
+		/// made active.
 		/// </summary>
 		[Fact]
 		public void EveryOtherPage_SavedThenReloaded_KeepsTheChange()
