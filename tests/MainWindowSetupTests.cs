@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -101,7 +102,8 @@ namespace Tests
 		/// controls hold it after the user's change (an edited copy of what Reload brought), saved,
 		/// then reloaded; then the page's first settings saved back. The recorder stand-in reports
 		/// no server type, so the window takes it as a non-real-time recorder and hides its Video,
-		/// Recording/Display and VisionCount pages once a recorder has been made active.
+		/// Recording/Display, VisionCount, Text Overlay and MineNia pages once a recorder has been
+		/// made active.
 		/// </summary>
 		[Fact]
 		public void EveryOtherPage_SavedThenReloaded_KeepsTheChange()
@@ -205,9 +207,9 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// The pages that start with nothing on a new recorder keep what the user added: a user,
-		/// an Intelli-Guard zone, an e-map, a schedule day with a recording interval;
-		/// then the page's first settings are saved back.
+		/// The pages that start with nothing (the schedule: with the week) on a new recorder keep
+		/// what the user added: a user, an Intelli-Guard zone, an e-map, a schedule day with a
+		/// recording interval; then the page's first settings are saved back.
 		/// </summary>
 		[Fact]
 		public void PagesStartingEmpty_KeepAnAddedItem()
@@ -249,6 +251,158 @@ namespace Tests
 				s => ((CSAllEMap)s).em.Select(m => StringUtils.CopySbyteArrayToString(m.name) + ":" + m.emi[0].x).FirstOrDefault(), "Floor 1:40");
 			AddedItemIsKept("scheduleSetup", "buttonScheduleSetupReload_Click", "buttonScheduleSetupSave_Click", schedule,
 				s => (((CSRecordSchedule)s).adrs[1].drs ?? new CSDayRecordSchedule[0]).Skip(2).Select(d => StringUtils.CopySbyteArrayToString(d.name) + ":" + d.ti[0].begin).FirstOrDefault(), "Day 2:3600");
+		}
+
+		/// <summary>The colour of a pixel of the screen.</summary>
+		static Color Pixel(int _x, int _y)
+		{
+			using (Bitmap pixel = new Bitmap(1, 1))
+			{
+				using (Graphics g = Graphics.FromImage(pixel))
+					g.CopyFromScreen(_x, _y, 0, 0, new Size(1, 1));
+				return pixel.GetPixel(0, 0);
+			}
+		}
+
+		/// <summary>Whether the screen shows the trackers' red within two pixels of a point.</summary>
+		static bool RedNear(Point _p)
+		{
+			return Enumerable.Range(-2, 5).Any(d => { Color c = Pixel(_p.X + d, _p.Y + d / 2); return c.R > 200 && c.G < 60 && c.B < 60; });
+		}
+
+		/// <summary>
+		/// In setup mode the camera picked on a preview page is shown in its preview, and what is
+		/// dragged over the picture is drawn on it: on the Motion page an area, which is saved and
+		/// back on Reload (then the page's first areas are saved back), on the Ruler page a ruler.
+		/// </summary>
+		[Fact]
+		public void PreviewPages_ShowThePickedCameraAndWhatIsDrawnOnIt()
+		{
+			var tabs = window.Field<GraphicControls.Controls.TabControls.TabControl>("tabControlSetup");
+			var motion = window.Field<GraphicControls.Controls.PELBETRO_Specific.Motion_Setup.MotionSetup>("motionSetup");
+			var ruler = window.Field<GraphicControls.Controls.PELBETRO_Specific.Ruler.RulerSetup>("rulerSetup");
+			CSAllMotion_Setting found = (CSAllMotion_Setting)Reload("motionSetup", "buttonMotionSetupReload_Click");
+			// No camera left open on the live display: the preview shows what comes for the page.
+			window.Call("menuItemDisableAll_Click", window.Form, EventArgs.Empty);
+			window.Call("menuItemSetup_Click", window.Form, EventArgs.Empty);
+			try
+			{
+				Assert.True(window.Until(f => f.WorkMode == WORK_MODE.SETUP));
+				foreach (Control page in new Control[] { motion, ruler })
+				{
+					window.Do(f => tabs.SelectedTab = (GraphicControls.Controls.TabControls.TabPage)page.Parent);
+					window.Do(f => ((ComboBox)page.Controls.Find("comboBoxChannel", true)[0]).SelectedIndex = 2);
+					var display = window.Get(f => (GraphicControls.Controls.PELBETRO_Specific.Video_Display.DisplayPreview)page.Controls.Find("display", true)[0]);
+					Rectangle preview = window.Get(f => display.RectangleToScreen(display.ClientRectangle));
+					Assert.True(window.Until(f => !display.LastBlittedFrameResolutionInPixels.IsEmpty && Pixel(preview.X + 300, preview.Y + 100).GetBrightness() > 0.2), "the preview stays black");
+					Point from = new Point(preview.X + 150, preview.Y + 80), to = new Point(preview.X + 300, preview.Y + 200);
+					MainWindow.Mouse("mousemove {0} {1} mousedown 1", from.X, from.Y);
+					MainWindow.Mouse("mousemove {0} {1}", to.X, to.Y);
+					MainWindow.Mouse("mouseup 1");
+					Point edge = page == motion ? new Point(from.X, (from.Y + to.Y) / 2) : new Point((from.X + to.X) / 2, (from.Y + to.Y) / 2);
+					Assert.True(window.Until(f => RedNear(edge)), "nothing drawn on " + page.Name);
+				}
+				window.Call("buttonMotionSetupSave_Click", window.Form, EventArgs.Empty);
+				CSAllMotion_Setting reloaded = (CSAllMotion_Setting)Reload("motionSetup", "buttonMotionSetupReload_Click");
+				Assert.Equal(1, reloaded.allchannel_motionsetting.Single(c => c.channelId == 2).motionCnt);
+				window.Do(f => { motion.LoadSettings(found); motion.LastLoadedOrSavedSettings = reloaded; });
+				window.Call("buttonMotionSetupSave_Click", window.Form, EventArgs.Empty);
+			}
+			finally
+			{
+				window.Call("menuItemLiveMode_Click", window.Form, EventArgs.Empty);
+				window.Until(f => f.WorkMode == WORK_MODE.LIVE);
+			}
+		}
+
+		/// <summary>
+		/// A user added on the users page (its Add opens the user form: name, password twice, OK)
+		/// and saved logs in to the recorder; then the page's first users are saved back.
+		/// </summary>
+		[Fact]
+		public void UsersPage_AUserAddedAndSavedLogsIn()
+		{
+			var page = window.Field<GraphicControls.Controls.PELBETRO_Specific.User_Management.UserManagement>("userManagement");
+			var tree = window.Field<GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar.OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement;
+			CSUserManagement found = (CSUserManagement)Reload("userManagement", "buttonUserManagementSetupReload_Click");
+			Button add = window.Get(f => (Button)page.Controls.Find("buttonAdd", true)[0]);
+			MethodInfo click = typeof(Button).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic);
+			Func<Form, bool> userForm = f => f.Controls.OfType<GraphicControls.Controls.PELBETRO_Specific.User_Management.UserForm>().Any();
+			window.Keep = userForm;
+			try
+			{
+				window.Form.BeginInvoke((MethodInvoker)(() => click.Invoke(add, new object[] { EventArgs.Empty })));
+				Assert.True(window.Until(f => Application.OpenForms.Cast<Form>().Any(userForm)), "no user form");
+				window.Do(f =>
+				{
+					Form dialog = Application.OpenForms.Cast<Form>().First(userForm);
+					foreach (string[] box in new[] { new[] { "textBoxUserName", "night" }, new[] { "textBoxPassword", "owl12" }, new[] { "textBoxConfirmPassword", "owl12" } })
+						dialog.Controls.Find(box[0], true)[0].Text = box[1];
+					click.Invoke(dialog.Controls.Find("buttonOk", true)[0], new object[] { EventArgs.Empty });
+				});
+				Assert.True(window.Until(f => page.GetUserNodesWithUndefined().Nodes.Count == 3), "the user is not on the page");
+				window.Call("buttonUserManagementSetupSave_Click", window.Form, EventArgs.Empty);
+				window.DisconnectLobby();
+				window.Do(f => MainWindowConnectTests.Invoke(tree, "AddOrUpdateSite", "ABC1234", "Lobby", "127.0.0.3", 17221, "night", "owl12"));
+				window.Do(f => tree.ConnectToServer("127.0.0.3", false, false, true));
+				Assert.True(window.Until(f => window.Field<string>("activeServer") == "127.0.0.3", 30), "night does not log in: " + string.Join(" | ", window.Dialogs));
+			}
+			finally
+			{
+				window.Keep = f => false;
+				window.DisconnectLobby();
+				Assert.True(window.ConnectLobby());
+				object reloaded = Reload("userManagement", "buttonUserManagementSetupReload_Click");
+				window.Do(f => { page.LoadSettings(found); page.LastLoadedOrSavedSettings = reloaded; });
+				window.Call("buttonUserManagementSetupSave_Click", window.Form, EventArgs.Empty);
+			}
+		}
+
+		/// <summary>
+		/// The schedule page shows the recorder's days; its grid selected and set to motion
+		/// recording (the record type box) is saved and back on Reload; then the first schedule
+		/// is saved back.
+		/// </summary>
+		[Fact]
+		public void SchedulePage_TimeSetToARecordTypeIsSavedAndReloaded()
+		{
+			var page = window.Field<GraphicControls.Controls.PELBETRO_Specific.Schedule.ScheduleSetup>("scheduleSetup");
+			CSRecordSchedule found = (CSRecordSchedule)Reload("scheduleSetup", "buttonScheduleSetupReload_Click");
+			Control grid = window.Get(f => page.Controls.Find("schedule", true)[0]);
+			CheckBox motion = window.Get(f => (CheckBox)page.Controls.Find("checkBoxRecordType4", true)[0]);
+			window.Do(f => grid.GetType().GetMethod("buttonSelectAll_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { grid, EventArgs.Empty }));
+			Assert.True(window.Until(f => motion.Enabled), "no time selected");
+			window.Do(f => typeof(CheckBox).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(motion, new object[] { EventArgs.Empty }));
+			window.Call("buttonScheduleSetupSave_Click", window.Form, EventArgs.Empty);
+			CSRecordSchedule reloaded = (CSRecordSchedule)Reload("scheduleSetup", "buttonScheduleSetupReload_Click");
+			CSDayRecordSchedule monday = reloaded.adrs[0].drs[1];
+			Assert.Equal("Monday 0-86399:4", StringUtils.CopySbyteArrayToString(monday.name) + " " + string.Join(",", monday.ti.Select(t => t.begin + "-" + t.end + ":" + t.type).ToArray()));
+			window.Do(f => { page.LoadSettings(found); page.LastLoadedOrSavedSettings = reloaded; });
+			window.Call("buttonScheduleSetupSave_Click", window.Form, EventArgs.Empty);
+		}
+
+		/// <summary>
+		/// The site page's note, saved twice (with a Reload between), comes back whole; then the
+		/// first note is saved back.
+		/// </summary>
+		[Fact]
+		public void SitePage_NoteSavedTwiceComesBackWhole()
+		{
+			object reload = window.Field<object>("buttonSiteInfoSetupReload"), save = window.Field<object>("buttonSiteInfoSetupSave");
+			var page = window.Field<GraphicControls.Controls.PELBETRO_Specific.Site_Information.SiteInformation>("siteInformation");
+			CSSiteSetupInfo found = (CSSiteSetupInfo)Reload("siteInformation", "buttonSiteInfoSetupReload_Click", reload);
+			CSSiteSetupInfo edited = (CSSiteSetupInfo)Reload("siteInformation", "buttonSiteInfoSetupReload_Click", reload);
+			StringUtils.CopyStringToSbyteArray("Front entrance", edited.csSiteInfo.note);
+			window.Do(f => { page.LoadSettings(edited); page.LastLoadedOrSavedSettings = found; });
+			CSSiteSetupInfo reloaded = null;
+			for (int i = 0; i < 2; i++)
+			{
+				window.Call("buttonSite_ServerInfoSetupSave_Click", save, EventArgs.Empty);
+				reloaded = (CSSiteSetupInfo)Reload("siteInformation", "buttonSiteInfoSetupReload_Click", reload);
+			}
+			Assert.Equal("Front entrance", StringUtils.CopySbyteArrayToString(reloaded.csSiteInfo.note));
+			window.Do(f => { page.LoadSettings(found); page.LastLoadedOrSavedSettings = reloaded; });
+			window.Call("buttonSite_ServerInfoSetupSave_Click", save, EventArgs.Empty);
 		}
 
 		void AddedItemIsKept(string _page, string _reload, string _save, object _edited, Func<object, string> _read, string _expected)
