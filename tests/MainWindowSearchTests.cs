@@ -43,9 +43,9 @@ namespace Tests
 
 		/// <summary>
 		/// The Search button pressed, then camera _channel of the Lobby dragged from the site tree
-		/// onto the first screen of the search display.
+		/// onto a screen of the search display (the first unless said).
 		/// </summary>
-		Display EnterSearch(int _channel)
+		Display EnterSearch(int _channel, int _screen = 0)
 		{
 			GraphicControls.Controls.Buttons.ButtonToggleMulti button = window.Field<GraphicControls.Controls.Buttons.ButtonToggleMulti>("buttonSearchMode");
 			Assert.True(window.Until(f => button.Enabled), "the Search button stays disabled");
@@ -61,7 +61,7 @@ namespace Tests
 				var view = (GraphicControls.Controls.Misc.TreeView)tree.GetType().GetField("treeViewServers", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tree);
 				view.SelectedNodes.Clear();
 				view.SelectedNodes.Add(node);
-				System.Drawing.Rectangle r = display.Screens[0].BackgroundRect;
+				System.Drawing.Rectangle r = display.Screens[_screen].BackgroundRect;
 				System.Drawing.Point p = display.PointToScreen(new System.Drawing.Point(r.X + r.Width / 2, r.Y + r.Height / 2));
 				window.Call("DragDropTreeControl", display, new DragEventArgs(new DataObject(node), 0, p.X, p.Y, DragDropEffects.All, DragDropEffects.Copy));
 			});
@@ -371,6 +371,42 @@ namespace Tests
 			Assert.True(sensors6 > 0 && window.Until(f => list.Items.Cast<GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.CSMListViewItem>().Count(i => i.SensorMotion.ChannelId == 5) == sensors6), "camera 6's sensor events not listed");
 			window.Do(f => bands.SelectedBand = 0);
 			window.Call("buttonCSMSearch_Click", window.Form, EventArgs.Empty);
+		}
+
+		[Fact]
+		public void IndexSearch_IsOfferedInSearch_AndTheMotionsOfTwoCamerasListTheirEventsAndTheCameras()
+		{
+			// Cameras 2 and 3 on the first two views: entering search offers the index search.
+			EnterSearch(1);
+			EnterSearch(2, 1);
+			var button = window.Field<GraphicControls.Controls.Buttons.Button>("buttonCSMSearch");
+			Assert.True(window.Until(f => button.Enabled), "the index search button stays disabled");
+			var csmSearch = window.Field<GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.CSMSearch>("csmSearch");
+			var bands = window.Get(f => (GraphicControls.Controls.Misc.OutlookBar)csmSearch.GetType().GetField("outlookBar", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(csmSearch));
+			object motions = window.Get(f => csmSearch.GetType().GetField("motionSearch", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(csmSearch));
+			Func<string, CheckedListBox> list = name => window.Get(f => (CheckedListBox)motions.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(motions));
+			CheckedListBox checks = list("checkedListBox1"), cameras = list("checkedListBox2");
+			var results = window.Field<GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.CSMSearchResult>("csmSearchResult");
+			ListView listed = window.Get(f => (ListView)results.GetType().GetField("listViewResults", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(results));
+			Func<GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.SensorMotionItem[]> ours = () => checks.Items.Cast<GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.SensorMotionItem>().Where(m => m.ChannelId == 1 || m.ChannelId == 2).ToArray();
+			try
+			{
+				// The motion band offers each camera's motion, named with its camera.
+				window.Do(f => button.PerformClick());
+				window.Do(f => bands.SelectedBand = 2);
+				Assert.True(window.Until(f => ours().Length == 2 && ours()[0].ToString() != ours()[1].ToString()), "motions offered: " + string.Join(", ", window.Get(f => checks.Items.Cast<object>().Select(o => o.ToString()).ToArray())));
+				// Both checked: both cameras' motion events are listed, and the panel's other list
+				// offers the two cameras.
+				window.Do(f => { foreach (var motion in ours()) checks.SetItemChecked(checks.Items.IndexOf(motion), true); });
+				Func<int, bool> of = ch => listed.Items.Cast<GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.CSMListViewItem>().Any(i => i.SensorMotion.ChannelId == ch && i.SensorMotion.SearchType == RECORD_TYPE.MOTION);
+				Assert.True(window.Until(f => of(1) && of(2)), "motion events listed: " + window.Get(f => listed.Items.Count));
+				Assert.True(window.Until(f => cameras.Items.Cast<GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.ChannelItem>().Select(c => c.ChannelId).SequenceEqual(new[] { 1, 2 })), "cameras offered");
+			}
+			finally
+			{
+				window.Do(f => { foreach (int i in checks.CheckedIndices.Cast<int>().ToArray()) checks.SetItemChecked(i, false); bands.SelectedBand = 0; });
+				window.Call("buttonCSMSearch_Click", window.Form, EventArgs.Empty);
+			}
 		}
 
 		[Fact]

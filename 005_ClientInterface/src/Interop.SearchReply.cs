@@ -57,7 +57,7 @@ namespace ClientInterface
 						if (Array.Exists( found.di[ch].ti, t => (t.type & (int) RECORD_TYPE.SENSOR) != 0 ))
 							sensors.Add( new SensorMotionItem( ch, ch, RECORD_TYPE.SENSOR, false ) );
 						if (Array.Exists( found.di[ch].ti, t => (t.type & (int) RECORD_TYPE.MOTION) != 0 ))
-							motions.Add( new SensorMotionItem( 0, ch, RECORD_TYPE.MOTION, false ) );
+							motions.Add( new SensorMotionItem( 0, ch, RECORD_TYPE.MOTION, true ) );
 					}
 					mainForm.csmSearch.AddSensorsToServer( (SensorMotionItem[]) sensors.ToArray( typeof(SensorMotionItem) ) );
 					mainForm.csmSearch.AddMotionsToServer( (SensorMotionItem[]) motions.ToArray( typeof(SensorMotionItem) ) );
@@ -67,11 +67,13 @@ namespace ClientInterface
 				case CS_MSG.CS_SEARCH_RESPONSE_SENSOR_TIME_INTERVAL:
 					// The index search's results: each event of the day, by its sensor or motion.
 					CSAllDayInterval result = (CSAllDayInterval) _param;
-					System.Collections.ArrayList items = new System.Collections.ArrayList();
+					System.Collections.ArrayList items = new System.Collections.ArrayList(), cameras = new System.Collections.ArrayList();
 					for (int ch = 0; ch < result.di.Length; ch++)
 					{
 						if ((result.channel_mask & (1UL << ch)) == 0 || result.di[ch] == null)
 							continue;
+						if (result.di[ch].ti.Length > 0)
+							cameras.Add( new ChannelItem( ch, RECORD_TYPE.ALL ) );
 						foreach (CSTimeInterval t in result.di[ch].ti)
 						{
 							bool sensor = (t.type & (int) RECORD_TYPE.SENSOR) != 0;
@@ -80,6 +82,9 @@ namespace ClientInterface
 					}
 					mainForm.csmSearchResult.Add( (CSMListViewItem[]) items.ToArray( typeof(CSMListViewItem) ) );
 					mainForm.csmSearchResult.FinishAddItems();
+					// A search by sensors and motions alone (mode 1): the cameras it found events on.
+					if (result.mode == 1)
+						mainForm.csmSearch.AddChannels( (ChannelItem[]) cameras.ToArray( typeof(ChannelItem) ) );
 					break;
 
 				case CS_MSG.CS_SMARTSEARCH_RESPONSE_START:

@@ -91,9 +91,22 @@ namespace CPPWrapper
                     // changes (the results list adds the new ones); the others come as views.
                     CSSearchSensorList events = _param as CSSearchSensorList;
                     bool byChannel = _message == CS_MSG.CLIENT_SEARCH_SEARCH_BY_CHANNEL || _message == CS_MSG.CLIENT_SEARCH_SEARCH_BY_VIEW || _message == CS_MSG.CLIENT_SEARCH_REFRESH_RESULT_HIGHLIGHT;
+                    // A search by the checked sensors and motions with no camera checked yet looks
+                    // through the cameras of the display's views; its answer (mode 1) names the
+                    // cameras it found, which the panel's other list then offers.
+                    bool bySensorMotion = _message == CS_MSG.CLIENT_SEARCH_SEARCH_BY_VIEW && events != null && events.channelMask == 0;
+                    if (bySensorMotion)
+                        lock (m_lock)
+                            foreach (View view in m_views)
+                                if (view != null && view.Server == session.Server)
+                                    events.channelMask |= 1ul << view.Channel;
                     if (events != null)
+                    {
+                        CSAllDayInterval found = DayEvents(session, events, byChannel);
+                        found.mode = (byte)(bySensorMotion ? 1 : 0);
                         Reply(byChannel ? CS_MSG.CS_SEARCH_RESPONSE_SENSOR_TIME_INTERVAL : _message == CS_MSG.CLIENT_SEARCH_REFRESH_MOTION_SENSOR ? CS_MSG.CS_SEARCH_RESPONSE_ALL_SENSOR_MOTION : CS_MSG.CS_SEARCH_RESPONSE_SENSOR_LIST,
-                            DayEvents(session, events, byChannel), CS_RETURN_VALUE.SUCCESS);
+                            found, CS_RETURN_VALUE.SUCCESS);
+                    }
                     return;
                 case CS_MSG.CS_SEARCH_SET_POS:
                 case CS_MSG._EVENT_SEARCHING_COMMONMESSAGE:

@@ -244,7 +244,6 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Main_Form {
 		SERVER						= DEFAULT,
 		SEARCH_ONLINE				= DEFAULT,
 		SEARCH_SOURCE_REMOTE		= DEFAULT,
-		SEARCH_SOURCE_NORMAL		= DEFAULT,
 		SEARCH_FROM_CURR_SERVER		= DEFAULT,
 		LOCAL_SEARCH				= DEFAULT,
 		NVR							= DEFAULT,
@@ -255,6 +254,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Main_Form {
 		SS_NONE						= DEFAULT,
 		// A backup clip opened from a folder.
 		SEARCH_SOURCE_BACKUP		= BACKUP,
+		SEARCH_SOURCE_NORMAL		= BACKUP,
 		SEARCH_OFFLINE				= BACKUP,
 		REMOTE_SEARCH				= BACKUP,
 		FILE						= BACKUP,
