@@ -501,6 +501,71 @@ namespace Tests
 			}
 		}
 
+		/// <summary>What the screen shows of a control, as the user sees it.</summary>
+		System.Drawing.Bitmap OnScreen(Control _control)
+		{
+			return window.Get(f =>
+			{
+				System.Drawing.Bitmap shot = new System.Drawing.Bitmap(_control.Width, _control.Height);
+				using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(shot))
+				{
+					System.Drawing.Point p = _control.PointToScreen(System.Drawing.Point.Empty);
+					g.CopyFromScreen(p.X, p.Y, 0, 0, _control.Size);
+				}
+				return shot;
+			});
+		}
+
+		[Fact]
+		public void ObjectSearch_StartedOnAnAreaDrawnWithTheMouse_ListsTheObjectsWithTheirPictures()
+		{
+			double at = Math.Floor((DateTime.UtcNow.AddMinutes(-10) - ENV_CONSTS.UTC_START_DATE).TotalSeconds / 60) * 60;
+			Display display = PlaceAt(at);
+			var smart = window.Field<GraphicControls.Controls.PELBETRO_Specific.Search.Smart_Search.SmartSearch>("smartSearch");
+			Func<string, object> part = name => window.Get(f => smart.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(smart));
+			Panel images = (Panel)part("panelImageItems");
+			var start = (GraphicControls.Controls.Buttons.Button)part("buttonStartStop");
+			object areas = window.Get(f => typeof(Display).GetField("selectionAreaCollection", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(display));
+			try
+			{
+				// Camera 3 full screen, the object search opened: its Start button is seen (its face
+				// is on the screen).
+				window.Do(f => display.SwitchFullScreen(display.Views[0].ScreenNumber));
+				window.Call("buttonSmartSearch_Click", window.Form, EventArgs.Empty);
+				System.Drawing.Color face = window.Get(f => ((System.Drawing.Bitmap)start.Image).GetPixel(start.Width / 2, start.Height / 2));
+				Assert.True(window.Until(f => OnScreen(start).GetPixel(start.Width / 2, start.Height / 2) == face), "Start is not seen");
+
+				// An area dragged over the whole picture with the mouse, then Start over the last 40
+				// minutes: each object that moved is listed with its picture, and input comes back.
+				System.Drawing.Point from = window.Get(f => display.PointToScreen(new System.Drawing.Point(5, 5))), to = window.Get(f => display.PointToScreen(new System.Drawing.Point(display.Width - 5, display.Height - 5)));
+				MainWindow.Mouse("mousemove {0} {1} mousedown 1", from.X, from.Y);
+				MainWindow.Mouse("mousemove {0} {1}", (from.X + to.X) / 2, (from.Y + to.Y) / 2);
+				MainWindow.Mouse("mousemove {0} {1} mouseup 1", to.X, to.Y);
+				Assert.True(window.Until(f => display.SmartSearchRectangles.Length == 1), "no area drawn");
+				window.Do(f =>
+				{
+					((GraphicControls.Controls.Misc.DateTimePickerExtended)part("dateTimeStart")).UTCInDouble = at - 2400;
+					((GraphicControls.Controls.Misc.DateTimePickerExtended)part("dateTimeEnd")).UTCInDouble = at + 540;
+				});
+				window.Do(f => start.PerformClick());
+				int[] there = ObjectsIn((int)at - 2400, (int)at + 541, new System.Drawing.Rectangle(0, 0, 640, 480));
+				Assert.True(there.Length > 0 && window.Until(f => !smart.IsSearching && images.Controls.Count == there.Length), "objects found: " + string.Join(" ", Found(images)));
+				Assert.Equal(255, window.Get(f => ((System.Drawing.Bitmap)((GraphicControls.Controls.PELBETRO_Specific.Search.Smart_Search.DisplaySearchImage)images.Controls[0]).IMAGE).GetPixel(40, 30).A));
+				Assert.True(window.Until(f => window.Field<GraphicControls.Controls.Buttons.ButtonToggleMulti>("buttonSearchPlayFW").Enabled), "input does not come back");
+			}
+			finally
+			{
+				window.Call("buttonSmartSearch_Click", window.Form, EventArgs.Empty);
+				window.Do(f =>
+				{
+					((GraphicControls.Controls.PELBETRO_Specific.Video_Display.SelectionAreaCollection)areas).Clear();
+					smart.ResetAll();
+					if (display.FullScreen)
+						display.SwitchFullScreen(display.Views[0].ScreenNumber);
+				});
+			}
+		}
+
 		static int SecondsOf(Recorder.RecordEvent _event)
 		{
 			return (int)(_event.Time - ENV_CONSTS.UTC_START_DATE).TotalSeconds;

@@ -106,6 +106,8 @@ namespace ClientInterface
 
 				case CS_MSG.CS_SMARTSEARCH_FINISH:
 					mainForm.smartSearch.SetSmartSearchState( GraphicControls.Controls.PELBETRO_Specific.Search.Smart_Search.SMART_SEARCH_STATE.FINISHED );
+					// The search's start took the search controls' input away: it comes back.
+					mainForm.ChageToSmartSearch( true );
 					break;
 
 				case CS_MSG.CS_RESPONSE_GET_ALL_BOOKMARKS:

@@ -785,6 +785,9 @@ namespace ClientInterface
 
                 this.displaySearch.SmartSearchEnabled = true;
                 this.displaySearch.IsObjectSearch = true;
+                // The areas are drawn on the stopped frame: a stopped search (SetSearchState) has
+                // left the display's selection areas disabled.
+                this.displaySearch.SelectionAreaCollectionEnable = true;
                 // Resizing is frozen while smart search draws on the screen, so zoom, fullscreen
                 // switch and resize are disabled until it closes.
                 this.displaySearch.Resize_Action = Display.SEARCH_RESIZE_ACTION.IGNORE;

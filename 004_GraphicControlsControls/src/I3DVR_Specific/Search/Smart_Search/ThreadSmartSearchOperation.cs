@@ -15,7 +15,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Search.Smart_Search
 
 	#region Enumerations
 
-	public enum SMART_SEARCH_STATE				{ NONE = 0, STARTED, PAUSED, STOPPED, FINISHED, SMART_SEARCH_NONE = NONE, OFF = NONE };
+	public enum SMART_SEARCH_STATE				{ NONE = 0, STARTED, PAUSED, STOPPED, FINISHED, SMART_SEARCH_NONE = STOPPED, OFF = STOPPED };
 
 	/// <summary>
 	/// These are actions raised from the search side for the smart search control. NONE = 0 is the

@@ -1046,15 +1046,20 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Search.Smart_Search
             // image pixel data copy to image
             byte[] pbuf = new byte[14400];
 
-            // The buffer is pinned only inside this block, and the Bitmap wraps that memory
-            // without copying it. The image must therefore be consumed by dsiImage.IMAGE before
-            // the using and fixed blocks end.
+            // The buffer is pinned only inside this block, where its rows are copied into the
+            // bitmap that dsiImage.IMAGE copies in turn.
             fixed (byte* srcp = &pbuf[0])
             {
                 // _sidp.mImage must point to at least 14400 readable bytes in 24-bit layout.
                 CSEnvironment.Win32.memcpy((void*)srcp, (void*)_sidp.mImage, 80*60*3);
-                using (Bitmap bmp = new Bitmap(80, 60, 240, System.Drawing.Imaging.PixelFormat.Format24bppRgb, (System.IntPtr)srcp))
+                // Into the bitmap's own pixels: GDI+ under Mono draws a 24-bit bitmap that wraps a
+                // buffer of the caller's as blank.
+                using (Bitmap bmp = new Bitmap(80, 60, System.Drawing.Imaging.PixelFormat.Format24bppRgb))
                 {
+                    System.Drawing.Imaging.BitmapData bits = bmp.LockBits(new Rectangle(0, 0, 80, 60), System.Drawing.Imaging.ImageLockMode.WriteOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+                    for (int y = 0; y < 60; y++)
+                        CSEnvironment.Win32.memcpy((byte*)bits.Scan0 + y * bits.Stride, srcp + y * 240, 240);
+                    bmp.UnlockBits(bits);
                     dsiImage.IMAGE = bmp;
                 }
             }
