@@ -566,6 +566,38 @@ namespace Tests
 			}
 		}
 
+		[Fact]
+		public void Panorama_ShowsThePicturesOfItsCamera()
+		{
+			double at = Math.Floor((DateTime.UtcNow.AddMinutes(-10) - ENV_CONSTS.UTC_START_DATE).TotalSeconds / 60) * 60;
+			Display display = PlaceAt(at);
+			var panorama = window.Field<GraphicControls.Controls.Buttons.ButtonToggle>("buttonPanorama");
+			// Coloured pixels of the display: the test picture's (its captions are white on black).
+			Func<int> coloured = () =>
+			{
+				System.Drawing.Bitmap shot = OnScreen(display);
+				int n = 0;
+				for (int y = 0; y < shot.Height; y += 4)
+					for (int x = 0; x < shot.Width; x += 4)
+					{
+						System.Drawing.Color c = shot.GetPixel(x, y);
+						if (Math.Abs(c.R - c.G) > 40 || Math.Abs(c.G - c.B) > 40)
+							n++;
+					}
+				return n;
+			};
+			try
+			{
+				window.Do(f => panorama.Active = true);
+				Assert.True(window.Until(f => display.UsedPanorama), "no panorama");
+				Assert.True(window.Until(f => coloured() > 100), "the panorama shows no picture");
+			}
+			finally
+			{
+				window.Do(f => panorama.Active = false);
+			}
+		}
+
 		static int SecondsOf(Recorder.RecordEvent _event)
 		{
 			return (int)(_event.Time - ENV_CONSTS.UTC_START_DATE).TotalSeconds;

@@ -801,6 +801,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 
 		  if(UsedPanorama)
 		  {
+			// Each frame of the panorama's camera goes to the next screen (the count wraps after
+			// the last one).
+			PanoramaCount = PanoramaCount + 1;
 			return OverlayBlt(PanoramaCount, _channelIndex, _videoData, _format, this.displayLayout);
 		  }
 		  return OverlayBlt(views[_channelIndex].ScreenNumber, _channelIndex, _videoData, _format, this.displayLayout);
