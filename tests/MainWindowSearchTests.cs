@@ -232,6 +232,41 @@ namespace Tests
 			Assert.True(window.Until(f => f.Enabled && timeSearch.GlobalTracker), "not back to one tracker");
 		}
 
+		[Fact]
+		public void IndividualSearch_PlaysEachCameraFromItsOwnTracker()
+		{
+			// Camera 3 on the first view, camera 2 on the second, each with its own tracker five
+			// minutes apart; Play plays each from its own.
+			double at = Math.Floor((DateTime.UtcNow.AddMinutes(-20) - ENV_CONSTS.UTC_START_DATE).TotalSeconds / 60) * 60, away = Away(at);
+			Display display = PlaceAt(at);
+			EnterSearch(1, 1);
+			TimeSearch timeSearch = window.Field<TimeSearch>("timeSearch");
+			CheckBox individual = window.Field<CheckBox>("checkBoxIndividualSearch");
+			var play = window.Field<GraphicControls.Controls.Buttons.ButtonToggleMulti>("buttonSearchPlayFW");
+			try
+			{
+				window.Do(f => individual.Checked = true);
+				Assert.True(window.Until(f => f.Enabled && !timeSearch.GlobalTracker), "no tracker for each camera");
+				window.Do(f =>
+				{
+					timeSearch.SelectedChannelsMask = 3;
+					timeSearch.SetPlaybackTrackerIndividualPositionInUTCSeconds(0, at);
+					timeSearch.GenerateOnTrackerChangedEvent(0);
+					timeSearch.SetPlaybackTrackerIndividualPositionInUTCSeconds(1, away);
+					timeSearch.GenerateOnTrackerChangedEvent(1);
+				});
+				Assert.True(window.Until(f => display.Views[1].ChannelAttr.LastFrameTimeInUtcSeconds == away), "camera 2 is not at its tracker");
+				window.Do(f => play.Active = true);
+				Func<int, double, bool> near = (view, tracker) => display.Views[view].ChannelAttr.LastFrameTimeInUtcSeconds > tracker && display.Views[view].ChannelAttr.LastFrameTimeInUtcSeconds < tracker + 30;
+				Assert.True(window.Until(f => near(0, at) && near(1, away)), "played at " + window.Get(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds) + " and " + window.Get(f => display.Views[1].ChannelAttr.LastFrameTimeInUtcSeconds));
+			}
+			finally
+			{
+				window.Call("buttonSearchStop_Click", window.Form, EventArgs.Empty);
+				window.Do(f => individual.Checked = false);
+			}
+		}
+
 		/// <summary>Calls a control's own (private) handler on the window's thread, as a click would.</summary>
 		void Press(object _control, string _handler)
 		{

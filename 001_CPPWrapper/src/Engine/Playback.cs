@@ -26,6 +26,11 @@ namespace CPPWrapper
             public double Speed = 1;
             public bool KeyFramesOnly;
             public bool Paused;
+            /// <summary>
+            /// Each view's own position (its camera's tracker when each has one), as its offset
+            /// from Position.
+            /// </summary>
+            public double[] Offsets = new double[64];
         }
 
         static Playback m_playback;
@@ -144,7 +149,10 @@ namespace CPPWrapper
                     lock (m_lock)
                     {
                         if (m_playback == null || m_playback.Session != session)
-                            m_playback = new Playback { Session = session };
+                            m_playback = new Playback { Session = session, Position = search.begin_position };
+                        // The mask's views go to the asked time, the others keep their own.
+                        for (int view = 0; view < 64; view++)
+                            m_playback.Offsets[view] = (search.channel_mask & (1ul << view)) != 0 ? 0 : m_playback.Offsets[view] + m_playback.Position - search.begin_position;
                         m_playback.Position = search.begin_position;
                         if (search.channel_mask != 0)
                             m_playback.ChannelMask = search.channel_mask;
@@ -450,6 +458,7 @@ namespace CPPWrapper
         {
             Session session;
             double position;
+            double[] offsets;
             ulong mask;
             bool ended;
             lock (m_lock)
@@ -465,26 +474,28 @@ namespace CPPWrapper
                     playback.Direction = 0;
                 session = playback.Session;
                 position = playback.Position;
+                offsets = (double[])playback.Offsets.Clone();
                 mask = playback.ChannelMask;
             }
             if (ended)
                 Reply(CS_MSG.CS_SEARCH_RESPONSE_STOP, null, CS_RETURN_VALUE.SUCCESS);
             else
-                SendPlaybackFrames(session, position, mask, _frameIndex);
+                SendPlaybackFrames(session, position, mask, _frameIndex, offsets);
         }
 
         /// <summary>
-        /// The recorded frames at the playback position, one per view of the mask (with the channel
-        /// the view shows), carrying the position as their time and the recording's type.
+        /// The recorded frames at the playback position (moved by the view's offset, if given), one
+        /// per view of the mask (with the channel the view shows), carrying the position as their
+        /// time and the recording's type.
         /// </summary>
-        static void SendPlaybackFrames(Session _session, double _position, ulong _channelMask, byte _frameIndex)
+        static void SendPlaybackFrames(Session _session, double _position, ulong _channelMask, byte _frameIndex, double[] _offsets = null)
         {
             if (!_session.User.Can("search"))
                 return;
-            DateTime at = TimeOf(_position);
             RecorderServer recorder = _session.Recorder;
             for (int view = 0; view < recorder.ChannelCount; view++)
             {
+                DateTime at = TimeOf(_position + (_offsets != null ? _offsets[view] : 0));
                 int ch = ChannelOfView(_session, view);
                 if ((_channelMask & (1ul << view)) == 0 || !recorder.IsRecorded(ch, at))
                     continue;
