@@ -374,17 +374,29 @@ namespace Tests
 			try
 			{
 				SearchCamera3FullScreen();
-				int shown = window.Dialogs.Length;
-				// The frame shown is asked again (MSG_SEARCH_PRECISE_POSITION); once it is the
-				// backup window's snapshot, the print dialog opens, and its OK prints the page.
+				var print = window.Field<GraphicControls.Controls.Buttons.Button>("buttonSearchPrint");
 				window.Answer = DialogResult.OK;
-				window.Call("buttonSearchPrint_Click", window.Form, EventArgs.Empty);
-				Assert.True(window.Until(f => dump.SnapshotImageCome));
-				Assert.True(window.Until(f => window.Dialogs.Skip(shown).Any(d => d.StartsWith("Print:"))));
-				Assert.True(window.Until(f => File.Exists(printed), 20));
+				// Printed twice: the print button comes back after a print.
+				for (int n = 0; n < 2; n++)
+				{
+					File.Delete(printed);
+					int shown = window.Dialogs.Length;
+					// The frame shown is asked again (MSG_SEARCH_PRECISE_POSITION); once it is the
+					// backup window's snapshot, the print dialog opens, and its OK prints the page.
+					Assert.True(window.Until(f => print.Enabled), "the print button stays disabled");
+					window.Do(f => print.PerformClick());
+					Assert.True(window.Until(f => dump.SnapshotImageCome));
+					Assert.True(window.Until(f => window.Dialogs.Skip(shown).Any(d => d.StartsWith("Print:"))));
+					Assert.True(window.Until(f => File.Exists(printed) && new FileInfo(printed).Length > 0, 20));
+				}
+				// The page holds the frame (the test picture, not black) inside the page (A4,
+				// 595x842 points): its bounding box starts inside and is wider than a strip.
+				var snapshot = (System.Drawing.Bitmap)typeof(GraphicControls.Controls.PELBETRO_Specific.Dump_Form.DumpForm).GetField("snapshotImage", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dump);
+				Assert.NotEqual(System.Drawing.Color.Black.ToArgb(), window.Get(f => snapshot.GetPixel(snapshot.Width / 2, snapshot.Height / 2).ToArgb()));
 				string page = File.ReadAllText(printed);
 				Assert.StartsWith("%!PS", page);
-				Assert.Contains("image", page);
+				int[] box = page.Split('\n').First(l => l.StartsWith("%%BoundingBox:")).Substring(14).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(int.Parse).ToArray();
+				Assert.True(box[0] > 0 && box[3] < 842 && box[2] - box[0] > 200, string.Join(" ", box));
 			}
 			finally
 			{

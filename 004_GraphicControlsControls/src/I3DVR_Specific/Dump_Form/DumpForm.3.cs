@@ -341,22 +341,13 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 			Rectangle rectSrcScaledVideoSize	= Rectangle.FromLTRB(0, 0, _videoDataSizeScaled.Width, _videoDataSizeScaled.Height);
 			Bitmap bitmap = null;
 
-			// The frame is YUV 4:2:2 decoded into packed 24-bit RGB, 3 bytes per pixel. The stride
-			// of Width*3 assumes that this value is a multiple of 4, as GDI+ requires. For
-			// example, 704 gives 2112.
-			int _rgbBmpSize = rectSrcVideoSize.Width * rectSrcVideoSize.Height * 3;
-
-			Byte[] _rgbBmpBuf;
-			_rgbBmpBuf = new Byte[_rgbBmpSize];
-
-			fixed ( Byte* _pRGBBmpBuf = &_rgbBmpBuf[0] )
-			{
-				DisplayImageFilter.YUV422_to_RGB24(_pYUVData, _pRGBBmpBuf, rectSrcVideoSize.Width, rectSrcVideoSize.Height);
-
-				// This Bitmap wraps the pinned managed buffer without copying it. It is only drawn
-				// while _rgbBmpBuf is still referenced and is disposed after the draw.
-				bitmap = new Bitmap(rectSrcVideoSize.Width, rectSrcVideoSize.Height, rectSrcVideoSize.Width * 3, PixelFormat.Format24bppRgb, new IntPtr(_pRGBBmpBuf) );
-			}
+			// The frame is YUV 4:2:2 decoded into 24-bit RGB, 3 bytes per pixel, straight into the
+			// bitmap's own rows (GDI+ under Mono draws a 24-bit bitmap that wraps a buffer of the
+			// caller's as all black).
+			bitmap = new Bitmap(rectSrcVideoSize.Width, rectSrcVideoSize.Height, PixelFormat.Format24bppRgb);
+			BitmapData bitmapData = bitmap.LockBits(rectSrcVideoSize, ImageLockMode.WriteOnly, PixelFormat.Format24bppRgb);
+			DisplayImageFilter.YUV422_to_RGB24(_pYUVData, (byte*)bitmapData.Scan0, rectSrcVideoSize.Width, rectSrcVideoSize.Height, bitmapData.Stride);
+			bitmap.UnlockBits(bitmapData);
 
 			Rectangle rectVideoNewSize = rectSrcOrgVideoSize;
 			// Half-height (field) frames are given their displayed height, so the snapshot keeps

@@ -486,8 +486,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
             Rectangle nativeImageBounds = Rectangle.FromLTRB(0, 0, imageBitmap.Width, imageBitmap.Height);
             Rectangle printBounds, paperBounds;
 
-            RectangleF paperr = ev.Graphics.VisibleClipBounds;
-            paperBounds = Rectangle.FromLTRB((int)paperr.Left, (int)ev.Graphics.VisibleClipBounds.Top, (int)ev.Graphics.VisibleClipBounds.Right, (int)ev.Graphics.VisibleClipBounds.Bottom);
+            // The page's bounds (the printer graphics' visible clip is empty under Mono).
+            paperBounds = ev.PageBounds;
             printBounds = paperBounds;
 
 

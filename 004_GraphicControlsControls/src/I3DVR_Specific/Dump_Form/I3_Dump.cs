@@ -68,8 +68,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form {
 		FINISH_PRINT_REQUEST,
 		GET_CHANNEL_NAMES,
 		// The main window's names of what the form raises: the form initialized (search
-		// overlay handed to the form), hidden (back to search), and a session started,
-		// cancelled or stopped.
+		// overlay handed to the form), hidden (back to search), a session started, cancelled
+		// or stopped, and the search's print request done (its capture).
 		DUMP_FORMCLOSED = FORM_IS_INITIALIZED,
 		DUMP_DISPLAY_CLICKED = GET_CHANNEL_NAMES + 1,
 		DUMP_FORM_CREATE_CODEC,
@@ -79,7 +79,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form {
 		DUMP_NEW_TCDB_SESSION = START_DUMP_SESSION,
 		DUMP_NEW_TCDB_SESSION_CANCEL = CANCEL_DUMP_SESSION,
 		DUMP_EXPORT_TO_SEARCH = FORM_IS_HIDDEN,
-		DUMP_SEARCH_CAPTURE = DUMP_NEW_SESSION_CANCEL + 1,
+		DUMP_SEARCH_CAPTURE = FINISH_PRINT_REQUEST,
 		DUMP_STOP_SESSION = STOP_DUMP_SESSION,
 	}
 
