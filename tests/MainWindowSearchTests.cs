@@ -633,6 +633,15 @@ namespace Tests
 			}
 		}
 
+		[Fact]
+		public void SpeedSlider_AndItsLabel_LieOverTheTimeLine()
+		{
+			EnterSearch(2);
+			Panel panel = window.Field<Panel>("panelSearchBackground");
+			foreach (Control control in new Control[] { window.Field<Control>("trackBarSearchDelay"), window.Field<Control>("labelSearchSpeedValue") })
+				Assert.Same(control, window.Get(f => panel.GetChildAtPoint(new System.Drawing.Point(control.Left + control.Width / 2, control.Top + control.Height / 2))));
+		}
+
 		static int SecondsOf(Recorder.RecordEvent _event)
 		{
 			return (int)(_event.Time - ENV_CONSTS.UTC_START_DATE).TotalSeconds;

@@ -475,6 +475,10 @@ namespace ClientInterface
 			this.labelSearchSpeedValue.TabIndex = 46;
 			this.labelSearchSpeedValue.Text = "1X";
 			this.labelSearchSpeedValue.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			// The speed slider and its label were added to the panel after the time line, which is
+			// docked under them and would cover them: they are brought over it.
+			this.trackBarSearchDelay.BringToFront();
+			this.labelSearchSpeedValue.BringToFront();
 			// 
 			// trackBarSearchSkip
 			// 
