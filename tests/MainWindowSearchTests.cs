@@ -642,6 +642,31 @@ namespace Tests
 				Assert.Same(control, window.Get(f => panel.GetChildAtPoint(new System.Drawing.Point(control.Left + control.Width / 2, control.Top + control.Height / 2))));
 		}
 
+		[Fact]
+		public void SearchTimeBox_ShowsTheTimeSetForAKSearchLine()
+		{
+			// The time a ksearch line (or a PAC transaction) sets is painted in the box.
+			EnterSearch(2);
+			var time = window.Field<GraphicControls.Controls.Misc.DateTimePickerExtended>("timeCurrent");
+			var picker = window.Get(f => (System.Windows.Forms.DateTimePicker)time.GetType().GetField("timePicker", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(time));
+			int painted = 0;
+			PaintEventHandler paint = (o, e) => painted++;
+			double at = Math.Floor((DateTime.UtcNow.AddHours(-2) - ENV_CONSTS.UTC_START_DATE).TotalSeconds) + 17;
+			window.Do(f => picker.Paint += paint);
+			try
+			{
+				System.Threading.Thread.Sleep(500);
+				window.Do(f => painted = 0);
+				window.Call("SetCurrentTime", at, false);
+				Assert.True(window.Until(f => painted > 0), "the box is not painted again");
+				Assert.Equal(at, window.Get(f => time.UTCInDouble));
+			}
+			finally
+			{
+				window.Do(f => picker.Paint -= paint);
+			}
+		}
+
 		static int SecondsOf(Recorder.RecordEvent _event)
 		{
 			return (int)(_event.Time - ENV_CONSTS.UTC_START_DATE).TotalSeconds;

@@ -88,9 +88,10 @@ namespace GraphicControls.Controls.Misc
                         CSEnvironment.WindowsAPI.SendMessage(
                             Handle, (int)CSEnvironment.WindowsAPI.WM_MESSAGES.WM_ERASEBKGND,
                             hDC, IntPtr.Zero);
-                        // Marks WM_NCPAINT as handled; base is not called, so default nonclient
-                        // painting is skipped.
-                        m.Result = (IntPtr)1;
+                        // Default nonclient processing goes on: under Mono a window whose
+                        // WM_NCPAINT is swallowed is not painted again, and a value set from code
+                        // would not show.
+                        base.WndProc(ref m);
 
                         // When the calendar is closed, the invalidation raises WM_PAINT, which
                         // draws the border.
