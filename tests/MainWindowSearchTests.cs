@@ -43,9 +43,9 @@ namespace Tests
 
 		/// <summary>
 		/// The Search button pressed, then camera _channel of the Lobby dragged from the site tree
-		/// onto the first screen of the search display.
+		/// onto a screen of the search display (the first unless said).
 		/// </summary>
-		Display EnterSearch(int _channel)
+		Display EnterSearch(int _channel, int _screen = 0)
 		{
 			GraphicControls.Controls.Buttons.ButtonToggleMulti button = window.Field<GraphicControls.Controls.Buttons.ButtonToggleMulti>("buttonSearchMode");
 			Assert.True(window.Until(f => button.Enabled), "the Search button stays disabled");
@@ -61,7 +61,7 @@ namespace Tests
 				var view = (GraphicControls.Controls.Misc.TreeView)tree.GetType().GetField("treeViewServers", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tree);
 				view.SelectedNodes.Clear();
 				view.SelectedNodes.Add(node);
-				System.Drawing.Rectangle r = display.Screens[0].BackgroundRect;
+				System.Drawing.Rectangle r = display.Screens[_screen].BackgroundRect;
 				System.Drawing.Point p = display.PointToScreen(new System.Drawing.Point(r.X + r.Width / 2, r.Y + r.Height / 2));
 				window.Call("DragDropTreeControl", display, new DragEventArgs(new DataObject(node), 0, p.X, p.Y, DragDropEffects.All, DragDropEffects.Copy));
 			});
@@ -232,6 +232,41 @@ namespace Tests
 			Assert.True(window.Until(f => f.Enabled && timeSearch.GlobalTracker), "not back to one tracker");
 		}
 
+		[Fact]
+		public void IndividualSearch_PlaysEachCameraFromItsOwnTracker()
+		{
+			// Camera 3 on the first view, camera 2 on the second, each with its own tracker five
+			// minutes apart; Play plays each from its own.
+			double at = Math.Floor((DateTime.UtcNow.AddMinutes(-20) - ENV_CONSTS.UTC_START_DATE).TotalSeconds / 60) * 60, away = Away(at);
+			Display display = PlaceAt(at);
+			EnterSearch(1, 1);
+			TimeSearch timeSearch = window.Field<TimeSearch>("timeSearch");
+			CheckBox individual = window.Field<CheckBox>("checkBoxIndividualSearch");
+			var play = window.Field<GraphicControls.Controls.Buttons.ButtonToggleMulti>("buttonSearchPlayFW");
+			try
+			{
+				window.Do(f => individual.Checked = true);
+				Assert.True(window.Until(f => f.Enabled && !timeSearch.GlobalTracker), "no tracker for each camera");
+				window.Do(f =>
+				{
+					timeSearch.SelectedChannelsMask = 3;
+					timeSearch.SetPlaybackTrackerIndividualPositionInUTCSeconds(0, at);
+					timeSearch.GenerateOnTrackerChangedEvent(0);
+					timeSearch.SetPlaybackTrackerIndividualPositionInUTCSeconds(1, away);
+					timeSearch.GenerateOnTrackerChangedEvent(1);
+				});
+				Assert.True(window.Until(f => display.Views[1].ChannelAttr.LastFrameTimeInUtcSeconds == away), "camera 2 is not at its tracker");
+				window.Do(f => play.Active = true);
+				Func<int, double, bool> near = (view, tracker) => display.Views[view].ChannelAttr.LastFrameTimeInUtcSeconds > tracker && display.Views[view].ChannelAttr.LastFrameTimeInUtcSeconds < tracker + 30;
+				Assert.True(window.Until(f => near(0, at) && near(1, away)), "played at " + window.Get(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds) + " and " + window.Get(f => display.Views[1].ChannelAttr.LastFrameTimeInUtcSeconds));
+			}
+			finally
+			{
+				window.Call("buttonSearchStop_Click", window.Form, EventArgs.Empty);
+				window.Do(f => individual.Checked = false);
+			}
+		}
+
 		/// <summary>Calls a control's own (private) handler on the window's thread, as a click would.</summary>
 		void Press(object _control, string _handler)
 		{
@@ -374,6 +409,42 @@ namespace Tests
 		}
 
 		[Fact]
+		public void IndexSearch_IsOfferedInSearch_AndTheMotionsOfTwoCamerasListTheirEventsAndTheCameras()
+		{
+			// Cameras 2 and 3 on the first two views: entering search offers the index search.
+			EnterSearch(1);
+			EnterSearch(2, 1);
+			var button = window.Field<GraphicControls.Controls.Buttons.Button>("buttonCSMSearch");
+			Assert.True(window.Until(f => button.Enabled), "the index search button stays disabled");
+			var csmSearch = window.Field<GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.CSMSearch>("csmSearch");
+			var bands = window.Get(f => (GraphicControls.Controls.Misc.OutlookBar)csmSearch.GetType().GetField("outlookBar", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(csmSearch));
+			object motions = window.Get(f => csmSearch.GetType().GetField("motionSearch", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(csmSearch));
+			Func<string, CheckedListBox> list = name => window.Get(f => (CheckedListBox)motions.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(motions));
+			CheckedListBox checks = list("checkedListBox1"), cameras = list("checkedListBox2");
+			var results = window.Field<GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.CSMSearchResult>("csmSearchResult");
+			ListView listed = window.Get(f => (ListView)results.GetType().GetField("listViewResults", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(results));
+			Func<GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.SensorMotionItem[]> ours = () => checks.Items.Cast<GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.SensorMotionItem>().Where(m => m.ChannelId == 1 || m.ChannelId == 2).ToArray();
+			try
+			{
+				// The motion band offers each camera's motion, named with its camera.
+				window.Do(f => button.PerformClick());
+				window.Do(f => bands.SelectedBand = 2);
+				Assert.True(window.Until(f => ours().Length == 2 && ours()[0].ToString() != ours()[1].ToString()), "motions offered: " + string.Join(", ", window.Get(f => checks.Items.Cast<object>().Select(o => o.ToString()).ToArray())));
+				// Both checked: both cameras' motion events are listed, and the panel's other list
+				// offers the two cameras.
+				window.Do(f => { foreach (var motion in ours()) checks.SetItemChecked(checks.Items.IndexOf(motion), true); });
+				Func<int, bool> of = ch => listed.Items.Cast<GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.CSMListViewItem>().Any(i => i.SensorMotion.ChannelId == ch && i.SensorMotion.SearchType == RECORD_TYPE.MOTION);
+				Assert.True(window.Until(f => of(1) && of(2)), "motion events listed: " + window.Get(f => listed.Items.Count));
+				Assert.True(window.Until(f => cameras.Items.Cast<GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.ChannelItem>().Select(c => c.ChannelId).SequenceEqual(new[] { 1, 2 })), "cameras offered");
+			}
+			finally
+			{
+				window.Do(f => { foreach (int i in checks.CheckedIndices.Cast<int>().ToArray()) checks.SetItemChecked(i, false); bands.SelectedBand = 0; });
+				window.Call("buttonCSMSearch_Click", window.Form, EventArgs.Empty);
+			}
+		}
+
+		[Fact]
 		public void InstantPlayback_OnALiveView_PlaysItsRecordedMinutes_ThenGoesBackToLive()
 		{
 			Display live = window.Field<Display>("displayLive");
@@ -462,6 +533,137 @@ namespace Tests
 					if (display.FullScreen)
 						display.SwitchFullScreen(display.Views[0].ScreenNumber);
 				});
+			}
+		}
+
+		/// <summary>What the screen shows of a control, as the user sees it.</summary>
+		System.Drawing.Bitmap OnScreen(Control _control)
+		{
+			return window.Get(f =>
+			{
+				System.Drawing.Bitmap shot = new System.Drawing.Bitmap(_control.Width, _control.Height);
+				using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(shot))
+				{
+					System.Drawing.Point p = _control.PointToScreen(System.Drawing.Point.Empty);
+					g.CopyFromScreen(p.X, p.Y, 0, 0, _control.Size);
+				}
+				return shot;
+			});
+		}
+
+		[Fact]
+		public void ObjectSearch_StartedOnAnAreaDrawnWithTheMouse_ListsTheObjectsWithTheirPictures()
+		{
+			double at = Math.Floor((DateTime.UtcNow.AddMinutes(-10) - ENV_CONSTS.UTC_START_DATE).TotalSeconds / 60) * 60;
+			Display display = PlaceAt(at);
+			var smart = window.Field<GraphicControls.Controls.PELBETRO_Specific.Search.Smart_Search.SmartSearch>("smartSearch");
+			Func<string, object> part = name => window.Get(f => smart.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(smart));
+			Panel images = (Panel)part("panelImageItems");
+			var start = (GraphicControls.Controls.Buttons.Button)part("buttonStartStop");
+			object areas = window.Get(f => typeof(Display).GetField("selectionAreaCollection", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(display));
+			try
+			{
+				// Camera 3 full screen, the object search opened: its Start button is seen (its face
+				// is on the screen).
+				window.Do(f => display.SwitchFullScreen(display.Views[0].ScreenNumber));
+				window.Call("buttonSmartSearch_Click", window.Form, EventArgs.Empty);
+				System.Drawing.Color face = window.Get(f => ((System.Drawing.Bitmap)start.Image).GetPixel(start.Width / 2, start.Height / 2));
+				Assert.True(window.Until(f => OnScreen(start).GetPixel(start.Width / 2, start.Height / 2) == face), "Start is not seen");
+
+				// An area dragged over the whole picture with the mouse, then Start over the last 40
+				// minutes: each object that moved is listed with its picture, and input comes back.
+				System.Drawing.Point from = window.Get(f => display.PointToScreen(new System.Drawing.Point(5, 5))), to = window.Get(f => display.PointToScreen(new System.Drawing.Point(display.Width - 5, display.Height - 5)));
+				MainWindow.Mouse("mousemove {0} {1} mousedown 1", from.X, from.Y);
+				MainWindow.Mouse("mousemove {0} {1}", (from.X + to.X) / 2, (from.Y + to.Y) / 2);
+				MainWindow.Mouse("mousemove {0} {1} mouseup 1", to.X, to.Y);
+				Assert.True(window.Until(f => display.SmartSearchRectangles.Length == 1), "no area drawn");
+				window.Do(f =>
+				{
+					((GraphicControls.Controls.Misc.DateTimePickerExtended)part("dateTimeStart")).UTCInDouble = at - 2400;
+					((GraphicControls.Controls.Misc.DateTimePickerExtended)part("dateTimeEnd")).UTCInDouble = at + 540;
+				});
+				window.Do(f => start.PerformClick());
+				int[] there = ObjectsIn((int)at - 2400, (int)at + 541, new System.Drawing.Rectangle(0, 0, 640, 480));
+				Assert.True(there.Length > 0 && window.Until(f => !smart.IsSearching && images.Controls.Count == there.Length), "objects found: " + string.Join(" ", Found(images)));
+				Assert.Equal(255, window.Get(f => ((System.Drawing.Bitmap)((GraphicControls.Controls.PELBETRO_Specific.Search.Smart_Search.DisplaySearchImage)images.Controls[0]).IMAGE).GetPixel(40, 30).A));
+				Assert.True(window.Until(f => window.Field<GraphicControls.Controls.Buttons.ButtonToggleMulti>("buttonSearchPlayFW").Enabled), "input does not come back");
+			}
+			finally
+			{
+				window.Call("buttonSmartSearch_Click", window.Form, EventArgs.Empty);
+				window.Do(f =>
+				{
+					((GraphicControls.Controls.PELBETRO_Specific.Video_Display.SelectionAreaCollection)areas).Clear();
+					smart.ResetAll();
+					if (display.FullScreen)
+						display.SwitchFullScreen(display.Views[0].ScreenNumber);
+				});
+			}
+		}
+
+		[Fact]
+		public void Panorama_ShowsThePicturesOfItsCamera()
+		{
+			double at = Math.Floor((DateTime.UtcNow.AddMinutes(-10) - ENV_CONSTS.UTC_START_DATE).TotalSeconds / 60) * 60;
+			Display display = PlaceAt(at);
+			var panorama = window.Field<GraphicControls.Controls.Buttons.ButtonToggle>("buttonPanorama");
+			// Coloured pixels of the display: the test picture's (its captions are white on black).
+			Func<int> coloured = () =>
+			{
+				System.Drawing.Bitmap shot = OnScreen(display);
+				int n = 0;
+				for (int y = 0; y < shot.Height; y += 4)
+					for (int x = 0; x < shot.Width; x += 4)
+					{
+						System.Drawing.Color c = shot.GetPixel(x, y);
+						if (Math.Abs(c.R - c.G) > 40 || Math.Abs(c.G - c.B) > 40)
+							n++;
+					}
+				return n;
+			};
+			try
+			{
+				window.Do(f => panorama.Active = true);
+				Assert.True(window.Until(f => display.UsedPanorama), "no panorama");
+				Assert.True(window.Until(f => coloured() > 100), "the panorama shows no picture");
+			}
+			finally
+			{
+				window.Do(f => panorama.Active = false);
+			}
+		}
+
+		[Fact]
+		public void SpeedSlider_AndItsLabel_LieOverTheTimeLine()
+		{
+			EnterSearch(2);
+			Panel panel = window.Field<Panel>("panelSearchBackground");
+			foreach (Control control in new Control[] { window.Field<Control>("trackBarSearchDelay"), window.Field<Control>("labelSearchSpeedValue") })
+				Assert.Same(control, window.Get(f => panel.GetChildAtPoint(new System.Drawing.Point(control.Left + control.Width / 2, control.Top + control.Height / 2))));
+		}
+
+		[Fact]
+		public void SearchTimeBox_ShowsTheTimeSetForAKSearchLine()
+		{
+			// The time a ksearch line (or a PAC transaction) sets is painted in the box.
+			EnterSearch(2);
+			var time = window.Field<GraphicControls.Controls.Misc.DateTimePickerExtended>("timeCurrent");
+			var picker = window.Get(f => (System.Windows.Forms.DateTimePicker)time.GetType().GetField("timePicker", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(time));
+			int painted = 0;
+			PaintEventHandler paint = (o, e) => painted++;
+			double at = Math.Floor((DateTime.UtcNow.AddHours(-2) - ENV_CONSTS.UTC_START_DATE).TotalSeconds) + 17;
+			window.Do(f => picker.Paint += paint);
+			try
+			{
+				System.Threading.Thread.Sleep(500);
+				window.Do(f => painted = 0);
+				window.Call("SetCurrentTime", at, false);
+				Assert.True(window.Until(f => painted > 0), "the box is not painted again");
+				Assert.Equal(at, window.Get(f => time.UTCInDouble));
+			}
+			finally
+			{
+				window.Do(f => picker.Paint -= paint);
 			}
 		}
 
