@@ -279,9 +279,10 @@ namespace CSEnvironment
 
 	/// <summary>
 	/// Resolution of a frame or of what a view shows, one byte wide (the raw frame header holds
-	/// it in one byte). 0 is "no video / invalid" under all its spellings, 255 a deactivated
-	/// view. IP camera resolutions are 1 to 63, since a camera's supported resolutions are a
-	/// 64-bit mask indexed by value. The analog capture inputs (VIDEO_INPUT_*) and the recording
+	/// it in one byte). 0 is "no video / invalid" under all its spellings (a view of 0 draws no
+	/// frame; NO_VIDEO, a view awaiting its first frame, is apart), 255 a deactivated view. IP
+	/// camera resolutions are 1 to 63, since a camera's supported resolutions are a 64-bit mask
+	/// indexed by value. The analog capture inputs (VIDEO_INPUT_*) and the recording
 	/// sizes (VDR_*, D1 family) follow.
 	/// </summary>
 	public enum VIDEO_DATA_RESOLUTION : byte
@@ -301,7 +302,6 @@ namespace CSEnvironment
 		UNKNOWN = VIDEO_RESOLUTION_NONE,
 		Unknown = VIDEO_RESOLUTION_NONE,
 		VIDEO_RESOLUTION_UNKNOWN = VIDEO_RESOLUTION_NONE,
-		NO_VIDEO = VIDEO_RESOLUTION_NONE,
 		NOT_STARTED = VIDEO_RESOLUTION_NONE,
 		NOT_CONNECTED = VIDEO_RESOLUTION_NONE,
 		ERASED = VIDEO_RESOLUTION_NONE,
@@ -421,6 +421,11 @@ namespace CSEnvironment
 		THUMBNAIL,
 		/// <summary>A view placed before its video's size is known (a backup clip's camera).</summary>
 		NOT_SPECIFIE,
+		/// <summary>
+		/// A view switched between live and playback, until the new mode's first frame: its text
+		/// is not drawn, and the frame's resolution takes its place.
+		/// </summary>
+		NO_VIDEO,
 		/// <summary>Any resolution; like INVALID, nothing is drawn for it.</summary>
 		VDR_ANY = 254,
 		#endregion
