@@ -83,16 +83,34 @@ namespace Tests
 		}
 
 		[Fact]
-		public void TheLiveViewsMenu_ItsInstantPlaybackPlaysRecordedVideoInTheView()
+		public void TheLiveViewsMenu_ItsInstantPlaybackPlaysTheViewsLastSecondsInIt_ThenLiveModeGoesBack()
 		{
 			Point middle = ShowCamera2();
 			int view = w.Get(f => live.GetViewNumber("127.0.0.3", 2));
-			PickFromMenu(middle, 0);
 			Func<double> last = () => w.Get(f => live.Views[view].ChannelAttr.LastFrameTimeInUtcSeconds);
 			Func<double> now = () => (DateTime.UtcNow - ENV_CONSTS.UTC_START_DATE).TotalSeconds;
-			Assert.True(w.Until(f => live.Views[view].WorkMode == WORK_MODE.PLAYBACK && last() < now() - 5), "played from " + (now() - last()) + " s ago");
-			double first = last();
-			Assert.True(w.Until(f => last() > first));
+			// Picked some seconds into a minute, the view plays from the start of that minute (its
+			// last recorded one), behind the live picture, and draws what it plays.
+			while (DateTime.UtcNow.Second < 5 || DateTime.UtcNow.Second > 50)
+				System.Threading.Thread.Sleep(500);
+			double asked = now();
+			PickFromMenu(middle, 0);
+			Assert.True(w.Until(f => live.Views[view].WorkMode == WORK_MODE.PLAYBACK && last() >= Math.Floor(asked / 60) * 60 && last() < asked - 2), "played from " + (asked - last()) + " s before");
+			w.Do(f => live.Invalidate());
+			System.Threading.Thread.Sleep(1000);
+			Color shown = w.Get(f =>
+			{
+				using (Bitmap b = new Bitmap(1, 1))
+				{
+					using (Graphics g = Graphics.FromImage(b))
+						g.CopyFromScreen(middle, Point.Empty, b.Size);
+					return b.GetPixel(0, 0);
+				}
+			});
+			Assert.True(shown.R + shown.G + shown.B > 90, "the view shows " + shown);
+			// Its menu opens again, and its first item now takes it back to live.
+			PickFromMenu(middle, 0);
+			Assert.True(w.Until(f => live.Views[view].WorkMode == WORK_MODE.LIVE && last() >= now() - 2));
 			w.DisconnectLobby();
 		}
 	}

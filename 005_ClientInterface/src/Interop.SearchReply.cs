@@ -28,6 +28,19 @@ namespace ClientInterface
 					mainForm.SetRecordIntervalsMT( (CSAllDayInterval) _param );
 					break;
 
+				case CS_MSG.CS_RESPONSE_LIVE_TO_SEARCH:
+					// A live view switched to instant playback: its recorded minutes go to its
+					// instant timeline.
+					CSAllDayInterval recorded = (CSAllDayInterval) _param;
+					mainForm.Invoke( (System.Windows.Forms.MethodInvoker) delegate
+					{
+						for (int view = 0; view < recorded.di.Length; view++)
+							if ((recorded.channel_mask & (1UL << view)) != 0)
+								foreach (CSTimeInterval t in recorded.di[view].ti)
+									mainForm.displayLive.SetInstantSearchRecordIntervalType( view, t.begin, t.end, t.type, true );
+					} );
+					break;
+
 				case CS_MSG.CS_SEARCH_RESPONSE_DAY_LIST:
 					// The calendar marks the recorder's days anew: those of the recorded times
 					// (UTC seconds) in the list.

@@ -188,6 +188,10 @@ namespace CPPWrapper
                         for (int v = 0; v < m_views.Length && v < 64; v++)
                             if (m_views[v] != null && (instant.channel_mask & (1ul << v)) != 0)
                                 m_views[v].InstantPosition = off ? (double?)null : instant.begin_position;
+                    // A view switched to instant playback is told its recorded minutes of the span
+                    // it asks (its day), where its instant timeline finds the last one.
+                    if (_message == CS_MSG.CS_Search && _session != null)
+                        Reply(CS_MSG.CS_RESPONSE_LIVE_TO_SEARCH, DayIntervals(_session, instant), CS_RETURN_VALUE.SUCCESS);
                     return true;
             }
             return false;

@@ -389,8 +389,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
         #region Handle Child Controls Events
         private void timeSearchInstant_OnInstantSearchChangedHandler(object Sender, InstantSearchChangedEventArgs te)   
         {
-            // Only export, tracker moves and play requests are forwarded; other timeline actions
-            // are ignored here.
+            // Only export, tracker moves, the last recorded minute and play requests are
+            // forwarded; other timeline actions are ignored here.
             switch (te.Action)
             {
                     case TIME_SEARCH_ACTION.EXPORT_SELECTION:
@@ -403,6 +403,13 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
                         if (OnDisplayInstantSearchChangedEventHandler != null)
                         {
                             OnDisplayInstantSearchChangedEventHandler(this, new DisplayInstantSearchChangedEventArgs(DISPLAY_INSTANT_SEARCH_ACTION.TRACKER_POSITION_CHANGED, State, te));
+                        }
+                        break;
+                case TIME_SEARCH_ACTION.SET_TRACKER_TO_LAST_RECORDED_MINUTE:
+                        // The last recorded minute found: playback moves there.
+                        if (OnDisplayInstantSearchChangedEventHandler != null)
+                        {
+                            OnDisplayInstantSearchChangedEventHandler(this, new DisplayInstantSearchChangedEventArgs(DISPLAY_INSTANT_SEARCH_ACTION.UPDATE_HIGHER_FRAMERATE_TIME, State, te));
                         }
                         break;
                 case TIME_SEARCH_ACTION.REQUEST_PLAYING_FORWARD:

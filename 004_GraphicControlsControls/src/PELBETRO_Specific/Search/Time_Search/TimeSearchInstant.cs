@@ -227,6 +227,13 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search
                 cellMatrix[i].RecordType = _recordType & (int)RECORD_TYPE.ALL;
             if (_refresh)
                 Invalidate();
+            // Asked once: the tracker goes to the last recorded minute, where playback starts.
+            if (requestToLastRecordedMinute && HasSomeData)
+            {
+                tracker.Position = Array.FindLastIndex(cellMatrix, c => c.RecordType != (int)RECORD_TYPE.EMPTY);
+                Raise(TIME_SEARCH_ACTION.SET_TRACKER_TO_LAST_RECORDED_MINUTE, tracker.Position, tracker.Position + 1);
+                requestToLastRecordedMinute = false;
+            }
         }
 
         public void ClearAllRecordIntervals(bool _refresh)
@@ -316,10 +323,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search
         {
             if (InstantSearchChangedHandler == null)
                 return;
-            DateTime begin = ENV_CONSTS.UTC_START_DATE.AddSeconds(DayStartInUTCSeconds + _start * 60);
-            DateTime end = ENV_CONSTS.UTC_START_DATE.AddSeconds(DayStartInUTCSeconds + _end * 60);
             InstantSearchChangedHandler(this, new InstantSearchChangedEventArgs(_action, timeZone, _start, _end,
-                currentDate, begin, end, channel, IsRecordedData()));
+                currentDate, currentDate.AddMinutes(_start), currentDate.AddMinutes(_end), channel, IsRecordedData()));
         }
 
         #endregion Geometry and mouse
