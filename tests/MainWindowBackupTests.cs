@@ -274,6 +274,31 @@ namespace Tests
 		}
 
 		[Fact]
+		public void BackupForm_ACamerasCheckBoxClicked_IsTicked()
+		{
+			DumpForm form = OpenDumpForm();
+			CheckedListBox cameras = window.Get(f => Field<CheckedListBox>(form, "checkedListBoxChannels"));
+			try
+			{
+				// One click with the mouse on the check box of the first camera, none selected.
+				System.Drawing.Point box = window.Get(f =>
+				{
+					cameras.ClearSelected();
+					System.Drawing.Rectangle r = cameras.GetItemRectangle(0);
+					return cameras.PointToScreen(new System.Drawing.Point(r.X + 7, r.Y + r.Height / 2));
+				});
+				MainWindow.Mouse("mousemove {0} {1}", box.X, box.Y);
+				MainWindow.Mouse("click 1");
+				Assert.True(window.Until(f => cameras.GetItemChecked(0), 3), "the camera is not ticked");
+			}
+			finally
+			{
+				window.Do(f => cameras.SetItemChecked(0, false));
+				ClearDumpForm(form, window.Get(f => Field<ListView>(form, "listViewDumpSessions")));
+			}
+		}
+
+		[Fact]
 		public void InstantBackupFromALiveView_ListsItsSpanInTheBackupForm()
 		{
 			Display live = window.Field<Display>("displayLive");

@@ -1055,6 +1055,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
             // checkedListBoxChannels
             // 
             this.checkedListBoxChannels.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.checkedListBoxChannels.CheckOnClick = true;
             this.checkedListBoxChannels.Location = new System.Drawing.Point(16, 37);
             this.checkedListBoxChannels.Name = "checkedListBoxChannels";
             this.checkedListBoxChannels.Size = new System.Drawing.Size(296, 130);
