@@ -299,6 +299,32 @@ namespace Tests
 		}
 
 		[Fact]
+		public void BackupForm_AnHourTypedInTheEndTimeBox_IsDrawn()
+		{
+			DumpForm form = OpenDumpForm();
+			DateTimePicker time = window.Get(f => Field<DateTimePicker>(Field<object>(form, "dateTimeEnd"), "timePicker"));
+			int painted = 0;
+			PaintEventHandler paint = (s, e) => painted++;
+			try
+			{
+				// The hour of the end time box clicked, then 05 typed: the box takes it and paints
+				// it.
+				System.Drawing.Point hour = window.Get(f => time.PointToScreen(new System.Drawing.Point(8, time.Height / 2)));
+				MainWindow.Mouse("mousemove {0} {1}", hour.X, hour.Y);
+				MainWindow.Mouse("click 1");
+				window.Do(f => time.Paint += paint);
+				MainWindow.Mouse("type 05");
+				Assert.True(window.Until(f => time.Value.Hour % 12 == 5, 3), "the hour is not taken: " + window.Get(f => time.Value));
+				Assert.True(window.Until(f => painted > 0, 3), "the typed hour is not drawn");
+			}
+			finally
+			{
+				window.Do(f => time.Paint -= paint);
+				ClearDumpForm(form, window.Get(f => Field<ListView>(form, "listViewDumpSessions")));
+			}
+		}
+
+		[Fact]
 		public void InstantBackupFromALiveView_ListsItsSpanInTheBackupForm()
 		{
 			Display live = window.Field<Display>("displayLive");

@@ -88,8 +88,10 @@ namespace GraphicControls.Controls.Misc
                         CSEnvironment.WindowsAPI.SendMessage(
                             Handle, (int)CSEnvironment.WindowsAPI.WM_MESSAGES.WM_ERASEBKGND,
                             hDC, IntPtr.Zero);
-                        // Marks WM_NCPAINT as handled; base is not called, so default nonclient
-                        // painting is skipped.
+                        // The base paints the nonclient area, the border drawn at WM_PAINT goes
+                        // over it (under Mono the base also ends the paint it began: skipped, the
+                        // picker was not painted again, a typed value not shown).
+                        base.WndProc(ref m);
                         m.Result = (IntPtr)1;
 
                         // When the calendar is closed, the invalidation raises WM_PAINT, which
