@@ -407,6 +407,20 @@ namespace Tests
 			}
 		}
 
+		[Fact]
+		public void ScheduleBackup_TheFormOpensOnTheMainWindow()
+		{
+			ScheduleBackupForm form = OpenScheduleBackupForm();
+			try
+			{
+				Assert.True(window.Get(f => f.Bounds.Contains(form.Bounds)), window.Get(f => form.Bounds + " off " + f.Bounds));
+			}
+			finally
+			{
+				window.Do(f => form.Dispose());
+			}
+		}
+
 		/// <summary>The schedule backup form opened from the menu.</summary>
 		ScheduleBackupForm OpenScheduleBackupForm()
 		{

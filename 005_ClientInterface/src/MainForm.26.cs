@@ -839,6 +839,9 @@ namespace ClientInterface
 				scheduleBackupForm = new ScheduleBackupForm();
 				scheduleBackupForm.OnScheduleBackupFormRequestDisplayOSK += new ScheduleBackupForm.ScheduleBackupFormRequestDisplayOSK(this.loginForm_OnScheduleBackupFormRequestDisplayOSK);
 				scheduleBackupForm.ScheduleBackupChanged += new ThreadScheduleBackupEventDelegate(this.scheduleBackupForm_ScheduleBackupChanged);
+				// The form is placed by hand (Manual): over the middle of the main window; at its
+				// default place it opened at the screen's top-left.
+				scheduleBackupForm.Location = new Point(Left + (Width - scheduleBackupForm.Width) / 2, Top + (Height - scheduleBackupForm.Height) / 2);
 			}
 			scheduleBackupForm.CurrentUICulture = CurrentUICulture;
 			// The jobs may export the recorder's channels the user may search (all of them while
