@@ -421,6 +421,37 @@ namespace Tests
 			}
 		}
 
+		[Fact]
+		public void ScheduleBackup_TheJobDialogTakesATypedTime()
+		{
+			ScheduleBackupForm form = OpenScheduleBackupForm();
+			ScheduleJobDialog dialog = null;
+			window.Keep = f => f is ScheduleJobDialog;
+			try
+			{
+				// Add, then in the job dialog the start time clicked at its hour and a time typed
+				// as it is written.
+				window.Form.BeginInvoke(new MethodInvoker(() => Click(form, "buttonAdd_Click", Field<object>(form, "btnAdd"))));
+				Assert.True(window.Until(f => (dialog = Application.OpenForms.OfType<ScheduleJobDialog>().FirstOrDefault(d => d.Visible)) != null), "no job dialog");
+				DateTimePicker begin = window.Get(f => Field<DateTimePicker>(dialog, "timeBegin"));
+				System.Drawing.Point hour = window.Get(f => begin.PointToScreen(new System.Drawing.Point(8, begin.Height / 2)));
+				MainWindow.Mouse("mousemove {0} {1}", hour.X, hour.Y);
+				MainWindow.Mouse("click 1");
+				MainWindow.Mouse("type 05:30:15");
+				Assert.True(window.Until(f => begin.Value.TimeOfDay == new TimeSpan(5, 30, 15), 3), "typed 05:30:15, took " + window.Get(f => begin.Value.TimeOfDay));
+			}
+			finally
+			{
+				window.Keep = f => false;
+				window.Do(f =>
+				{
+					if (dialog != null)
+						dialog.CloseAll();
+					form.Dispose();
+				});
+			}
+		}
+
 		/// <summary>The schedule backup form opened from the menu.</summary>
 		ScheduleBackupForm OpenScheduleBackupForm()
 		{

@@ -37,6 +37,15 @@ namespace GraphicControls.Controls.Misc
             Invalidate();
         }
 
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            base.OnKeyPress(e);
+            // A typed separator of the shown value goes on to the next field, as on Windows;
+            // Mono's picker stayed on the field, and the next digits replaced it.
+            if (!char.IsLetterOrDigit(e.KeyChar) && Text.IndexOf(e.KeyChar) >= 0)
+                OnKeyDown(new KeyEventArgs(Keys.Right));
+        }
+
         protected override void OnDropDown(EventArgs eventargs)
         {
             droppedDown = true;

@@ -39,8 +39,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Schedule_Backup
 		private CheckBox[] checkBoxWeekdays = new CheckBox[7];
 		private NumericUpDown numericMonthday;
 		private ComboBox comboBoxMonth;
-		private DateTimePicker timeBegin;
-		private DateTimePicker timeEnd;
+		private GraphicControls.Controls.Misc.DateTimePicker timeBegin;
+		private GraphicControls.Controls.Misc.DateTimePicker timeEnd;
 		private CheckedListBox checkedListBoxChannels;
 		private ComboBox comboBoxCodec;
 		private Button buttonConfigureCodec;
@@ -64,8 +64,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Schedule_Backup
 			this.numericEveryNth = new NumericUpDown();
 			this.numericMonthday = new NumericUpDown();
 			this.comboBoxMonth = new ComboBox();
-			this.timeBegin = new DateTimePicker();
-			this.timeEnd = new DateTimePicker();
+			this.timeBegin = new GraphicControls.Controls.Misc.DateTimePicker();
+			this.timeEnd = new GraphicControls.Controls.Misc.DateTimePicker();
 			this.checkedListBoxChannels = new CheckedListBox();
 			this.comboBoxCodec = new ComboBox();
 			this.buttonConfigureCodec = new Button();
