@@ -14,8 +14,9 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
-	/// The log page's multi-log search and export, and the PAC database download, from the main
-	/// window connected to the Lobby recorder. Each test leaves the window disconnected.
+	/// The log page's multi-log search and export, the storage page, and the PAC database
+	/// download, from the main window connected to the Lobby recorder. Each test leaves the window
+	/// disconnected.
 	/// </summary>
 	[Collection("Port6111")]
 	public class MainWindowLogsTests : IDisposable
@@ -117,6 +118,63 @@ namespace Tests
 				window.Do(f => { system.ClockDisplayDateFormat = 1; system.ClockDisplayTimeFormat = 0; });
 				window.Call("buttonSystemSetupSave_Click", window.Form, EventArgs.Empty);
 				window.Until(f => shown() == "MM/dd/yyyy hh:mm:ss tt hh:mm:ss tt");
+			}
+		}
+
+		[Fact]
+		public void StoragePage_ADiskTickedWithTheMouse_StaysAcrossTabs_IsSavedAndComesBack()
+		{
+			var tabs = window.Field<GraphicControls.Controls.TabControls.TabControl>("tabControlSetup");
+			var storagePage = window.Field<GraphicControls.Controls.TabControls.TabPage>("tabPageSetupStorage");
+			var systemPage = window.Field<GraphicControls.Controls.TabControls.TabPage>("tabPageSetupSystem");
+			var storage = window.Field<GraphicControls.Controls.PELBETRO_Specific.Storage.Storage_Setup.StorageSetup>("storageSetup");
+			var save = window.Field<GraphicControls.Controls.Buttons.Button>("buttonStorageSetupSave");
+			DataGridView disks = window.Get(f => (DataGridView)storage.Controls.Find("dataGridViewDisks", false)[0]);
+			Func<bool> recordable = () => window.Get(f => storage.StorageDisks[0].Recordable);
+			Action reload = () =>
+			{
+				window.Do(f => storage.LastLoadedOrSavedSettings = null);
+				window.Call("buttonStorageSetupReload_Click", window.Form, EventArgs.Empty);
+				Assert.True(window.Until(f => storage.LastLoadedOrSavedSettings != null), "the page is not loaded");
+			};
+			var setupMode = window.Field<GraphicControls.Controls.Buttons.ButtonToggleMulti>("buttonSetupMode");
+			Assert.True(window.Until(f => setupMode.Enabled), "the Setup button stays disabled");
+			window.Do(f => setupMode.Active = true);
+			Assert.True(window.Until(f => f.WorkMode == CSEnvironment.WORK_MODE.SETUP), "not in setup");
+			window.Do(f => tabs.SelectedTab = storagePage);
+			reload();
+			bool before = recordable();
+			try
+			{
+				// The first disk's Recordable box clicked once: ticked (or cleared) at the click.
+				System.Drawing.Point box = window.Get(f =>
+				{
+					System.Drawing.Rectangle r = disks.GetCellDisplayRectangle(1, 0, false);
+					return disks.PointToScreen(new System.Drawing.Point(r.X + r.Width / 2, r.Y + r.Height / 2));
+				});
+				MainWindow.Mouse("mousemove {0} {1}", box.X, box.Y);
+				MainWindow.Mouse("click 1");
+				Assert.Equal(!before, recordable());
+
+				// Another setup tab and back: the change is still there, and Save can be pressed.
+				window.Do(f => tabs.SelectedTab = systemPage);
+				window.Do(f => tabs.SelectedTab = storagePage);
+				for (int i = 0; i < 2; i++)
+					I3Wrapper.ParameterFromCSharp(CS_MSG.CS_NONE, null, 0, true);
+				Assert.True(window.Get(f => save.Enabled), "Save is disabled");
+				Assert.Equal(!before, recordable());
+
+				// Saved, then loaded again from the recorder: it comes back.
+				window.Call("buttonStorageSetupSave_Click", window.Form, EventArgs.Empty);
+				reload();
+				Assert.Equal(!before, recordable());
+			}
+			finally
+			{
+				window.Do(f => disks.Rows[0].Cells[1].Value = before);
+				window.Call("buttonStorageSetupSave_Click", window.Form, EventArgs.Empty);
+				var liveMode = window.Field<GraphicControls.Controls.Buttons.ButtonToggleMulti>("buttonLiveMode");
+				window.Do(f => liveMode.Active = true);
 			}
 		}
 

@@ -316,7 +316,6 @@ namespace ClientInterface
             this.buttonStorageSetupSave.DisplayButtonText = "";
             this.buttonStorageSetupSave.DisplayTextColor = System.Drawing.Color.WhiteSmoke;
             this.buttonStorageSetupSave.DragAndDrop = false;
-            this.buttonStorageSetupSave.Enabled = false;
             this.buttonStorageSetupSave.EnableText = false;
             this.buttonStorageSetupSave.Font = new System.Drawing.Font("Microsoft Sans Serif", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(204)));
             this.buttonStorageSetupSave.ForeColor = System.Drawing.Color.Transparent;

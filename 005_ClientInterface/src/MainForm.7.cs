@@ -429,7 +429,8 @@ namespace ClientInterface
 
 		/// <summary>
 		/// In setup mode the selected page is loaded from the recorder (the pages' own Reload
-		/// buttons are hidden); outside setup mode nothing is asked.
+		/// buttons are hidden), the storage page unless it has changes not saved yet; outside
+		/// setup mode nothing is asked.
 		/// </summary>
 		private void tabControlSetup_SelectionChanged(object sender, System.EventArgs e)
 		{
@@ -452,7 +453,7 @@ namespace ClientInterface
 				buttonVideoSetupReload_Click(this, EventArgs.Empty);
 			else if (tabControlSetup.SelectedTab == tabPageSetupSystem)
 				buttonSystemSetupReload_Click(this, EventArgs.Empty);
-			else if (tabControlSetup.SelectedTab == tabPageSetupStorage)
+			else if (tabControlSetup.SelectedTab == tabPageSetupStorage && !storageSetup.HasChanged)
 				buttonStorageSetupReload_Click(this, EventArgs.Empty);
 			else if (tabControlSetup.SelectedTab == tabPageSetupEMap)
 				buttonEMapSetupReload_Click(this, EventArgs.Empty);

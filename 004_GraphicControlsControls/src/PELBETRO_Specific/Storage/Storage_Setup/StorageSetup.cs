@@ -75,11 +75,13 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Storage.Storage_Setup
 			this.dataGridViewDisks.Columns.Add(columnPath);
 			this.dataGridViewDisks.Columns.Add(new DataGridViewCheckBoxColumn());
 			this.dataGridViewDisks.Columns.Add(new DataGridViewCheckBoxColumn());
+			this.dataGridViewDisks.CellContentClick += new DataGridViewCellEventHandler(dataGridViewDisks_CellContentClick);
 
 			this.checkBoxStopRecordingWhenFull = new System.Windows.Forms.CheckBox();
 			this.checkBoxStopRecordingWhenFull.Name = "checkBoxStopRecordingWhenFull";
 			this.checkBoxStopRecordingWhenFull.Location = new Point(8, 316);
 			this.checkBoxStopRecordingWhenFull.Size = new Size(300, 20);
+			this.checkBoxStopRecordingWhenFull.CheckedChanged += new EventHandler(checkBoxStopRecordingWhenFull_CheckedChanged);
 
 			int y = 344;
 			this.textBoxShareName	= AddTextBox("textBoxShareName", ref y);
@@ -181,6 +183,21 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Storage.Storage_Setup
 			this.textBoxLocalName.Text = string.Empty;
 			this.textBoxUserName.Text = string.Empty;
 			this.textBoxPassword.Text = string.Empty;
+		}
+
+		/// <summary>
+		/// A disk's check box clicked is its cell's value at once (the grid kept the click as an
+		/// edit of the cell until the cell was left), and the page has changed.
+		/// </summary>
+		private void dataGridViewDisks_CellContentClick(object sender, DataGridViewCellEventArgs e)
+		{
+			this.dataGridViewDisks.CommitEdit(DataGridViewDataErrorContexts.Commit);
+			this.HasChanged = true;
+		}
+
+		private void checkBoxStopRecordingWhenFull_CheckedChanged(object sender, EventArgs e)
+		{
+			this.HasChanged = true;
 		}
 
 		private NetworkStorage GetNetworkStorage()
