@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -37,12 +36,8 @@ namespace Tests
 		[Fact]
 		public void SearchMultiLogs_ListsTheDaysInItsRange_AndTheExportWritesThem()
 		{
-			// An entry the recorder logged two days ago, beside today's login.
-			List<LogEntry> log = (List<LogEntry>)typeof(RecorderServer).GetField("m_log", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(lobby);
-			object logLock = typeof(RecorderServer).GetField("m_lock", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(lobby);
-			LogEntry old = new LogEntry { Time = DateTime.UtcNow.AddDays(-2), User = "admin", Text = "Setup saved: old" };
-			lock (logLock)
-				log.Insert(0, old);
+			// The recorder has recorded the last 24 hours: its log holds their events, over two
+			// days (yesterday's and today's), beside today's login.
 			LogView logView = window.Field<LogView>("logView");
 			SearchMultiLog search = window.Field<SearchMultiLog>("searchMultiLogsForm");
 			string folder = Path.Combine(Path.GetTempPath(), "logs-" + Guid.NewGuid().ToString("N"));
@@ -57,32 +52,31 @@ namespace Tests
 					DatePicker(search, "EndDate").Value = to;
 					return search.GetSearchMultiLogList().Count;
 				});
-				Assert.True(window.Until(f => days(DateTime.Now.AddDays(-2), DateTime.Now) == 2), "the search dialog does not offer both log days");
-				Assert.Equal(1, days(DateTime.Now.AddDays(-1), DateTime.Now));
+				Assert.True(window.Until(f => days(DateTime.Now.AddDays(-1), DateTime.Now) == 2), "the search dialog does not offer both log days");
+				Assert.Equal(1, days(DateTime.Now, DateTime.Now));
 
-				// The user searches the last three days: both days' entries are listed together.
-				window.Do(f => DatePicker(search, "StartDate").Value = DateTime.Now.AddDays(-2));
+				// The user searches both days: both days' entries are listed together.
+				window.Do(f => DatePicker(search, "StartDate").Value = DateTime.Now.AddDays(-1));
 				search.SearchMultiLogs = true;
 				window.Call("buttonSearchMultiLogs_Click", window.Form, EventArgs.Empty);
 				Assert.Contains(window.Dialogs, d => d.StartsWith(search.Text));
 				Func<string[]> listed = () => window.Get(f => ((ListView)logView.Controls.Find("listViewDayLogContent", true)[0]).Items.Cast<DayLogListViewItem>()
 					.Select(i => i.DescriptionId).ToArray());
-				Assert.True(window.Until(f => logView.IsSearchMultiLogs && listed().Contains("Setup saved: old") && listed().Contains("Remote login")), "the days' entries are not listed");
+				Assert.True(window.Until(f => logView.IsSearchMultiLogs && listed().Contains("Remote login") && listed().Any(d => d.Contains("event: camera"))), "the days' entries are not listed");
 
 				// Export (what the Export button does with the file the save dialog gives back):
-				// the file gets every listed entry, under the range of their dates.
+				// the file gets every listed entry, of both days, under the range of their dates.
 				string file = Path.Combine(folder, "LocalHost_MultiLogs.txt");
 				window.Do(f => logView.ExportDayLogRecord(file));
 				string text = File.ReadAllText(file);
-				Assert.Contains(DateTime.Now.AddDays(-2).ToString("MM/dd/yyyy") + " - " + DateTime.Now.ToString("MM/dd/yyyy"), text);
-				Assert.Contains("Setup saved: old", text);
+				Assert.Contains(DateTime.Now.AddDays(-1).ToString("MM/dd/yyyy") + " - " + DateTime.Now.ToString("MM/dd/yyyy"), text);
+				Assert.Contains("Time:" + DateTime.Now.AddDays(-1).ToString("MM/dd/yyyy"), text);
+				Assert.Contains("Time:" + DateTime.Now.ToString("MM/dd/yyyy"), text);
 				Assert.Contains("Remote login", text);
 			}
 			finally
 			{
 				search.SearchMultiLogs = false;
-				lock (logLock)
-					log.Remove(old);
 				Directory.Delete(folder, true);
 			}
 		}

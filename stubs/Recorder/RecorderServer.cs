@@ -256,11 +256,19 @@ namespace Recorder
 		}
 
 		/// <summary>
-		/// A copy of the log, oldest first.
+		/// A copy of the log, oldest first: the motion and sensor events of what the recorder has
+		/// recorded (from before this process started), with what was logged since the start.
 		/// </summary>
 		public List<LogEntry> Log
 		{
-			get { lock (m_lock) return new List<LogEntry>(m_log); }
+			get
+			{
+				List<LogEntry> log = Enumerable.Range(0, ChannelCount).SelectMany(ch => Events(ch, RecordedFrom, DateTime.UtcNow))
+					.Select(e => new LogEntry { Time = e.Time, User = Name, Text = (e.Type == RECORD_TYPE.SENSOR ? "Sensor" : "Motion") + " event: camera " + (e.Channel + 1) }).ToList();
+				lock (m_lock)
+					log.AddRange(m_log);
+				return log.OrderBy(l => l.Time).ToList();
+			}
 		}
 
 		#endregion
