@@ -644,12 +644,20 @@ namespace Tests
 			string clip = Path.Combine(folder, "Clip.i3d");
 			Assert.True(window.Until(f => Directory.Exists(clip) && Directory.GetFiles(clip, "*.bak").Sum(b => File.ReadAllLines(b).Length) == 3 + 20, 30), "the clip was not written");
 
-			// The clip picked in the Archive tab's folder browser becomes the search source.
+			// The clip found in the Archive tab's folder tree (each folder of its path opened from
+			// the file system's root) and double-clicked becomes the search source.
 			var browser = window.Get(f => window.Field<GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar.OutlookTitlebarPanel>("outlookTitlebarWorkMode").OutlookTitlebarArchieve.FolderBrowserDialogADM);
 			window.Do(f =>
 			{
-				browser.GetType().GetField("selectedFolder", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browser, clip);
-				Click(browser, "OnBnOK", Field<object>(browser, "bnOK"));
+				TreeView tree = Field<TreeView>(browser, "tvFolderBrw");
+				TreeNode node = tree.Nodes.Cast<TreeNode>().First();
+				foreach (string part in clip.Split('/').Skip(1))
+				{
+					node.Expand();
+					node = node.Nodes.Cast<TreeNode>().Single(n => n.Text == part);
+				}
+				tree.SelectedNode = node;
+				Click(browser, "tvFolderBrw_DoubleClick", tree);
 			});
 			Assert.True(window.Until(f => window.Field<SEARCH_SOURCE>("searchSource") == SEARCH_SOURCE.BACKUP && !window.Field<bool>("isLoadingSearchOffline")), "the clip is not the search source; dialogs: " + string.Join(" | ", window.Dialogs));
 			try

@@ -401,7 +401,11 @@ namespace GraphicControls.Controls.Misc {
                     foreach (string drive in drives) {
                         //Create a root node
                         drv = drive;
-                        myPath = @"\";
+                        // The root's trailing separator goes, "C:\" becoming "C:"; a root with no
+                        // drive letter, "/", becomes the empty name, so that its folders' paths
+                        // read "\tmp" as "C:\tmp" does ("/\tmp" is no path). A bare root, "C:" or
+                        // the empty name, is made whole ("C:\", "\") before it is read.
+                        myPath = @"\/";
                         drv = drive.TrimEnd(myPath.ToCharArray());
 
                         // Outside the restricted view:
@@ -623,12 +627,13 @@ namespace GraphicControls.Controls.Misc {
             string key, val;
 
             for(int i = 0; i < drives.Length; i++) {
-                // The WMI object path selects one Win32_LogicalDisk by its two-character device
-                // ID, e.g. "D:" taken from "D:\".
-                string winMgtString = "Win32_LogicalDisk.DeviceId='" + drives[i].Substring(0, 2) + "'";
-
-                ManagementObject disk = new ManagementObject(winMgtString);
                 try {
+                    // The WMI object path selects one Win32_LogicalDisk by its two-character device
+                    // ID, e.g. "D:" taken from "D:\" (a root with no drive letter, "/", has none:
+                    // it gets no entry, as a drive whose query fails).
+                    string winMgtString = "Win32_LogicalDisk.DeviceId='" + drives[i].Substring(0, 2) + "'";
+
+                    ManagementObject disk = new ManagementObject(winMgtString);
                     disk.Get();
                     tmpo = disk["DeviceID"];
                     if (tmpo != null) {
@@ -671,11 +676,11 @@ namespace GraphicControls.Controls.Misc {
 
             // A folder that no longer exists yields an empty list. A read error is reported and
             // also yields an empty list.
-            if (!System.IO.Directory.Exists(parent))
-                return arr;
                 // Win98?: Must be drive w/o path to get DirectoryInfo to work
             if (parent.IndexOf(':') == parent.Length-1) 
                 parent += "\\";
+            if (!System.IO.Directory.Exists(parent))
+                return arr;
 
             try {
                 System.IO.DirectoryInfo di = new System.IO.DirectoryInfo(parent);
@@ -699,11 +704,11 @@ namespace GraphicControls.Controls.Misc {
         private ArrayList Get1LevelFilesBelongToFolder(string parent) {
             ArrayList arr = new ArrayList();
 
-            if (!System.IO.Directory.Exists(parent))
-                return arr;
                 // Win98?: Must be drive w/o path to get DirectoryInfo to work
             if (parent.IndexOf(':') == parent.Length-1) 
                 parent += "\\";
+            if (!System.IO.Directory.Exists(parent))
+                return arr;
 
             try {
                 // only avi and jpg auf dem RxS (ADM) Laufwerk
