@@ -64,6 +64,22 @@ namespace Tests
 			w.ShowSetupPages();
 		}
 
+		/// <summary>A private field of the tree or of a dialog.</summary>
+		static T Private<T>(object _control, string _name)
+		{
+			return (T)_control.GetType().GetField(_name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(_control);
+		}
+
+		GraphicControls.Controls.Misc.TreeView View
+		{
+			get { return Private<GraphicControls.Controls.Misc.TreeView>(tree, "treeViewServers"); }
+		}
+
+		void Select(string _address)
+		{
+			w.Do(f => View.SelectedNode = (TreeNode)Invoke(tree, "FindServer", _address));
+		}
+
 		[Fact]
 		public void TheRightPasswordConnectsTwoRecordersAndTheActiveOneCanBeSwitched()
 		{
@@ -195,6 +211,105 @@ namespace Tests
 			DisconnectAndRemove();
 			string saved = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ServerTree.xml");
 			Assert.True(w.Until(f => { using (StreamReader r = new StreamReader(new FileStream(saved, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))) { string x = r.ReadToEnd(); return !x.Contains("New Group") && !x.Contains("127.0.0.3") && !x.Contains("<channel"); } }));
+		}
+
+		[Fact]
+		public void TheTreesRemoveButtonIsReachedByTheMouseAndItsMenusRemoveTakesASiteOutToo()
+		{
+			AddSite("Lobby", "127.0.0.3", "1234");
+			AddSite("Parking", "127.0.0.2", "1234");
+			Select("127.0.0.3");
+			Button remove = Private<Button>(tree, "buttonRemoveSite");
+			System.Drawing.Point p = w.Get(f => remove.PointToScreen(new System.Drawing.Point(remove.Width / 2, remove.Height / 2)));
+			MainWindow.Mouse("mousemove {0} {1} click 1", p.X, p.Y);
+			Assert.True(w.Until(f => tree.GetServerNodeClone("127.0.0.3") == null));
+
+			Select("127.0.0.2");
+			w.Do(f => Invoke(tree, "menuItemRemoveGroup_Click", tree, EventArgs.Empty));
+			Assert.Null(w.Get(f => tree.GetServerNodeClone("127.0.0.2")));
+		}
+
+		[Fact]
+		public void TheSiteDialogShowsAddForANewSiteAndUpdateForAModifiedOneEachTime()
+		{
+			AddSite("Lobby", "127.0.0.3", "1234");
+			Select("127.0.0.3");
+			w.Keep = f => f is NewSiteForm;
+			try
+			{
+				foreach (string button in new[] { "buttonAddSite", "buttonEditSite", "buttonAddSite" })
+				{
+					w.Form.BeginInvoke(new MethodInvoker(() => Invoke(tree, button + "_Click", tree, EventArgs.Empty)));
+					NewSiteForm site = null;
+					Assert.True(w.Until(f => (site = Application.OpenForms.OfType<NewSiteForm>().FirstOrDefault(d => d.Visible)) != null));
+					bool adding = button == "buttonAddSite";
+					Assert.Equal(new[] { adding, !adding }, w.Get(f => new[] { Private<Control>(site, "buttonAdd").Visible, Private<Control>(site, "buttonUpdate").Visible }));
+					w.Do(f => site.CloseNewSiteForm());
+					// Its modal loop has ended before the next button opens it again.
+					Assert.True(w.Until(f => !site.Modal));
+				}
+			}
+			finally
+			{
+				w.Keep = f => false;
+			}
+			DisconnectAndRemove();
+		}
+
+		[Fact]
+		public void ASelectedSiteUpdatedStaysSelectedAndConnectConnectsIt()
+		{
+			AddSite("Lobby", "127.0.0.3", "1234");
+			Select("127.0.0.3");
+			AddSite("Hall", "127.0.0.3", "1234");
+			w.Do(f => Invoke(tree, "buttonConnect_Click", tree, EventArgs.Empty));
+			Assert.True(w.Until(f => Listed("127.0.0.3")));
+			DisconnectAndRemove();
+		}
+
+		[Fact]
+		public void DisconnectWithNoBackupRunningDisconnectsWithoutAQuestion()
+		{
+			Assert.True(w.ConnectLobby());
+			int dialogs = w.Dialogs.Length;
+			Select("127.0.0.3");
+			w.Do(f => Invoke(tree, "buttonDisconnect_Click", tree, EventArgs.Empty));
+			Assert.True(w.Until(f => tree.ConnectedServerCount == 0 && !Listed("127.0.0.3")), string.Join(" | ", w.Dialogs.Skip(dialogs)));
+			Assert.Equal(dialogs, w.Dialogs.Length);
+			DisconnectAndRemove();
+		}
+
+		[Fact]
+		public void TheTreesRowsFollowEachOtherAfterACollapsedSiteTakesItsCameras()
+		{
+			AddSite("Parking", "127.0.0.2", "1234");
+			Assert.True(w.ConnectLobby());
+			I3Wrapper.ParameterFromCSharp(CS_MSG.CS_NONE, null, 0, true);
+			// Servers, Lobby (collapsed), Parking: one row each.
+			Assert.Equal(new[] { 0, 1, 2 }, w.Get(f => new[] { View.Nodes[0], View.Nodes[0].Nodes[0], View.Nodes[0].Nodes[1] }
+				.Select(n => (n.Bounds.Y - View.Nodes[0].Bounds.Y) / View.ItemHeight).ToArray()));
+			DisconnectAndRemove();
+		}
+
+		[Fact]
+		public void AFavoriteCameraRemovedLeavesTheActiveServer()
+		{
+			AddSite("Lobby", "127.0.0.3", "1234");
+			AddSite("Parking", "127.0.0.2", "1234");
+			Connect("127.0.0.3");
+			Assert.True(w.Until(f => tree.GetChannelTreeNode("127.0.0.3", 2) != null));
+			Connect("127.0.0.2");
+			Assert.True(w.Until(f => w.Field<string>("activeServer") == "127.0.0.2"));
+			// A group at the root, camera 3 of the Lobby a favorite in it and selected: the Lobby
+			// comes next in the tree.
+			GroupTreeNode group = w.Get(f => (GroupTreeNode)Invoke(tree, "AddGroup", "/Servers", "Favorites"));
+			w.Do(f => View.SelectedNode = (TreeNode)Invoke(tree, "AddFavoriteChannel", group, tree.GetChannelTreeNode("127.0.0.3", 2)));
+			w.Do(f => Invoke(tree, "menuItemRemoveGroup_Click", tree, EventArgs.Empty));
+			Assert.Equal(0, w.Get(f => group.Nodes.Count));
+			I3Wrapper.ParameterFromCSharp(CS_MSG.CS_NONE, null, 0, true);
+			Assert.Equal("127.0.0.2", w.Field<string>("activeServer"));
+			w.Do(f => { View.SelectedNode = group; Invoke(tree, "menuItemRemoveGroup_Click", tree, EventArgs.Empty); });
+			DisconnectAndRemove();
 		}
 	}
 }

@@ -36,7 +36,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 		private const string c_LocalHost = "127.0.0.1";
 
 		private GraphicControls.Controls.Misc.TreeView treeViewServers;
-		private Panel panelButtons;
+		private FlowLayoutPanel panelButtons;
 		private System.Windows.Forms.Button buttonConnect;
 		private System.Windows.Forms.Button buttonDisconnect;
 		private System.Windows.Forms.Button buttonAddSite;
@@ -73,7 +73,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 		private void InitializeComponent()
 		{
 			this.treeViewServers = new GraphicControls.Controls.Misc.TreeView();
-			this.panelButtons = new Panel();
+			this.panelButtons = new FlowLayoutPanel();
 			this.buttonConnect = new System.Windows.Forms.Button();
 			this.buttonDisconnect = new System.Windows.Forms.Button();
 			this.buttonAddSite = new System.Windows.Forms.Button();
@@ -87,7 +87,6 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			{
 				buttons[i].Text = texts[i];
 				buttons[i].Size = new Size(64, 24);
-				buttons[i].Location = new Point(2 + i * 66, 2);
 				buttons[i].FlatStyle = FlatStyle.Flat;
 				this.panelButtons.Controls.Add(buttons[i]);
 			}
@@ -98,7 +97,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			this.buttonRemoveSite.Click += new EventHandler(buttonRemoveSite_Click);
 
 			this.panelButtons.Dock = DockStyle.Top;
-			this.panelButtons.Height = 28;
+			this.panelButtons.AutoSize = true;
 
 			this.treeViewServers.Dock = DockStyle.Fill;
 			this.treeViewServers.HideSelection = false;
@@ -231,6 +230,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			TreeNode folder = FindFolder(_path);
 			ServerTreeNode server = FindServer(_serverIp);
 			isNew = server == null || !SameServer(server.ServerIp, _serverIp);
+			// Remove would hand the site's selection to the next node: it is given back once the
+			// site is in its new place.
+			bool selected = !isNew && treeViewServers.SelectedNode == server;
 			if (isNew)
 			{
 				server = new ServerTreeNode(FolderPath(folder), _id, _name, _serverIp, _port, _userName, _password);
@@ -238,6 +240,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			}
 			else
 			{
+				if (selected)
+					treeViewServers.SelectedNode = null;
 				server.Remove();
 				server.Path = FolderPath(folder);
 				server.ID = _id;
@@ -254,6 +258,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			folder.Nodes.Insert(index, server);
 			folder.Expand();
 			SetConnectedServerBitmap(server.ServerIp);
+			if (selected)
+				treeViewServers.SelectedNode = server;
 			return server;
 		}
 
@@ -422,6 +428,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			foreach (ServerTreeNode server in sites)
 				if (server.IsConnected)
 					RequestDisconnect(server);
+			// Removing the selected node would select the next one, another site maybe, and make
+			// it the active server: the node's group (or the root) is selected instead.
+			treeViewServers.SelectedNode = _node.Parent;
 			_node.Remove();
 			if (sites.Count > 0)
 				RaiseConnectionChanged(new ConnectionChangedEventArgs(CONNECTION_ACTION.SORT_SERVER, (ServerTreeNode[])Servers.ToArray(typeof(ServerTreeNode))));
@@ -516,12 +525,15 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 		}
 
 		/// <summary>
-		/// Remove of the tree's menu: the group or favorite channel selected.
+		/// Remove of the tree's menu: the site, group or favorite channel selected.
 		/// </summary>
 		private void menuItemRemoveGroup_Click(object sender, EventArgs e)
 		{
-			if (treeViewServers.SelectedNode != null)
-				RemoveGroupOrFavorite(treeViewServers.SelectedNode);
+			TreeNode node = treeViewServers.SelectedNode;
+			if (node is ServerTreeNode && node != rootNode)
+				RemoveSite((ServerTreeNode)node);
+			else if (node != null)
+				RemoveGroupOrFavorite(node);
 		}
 
 		/// <summary>
@@ -742,7 +754,12 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			_node.ServerID = server.ID;
 			_node.ServerName = server.ServerName;
 			_node.ForeColor = _node.bIsConnected ? treeViewServers.ForeColor : Color.Gray;
+			// A node taken out of a collapsed site (a camera replaced, a group emptied) has the
+			// rows below it counted from its own hidden place, and the tree draws them over each
+			// other or out of view; between BeginUpdate and EndUpdate the rows are counted afresh.
+			treeViewServers.BeginUpdate();
 			GetGroup(server, _group).AddOrUpdate(_node);
+			treeViewServers.EndUpdate();
 		}
 
 		/// <summary>
@@ -772,6 +789,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			if (server == null || _channel == null)
 				return;
 			GroupTreeNode group = GetGroup(server, NODE_DESCRIPTION.CHANNEL_GROUP);
+			treeViewServers.BeginUpdate();
 			foreach (TreeNode node in group.Nodes)
 			{
 				if (node is ChannelTreeNode && ((ChannelTreeNode)node).Id == _channel.Id)
@@ -780,6 +798,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 					break;
 				}
 			}
+			treeViewServers.EndUpdate();
 		}
 
 		/// <summary>
@@ -801,8 +820,10 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 		public void ClearServer(string _serverIp)
 		{
 			ServerTreeNode server = FindServer(_serverIp);
+			treeViewServers.BeginUpdate();
 			if (server != null)
 				GetGroup(server, NODE_DESCRIPTION.CHANNEL_GROUP).Nodes.Clear();
+			treeViewServers.EndUpdate();
 		}
 
 		public void ClearControlSensor(string _serverIp)
@@ -810,8 +831,10 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			ServerTreeNode server = FindServer(_serverIp);
 			if (server == null)
 				return;
+			treeViewServers.BeginUpdate();
 			GetGroup(server, NODE_DESCRIPTION.SENSOR_GROUP).Nodes.Clear();
 			GetGroup(server, NODE_DESCRIPTION.CONTROL_GROUP).Nodes.Clear();
+			treeViewServers.EndUpdate();
 		}
 
 		/// <summary>
@@ -823,9 +846,11 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			if (server == null)
 				return;
 			GroupTreeNode group = GetGroup(server, NODE_DESCRIPTION.CHANNEL_GROUP);
+			treeViewServers.BeginUpdate();
 			for (int i = group.Nodes.Count - 1; i >= 0; i--)
 				if (group.Nodes[i] is ChannelTreeNode && ((ChannelTreeNode)group.Nodes[i]).Id >= _numberOfInputs)
 					group.Nodes.RemoveAt(i);
+			treeViewServers.EndUpdate();
 		}
 
 		/// <summary>
@@ -1021,15 +1046,13 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			ServerTreeNode server = SelectedServer;
 			if (server == null || !server.IsConnected)
 				return;
-			// Exports of the site that still run are stopped first, once the user agrees.
+			// Exports of the site that still run are stopped first, once the user agrees: the host
+			// asks, and answers true when none run or the user agreed, false to keep the connection.
 			server.ResponseResult = false;
 			RaiseConnectionChanged(new ConnectionChangedEventArgs(CONNECTION_ACTION.SET_SELECTED_NODE_IN_TREE, new ServerTreeNode[] { server }));
-			if (server.ResponseResult)
-			{
-				if (MessageBox.Show(this, server.ServerName, buttonDisconnect.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
-					return;
-				RaiseConnectionChanged(new ConnectionChangedEventArgs(CONNECTION_ACTION.STOP_RUNNING_SESSIONS, new ServerTreeNode[] { server }));
-			}
+			if (!server.ResponseResult)
+				return;
+			RaiseConnectionChanged(new ConnectionChangedEventArgs(CONNECTION_ACTION.STOP_RUNNING_SESSIONS, new ServerTreeNode[] { server }));
 			RequestDisconnect(server);
 		}
 
