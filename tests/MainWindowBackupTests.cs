@@ -326,6 +326,49 @@ namespace Tests
 		}
 
 		[Fact]
+		public void BackupForm_ClosedAfterItsButtonOpenedIt_TakesADiscWrittenForAScheduledRun()
+		{
+			// The backup form opened with its button (a modal dialog, which the harness closes).
+			EnterSearch();
+			window.Call("buttonDumpForm_Click", window.Form, EventArgs.Empty);
+			// A scheduled job's run to CD/DVD started, as the engine tells the window; then, on the
+			// engine's thread, its disc written.
+			CSAllScheduledDumpDataSessions jobs = new CSAllScheduledDumpDataSessions();
+			jobs.Init(1);
+			CSScheduledDumpDataSession job = jobs.scheduledDumpDataSession[0];
+			job.dumpDataSession.sessionId = job.dumpDataSession.displayId = 990001;
+			job.dumpDataSession.destinationType = (int)EXPORT_DESTINATION.CD_DVD;
+			job.dumpDataSession.ddStatus = (int)DUMP_SESSION_STATUS.ACTIVE;
+			StringUtils.CopyStringToSbyteArray("127.0.0.3", job.dumpDataSession.server);
+			CSDumpDataSessionStatusExtended disc = new CSDumpDataSessionStatusExtended();
+			disc.Init();
+			disc.sessionId = 990001;
+			StringUtils.CopyStringToSbyteArray("127.0.0.3", disc.server);
+			disc.type = (int)EXPORT_DESTINATION.CD_DVD;
+			disc.status = (int)DUMP_SESSION_STATUS_CD.CD_FEEDBACK_SUCCESS;
+			disc.backupSize = 1;
+			disc.totalSizeCD = disc.freeSizeCD = 4700 * 1024;
+			Func<SimpleMsgBox> box = () => window.Field<SimpleMsgBox>("msgBox");
+			try
+			{
+				window.Call("UpdateScheduleDumpSession", job);
+				typeof(ClientInterface.MainForm).Assembly.GetType("ClientInterface.Interop").GetMethod("ParameterCallBack", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public)
+					.Invoke(null, new object[] { CS_MSG.CS_DUMP_SESSION_STATUS_EXTENDED, disc, CS_RETURN_VALUE.SUCCESS });
+				Assert.True(window.Until(f => box().Visible), "the disc written is not told");
+			}
+			finally
+			{
+				job.dumpDataSession.ddStatus = (int)DUMP_SESSION_STATUS.FINISHED;
+				window.Call("UpdateScheduleDumpSession", job);
+				window.Do(f =>
+				{
+					box().Visible = false;
+					box().IsClose = true;
+				});
+			}
+		}
+
+		[Fact]
 		public void InstantBackupFromALiveView_ListsItsSpanInTheBackupForm()
 		{
 			Display live = window.Field<Display>("displayLive");

@@ -272,6 +272,10 @@ namespace ClientInterface
 			// ShowDialog blocks until the backup window closes; everything it needs must be set up
 			// above this call.
 			dumpForm.ShowDialog(this);
+			// Mono destroys a modal form's window as it closes; the form, hidden, gets one again
+			// for the engine's replies that reach it on the engine's thread (a backup's progress, a
+			// disc written for a scheduled run), whose Invoke otherwise ended the program.
+			IntPtr dumpFormWindow = dumpForm.Handle;
 		}
 
 		#endregion
