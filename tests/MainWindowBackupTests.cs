@@ -275,6 +275,100 @@ namespace Tests
 		}
 
 		[Fact]
+		public void BackupForm_ACamerasCheckBoxClicked_IsTicked()
+		{
+			DumpForm form = OpenDumpForm();
+			CheckedListBox cameras = window.Get(f => Field<CheckedListBox>(form, "checkedListBoxChannels"));
+			try
+			{
+				// One click with the mouse on the check box of the first camera, none selected.
+				System.Drawing.Point box = window.Get(f =>
+				{
+					cameras.ClearSelected();
+					System.Drawing.Rectangle r = cameras.GetItemRectangle(0);
+					return cameras.PointToScreen(new System.Drawing.Point(r.X + 7, r.Y + r.Height / 2));
+				});
+				MainWindow.Mouse("mousemove {0} {1}", box.X, box.Y);
+				MainWindow.Mouse("click 1");
+				Assert.True(window.Until(f => cameras.GetItemChecked(0), 3), "the camera is not ticked");
+			}
+			finally
+			{
+				window.Do(f => cameras.SetItemChecked(0, false));
+				ClearDumpForm(form, window.Get(f => Field<ListView>(form, "listViewDumpSessions")));
+			}
+		}
+
+		[Fact]
+		public void BackupForm_AnHourTypedInTheEndTimeBox_IsDrawn()
+		{
+			DumpForm form = OpenDumpForm();
+			DateTimePicker time = window.Get(f => Field<DateTimePicker>(Field<object>(form, "dateTimeEnd"), "timePicker"));
+			int painted = 0;
+			PaintEventHandler paint = (s, e) => painted++;
+			try
+			{
+				// The hour of the end time box clicked, then 05 typed: the box takes it and paints
+				// it.
+				System.Drawing.Point hour = window.Get(f => time.PointToScreen(new System.Drawing.Point(8, time.Height / 2)));
+				MainWindow.Mouse("mousemove {0} {1}", hour.X, hour.Y);
+				MainWindow.Mouse("click 1");
+				window.Do(f => time.Paint += paint);
+				MainWindow.Mouse("type 05");
+				Assert.True(window.Until(f => time.Value.Hour % 12 == 5, 3), "the hour is not taken: " + window.Get(f => time.Value));
+				Assert.True(window.Until(f => painted > 0, 3), "the typed hour is not drawn");
+			}
+			finally
+			{
+				window.Do(f => time.Paint -= paint);
+				ClearDumpForm(form, window.Get(f => Field<ListView>(form, "listViewDumpSessions")));
+			}
+		}
+
+		[Fact]
+		public void BackupForm_ClosedAfterItsButtonOpenedIt_TakesADiscWrittenForAScheduledRun()
+		{
+			// The backup form opened with its button (a modal dialog, which the harness closes).
+			EnterSearch();
+			window.Call("buttonDumpForm_Click", window.Form, EventArgs.Empty);
+			// A scheduled job's run to CD/DVD started, as the engine tells the window; then, on the
+			// engine's thread, its disc written.
+			CSAllScheduledDumpDataSessions jobs = new CSAllScheduledDumpDataSessions();
+			jobs.Init(1);
+			CSScheduledDumpDataSession job = jobs.scheduledDumpDataSession[0];
+			job.dumpDataSession.sessionId = job.dumpDataSession.displayId = 990001;
+			job.dumpDataSession.destinationType = (int)EXPORT_DESTINATION.CD_DVD;
+			job.dumpDataSession.ddStatus = (int)DUMP_SESSION_STATUS.ACTIVE;
+			StringUtils.CopyStringToSbyteArray("127.0.0.3", job.dumpDataSession.server);
+			CSDumpDataSessionStatusExtended disc = new CSDumpDataSessionStatusExtended();
+			disc.Init();
+			disc.sessionId = 990001;
+			StringUtils.CopyStringToSbyteArray("127.0.0.3", disc.server);
+			disc.type = (int)EXPORT_DESTINATION.CD_DVD;
+			disc.status = (int)DUMP_SESSION_STATUS_CD.CD_FEEDBACK_SUCCESS;
+			disc.backupSize = 1;
+			disc.totalSizeCD = disc.freeSizeCD = 4700 * 1024;
+			Func<SimpleMsgBox> box = () => window.Field<SimpleMsgBox>("msgBox");
+			try
+			{
+				window.Call("UpdateScheduleDumpSession", job);
+				typeof(ClientInterface.MainForm).Assembly.GetType("ClientInterface.Interop").GetMethod("ParameterCallBack", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public)
+					.Invoke(null, new object[] { CS_MSG.CS_DUMP_SESSION_STATUS_EXTENDED, disc, CS_RETURN_VALUE.SUCCESS });
+				Assert.True(window.Until(f => box().Visible), "the disc written is not told");
+			}
+			finally
+			{
+				job.dumpDataSession.ddStatus = (int)DUMP_SESSION_STATUS.FINISHED;
+				window.Call("UpdateScheduleDumpSession", job);
+				window.Do(f =>
+				{
+					box().Visible = false;
+					box().IsClose = true;
+				});
+			}
+		}
+
+		[Fact]
 		public void InstantBackupFromALiveView_ListsItsSpanInTheBackupForm()
 		{
 			Display live = window.Field<Display>("displayLive");
@@ -354,6 +448,51 @@ namespace Tests
 			{
 				window.Answer = DialogResult.Cancel;
 				window.Do(f => form.Dispose());
+			}
+		}
+
+		[Fact]
+		public void ScheduleBackup_TheFormOpensOnTheMainWindow()
+		{
+			ScheduleBackupForm form = OpenScheduleBackupForm();
+			try
+			{
+				Assert.True(window.Get(f => f.Bounds.Contains(form.Bounds)), window.Get(f => form.Bounds + " off " + f.Bounds));
+			}
+			finally
+			{
+				window.Do(f => form.Dispose());
+			}
+		}
+
+		[Fact]
+		public void ScheduleBackup_TheJobDialogTakesATypedTime()
+		{
+			ScheduleBackupForm form = OpenScheduleBackupForm();
+			ScheduleJobDialog dialog = null;
+			window.Keep = f => f is ScheduleJobDialog;
+			try
+			{
+				// Add, then in the job dialog the start time clicked at its hour and a time typed
+				// as it is written.
+				window.Form.BeginInvoke(new MethodInvoker(() => Click(form, "buttonAdd_Click", Field<object>(form, "btnAdd"))));
+				Assert.True(window.Until(f => (dialog = Application.OpenForms.OfType<ScheduleJobDialog>().FirstOrDefault(d => d.Visible)) != null), "no job dialog");
+				DateTimePicker begin = window.Get(f => Field<DateTimePicker>(dialog, "timeBegin"));
+				System.Drawing.Point hour = window.Get(f => begin.PointToScreen(new System.Drawing.Point(8, begin.Height / 2)));
+				MainWindow.Mouse("mousemove {0} {1}", hour.X, hour.Y);
+				MainWindow.Mouse("click 1");
+				MainWindow.Mouse("type 05:30:15");
+				Assert.True(window.Until(f => begin.Value.TimeOfDay == new TimeSpan(5, 30, 15), 3), "typed 05:30:15, took " + window.Get(f => begin.Value.TimeOfDay));
+			}
+			finally
+			{
+				window.Keep = f => false;
+				window.Do(f =>
+				{
+					if (dialog != null)
+						dialog.CloseAll();
+					form.Dispose();
+				});
 			}
 		}
 
@@ -549,12 +688,20 @@ namespace Tests
 			string clip = Path.Combine(folder, "Clip.i3d");
 			Assert.True(window.Until(f => Directory.Exists(clip) && Directory.GetFiles(clip, "*.bak").Sum(b => File.ReadAllLines(b).Length) == 3 + 20, 30), "the clip was not written");
 
-			// The clip picked in the Archive tab's folder browser becomes the search source.
+			// The clip found in the Archive tab's folder tree (each folder of its path opened from
+			// the file system's root) and double-clicked becomes the search source.
 			var browser = window.Get(f => window.Field<GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar.OutlookTitlebarPanel>("outlookTitlebarWorkMode").OutlookTitlebarArchieve.FolderBrowserDialogADM);
 			window.Do(f =>
 			{
-				browser.GetType().GetField("selectedFolder", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(browser, clip);
-				Click(browser, "OnBnOK", Field<object>(browser, "bnOK"));
+				TreeView tree = Field<TreeView>(browser, "tvFolderBrw");
+				TreeNode node = tree.Nodes.Cast<TreeNode>().First();
+				foreach (string part in clip.Split('/').Skip(1))
+				{
+					node.Expand();
+					node = node.Nodes.Cast<TreeNode>().Single(n => n.Text == part);
+				}
+				tree.SelectedNode = node;
+				Click(browser, "tvFolderBrw_DoubleClick", tree);
 			});
 			Assert.True(window.Until(f => window.Field<SEARCH_SOURCE>("searchSource") == SEARCH_SOURCE.BACKUP && !window.Field<bool>("isLoadingSearchOffline")), "the clip is not the search source; dialogs: " + string.Join(" | ", window.Dialogs));
 			try

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -14,8 +13,9 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
-	/// The log page's multi-log search and export, and the PAC database download, from the main
-	/// window connected to the Lobby recorder. Each test leaves the window disconnected.
+	/// The log page's multi-log search and export, the storage page, and the PAC database
+	/// download, from the main window connected to the Lobby recorder. Each test leaves the window
+	/// disconnected.
 	/// </summary>
 	[Collection("Port6111")]
 	public class MainWindowLogsTests : IDisposable
@@ -36,12 +36,8 @@ namespace Tests
 		[Fact]
 		public void SearchMultiLogs_ListsTheDaysInItsRange_AndTheExportWritesThem()
 		{
-			// An entry the recorder logged two days ago, beside today's login.
-			List<LogEntry> log = (List<LogEntry>)typeof(RecorderServer).GetField("m_log", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(lobby);
-			object logLock = typeof(RecorderServer).GetField("m_lock", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(lobby);
-			LogEntry old = new LogEntry { Time = DateTime.UtcNow.AddDays(-2), User = "admin", Text = "Setup saved: old" };
-			lock (logLock)
-				log.Insert(0, old);
+			// The recorder has recorded the last 24 hours: its log holds their events, over two
+			// days (yesterday's and today's), beside today's login.
 			LogView logView = window.Field<LogView>("logView");
 			SearchMultiLog search = window.Field<SearchMultiLog>("searchMultiLogsForm");
 			string folder = Path.Combine(Path.GetTempPath(), "logs-" + Guid.NewGuid().ToString("N"));
@@ -56,32 +52,31 @@ namespace Tests
 					DatePicker(search, "EndDate").Value = to;
 					return search.GetSearchMultiLogList().Count;
 				});
-				Assert.True(window.Until(f => days(DateTime.Now.AddDays(-2), DateTime.Now) == 2), "the search dialog does not offer both log days");
-				Assert.Equal(1, days(DateTime.Now.AddDays(-1), DateTime.Now));
+				Assert.True(window.Until(f => days(DateTime.Now.AddDays(-1), DateTime.Now) == 2), "the search dialog does not offer both log days");
+				Assert.Equal(1, days(DateTime.Now, DateTime.Now));
 
-				// The user searches the last three days: both days' entries are listed together.
-				window.Do(f => DatePicker(search, "StartDate").Value = DateTime.Now.AddDays(-2));
+				// The user searches both days: both days' entries are listed together.
+				window.Do(f => DatePicker(search, "StartDate").Value = DateTime.Now.AddDays(-1));
 				search.SearchMultiLogs = true;
 				window.Call("buttonSearchMultiLogs_Click", window.Form, EventArgs.Empty);
 				Assert.Contains(window.Dialogs, d => d.StartsWith(search.Text));
 				Func<string[]> listed = () => window.Get(f => ((ListView)logView.Controls.Find("listViewDayLogContent", true)[0]).Items.Cast<DayLogListViewItem>()
 					.Select(i => i.DescriptionId).ToArray());
-				Assert.True(window.Until(f => logView.IsSearchMultiLogs && listed().Contains("Setup saved: old") && listed().Contains("Remote login")), "the days' entries are not listed");
+				Assert.True(window.Until(f => logView.IsSearchMultiLogs && listed().Contains("Remote login") && listed().Any(d => d.Contains("event: camera"))), "the days' entries are not listed");
 
 				// Export (what the Export button does with the file the save dialog gives back):
-				// the file gets every listed entry, under the range of their dates.
+				// the file gets every listed entry, of both days, under the range of their dates.
 				string file = Path.Combine(folder, "LocalHost_MultiLogs.txt");
 				window.Do(f => logView.ExportDayLogRecord(file));
 				string text = File.ReadAllText(file);
-				Assert.Contains(DateTime.Now.AddDays(-2).ToString("MM/dd/yyyy") + " - " + DateTime.Now.ToString("MM/dd/yyyy"), text);
-				Assert.Contains("Setup saved: old", text);
+				Assert.Contains(DateTime.Now.AddDays(-1).ToString("MM/dd/yyyy") + " - " + DateTime.Now.ToString("MM/dd/yyyy"), text);
+				Assert.Contains("Time:" + DateTime.Now.AddDays(-1).ToString("MM/dd/yyyy"), text);
+				Assert.Contains("Time:" + DateTime.Now.ToString("MM/dd/yyyy"), text);
 				Assert.Contains("Remote login", text);
 			}
 			finally
 			{
 				search.SearchMultiLogs = false;
-				lock (logLock)
-					log.Remove(old);
 				Directory.Delete(folder, true);
 			}
 		}
@@ -117,6 +112,63 @@ namespace Tests
 				window.Do(f => { system.ClockDisplayDateFormat = 1; system.ClockDisplayTimeFormat = 0; });
 				window.Call("buttonSystemSetupSave_Click", window.Form, EventArgs.Empty);
 				window.Until(f => shown() == "MM/dd/yyyy hh:mm:ss tt hh:mm:ss tt");
+			}
+		}
+
+		[Fact]
+		public void StoragePage_ADiskTickedWithTheMouse_StaysAcrossTabs_IsSavedAndComesBack()
+		{
+			var tabs = window.Field<GraphicControls.Controls.TabControls.TabControl>("tabControlSetup");
+			var storagePage = window.Field<GraphicControls.Controls.TabControls.TabPage>("tabPageSetupStorage");
+			var systemPage = window.Field<GraphicControls.Controls.TabControls.TabPage>("tabPageSetupSystem");
+			var storage = window.Field<GraphicControls.Controls.PELBETRO_Specific.Storage.Storage_Setup.StorageSetup>("storageSetup");
+			var save = window.Field<GraphicControls.Controls.Buttons.Button>("buttonStorageSetupSave");
+			DataGridView disks = window.Get(f => (DataGridView)storage.Controls.Find("dataGridViewDisks", false)[0]);
+			Func<bool> recordable = () => window.Get(f => storage.StorageDisks[0].Recordable);
+			Action reload = () =>
+			{
+				window.Do(f => storage.LastLoadedOrSavedSettings = null);
+				window.Call("buttonStorageSetupReload_Click", window.Form, EventArgs.Empty);
+				Assert.True(window.Until(f => storage.LastLoadedOrSavedSettings != null), "the page is not loaded");
+			};
+			var setupMode = window.Field<GraphicControls.Controls.Buttons.ButtonToggleMulti>("buttonSetupMode");
+			Assert.True(window.Until(f => setupMode.Enabled), "the Setup button stays disabled");
+			window.Do(f => setupMode.Active = true);
+			Assert.True(window.Until(f => f.WorkMode == CSEnvironment.WORK_MODE.SETUP), "not in setup");
+			window.Do(f => tabs.SelectedTab = storagePage);
+			reload();
+			bool before = recordable();
+			try
+			{
+				// The first disk's Recordable box clicked once: ticked (or cleared) at the click.
+				System.Drawing.Point box = window.Get(f =>
+				{
+					System.Drawing.Rectangle r = disks.GetCellDisplayRectangle(1, 0, false);
+					return disks.PointToScreen(new System.Drawing.Point(r.X + r.Width / 2, r.Y + r.Height / 2));
+				});
+				MainWindow.Mouse("mousemove {0} {1}", box.X, box.Y);
+				MainWindow.Mouse("click 1");
+				Assert.Equal(!before, recordable());
+
+				// Another setup tab and back: the change is still there, and Save can be pressed.
+				window.Do(f => tabs.SelectedTab = systemPage);
+				window.Do(f => tabs.SelectedTab = storagePage);
+				for (int i = 0; i < 2; i++)
+					I3Wrapper.ParameterFromCSharp(CS_MSG.CS_NONE, null, 0, true);
+				Assert.True(window.Get(f => save.Enabled), "Save is disabled");
+				Assert.Equal(!before, recordable());
+
+				// Saved, then loaded again from the recorder: it comes back.
+				window.Call("buttonStorageSetupSave_Click", window.Form, EventArgs.Empty);
+				reload();
+				Assert.Equal(!before, recordable());
+			}
+			finally
+			{
+				window.Do(f => disks.Rows[0].Cells[1].Value = before);
+				window.Call("buttonStorageSetupSave_Click", window.Form, EventArgs.Empty);
+				var liveMode = window.Field<GraphicControls.Controls.Buttons.ButtonToggleMulti>("buttonLiveMode");
+				window.Do(f => liveMode.Active = true);
 			}
 		}
 

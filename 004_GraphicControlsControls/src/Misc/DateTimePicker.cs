@@ -37,6 +37,15 @@ namespace GraphicControls.Controls.Misc
             Invalidate();
         }
 
+        protected override void OnKeyPress(KeyPressEventArgs e)
+        {
+            base.OnKeyPress(e);
+            // A typed separator of the shown value goes on to the next field, as on Windows;
+            // Mono's picker stayed on the field, and the next digits replaced it.
+            if (!char.IsLetterOrDigit(e.KeyChar) && Text.IndexOf(e.KeyChar) >= 0)
+                OnKeyDown(new KeyEventArgs(Keys.Right));
+        }
+
         protected override void OnDropDown(EventArgs eventargs)
         {
             droppedDown = true;
@@ -88,10 +97,11 @@ namespace GraphicControls.Controls.Misc
                         CSEnvironment.WindowsAPI.SendMessage(
                             Handle, (int)CSEnvironment.WindowsAPI.WM_MESSAGES.WM_ERASEBKGND,
                             hDC, IntPtr.Zero);
-                        // Default nonclient processing goes on: under Mono a window whose
-                        // WM_NCPAINT is swallowed is not painted again, and a value set from code
-                        // would not show.
+                        // The base paints the nonclient area, the border drawn at WM_PAINT goes
+                        // over it (under Mono the base also ends the paint it began: skipped, the
+                        // picker was not painted again, a typed value not shown).
                         base.WndProc(ref m);
+                        m.Result = (IntPtr)1;
 
                         // When the calendar is closed, the invalidation raises WM_PAINT, which
                         // draws the border.
