@@ -382,6 +382,41 @@ namespace Tests
 		}
 
 		/// <summary>
+		/// In setup mode the IP camera clicked in the IP camera page's tree (video source 64, the
+		/// first IP camera) is shown in the page's preview.
+		/// </summary>
+		[Fact]
+		public void IPCameraPage_PreviewShowsTheClickedCamera()
+		{
+			var tabs = window.Field<GraphicControls.Controls.TabControls.TabControl>("tabControlSetup");
+			IPCameraSetup page = window.Field<IPCameraSetup>("ipCameraSetup");
+			Reload("ipCameraSetup", "buttonIPCameraSetupReload_Click");
+			window.Do(f => page.RequestAddIpCameraMT(new IpCameraTreeListNode(page, IP_CAMERA_NODE_TYPE.SINGLE_INPUT_CAMERA, "Door", 1, 0, false, 64, "10.0.0.9", 8080,
+				VIDEO_DATA_RESOLUTION.VIDEO_RESOLUTION_SD, default(ANALOG_VIDEO_INPUT_STANDARD), 0, 0, "admin", "admin", "", ""), null));
+			Settle();
+			window.Call("menuItemDisableAll_Click", window.Form, EventArgs.Empty);
+			window.Call("menuItemSetup_Click", window.Form, EventArgs.Empty);
+			try
+			{
+				Assert.True(window.Until(f => f.WorkMode == WORK_MODE.SETUP));
+				window.Do(f => tabs.SelectedTab = (GraphicControls.Controls.TabControls.TabPage)page.Parent);
+				// Pages shown again (ShowSetupPages) stay visible under Mono and may lie over it.
+				window.Do(f => { foreach (Control other in tabs.TabPages) other.Visible = other == page.Parent; });
+				Rectangle tree = window.Get(f => page.Controls.Find("treeListViewIPCamera", true)[0].RectangleToScreen(new Rectangle(0, 0, 1, 1)));
+				MainWindow.Mouse("mousemove {0} {1} click 1", tree.X + 40, tree.Y + 22 + 20 + 10);
+				Rectangle preview = window.Get(f => page.Display.RectangleToScreen(page.Display.ClientRectangle));
+				Assert.True(window.Until(f => !page.Display.LastBlittedFrameResolutionInPixels.IsEmpty && Pixel(preview.X + 100, preview.Y + 100).GetBrightness() > 0.2), "the preview stays black");
+			}
+			finally
+			{
+				window.Call("menuItemLiveMode_Click", window.Form, EventArgs.Empty);
+				window.Until(f => f.WorkMode == WORK_MODE.LIVE);
+				window.Do(f => page.AllIPCameraSettings.Nodes.Clear());
+				window.Call("buttonIPCameraSetupSave_Click", window.Form, EventArgs.Empty);
+			}
+		}
+
+		/// <summary>
 		/// The site page's note, saved twice (with a Reload between), comes back whole; then the
 		/// first note is saved back.
 		/// </summary>

@@ -222,24 +222,35 @@ namespace CPPWrapper
         static Tuple<string, int>[] m_previews = new Tuple<string, int>[0];
 
         /// <summary>
-        /// The setup page's preview asks each recorder for the channels of its mask.
+        /// The setup page's preview asks each recorder for the channels of its mask, or (the IP
+        /// camera page, checkIdOfIP) for the IP camera of a video source index (64 and up).
         /// </summary>
         static void SetPreviews(CSI3TransferRateParams _params)
         {
-            m_previews = _params.pICTRParams.SelectMany(p => Enumerable.Range(0, 64).Where(c => (p.nSelectedChannelsMask >> c & 1) != 0)
+            m_previews = _params.pICTRParams.SelectMany(p => (p.checkIdOfIP ? new[] { p.videoSourceIndex } : Enumerable.Range(0, 64).Where(c => (p.nSelectedChannelsMask >> c & 1) != 0))
                 .Select(c => Tuple.Create(Text(p.server_name), c))).ToArray();
         }
 
         /// <summary>
-        /// Sends a live frame of each previewed channel whose recorder is connected, in setup mode
-        /// (the display callback's SETUP case hands it to the page's preview).
+        /// Whether a video source is one of the recorder's IP cameras (an input of a camera on
+        /// its IP camera page).
+        /// </summary>
+        static bool HasIPCamera(Session _session, int _videoSourceIndex)
+        {
+            CSAllIPCameraSetting cameras = (CSAllIPCameraSetting)StoredSettings(_session, pages.First(p => p.Name == "ipcamera"), null);
+            return cameras.cameraSettings.Any(c => c.cameraParam.Any(i => i.videoSourceIndex == _videoSourceIndex));
+        }
+
+        /// <summary>
+        /// Sends a live frame of each previewed channel or IP camera whose recorder is connected,
+        /// in setup mode (the display callback's SETUP case hands it to the page's preview).
         /// </summary>
         static void PreviewTick(Dictionary<string, Session> _sessions, byte _frameIndex)
         {
             foreach (Tuple<string, int> preview in m_previews)
             {
                 Session session;
-                if (_sessions.TryGetValue(preview.Item1, out session) && preview.Item2 < session.Recorder.ChannelCount)
+                if (_sessions.TryGetValue(preview.Item1, out session) && (preview.Item2 < session.Recorder.ChannelCount || preview.Item2 >= 64 && HasIPCamera(session, preview.Item2)))
                     SendFrame(preview.Item2, preview.Item2, DateTime.UtcNow, _frameIndex, 0);
             }
         }

@@ -195,7 +195,7 @@ namespace GraphicControls.Controls.Tree_n_List_Views
 	/// Tree list: each visible node is a row, its text indented by its depth in the first column
 	/// and its sub-items in the next columns; a sub-item holding a control shows that control in
 	/// its cell, unless the node's ShowSubItemsMask hides it. Clicking the sign left of a node with
-	/// children folds or unfolds it.
+	/// children folds or unfolds it; clicking elsewhere on a row selects its node (SelectedNode).
 	/// </summary>
 	[ToolboxItem(true)]
 	public class TreeListView : Control
@@ -206,6 +206,10 @@ namespace GraphicControls.Controls.Tree_n_List_Views
 		private ImageList smallImageList;
 		private int rowHeight = 20;
 		private int indent = 16;
+		private TreeListNode selectedNode;
+
+		/// <summary>Raised when a click on a row makes its node the selected one.</summary>
+		public event EventHandler SelectedNodeChanged;
 
 		public TreeListView()
 		{
@@ -230,6 +234,13 @@ namespace GraphicControls.Controls.Tree_n_List_Views
 		public ListView.ColumnHeaderCollection Columns
 		{
 			get { return columnsHolder; }
+		}
+
+		/// <summary>The node whose row was last clicked; null until one is.</summary>
+		[Browsable(false)]
+		public TreeListNode SelectedNode
+		{
+			get { return selectedNode; }
 		}
 
 		public ImageList SmallImageList
@@ -314,6 +325,8 @@ namespace GraphicControls.Controls.Tree_n_List_Views
 					TreeListNode node = (TreeListNode)rows[r];
 					int y = header.Height + r * rowHeight;
 					int x = (int)depths[r] * indent;
+					if (node == selectedNode)
+						e.Graphics.FillRectangle(SystemBrushes.Highlight, 0, y, (Columns.Count > 0) ? Columns[0].Width : ClientSize.Width, rowHeight);
 					if (node.Nodes.Count > 0)
 					{
 						Rectangle sign = new Rectangle(x + 3, y + (rowHeight - 9) / 2, 8, 8);
@@ -357,6 +370,13 @@ namespace GraphicControls.Controls.Tree_n_List_Views
 				else
 					node.Expand();
 				LayoutRows();
+			}
+			else if (node != selectedNode)
+			{
+				selectedNode = node;
+				Invalidate();
+				if (SelectedNodeChanged != null)
+					SelectedNodeChanged(this, EventArgs.Empty);
 			}
 		}
 

@@ -73,6 +73,12 @@ namespace GraphicControls.Controls.PELBETRO_Specific.IP_Camera_Setup
 		private IpCameraTreeListNode allIPCameraSettings = new IpCameraTreeListNode();
 
 		/// <summary>
+		/// The camera tree as shown: the root (all cameras) and the cameras under it; the camera
+		/// picked there is shown in the preview.
+		/// </summary>
+		private IPCameraTreeListView treeListViewIPCamera;
+
+		/// <summary>
 		/// Channels the hardware page has enabled; null until known.
 		/// </summary>
 		private ArrayList enabledChannel = null;
@@ -260,6 +266,21 @@ namespace GraphicControls.Controls.PELBETRO_Specific.IP_Camera_Setup
 		}
 
 		/// <summary>
+		/// The camera (or input) picked in the tree is shown in the preview: its video source
+		/// (64 and up for the IP cameras) is asked of the recorder, and the preview shows that
+		/// source's slot, as the display callback hands it over.
+		/// </summary>
+		private void treeListViewIPCamera_SelectedNodeChanged(object sender, EventArgs e)
+		{
+			IpCameraTreeListNode camera = (IpCameraTreeListNode)this.treeListViewIPCamera.SelectedNode;
+			if (camera.VideoSourceIndex < 64)
+				return;
+			this.display.ActiveChannel = camera.VideoSourceIndex - 64;
+			if (OnCommunicationFrameRateChangedHandler != null)
+				OnCommunicationFrameRateChangedHandler(this, new CommunicationFrameRateChangedArgs(string.Empty, -1, true, camera.VideoSourceIndex));
+		}
+
+		/// <summary>
 		/// Shows a message of the page or of its dialogs; the main window is told of the box first.
 		/// </summary>
 		public void ShowMessageBox(string _msg, string _title)
@@ -303,6 +324,14 @@ namespace GraphicControls.Controls.PELBETRO_Specific.IP_Camera_Setup
 			this.display.Location = new Point(496, 8);
 			this.display.Size = new Size(320, 240);
 			this.Controls.Add(this.display);
+			this.treeListViewIPCamera = new IPCameraTreeListView();
+			this.treeListViewIPCamera.Name = "treeListViewIPCamera";
+			this.treeListViewIPCamera.Location = new Point(8, 8);
+			this.treeListViewIPCamera.Size = new Size(480, 240);
+			this.treeListViewIPCamera.Columns.Add("Camera", 200);
+			this.treeListViewIPCamera.Columns.Add("IP Address", 160);
+			this.treeListViewIPCamera.SelectedNodeChanged += new EventHandler(this.treeListViewIPCamera_SelectedNodeChanged);
+			this.Controls.Add(this.treeListViewIPCamera);
 			this.Name = "ipCameraSetup";
 			this.Size = new Size(824, 560);
 			this.ResumeLayout(false);
@@ -319,6 +348,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.IP_Camera_Setup
 		public void LoadSettings(CSAllIPCameraSetting _settings)
 		{
 			this.allIPCameraSettings = new IpCameraTreeListNode();
+			this.allIPCameraSettings.Text = "All Cameras";
 			foreach (CSIPCameraSetting camera in _settings.cameraSettings)
 			{
 				string ipAddress = StringUtils.CopySbyteArrayToString(camera.ipAddress);
@@ -333,6 +363,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.IP_Camera_Setup
 				}
 				this.allIPCameraSettings.Nodes.Add(cameraNode);
 			}
+			this.treeListViewIPCamera.Nodes.Clear();
+			this.treeListViewIPCamera.Nodes.Add(this.allIPCameraSettings);
 
 			this.LastLoadedOrSavedSettings = _settings;
 			this.HasChanged = false;
