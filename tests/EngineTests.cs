@@ -232,7 +232,9 @@ namespace Tests
 			email.Init(16);
 			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_SYS_SET_EMAIL, email, 0);
 			I3Wrapper.ParameterFromCSharp(CS_MSG.GET_DB_LOG_DIRECTORY_INFOR, null, 0);
-			CSLogDayFile day = ((CSLogYearFileListAll)Next(CS_MSG.CS_LOG_RESPONSE_GET_TREE).Item2).yearFileList[0].monthFileList[0].dayFile[0];
+			// The newest day, today: the recorder's log holds the recorded day before it too.
+			CSLogYearFileList year = ((CSLogYearFileListAll)Next(CS_MSG.CS_LOG_RESPONSE_GET_TREE).Item2).yearFileList.Last();
+			CSLogDayFile day = year.monthFileList.Last().dayFile.Last();
 			CSLogDayFileContent content = new CSLogDayFileContent();
 			content.Init();
 			content.dayLogFileName = day.filename;
