@@ -47,6 +47,50 @@ namespace Tests
 		}
 
 		[Fact]
+		public void FourSixAndNineDivisions_ShowTheCameraInItsOwnTile()
+		{
+			Display live = window.Field<Display>("displayLive");
+			DISPLAY_LAYOUT before = window.Get(f => live.DisplayLayout);
+			try
+			{
+				ConnectLobbyAndDropChannel3OnTheSecondView();
+				foreach (string item in new[] { "menuItemDIV4_Click", "menuItemDIV6_Click", "menuItemDIV9_Click" })
+				{
+					window.Call(item, window.Form, EventArgs.Empty);
+					// The middle of the second view's tile shows camera 3, not the black of an empty view.
+					Assert.True(window.Until(f => Brightness(Shown(live, 1)) > 60), item);
+				}
+			}
+			finally
+			{
+				window.Do(f => live.DisplayLayout = before);
+				LeaveFullScreenDisconnectAndRemoveLobby();
+			}
+		}
+
+		/// <summary>The colour the X screen shows in the middle of the tile of a view of the display.</summary>
+		static Color Shown(Display _display, int _view)
+		{
+			Rectangle r = _display.RectangleToScreen(_display.Screens[_display.Views[_view].ScreenNumber].BackgroundRect);
+			return Shown(new Point(r.X + r.Width / 2, r.Y + r.Height / 2));
+		}
+
+		static Color Shown(Point _screen)
+		{
+			using (Bitmap b = new Bitmap(1, 1))
+			{
+				using (Graphics g = Graphics.FromImage(b))
+					g.CopyFromScreen(_screen, Point.Empty, new Size(1, 1));
+				return b.GetPixel(0, 0);
+			}
+		}
+
+		static int Brightness(Color _c)
+		{
+			return _c.R + _c.G + _c.B;
+		}
+
+		[Fact]
 		public void FullScreenButton_LayoutPopupLaysOutTheDisplayAndItsSingleViewLeavesFullScreen()
 		{
 			Display live = window.Field<Display>("displayLive");

@@ -199,10 +199,12 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
                         }
 
                         switch (dvrSystem) {
+                            case CSEnvironment.DVR_SYSTEM.SINGLE_SYSTEM:
                             case CSEnvironment.DVR_SYSTEM.I3_H_SERIES:
                                 // The H3 overlay places the 4 tiles in halves of the overlay, the
                                 // H7 overlay in thirds, so on H7 only the top-left 2x2 of a 3x3
-                                // overlay grid is used.
+                                // overlay grid is used. The single system's overlay is laid out
+                                // as the H3's (CalcPointers: screenSize cells of its 1280x960).
                                 ddVars.OverlayCopyDestRects[i0] = Rectangle.FromLTRB(
                                     ddVars.OverlayRect.Left + ddVars.OverlayRect.Width / 2 * (i0 - i0 / 2 * 2),  (i0 / 2) * (ddVars.OverlayRect.Height / 2) + ddVars.OverlayRect.Top,
                                     ddVars.OverlayRect.Left + ddVars.OverlayRect.Width / 2 * (i0 - i0 / 2 * 2 + 1),  (i0 / 2 + 1) * (ddVars.OverlayRect.Height / 2) + ddVars.OverlayRect.Top
@@ -235,6 +237,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
                         ddVars.OverlayCopyDestRects[i0].X = ddVars.OverlayRect.Left;
                         ddVars.OverlayCopyDestRects[i0].Y = ddVars.OverlayRect.Top;
                         switch (dvrSystem) {
+                            case CSEnvironment.DVR_SYSTEM.SINGLE_SYSTEM:
                             case CSEnvironment.DVR_SYSTEM.I3_H_SERIES:
                                 // Width is the right edge minus X, so it stays correct for a
                                 // non-zero overlay Left. Here the H3 overlay uses quarters, giving
@@ -260,6 +263,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
                             );
                         _CalcLayoutBorderFitR(ref screens[i0].BackgroundRect, _baserect);
                         switch (dvrSystem) {
+                            case CSEnvironment.DVR_SYSTEM.SINGLE_SYSTEM:
                             case CSEnvironment.DVR_SYSTEM.I3_H_SERIES:
                                 ddVars.OverlayCopyDestRects[i0] = Rectangle.FromLTRB(
                                     ddVars.OverlayRect.Left + (ddVars.OverlayRect.Width / 4) * 2,  (i0 - 1) * (ddVars.OverlayRect.Height / 4) + ddVars.OverlayRect.Top,
@@ -284,6 +288,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
                             );
                         _CalcLayoutBorderFitB(ref screens[i0].BackgroundRect, _baserect);
                         switch (dvrSystem) {
+                            case CSEnvironment.DVR_SYSTEM.SINGLE_SYSTEM:
                             case CSEnvironment.DVR_SYSTEM.I3_H_SERIES:
                                 ddVars.OverlayCopyDestRects[i0] = Rectangle.FromLTRB(
                                     ddVars.OverlayRect.Left + (ddVars.OverlayRect.Width / 4) * (i0 - 3),  (ddVars.OverlayRect.Height / 4) * 2 + ddVars.OverlayRect.Top,
@@ -316,6 +321,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
                         }
 
                         switch (dvrSystem) {
+                            case CSEnvironment.DVR_SYSTEM.SINGLE_SYSTEM:
                             case CSEnvironment.DVR_SYSTEM.I3_H_SERIES:
                                 ddVars.OverlayCopyDestRects[i0] = Rectangle.FromLTRB(
                                     ddVars.OverlayRect.Left + (ddVars.OverlayRect.Width / 4) * (i0 - i0 / 3 * 3),  (i0 / 3) * (ddVars.OverlayRect.Height / 4) + ddVars.OverlayRect.Top,
