@@ -66,6 +66,42 @@ namespace Tests
 		}
 
 		[Fact]
+		public unsafe void OverlayShowsOnlyWhereTheWindowPaintsTheColourKey()
+		{
+			using (Form form = new Form { StartPosition = FormStartPosition.Manual, Location = new Point(0, 0), FormBorderStyle = FormBorderStyle.None, ClientSize = new Size(80, 40) })
+			{
+				// The left half painted in the colour key (COLORREF 0x010101), the right half blue.
+				UserControl control = new UserControl { Dock = DockStyle.Fill };
+				control.Paint += (s, e) => { e.Graphics.Clear(Color.Blue); e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(1, 1, 1)), 0, 0, 40, 40); };
+				form.Controls.Add(control);
+				form.Show();
+				control.Refresh();
+
+				DDWrapper dd = new DDWrapper();
+				Assert.True(dd.InitDirectDraw(control, 0x010101));
+				Assert.True(dd.OffscreenRestore(4, 2, YUY2));
+				Assert.True(dd.OverlayCreate(4, 2, YUY2));
+				Rectangle frameRect = new Rectangle(0, 0, 4, 2);
+				SurfaceDescriptor sd = new SurfaceDescriptor();
+				Assert.True(dd.LockSurface(SURFACE_TYPE.OVERLAY, frameRect, sd));
+				for (int i = 0; i < frame.Length; i++)
+					sd.lpSurface[(i / 8) * sd.lPitch + i % 8] = frame[i % 4];
+				Assert.True(dd.UnlockSurface(SURFACE_TYPE.OVERLAY, frameRect));
+				Assert.True(dd.UpdateOverlayToPrimary(frameRect, control.RectangleToScreen(control.ClientRectangle), false));
+
+				using (Bitmap screen = new Bitmap(80, 40))
+				{
+					using (Graphics g = Graphics.FromImage(screen))
+						g.CopyFromScreen(control.PointToScreen(Point.Empty), Point.Empty, screen.Size);
+					// The red overlay over the key, the window's blue beside it.
+					AssertColour(Color.Red, screen.GetPixel(20, 20));
+					AssertColour(Color.Blue, screen.GetPixel(60, 20));
+				}
+				dd.cy();
+			}
+		}
+
+		[Fact]
 		public void LostSurfaceIsReportedRefusedAndRestored()
 		{
 			DDWrapper dd = new DDWrapper();

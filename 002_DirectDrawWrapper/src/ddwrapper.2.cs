@@ -192,8 +192,8 @@ namespace DirectDrawWrapper {
 
 
 	/// <summary>
-	/// Creates the primary surface (the screen) with the clipper of the display control, or
-	/// restores it if it exists and is lost.
+	/// Creates the primary surface (the screen) with the clipper of the display control and the
+	/// colour key the overlay shows on, or restores it if it exists and is lost.
 	/// </summary>
 	unsafe public bool PrimaryRestore() {
 		if( primarySurface != null )
@@ -204,7 +204,9 @@ namespace DirectDrawWrapper {
 			return false;
 		if( clipper != null )
 			primarySurface->SetClipper( clipper );
-		return true;
+		_DDCOLORKEY key;
+		key.dwColorSpaceLowValue = key.dwColorSpaceHighValue = colorKey;
+		return primarySurface->SetColorKey( DD.DDCKEY_DESTOVERLAY, &key ) == DD.DD_OK;
 	}
 
 
@@ -396,8 +398,9 @@ namespace DirectDrawWrapper {
 
 
 	/// <summary>
-	/// Shows _rectOverlay of the overlay surface on _rectPrimary of the screen. With
-	/// _updateColorKey the colour key given to InitDirectDraw is passed along with the update.
+	/// Shows _rectOverlay of the overlay surface on _rectPrimary of the screen, where the screen
+	/// shows the colour key given to InitDirectDraw. With _updateColorKey that key is passed along
+	/// with the update.
 	/// </summary>
 	unsafe public bool UpdateOverlayToPrimary( Rectangle _rectOverlay, Rectangle _rectPrimary, bool _updateColorKey ) {
 		if( overlaySurface == null || primarySurface == null )
@@ -405,12 +408,12 @@ namespace DirectDrawWrapper {
 
 		tagRECT rcSrc = ToRECT( _rectOverlay );
 		tagRECT rcDest = ToRECT( _rectPrimary );
-		uint flags = DD.DDOVER_SHOW;
+		uint flags = DD.DDOVER_SHOW | DD.DDOVER_KEYDEST;
 
 		if( _updateColorKey ) {
 			ddOverlayFX->dckDestColorkey.dwColorSpaceLowValue = colorKey;
 			ddOverlayFX->dckDestColorkey.dwColorSpaceHighValue = colorKey;
-			flags |= DD.DDOVER_KEYDESTOVERRIDE;
+			flags = DD.DDOVER_SHOW | DD.DDOVER_KEYDESTOVERRIDE;
 		}
 
 		return overlaySurface->UpdateOverlay( &rcSrc, primarySurface, &rcDest, flags, ddOverlayFX ) == DD.DD_OK;

@@ -6,13 +6,17 @@
 // UpdateOverlay copy (and stretch) between them; what lands on the primary surface is converted to
 // RGB there and drawn with GDI+ into the window of the primary surface's clipper. A shown overlay
 // is drawn again whenever it is unlocked or blitted to, as a hardware overlay would show it at
-// once, and after each paint of that window, where a hardware overlay stays on the screen over the
-// colour key the window paints. Colour keys are accepted but not applied. A display mode change
-// loses every surface, as in DirectDraw; Restore gives back a cleared surface at the same address.
+// once, and after each paint of that window. An overlay keyed to a destination colour (DDOVER_KEYDEST
+// with the colour key the primary surface was given, or DDOVER_KEYDESTOVERRIDE) shows, as on
+// hardware, only where the window shows that colour: what the window shows is read back from the X
+// server (XGetImage) when the overlay is placed and after each paint of the window, and its shown
+// frames wait while the window paints. A display mode change loses every surface, as in DirectDraw;
+// Restore gives back a cleared surface at the same address.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
+using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
@@ -126,8 +130,8 @@ namespace DirectX {
 		}
 
 		/// <summary>
-		/// Sees a WM_PAINT as it is taken from the queue and, once its window has painted, draws
-		/// again the overlays shown in that window.
+		/// Sees a WM_PAINT as it is taken from the queue and, once its window has painted, reads the
+		/// colour key back and draws again the overlays shown in that window.
 		/// </summary>
 		private sealed class PaintFilter : IMessageFilter {
 			public bool PreFilterMessage( ref Message _m ) {
@@ -138,7 +142,10 @@ namespace DirectX {
 			}
 		}
 
-		/// <summary>Whether an overlay is shown in _control; with _present, draws them there again.</summary>
+		/// <summary>
+		/// Whether an overlay is shown in _control; without _present its frames wait for the paint,
+		/// with _present they are drawn there again.
+		/// </summary>
 		private static bool ShowOverlaysIn( Control _control, bool _present ) {
 			bool shown = false;
 			lock( directDrawObjects ) {
@@ -148,15 +155,19 @@ namespace DirectX {
 						if( dest == null || s->lost != 0 || dest->lost != 0 || dest->clipper == null || dest->clipper->Control != _control )
 							continue;
 						shown = true;
+						s->painting = _present ? 0 : 1;
 						if( _present )
-							Present( dest, s->overlayDst );
+							ShowOverlay( s, true );
 					}
 			}
 			return shown;
 		}
 
-		/// <summary>Draws rectangle _r (screen coordinates) of the primary surface into the clipper's window.</summary>
-		internal static void Present( IDirectDrawSurface7* _primary, Rectangle _r ) {
+		/// <summary>
+		/// Draws rectangle _r (screen coordinates) of the primary surface into the clipper's window;
+		/// with a _keyMask (a byte a pixel of the primary surface), only the pixels it marks.
+		/// </summary>
+		internal static void Present( IDirectDrawSurface7* _primary, Rectangle _r, byte* _keyMask ) {
 			if( _primary->clipper == null || _primary->clipper->hWnd == IntPtr.Zero )
 				return;
 			Control control = _primary->clipper->Control;
@@ -166,10 +177,73 @@ namespace DirectX {
 			Rectangle r = Rectangle.Intersect( _r, new Rectangle( origin, control.ClientSize ));
 			if( r.Width <= 0 || r.Height <= 0 )
 				return;
-			using( Bitmap image = new Bitmap( _primary->width, _primary->height, _primary->pitch, PixelFormat.Format32bppRgb, ( IntPtr ) _primary->memory ))
-			using( Graphics g = Graphics.FromHwnd( control.Handle ))
-				g.DrawImage( image, new Rectangle( r.X - origin.X, r.Y - origin.Y, r.Width, r.Height ), r, GraphicsUnit.Pixel );
+			if( _keyMask == null ) {
+				using( Bitmap image = new Bitmap( _primary->width, _primary->height, _primary->pitch, PixelFormat.Format32bppRgb, ( IntPtr ) _primary->memory ))
+				using( Graphics g = Graphics.FromHwnd( control.Handle ))
+					g.DrawImage( image, new Rectangle( r.X - origin.X, r.Y - origin.Y, r.Width, r.Height ), r, GraphicsUnit.Pixel );
+				return;
+			}
+			using( Bitmap image = new Bitmap( r.Width, r.Height, PixelFormat.Format32bppArgb )) {
+				BitmapData bits = image.LockBits( new Rectangle( Point.Empty, r.Size ), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb );
+				for( int y = 0; y < r.Height; y++ )
+					for( int x = 0; x < r.Width; x++ ) {
+						int i = ( r.Y + y ) * _primary->width + r.X + x;
+						*(( uint* )(( byte* ) bits.Scan0 + y * bits.Stride ) + x ) = _keyMask[i] != 0 ? (( uint* ) _primary->memory )[i] | 0xFF000000 : 0;
+					}
+				image.UnlockBits( bits );
+				using( Graphics g = Graphics.FromHwnd( control.Handle ))
+					g.DrawImage( image, new Rectangle( r.X - origin.X, r.Y - origin.Y, r.Width, r.Height ));
+			}
 		}
+
+		/// <summary>
+		/// Draws the overlay on its destination, where its colour key lets it; with _readKey, first
+		/// marks again where the window shows the key colour: a pixel showing it, or still showing
+		/// what the overlay last put there over it.
+		/// </summary>
+		internal static void ShowOverlay( IDirectDrawSurface7* _overlay, bool _readKey ) {
+			lock( directDrawObjects ) {
+				IDirectDrawSurface7* dest = _overlay->overlayDest;
+				if( dest == null || _overlay->lost != 0 || dest->lost != 0 )
+					return;
+				Control control = dest->clipper == null ? null : dest->clipper->Control;
+				if( _readKey && _overlay->keyMask != null && control != null && control.Visible && control.FindForm() != null && control.IsHandleCreated && XDisplay != IntPtr.Zero ) {
+					Point origin = control.PointToScreen( Point.Empty );
+					Rectangle r = Rectangle.Intersect( Rectangle.Intersect( _overlay->overlayDst, new Rectangle( origin, control.ClientSize )), new Rectangle( 0, 0, dest->width, dest->height ));
+					IntPtr image = r.Width > 0 && r.Height > 0 ? XGetImage( XDisplay, control.Handle, r.X - origin.X, r.Y - origin.Y, ( uint ) r.Width, ( uint ) r.Height, new UIntPtr( ulong.MaxValue ), 2 ) : IntPtr.Zero;
+					// XImage: data at 16, bytes_per_line at 44, bits_per_pixel at 48 (0x00RRGGBB pixels at 32).
+					if( image != IntPtr.Zero && Marshal.ReadInt32( image, 48 ) == 32 ) {
+						byte* data = ( byte* ) Marshal.ReadIntPtr( image, 16 );
+						int stride = Marshal.ReadInt32( image, 44 );
+						uint key = (( _overlay->keyColor & 0xFF ) << 16 ) | ( _overlay->keyColor & 0xFF00 ) | (( _overlay->keyColor >> 16 ) & 0xFF );
+						for( int y = 0; y < r.Height; y++ )
+							for( int x = 0; x < r.Width; x++ ) {
+								int i = ( r.Y + y ) * dest->width + r.X + x;
+								uint shown = *( uint* )( data + y * stride + x * 4 ) & 0xFFFFFF;
+								_overlay->keyMask[i] = ( byte )( shown == key || ( _overlay->keyMask[i] != 0 && shown == (( ( uint* ) dest->memory )[i] & 0xFFFFFF )) ? 1 : 0 );
+							}
+					}
+					if( image != IntPtr.Zero )
+						XDestroyImage( image );
+				}
+				if( _overlay->painting == 0 && Stretch( dest, _overlay->overlayDst, _overlay, _overlay->overlaySrc ) == DD.DD_OK )
+					Present( dest, _overlay->overlayDst, _overlay->keyMask );
+			}
+		}
+
+		/// <summary>The X display Windows Forms and System.Drawing draw on under Mono.</summary>
+		private static IntPtr XDisplay {
+			get {
+				FieldInfo display = typeof( Graphics ).Assembly.GetType( "System.Drawing.GDIPlus" ).GetField( "Display", BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public );
+				return display == null ? IntPtr.Zero : ( IntPtr ) display.GetValue( null );
+			}
+		}
+
+		[DllImport( "libX11" )]
+		private static extern IntPtr XGetImage( IntPtr _display, IntPtr _drawable, int _x, int _y, uint _width, uint _height, UIntPtr _planeMask, int _format );
+
+		[DllImport( "libX11" )]
+		private static extern int XDestroyImage( IntPtr _image );
 	}
 
 	public unsafe struct IDirectDraw7 {
@@ -303,6 +377,16 @@ namespace DirectX {
 		internal IDirectDrawClipper* clipper;
 		internal IDirectDrawSurface7* overlayDest;
 		internal Rectangle overlaySrc, overlayDst;
+		/// <summary>A primary surface's destination overlay colour key (COLORREF), if hasKey.</summary>
+		internal uint destKey;
+		internal int hasKey;
+		/// <summary>
+		/// An overlay's colour key and, when keyed, a byte a pixel of its destination: 1 where the
+		/// window shows the key. painting holds its frames while the window paints.
+		/// </summary>
+		internal uint keyColor;
+		internal byte* keyMask;
+		internal int keyMaskSize, painting;
 
 		public int Lock( tagRECT* _rect, _DDSURFACEDESC2* _desc, uint _flags, void* _event ) {
 			if( _desc == null )
@@ -331,7 +415,7 @@ namespace DirectX {
 				return DD.DDERR_NOTLOCKED;
 			locks--;
 			fixed( IDirectDrawSurface7* self = &this )
-				ShowOverlay( self );
+				DDraw.ShowOverlay( self, false );
 			return DD.DD_OK;
 		}
 
@@ -367,8 +451,8 @@ namespace DirectX {
 						return hr;
 				}
 				if(( caps & DD.DDSCAPS_PRIMARYSURFACE ) != 0 )
-					DDraw.Present( self, d );
-				ShowOverlay( self );
+					DDraw.Present( self, d, null );
+				DDraw.ShowOverlay( self, false );
 			}
 			return DD.DD_OK;
 		}
@@ -378,12 +462,13 @@ namespace DirectX {
 		/// _dest (normally the primary surface) and stays shown until hidden.
 		/// </summary>
 		public int UpdateOverlay( tagRECT* _srcRect, IDirectDrawSurface7* _dest, tagRECT* _dstRect, uint _flags, _DDOVERLAYFX* _fx ) {
-			if( _dest == null || ( caps & DD.DDSCAPS_OVERLAY ) == 0 )
+			if( _dest == null || ( caps & DD.DDSCAPS_OVERLAY ) == 0 || (( _flags & DD.DDOVER_KEYDESTOVERRIDE ) != 0 && _fx == null ))
 				return DD.DDERR_INVALIDPARAMS;
 			if(( _flags & DD.DDOVER_HIDE ) != 0 ) {
 				overlayDest = null;
 				return DD.DD_OK;
 			}
+			bool keyed = ( _flags & DD.DDOVER_KEYDESTOVERRIDE ) != 0 || (( _flags & DD.DDOVER_KEYDEST ) != 0 && _dest->hasKey != 0 );
 			if( lost != 0 || _dest->lost != 0 )
 				return DD.DDERR_SURFACELOST;
 			fixed( IDirectDrawSurface7* self = &this ) {
@@ -396,16 +481,28 @@ namespace DirectX {
 				overlayDest = _dest;
 				overlaySrc = s;
 				overlayDst = d;
-				ShowOverlay( self );
+				keyColor = ( _flags & DD.DDOVER_KEYDESTOVERRIDE ) != 0 ? _fx->dckDestColorkey.dwColorSpaceLowValue : _dest->destKey;
+				if( keyMask != null && ( !keyed || keyMaskSize != _dest->width * _dest->height )) {
+					Marshal.FreeHGlobal(( IntPtr ) keyMask );
+					keyMask = null;
+				}
+				if( keyed && keyMask == null ) {
+					keyMaskSize = _dest->width * _dest->height;
+					keyMask = ( byte* ) DDraw.Alloc( keyMaskSize );
+				}
+				painting = 0;
+				DDraw.ShowOverlay( self, true );
 			}
 			return DD.DD_OK;
 		}
 
-		private static void ShowOverlay( IDirectDrawSurface7* _overlay ) {
-			if( _overlay->overlayDest == null || _overlay->lost != 0 || _overlay->overlayDest->lost != 0 )
-				return;
-			if( DDraw.Stretch( _overlay->overlayDest, _overlay->overlayDst, _overlay, _overlay->overlaySrc ) == DD.DD_OK )
-				DDraw.Present( _overlay->overlayDest, _overlay->overlayDst );
+		/// <summary>DDCKEY_DESTOVERLAY: the colour an overlay keyed with DDOVER_KEYDEST shows on.</summary>
+		public int SetColorKey( uint _flags, _DDCOLORKEY* _key ) {
+			if(( _flags & DD.DDCKEY_DESTOVERLAY ) == 0 || _key == null )
+				return DD.DDERR_INVALIDPARAMS;
+			destKey = _key->dwColorSpaceLowValue;
+			hasKey = 1;
+			return DD.DD_OK;
 		}
 
 		public int SetClipper( IDirectDrawClipper* _clipper ) {
@@ -437,6 +534,8 @@ namespace DirectX {
 					if( s->overlayDest == self )
 						s->overlayDest = null;
 				Marshal.FreeHGlobal(( IntPtr ) memory );
+				if( keyMask != null )
+					Marshal.FreeHGlobal(( IntPtr ) keyMask );
 				Marshal.FreeHGlobal(( IntPtr ) self );
 			}
 			return 0;

@@ -44,10 +44,13 @@ namespace DirectX {
 		public const uint DDBLT_COLORFILL			= 0x00000400;
 		public const uint DDBLT_WAIT				= 0x01000000;
 
+		public const uint DDCKEY_DESTOVERLAY		= 0x00000004;
+
 		public const uint DDLOCK_SURFACEMEMORYPTR	= 0x00000000;
 		public const uint DDLOCK_WAIT				= 0x00000001;
 
 		public const uint DDOVER_HIDE				= 0x00000200;
+		public const uint DDOVER_KEYDEST			= 0x00000400;
 		public const uint DDOVER_KEYDESTOVERRIDE	= 0x00000800;
 		public const uint DDOVER_SHOW				= 0x00004000;
 
