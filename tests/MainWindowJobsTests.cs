@@ -304,6 +304,10 @@ namespace Tests
 				double stopped = last();
 				System.Threading.Thread.Sleep(1500);
 				Assert.Equal(stopped, last());
+				// The view is blank on the screen, also after the display paints again.
+				Assert.True(window.Until(f => Brightness(Shown(live, 1)) < 30));
+				window.Do(f => live.Refresh());
+				Assert.True(window.Until(f => Brightness(Shown(live, 1)) < 30));
 			}
 			finally
 			{

@@ -359,6 +359,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 								 views[i].PTZSupport, views[i].InstantSearchSupport, views[i].CanBeDisabled, views[i].CanInCameo, false,
 								 views[i].IntelliZoneSupport, views[i].AudioRecording);
 			}
+			// Each view's last frame is cleaned off the overlay, as a single disable does.
+			OverlayClean();
 			this.Invalidate(false);
 		}
 
