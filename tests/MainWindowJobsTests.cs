@@ -95,8 +95,8 @@ namespace Tests
 		{
 			Display live = window.Field<Display>("displayLive");
 			DISPLAY_LAYOUT layout = window.Get(f => live.DisplayLayout);
-			Size size = window.Get(f => live.Size);
-			Control popup = window.Field<Control>("buttonDisplayLayoutLive");
+			Size size = window.Get(f => live.Size), windowSize = window.Get(f => f.Size);
+			var popup = window.Field<GraphicControls.Controls.Buttons.ButtonImageListPopup>("buttonDisplayLayoutLive");
 			Func<int, GraphicControls.Controls.Misc.ImageListPopupEventArgs> pick = item => new GraphicControls.Controls.Misc.ImageListPopupEventArgs(item) { SelectedItem = item };
 			try
 			{
@@ -104,12 +104,15 @@ namespace Tests
 				window.Call("buttonLayoutLive_Toggled", window.Field<Control>("buttonFSLive"), EventArgs.Empty);
 				Assert.Null(window.Get(f => f.Menu));
 				Assert.Equal(window.Get(f => f.Size), window.Get(f => live.Size));
+				// The way back: the layout popup's button, with an image, on the display.
+				Assert.True(window.Get(f => popup.Visible && popup.SelectedImage != null));
 				// A grid picked in the popup lays out the display; single view leaves full screen.
 				window.Call("buttonDisplayLayoutLive_PopupImageClicked", popup, pick((int)DISPLAY_LAYOUT.CHANNELS_9));
 				Assert.Equal(DISPLAY_LAYOUT.CHANNELS_9, window.Get(f => live.DisplayLayout));
 				window.Call("buttonDisplayLayoutLive_PopupImageClicked", popup, pick((int)DISPLAY_LAYOUT.DISPLAY_LAYOUT_FULL));
 				Assert.NotNull(window.Get(f => f.Menu));
 				Assert.Equal(size, window.Get(f => live.Size));
+				Assert.Equal(windowSize, window.Get(f => f.Size));
 			}
 			finally
 			{

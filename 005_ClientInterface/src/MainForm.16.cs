@@ -709,8 +709,11 @@ namespace ClientInterface
 		        this.buttonDisplayLayoutSearch.SelectedImageIndex =  (int) this.displaySearch.DisplayLayout;
 	        }
 	        
-	        if (dvrSystem == DVR_SYSTEM.HDD)
+	        // The way back as in live: the layout popup, in the full-screen display's corner, for
+	        // HDD and the single system.
+	        if (dvrSystem == DVR_SYSTEM.HDD || dvrSystem == DVR_SYSTEM.SINGLE_SYSTEM)
 	        {
+		        this.buttonDisplayLayoutSearch.Location = new Point(this.displaySearch.Width - this.buttonDisplayLayoutSearch.Width, 0);
 		        this.buttonDisplayLayoutSearch.Visible = true;
 	        }
 	        else if (dvrSystem == DVR_SYSTEM.DVD)

@@ -652,8 +652,11 @@ namespace ClientInterface
 		}
 		private void DisplayControlFullScreen(bool isFullScreen)
 		{
-			// A null Menu hides the main menu in full screen.
+			// A null Menu hides the main menu in full screen. The window keeps its size: under Mono
+			// a menu change gives it back its designed 1024x768 client, not its scaled one.
+			Size size					= Size;
 			base.Menu					= isFullScreen? null : mainMenuMain;
+			Size						= size;
 			panel_Left.Visible			= !isFullScreen;
 			panelStatus.Visible			= !isFullScreen;
 			panel_Top.Visible			= !isFullScreen;

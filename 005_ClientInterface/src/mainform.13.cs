@@ -464,9 +464,10 @@ namespace ClientInterface
                     else
                         buttonDisplayLayoutLive.SelectedImageIndex = (int)displayLive.DisplayLayout;
 
-                    // Which exit control appears depends on the system type. For any other type
-                    // neither control is shown.
-                    if (this.dvrSystem == DVR_SYSTEM.DVR_SYSTEM_BDVR)
+                    // Which exit control appears depends on the system type: the layout popup
+                    // for BDVR and the single system, the switch-back button for PSA. For any
+                    // other type neither control is shown.
+                    if (this.dvrSystem == DVR_SYSTEM.DVR_SYSTEM_BDVR || this.dvrSystem == DVR_SYSTEM.SINGLE_SYSTEM)
                         buttonDisplayLayoutLive.Visible = true;
                     else if(this.dvrSystem == DVR_SYSTEM.DVR_SYSTEM_PSA)
                         buttonDisplayLayoutLiveSwitchFromFS.Visible = true;
