@@ -318,9 +318,26 @@ namespace Tests
 			}
 		}
 
-		static object Engine(string _name)
+		[Fact]
+		public void AfterSearch_TheLivePageShowsNoneOfTheSearchPage()
 		{
-			return typeof(I3Wrapper).Assembly.GetType("CPPWrapper.ClientEngine").GetProperty(_name, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+			Control panel = window.Field<Control>("panel_Live_Top");
+			Display live = window.Field<Display>("displayLive");
+			try
+			{
+				Assert.True(window.ConnectLobby());
+				window.Call("menuItemViewSearchMode_Click", window.Form, EventArgs.Empty);
+				Assert.True(window.Until(f => f.WorkMode == WORK_MODE.SEARCH));
+				window.Call("menuItemLiveMode_Click", window.Form, EventArgs.Empty);
+				Assert.True(window.Until(f => f.WorkMode == WORK_MODE.LIVE));
+				// Beside the live display, where the search page had its calendar, the live page's own colour.
+				Point beside = window.Get(f => panel.PointToScreen(new Point(live.Right + 50, 100)));
+				Assert.True(window.Until(f => Shown(beside).ToArgb() == panel.BackColor.ToArgb()), Shown(beside).ToString());
+			}
+			finally
+			{
+				window.DisconnectLobby();
+			}
 		}
 
 		[Fact]

@@ -317,7 +317,12 @@ namespace ClientInterface
                     I3Wrapper.ParameterFromCSharp(CPPWrapper.CS_MSG.CHECK_STARTUP_CONDITION, null, 0);
                     I3Wrapper.ParameterFromCSharp(CPPWrapper.CS_MSG.GET_SYSTEM_FONT_SIZE, null, 0);
                     dumpForm.LoadCodecList();
+                    // The displays are hidden while ShowInTaskbar makes the window anew: Mono leaves
+                    // each control's old window under its new one, and the displays' old windows,
+                    // larger than the displays are made later, were never painted again.
+                    displayLive.Visible = displaySearch.Visible = false;
                     base.ShowInTaskbar = true;
+                    displayLive.Visible = displaySearch.Visible = true;
                     base.WindowState = FormWindowState.Normal;
                     RequestWorkMode(WORK_MODE.LIVE);
                     if (SplashScreenFade.SplashForm != null)
