@@ -341,6 +341,34 @@ namespace Tests
 		}
 
 		[Fact]
+		public void WorkModeTabs_EnterTheirModeAsItsButtonDoes()
+		{
+			var tabs = window.Field<GraphicControls.Controls.TabControls.TabControl>("tabControlWorkMode");
+			Func<int, Point> tab = i => window.Get(f => { Rectangle r = tabs.RectangleToScreen(tabs.GetTabRect(i)); return new Point(r.X + r.Width / 2, r.Y + r.Height / 2); });
+			ConnectionManagement tree = window.Field<OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement;
+			try
+			{
+				Assert.True(window.ConnectLobby());
+				MainWindow.Mouse("mousemove {0} {1} click 1", tab(1).X, tab(1).Y);
+				Assert.True(window.Until(f => f.WorkMode == WORK_MODE.SEARCH));
+				MainWindow.Mouse("mousemove {0} {1} click 1", tab(0).X, tab(0).Y);
+				Assert.True(window.Until(f => f.WorkMode == WORK_MODE.LIVE));
+				window.DisconnectLobby();
+				// The user guard has no setup right: its Setup tab, as its button, is refused.
+				window.Do(f => MainWindowConnectTests.Invoke(tree, "AddOrUpdateSite", "ABC1234", "Lobby", "127.0.0.3", 17221, "guard", "guard"));
+				window.Do(f => tree.ConnectToServer("127.0.0.3", false, false, true));
+				Assert.True(window.Until(f => window.Field<string>("activeServer") == "127.0.0.3" && !window.Field<Control>("buttonSetupMode").Enabled, 30));
+				MainWindow.Mouse("mousemove {0} {1} click 1", tab(2).X, tab(2).Y);
+				Assert.Equal(WORK_MODE.LIVE, window.Get(f => f.WorkMode));
+				Assert.Equal("tabPageLive", window.Get(f => tabs.SelectedTab.Name));
+			}
+			finally
+			{
+				window.DisconnectLobby();
+			}
+		}
+
+		[Fact]
 		public void LiveAudio_FollowsTheFullScreenViewAndStopsWhenItLeaves()
 		{
 			Display live = window.Field<Display>("displayLive");

@@ -413,6 +413,7 @@ namespace ClientInterface {
 
 			#region Tab Control
 			tabControlWorkMode.HideTabsMode				= GraphicControls.Controls.TabControls.TabControl.HideTabsModes.ShowAlways;
+			tabControlWorkMode.SelectionChanged			+= new EventHandler(this.tabControlWorkMode_SelectionChanged);
 			#endregion
 
 			Image bmpLayout;

@@ -261,6 +261,28 @@ namespace ClientInterface
 
         #region Control Events
 
+        /// <summary>
+        /// A click on a work-mode tab does what that mode's button does, with its checks; the
+        /// page shown stays the current mode's until the mode is entered (the WorkMode setter
+        /// selects its page). The Connections tab has no mode button. A page the code selects
+        /// (no mouse button down) is left as it is.
+        /// </summary>
+        private void tabControlWorkMode_SelectionChanged(object sender, EventArgs e)
+        {
+            TabPage page = tabControlWorkMode.SelectedTab;
+            TabPage modePage = workMode == WORK_MODE.LIVE_MODE ? tabPageLive : workMode == WORK_MODE.SEARCH_MODE ? tabPageSearch
+                : workMode == WORK_MODE.SETUP_MODE ? tabPageSetup : workMode == WORK_MODE.CONNECTIONS_MODE ? tabPageConnections : null;
+            if (modePage == null || page == modePage || MouseButtons == MouseButtons.None)
+                return;
+            tabControlWorkMode.SelectedTab = modePage;
+            if (page == tabPageLive && buttonLiveMode.Enabled)
+                menuItemLiveMode_Click(sender, e);
+            else if (page == tabPageSearch && buttonSearchMode.Enabled)
+                menuItemViewSearchMode_Click(sender, e);
+            else if (page == tabPageSetup && buttonSetupMode.Enabled)
+                menuItemSetup_Click(sender, e);
+        }
+
         private void comboBoxActiveServer_SelectedIndexChanged(Object Sender, EventArgs e)
         {
             // Nothing happens if the selection is cleared or names the server that is already
