@@ -369,6 +369,40 @@ namespace Tests
 		}
 
 		[Fact]
+		public void SearchButton_LaysTheSearchDisplayOutOnItsScreens_WhereADroppedCameraIsShown()
+		{
+			Display search = window.Field<Display>("displaySearch");
+			ConnectionManagement tree = window.Field<OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement;
+			try
+			{
+				Assert.True(window.ConnectLobby() && window.Until(f => tree.GetChannelTreeNode("127.0.0.3", 2) != null));
+				window.Call("menuItemViewSearchMode_Click", window.Form, EventArgs.Empty);
+				Assert.True(window.Until(f => f.WorkMode == WORK_MODE.SEARCH));
+				// No more tiles than screens; camera 3 dropped on the bottom right tile is on it.
+				Assert.True(window.Get(f => Display.GetNumbersOfChannelFromLayout(search.DisplayLayout) <= search.Screens.Length), window.Get(f => search.DisplayLayout).ToString());
+				window.Do(f =>
+				{
+					ChannelTreeNode node = (ChannelTreeNode)tree.GetChannelTreeNode("127.0.0.3", 2);
+					((GraphicControls.Controls.Misc.TreeView)node.TreeView).SelectedNodes.Clear();
+					((GraphicControls.Controls.Misc.TreeView)node.TreeView).SelectedNodes.Add(node);
+					Point p = search.PointToScreen(new Point(search.Width - 5, search.Height - 5));
+					window.Call("DragDropTreeControl", search, new DragEventArgs(new DataObject(node), 0, p.X, p.Y, DragDropEffects.All, DragDropEffects.Copy));
+				});
+				Assert.True(window.Until(f => search.Views[search.Screens[Display.GetNumbersOfChannelFromLayout(search.DisplayLayout) - 1].ViewNumber].ChannelAttr.Index == 2));
+			}
+			finally
+			{
+				window.Call("menuItemLiveMode_Click", window.Form, EventArgs.Empty);
+				window.DisconnectLobby();
+			}
+		}
+
+		static object Engine(string _name)
+		{
+			return typeof(I3Wrapper).Assembly.GetType("CPPWrapper.ClientEngine").GetProperty(_name, BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+		}
+
+		[Fact]
 		public void LiveAudio_FollowsTheFullScreenViewAndStopsWhenItLeaves()
 		{
 			Display live = window.Field<Display>("displayLive");

@@ -370,6 +370,12 @@ namespace ClientInterface
 
                     ssms.views = this.displaySearch.Views;
                     ssms.screens = this.displaySearch.Screens;
+                    // The saved layout follows the screens: the smallest grid holding them all, not
+                    // the THUMBNAIL_64 the settings were made with, whose cells past the screens
+                    // have no screen to drop a camera on.
+                    ssms.displayLayout = DISPLAY_LAYOUT.CHANNELS_4;
+                    while (Display.GetNumbersOfChannelFromLayout(ssms.displayLayout) < ssms.screens.Length)
+                        ssms.displayLayout++;
                 }
             }			
 
