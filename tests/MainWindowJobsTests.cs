@@ -47,12 +47,56 @@ namespace Tests
 		}
 
 		[Fact]
+		public void FourSixAndNineDivisions_ShowTheCameraInItsOwnTile()
+		{
+			Display live = window.Field<Display>("displayLive");
+			DISPLAY_LAYOUT before = window.Get(f => live.DisplayLayout);
+			try
+			{
+				ConnectLobbyAndDropChannel3OnTheSecondView();
+				foreach (string item in new[] { "menuItemDIV4_Click", "menuItemDIV6_Click", "menuItemDIV9_Click" })
+				{
+					window.Call(item, window.Form, EventArgs.Empty);
+					// The middle of the second view's tile shows camera 3, not the black of an empty view.
+					Assert.True(window.Until(f => Brightness(Shown(live, 1)) > 60), item);
+				}
+			}
+			finally
+			{
+				window.Do(f => live.DisplayLayout = before);
+				LeaveFullScreenDisconnectAndRemoveLobby();
+			}
+		}
+
+		/// <summary>The colour the X screen shows in the middle of the tile of a view of the display.</summary>
+		static Color Shown(Display _display, int _view)
+		{
+			Rectangle r = _display.RectangleToScreen(_display.Screens[_display.Views[_view].ScreenNumber].BackgroundRect);
+			return Shown(new Point(r.X + r.Width / 2, r.Y + r.Height / 2));
+		}
+
+		static Color Shown(Point _screen)
+		{
+			using (Bitmap b = new Bitmap(1, 1))
+			{
+				using (Graphics g = Graphics.FromImage(b))
+					g.CopyFromScreen(_screen, Point.Empty, new Size(1, 1));
+				return b.GetPixel(0, 0);
+			}
+		}
+
+		static int Brightness(Color _c)
+		{
+			return _c.R + _c.G + _c.B;
+		}
+
+		[Fact]
 		public void FullScreenButton_LayoutPopupLaysOutTheDisplayAndItsSingleViewLeavesFullScreen()
 		{
 			Display live = window.Field<Display>("displayLive");
 			DISPLAY_LAYOUT layout = window.Get(f => live.DisplayLayout);
-			Size size = window.Get(f => live.Size);
-			Control popup = window.Field<Control>("buttonDisplayLayoutLive");
+			Size size = window.Get(f => live.Size), windowSize = window.Get(f => f.Size);
+			var popup = window.Field<GraphicControls.Controls.Buttons.ButtonImageListPopup>("buttonDisplayLayoutLive");
 			Func<int, GraphicControls.Controls.Misc.ImageListPopupEventArgs> pick = item => new GraphicControls.Controls.Misc.ImageListPopupEventArgs(item) { SelectedItem = item };
 			try
 			{
@@ -60,12 +104,15 @@ namespace Tests
 				window.Call("buttonLayoutLive_Toggled", window.Field<Control>("buttonFSLive"), EventArgs.Empty);
 				Assert.Null(window.Get(f => f.Menu));
 				Assert.Equal(window.Get(f => f.Size), window.Get(f => live.Size));
+				// The way back: the layout popup's button, with an image, on the display.
+				Assert.True(window.Get(f => popup.Visible && popup.SelectedImage != null));
 				// A grid picked in the popup lays out the display; single view leaves full screen.
 				window.Call("buttonDisplayLayoutLive_PopupImageClicked", popup, pick((int)DISPLAY_LAYOUT.CHANNELS_9));
 				Assert.Equal(DISPLAY_LAYOUT.CHANNELS_9, window.Get(f => live.DisplayLayout));
 				window.Call("buttonDisplayLayoutLive_PopupImageClicked", popup, pick((int)DISPLAY_LAYOUT.DISPLAY_LAYOUT_FULL));
 				Assert.NotNull(window.Get(f => f.Menu));
 				Assert.Equal(size, window.Get(f => live.Size));
+				Assert.Equal(windowSize, window.Get(f => f.Size));
 			}
 			finally
 			{
@@ -260,10 +307,93 @@ namespace Tests
 				double stopped = last();
 				System.Threading.Thread.Sleep(1500);
 				Assert.Equal(stopped, last());
+				// The view is blank on the screen, also after the display paints again.
+				Assert.True(window.Until(f => Brightness(Shown(live, 1)) < 30));
+				window.Do(f => live.Refresh());
+				Assert.True(window.Until(f => Brightness(Shown(live, 1)) < 30));
 			}
 			finally
 			{
 				LeaveFullScreenDisconnectAndRemoveLobby();
+			}
+		}
+
+		[Fact]
+		public void AfterSearch_TheLivePageShowsNoneOfTheSearchPage()
+		{
+			Control panel = window.Field<Control>("panel_Live_Top");
+			Display live = window.Field<Display>("displayLive");
+			try
+			{
+				Assert.True(window.ConnectLobby());
+				window.Call("menuItemViewSearchMode_Click", window.Form, EventArgs.Empty);
+				Assert.True(window.Until(f => f.WorkMode == WORK_MODE.SEARCH));
+				window.Call("menuItemLiveMode_Click", window.Form, EventArgs.Empty);
+				Assert.True(window.Until(f => f.WorkMode == WORK_MODE.LIVE));
+				// Beside the live display, where the search page had its calendar, the live page's own colour.
+				Point beside = window.Get(f => panel.PointToScreen(new Point(live.Right + 50, 100)));
+				Assert.True(window.Until(f => Shown(beside).ToArgb() == panel.BackColor.ToArgb()), Shown(beside).ToString());
+			}
+			finally
+			{
+				window.DisconnectLobby();
+			}
+		}
+
+		[Fact]
+		public void WorkModeTabs_EnterTheirModeAsItsButtonDoes()
+		{
+			var tabs = window.Field<GraphicControls.Controls.TabControls.TabControl>("tabControlWorkMode");
+			Func<int, Point> tab = i => window.Get(f => { Rectangle r = tabs.RectangleToScreen(tabs.GetTabRect(i)); return new Point(r.X + r.Width / 2, r.Y + r.Height / 2); });
+			ConnectionManagement tree = window.Field<OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement;
+			try
+			{
+				Assert.True(window.ConnectLobby());
+				MainWindow.Mouse("mousemove {0} {1} click 1", tab(1).X, tab(1).Y);
+				Assert.True(window.Until(f => f.WorkMode == WORK_MODE.SEARCH));
+				MainWindow.Mouse("mousemove {0} {1} click 1", tab(0).X, tab(0).Y);
+				Assert.True(window.Until(f => f.WorkMode == WORK_MODE.LIVE));
+				window.DisconnectLobby();
+				// The user guard has no setup right: its Setup tab, as its button, is refused.
+				window.Do(f => MainWindowConnectTests.Invoke(tree, "AddOrUpdateSite", "ABC1234", "Lobby", "127.0.0.3", 17221, "guard", "guard"));
+				window.Do(f => tree.ConnectToServer("127.0.0.3", false, false, true));
+				Assert.True(window.Until(f => window.Field<string>("activeServer") == "127.0.0.3" && !window.Field<Control>("buttonSetupMode").Enabled, 30));
+				MainWindow.Mouse("mousemove {0} {1} click 1", tab(2).X, tab(2).Y);
+				Assert.Equal(WORK_MODE.LIVE, window.Get(f => f.WorkMode));
+				Assert.Equal("tabPageLive", window.Get(f => tabs.SelectedTab.Name));
+			}
+			finally
+			{
+				window.DisconnectLobby();
+			}
+		}
+
+		[Fact]
+		public void SearchButton_LaysTheSearchDisplayOutOnItsScreens_WhereADroppedCameraIsShown()
+		{
+			Display search = window.Field<Display>("displaySearch");
+			ConnectionManagement tree = window.Field<OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement;
+			try
+			{
+				Assert.True(window.ConnectLobby() && window.Until(f => tree.GetChannelTreeNode("127.0.0.3", 2) != null));
+				window.Call("menuItemViewSearchMode_Click", window.Form, EventArgs.Empty);
+				Assert.True(window.Until(f => f.WorkMode == WORK_MODE.SEARCH));
+				// No more tiles than screens; camera 3 dropped on the bottom right tile is on it.
+				Assert.True(window.Get(f => Display.GetNumbersOfChannelFromLayout(search.DisplayLayout) <= search.Screens.Length), window.Get(f => search.DisplayLayout).ToString());
+				window.Do(f =>
+				{
+					ChannelTreeNode node = (ChannelTreeNode)tree.GetChannelTreeNode("127.0.0.3", 2);
+					((GraphicControls.Controls.Misc.TreeView)node.TreeView).SelectedNodes.Clear();
+					((GraphicControls.Controls.Misc.TreeView)node.TreeView).SelectedNodes.Add(node);
+					Point p = search.PointToScreen(new Point(search.Width - 5, search.Height - 5));
+					window.Call("DragDropTreeControl", search, new DragEventArgs(new DataObject(node), 0, p.X, p.Y, DragDropEffects.All, DragDropEffects.Copy));
+				});
+				Assert.True(window.Until(f => search.Views[search.Screens[Display.GetNumbersOfChannelFromLayout(search.DisplayLayout) - 1].ViewNumber].ChannelAttr.Index == 2));
+			}
+			finally
+			{
+				window.Call("menuItemLiveMode_Click", window.Form, EventArgs.Empty);
+				window.DisconnectLobby();
 			}
 		}
 

@@ -261,6 +261,28 @@ namespace ClientInterface
 
         #region Control Events
 
+        /// <summary>
+        /// A click on a work-mode tab does what that mode's button does, with its checks; the
+        /// page shown stays the current mode's until the mode is entered (the WorkMode setter
+        /// selects its page). The Connections tab has no mode button. A page the code selects
+        /// (no mouse button down) is left as it is.
+        /// </summary>
+        private void tabControlWorkMode_SelectionChanged(object sender, EventArgs e)
+        {
+            TabPage page = tabControlWorkMode.SelectedTab;
+            TabPage modePage = workMode == WORK_MODE.LIVE_MODE ? tabPageLive : workMode == WORK_MODE.SEARCH_MODE ? tabPageSearch
+                : workMode == WORK_MODE.SETUP_MODE ? tabPageSetup : workMode == WORK_MODE.CONNECTIONS_MODE ? tabPageConnections : null;
+            if (modePage == null || page == modePage || MouseButtons == MouseButtons.None)
+                return;
+            tabControlWorkMode.SelectedTab = modePage;
+            if (page == tabPageLive && buttonLiveMode.Enabled)
+                menuItemLiveMode_Click(sender, e);
+            else if (page == tabPageSearch && buttonSearchMode.Enabled)
+                menuItemViewSearchMode_Click(sender, e);
+            else if (page == tabPageSetup && buttonSetupMode.Enabled)
+                menuItemSetup_Click(sender, e);
+        }
+
         private void comboBoxActiveServer_SelectedIndexChanged(Object Sender, EventArgs e)
         {
             // Nothing happens if the selection is cleared or names the server that is already
@@ -464,9 +486,10 @@ namespace ClientInterface
                     else
                         buttonDisplayLayoutLive.SelectedImageIndex = (int)displayLive.DisplayLayout;
 
-                    // Which exit control appears depends on the system type. For any other type
-                    // neither control is shown.
-                    if (this.dvrSystem == DVR_SYSTEM.DVR_SYSTEM_BDVR)
+                    // Which exit control appears depends on the system type: the layout popup
+                    // for BDVR and the single system, the switch-back button for PSA. For any
+                    // other type neither control is shown.
+                    if (this.dvrSystem == DVR_SYSTEM.DVR_SYSTEM_BDVR || this.dvrSystem == DVR_SYSTEM.SINGLE_SYSTEM)
                         buttonDisplayLayoutLive.Visible = true;
                     else if(this.dvrSystem == DVR_SYSTEM.DVR_SYSTEM_PSA)
                         buttonDisplayLayoutLiveSwitchFromFS.Visible = true;
