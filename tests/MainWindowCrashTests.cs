@@ -229,5 +229,18 @@ namespace Tests
 				window.Do(f => { setup.SelectedTab = hardware; workModes.SelectedTab = live; });
 			}
 		}
+
+		[Fact]
+		public void TheArchiveBarFoldedWithItsArrowUnfoldsAgainWithItsFolders()
+		{
+			var archive = window.Field<GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar.OutlookTitlebarPanel>("outlookTitlebarWorkMode").OutlookTitlebarArchieve;
+			Control title = window.Get(f => archive.TitleBar);
+			Func<Rectangle> arrow = () => new Rectangle(title.Width - 20, 0, 16, title.Height);
+			Click(title, arrow);
+			Assert.True(window.Until(f => archive.Height == title.Height), "the bar is not folded");
+			System.Threading.Thread.Sleep(SystemInformation.DoubleClickTime);
+			Click(title, arrow);
+			Assert.True(window.Until(f => archive.Height > title.Height && archive.FolderBrowserDialogADM.Visible), "the bar is not unfolded");
+		}
 	}
 }

@@ -30,6 +30,22 @@ namespace Crownwood.DotNetMagic.Controls
 			Controls.Add(control);
 		}
 
+		/// <summary>
+		/// A form shown inside the page is hidden while the page has no room: under Mono a shown
+		/// child form sized to nothing maps itself again on its next size, and being shown makes
+		/// its window manager set its bounds again, which maps it again, without end.
+		/// </summary>
+		protected override void OnResize(EventArgs e)
+		{
+			Form form = Controls.Count == 1 ? Controls[0] as Form : null;
+			bool room = ClientSize.Width > 0 && ClientSize.Height > 0;
+			if (form != null && !room)
+				form.Visible = false;
+			base.OnResize(e);
+			if (form != null && room)
+				form.Visible = true;
+		}
+
 		public string Title
 		{
 			get { return Text; }
