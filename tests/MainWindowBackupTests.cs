@@ -583,6 +583,51 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ScheduleBackup_TheJobDialogsPathButtonPicksTheFile_TheJobRunsToIt()
+		{
+			ScheduleBackupForm form = OpenScheduleBackupForm();
+			ScheduleJobDialog dialog = null;
+			Func<Form> save = () => Application.OpenForms.Cast<Form>().FirstOrDefault(d => d.GetType().Name == "DialogForm" && d.Visible);
+			window.Keep = f => f is ScheduleJobDialog || f.GetType().Name == "DialogForm";
+			try
+			{
+				// Add: a job run once, camera 1 over the two minutes before the last one; its
+				// destination's "..." clicked, a folder and a name typed in the save dialog, Enter.
+				window.Form.BeginInvoke(new MethodInvoker(() => Click(form, "buttonAdd_Click", Field<object>(form, "btnAdd"))));
+				Assert.True(window.Until(f => (dialog = Application.OpenForms.OfType<ScheduleJobDialog>().FirstOrDefault(d => d.Visible)) != null), "no job dialog");
+				DateTime end = DateTime.Now.AddMinutes(-1) > DateTime.Today.AddMinutes(3) ? DateTime.Now.AddMinutes(-1) : DateTime.Today.AddMinutes(3);
+				window.Do(f =>
+				{
+					Field<ComboBox>(dialog, "comboBoxRotation").SelectedItem = SCHEDULE_ROTATION_TYPE.ONCE;
+					Field<CheckedListBox>(dialog, "checkedListBoxChannels").SetItemChecked(0, true);
+					Field<DateTimePicker>(dialog, "timeBegin").Value = end.AddMinutes(-2);
+					Field<DateTimePicker>(dialog, "timeEnd").Value = end;
+				});
+				Button path = window.Get(f => Field<Button>(Field<object>(dialog, "dumpExportDestination"), "buttonDestinationLocalPath"));
+				TextBox box = window.Get(f => Field<TextBox>(Field<object>(dialog, "dumpExportDestination"), "textBoxDestinationLocal"));
+				Assert.True(window.Get(f => path.Parent.ClientRectangle.Contains(path.Bounds) && path.Parent.ClientRectangle.Contains(box.Bounds) && box.Width > path.Width), "the path box and its button do not fit");
+				System.Drawing.Point p = window.Get(f => path.PointToScreen(new System.Drawing.Point(path.Width / 2, path.Height / 2)));
+				MainWindow.Mouse("mousemove {0} {1} click 1", p.X, p.Y);
+				Assert.True(window.Until(f => save() != null), "no save dialog");
+				MainWindow.Mouse("type {0}/Picked", folder);
+				MainWindow.Mouse("key Return");
+				Assert.True(window.Until(f => save() == null));
+				Assert.Equal(folder.Replace('/', '\\') + "\\Picked.i3d", window.Get(f => box.Text));
+				window.Do(f => Click(dialog, "buttonOK_Click", Field<object>(dialog, "buttonOK")));
+
+				// The recorder runs it into the file picked.
+				Assert.True(window.Until(f => Jobs(form).Length == 1 && Jobs(form)[0].DumpSession.SessionStatus == DUMP_SESSION_STATUS.FINISHED, 30),
+					"not finished: " + string.Join(", ", Jobs(form).Select(j => j.DumpSession.SessionStatus)));
+				Assert.True(File.Exists(Path.Combine(folder, "Picked.i3d", "record.cfg")));
+			}
+			finally
+			{
+				window.Keep = f => false;
+				DeleteJobsAndClose(form);
+			}
+		}
+
+		[Fact]
 		public void ScheduleBackup_RunningJobsStoppedOrCancelledFromTheForm_TheBackupLightOnWhileTheyRun()
 		{
 			ScheduleBackupForm form = OpenScheduleBackupForm();

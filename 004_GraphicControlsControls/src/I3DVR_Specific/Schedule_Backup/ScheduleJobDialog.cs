@@ -121,20 +121,22 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Schedule_Backup
 			this.buttonConfigureCodec.Bounds = new Rectangle(344, 95, 26, 23);
 			this.buttonConfigureCodec.Click += new EventHandler(buttonConfigureCodec_Click);
 
-			this.dumpExportDestination.Bounds = new Rectangle(230, 126, 140, 150);
+			this.dumpExportDestination.Bounds = new Rectangle(10, 282, 360, 40);
+			// A job with no codec exports a clip folder (OK below), so "..." asks for one.
+			this.dumpExportDestination.ExportFormat = EXPORT_FORMAT.I3DVR;
 
 			this.buttonOK.Text = "OK";
-			this.buttonOK.Bounds = new Rectangle(210, 290, 75, 24);
+			this.buttonOK.Bounds = new Rectangle(210, 330, 75, 24);
 			this.buttonOK.Click += new EventHandler(buttonOK_Click);
 			this.buttonCancel.Text = "Cancel";
-			this.buttonCancel.Bounds = new Rectangle(295, 290, 75, 24);
+			this.buttonCancel.Bounds = new Rectangle(295, 330, 75, 24);
 			this.buttonCancel.DialogResult = DialogResult.Cancel;
 
 			this.Controls.AddRange(new Control[] { comboBoxRotation, numericEveryNth, numericMonthday, comboBoxMonth, timeBegin, timeEnd,
 				checkedListBoxChannels, comboBoxCodec, buttonConfigureCodec, dumpExportDestination, buttonOK, buttonCancel });
 			this.AcceptButton = this.buttonOK;
 			this.CancelButton = this.buttonCancel;
-			this.ClientSize = new Size(380, 324);
+			this.ClientSize = new Size(380, 364);
 			this.FormBorderStyle = FormBorderStyle.FixedDialog;
 			this.MaximizeBox = false;
 			this.MinimizeBox = false;
