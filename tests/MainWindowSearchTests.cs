@@ -634,6 +634,25 @@ namespace Tests
 		}
 
 		[Fact]
+		public void Panorama_TurnedOffWhileStopped_GivesBackBothCamerasAtTheirTime()
+		{
+			// Camera 3 on the first view, camera 2 on the second, both shown at the tracker's time;
+			// panorama (of camera 2) on, then off: both come back at that time.
+			double at = Math.Floor((DateTime.UtcNow.AddMinutes(-10) - ENV_CONSTS.UTC_START_DATE).TotalSeconds / 60) * 60;
+			Display display = PlaceAt(at);
+			EnterSearch(1, 1);
+			TimeSearch timeSearch = window.Field<TimeSearch>("timeSearch");
+			var panorama = window.Field<GraphicControls.Controls.Buttons.ButtonToggle>("buttonPanorama");
+			window.Do(f => { timeSearch.SelectedChannelsMask = 3; timeSearch.GenerateOnTrackerChangedEvent(); });
+			Assert.True(window.Until(f => display.Views[1].ChannelAttr.LastFrameTimeInUtcSeconds == at), "camera 2 is not at the tracker");
+			window.Do(f => panorama.Active = true);
+			Assert.True(window.Until(f => display.UsedPanorama), "no panorama");
+			System.Threading.Thread.Sleep(1000);
+			window.Do(f => panorama.Active = false);
+			Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds == at && display.Views[1].ChannelAttr.LastFrameTimeInUtcSeconds == at), "shown at " + window.Get(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds) + " and " + window.Get(f => display.Views[1].ChannelAttr.LastFrameTimeInUtcSeconds));
+		}
+
+		[Fact]
 		public void SpeedSlider_AndItsLabel_LieOverTheTimeLine()
 		{
 			EnterSearch(2);

@@ -399,6 +399,7 @@ namespace ClientInterface
                 // The shift assumes panaramaChannel is between 0 and 63 for the 64-bit mask.
                 this.timeSearch.SelectedChannelsMask = ((ulong)1 << panaramaChannel);
                 this.displaySearch.PanoramaChannel = panaramaChannel;
+                this.timeSearch.PanoramaChannel = panaramaChannel;
 
 
                 // The panorama grid is the largest square layout the channel count fills: 25, 16,
@@ -515,9 +516,8 @@ namespace ClientInterface
                 this.displaySearch.OverlayClean();
                 this.displaySearch.ResetAllViewInfo();
 
-                // While a search runs, playback is repositioned to the current time for the other
-                // recorded channels.
-                if (this.searchState != SEARCH_STATE.NO_SEARCH)
+                // Playback, stopped or running, is repositioned to the current time for the other
+                // recorded channels, which panorama left.
                 {
                     double dblUTCTime = this.timeCurrent.UTCInDouble;
                     this.timeSearch.PlaybackTrackerGlobalPositionInUTCSeconds = dblUTCTime;
