@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using CSEnvironment;
@@ -39,6 +40,29 @@ namespace Tests
 			Assert.Contains("127.0.0.3", w.Get(f => box.Text));
 			w.Do(f => box.Close());
 			w.DisconnectLobby();
+		}
+
+		[Fact]
+		public void TheSiteDialogsRefusalOfAnEmptyPasswordShowsItsMessageWithText()
+		{
+			w.Keep = f => f is NewSiteForm || f.GetType().Name == "MessageBoxForm";
+			try
+			{
+				w.Form.BeginInvoke(new MethodInvoker(() => MainWindowConnectTests.Invoke(tree, "buttonAddSite_Click", tree, EventArgs.Empty)));
+				NewSiteForm site = null;
+				Assert.True(w.Until(f => (site = Application.OpenForms.OfType<NewSiteForm>().FirstOrDefault(d => d.Visible)) != null));
+				w.Form.BeginInvoke(new MethodInvoker(() => MainWindowConnectTests.Invoke(site, "buttonAdd_Click", site, EventArgs.Empty)));
+				Form box = null;
+				Assert.True(w.Until(f => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(d => d.GetType().Name == "MessageBoxForm" && d.Visible)) != null));
+				Assert.Equal("Enter the site's address, user name and password.", w.Get(f => box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(box)));
+				w.Do(f => box.Close());
+				w.Do(f => site.CloseNewSiteForm());
+				Assert.True(w.Until(f => !site.Modal));
+			}
+			finally
+			{
+				w.Keep = f => false;
+			}
 		}
 
 		/// <summary>

@@ -145,6 +145,10 @@ namespace ClientInterface
 
 				case CS_MSG.CS_SHOW_DWM_RUNNING_WARNING:
 					return new ThreadMainFormEventArgs( MAIN_FORM_ACTION.SHOW_DWM_MESSAGE );
+
+				case CS_MSG.GET_ACTIVE_LANGUAGE:
+					// The active language's culture name.
+					return new ThreadMainFormEventArgs( MAIN_FORM_ACTION.UPDATE_CALLBACK_FORM_LANGUAGE, new System.Globalization.CultureInfo( (string) _param ) );
 				#endregion
 
 				#region Work mode and search

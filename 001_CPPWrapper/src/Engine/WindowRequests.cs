@@ -31,9 +31,9 @@ namespace CPPWrapper
         }
 
         /// <summary>
-        /// Requests of the main window's own jobs: delete the temporary files, pick the live audio
-        /// channel, and send the exact search frame for image processing or printing. Returns
-        /// false for any other request.
+        /// Requests of the main window's own jobs: delete the temporary files, tell the client's
+        /// language, pick the live audio channel, and send the exact search frame for image
+        /// processing or printing. Returns false for any other request.
         /// </summary>
         static bool HandleWindowRequest(CS_MSG _message, object _param)
         {
@@ -41,6 +41,11 @@ namespace CPPWrapper
             {
                 case CS_MSG.CSM_DELETE_TEMP_FILES:
                     DeleteTempFiles();
+                    return true;
+                case CS_MSG.GET_ACTIVE_LANGUAGE:
+                    // The client's language, English: the window loads its texts and its controls'
+                    // in it (UPDATE_CALLBACK_FORM_LANGUAGE).
+                    Reply(CS_MSG.GET_ACTIVE_LANGUAGE, "en", CS_RETURN_VALUE.SUCCESS);
                     return true;
                 case CS_MSG.CS_Audio_Source_Change_Request:
                 case CS_MSG.LIVE_CHANGE_LIVE_AUDIO:

@@ -222,6 +222,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar
 		public override void ApplyCurrentUICulture()
 		{
 			TitleBar.PreText = Utils.ResourceHelper.LoadString(resourceAssembly, stringResourceFileName, "strAdvancedTools", CurrentUICulture);
+			// The site tree (and the site dialog it opens) takes the bar's culture, and its texts.
+			connectionManagement.CurrentUICulture = CurrentUICulture;
 			strTabTitle[0] = Utils.ResourceHelper.LoadString(resourceAssembly, stringResourceFileName, "strTabPageCSC", CurrentUICulture);
 
 			// Only the active CSC page gets its title here. Otherwise OnAddPage uses
