@@ -218,7 +218,8 @@ namespace GraphicControls.Controls.TabControls
 		}
 
 		/// <summary>
-		/// Shows the page again, among the shown pages in the order in which they were first added.
+		/// Shows the page again, among the shown pages in the order in which they were first added;
+		/// the selected page stays selected (an insert before it keeps only its index).
 		/// </summary>
 		public void ShowTabPage(TabPage tabPage)
 		{
@@ -233,7 +234,10 @@ namespace GraphicControls.Controls.TabControls
 					if (TabPages.Contains(page))
 						index++;
 				}
+				int selected = SelectedIndex;
 				TabPages.Insert(index, tabPage);
+				if (index <= selected)
+					SelectedIndex = selected + 1;
 			}
 			tabPage.isHide = false;
 		}
