@@ -298,7 +298,10 @@ namespace GraphicControls.Controls.TabControls
 		protected override void OnControlRemoved(ControlEventArgs e)
 		{
 			base.OnControlRemoved(e);
-			CheckSelection();
+			// A page removed before the selected last one leaves the selected index past the end
+			// until the base control moves it (with SelectedIndexChanged, which checks then).
+			if (SelectedIndex < TabCount)
+				CheckSelection();
 		}
 
 		#endregion
