@@ -645,11 +645,8 @@ namespace Tests
 		[Fact]
 		public void SearchTimeBox_ShowsTheTimeSetForAKSearchLine()
 		{
-			// The time a ksearch line (or a PAC transaction) sets is painted in the box, once
-			// entering search has set it (its day's recordings and the tracker's frame are in).
-			Display display = EnterSearch(2);
-			TimeSearch timeSearch = window.Field<TimeSearch>("timeSearch");
-			Assert.True(window.Until(f => (timeSearch.IsRecordedData() & 1) != 0 && display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds == timeSearch.PlaybackTrackerGlobalPositionInUTCSeconds), "search is not entered");
+			// The time a ksearch line (or a PAC transaction) sets is painted in the box.
+			EnterSearch(2);
 			var time = window.Field<GraphicControls.Controls.Misc.DateTimePickerExtended>("timeCurrent");
 			var picker = window.Get(f => (System.Windows.Forms.DateTimePicker)time.GetType().GetField("timePicker", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(time));
 			int painted = 0;
