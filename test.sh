@@ -18,7 +18,7 @@ eval "$(bash stubs/cups/file-printer.sh start "$printer")"
 # run in the runner's own domain (-noappdomain): unloading a test domain waits on the windows'
 # finalizers, which now and then fail on a freed font and time the unload out, with no results.
 rm -f tests/bin/Debug/ServerTree.xml
-MONO_IOMAP=all xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" tests/bin/Debug/Tests.dll -noshadow -noappdomain -parallel none -xml "$xml" "$@"
+MONO_IOMAP=all xvfb-run -a -s "-screen 0 1600x1200x24" mono "$runner" tests/bin/Debug/Tests.dll -noshadow -noappdomain -parallel none -xml "$xml" "$@"
 status=$?
 # A run that wrote its results stands by them: after them Mono's finalizers, at the process's end,
 # now and then fail on a form's freed font (Form.Dispose from Component.Finalize), which only

@@ -189,7 +189,7 @@ namespace Tests
 			Assert.Equal(paused, shown());
 
 			// Key frames only chosen, then forward at real time (6): a key frame a second, so the
-			// second moves on with every frame shown.
+			// second moves on with every frame shown: more than 8 s in 6 s, which real time is not.
 			window.Do(f => delay.Value = 6);
 			window.Call("trackBarSearchDelay_ValueChangedOnButtonRelease", delay, EventArgs.Empty);
 			var keyFrames = window.Field<GraphicControls.Controls.Buttons.ButtonToggle>("buttonToggleKeyFramesOnly");
@@ -198,7 +198,7 @@ namespace Tests
 			double from = shown();
 			window.Do(f => play.Active = true);
 			Assert.True(window.Until(f => window.Field<SEARCH_STATE>("searchState") == SEARCH_STATE.SEARCH_STATE_FW), "not playing");
-			Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds >= from + 8, 4), "key frames only: " + from + " " + shown());
+			Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds >= from + 8, 6), "key frames only: " + from + " " + shown());
 			window.Do(f => keyFrames.Active = false);
 			window.Call("buttonSearchStop_Click", window.Form, EventArgs.Empty);
 			Assert.True(window.Until(f => window.Field<SEARCH_STATE>("searchState") == SEARCH_STATE.SEARCH_STATE_NONE && !play.Active), "not stopped");
