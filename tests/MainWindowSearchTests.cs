@@ -65,6 +65,9 @@ namespace Tests
 				System.Drawing.Point p = display.PointToScreen(new System.Drawing.Point(r.X + r.Width / 2, r.Y + r.Height / 2));
 				window.Call("DragDropTreeControl", display, new DragEventArgs(new DataObject(node), 0, p.X, p.Y, DragDropEffects.All, DragDropEffects.Copy));
 			});
+			// The camera's row of the time line is taken once the engine has answered the drop.
+			TimeSearch timeSearch = window.Field<TimeSearch>("timeSearch");
+			Assert.True(window.Until(f => (timeSearch.SearchVisibleChannelsMask & (1ul << _screen)) != 0), "the camera's row is not on the time line");
 			return display;
 		}
 
@@ -113,12 +116,14 @@ namespace Tests
 			// The calendar on _at's day (yesterday's, just after midnight), which the stand-in has recorded.
 			var calendar = window.Field<GraphicControls.Controls.Misc.Calendar>("calendar");
 			window.Do(f => calendar.Value = calendar.TimeZone.ToLocalTime(ENV_CONSTS.UTC_START_DATE.AddSeconds(_at)));
-			Assert.True(window.Until(f => (timeSearch.IsRecordedData() & 1) != 0), "no recordings on the time line");
+			Assert.True(window.Until(f => (timeSearch.IsRecordedData() & 1) != 0, 20), "no recordings on the time line");
 			// A new day (entering search too) moves the clock, which the window takes up a second
 			// later, placing playback at the clock's whole second: that comes first, so that it
 			// does not undo a later step or a camera's own tracker.
 			var clockChanged = window.Field<System.Timers.Timer>("timerCurrentTimeChanged");
 			Assert.True(window.Until(f => !clockChanged.Enabled), "the clock's change is not taken up");
+			// The timer is off as it elapses, a moment before its handler is queued to the window.
+			System.Threading.Thread.Sleep(300);
 			window.Do(f =>
 			{
 				timeSearch.SelectedChannelsMask = 1;
@@ -666,6 +671,10 @@ namespace Tests
 		{
 			// The time a ksearch line (or a PAC transaction) sets is painted in the box.
 			EnterSearch(2);
+			// Entering search has filled the camera's row: the tracker event of that reply, which
+			// sets the box, comes before this test's own time.
+			TimeSearch timeSearch = window.Field<TimeSearch>("timeSearch");
+			Assert.True(window.Until(f => (timeSearch.IsRecordedData() & 1) != 0, 20), "no recordings on the time line");
 			var time = window.Field<GraphicControls.Controls.Misc.DateTimePickerExtended>("timeCurrent");
 			var picker = window.Get(f => (System.Windows.Forms.DateTimePicker)time.GetType().GetField("timePicker", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(time));
 			int painted = 0;
@@ -674,7 +683,7 @@ namespace Tests
 			window.Do(f => picker.Paint += paint);
 			try
 			{
-				System.Threading.Thread.Sleep(500);
+				System.Threading.Thread.Sleep(1500);
 				window.Do(f => painted = 0);
 				window.Call("SetCurrentTime", at, false);
 				Assert.True(window.Until(f => painted > 0), "the box is not painted again");
