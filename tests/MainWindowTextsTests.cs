@@ -65,6 +65,15 @@ namespace Tests
 			}
 		}
 
+		[Fact]
+		public void TheConfigurationCheckAtTheFirstStartNamesWhatItChecks()
+		{
+			// The shared window's start is a first start: the check was shown, and closed.
+			string check = w.Dialogs.FirstOrDefault(d => d.StartsWith("Checking Configuration"));
+			Assert.NotNull(check);
+			Assert.Contains("CPU Speed : 1.7Ghz", check);
+		}
+
 		/// <summary>
 		/// Camera 2 of the Lobby shown in the live display's second view; returns the view's
 		/// middle on the screen.
