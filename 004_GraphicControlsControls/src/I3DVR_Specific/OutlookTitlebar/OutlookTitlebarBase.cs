@@ -147,7 +147,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar {
 		protected int countTabPage;
 		protected CultureInfo cultureInfo = CultureInfo.CurrentUICulture;
 		protected readonly Assembly resourceAssembly = Resources.ResourcesInterface.Assembly;
-		protected readonly string stringResourceFileName = "Resources.Resources.Main_Panel.Main_Form.MainForm";
+		protected readonly string stringResourceFileName = Resources.RESOURCES.MAIN_PANEL.OUTLOOKTITLEBAR_PANEL.STRING_RESOURCE_FILE_NAME;
 
 		private TitleBar titleBar;
 		private Crownwood.DotNetMagic.Controls.TabControl tabControl;
