@@ -15,12 +15,14 @@ using GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar;
 using GraphicControls.Controls.PELBETRO_Specific.PAC_Database_Download;
 using GraphicControls.Controls.PELBETRO_Specific.PTZ;
 using GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search;
+using GraphicControls.Controls.PELBETRO_Specific.Search.Smart_Search;
 using GraphicControls.Controls.Misc;
 using GraphicControls.Win32;
 using Xunit;
 
 namespace Tests
 {
+	[Collection("Port6111")]
 	public class PanelsTests
 	{
 		#region PAC database transfer
@@ -331,6 +333,41 @@ namespace Tests
 			session.SessionStatus = DUMP_SESSION_STATUS.FINISHED;
 			Assert.Equal(0f, session.Progress);
 			Assert.Equal(DUMP_SESSION_STATUS.FINISHED, session.SessionStatus);
+		}
+
+		#endregion
+
+		#region Object search
+
+		[Fact]
+		public void ObjectSearch_OnceStarted_ShowsTheStopFaceOfItsStartButton()
+		{
+			MainWindow window = MainWindow.Shared;
+			SmartSearch smart = window.Field<SmartSearch>("smartSearch");
+			var start = (GraphicControls.Controls.Buttons.Button)typeof(SmartSearch).GetField("buttonStartStop", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(smart);
+			window.Call("buttonSmartSearch_Click", window.Form, EventArgs.Empty);
+			try
+			{
+				// The engine's first progress report of a search turns Start into Stop: its face is
+				// on the screen.
+				smart.SetSmartSearchPro(1);
+				System.Drawing.Bitmap face = window.Get(f => (System.Drawing.Bitmap)start.Image);
+				Assert.NotNull(face);
+				Assert.True(window.Until(f =>
+				{
+					using (System.Drawing.Bitmap shot = new System.Drawing.Bitmap(start.Width, start.Height))
+					using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(shot))
+					{
+						g.CopyFromScreen(start.PointToScreen(System.Drawing.Point.Empty), System.Drawing.Point.Empty, start.Size);
+						return shot.GetPixel(start.Width / 2, start.Height / 2) == face.GetPixel(start.Width / 2, start.Height / 2);
+					}
+				}), "Stop is not seen");
+			}
+			finally
+			{
+				smart.SetSmartSearchState(SMART_SEARCH_STATE.STOPPED);
+				window.Call("buttonSmartSearch_Click", window.Form, EventArgs.Empty);
+			}
 		}
 
 		#endregion
