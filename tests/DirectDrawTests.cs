@@ -66,7 +66,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public unsafe void OverlayShowsOnlyWhereTheWindowPaintsTheColourKey()
+		public void OverlayShowsOnlyWhereTheWindowPaintsTheColourKey()
 		{
 			using (Form form = new Form { StartPosition = FormStartPosition.Manual, Location = new Point(0, 0), FormBorderStyle = FormBorderStyle.None, ClientSize = new Size(80, 40) })
 			{
@@ -77,27 +77,60 @@ namespace Tests
 				form.Show();
 				control.Refresh();
 
-				DDWrapper dd = new DDWrapper();
-				Assert.True(dd.InitDirectDraw(control, 0x010101));
-				Assert.True(dd.OffscreenRestore(4, 2, YUY2));
-				Assert.True(dd.OverlayCreate(4, 2, YUY2));
-				Rectangle frameRect = new Rectangle(0, 0, 4, 2);
-				SurfaceDescriptor sd = new SurfaceDescriptor();
-				Assert.True(dd.LockSurface(SURFACE_TYPE.OVERLAY, frameRect, sd));
-				for (int i = 0; i < frame.Length; i++)
-					sd.lpSurface[(i / 8) * sd.lPitch + i % 8] = frame[i % 4];
-				Assert.True(dd.UnlockSurface(SURFACE_TYPE.OVERLAY, frameRect));
-				Assert.True(dd.UpdateOverlayToPrimary(frameRect, control.RectangleToScreen(control.ClientRectangle), false));
-
-				using (Bitmap screen = new Bitmap(80, 40))
-				{
-					using (Graphics g = Graphics.FromImage(screen))
-						g.CopyFromScreen(control.PointToScreen(Point.Empty), Point.Empty, screen.Size);
-					// The red overlay over the key, the window's blue beside it.
-					AssertColour(Color.Red, screen.GetPixel(20, 20));
-					AssertColour(Color.Blue, screen.GetPixel(60, 20));
-				}
+				DDWrapper dd = ShowRedOverlay(control);
+				// The red overlay over the key, the window's blue beside it.
+				AssertColour(Color.Red, ScreenPixel(control, 20, 20));
+				AssertColour(Color.Blue, ScreenPixel(control, 60, 20));
 				dd.cy();
+			}
+		}
+
+		[Fact]
+		public void OverlayStaysShownUnderAModalDialog()
+		{
+			using (Form form = new Form { StartPosition = FormStartPosition.Manual, Location = new Point(0, 0), FormBorderStyle = FormBorderStyle.None, ClientSize = new Size(40, 40) })
+			using (Form dialog = new Form { StartPosition = FormStartPosition.Manual, Location = new Point(100, 0), FormBorderStyle = FormBorderStyle.None, ClientSize = new Size(40, 40), ShowInTaskbar = false })
+			{
+				UserControl control = new UserControl { Dock = DockStyle.Fill, BackColor = Color.FromArgb(1, 1, 1) };
+				form.Controls.Add(control);
+				form.Show();
+				control.Refresh();
+				DDWrapper dd = ShowRedOverlay(control);
+
+				// The dialog disables the window, which paints its key again; the overlay is seen
+				// over it while the dialog is open.
+				Color seen = Color.Empty;
+				dialog.Shown += (s, e) => dialog.BeginInvoke((MethodInvoker)delegate { seen = ScreenPixel(control, 20, 20); dialog.Close(); });
+				dialog.ShowDialog(form);
+				AssertColour(Color.Red, seen);
+				dd.cy();
+			}
+		}
+
+		/// <summary>A red 4x2 frame on an overlay keyed to 0x010101, shown over all of _control.</summary>
+		private static unsafe DDWrapper ShowRedOverlay(UserControl _control)
+		{
+			DDWrapper dd = new DDWrapper();
+			Assert.True(dd.InitDirectDraw(_control, 0x010101));
+			Assert.True(dd.OffscreenRestore(4, 2, YUY2));
+			Assert.True(dd.OverlayCreate(4, 2, YUY2));
+			Rectangle frameRect = new Rectangle(0, 0, 4, 2);
+			SurfaceDescriptor sd = new SurfaceDescriptor();
+			Assert.True(dd.LockSurface(SURFACE_TYPE.OVERLAY, frameRect, sd));
+			for (int i = 0; i < frame.Length; i++)
+				sd.lpSurface[(i / 8) * sd.lPitch + i % 8] = frame[i % 4];
+			Assert.True(dd.UnlockSurface(SURFACE_TYPE.OVERLAY, frameRect));
+			Assert.True(dd.UpdateOverlayToPrimary(frameRect, _control.RectangleToScreen(_control.ClientRectangle), false));
+			return dd;
+		}
+
+		private static Color ScreenPixel(Control _control, int _x, int _y)
+		{
+			using (Bitmap screen = new Bitmap(1, 1))
+			{
+				using (Graphics g = Graphics.FromImage(screen))
+					g.CopyFromScreen(_control.PointToScreen(new Point(_x, _y)), Point.Empty, screen.Size);
+				return screen.GetPixel(0, 0);
 			}
 		}
 

@@ -136,10 +136,22 @@ namespace DirectX {
 		private sealed class PaintFilter : IMessageFilter {
 			public bool PreFilterMessage( ref Message _m ) {
 				Control control = _m.Msg == 0x000F ? Control.FromHandle( _m.HWnd ) : null;
-				if( control != null && ShowOverlaysIn( control, false ))
-					control.BeginInvoke(( MethodInvoker ) delegate { ShowOverlaysIn( control, true ); } );
+				if( control != null )
+					Repaint( control, EventArgs.Empty );
 				return false;
 			}
+		}
+
+		/// <summary>
+		/// The window _sender paints (a WM_PAINT from the queue, or its invalidation: Refresh and
+		/// Update send it the paint straight away, past the queue, as Windows Forms under Mono does
+		/// to the controls of a form that a modal dialog disables); its overlays are drawn again
+		/// once it has painted.
+		/// </summary>
+		internal static void Repaint( object _sender, EventArgs _e ) {
+			Control control = ( Control ) _sender;
+			if( ShowOverlaysIn( control, false ))
+				control.BeginInvoke(( MethodInvoker ) delegate { ShowOverlaysIn( control, true ); } );
 		}
 
 		/// <summary>
@@ -349,6 +361,10 @@ namespace DirectX {
 				GCHandle.FromIntPtr( control ).Free();
 			Control owner = Control.FromHandle( _hWnd );
 			control = owner == null ? IntPtr.Zero : GCHandle.ToIntPtr( GCHandle.Alloc( owner, GCHandleType.Weak ));
+			if( owner != null ) {
+				owner.Invalidated -= DDraw.Repaint;
+				owner.Invalidated += DDraw.Repaint;
+			}
 			DDraw.AddPaintFilter();
 			return DD.DD_OK;
 		}
