@@ -130,7 +130,7 @@ namespace Tests
 				timeSearch.PlaybackTrackerGlobalPositionInUTCSeconds = _at;
 				timeSearch.GenerateOnTrackerChangedEvent();
 			});
-			Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds == _at), "no frame at the tracker's time");
+			Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds == _at), "no frame at the tracker's time " + _at + ": " + window.Get(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds + ", tracker " + timeSearch.PlaybackTrackerGlobalPositionInUTCSeconds));
 			return display;
 		}
 
