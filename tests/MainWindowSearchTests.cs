@@ -119,7 +119,9 @@ namespace Tests
 			Assert.True(window.Until(f => (timeSearch.IsRecordedData() & 1) != 0, 20), "no recordings on the time line");
 			// A new day (entering search too) moves the clock, which the window takes up a second
 			// later, placing playback at the clock's whole second: that comes first, so that it
-			// does not undo a later step or a camera's own tracker.
+			// does not undo a later step or a camera's own tracker. Each intervals reply moves the
+			// clock again: the engine answers them all first.
+			Settle();
 			var clockChanged = window.Field<System.Timers.Timer>("timerCurrentTimeChanged");
 			Assert.True(window.Until(f => !clockChanged.Enabled), "the clock's change is not taken up");
 			// The timer is off as it elapses, a moment before its handler is queued to the window.
