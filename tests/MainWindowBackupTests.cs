@@ -680,6 +680,42 @@ namespace Tests
 		}
 
 		[Fact]
+		public void BackupsWhoseFolderIsRemovedWhileTheyRun_EndStopped_TheProgramGoesOn()
+		{
+			DumpForm form = OpenDumpForm();
+			ScheduleBackupForm schedule = OpenScheduleBackupForm();
+			ListView sessions = window.Get(f => Field<ListView>(form, "listViewDumpSessions"));
+			Func<DUMP_SESSION_STATUS[]> statuses = () => window.Get(f => sessions.Items.Cast<DumpSessionListViewItem>().Concat(Jobs(schedule).Select(j => j.DumpSession)).Select(s => s.SessionStatus).ToArray());
+			try
+			{
+				// A backup form's session of the last twelve hours started, and two jobs run once from
+				// midnight to five seconds from now (the recorder's clock runs them): one runs, the
+				// other can't write its clip's profile (a folder stands in its place) and does not.
+				double now = Math.Floor((DateTime.UtcNow - ENV_CONSTS.UTC_START_DATE).TotalSeconds);
+				AddSession(form, now - 12 * 3600, now - 600, EXPORT_DESTINATION.LOCAL, "Form");
+				Assert.True(window.Until(f => sessions.Items.Count == 1), "the session is not listed");
+				window.Do(f => Click(form, "buttonStartStreamBackup_Click", Field<object>(form, "buttonStart")));
+				Directory.CreateDirectory(Path.Combine(folder, "Full.i3d", "record.cfg"));
+				DateTime end = DateTime.Today.AddSeconds(Math.Floor((DateTime.Now - DateTime.Today).TotalSeconds) + 5);
+				AddOnceJob(schedule, DateTime.Today, end, "Job");
+				AddOnceJob(schedule, DateTime.Today, end, "Full");
+				Assert.True(window.Until(f => statuses().Length == 3 && statuses().Count(s => s == DUMP_SESSION_STATUS.ACTIVE) == 2 && statuses().Last() == DUMP_SESSION_STATUS.STOPPED, 15),
+					"not running: " + string.Join(", ", statuses()));
+
+				// The folders removed: the next writes of the two running fail, and they end stopped.
+				foreach (string clip in Directory.GetDirectories(folder))
+					Directory.Delete(clip, true);
+				Assert.True(window.Until(f => statuses().All(s => s == DUMP_SESSION_STATUS.STOPPED)), "not stopped: " + string.Join(", ", statuses()));
+				Assert.True(window.Get(f => f.Visible));
+			}
+			finally
+			{
+				ClearDumpForm(form, sessions);
+				DeleteJobsAndClose(schedule);
+			}
+		}
+
+		[Fact]
 		public void ScheduleBackup_TheRecorderRunsADueJobWithNoClientConnected()
 		{
 			ScheduleBackupForm form = OpenScheduleBackupForm();

@@ -200,7 +200,8 @@ namespace Recorder
 
 		/// <summary>
 		/// Exports the next BACKUP_STEP of a backup: one line per recorded minute and channel, with
-		/// its record type and the place of its event's object (where object search looks).
+		/// its record type and the place of its event's object (where object search looks). A
+		/// write that fails (its folder gone or not writable, a full disc) stops the backup.
 		/// </summary>
 		public void AdvanceBackup(BackupJob _job, string _user)
 		{
@@ -217,7 +218,15 @@ namespace Recorder
 					lines.Add(string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3},{4},{5},{6}", ch, (long)(minute - new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc)).TotalSeconds, (int)(e != null ? e.Type : RECORD_TYPE.CONTINUOUS),
 						e != null ? e.X : 0, e != null ? e.Y : 0, e != null ? e.Width : 0, e != null ? e.Height : 0));
 				}
-			File.AppendAllLines(_job.FileName, lines);
+			try
+			{
+				File.AppendAllLines(_job.FileName, lines);
+			}
+			catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
+			{
+				StopBackup(_job, _user);
+				return;
+			}
 			_job.Done = end;
 			if (_job.Finished)
 				WriteLog(_user, "Backup finished: " + Path.GetFileName(_job.FileName));
@@ -244,7 +253,7 @@ namespace Recorder
 		/// <summary>
 		/// Moves the running scheduled jobs on by a step of their export, and starts those due at
 		/// _now (the job's last run is then _now): a run of the job's user without the backup
-		/// right, or with no folder to write to, does not start.
+		/// right, or with no folder to write to, or one it cannot write its files in, does not start.
 		/// </summary>
 		public void RunScheduledBackups(DateTime _now)
 		{
@@ -258,8 +267,15 @@ namespace Recorder
 					{
 						job.LastRun = _now;
 						RecorderUser user = GetUser(job.User);
-						string folder = user != null && user.Can("backup") ? BackupFolder(job.Destination, job.ToDisc, job.DiscFolder) : null;
-						job.Run = folder == null ? null : StartBackup(NewSessionId(), job.ChannelMask, from, to, folder, job.User);
+						try
+						{
+							string folder = user != null && user.Can("backup") ? BackupFolder(job.Destination, job.ToDisc, job.DiscFolder) : null;
+							job.Run = folder == null ? null : StartBackup(NewSessionId(), job.ChannelMask, from, to, folder, job.User);
+						}
+						catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
+						{
+							job.Run = null;
+						}
 					}
 				}
 		}

@@ -326,7 +326,8 @@ namespace CPPWrapper
         /// the backup form on by one step (the recorder moves its scheduled runs on), reporting
         /// each backup's progress (CS_DUMP_DATA_PROGRESS) and its end (CS_DUMP_DATA_SESSION_FINISH;
         /// a backup to CD/DVD is first written to the disc, WriteDisc, and reports the disc
-        /// written, CS_DUMP_SESSION_STATUS_EXTENDED).
+        /// written, CS_DUMP_SESSION_STATUS_EXTENDED); one whose write failed ends stopped (as the
+        /// user's stop: CS_DUMP_DATA_STOP, a scheduled run's job STOPPED).
         /// </summary>
         static void BackupTick()
         {
@@ -338,6 +339,21 @@ namespace CPPWrapper
             {
                 if (backup.Scheduled == null)
                     backup.Session.Recorder.AdvanceBackup(backup.Job, backup.Session.User.Name);
+                if (backup.Job.Stopped)
+                {
+                    // A write of the recorder failed: the backup comes back stopped.
+                    lock (m_lock)
+                        if (!m_backups.Remove(backup))
+                            continue;
+                    if (backup.Scheduled == null)
+                        Reply(CS_MSG.CS_DUMP_DATA_STOP, BackupStatus(backup), CS_RETURN_VALUE.SUCCESS);
+                    else
+                    {
+                        ((CSScheduledDumpDataSession)backup.Scheduled.Job).dumpDataSession.ddStatus = DUMP_SESSION_STOPPED;
+                        Reply(CS_MSG.CS_RESPONSE_UPDATE_SCHEDULE_DUMP_SESSION, backup.Scheduled.Job, CS_RETURN_VALUE.SUCCESS);
+                    }
+                    continue;
+                }
                 if (!backup.Job.Finished)
                 {
                     Reply(CS_MSG.CS_DUMP_DATA_PROGRESS, BackupStatus(backup), CS_RETURN_VALUE.SUCCESS);
