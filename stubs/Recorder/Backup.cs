@@ -156,7 +156,8 @@ namespace Recorder
 		/// The folder a backup writes to: with _toDisc, its folder (_discFolder) on the disc in the
 		/// disc writer, null when there is no disc; else the destination folder, or for a file name
 		/// in a folder (the backup form's) a clip folder, the name with .i3d (unless it ends so
-		/// already), in that folder; null when the destination's folder does not exist. The
+		/// already), in that folder; null when the destination's folder does not exist, or the clip
+		/// folder can't be made there (a file of its name, a folder it may not write in). The
 		/// destination is a Windows path: its backslashes part its folders.
 		/// </summary>
 		public static string BackupFolder(string _destination, bool _toDisc, string _discFolder)
@@ -165,7 +166,14 @@ namespace Recorder
 				return Disc.Folder == null ? null : Directory.CreateDirectory(Path.Combine(Disc.Folder, _discFolder)).FullName;
 			_destination = _destination.Replace('\\', Path.DirectorySeparatorChar);
 			if (!Directory.Exists(_destination) && Directory.Exists(Path.GetDirectoryName(_destination) ?? ""))
-				return Directory.CreateDirectory(_destination.EndsWith(".i3d", StringComparison.OrdinalIgnoreCase) ? _destination : _destination + ".i3d").FullName;
+				try
+				{
+					return Directory.CreateDirectory(_destination.EndsWith(".i3d", StringComparison.OrdinalIgnoreCase) ? _destination : _destination + ".i3d").FullName;
+				}
+				catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
+				{
+					return null;
+				}
 			return Directory.Exists(_destination) ? _destination : null;
 		}
 
