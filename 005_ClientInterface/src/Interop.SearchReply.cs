@@ -59,7 +59,8 @@ namespace ClientInterface
 				case CS_MSG.CS_SEARCH_RESPONSE_ALL_SENSOR_MOTION:
 				case CS_MSG.CS_SEARCH_RESPONSE_SENSOR_LIST:
 					// The index search's choices: the cameras with events that day, a sensor (the
-					// camera's number) for each with sensor events, the motion of each with motion.
+					// camera's number) for each with sensor events, the motion (the camera's number,
+					// as a search names it) of each with motion.
 					CSAllDayInterval found = (CSAllDayInterval) _param;
 					System.Collections.ArrayList channels = new System.Collections.ArrayList(), sensors = new System.Collections.ArrayList(), motions = new System.Collections.ArrayList();
 					for (int ch = 0; ch < found.di.Length; ch++)
@@ -70,7 +71,7 @@ namespace ClientInterface
 						if (Array.Exists( found.di[ch].ti, t => (t.type & (int) RECORD_TYPE.SENSOR) != 0 ))
 							sensors.Add( new SensorMotionItem( ch, ch, RECORD_TYPE.SENSOR, false ) );
 						if (Array.Exists( found.di[ch].ti, t => (t.type & (int) RECORD_TYPE.MOTION) != 0 ))
-							motions.Add( new SensorMotionItem( 0, ch, RECORD_TYPE.MOTION, true ) );
+							motions.Add( new SensorMotionItem( ch, ch, RECORD_TYPE.MOTION, true ) );
 					}
 					mainForm.csmSearch.AddSensorsToServer( (SensorMotionItem[]) sensors.ToArray( typeof(SensorMotionItem) ) );
 					mainForm.csmSearch.AddMotionsToServer( (SensorMotionItem[]) motions.ToArray( typeof(SensorMotionItem) ) );
@@ -90,7 +91,7 @@ namespace ClientInterface
 						foreach (CSTimeInterval t in result.di[ch].ti)
 						{
 							bool sensor = (t.type & (int) RECORD_TYPE.SENSOR) != 0;
-							items.Add( new CSMListViewItem( t.begin, t.end, new SensorMotionItem( sensor ? ch : 0, ch, sensor ? RECORD_TYPE.SENSOR : RECORD_TYPE.MOTION, true ) ) );
+							items.Add( new CSMListViewItem( t.begin, t.end, new SensorMotionItem( ch, ch, sensor ? RECORD_TYPE.SENSOR : RECORD_TYPE.MOTION, true ) ) );
 						}
 					}
 					mainForm.csmSearchResult.Add( (CSMListViewItem[]) items.ToArray( typeof(CSMListViewItem) ) );

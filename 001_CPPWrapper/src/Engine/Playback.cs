@@ -107,7 +107,7 @@ namespace CPPWrapper
                                     events.channelMask |= 1ul << view.Channel;
                     if (events != null)
                     {
-                        CSAllDayInterval found = DayEvents(session, events, byChannel);
+                        CSAllDayInterval found = DayEvents(session, events, byChannel, _message != CS_MSG.CLIENT_SEARCH_SEARCH_BY_CHANNEL);
                         found.mode = (byte)(bySensorMotion ? 1 : 0);
                         Reply(byChannel ? CS_MSG.CS_SEARCH_RESPONSE_SENSOR_TIME_INTERVAL : _message == CS_MSG.CLIENT_SEARCH_REFRESH_MOTION_SENSOR ? CS_MSG.CS_SEARCH_RESPONSE_ALL_SENSOR_MOTION : CS_MSG.CS_SEARCH_RESPONSE_SENSOR_LIST,
                             found, CS_RETURN_VALUE.SUCCESS);
@@ -297,9 +297,11 @@ namespace CPPWrapper
         /// message's time, for its views (or channels) and record types, one interval (a minute,
         /// with the event's id) per event, under the recorder channel it happened on. A search lists
         /// a sensor event only when its sensor is among the chosen ones (sensorMask; a camera's
-        /// sensor has the camera's number, as the window offers it).
+        /// sensor has the camera's number, as the window offers it), and, but for a search by the
+        /// checked cameras, a motion event only when its camera's motion (the camera's number too)
+        /// is among them.
         /// </summary>
-        static CSAllDayInterval DayEvents(Session _session, CSSearchSensorList _search, bool _byChannel)
+        static CSAllDayInterval DayEvents(Session _session, CSSearchSensorList _search, bool _byChannel, bool _byMotion)
         {
             RecorderServer recorder = _session.Recorder;
             CSAllDayInterval events = new CSAllDayInterval();
@@ -312,7 +314,7 @@ namespace CPPWrapper
                     continue;
                 int ch = _byChannel ? view : ChannelOfView(_session, view);
                 events.channel_mask |= 1ul << ch;
-                List<RecordEvent> day = recorder.Events(ch, dayStart, dayStart.AddDays(1)).Where(e => ((int)e.Type & _search.type) != 0 && (!_byChannel || e.Type != RECORD_TYPE.SENSOR || (_search.sensorMask & (1ul << ch)) != 0)).ToList();
+                List<RecordEvent> day = recorder.Events(ch, dayStart, dayStart.AddDays(1)).Where(e => ((int)e.Type & _search.type) != 0 && (!_byChannel || (e.Type != RECORD_TYPE.SENSOR && !_byMotion) || (_search.sensorMask & (1ul << ch)) != 0)).ToList();
                 events.Init(ch, day.Count);
                 events.di[ch].time = _search.time;
                 for (int i = 0; i < day.Count; i++)
