@@ -99,5 +99,28 @@ namespace Tests
 			Assert.True(window.Until(f => Listed().Length > 0), "camera 3's motion events not listed");
 			Assert.Equal(new[] { 2 }, window.Get(f => Listed().Distinct().ToArray()));
 		}
+
+		[Fact]
+		public void UntickingACamerasMotion_TakesItsResultsOut()
+		{
+			window.Do(f => { motions.SetItemChecked(Motion(1), true); motions.SetItemChecked(Motion(2), true); });
+			Assert.True(window.Until(f => Listed().Contains(1) && Listed().Contains(2)), "the two cameras' motion events not listed");
+			window.Do(f => motions.SetItemChecked(Motion(2), false));
+			Assert.True(window.Until(f => Listed().Contains(1) && !Listed().Contains(2)), "camera 3's results stay: " + window.Get(f => Listed().Count(ch => ch == 2)));
+		}
+
+		[Fact]
+		public void ACameraCheckedInTheOtherList_DoesNotListItsEventsTwice()
+		{
+			window.Do(f => motions.SetItemChecked(Motion(2), true));
+			Assert.True(window.Until(f => Listed().Length > 0 && cameras.Items.Count > 0), "camera 3 not offered");
+			window.Do(f => cameras.SetItemChecked(0, true));
+			Func<bool> twice = () => results.Items.Cast<CSMListViewItem>().GroupBy(i => i.BeginTimeInUtcSeconds + "/" + i.SensorMotion.ChannelId).Any(g => g.Count() > 1);
+			Assert.False(window.Until(f => twice(), 3), "listed twice");
+			// Unticked again, the checked motion's events stay listed.
+			int listed = window.Get(f => Listed().Length);
+			window.Do(f => cameras.SetItemChecked(0, false));
+			Assert.False(window.Until(f => Listed().Length != listed, 3), "the checked motion's events went");
+		}
 	}
 }

@@ -79,7 +79,8 @@ namespace ClientInterface
 					break;
 
 				case CS_MSG.CS_SEARCH_RESPONSE_SENSOR_TIME_INTERVAL:
-					// The index search's results: each event of the day, by its sensor or motion.
+					// The index search's results: each event of the day, by its sensor or motion. A
+					// search carries all that is checked, so its results take the place of those before.
 					CSAllDayInterval result = (CSAllDayInterval) _param;
 					System.Collections.ArrayList items = new System.Collections.ArrayList(), cameras = new System.Collections.ArrayList();
 					for (int ch = 0; ch < result.di.Length; ch++)
@@ -94,6 +95,7 @@ namespace ClientInterface
 							items.Add( new CSMListViewItem( t.begin, t.end, new SensorMotionItem( ch, ch, sensor ? RECORD_TYPE.SENSOR : RECORD_TYPE.MOTION, true ) ) );
 						}
 					}
+					mainForm.csmSearchResult.Clear();
 					mainForm.csmSearchResult.Add( (CSMListViewItem[]) items.ToArray( typeof(CSMListViewItem) ) );
 					mainForm.csmSearchResult.FinishAddItems();
 					// A search by sensors and motions alone (mode 1): the cameras it found events on.

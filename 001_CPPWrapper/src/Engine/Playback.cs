@@ -93,13 +93,14 @@ namespace CPPWrapper
                 case CS_MSG.CLIENT_SEARCH_REFRESH_RESULT_HIGHLIGHT:
                     // The index search's checked cameras come as channels and get their events
                     // (CS_SEARCH_RESPONSE_SENSOR_TIME_INTERVAL), again when the panel's other list
-                    // changes (the results list adds the new ones); the others come as views.
+                    // changes (all that is checked: the results list takes them in place of its
+                    // own); the others come as views.
                     CSSearchSensorList events = _param as CSSearchSensorList;
                     bool byChannel = _message == CS_MSG.CLIENT_SEARCH_SEARCH_BY_CHANNEL || _message == CS_MSG.CLIENT_SEARCH_SEARCH_BY_VIEW || _message == CS_MSG.CLIENT_SEARCH_REFRESH_RESULT_HIGHLIGHT;
-                    // A search by the checked sensors and motions with no camera checked yet looks
-                    // through the cameras of the display's views; its answer (mode 1) names the
-                    // cameras it found, which the panel's other list then offers.
-                    bool bySensorMotion = _message == CS_MSG.CLIENT_SEARCH_SEARCH_BY_VIEW && events != null && events.channelMask == 0;
+                    // A search by the checked sensors and motions with no camera checked (yet, or
+                    // any more) looks through the cameras of the display's views; its answer (mode
+                    // 1) names the cameras it found, which the panel's other list then offers.
+                    bool bySensorMotion = (_message == CS_MSG.CLIENT_SEARCH_SEARCH_BY_VIEW || _message == CS_MSG.CLIENT_SEARCH_REFRESH_RESULT_HIGHLIGHT) && events != null && events.channelMask == 0;
                     if (bySensorMotion)
                         lock (m_lock)
                             foreach (View view in m_views)
