@@ -98,6 +98,8 @@ namespace Tests
 			window.Do(f => motions.SetItemChecked(Motion(2), true));
 			Assert.True(window.Until(f => Listed().Length > 0), "camera 3's motion events not listed");
 			Assert.Equal(new[] { 2 }, window.Get(f => Listed().Distinct().ToArray()));
+			// Its rows name the motion and the camera, as the box does.
+			Assert.Equal(window.Get(f => motions.Items[Motion(2)].ToString()), window.Get(f => results.Items[0].SubItems[2].Text));
 		}
 
 		[Fact]

@@ -92,7 +92,10 @@ namespace ClientInterface
 						foreach (CSTimeInterval t in result.di[ch].ti)
 						{
 							bool sensor = (t.type & (int) RECORD_TYPE.SENSOR) != 0;
-							items.Add( new CSMListViewItem( t.begin, t.end, new SensorMotionItem( ch, ch, sensor ? RECORD_TYPE.SENSOR : RECORD_TYPE.MOTION, true ) ) );
+							// The item has its labels ("Motion", "Channel") before the row reads its text.
+							SensorMotionItem item = new SensorMotionItem( ch, ch, sensor ? RECORD_TYPE.SENSOR : RECORD_TYPE.MOTION, true );
+							item.CurrentUICulture = mainForm.csmSearchResult.CurrentUICulture;
+							items.Add( new CSMListViewItem( t.begin, t.end, item ) );
 						}
 					}
 					mainForm.csmSearchResult.Clear();
