@@ -17,9 +17,34 @@ eval "$(bash stubs/cups/file-printer.sh start "$printer")"
 # The run starts as a first start: no site tree left by an earlier (or aborted) run. The tests
 # run in the runner's own domain (-noappdomain): unloading a test domain waits on the windows'
 # finalizers, which now and then fail on a freed font and time the unload out, with no results.
-rm -f tests/bin/Debug/ServerTree.xml
-MONO_IOMAP=all xvfb-run -a -s "-screen 0 1600x1200x24" mono "$runner" tests/bin/Debug/Tests.dll -noshadow -noappdomain -parallel none -xml "$xml" "$@"
+# Now and then libgdiplus aborts the whole process (SIGABRT, "double free" in GdipDeleteFont, a
+# font freed by Mono's finalizer thread while the window's thread uses fontconfig), and Mono's
+# crash report then hangs: the run is ended once the report has begun, with no results written,
+# and made once more.
+run() {
+	rm -f tests/bin/Debug/ServerTree.xml
+	local out; out=$(mktemp)
+	MONO_IOMAP=all xvfb-run -a -s "-screen 0 1600x1200x24" mono "$runner" tests/bin/Debug/Tests.dll -noshadow -noappdomain -parallel none -xml "$xml" "$@" > >(tee "$out") 2>&1 &
+	local pid=$!
+	while kill -0 "$pid" 2>/dev/null; do
+		if grep -q "Native Crash Reporting" "$out"; then
+			sleep 5
+			pkill -KILL -f "xunit.console.exe .*-xml $xml" || true
+		fi
+		sleep 2
+	done
+	wait "$pid"
+	local code=$?
+	rm -f "$out"
+	return $code
+}
+run "$@"
 status=$?
+if [ "$status" -ne 0 ] && ! grep -q '<assembly ' "$xml"; then
+	echo "the runner was aborted (libgdiplus), running the tests again"
+	run "$@"
+	status=$?
+fi
 # A run that wrote its results stands by them: after them Mono's finalizers, at the process's end,
 # now and then fail on a form's freed font (Form.Dispose from Component.Finalize), which only
 # changes the exit status.
@@ -33,5 +58,6 @@ errors=$(grep -o '<assembly [^>]*' "$xml" | grep -o ' errors="[0-9]*"' | grep -o
 rm -f "$xml"
 total=${total:-0}; failed=${failed:-0}; skipped=${skipped:-0}; errors=${errors:-0}
 if [ "$status" -ne 0 ] && [ "$failed" -eq 0 ]; then failed=1; fi
-echo "$((total - failed - skipped)) passed, $((failed + errors)) failed, $skipped skipped"
+passed=$((total - failed - skipped)); [ "$passed" -lt 0 ] && passed=0
+echo "$passed passed, $((failed + errors)) failed, $skipped skipped"
 [ "$status" -eq 0 ] && [ "$failed" -eq 0 ] && [ "$errors" -eq 0 ]
