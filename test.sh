@@ -18,8 +18,8 @@ eval "$(bash stubs/cups/file-printer.sh start "$printer")"
 # run in the runner's own domain (-noappdomain): unloading a test domain waits on the windows'
 # finalizers, which now and then fail on a freed font and time the unload out, with no results.
 # Now and then libgdiplus aborts the whole process (SIGABRT, a "double free" in fontconfig as a
-# font is deleted, GdipDeleteFont), and Mono's crash report then hangs: the run is ended once the report has begun, with no results written,
-# and made once more.
+# font is deleted, GdipDeleteFont), and Mono's crash report then hangs: the run is ended once the
+# report has begun, with no results written, and made once more.
 run() {
 	rm -f tests/bin/Debug/ServerTree.xml
 	local out; out=$(mktemp)
