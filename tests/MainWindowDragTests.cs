@@ -3,6 +3,9 @@ using System.Windows.Forms;
 using GraphicControls.Controls.PELBETRO_Specific.Connection_Management;
 using GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar;
 using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
+using GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search;
+using GraphicControls.Controls.Buttons;
+using CSEnvironment;
 using Xunit;
 
 namespace Tests
@@ -22,32 +25,84 @@ namespace Tests
 			ConnectionManagement tree = w.Field<OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement;
 			Display live = w.Field<Display>("displayLive");
 			Assert.True(w.ConnectLobby() && w.Until(f => tree.GetChannelTreeNode("127.0.0.3", 1) != null));
-			Point from = w.Get(f =>
-			{
-				TreeNode node = tree.GetChannelTreeNode("127.0.0.3", 1);
-				node.EnsureVisible();
-				return node.TreeView.PointToScreen(new Point(node.Bounds.X + node.Bounds.Width / 2, node.Bounds.Y + node.Bounds.Height / 2));
-			});
-			Point to = w.Get(f =>
-			{
-				Rectangle r = live.Screens[1].BackgroundRect;
-				return live.PointToScreen(new Point(r.X + r.Width / 2, r.Y + r.Height / 2));
-			});
-
-			// Pressed on Camera 2 and moved out of the tree, then over the second view in small
-			// steps: the highlight the display lays over the view is under the pointer from the
-			// second step on, and the release is over it.
-			MainWindow.Mouse("mousemove {0} {1} mousedown 1", from.X, from.Y);
-			MainWindow.Mouse("mousemove {0} {1}", from.X + 10, from.Y);
-			for (int step = 7; step >= 0; step--)
-				MainWindow.Mouse("mousemove {0} {1}", to.X - 2 * step, to.Y);
-			MainWindow.Mouse("mouseup 1");
+			Drag(tree, live, 1);
 
 			Assert.True(w.Until(f => live.GetViewNumber("127.0.0.3", 1) >= 0));
 			int shown = w.Get(f => live.GetViewNumber("127.0.0.3", 1));
 			Assert.Equal(1, w.Get(f => live.Views[shown].ScreenNumber));
 			Assert.True(w.Until(f => live.Views[shown].ChannelAttr.LastFrameTimeInUtcSeconds > 0));
 			w.DisconnectLobby();
+		}
+
+		/// <summary>
+		/// Camera 2 pressed in the tree and moved out of it, then over the display's screen in
+		/// small steps: the highlight the display lays over the view is under the pointer from the
+		/// second step on, and the release is over it.
+		/// </summary>
+		void Drag(ConnectionManagement _tree, Display _display, int _screen)
+		{
+			Point from = w.Get(f =>
+			{
+				TreeNode node = _tree.GetChannelTreeNode("127.0.0.3", 1);
+				node.EnsureVisible();
+				return node.TreeView.PointToScreen(new Point(node.Bounds.X + node.Bounds.Width / 2, node.Bounds.Y + node.Bounds.Height / 2));
+			});
+			Point to = w.Get(f =>
+			{
+				Rectangle r = _display.Screens[_screen].BackgroundRect;
+				return _display.PointToScreen(new Point(r.X + r.Width / 2, r.Y + r.Height / 2));
+			});
+			MainWindow.Mouse("mousemove {0} {1} mousedown 1", from.X, from.Y);
+			MainWindow.Mouse("mousemove {0} {1}", from.X + 10, from.Y);
+			for (int step = 7; step >= 0; step--)
+				MainWindow.Mouse("mousemove {0} {1}", to.X - 2 * step, to.Y);
+			MainWindow.Mouse("mouseup 1");
+		}
+
+		[Fact]
+		public void SearchViewsStoppedAtATimeAreDrawnAgainAfterEachChangeOfDivisions()
+		{
+			ConnectionManagement tree = w.Field<OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement;
+			Display search = w.Field<Display>("displaySearch");
+			TimeSearch timeSearch = w.Field<TimeSearch>("timeSearch");
+			DISPLAY_LAYOUT before = w.Get(f => search.DisplayLayout);
+			Assert.True(w.ConnectLobby() && w.Until(f => tree.GetChannelTreeNode("127.0.0.3", 1) != null));
+			try
+			{
+				w.Do(f => w.Field<ButtonToggleMulti>("buttonSearchMode").Active = true);
+				Assert.True(w.Until(f => f.WorkMode == WORK_MODE.SEARCH && !w.Field<System.Timers.Timer>("timerCurrentTimeChanged").Enabled));
+				Drag(tree, search, 0);
+				Assert.True(w.Until(f => search.GetViewNumber("127.0.0.3", 1) >= 0));
+				int view = w.Get(f => search.GetViewNumber("127.0.0.3", 1));
+				// Its row selected and the tracker set ten minutes ago: the view shows that frame.
+				double at = System.Math.Floor((System.DateTime.UtcNow.AddMinutes(-10) - ENV_CONSTS.UTC_START_DATE).TotalSeconds / 60) * 60;
+				w.Do(f => { timeSearch.SelectedChannelsMask = 1UL << view; timeSearch.PlaybackTrackerGlobalPositionInUTCSeconds = at; timeSearch.GenerateOnTrackerChangedEvent(); });
+				Assert.True(w.Until(f => search.Views[view].ChannelAttr.LastFrameTimeInUtcSeconds == at));
+
+				// Each new division, one after the other, shows the camera in its tile on the screen.
+				foreach (string item in new[] { "menuItemDIV4_Click", "menuItemDIV9_Click" })
+				{
+					w.Call(item, w.Form, System.EventArgs.Empty);
+					Assert.True(w.Until(f => Shown(search, view).GetBrightness() > 0.2f), item);
+				}
+			}
+			finally
+			{
+				w.Do(f => search.DisplayLayout = before);
+				w.DisconnectLobby();
+			}
+		}
+
+		/// <summary>The colour the X screen shows in the middle of the tile of a view of the display.</summary>
+		static Color Shown(Display _display, int _view)
+		{
+			Rectangle r = _display.RectangleToScreen(_display.Screens[_display.Views[_view].ScreenNumber].BackgroundRect);
+			using (Bitmap b = new Bitmap(1, 1))
+			{
+				using (Graphics g = Graphics.FromImage(b))
+					g.CopyFromScreen(new Point(r.X + r.Width / 2, r.Y + r.Height / 2), Point.Empty, new Size(1, 1));
+				return b.GetPixel(0, 0);
+			}
 		}
 	}
 }

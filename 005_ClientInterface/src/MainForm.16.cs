@@ -645,6 +645,9 @@ namespace ClientInterface
 
 	        if (!displaySearch.UsedPanorama && (displaySearch.RequestSearchFrames && (e.SelectedItem != maxLayout) && searchState == SEARCH_STATE.E_STATE_IDLE))
 	        {
+		        // The new grid's overlay is clean and no backup holds its tiles: the frames are
+		        // asked again at the views' time.
+		        this.isRequestSetPos = true;
 		        this.displaySearch_OnDisplayChangedEventHandler(this, new DisplayChangedEventArgs(DISPLAY_ACTION.DISPLAY_CHANGE_LAYOUT, false));
 	        }
 
