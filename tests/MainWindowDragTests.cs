@@ -93,6 +93,35 @@ namespace Tests
 			}
 		}
 
+		[Fact]
+		public void TheViewsOfARecorderDisconnectedBesideAnotherAreBlank()
+		{
+			ConnectionManagement tree = w.Field<OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement;
+			Display live = w.Field<Display>("displayLive");
+			// The Parking connected first, the Lobby then (the active one) with camera 2 on a view.
+			w.Do(f => MainWindowConnectTests.Invoke(tree, "AddOrUpdateSite", "XYZ7654", "Parking", "127.0.0.2", 17221, "admin", "1234"));
+			w.Do(f => tree.ConnectToServer("127.0.0.2", false, false, true));
+			try
+			{
+				Assert.True(w.Until(f => tree.GetChannelTreeNodes("127.0.0.2").Count == 8));
+				Assert.True(w.ConnectLobby() && w.Until(f => tree.GetChannelTreeNode("127.0.0.3", 1) != null));
+				Drag(tree, live, 1);
+				Assert.True(w.Until(f => live.GetViewNumber("127.0.0.3", 1) >= 0));
+				int view = w.Get(f => live.GetViewNumber("127.0.0.3", 1));
+				Assert.True(w.Until(f => Shown(live, view).GetBrightness() > 0.2f));
+
+				// The Lobby alone disconnected: its view is blank on the screen.
+				w.Do(f => MainWindowConnectTests.Invoke(tree, "RequestDisconnect", MainWindowConnectTests.Invoke(tree, "FindServer", "127.0.0.3")));
+				Assert.True(w.Until(f => tree.ConnectedServerCount == 1));
+				Assert.True(w.Until(f => Shown(live, view).GetBrightness() < 0.1f));
+			}
+			finally
+			{
+				w.DisconnectLobby();
+				w.Do(f => MainWindowConnectTests.Invoke(tree, "RemoveSite", MainWindowConnectTests.Invoke(tree, "FindServer", "127.0.0.2")));
+			}
+		}
+
 		/// <summary>The colour the X screen shows in the middle of the tile of a view of the display.</summary>
 		static Color Shown(Display _display, int _view)
 		{

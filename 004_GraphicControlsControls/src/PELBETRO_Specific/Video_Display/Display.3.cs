@@ -382,6 +382,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 					SetChannelParams(i, string.Empty, string.Empty, VIDEO_DATA_RESOLUTION.VIDEO_DATA_RESOLUTION_0,
 									 views[i].PTZSupport, views[i].InstantSearchSupport, views[i].CanBeDisabled, views[i].CanInCameo, false,
 									 views[i].IntelliZoneSupport, views[i].AudioRecording);
+					// The view's last frame is cleaned off the overlay, as a single disable does.
+					OverlayClean(ref ddVars.OverlayCopyDestRects[views[i].ScreenNumber]);
 				}
 			}
 			this.Invalidate(false);
