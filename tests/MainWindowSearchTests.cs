@@ -666,6 +666,11 @@ namespace Tests
 			Panel panel = window.Field<Panel>("panelSearchBackground");
 			foreach (Control control in new Control[] { window.Field<Control>("trackBarSearchDelay"), window.Field<Control>("labelSearchSpeedValue") })
 				Assert.Same(control, window.Get(f => panel.GetChildAtPoint(new System.Drawing.Point(control.Left + control.Width / 2, control.Top + control.Height / 2))));
+			// The time line's first row (its camera's name) is not under them, nor under the buttons.
+			TimeSearch timeSearch = window.Field<TimeSearch>("timeSearch");
+			var grid = window.Get(f => (System.Drawing.Rectangle)typeof(TimeSearch).GetProperty("GridRectangle", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(timeSearch));
+			for (int x = 0; x < grid.Right; x += 10)
+				Assert.Same(timeSearch, window.Get(f => panel.GetChildAtPoint(new System.Drawing.Point(timeSearch.Left + x, timeSearch.Top + grid.Top + 1))));
 		}
 
 		[Fact]

@@ -704,13 +704,32 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search
 
         #region Geometry
 
+        /// <summary>
+        /// The strip at the top that the parent's controls starting at the time line's top edge
+        /// (the search panel's playback buttons and speed slider) lie over: the time marks and
+        /// the rows begin below it.
+        /// </summary>
+        private int TopBand
+        {
+            get
+            {
+                int band = 0;
+                if (Parent != null)
+                    foreach (Control c in Parent.Controls)
+                        if (c != this && c.Visible && c.Bounds.IntersectsWith(Bounds) && c.Top <= Top + COMPONENT_CONSTUNTS.c_Header)
+                            band = Math.Max(band, c.Bottom - Top);
+                return band;
+            }
+        }
+
         private Rectangle GridRectangle
         {
             get
             {
-                return new Rectangle(channelLabelWidth, headerHeight,
+                int top = TopBand + headerHeight;
+                return new Rectangle(channelLabelWidth, top,
                     Math.Max(1, ClientSize.Width - channelLabelWidth - COMPONENT_CONSTUNTS.c_RightMargin),
-                    Math.Max(1, ClientSize.Height - headerHeight - COMPONENT_CONSTUNTS.c_Footer));
+                    Math.Max(1, ClientSize.Height - top - COMPONENT_CONSTUNTS.c_Footer));
             }
         }
 
@@ -782,7 +801,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search
                     return;
                 if (row >= 0)
                     channels[row].Selected = !channels[row].Selected;
-                else if (e.Y < headerHeight)
+                else if (e.Y < GridRectangle.Top)
                     topLeftCell.Selected = !topLeftCell.Selected;
                 Invalidate();
                 return;
@@ -1113,12 +1132,17 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search
             using (Pen sep = new Pen(columnWithTimeSeparatorColor))
             using (SolidBrush text = new SolidBrush(foreHiColor))
             {
+                // A mark whose text would run into the one before it keeps its line only.
+                float free = 0;
                 for (int pos = z.StartInterval; pos <= z.StartInterval + z.NumberOfIntervals; pos += step)
                 {
                     float x = XFromPosition(pos);
                     gr.DrawLine(sep, x, grid.Top - 4, x, grid.Bottom);
-                    DateTime t = currentDate.AddMinutes(pos);
-                    gr.DrawString(t.ToString(timeFormat.Length > 0 ? timeFormat : "HH:mm", currentUICulture), Font, text, x, 0);
+                    string mark = currentDate.AddMinutes(pos).ToString(timeFormat.Length > 0 ? timeFormat : "HH:mm", currentUICulture);
+                    if (x < free)
+                        continue;
+                    gr.DrawString(mark, Font, text, x, grid.Top - headerHeight);
+                    free = x + gr.MeasureString(mark, Font).Width;
                 }
             }
 
