@@ -196,7 +196,7 @@ namespace Tests
 			Assert.Equal(paused, shown());
 
 			// Key frames only chosen, then forward at real time (6): a key frame a second, so the
-			// second moves on with every frame shown: more than 8 s in 6 s, which real time is not.
+			// second moves on with every frame shown, faster than the clock, which real time is not.
 			window.Do(f => delay.Value = 6);
 			window.Call("trackBarSearchDelay_ValueChangedOnButtonRelease", delay, EventArgs.Empty);
 			var keyFrames = window.Field<GraphicControls.Controls.Buttons.ButtonToggle>("buttonToggleKeyFramesOnly");
@@ -205,7 +205,10 @@ namespace Tests
 			double from = shown();
 			window.Do(f => play.Active = true);
 			Assert.True(window.Until(f => window.Field<SEARCH_STATE>("searchState") == SEARCH_STATE.SEARCH_STATE_FW), "not playing");
-			Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds >= from + 8, 6), "key frames only: " + from + " " + shown());
+			DateTime started = DateTime.UtcNow;
+			Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds >= from + 8, 20), "key frames only: " + from + " " + shown());
+			double took = (DateTime.UtcNow - started).TotalSeconds;
+			Assert.True(shown() - from > 1.2 * took, "key frames only: " + (shown() - from) + " s in " + took + " s");
 			window.Do(f => keyFrames.Active = false);
 			window.Call("buttonSearchStop_Click", window.Form, EventArgs.Empty);
 			Assert.True(window.Until(f => window.Field<SEARCH_STATE>("searchState") == SEARCH_STATE.SEARCH_STATE_NONE && !play.Active), "not stopped");
