@@ -74,6 +74,15 @@ namespace Tests
 			Assert.Contains("CPU Speed : 1.7Ghz", check);
 		}
 
+		[Fact]
+		public void TheAboutBoxReadsItsTexts()
+		{
+			// The window hands the About box its language, as its other forms.
+			object about = w.Field<object>("aboutForm");
+			var company = (Control)about.GetType().GetField("labelCompanyInfo", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(about);
+			Assert.StartsWith("Copyright", w.Get(f => company.Text));
+		}
+
 		/// <summary>
 		/// Camera 2 of the Lobby shown in the live display's second view; returns the view's
 		/// middle on the screen.

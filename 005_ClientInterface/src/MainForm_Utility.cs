@@ -781,7 +781,7 @@ namespace ClientInterface
 
             // The controls and forms the window gives the invariant culture until a language is
             // loaded take the window's culture, and with it their texts.
-            foreach (GlobalizationInterface control in new GlobalizationInterface[] { outlookTitlebarWorkMode, displayLive, displaySearch, calendar, timeSearch, csmSearch, csmSearchResult, smartSearch, storageUsage, dumpForm, bookMarkForm,
+            foreach (GlobalizationInterface control in new GlobalizationInterface[] { outlookTitlebarWorkMode, displayLive, displaySearch, calendar, timeSearch, csmSearch, csmSearchResult, smartSearch, storageUsage, dumpForm, bookMarkForm, aboutForm,
                 hardwareSetup, videoSetup, recordingDisplaySetup, motionSetup, userManagement, scheduleSetup, siteInformation, serverInformation, systemSetup, storageSetup, eMapSetup, eMailSetup,
                 communicationSetup, textOverlaySetup, intelliGuard, intelliZoneSetup, ipCameraSetup, rulerSetup, mineNiaSetup, visionCountSetup, logView })
                 control.CurrentUICulture = CurrentUICulture;
