@@ -244,6 +244,8 @@ namespace Tests
 					Assert.True(w.Until(f => (site = Application.OpenForms.OfType<NewSiteForm>().FirstOrDefault(d => d.Visible)) != null));
 					bool adding = button == "buttonAddSite";
 					Assert.Equal(new[] { adding, !adding }, w.Get(f => new[] { Private<Control>(site, "buttonAdd").Visible, Private<Control>(site, "buttonUpdate").Visible }));
+					// A new site's password box is empty (not the last site's), a modified one's holds its own.
+					Assert.Equal(adding ? "" : "1234", w.Get(f => Private<Control>(site, "textBoxPassword").Text));
 					w.Do(f => site.CloseNewSiteForm());
 					// Its modal loop has ended before the next button opens it again.
 					Assert.True(w.Until(f => !site.Modal));

@@ -575,6 +575,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			ServerName = serverName;
 			ServerIP = Util.ExtractIp(serverIp);
 			Username = userName;
+			Password = password;
 			ArrServerList = arrServerList;
 			ArrConnectedServerList = arrConnectedServerList;
 			WrongIPAddressMsg = strWrongIPAddressMsg;
@@ -585,6 +586,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			// address after Util.ExtractIp.
 			textBoxServer.Text = strServerIp;
 			textBoxUserName.Text = strUsername;
+			textBoxPassword.Text = strPassword;
 			textBoxPort.Text = port.ToString();
             // The address on entry, resolved and combined with the port. Update compares against
             // it to decide whether linked favourites would be dropped.
