@@ -56,6 +56,10 @@ namespace Tests
 			MainWindow.Mouse("mousemove {0} {1}", from.X + 10, from.Y);
 			for (int step = 7; step >= 0; step--)
 				MainWindow.Mouse("mousemove {0} {1}", to.X - 2 * step, to.Y);
+			// The release comes once the window has taken the drag over the screen (its highlight
+			// lies on it), as a hand's does; on a busy machine the pointer can outrun the window.
+			var highlight = typeof(Display).GetField("transparentForm", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+			w.Until(f => { var form = (Form)highlight.GetValue(_display); return form != null && form.Visible && form.Bounds.Contains(to); });
 			MainWindow.Mouse("mouseup 1");
 		}
 
