@@ -119,10 +119,14 @@ namespace Tests
 			window.Do(f => cameras.SetItemChecked(0, true));
 			Func<bool> twice = () => results.Items.Cast<CSMListViewItem>().GroupBy(i => i.BeginTimeInUtcSeconds + "/" + i.SensorMotion.ChannelId).Any(g => g.Count() > 1);
 			Assert.False(window.Until(f => twice(), 3), "listed twice");
-			// Unticked again, the checked motion's events stay listed.
+			// Unticked again, the checked motion's events stay listed (the recorder may have
+			// recorded a new one meanwhile). The list is read once the engine has answered (each
+			// answer empties the list, then fills it).
+			CPPWrapper.I3Wrapper.ParameterFromCSharp(CPPWrapper.CS_MSG.CS_SETUP_RESPONSE_GET_HARDWARE, null, 0, true);
 			int listed = window.Get(f => Listed().Length);
 			window.Do(f => cameras.SetItemChecked(0, false));
-			Assert.False(window.Until(f => Listed().Length != listed, 3), "the checked motion's events went");
+			CPPWrapper.I3Wrapper.ParameterFromCSharp(CPPWrapper.CS_MSG.CS_SETUP_RESPONSE_GET_HARDWARE, null, 0, true);
+			Assert.True(window.Get(f => Listed().Length) >= listed, "the checked motion's events went: " + listed + " then " + window.Get(f => Listed().Length));
 		}
 	}
 }
