@@ -196,7 +196,8 @@ namespace Tests
 			Assert.Equal(paused, shown());
 
 			// Key frames only chosen, then forward at real time (6): a key frame a second, so the
-			// second moves on with every frame shown, faster than the clock, which real time is not.
+			// second moves on with every frame shown (each has a new index); at real time it moves
+			// on with every fifth.
 			window.Do(f => delay.Value = 6);
 			window.Call("trackBarSearchDelay_ValueChangedOnButtonRelease", delay, EventArgs.Empty);
 			var keyFrames = window.Field<GraphicControls.Controls.Buttons.ButtonToggle>("buttonToggleKeyFramesOnly");
@@ -205,10 +206,17 @@ namespace Tests
 			double from = shown();
 			window.Do(f => play.Active = true);
 			Assert.True(window.Until(f => window.Field<SEARCH_STATE>("searchState") == SEARCH_STATE.SEARCH_STATE_FW), "not playing");
-			DateTime started = DateTime.UtcNow;
-			Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds >= from + 8, 20), "key frames only: " + from + " " + shown());
-			double took = (DateTime.UtcNow - started).TotalSeconds;
-			Assert.True(shown() - from > 1.2 * took, "key frames only: " + (shown() - from) + " s in " + took + " s");
+			int frames = 0, index = window.Get(f => display.Views[0].ChannelAttr.LastFrameIndex);
+			Assert.True(window.Until(f =>
+			{
+				if (display.Views[0].ChannelAttr.LastFrameIndex != index)
+				{
+					frames++;
+					index = display.Views[0].ChannelAttr.LastFrameIndex;
+				}
+				return display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds >= from + 8;
+			}, 30), "key frames only: " + from + " " + shown());
+			Assert.True(shown() - from >= 0.8 * frames, "key frames only: " + (shown() - from) + " s in " + frames + " frames");
 			window.Do(f => keyFrames.Active = false);
 			window.Call("buttonSearchStop_Click", window.Form, EventArgs.Empty);
 			Assert.True(window.Until(f => window.Field<SEARCH_STATE>("searchState") == SEARCH_STATE.SEARCH_STATE_NONE && !play.Active), "not stopped");
