@@ -59,8 +59,9 @@ namespace Tests
 			// The release comes once the window has taken the drag over the screen (its highlight
 			// lies on it), as a hand's does; on a busy machine the pointer can outrun the window.
 			var highlight = typeof(Display).GetField("transparentForm", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-			w.Until(f => { var form = (Form)highlight.GetValue(_display); return form != null && form.Visible && form.Bounds.Contains(to); });
+			bool over = w.Until(f => { var form = (Form)highlight.GetValue(_display); return form != null && form.Visible && form.Bounds.Contains(to); });
 			MainWindow.Mouse("mouseup 1");
+			Assert.True(over, "the drag is not over the screen; dialogs: " + string.Join(" | ", w.Dialogs));
 		}
 
 		[Fact]
