@@ -57,11 +57,34 @@ namespace Tests
 			for (int step = 7; step >= 0; step--)
 				MainWindow.Mouse("mousemove {0} {1}", to.X - 2 * step, to.Y);
 			// The release comes once the window has taken the drag over the screen (its highlight
-			// lies on it), as a hand's does; on a busy machine the pointer can outrun the window.
+			// lies on it), the pointer moving on a little meanwhile, as a hand's does; on a busy
+			// machine the pointer can outrun the window, which starts the drag late.
 			var highlight = typeof(Display).GetField("transparentForm", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-			bool over = w.Until(f => { var form = (Form)highlight.GetValue(_display); return form != null && form.Visible && form.Bounds.Contains(to); });
+			bool over = false;
+			for (int step = 0; step < 20 && !over; step++)
+				if (!(over = w.Until(f => { var form = (Form)highlight.GetValue(_display); return form != null && form.Visible && form.Bounds.Contains(to); }, 1)))
+					MainWindow.Mouse("mousemove {0} {1}", to.X + step % 2, to.Y);
 			MainWindow.Mouse("mouseup 1");
 			Assert.True(over, "the drag is not over the screen; dialogs: " + string.Join(" | ", w.Dialogs));
+		}
+
+		/// <summary>
+		/// Camera 2 dropped on the display's screen through the window's drop handler, as the
+		/// mouse's drop calls it (the tests whose job is not the mouse's drag: Mono's drag and drop
+		/// under Xvfb now and then starts no drag after an earlier one in the same process).
+		/// </summary>
+		void Drop(ConnectionManagement _tree, Display _display, int _screen)
+		{
+			w.Do(f =>
+			{
+				TreeNode node = _tree.GetChannelTreeNode("127.0.0.3", 1);
+				var view = (GraphicControls.Controls.Misc.TreeView)_tree.GetType().GetField("treeViewServers", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(_tree);
+				view.SelectedNodes.Clear();
+				view.SelectedNodes.Add(node);
+				Rectangle r = _display.Screens[_screen].BackgroundRect;
+				Point p = _display.PointToScreen(new Point(r.X + r.Width / 2, r.Y + r.Height / 2));
+				w.Call("DragDropTreeControl", _display, new DragEventArgs(new DataObject(node), 0, p.X, p.Y, DragDropEffects.All, DragDropEffects.Copy));
+			});
 		}
 
 		[Fact]
@@ -76,7 +99,7 @@ namespace Tests
 			{
 				w.Do(f => w.Field<ButtonToggleMulti>("buttonSearchMode").Active = true);
 				Assert.True(w.Until(f => f.WorkMode == WORK_MODE.SEARCH && !w.Field<System.Timers.Timer>("timerCurrentTimeChanged").Enabled));
-				Drag(tree, search, 0);
+				Drop(tree, search, 0);
 				Assert.True(w.Until(f => search.GetViewNumber("127.0.0.3", 1) >= 0));
 				int view = w.Get(f => search.GetViewNumber("127.0.0.3", 1));
 				// Its row selected and the tracker set ten minutes ago: the view shows that frame.
@@ -110,7 +133,7 @@ namespace Tests
 			{
 				Assert.True(w.Until(f => tree.GetChannelTreeNodes("127.0.0.2").Count == 8));
 				Assert.True(w.ConnectLobby() && w.Until(f => tree.GetChannelTreeNode("127.0.0.3", 1) != null));
-				Drag(tree, live, 1);
+				Drop(tree, live, 1);
 				Assert.True(w.Until(f => live.GetViewNumber("127.0.0.3", 1) >= 0));
 				int view = w.Get(f => live.GetViewNumber("127.0.0.3", 1));
 				Assert.True(w.Until(f => Shown(live, view).GetBrightness() > 0.2f));
