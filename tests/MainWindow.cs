@@ -216,6 +216,25 @@ namespace Tests
 		}
 
 		/// <summary>
+		/// The Lobby's camera _channel (its tree index) selected in the site tree and dropped on
+		/// screen _screen of a display through the window's drop handler, as the mouse's drop
+		/// calls it.
+		/// </summary>
+		public void DropCamera(GraphicControls.Controls.PELBETRO_Specific.Video_Display.Display _display, int _channel, int _screen)
+		{
+			Do(f =>
+			{
+				TreeNode node = Tree.GetChannelTreeNode("127.0.0.3", _channel);
+				var view = (GraphicControls.Controls.Misc.TreeView)Tree.GetType().GetField("treeViewServers", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Tree);
+				view.SelectedNodes.Clear();
+				view.SelectedNodes.Add(node);
+				System.Drawing.Rectangle r = _display.Screens[_screen].BackgroundRect;
+				System.Drawing.Point p = _display.PointToScreen(new System.Drawing.Point(r.X + r.Width / 2, r.Y + r.Height / 2));
+				Call("DragDropTreeControl", _display, new DragEventArgs(new DataObject(node), 0, p.X, p.Y, DragDropEffects.All, DragDropEffects.Copy));
+			});
+		}
+
+		/// <summary>
 		/// The Lobby recorder (admin) added to the site tree and connected from it, as the user's
 		/// Connect does; returns once it is the active server and its connecting dialog is done.
 		/// </summary>

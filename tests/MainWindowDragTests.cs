@@ -68,25 +68,6 @@ namespace Tests
 			Assert.True(over, "the drag is not over the screen; dialogs: " + string.Join(" | ", w.Dialogs));
 		}
 
-		/// <summary>
-		/// Camera 2 dropped on the display's screen through the window's drop handler, as the
-		/// mouse's drop calls it (the tests whose job is not the mouse's drag: Mono's drag and drop
-		/// under Xvfb now and then starts no drag after an earlier one in the same process).
-		/// </summary>
-		void Drop(ConnectionManagement _tree, Display _display, int _screen)
-		{
-			w.Do(f =>
-			{
-				TreeNode node = _tree.GetChannelTreeNode("127.0.0.3", 1);
-				var view = (GraphicControls.Controls.Misc.TreeView)_tree.GetType().GetField("treeViewServers", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(_tree);
-				view.SelectedNodes.Clear();
-				view.SelectedNodes.Add(node);
-				Rectangle r = _display.Screens[_screen].BackgroundRect;
-				Point p = _display.PointToScreen(new Point(r.X + r.Width / 2, r.Y + r.Height / 2));
-				w.Call("DragDropTreeControl", _display, new DragEventArgs(new DataObject(node), 0, p.X, p.Y, DragDropEffects.All, DragDropEffects.Copy));
-			});
-		}
-
 		[Fact]
 		public void SearchViewsStoppedAtATimeAreDrawnAgainAfterEachChangeOfDivisions()
 		{
@@ -99,7 +80,9 @@ namespace Tests
 			{
 				w.Do(f => w.Field<ButtonToggleMulti>("buttonSearchMode").Active = true);
 				Assert.True(w.Until(f => f.WorkMode == WORK_MODE.SEARCH && !w.Field<System.Timers.Timer>("timerCurrentTimeChanged").Enabled));
-				Drop(tree, search, 0);
+				// Dropped through the window's drop handler: this test's job is not the mouse's drag
+				// (after an earlier mouse drag, Mono's drag and drop under Xvfb now and then starts none).
+				w.DropCamera(search, 1, 0);
 				Assert.True(w.Until(f => search.GetViewNumber("127.0.0.3", 1) >= 0));
 				int view = w.Get(f => search.GetViewNumber("127.0.0.3", 1));
 				// Its row selected and the tracker set ten minutes ago: the view shows that frame.
@@ -133,7 +116,7 @@ namespace Tests
 			{
 				Assert.True(w.Until(f => tree.GetChannelTreeNodes("127.0.0.2").Count == 8));
 				Assert.True(w.ConnectLobby() && w.Until(f => tree.GetChannelTreeNode("127.0.0.3", 1) != null));
-				Drop(tree, live, 1);
+				w.DropCamera(live, 1, 1);
 				Assert.True(w.Until(f => live.GetViewNumber("127.0.0.3", 1) >= 0));
 				int view = w.Get(f => live.GetViewNumber("127.0.0.3", 1));
 				Assert.True(w.Until(f => Shown(live, view).GetBrightness() > 0.2f));

@@ -33,16 +33,7 @@ namespace Tests
 			for (int screen = 0; screen < 2; screen++)
 			{
 				Assert.True(window.Until(f => tree.GetChannelTreeNode("127.0.0.3", screen + 1) != null), "no camera in the tree");
-				window.Do(f =>
-				{
-					TreeNode node = tree.GetChannelTreeNode("127.0.0.3", screen + 1);
-					var view = (GraphicControls.Controls.Misc.TreeView)tree.GetType().GetField("treeViewServers", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tree);
-					view.SelectedNodes.Clear();
-					view.SelectedNodes.Add(node);
-					System.Drawing.Rectangle r = display.Screens[screen].BackgroundRect;
-					System.Drawing.Point p = display.PointToScreen(new System.Drawing.Point(r.X + r.Width / 2, r.Y + r.Height / 2));
-					window.Call("DragDropTreeControl", display, new DragEventArgs(new DataObject(node), 0, p.X, p.Y, DragDropEffects.All, DragDropEffects.Copy));
-				});
+				window.DropCamera(display, screen + 1, screen);
 				Assert.True(window.Until(f => (timeSearch.SearchVisibleChannelsMask & (1ul << screen)) != 0), "the camera's row is not on the time line");
 			}
 			var csmSearch = window.Field<CSMSearch>("csmSearch");

@@ -55,16 +55,7 @@ namespace Tests
 			Display display = window.Field<Display>("displaySearch");
 			var tree = window.Field<GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar.OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement;
 			Assert.True(window.Until(f => tree.GetChannelTreeNode("127.0.0.3", _channel) != null), "no camera in the tree");
-			window.Do(f =>
-			{
-				TreeNode node = tree.GetChannelTreeNode("127.0.0.3", _channel);
-				var view = (GraphicControls.Controls.Misc.TreeView)tree.GetType().GetField("treeViewServers", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tree);
-				view.SelectedNodes.Clear();
-				view.SelectedNodes.Add(node);
-				System.Drawing.Rectangle r = display.Screens[_screen].BackgroundRect;
-				System.Drawing.Point p = display.PointToScreen(new System.Drawing.Point(r.X + r.Width / 2, r.Y + r.Height / 2));
-				window.Call("DragDropTreeControl", display, new DragEventArgs(new DataObject(node), 0, p.X, p.Y, DragDropEffects.All, DragDropEffects.Copy));
-			});
+			window.DropCamera(display, _channel, _screen);
 			// The camera's row of the time line is taken once the engine has answered the drop.
 			TimeSearch timeSearch = window.Field<TimeSearch>("timeSearch");
 			Assert.True(window.Until(f => (timeSearch.SearchVisibleChannelsMask & (1ul << _screen)) != 0), "the camera's row is not on the time line");
