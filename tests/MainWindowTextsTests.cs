@@ -113,7 +113,12 @@ namespace Tests
 			Rectangle menu = w.Get(f => popup.Bounds);
 			// Two rows, each as high as its text and as wide as one and a half times the widest.
 			Assert.True(menu.Width > 60 && menu.Height > 20, "menu " + menu);
-			MainWindow.Mouse("mousemove {0} {1} click 1", menu.X + menu.Width / 2, menu.Y + menu.Height * (2 * _row + 1) / 4);
+			// Shown, the menu raises itself over the main window a moment later: the click waits until
+			// the pointer over the row lights it (the menu then has the pointer's events).
+			FieldInfo selected = popup.GetType().GetField("SelectedAction");
+			for (int i = 0; i < 20 && w.Get(f => Convert.ToInt32(selected.GetValue(popup))) == 0; ++i)
+				MainWindow.Mouse("mousemove {0} {1}", menu.X + menu.Width / 2 + i % 2, menu.Y + menu.Height * (2 * _row + 1) / 4);
+			MainWindow.Mouse("click 1");
 		}
 
 		[Fact]
