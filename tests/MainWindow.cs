@@ -44,7 +44,7 @@ namespace Tests
 		/// to them (the engine hands a reply to the window and waits for it), twice, so that the
 		/// requests the window made while taking those replies are answered too.
 		/// </summary>
-		static void Settle()
+		internal static void Settle()
 		{
 			for (int i = 0; i < 2; i++)
 				CPPWrapper.I3Wrapper.ParameterFromCSharp(CPPWrapper.CS_MSG.CS_NONE, null, 0, true);

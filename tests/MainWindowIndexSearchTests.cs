@@ -28,6 +28,9 @@ namespace Tests
 			var button = window.Field<GraphicControls.Controls.Buttons.ButtonToggleMulti>("buttonSearchMode");
 			Assert.True(window.Until(f => button.Enabled), "the Search button stays disabled");
 			window.Do(f => button.Active = true);
+			// The drops wait until search is entered and the engine has answered it, as a user does.
+			Assert.True(window.Until(f => f.WorkMode == CSEnvironment.WORK_MODE.SEARCH));
+			MainWindow.Settle();
 			Display display = window.Field<Display>("displaySearch");
 			TimeSearch timeSearch = window.Field<TimeSearch>("timeSearch");
 			for (int screen = 0; screen < 2; screen++)

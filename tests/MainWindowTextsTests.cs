@@ -104,8 +104,11 @@ namespace Tests
 			return middle;
 		}
 
-		/// <summary>Right-clicks the view and clicks the menu's row (0 the first) as the user does.</summary>
-		void PickFromMenu(Point _view, int _row)
+		/// <summary>
+		/// Right-clicks the view and clicks the menu's row (0 the first) as the user does; says what
+		/// the click met.
+		/// </summary>
+		string PickFromMenu(Point _view, int _row)
 		{
 			Form popup = (Form)typeof(Display).GetField("channelPopup", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(live);
 			MainWindow.Mouse("mousemove {0} {1} click 3", _view.X, _view.Y);
@@ -118,7 +121,9 @@ namespace Tests
 			FieldInfo selected = popup.GetType().GetField("SelectedAction");
 			for (int i = 0; i < 20 && w.Get(f => Convert.ToInt32(selected.GetValue(popup))) == 0; ++i)
 				MainWindow.Mouse("mousemove {0} {1}", menu.X + menu.Width / 2 + i % 2, menu.Y + menu.Height * (2 * _row + 1) / 4);
+			string met = "row's action " + w.Get(f => selected.GetValue(popup)) + " in menu " + menu;
 			MainWindow.Mouse("click 1");
+			return met + ", the menu shown after the click: " + w.Get(f => popup.Visible);
 		}
 
 		[Fact]
@@ -141,8 +146,8 @@ namespace Tests
 			while (DateTime.UtcNow.Second < 5 || DateTime.UtcNow.Second > 50)
 				System.Threading.Thread.Sleep(500);
 			double asked = now();
-			PickFromMenu(middle, 0);
-			Assert.True(w.Until(f => live.Views[view].WorkMode == WORK_MODE.PLAYBACK && last() >= Math.Floor(asked / 60) * 60 && last() < asked - 2), "played from " + (asked - last()) + " s before");
+			string clicked = PickFromMenu(middle, 0);
+			Assert.True(w.Until(f => live.Views[view].WorkMode == WORK_MODE.PLAYBACK && last() >= Math.Floor(asked / 60) * 60 && last() < asked - 2), "played from " + (asked - last()) + " s before, mode " + w.Get(f => live.Views[view].WorkMode) + " after " + (now() - asked) + " s; " + clicked);
 			w.Do(f => live.Invalidate());
 			System.Threading.Thread.Sleep(1000);
 			Color shown = w.Get(f =>
