@@ -37,10 +37,9 @@ namespace Tests
 			window.Do(f => window.Field<System.Windows.Forms.Timer>("timerCALVIZA_SetPosition").Stop());
 			window.Do(f => window.Field<System.Windows.Forms.Timer>("timerKSearch_SetPosition").Stop());
 			window.Do(f => tree.DisconnectAllServer());
-			window.Until(f => tree.ConnectedServerCount == 0);
-			// The window takes the engine's disconnect replies (which end a search left playing)
-			// after the tree counts the sites gone; the next test begins once it has.
-			MainWindow.Settle();
+			// The tree counts the sites gone before the window has ended a search left playing: the
+			// next test begins once it has.
+			window.Until(f => tree.ConnectedServerCount == 0 && window.Field<SEARCH_STATE>("searchState") == SEARCH_STATE.SEARCH_STATE_NONE);
 			foreach (string address in new[] { LOBBY, PARKING })
 				window.Do(f => MainWindowConnectTests.Invoke(tree, "RemoveSite", MainWindowConnectTests.Invoke(tree, "FindServer", address)));
 			window.ShowSetupPages();
