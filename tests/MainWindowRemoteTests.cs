@@ -37,9 +37,16 @@ namespace Tests
 			window.Do(f => window.Field<System.Windows.Forms.Timer>("timerCALVIZA_SetPosition").Stop());
 			window.Do(f => window.Field<System.Windows.Forms.Timer>("timerKSearch_SetPosition").Stop());
 			window.Do(f => tree.DisconnectAllServer());
-			// The tree counts the sites gone before the window has ended a search left playing: the
-			// next test begins once it has.
-			window.Until(f => tree.ConnectedServerCount == 0 && window.Field<SEARCH_STATE>("searchState") == SEARCH_STATE.SEARCH_STATE_NONE);
+			// The tree counts the sites gone before the window has taken the last disconnect, which
+			// ends a search left playing only while its recorder is the active one: the next test,
+			// which makes another recorder active, begins once the search has stayed ended for 2 s.
+			DateTime calm = DateTime.Now;
+			window.Until(f =>
+			{
+				if (tree.ConnectedServerCount != 0 || window.Field<SEARCH_STATE>("searchState") != SEARCH_STATE.SEARCH_STATE_NONE)
+					calm = DateTime.Now;
+				return DateTime.Now - calm > TimeSpan.FromSeconds(2);
+			}, 15);
 			foreach (string address in new[] { LOBBY, PARKING })
 				window.Do(f => MainWindowConnectTests.Invoke(tree, "RemoveSite", MainWindowConnectTests.Invoke(tree, "FindServer", address)));
 			window.ShowSetupPages();

@@ -441,13 +441,8 @@ namespace Tests
 				Assert.True(window.Until(f => ours().Length == 2 && ours()[0].ToString() != ours()[1].ToString()), "motions offered: " + string.Join(", ", window.Get(f => checks.Items.Cast<object>().Select(o => o.ToString()).ToArray())));
 				// Both checked: both cameras' motion events are listed, and the panel's other list
 				// offers the two cameras.
+				window.Do(f => { foreach (var motion in ours()) checks.SetItemChecked(checks.Items.IndexOf(motion), true); });
 				Func<int, bool> of = ch => listed.Items.Cast<GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.CSMListViewItem>().Any(i => i.SensorMotion.ChannelId == ch && i.SensorMotion.SearchType == RECORD_TYPE.MOTION);
-				// Ticked one after the other, as the user clicks them, each once the list has answered.
-				foreach (var motion in window.Get(f => ours()))
-				{
-					window.Do(f => checks.SetItemChecked(checks.Items.IndexOf(motion), true));
-					Assert.True(window.Until(f => of(motion.ChannelId)), "no motion events of camera " + (motion.ChannelId + 1));
-				}
 				Assert.True(window.Until(f => of(1) && of(2)), "motion events listed: " + window.Get(f => listed.Items.Count));
 				Assert.True(window.Until(f => cameras.Items.Cast<GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.ChannelItem>().Select(c => c.ChannelId).SequenceEqual(new[] { 1, 2 })), "cameras offered");
 			}

@@ -111,19 +111,40 @@ namespace Tests
 		string PickFromMenu(Point _view, int _row)
 		{
 			Form popup = (Form)typeof(Display).GetField("channelPopup", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(live);
-			MainWindow.Mouse("mousemove {0} {1} click 3", _view.X, _view.Y);
-			Assert.True(w.Until(f => popup.Visible));
-			Rectangle menu = w.Get(f => popup.Bounds);
-			// Two rows, each as high as its text and as wide as one and a half times the widest.
-			Assert.True(menu.Width > 60 && menu.Height > 20, "menu " + menu);
-			// Shown, the menu raises itself over the main window a moment later: the click waits until
-			// the pointer over the row lights it (the menu then has the pointer's events).
 			FieldInfo selected = popup.GetType().GetField("SelectedAction");
-			for (int i = 0; i < 20 && w.Get(f => Convert.ToInt32(selected.GetValue(popup))) == 0; ++i)
-				MainWindow.Mouse("mousemove {0} {1}", menu.X + menu.Width / 2 + i % 2, menu.Y + menu.Height * (2 * _row + 1) / 4);
-			string met = "row's action " + w.Get(f => selected.GetValue(popup)) + " in menu " + menu;
-			MainWindow.Mouse("click 1");
-			return met + ", the menu shown after the click: " + w.Get(f => popup.Visible);
+			object picked = null;
+			EventHandler onPicked = (o, e) => picked = selected.GetValue(popup);
+			EventInfo pickedEvent = popup.GetType().GetEvent("Picked");
+			pickedEvent.AddEventHandler(popup, onPicked);
+			string met = "";
+			try
+			{
+				// Under load the X server now and then gives the click to the main window instead (the
+				// menu hides unpicked) or the menu takes it with no row (it saw the pointer leave): the
+				// menu is opened and clicked again then, up to three times.
+				for (int attempt = 0; attempt < 3 && (picked == null || Convert.ToInt32(picked) == 0); ++attempt)
+				{
+					picked = null;
+					MainWindow.Mouse("mousemove {0} {1} click 3", _view.X, _view.Y);
+					Assert.True(w.Until(f => popup.Visible));
+					Rectangle menu = w.Get(f => popup.Bounds);
+					// Two rows, each as high as its text and as wide as one and a half times the widest.
+					Assert.True(menu.Width > 60 && menu.Height > 20, "menu " + menu);
+					// Shown, the menu raises itself over the main window a moment later: the click
+					// waits until the pointer over the row lights it (the menu then has the pointer).
+					for (int i = 0; i < 20 && w.Get(f => Convert.ToInt32(selected.GetValue(popup))) == 0; ++i)
+						MainWindow.Mouse("mousemove {0} {1}", menu.X + menu.Width / 2 + i % 2, menu.Y + menu.Height * (2 * _row + 1) / 4);
+					met += "row's action " + w.Get(f => selected.GetValue(popup)) + " in menu " + menu;
+					MainWindow.Mouse("click 1");
+					w.Until(f => picked != null || !popup.Visible, 3);
+					met += ", picked " + (picked ?? "nothing") + "; ";
+				}
+			}
+			finally
+			{
+				pickedEvent.RemoveEventHandler(popup, onPicked);
+			}
+			return met;
 		}
 
 		[Fact]
