@@ -197,6 +197,21 @@ namespace Tests
 			throw new MissingMethodException(typeof(ClientInterface.MainForm).Name, _name);
 		}
 
+		/// <summary>
+		/// Waits until the window has taken up the moves of its clock that the engine's replies so
+		/// far made (a second later it places playback at the clock's whole second): the engine
+		/// answers every request first, then the clock's timer turns off as it elapses, a moment
+		/// before its handler is queued to the window. False when the timer stays on.
+		/// </summary>
+		public bool ClockTakenUp()
+		{
+			Settle();
+			var clockChanged = Field<System.Timers.Timer>("timerCurrentTimeChanged");
+			bool taken = Until(f => !clockChanged.Enabled);
+			Thread.Sleep(300);
+			return taken;
+		}
+
 		/// <summary>Waits until a condition read on the interface thread holds.</summary>
 		public bool Until(Func<ClientInterface.MainForm, bool> _condition, int _seconds = 10)
 		{

@@ -88,9 +88,7 @@ namespace Tests
 				// The drop's intervals reply moves the clock, which the window takes up a second later
 				// and places playback there: that comes first (as in the search tests' PlaceAt).
 				Assert.True(w.Until(f => (timeSearch.SearchVisibleChannelsMask & 1ul) != 0));
-				MainWindow.Settle();
-				Assert.True(w.Until(f => !w.Field<System.Timers.Timer>("timerCurrentTimeChanged").Enabled));
-				System.Threading.Thread.Sleep(300);
+				Assert.True(w.ClockTakenUp());
 				// Its row selected and the tracker set ten minutes ago: the view shows that frame.
 				double at = System.Math.Floor((System.DateTime.UtcNow.AddMinutes(-10) - ENV_CONSTS.UTC_START_DATE).TotalSeconds / 60) * 60;
 				w.Do(f => { timeSearch.SelectedChannelsMask = 1UL << view; timeSearch.PlaybackTrackerGlobalPositionInUTCSeconds = at; timeSearch.GenerateOnTrackerChangedEvent(); });

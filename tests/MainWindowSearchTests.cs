@@ -112,11 +112,7 @@ namespace Tests
 			// later, placing playback at the clock's whole second: that comes first, so that it
 			// does not undo a later step or a camera's own tracker. Each intervals reply moves the
 			// clock again: the engine answers them all first.
-			Settle();
-			var clockChanged = window.Field<System.Timers.Timer>("timerCurrentTimeChanged");
-			Assert.True(window.Until(f => !clockChanged.Enabled), "the clock's change is not taken up");
-			// The timer is off as it elapses, a moment before its handler is queued to the window.
-			System.Threading.Thread.Sleep(300);
+			Assert.True(window.ClockTakenUp(), "the clock's change is not taken up");
 			window.Do(f =>
 			{
 				timeSearch.SelectedChannelsMask = 1;
