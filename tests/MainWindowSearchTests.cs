@@ -33,15 +33,6 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// Waits until the engine has handled every request sent before (a reply code sent as a
-		/// request is one it ignores).
-		/// </summary>
-		static void Settle()
-		{
-			I3Wrapper.ParameterFromCSharp(CS_MSG.CS_SETUP_RESPONSE_GET_HARDWARE, null, 0, true);
-		}
-
-		/// <summary>
 		/// The Search button pressed, then camera _channel of the Lobby dragged from the site tree
 		/// onto a screen of the search display (the first unless said).
 		/// </summary>
@@ -51,7 +42,7 @@ namespace Tests
 			Assert.True(window.Until(f => button.Enabled), "the Search button stays disabled");
 			window.Do(f => button.Active = true);
 			Assert.True(window.Until(f => f.WorkMode == WORK_MODE.SEARCH));
-			Settle();
+			MainWindow.Settle();
 			Display display = window.Field<Display>("displaySearch");
 			var tree = window.Field<GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar.OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement;
 			Assert.True(window.Until(f => tree.GetChannelTreeNode("127.0.0.3", _channel) != null), "no camera in the tree");
@@ -385,7 +376,7 @@ namespace Tests
 			window.Do(f => bands.SelectedBand = 1);
 			Assert.Equal(RECORD_TYPE.SENSOR, window.Get(f => timeSearch.RecordTypeFilter));
 			window.Call("csmSearch_OnCSMCheckedEventHandler", csmSearch, check(RECORD_TYPE.SENSOR, 5));
-			Settle();
+			MainWindow.Settle();
 			Assert.Equal(0, window.Get(f => list.Items.Count));
 			window.Call("csmSearch_OnCSMCheckedEventHandler", csmSearch, check(RECORD_TYPE.SENSOR, 2));
 			Assert.True(window.Until(f => list.Items.Count > 0 && listed(RECORD_TYPE.SENSOR)), "sensor events not listed");

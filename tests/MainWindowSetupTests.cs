@@ -31,24 +31,15 @@ namespace Tests
 			window.DisconnectLobby();
 		}
 
-		/// <summary>
-		/// Waits until the engine has handled every request sent before (it handles them in order
-		/// and answers each before the next): a reply code sent as a request is one it ignores.
-		/// </summary>
-		static void Settle()
-		{
-			I3Wrapper.ParameterFromCSharp(CS_MSG.CS_SETUP_RESPONSE_GET_HARDWARE, null, 0, true);
-		}
-
 		/// <summary>Clicks a page's Reload: the recorder's settings reach the page.</summary>
 		object Reload(string _page, string _handler, object _sender = null)
 		{
-			Settle();
+			MainWindow.Settle();
 			object page = window.Field<object>(_page);
 			PropertyInfo last = page.GetType().GetProperty("LastLoadedOrSavedSettings");
 			window.Do(f => last.SetValue(page, null));
 			window.Call(_handler, _sender ?? window.Form, EventArgs.Empty);
-			Settle();
+			MainWindow.Settle();
 			object loaded = window.Get(f => last.GetValue(page));
 			Assert.True(loaded != null, _page + " was not loaded");
 			return loaded;
@@ -188,7 +179,7 @@ namespace Tests
 			try
 			{
 				window.Do(f => page.RequestAddIpCameraMT(Camera(page, "admin", "admin"), null));
-				Settle();
+				MainWindow.Settle();
 				Assert.Equal("10.0.0.9", window.Get(f => ((IpCameraTreeListNode)page.AllIPCameraSettings.Nodes[0]).IPAddress));
 
 				window.Do(f => page.UpdateIpLoginAccount(Camera(page, "viewer", "secret")));
@@ -393,7 +384,7 @@ namespace Tests
 			Reload("ipCameraSetup", "buttonIPCameraSetupReload_Click");
 			window.Do(f => page.RequestAddIpCameraMT(new IpCameraTreeListNode(page, IP_CAMERA_NODE_TYPE.SINGLE_INPUT_CAMERA, "Door", 1, 0, false, 64, "10.0.0.9", 8080,
 				VIDEO_DATA_RESOLUTION.VIDEO_RESOLUTION_SD, default(ANALOG_VIDEO_INPUT_STANDARD), 0, 0, "admin", "admin", "", ""), null));
-			Settle();
+			MainWindow.Settle();
 			window.Call("menuItemDisableAll_Click", window.Form, EventArgs.Empty);
 			window.Call("menuItemSetup_Click", window.Form, EventArgs.Empty);
 			try
