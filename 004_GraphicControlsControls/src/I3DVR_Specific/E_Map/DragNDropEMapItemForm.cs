@@ -179,6 +179,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.E_Map
 
             // Placed when shown, so the grab point lies under the cursor.
             DesktopLocation = new Point(sourcePoint.X - offset.X, sourcePoint.Y - offset.Y);
+            // The mouse is captured once the window is up (the constructor's SetCapture comes
+            // while it is hidden, and under Mono that Windows call changes nothing).
+            BeginInvoke((MethodInvoker)delegate { Capture = dragging; });
             
         }
 
@@ -205,6 +208,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.E_Map
 			dragging = false;
             
 			User32.ReleaseCapture();
+			Capture = false;
 			
 			Point point = new Point(0,0);
 			

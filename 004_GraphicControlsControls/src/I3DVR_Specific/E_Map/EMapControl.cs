@@ -746,6 +746,16 @@ namespace GraphicControls.Controls.PELBETRO_Specific.E_Map
 			}
 		}
 
+		/// <summary>
+		/// The form's scaling resizes this control (OnResize fits the tabs to it) and then scales
+		/// the tabs again: they are fitted once more to the scaled size.
+		/// </summary>
+		protected override void ScaleCore(float dx, float dy)
+		{
+			base.ScaleCore(dx, dy);
+			OnResize(EventArgs.Empty);
+		}
+
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing && (components != null))

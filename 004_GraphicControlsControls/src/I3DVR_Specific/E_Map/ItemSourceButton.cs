@@ -25,9 +25,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.E_Map
             EMapControl _eMapControl, ItemsSourcePanel _itemsSourcePanel)
             : base()
         {
-            // Captures the image index at construction; PopupImageChanged keeps it in step
-            // afterwards.
-            this.item = new EMapItem(_itemType, _itemIndex, this.SelectedImageIndex);
+            // Captures the image index at construction (the first image while none is shown yet,
+            // as the panel then shows); PopupImageChanged keeps it in step afterwards.
+            this.item = new EMapItem(_itemType, _itemIndex, Math.Max(0, this.SelectedImageIndex));
             this.eMapControl = _eMapControl;
             itemsSourcePanel = _itemsSourcePanel;
             this.HidePopUpOnDeactivate = true;

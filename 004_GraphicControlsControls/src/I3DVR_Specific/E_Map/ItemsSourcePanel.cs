@@ -109,7 +109,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.E_Map
                 ((System.Byte)(204)));
 
             SizeF stringSize = new SizeF();
-            using (Graphics g = this.CreateGraphics())
+            // Measured on a bitmap: a window made for the panel before it has a parent stays, under
+            // Mono, outside the map control once the panel is added to it.
+            using (Graphics g = Graphics.FromImage(new Bitmap(1, 1)))
             {
                 stringSize = g.MeasureString(channelHeaderLabel.Text, channelHeaderLabel.Font);
 
