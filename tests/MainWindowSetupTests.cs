@@ -306,6 +306,64 @@ namespace Tests
 			}
 		}
 
+		/// <summary>The maps as the recorder keeps them: name, picture, and each item's type, number and place.</summary>
+		static string Maps(CSAllEMap _maps)
+		{
+			return string.Join(" | ", _maps.em.Select(m => StringUtils.CopySbyteArrayToString(m.name) + ", " + StringUtils.CopySbyteArrayToString(m.bg_path) + ":"
+				+ string.Concat(m.emi.Select(i => " " + i.type + "/" + i.index + "@" + i.x + "," + i.y))).ToArray());
+		}
+
+		/// <summary>
+		/// On the E-Map page a map made with a picture (name, picture, Add) and two cameras dragged
+		/// onto it from the items panel with the mouse, saved, comes back on Reload with its
+		/// picture and the cameras where they were dropped; then the page's first maps are saved back.
+		/// </summary>
+		[Fact]
+		public void EMapPage_AMapWithAPictureAndTwoDroppedCameras_ComesBackOnReload()
+		{
+			var tabs = window.Field<GraphicControls.Controls.TabControls.TabControl>("tabControlSetup");
+			var page = window.Field<GraphicControls.Controls.PELBETRO_Specific.E_Map.EMapSetup>("eMapSetup");
+			string picture = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "floor.png");
+			using (Bitmap floor = new Bitmap(200, 150))
+				floor.Save(picture, System.Drawing.Imaging.ImageFormat.Png);
+			CSAllEMap found = (CSAllEMap)Reload("eMapSetup", "buttonEMapSetupReload_Click");
+			window.Call("menuItemSetup_Click", window.Form, EventArgs.Empty);
+			try
+			{
+				Assert.True(window.Until(f => f.WorkMode == WORK_MODE.SETUP));
+				window.Do(f => tabs.SelectedTab = (GraphicControls.Controls.TabControls.TabPage)page.Parent);
+				MainWindow.Settle();
+				window.Do(f =>
+				{
+					page.Controls.Find("textBoxName", true)[0].Text = "Floor 1";
+					page.Controls.Find("textBoxImage", true)[0].Text = picture;
+					((Button)page.Controls.Find("buttonAdd", true)[0]).PerformClick();
+				});
+				Rectangle map = window.Get(f => { Control c = page.Controls.Find("tabPageEMap0", true)[0]; return c.RectangleToScreen(c.ClientRectangle); });
+				for (int camera = 0; camera < 2; camera++)
+				{
+					Point from = window.Get(f => page.Controls.Find("channelSourceButton" + camera, true)[0].PointToScreen(new Point(5, 5)));
+					MainWindow.Mouse("mousemove {0} {1} mousedown 1", from.X, from.Y);
+					MainWindow.Mouse("mousemove {0} {1}", from.X - 2, from.Y + 1);
+					MainWindow.Mouse("mousemove {0} {1}", map.X + map.Width * (1 + 2 * camera) / 4, map.Y + map.Height * (1 + 2 * camera) / 4);
+					MainWindow.Mouse("mouseup 1");
+				}
+				string made = Maps(window.Get(f => page.GetSettings()));
+				Assert.Matches("^Floor 1, " + System.Text.RegularExpressions.Regex.Escape(picture) + ": 0/0@2[0-9],2[0-9] 0/1@7[0-9],7[0-9]$", made);
+				window.Call("buttonEMapSetupSave_Click", window.Form, EventArgs.Empty);
+				window.Do(f => page.LoadSettings(found));
+				Reload("eMapSetup", "buttonEMapSetupReload_Click");
+				Assert.Equal(made, Maps(window.Get(f => page.GetSettings())));
+			}
+			finally
+			{
+				window.Do(f => page.LoadSettings(found));
+				window.Call("buttonEMapSetupSave_Click", window.Form, EventArgs.Empty);
+				window.Call("menuItemLiveMode_Click", window.Form, EventArgs.Empty);
+				window.Until(f => f.WorkMode == WORK_MODE.LIVE);
+			}
+		}
+
 		/// <summary>
 		/// A user added on the users page (its Add opens the user form: name, password twice, OK)
 		/// and saved logs in to the recorder; then the page's first users are saved back.

@@ -287,6 +287,7 @@ namespace ClientInterface
 					rulerSetup.HasChanged = false;
 					break;
 				case CS_MSG.CS_SETUP_RESPONSE_GET_EMAP:
+					eMapSetup.SetChannelNames(GetChannelNames());
 					eMapSetup.LoadSettings((CSAllEMap)_param);
 					eMapSetup.LastLoadedOrSavedSettings = _param;
 					eMapSetup.HasChanged = false;

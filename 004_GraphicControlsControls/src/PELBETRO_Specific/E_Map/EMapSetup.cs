@@ -5,10 +5,12 @@ using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
+using System.IO;
 using System.Windows.Forms;
 
 using CSEnvironment;
 using CPPWrapper;
+using GraphicControls.Utils;
 using GraphicControls.Controls.PELBETRO_Specific.Parent;
 using GraphicControls.Controls.PELBETRO_Specific.Setup_Page_Interface;
 using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
@@ -18,49 +20,79 @@ using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 namespace GraphicControls.Controls.PELBETRO_Specific.E_Map
 {
 	/// <summary>
-	/// Setup page. The recorder's settings (the CPPWrapper settings object) are shown with
-	/// LoadSettings; the main window reads the controls back for Save.
+	/// Setup page: the map editor (EMapControl), with a name, a background picture and Add and
+	/// Remove for its maps. The recorder's maps (CSAllEMap) are shown with LoadSettings; the main
+	/// window reads them back with GetSettings for Save.
 	/// </summary>
-	public class EMapSetup : SetupPage
+	public class EMapSetup : SetupPage, GlobalizationInterface
 	{
 		#region Maps
 
-		private System.Windows.Forms.ListBox listBoxMaps;
-		private System.Windows.Forms.ListView listViewItems;
+		private EMapControl eMapControl;
+		private System.Windows.Forms.Label labelEmapName;
+		private System.Windows.Forms.TextBox textBoxName;
+		private System.Windows.Forms.Label labelEmapImage;
+		private System.Windows.Forms.TextBox textBoxImage;
+		private System.Windows.Forms.Button buttonImage;
+		private System.Windows.Forms.Button buttonAdd;
+		private System.Windows.Forms.Button buttonRemove;
+
+		readonly string stringResourceFileName = "Resources.Resources.Main_Panel.Setup_Mode.EMap_Setup.EMapSetup";
 
 		/// <summary>
-		/// The maps as the recorder holds them (CSEMap), in list order.
-		/// </summary>
-		private ArrayList maps = new ArrayList();
-		private int numberOfChannels = 64;
-
-		/// <summary>
-		/// Channels that can be put on a map.
+		/// Channels that can be put on a map, with the sensor and control of each (up to 32).
 		/// </summary>
 		public void SetSupportedChannels(int _numberOfChannels)
 		{
-			this.numberOfChannels = _numberOfChannels;
+			ArrayList enabled = new ArrayList();
+			for (int i = 0; i < _numberOfChannels; i++)
+				enabled.Add(i);
+			this.eMapControl.SetSupportedChannels(_numberOfChannels);
+			this.eMapControl.RequestSetEnabledChannels(enabled);
+			enabled = enabled.GetRange(0, Math.Min(_numberOfChannels, 32));
+			this.eMapControl.SetEnabledSensorControls(enabled, enabled);
 		}
 
 		/// <summary>
-		/// The items (channels, sensors, controls) of the selected map; channel items beyond what
-		/// the recorder supports are not listed.
+		/// The cameras' names, by channel index, shown under their items (sensors and controls
+		/// show their number).
 		/// </summary>
-		private void listBoxMaps_SelectedIndexChanged(object sender, EventArgs e)
+		public void SetChannelNames(ArrayList _channelNames)
 		{
-			this.listViewItems.Items.Clear();
-			int index = this.listBoxMaps.SelectedIndex;
-			if (index < 0)
-				return;
-			foreach (CSEMapItem item in ((CSEMap)this.maps[index]).emi)
+			ArrayList names = new ArrayList(_channelNames);
+			while (names.Count < 64)
+				names.Add(string.Empty);
+			this.eMapControl.GetChannelNames(names, ArrayList.Repeat(string.Empty, 32), ArrayList.Repeat(string.Empty, 32));
+		}
+
+		private void buttonImage_Click(object sender, EventArgs e)
+		{
+			using (OpenFileDialog dialog = new OpenFileDialog())
 			{
-				if ((EMAP_ITEM_TYPE)item.type == EMAP_ITEM_TYPE.CHANNEL && item.index >= this.numberOfChannels)
-					continue;
-				ListViewItem row = new ListViewItem(((EMAP_ITEM_TYPE)item.type).ToString());
-				row.SubItems.Add((item.index + 1).ToString());
-				row.SubItems.Add(item.x.ToString() + ", " + item.y.ToString());
-				this.listViewItems.Items.Add(row);
+				dialog.Title = this.labelEmapImage.Text;
+				if (dialog.ShowDialog(this) == DialogResult.OK)
+					this.textBoxImage.Text = dialog.FileName;
 			}
+		}
+
+		/// <summary>
+		/// A new map with the name and picture given (its cameras, sensors and controls are then
+		/// dragged onto it from the items panel).
+		/// </summary>
+		private void buttonAdd_Click(object sender, EventArgs e)
+		{
+			string message = this.textBoxName.Text.Trim().Length == 0 ? "msgEmapName"
+				: this.textBoxImage.Text.Length > 0 && !File.Exists(this.textBoxImage.Text) ? "strImageNotExist" : null;
+			if (message != null)
+				MessageBox.Show(this, ResourceHelper.LoadString(Resources.ResourcesInterface.Assembly, stringResourceFileName, message, CurrentUICulture), this.buttonAdd.Text);
+			else if (this.eMapControl.AddEMap(this.textBoxName.Text.Trim(), this.textBoxImage.Text))
+				this.HasChanged = true;
+		}
+
+		private void buttonRemove_Click(object sender, EventArgs e)
+		{
+			this.eMapControl.RemoveSelectedEMap();
+			this.HasChanged = true;
 		}
 
 		#endregion
@@ -70,6 +102,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.E_Map
 		public EMapSetup()
 		{
 			InitializeComponent();
+			SetChannelNames(new ArrayList());
 			this.lastSettings = new SetupPageLastSettings(this);
 			this.lastSettings.HookParentControlsChangedEvent();
 		}
@@ -77,23 +110,43 @@ namespace GraphicControls.Controls.PELBETRO_Specific.E_Map
 		private void InitializeComponent()
 		{
 			this.SuspendLayout();
-			this.listBoxMaps = new System.Windows.Forms.ListBox();
-			this.listBoxMaps.Name = "listBoxMaps";
-			this.listBoxMaps.Location = new Point(8, 8);
-			this.listBoxMaps.Size = new Size(200, 540);
-			this.listBoxMaps.SelectedIndexChanged += new EventHandler(listBoxMaps_SelectedIndexChanged);
+			this.eMapControl = new EMapControl();
+			this.eMapControl.Name = "eMapControl";
+			this.eMapControl.Location = new Point(0, 0);
+			this.eMapControl.Size = new Size(528, 500);
 
-			this.listViewItems = new System.Windows.Forms.ListView();
-			this.listViewItems.Name = "listViewItems";
-			this.listViewItems.View = View.Details;
-			this.listViewItems.Location = new Point(216, 8);
-			this.listViewItems.Size = new Size(600, 540);
-			this.listViewItems.Columns.Add(string.Empty, 120);
-			this.listViewItems.Columns.Add(string.Empty, 80);
-			this.listViewItems.Columns.Add(string.Empty, 120);
+			this.labelEmapName = new System.Windows.Forms.Label();
+			this.labelEmapName.Location = new Point(4, 524);
+			this.labelEmapName.Size = new Size(44, 20);
+			this.textBoxName = new System.Windows.Forms.TextBox();
+			this.textBoxName.Name = "textBoxName";
+			this.textBoxName.Location = new Point(48, 520);
+			this.textBoxName.Size = new Size(140, 20);
+			this.labelEmapImage = new System.Windows.Forms.Label();
+			this.labelEmapImage.Location = new Point(200, 524);
+			this.labelEmapImage.Size = new Size(44, 20);
+			this.textBoxImage = new System.Windows.Forms.TextBox();
+			this.textBoxImage.Name = "textBoxImage";
+			this.textBoxImage.Location = new Point(244, 520);
+			this.textBoxImage.Size = new Size(300, 20);
+			this.buttonImage = new System.Windows.Forms.Button();
+			this.buttonImage.Name = "buttonImage";
+			this.buttonImage.Text = "...";
+			this.buttonImage.Location = new Point(548, 518);
+			this.buttonImage.Size = new Size(30, 24);
+			this.buttonImage.Click += new EventHandler(buttonImage_Click);
+			this.buttonAdd = new System.Windows.Forms.Button();
+			this.buttonAdd.Name = "buttonAdd";
+			this.buttonAdd.Location = new Point(590, 518);
+			this.buttonAdd.Size = new Size(110, 24);
+			this.buttonAdd.Click += new EventHandler(buttonAdd_Click);
+			this.buttonRemove = new System.Windows.Forms.Button();
+			this.buttonRemove.Name = "buttonRemove";
+			this.buttonRemove.Location = new Point(708, 518);
+			this.buttonRemove.Size = new Size(110, 24);
+			this.buttonRemove.Click += new EventHandler(buttonRemove_Click);
 
-			this.Controls.Add(this.listBoxMaps);
-			this.Controls.Add(this.listViewItems);
+			this.Controls.AddRange(new Control[] { this.eMapControl, this.labelEmapName, this.textBoxName, this.labelEmapImage, this.textBoxImage, this.buttonImage, this.buttonAdd, this.buttonRemove });
 			this.Name = "eMapSetup";
 			this.Size = new Size(824, 560);
 			this.ResumeLayout(false);
@@ -101,17 +154,47 @@ namespace GraphicControls.Controls.PELBETRO_Specific.E_Map
 
 		#endregion
 
+		#region Culture
+
+		/// <summary>
+		/// The window's culture reaches the map editor and the page's own texts.
+		/// </summary>
+		CultureInfo GlobalizationInterface.CurrentUICulture
+		{
+			get { return this.CurrentUICulture; }
+			set
+			{
+				this.CurrentUICulture = value;
+				this.eMapControl.CurrentUICulture = value;
+				this.labelEmapName.Text = ResourceHelper.LoadString(Resources.ResourcesInterface.Assembly, stringResourceFileName, "labelEmapName", value);
+				this.labelEmapImage.Text = ResourceHelper.LoadString(Resources.ResourcesInterface.Assembly, stringResourceFileName, "labelEmapImage", value);
+				this.buttonAdd.Text = ResourceHelper.LoadString(Resources.ResourcesInterface.Assembly, stringResourceFileName, "msgAddEmapTitle", value);
+				this.buttonRemove.Text = ResourceHelper.LoadString(Resources.ResourcesInterface.Assembly, stringResourceFileName, "msgDeleteEmapTitle", value);
+			}
+		}
+
+		#endregion
+
 		#region Load
 
 		/// <summary>
-		/// Lists the recorder's maps and keeps them as the baseline.
+		/// Shows the recorder's maps in the editor and keeps them as the baseline. An item's place
+		/// (x, y) is in percent of its map.
 		/// </summary>
 		public void LoadSettings(CSAllEMap _settings)
 		{
-			this.maps = new ArrayList(_settings.em);
-			this.listBoxMaps.Items.Clear();
+			this.eMapControl.RemoveAllEMaps();
 			foreach (CSEMap map in _settings.em)
-				this.listBoxMaps.Items.Add(StringUtils.CopySbyteArrayToString(map.name));
+			{
+				ArrayList items = new ArrayList();
+				foreach (CSEMapItem item in map.emi ?? new CSEMapItem[0])
+				{
+					EMapItem eMapItem = new EMapItem((EMAP_ITEM_TYPE)item.type, item.index, item.image_index);
+					eMapItem.ItemRelativePosition = new Point(item.x, item.y);
+					items.Add(eMapItem);
+				}
+				this.eMapControl.AddEMap(StringUtils.CopySbyteArrayToString(map.name), StringUtils.CopySbyteArrayToString(map.bg_path), (EMapItem[])items.ToArray(typeof(EMapItem)));
+			}
 
 			this.LastLoadedOrSavedSettings = _settings;
 			this.HasChanged = false;
@@ -119,25 +202,26 @@ namespace GraphicControls.Controls.PELBETRO_Specific.E_Map
 
 
 		/// <summary>
-		/// The maps as the page holds them, in the form the recorder takes.
+		/// The editor's maps, in the form the recorder takes.
 		/// </summary>
 		public CSAllEMap GetSettings()
 		{
+			EMap[] maps = this.eMapControl.EMaps;
 			CSAllEMap settings = new CSAllEMap();
-			settings.Init(this.maps.Count);
-			for (int i = 0; i < this.maps.Count; i++)
+			settings.Init(maps.Length);
+			for (int i = 0; i < maps.Length; i++)
 			{
-				CSEMap map = (CSEMap)this.maps[i];
-				settings.Init(i, map.emi.Length);
-				StringUtils.CopyStringToSbyteArray((string)this.listBoxMaps.Items[i], settings.em[i].name);
-				settings.em[i].bg_path = (sbyte[])map.bg_path.Clone();
-				for (int j = 0; j < map.emi.Length; j++)
+				EMapItem[] items = maps[i].AllItems;
+				settings.Init(i, items.Length);
+				StringUtils.CopyStringToSbyteArray(maps[i].Name, settings.em[i].name);
+				StringUtils.CopyStringToSbyteArray(maps[i].BackgroundImagePath, settings.em[i].bg_path);
+				for (int j = 0; j < items.Length; j++)
 				{
-					settings.em[i].emi[j].type			= map.emi[j].type;
-					settings.em[i].emi[j].index			= map.emi[j].index;
-					settings.em[i].emi[j].image_index	= map.emi[j].image_index;
-					settings.em[i].emi[j].x				= map.emi[j].x;
-					settings.em[i].emi[j].y				= map.emi[j].y;
+					settings.em[i].emi[j].type			= (int)items[j].ItemType;
+					settings.em[i].emi[j].index			= items[j].ItemIndex;
+					settings.em[i].emi[j].image_index	= items[j].ItemImageIndex;
+					settings.em[i].emi[j].x				= items[j].ItemRelativePosition.X;
+					settings.em[i].emi[j].y				= items[j].ItemRelativePosition.Y;
 				}
 			}
 			return settings;
