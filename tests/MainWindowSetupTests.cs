@@ -168,6 +168,44 @@ namespace Tests
 				VIDEO_DATA_RESOLUTION.VIDEO_RESOLUTION_SD, default(ANALOG_VIDEO_INPUT_STANDARD), 0, 0, _user, _password, "", "");
 		}
 
+		/// <summary>
+		/// The IP camera page's Search lists the AXIS cameras on the Lobby's network (its settings
+		/// file's device list); the one picked opens in the edit dialog, which reads its install
+		/// info from the camera, and the dialog's Add ends at the licence refusal (the recorder
+		/// reports no IP camera licence): the page holds no camera.
+		/// </summary>
+		[Fact]
+		public void IPCameraPage_SearchListsTheNetworksCamerasAndAnAddEndsAtTheLicenceRefusal()
+		{
+			IPCameraSetup page = window.Field<IPCameraSetup>("ipCameraSetup");
+			Reload("ipCameraSetup", "buttonIPCameraSetupReload_Click");
+			window.Keep = f => f is SearchingIPCamera || f is EditIPCamera;
+			try
+			{
+				window.Form.BeginInvoke(new MethodInvoker(() => MainWindowConnectTests.Invoke(page, "buttonSearchIPCamera_Click", page, EventArgs.Empty)));
+				SearchingIPCamera search = null;
+				Assert.True(window.Until(f => (search = Application.OpenForms.OfType<SearchingIPCamera>().FirstOrDefault(d => d.Visible)) != null));
+				window.Do(f => search.ModelIndex = (int)IP_CAMERA_MODEL_TYPE.AXIS);
+				ListView found = window.Get(f => (ListView)search.Controls.Find("listViewLocalIPSettings", true)[0]);
+				Assert.True(window.Until(f => found.Items.Count == 2));
+				Assert.Equal("10.0.0.21 10.0.0.22", window.Get(f => string.Join(" ", found.Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text).ToArray())));
+				window.Do(f => found.Items[0].Selected = true);
+				window.Form.BeginInvoke(new MethodInvoker(() => MainWindowConnectTests.Invoke(search, "buttonSelect_Click", search, EventArgs.Empty)));
+				EditIPCamera edit = null;
+				Assert.True(window.Until(f => (edit = Application.OpenForms.OfType<EditIPCamera>().FirstOrDefault(d => d.Visible)) != null));
+				Control mac = window.Get(f => edit.Controls.Find("textBoxMACAddress", true)[0]);
+				Assert.True(window.Until(f => mac.Text == "02:00:0A:00:00:15"));
+				window.Form.BeginInvoke(new MethodInvoker(() => MainWindowConnectTests.Invoke(edit, "buttonAdd_Click", edit, EventArgs.Empty)));
+				Assert.True(window.Until(f => window.Dialogs.Any(d => d.StartsWith("License Key"))), string.Join(" | ", window.Dialogs));
+				MainWindow.Settle();
+				Assert.Equal(0, window.Get(f => page.AllIPCameraSettings.Nodes.Count));
+			}
+			finally
+			{
+				window.Keep = f => false;
+			}
+		}
+
 		[Fact]
 		public void IPCameraPage_AddedCameraAndItsNewLoginAreKeptByTheRecorder()
 		{

@@ -55,6 +55,9 @@ namespace ClientInterface
 			if ((_message == CS_MSG.CS_SETUP_RESPONSE_GET_SYSTEM_SETTING || _message == CS_MSG.CS_SETUP_RESPONSE_SET_SYSTEM_SETTING) && _param is CSSystemSetting)
 				mainForm.SetClockDisplayFormat( ((CSSystemSetting) _param).clockDisplayDateFormat, ((CSSystemSetting) _param).clockDisplayTimeFormat );
 
+			// The IP camera page's search and edit dialogs take the answers to their requests.
+			if (mainForm.ipCameraSetup.TakeDialogReply( _message, _param, _extra ))
+				return;
 			if (mainForm.LoadSetupPageMT( _message, _param, _extra ))
 				return;
 

@@ -220,8 +220,8 @@ namespace ClientInterface
                     I3Wrapper.ParameterFromCSharp(CS_MSG.CS_MSG_SET_AUTO_DETECT_CHANNELS, OneIPCameraSetting(e.IPCameraSettings));
                     break;
 
-                // A camera chosen in the search or edit dialog is added on the recorder, which
-                // answers with all its IP cameras.
+                // A camera added from the edit dialog is added on the recorder, which answers
+                // with all its IP cameras.
                 case IP_CAMERA_SETUP_ACTION.ADD_IP_CAMERA_REQUEST:
                     if (workMode == WORK_MODE.LIVE)
                     {
@@ -230,12 +230,9 @@ namespace ClientInterface
                     I3Wrapper.ParameterFromCSharp(CS_MSG.CS_SETUP_ADD_IP_CAMERA, OneIPCameraSetting(e.IPCameraSettings));
                     break;
 
-                // The search dialog's model: the cameras of that model are looked for.
-                case IP_CAMERA_SETUP_ACTION.REQUEST_SEARCH_IP_CAM:
-                    CSIPCamModel csSearchType = new CSIPCamModel();
-                    csSearchType.Init();
-                    csSearchType.model = e.IPCameraSettings.ModelIndex;
-                    I3Wrapper.ParameterFromCSharp(CS_MSG.SEARCH_LOCAL_IP_ADDRESS, csSearchType);
+                // The edit dialog renamed a camera of the page: the page's Save sends it.
+                case IP_CAMERA_SETUP_ACTION.RESET_DEFAULTS:
+                    ipCameraSetup.HasChanged = true;
                     break;
 
                 // The page already shows the camera's new user name and password; the recorder

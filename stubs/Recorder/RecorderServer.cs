@@ -174,6 +174,7 @@ namespace Recorder
 					case "storage": current.StorageTotalMB = long.Parse(value, CultureInfo.InvariantCulture); break;
 					case "pacport": current.PacPort = int.Parse(value, CultureInfo.InvariantCulture); break;
 					case "pacdata": current.PacFolder = Path.Combine(Path.GetDirectoryName(Path.GetFullPath(_path)), value); break;
+					case "ipcamera": current.AddIpCamera(value); break;
 					case "user":
 						string[] parts = value.Split(new char[] { ',' }, 3);
 						current.Users.Add(new RecorderUser { Name = parts[0].Trim(), Password = parts.Length > 1 ? parts[1].Trim() : "", Permissions = parts.Length > 2 ? parts[2].Trim() : "live" });

@@ -132,33 +132,21 @@ namespace CPPWrapper
         /// <summary>
         /// The IP camera page's requests besides its load and save, on the target recorder's IP
         /// cameras: an added camera joins them (answered with them all); a camera's new login is
-        /// kept for every input at its address and port; a search for a model answers with the
-        /// install record of each camera of that model the recorder has. False when the message
+        /// kept for every input at its address and port. The requests of its dialogs on the
+        /// cameras of the recorder's network go to HandleIPCameraNetwork. False when the message
         /// is none of these.
         /// </summary>
         static bool HandleIPCameraRequest(CS_MSG _message, object _param)
         {
-            if (_message != CS_MSG.CS_SETUP_ADD_IP_CAMERA && _message != CS_MSG.CS_SETUP_SET_IP_CAMERA_LOGIN_ACCOUNT && _message != CS_MSG.SEARCH_LOCAL_IP_ADDRESS)
+            if (HandleIPCameraNetwork(_message, _param))
+                return true;
+            if (_message != CS_MSG.CS_SETUP_ADD_IP_CAMERA && _message != CS_MSG.CS_SETUP_SET_IP_CAMERA_LOGIN_ACCOUNT)
                 return false;
             Session session = Target(_param);
             if (session == null || _param == null)
                 return true;
             Page page = pages.First(p => p.Name == "ipcamera");
             CSAllIPCameraSetting cameras = (CSAllIPCameraSetting)StoredSettings(session, page, null);
-            if (_message == CS_MSG.SEARCH_LOCAL_IP_ADDRESS)
-            {
-                foreach (CSIPCameraSetting camera in cameras.cameraSettings.Where(c => c.model == ((CSIPCamModel)_param).model))
-                {
-                    CSIPCamInstall install = new CSIPCamInstall();
-                    install.Init();
-                    install.model = camera.model;
-                    install.nPort = camera.port;
-                    SetText(Text(camera.ipAddress), install.sVsIP);
-                    SetText(Text(camera.cameraParam[0].locationname), install.sVsLocation);
-                    Reply(CS_MSG.SEARCH_LOCAL_IP_ADDRESS, install, CS_RETURN_VALUE.SUCCESS);
-                }
-                return true;
-            }
             CSAllIPCameraSetting request = (CSAllIPCameraSetting)_param;
             if (_message == CS_MSG.CS_SETUP_ADD_IP_CAMERA)
                 cameras.cameraSettings = cameras.cameraSettings.Concat(request.cameraSettings).ToArray();

@@ -695,6 +695,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.IP_Camera_Setup
 			if (comboBoxIPCameraModel.Items.Count > 0)
 			{
 				comboBoxIPCameraModel.Items[0].Text = strNone;
+				// The flat combo selects no item as items are added.
+				comboBoxIPCameraModel.SelectedIndex = 0;
 				comboBoxIPCameraModel.Text = comboBoxIPCameraModel.SelectedItem.Text;
 			}
         }

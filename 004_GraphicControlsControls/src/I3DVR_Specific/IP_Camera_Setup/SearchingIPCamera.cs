@@ -555,6 +555,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.IP_Camera_Setup
             if(this.comboBoxIPCameraModel.Items.Count > 0)
             {
                 this.comboBoxIPCameraModel.Items[0].Text = this.strNone;
+                // The flat combo selects no item as items are added.
+                this.comboBoxIPCameraModel.SelectedIndex = 0;
                 this.comboBoxIPCameraModel.Text = this.comboBoxIPCameraModel.SelectedItem.Text;
             }
         }

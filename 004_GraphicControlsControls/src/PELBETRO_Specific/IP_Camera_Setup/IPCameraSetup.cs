@@ -15,6 +15,8 @@ using GraphicControls.Controls.PELBETRO_Specific.Globalization_Interface;
 using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
 using GraphicControls.Controls.Misc;
 using GraphicControls.Controls.Tree_n_List_Views;
+using GraphicControls.Utils;
+using Resources;
 
 #endregion using
 
@@ -250,18 +252,27 @@ namespace GraphicControls.Controls.PELBETRO_Specific.IP_Camera_Setup
 		}
 
 		/// <summary>
-		/// Asks the main window to search the network for cameras of the node's model.
+		/// The edit dialog's Search (or its Close after a search): once it has closed, the search
+		/// dialog opens and searches the recorder's network for cameras of the node's model.
 		/// </summary>
 		public void RequestSearchIpModelMT(IpCameraTreeListNode _allCamerasNode)
 		{
-			RaiseEvent_IPCameraSetupChanged(new IpCameraSetupEventArgs(IP_CAMERA_SETUP_ACTION.REQUEST_SEARCH_IP_CAM, _allCamerasNode));
+			this.nextSearchModel = _allCamerasNode.ModelIndex;
 		}
 
 		/// <summary>
-		/// Asks the main window to add the camera found on the local network.
+		/// A camera picked in the search dialog (found on the recorder's network: _localIPItem)
+		/// opens in the edit dialog once the search has closed, to be added from there; any other
+		/// camera the main window is asked to add.
 		/// </summary>
 		public void RequestAddIpCameraMT(IpCameraTreeListNode _ipCameraNode, LocalIPListViewItem _localIPItem)
 		{
+			if (_localIPItem != null)
+			{
+				this.nextCamera = _ipCameraNode;
+				this.nextLocalIPItem = _localIPItem;
+				return;
+			}
 			RaiseEvent_IPCameraSetupChanged(new IpCameraSetupEventArgs(IP_CAMERA_SETUP_ACTION.ADD_IP_CAMERA_REQUEST, _ipCameraNode, _localIPItem));
 		}
 
@@ -307,6 +318,166 @@ namespace GraphicControls.Controls.PELBETRO_Specific.IP_Camera_Setup
 
 		#endregion
 
+		#region Search and edit dialogs
+
+		/// <summary>
+		/// The search or edit dialog while it is open: the engine's answers to its requests go to
+		/// it (TakeDialogReply).
+		/// </summary>
+		private SearchingIPCamera searchingIPCamera;
+		private EditIPCamera editIPCamera;
+
+		/// <summary>
+		/// What the dialog that closes asked for next: a search for a model (0: none picked yet;
+		/// -1: no search), or a camera to show in the edit dialog (with its search result: to be
+		/// added).
+		/// </summary>
+		private int nextSearchModel = -1;
+		private IpCameraTreeListNode nextCamera;
+		private LocalIPListViewItem nextLocalIPItem;
+
+		private System.Windows.Forms.Button buttonSearchIPCamera;
+		private System.Windows.Forms.Button buttonEditIPCamera;
+
+		private void buttonSearchIPCamera_Click(object sender, EventArgs e)
+		{
+			ShowDialogs(0, null);
+		}
+
+		/// <summary>
+		/// The camera picked in the tree, in the edit dialog, which reads its install info and
+		/// users from the camera.
+		/// </summary>
+		private void buttonEditIPCamera_Click(object sender, EventArgs e)
+		{
+			IpCameraTreeListNode camera = this.treeListViewIPCamera.SelectedNode as IpCameraTreeListNode;
+			if (camera == null || camera == this.allIPCameraSettings)
+			{
+				ShowMessageBox(LoadText("msgMustSelectIPCamera"), LoadText("msgSelectIPCamera"));
+				return;
+			}
+			ShowDialogs(-1, camera);
+		}
+
+		/// <summary>
+		/// Shows the search dialog (searching for a model above 0 once shown) or the edit dialog
+		/// for a camera, then, as long as the one that closed asked for it, the next: the camera
+		/// picked in a search in the edit dialog as SELECT (to be added), a search from the edit
+		/// dialog.
+		/// </summary>
+		private void ShowDialogs(int _searchModel, IpCameraTreeListNode _camera)
+		{
+			this.nextSearchModel = _searchModel;
+			this.nextCamera = _camera;
+			this.nextLocalIPItem = null;
+			while (this.nextSearchModel >= 0 || this.nextCamera != null)
+			{
+				if (this.nextSearchModel >= 0)
+				{
+					SearchingIPCamera search = new SearchingIPCamera(this);
+					int model = this.nextSearchModel;
+					this.nextSearchModel = -1;
+					search.UpdateIPCameraModelList(ModelNames());
+					search.Type = SearchingIPCamera.IP_CAMERA_DIALOG_TYPE.SIMPLE;
+					if (model > 0)
+						search.Shown += delegate { search.ModelIndex = model; };
+					this.searchingIPCamera = search;
+					ShowDialog(search);
+					continue;
+				}
+				EditIPCamera edit = new EditIPCamera(this);
+				edit.UpdateIPCameraModelList(ModelNames());
+				if (this.nextLocalIPItem == null)
+					edit.SetCurrentIPCamera(this.nextCamera);
+				else
+					edit.SetCurrentIPCamera(this.nextCamera, this.nextLocalIPItem);
+				edit.Type = this.nextLocalIPItem == null ? EditIPCamera.IP_CAMERA_DIALOG_TYPE.EDIT : EditIPCamera.IP_CAMERA_DIALOG_TYPE.SELECT;
+				this.nextCamera = null;
+				this.nextLocalIPItem = null;
+				this.editIPCamera = edit;
+				ShowDialog(edit);
+			}
+		}
+
+		/// <summary>
+		/// Shows a dialog modally with its texts in the page's culture (loaded for the invariant
+		/// culture too, which the dialog starts with and so would not load again), and disposes of
+		/// it once it has closed.
+		/// </summary>
+		private void ShowDialog(Form _dialog)
+		{
+			((GlobalizationInterface)_dialog).CurrentUICulture = CurrentUICulture;
+			if (CurrentUICulture.Name.Length == 0)
+				((GlobalizationInterface)_dialog).ApplyCurrentUICulture();
+			if (OnSubWindowCreated != null)
+				OnSubWindowCreated(this, _dialog.Text, DIALOG_TYPE.DIALOG_MODAL);
+			_dialog.ShowDialog(this);
+			this.searchingIPCamera = null;
+			this.editIPCamera = null;
+			_dialog.Dispose();
+		}
+
+		/// <summary>
+		/// The camera models as the dialogs list them: item n is IP_CAMERA_MODEL_TYPE n, from NONE
+		/// to the last camera model (the PTZ model lists follow it).
+		/// </summary>
+		private static string[] ModelNames()
+		{
+			string[] names = new string[(int)IP_CAMERA_MODEL_TYPE.ANNEXXUS_316 + 1];
+			for (int i = 0; i < names.Length; i++)
+				names[i] = ((IP_CAMERA_MODEL_TYPE)i).ToString().Replace('_', ' ');
+			return names;
+		}
+
+		private string LoadText(string _name)
+		{
+			return ResourceHelper.LoadString(ResourcesInterface.Assembly, "Resources.Resources.Main_Panel.Setup_Mode.IP_Camera_Setup.IpCameraSetup", _name, CurrentUICulture);
+		}
+
+		/// <summary>
+		/// Hands an answer of the engine to the open dialog that asked for it (called from the
+		/// engine's thread; the dialogs take it on their own thread): the cameras a search found, a
+		/// camera's install info and users, and whether a camera took its new install info or
+		/// users (a refusal is told in the edit dialog's message; after the users, the install
+		/// info waiting behind them is sent). False when the answer is none of these.
+		/// </summary>
+		public bool TakeDialogReply(CS_MSG _message, object _param, CS_RETURN_VALUE _result)
+		{
+			SearchingIPCamera search = this.searchingIPCamera;
+			EditIPCamera edit = this.editIPCamera;
+			bool users = _message == CS_MSG.CS_SETUP_RESPONSE_SET_IP_CAMERA_USER_ACCOUNT;
+			switch (_message)
+			{
+				case CS_MSG.SEARCH_LOCAL_IP_ADDRESS:
+					if (search != null)
+						search.GetIPCameraList((CSIPCamInstall)_param);
+					return true;
+				case CS_MSG.CS_SETUP_RESPONSE_GET_IP_INSTALL_SETTING:
+					if (edit != null)
+						edit.GetIPCameraList((CSIPCamInstall)_param);
+					return true;
+				case CS_MSG.CS_SETUP_RESPONSE_GET_IP_CAMERA_USER_ACCOUNT:
+					if (edit != null && _result == CS_RETURN_VALUE.SUCCESS)
+						edit.GetIPCameraUserList((CSIPCamUserList)_param);
+					else if (edit != null)
+						edit.DisplayMessageBox((CSIPCamUserList)_param, EDIT_IP_CAMERA_ERROR_TYPE.NONE);
+					return true;
+				case CS_MSG.CS_SETUP_RESPONSE_SET_IP_CAMERA_USER_ACCOUNT:
+				case CS_MSG.CS_SETUP_RESPONSE_SET_IP_INSTALL_SETTING:
+					if (edit == null)
+						return true;
+					edit.SetEnableAllButtons(true);
+					if (_result != CS_RETURN_VALUE.SUCCESS)
+						edit.DisplayMessageBox(null, users ? EDIT_IP_CAMERA_ERROR_TYPE.CANNOT_SAVE_USER_LIST : EDIT_IP_CAMERA_ERROR_TYPE.CONFLICT_IP_ADDRESS);
+					else if (users)
+						edit.SaveIPCameraInfo();
+					return true;
+			}
+			return false;
+		}
+
+		#endregion
+
 		#region Start/End
 
 		public IPCameraSetup()
@@ -332,6 +503,20 @@ namespace GraphicControls.Controls.PELBETRO_Specific.IP_Camera_Setup
 			this.treeListViewIPCamera.Columns.Add("IP Address", 160);
 			this.treeListViewIPCamera.SelectedNodeChanged += new EventHandler(this.treeListViewIPCamera_SelectedNodeChanged);
 			this.Controls.Add(this.treeListViewIPCamera);
+			this.buttonSearchIPCamera = new System.Windows.Forms.Button();
+			this.buttonSearchIPCamera.Name = "buttonSearchIPCamera";
+			this.buttonSearchIPCamera.Location = new Point(8, 256);
+			this.buttonSearchIPCamera.Size = new Size(75, 23);
+			this.buttonSearchIPCamera.Text = "Search";
+			this.buttonSearchIPCamera.Click += new EventHandler(this.buttonSearchIPCamera_Click);
+			this.Controls.Add(this.buttonSearchIPCamera);
+			this.buttonEditIPCamera = new System.Windows.Forms.Button();
+			this.buttonEditIPCamera.Name = "buttonEditIPCamera";
+			this.buttonEditIPCamera.Location = new Point(91, 256);
+			this.buttonEditIPCamera.Size = new Size(75, 23);
+			this.buttonEditIPCamera.Text = "Edit";
+			this.buttonEditIPCamera.Click += new EventHandler(this.buttonEditIPCamera_Click);
+			this.Controls.Add(this.buttonEditIPCamera);
 			this.Name = "ipCameraSetup";
 			this.Size = new Size(824, 560);
 			this.ResumeLayout(false);
