@@ -224,9 +224,19 @@ namespace Tests
 			MainWindow.Mouse("mousemove {0} {1} click 1", p.X, p.Y);
 			Assert.True(w.Until(f => tree.GetServerNodeClone("127.0.0.3") == null));
 
-			Select("127.0.0.2");
-			w.Do(f => Invoke(tree, "menuItemRemoveGroup_Click", tree, EventArgs.Empty));
-			Assert.Null(w.Get(f => tree.GetServerNodeClone("127.0.0.2")));
+			// The menu acts on the site right-clicked, not on the one selected before; with no
+			// site left, the site buttons are off.
+			AddSite("Lobby", "127.0.0.3", "1234");
+			Select("127.0.0.3");
+			foreach (string address in new[] { "127.0.0.2", "127.0.0.3" })
+			{
+				p = w.Get(f => { TreeNode node = (TreeNode)Invoke(tree, "FindServer", address); return View.PointToScreen(new System.Drawing.Point(node.Bounds.X + 5, node.Bounds.Y + node.Bounds.Height / 2)); });
+				MainWindow.Mouse("mousemove {0} {1} click 3", p.X, p.Y);
+				MainWindow.Mouse("key Escape");
+				w.Do(f => Invoke(tree, "menuItemRemoveGroup_Click", tree, EventArgs.Empty));
+				Assert.Null(w.Get(f => tree.GetServerNodeClone(address)));
+			}
+			Assert.False(w.Get(f => remove.Enabled));
 		}
 
 		[Fact]

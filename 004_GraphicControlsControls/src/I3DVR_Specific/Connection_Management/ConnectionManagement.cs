@@ -104,6 +104,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			this.treeViewServers.AfterSelect += new TreeViewEventHandler(treeViewServers_AfterSelect);
 			this.treeViewServers.NodeMouseDoubleClick += new TreeNodeMouseClickEventHandler(treeViewServers_NodeMouseDoubleClick);
 			this.treeViewServers.NodeMouseClick += new TreeNodeMouseClickEventHandler(treeViewServers_NodeMouseClick);
+			this.treeViewServers.MouseDown += new MouseEventHandler(treeViewServers_MouseDown);
 			this.treeViewServers.ItemDrag += new ItemDragEventHandler(treeViewServers_ItemDrag);
 			this.treeViewServers.AllowDrop = true;
 			this.treeViewServers.DragOver += new DragEventHandler(treeViewServers_DragOver);
@@ -273,6 +274,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			if (_server.IsConnected)
 				RequestDisconnect(_server);
 			_server.Remove();
+			UpdateButtons();
 			RaiseConnectionChanged(new ConnectionChangedEventArgs(CONNECTION_ACTION.SORT_SERVER, (ServerTreeNode[])Servers.ToArray(typeof(ServerTreeNode))));
 		}
 
@@ -432,6 +434,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			// it the active server: the node's group (or the root) is selected instead.
 			treeViewServers.SelectedNode = _node.Parent;
 			_node.Remove();
+			UpdateButtons();
 			if (sites.Count > 0)
 				RaiseConnectionChanged(new ConnectionChangedEventArgs(CONNECTION_ACTION.SORT_SERVER, (ServerTreeNode[])Servers.ToArray(typeof(ServerTreeNode))));
 			if (IsServerGroup(_node))
@@ -1024,6 +1027,20 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			if (OnTreeControlIndicatorsChangedEventHandler != null)
 				OnTreeControlIndicatorsChangedEventHandler(this, new CSI3CSCButtonIndicatorsArgs(node.Server,
 					CS_CSC_ACTION.CONTROL_BTN, node.Id, node.ForeColor != Color.Red));
+		}
+
+		/// <summary>
+		/// The tree's menu acts on the selected node: a right click first selects the node it is on.
+		/// </summary>
+		private void treeViewServers_MouseDown(object sender, MouseEventArgs e)
+		{
+			TreeNode node = treeViewServers.GetNodeAt(e.X, e.Y);
+			if (e.Button != MouseButtons.Right || node == null)
+				return;
+			treeViewServers.SelectedNode = node;
+			// The site marked by an earlier left click takes its own colours again (the active
+			// site's mark goes with the selection).
+			RefreshTreeControl();
 		}
 
 		private void treeViewServers_ItemDrag(object sender, ItemDragEventArgs e)
