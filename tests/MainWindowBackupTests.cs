@@ -256,14 +256,14 @@ namespace Tests
 				// The disc of the settings: the box asking for a disc gives way (to the one saying it
 				// is written) and the session ends with the disc written: its file, a line a minute
 				// of its span (as the form keeps it), is in the session's folder on the disc, and
-				// the form has the sizes of the backup and of the disc.
+				// the form has the sizes of the backup and of the disc, in MB.
 				Recorder.RecorderServer.Load(settings);
 				Assert.True(window.Until(f => session().SessionStatus == DUMP_SESSION_STATUS.FINISHED, 20), "not finished: " + window.Get(f => session().SessionStatus));
 				Assert.True(window.Until(f => !box().Visible || box().CurrentSession == null), "the box stays");
 				double minutes = window.Get(f => Math.Ceiling((session().EndTimeInUTCSeconds - session().StartTimeInUTCSeconds) / 60));
 				Assert.Equal(3 + (int)minutes, File.ReadAllLines(Directory.GetFiles(written, "*.bak").Single()).Length);
-				Assert.Equal(new[] { true, true }, window.Get(f => new[] { Field<int>(form, "backupSize") > 0, Field<int>(form, "totalSizeCD") == 4700 * 1024 }));
-				Assert.InRange(window.Get(f => Field<int>(form, "freeSizeCD")), 0, 4700 * 1024 - 1);
+				Assert.Equal(new[] { true, true }, window.Get(f => new[] { Field<int>(form, "backupSize") > 0, Field<int>(form, "totalSizeCD") == 4700 }));
+				Assert.InRange(window.Get(f => Field<int>(form, "freeSizeCD")), 0, 4699);
 			}
 			finally
 			{
@@ -347,7 +347,7 @@ namespace Tests
 			disc.type = (int)EXPORT_DESTINATION.CD_DVD;
 			disc.status = (int)DUMP_SESSION_STATUS_CD.CD_FEEDBACK_SUCCESS;
 			disc.backupSize = 1;
-			disc.totalSizeCD = disc.freeSizeCD = 4700 * 1024;
+			disc.totalSizeCD = disc.freeSizeCD = 4700;
 			Func<SimpleMsgBox> box = () => window.Field<SimpleMsgBox>("msgBox");
 			try
 			{

@@ -308,16 +308,17 @@ namespace CPPWrapper
 
         /// <summary>
         /// Tells the interface the disc writer's state for a backup to CD/DVD
-        /// (CS_DUMP_SESSION_STATUS_EXTENDED), with the sizes of the backup and of the disc in KB.
+        /// (CS_DUMP_SESSION_STATUS_EXTENDED), with the sizes of the backup (rounded up) and of the
+        /// disc in MB, the unit the window's messages name.
         /// </summary>
         static void ReplyDisc(Backup _backup, int _feedback, int _backupKB)
         {
             CSDumpDataSessionStatusExtended disc = BackupStatus(_backup);
             disc.type = _backup.Destination;
             disc.status = _feedback;
-            disc.backupSize = _backupKB;
-            disc.totalSizeCD = (int)Disc.SizeKB;
-            disc.freeSizeCD = (int)(Disc.SizeKB - Disc.UsedKB);
+            disc.backupSize = (_backupKB + 1023) / 1024;
+            disc.totalSizeCD = (int)(Disc.SizeKB / 1024);
+            disc.freeSizeCD = (int)((Disc.SizeKB - Disc.UsedKB) / 1024);
             Reply(CS_MSG.CS_DUMP_SESSION_STATUS_EXTENDED, disc, CS_RETURN_VALUE.SUCCESS);
         }
 
