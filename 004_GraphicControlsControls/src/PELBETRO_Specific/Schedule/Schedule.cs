@@ -204,6 +204,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Schedule
             hoverTimerStop.Tick += new EventHandler(OnHoverTimerStop);
             popup.Picked += new EventHandler(popup_Picked);
 
+            // The day names and texts are read once here: CurrentUICulture reads them again only
+            // when a culture of another name is set, and the window starts with the invariant one.
+            ApplyCurrentUICulture();
             SetLimits();
             topLeft = new TopLeftCellSchedule(this, totalDaysNumber, numTimeIntervals, new RectangleF(0f, 0f, 0f, 0f));
 
