@@ -307,8 +307,10 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// A user added on the users page (its Add opens the user form: name, password twice, OK)
-		/// and saved logs in to the recorder; then the page's first users are saved back.
+		/// A user added on the users page (its Add opens the user form: name, password twice, live
+		/// on the second camera, OK) and saved logs in to the recorder and is given that camera
+		/// only; the page reloaded after the save still offers the recorder's rights. Then the
+		/// page's first users are saved back.
 		/// </summary>
 		[Fact]
 		public void UsersPage_AUserAddedAndSavedLogsIn()
@@ -329,14 +331,18 @@ namespace Tests
 					Form dialog = Application.OpenForms.Cast<Form>().First(userForm);
 					foreach (string[] box in new[] { new[] { "textBoxUserName", "night" }, new[] { "textBoxPassword", "owl12" }, new[] { "textBoxConfirmPassword", "owl12" } })
 						dialog.Controls.Find(box[0], true)[0].Text = box[1];
+					((TreeView)dialog.Controls.Find("treeViewUM", true)[0]).Nodes[0].Nodes[0].Nodes[1].Checked = true;
 					click.Invoke(dialog.Controls.Find("buttonOk", true)[0], new object[] { EventArgs.Empty });
 				});
 				Assert.True(window.Until(f => page.GetUserNodesWithUndefined().Nodes.Count == 3), "the user is not on the page");
 				window.Call("buttonUserManagementSetupSave_Click", window.Form, EventArgs.Empty);
+				Assert.NotEmpty(((CSUserManagement)Reload("userManagement", "buttonUserManagementSetupReload_Click")).permissions.Nodes);
 				window.DisconnectLobby();
 				window.Do(f => MainWindowConnectTests.Invoke(tree, "AddOrUpdateSite", "ABC1234", "Lobby", "127.0.0.3", 17221, "night", "owl12"));
 				window.Do(f => tree.ConnectToServer("127.0.0.3", false, false, true));
 				Assert.True(window.Until(f => window.Field<string>("activeServer") == "127.0.0.3", 30), "night does not log in: " + string.Join(" | ", window.Dialogs));
+				Func<string> cameras = () => string.Join(",", tree.GetChannelTreeNodes("127.0.0.3").Cast<GraphicControls.Controls.PELBETRO_Specific.Connection_Management.ChannelTreeNode>().Select(c => c.Id.ToString()).ToArray());
+				Assert.True(window.Until(f => cameras() == "1"), "night is given the cameras " + window.Get(f => cameras()));
 			}
 			finally
 			{

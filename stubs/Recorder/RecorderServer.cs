@@ -35,6 +35,11 @@ namespace Recorder
 		/// Space-separated rights: admin, live, search, setup, backup, ptz.
 		/// </summary>
 		public string Permissions;
+		/// <summary>
+		/// The channels (bit 0: the first) the live and the search rights cover: all, unless the
+		/// users page saved the account.
+		/// </summary>
+		public ulong LiveChannels = ulong.MaxValue, SearchChannels = ulong.MaxValue;
 
 		public bool Can(string _right)
 		{
@@ -208,7 +213,7 @@ namespace Recorder
 
 		/// <summary>
 		/// A user account: as the user management page last saved it (user nodes under the
-		/// users root: name, password, and the rights in the description), else as the settings
+		/// users root: name, password, and the rights ticked under it), else as the settings
 		/// file lists it.
 		/// </summary>
 		public RecorderUser GetUser(string _user)
@@ -226,21 +231,50 @@ namespace Recorder
 				if (!users.TryGetValue(node + "NodeText", out name) || name != _user)
 					continue;
 				users.TryGetValue(node + "NodePassword", out password);
-				users.TryGetValue(node + "NodeDescription", out rights);
-				// The page never holds the passwords it loaded and saves every node with the
-				// description "No Description": an account saved so keeps the file's password and
-				// rights.
+				// Its rights are the channels ticked under its Live and Search (PTZ where a live
+				// one has the PTZ privilege, 4) and Search's "Dump data" for backups; of the
+				// settings file's rights only those the page does not show (admin, setup).
 				RecorderUser listed = Users.FirstOrDefault(u => u.Name == _user);
-				if (string.IsNullOrEmpty(password) && listed != null)
-					password = listed.Password;
-				if ((string.IsNullOrEmpty(rights) || rights == "No Description") && listed != null)
-					rights = listed.Permissions;
-				return new RecorderUser { Name = name, Password = password ?? "", Permissions = string.IsNullOrEmpty(rights) ? "live" : rights };
+				rights = listed == null ? "" : string.Join(" ", listed.Permissions.Split(' ', ',').Where(r => r == "admin" || r == "setup").ToArray());
+				RecorderUser user = new RecorderUser { Name = name, Password = password ?? "", LiveChannels = 0, SearchChannels = 0 };
+				Dictionary<string, string> hardware = GetSettings("hardware");
+				Func<string, string, string> field = (n, f) => { string v; return users.TryGetValue(n + f, out v) ? v : ""; };
+				foreach (string category in Children(users, node))
+					foreach (string entry in Children(users, category))
+					{
+						string right = field(category, "NodeText").ToLowerInvariant();
+						if (field(entry, "NodeText") == "Dump data" && field(entry, "NodeChecked") == "True")
+							rights += " backup";
+						foreach (string camera in Children(users, entry).Where(c => field(c, "NodeChecked") == "True"))
+						{
+							string text = field(camera, "NodeText"), channelName = text.Substring(0, Math.Max(0, text.LastIndexOf(':')));
+							int channel = Enumerable.Range(0, ChannelCount).Where(ch => channelName == hardware["ch_setup[" + ch + "].ch_name"] || channelName == "Camera " + (ch + 1)).DefaultIfEmpty(-1).First();
+							if (channel < 0 || (right != "live" && right != "search"))
+								continue;
+							rights += " " + right + (right == "live" && field(camera, "NodePrivilege") == "4" ? " ptz" : "");
+							if (right == "live")
+								user.LiveChannels |= 1ul << channel;
+							else
+								user.SearchChannels |= 1ul << channel;
+						}
+					}
+				user.Permissions = rights;
+				return user;
 			}
 			return null;
 		}
 
 		const string USERS_PAGE = "users";
+
+		/// <summary>
+		/// The field paths of a saved tree node's children ("users.Nodes[0].Nodes[1].").
+		/// </summary>
+		static IEnumerable<string> Children(Dictionary<string, string> _page, string _node)
+		{
+			string count;
+			_page.TryGetValue(_node + "Nodes#", out count);
+			return Enumerable.Range(0, int.Parse(count ?? "0", CultureInfo.InvariantCulture)).Select(i => _node + "Nodes[" + i + "].");
+		}
 
 		public void Logout(string _user)
 		{
@@ -363,8 +397,20 @@ namespace Recorder
 		/// </summary>
 		public void SetSettings(string _page, IDictionary<string, string> _values, string _user)
 		{
+			// The permission list the users page offers for new accounts is the recorder's own: a
+			// save of the page leaves it as it is. The page never holds the passwords it loaded:
+			// an account saved without one keeps the one it had.
+			Dictionary<string, string> values = _values.Where(v => _page != USERS_PAGE || !v.Key.StartsWith("permissions.")).ToDictionary(v => v.Key, v => v.Value);
+			foreach (string node in _page == USERS_PAGE ? Children(values, "users.") : new string[0])
+			{
+				string name, password;
+				values.TryGetValue(node + "NodeText", out name);
+				RecorderUser had = GetUser(name);
+				if (had != null && (!values.TryGetValue(node + "NodePassword", out password) || password == ""))
+					values[node + "NodePassword"] = had.Password;
+			}
 			lock (m_lock)
-				m_pages[_page] = new Dictionary<string, string>(_values);
+				m_pages[_page] = values;
 			WriteLog(_user, "Setup saved: " + _page);
 		}
 

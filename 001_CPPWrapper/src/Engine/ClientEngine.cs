@@ -606,8 +606,8 @@ namespace CPPWrapper
             config.sen_setup = hardware.sen_setup;
             config.con_setup = hardware.con_setup;
             ulong all = channels >= 64 ? ulong.MaxValue : (1ul << channels) - 1;
-            config.livePermissionPriviledge = _session.User.Can("live") ? all : 0;
-            config.searchPermissionPriviledge = _session.User.Can("search") ? all : 0;
+            config.livePermissionPriviledge = _session.User.Can("live") ? all & _session.User.LiveChannels : 0;
+            config.searchPermissionPriviledge = _session.User.Can("search") ? all & _session.User.SearchChannels : 0;
             // The modes the user may enter (the interface's SYSTEMPRIVILEDGE bits: search 1, setup 2, PAC 4).
             config.userPrivilege = (ushort)((_session.User.Can("search") ? 1 : 0) | (_session.User.Can("setup") ? 2 : 0) | (_session.User.Can("admin") ? 4 : 0));
             Reply(CS_MSG.CS_RESPONSE_REQUEST_CHANNEL, config, CS_RETURN_VALUE.SUCCESS);
