@@ -70,6 +70,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search
         private TopLeftCellSearch topLeftCell;
         private int numberOfChannels = 0;
         private int displayChannelsNumber = 8;
+        // Scrolls the rows when there are more than displayChannelsNumber; its value is the first row drawn.
+        private VScrollBar rowScrollBar = new VScrollBar();
         private string[] channelNames = new string[c_MaxChannels];
         private bool[] channelEnabled = new bool[c_MaxChannels];
         private int[] channelViews = new int[c_MaxChannels];
@@ -142,6 +144,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search
                 channelNames[i] = "Channel " + (i + 1).ToString();
                 channelViews[i] = i;
             }
+            rowScrollBar.Dock = DockStyle.Right;
+            rowScrollBar.Scroll += delegate { Invalidate(); };
+            Controls.Add(rowScrollBar);
             UpdateTimeSearch(displayChannelsNumber);
         }
 
@@ -215,6 +220,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search
                 if (value <= 0)
                     return;
                 displayChannelsNumber = value;
+                LayRowScrollBar();
                 Invalidate();
             }
         }
@@ -249,7 +255,21 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search
 
             topLeftCell = new TopLeftCellSearch(this, numberOfChannels, s_NumberOfTimeIntervals);
             ButtonAudioEnabledMask = 0;
+            LayRowScrollBar();
             Invalidate();
+        }
+
+        /// <summary>
+        /// Shows the scroll bar only when there are more rows than are drawn at a time, each row
+        /// within its reach.
+        /// </summary>
+        private void LayRowScrollBar()
+        {
+            int shown = Math.Max(1, displayChannelsNumber);
+            rowScrollBar.Visible = numberOfChannels > shown;
+            rowScrollBar.Maximum = Math.Max(0, numberOfChannels - 1);
+            rowScrollBar.LargeChange = shown;
+            rowScrollBar.Value = Math.Max(0, Math.Min(rowScrollBar.Value, numberOfChannels - shown));
         }
 
         /// <summary>
@@ -728,7 +748,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search
             {
                 int top = TopBand + headerHeight;
                 return new Rectangle(channelLabelWidth, top,
-                    Math.Max(1, ClientSize.Width - channelLabelWidth - COMPONENT_CONSTUNTS.c_RightMargin),
+                    Math.Max(1, ClientSize.Width - channelLabelWidth - COMPONENT_CONSTUNTS.c_RightMargin - (numberOfChannels > displayChannelsNumber ? rowScrollBar.Width : 0)),
                     Math.Max(1, ClientSize.Height - top - COMPONENT_CONSTUNTS.c_Footer));
             }
         }
@@ -773,7 +793,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search
             if (_y < grid.Top)
                 return -1;
             int row = (int)((_y - grid.Top) / RowHeight);
-            return row < numberOfChannels ? row : -1;
+            return row < displayChannelsNumber && rowScrollBar.Value + row < numberOfChannels ? rowScrollBar.Value + row : -1;
         }
 
         #endregion Geometry
@@ -1102,9 +1122,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search
 
             // Record data: runs of equal type per row are drawn as one block.
             int shown = (int)recordTypeFilter | (int)RECORD_TYPE.CONTINUOUS;
-            for (int row = 0; row < rows; row++)
+            for (int row = rowScrollBar.Value; row < rowScrollBar.Value + rows; row++)
             {
-                float top = grid.Top + row * rowHeight;
+                float top = grid.Top + (row - rowScrollBar.Value) * rowHeight;
                 int col = z.StartInterval;
                 int last = z.StartInterval + z.NumberOfIntervals;
                 while (col < last)
@@ -1167,9 +1187,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search
             }
             else
             {
-                for (int row = 0; row < rows; row++)
+                for (int row = rowScrollBar.Value; row < rowScrollBar.Value + rows; row++)
                     gr.FillRectangle(individualPlaybackTrackers[row].TrackerBrush, XFromPosition(individualPlaybackTrackers[row].Position),
-                        grid.Top + row * rowHeight, individualPlaybackTrackers[row].TrackerWidth, rowHeight);
+                        grid.Top + (row - rowScrollBar.Value) * rowHeight, individualPlaybackTrackers[row].TrackerWidth, rowHeight);
             }
         }
 
