@@ -568,8 +568,9 @@ namespace ClientInterface
 	        this.buttonSearchPlayFW.Enabled = enable;
         }
         /// <summary>
-        /// In panorama, each chosen grid maps to a panorama size and a base layout. For example,
-        /// 3x3 and 4x4 both give 9 views in a 2x2 layout. Other values leave the layout unchanged.
+        /// In panorama, each chosen grid maps to a base layout and a panorama size, its number of
+        /// screens (the frames go to each in turn). For example, 3x3 and 4x4 both give the 4 views
+        /// of the 2x2 layout. Other values leave the layout unchanged.
         /// </summary>
         private void SetLayoutForPanaroma(object sender, ImageListPopupEventArgs e)
         {
@@ -596,18 +597,18 @@ namespace ClientInterface
 		        case DISPLAY_LAYOUT.LAYOUT_2x2:
 		        case DISPLAY_LAYOUT.LAYOUT_3x3:
 		        case DISPLAY_LAYOUT.LAYOUT_4x4:
-			        this.displaySearch.MaxPanomara = 9;
+			        this.displaySearch.MaxPanomara = 4;
 			        this.displaySearch.DisplayLayout = DISPLAY_LAYOUT.LAYOUT_2x2;
 			        break;
 
 		        case DISPLAY_LAYOUT.LAYOUT_5x5:
-			        this.displaySearch.MaxPanomara = 16;
+			        this.displaySearch.MaxPanomara = 25;
 			        this.displaySearch.DisplayLayout = DISPLAY_LAYOUT.LAYOUT_5x5;
 			        break;
 
 		        case DISPLAY_LAYOUT.LAYOUT_6x6:
 		        case DISPLAY_LAYOUT.LAYOUT_7x7:
-			        this.displaySearch.MaxPanomara = 25;
+			        this.displaySearch.MaxPanomara = 36;
 			        this.displaySearch.DisplayLayout = DISPLAY_LAYOUT.LAYOUT_6x6;
 			        break;
 

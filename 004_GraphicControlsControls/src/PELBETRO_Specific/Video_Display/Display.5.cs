@@ -747,6 +747,13 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 			// resolution changed
 			views[_channelIndex].ViewResolution = _resolution;
 			views[_channelIndex].ChannelAttr.Resolution = _videoDataSize;
+			// In panorama every screen shows the panorama channel's frames in turn, so each view
+			// (kept aside in ViewsBeforePanarama) takes its resolution and each screen gets its pointer.
+			for(int i = 0; usedPanorama && i < views.Length; i++)
+			{
+			  views[i].ViewResolution = _resolution;
+			  views[i].ChannelAttr.Resolution = _videoDataSize;
+			}
 
 			if(screens[views[_channelIndex].ScreenNumber].Visible)
 			{
