@@ -970,7 +970,10 @@ namespace ClientInterface
           return;
         }
 
-        displaySearch.EnableChannel(_channelNode, kSearchHistory.Channel);
+        // The camera goes to the screen of its number when the grid shows it, else to one the
+        // grid shows: a screen outside it gets no picture, full screen or not.
+        int nScreens = GraphicControls.Controls.PELBETRO_Specific.Video_Display.Display.GetNumbersOfChannelFromLayout(displaySearch.FullScreen ? displaySearch.DisplayLayoutOld : displaySearch.DisplayLayout);
+        displaySearch.EnableChannel(_channelNode, nScreens > 0 ? kSearchHistory.Channel % nScreens : kSearchHistory.Channel);
 
         int nViewNumber = displaySearch.GetViewNumber(kSearchHistory.ServerIP, kSearchHistory.Channel);
         timeSearch.SelectedChannelsMask = ((ulong)1) << nViewNumber;
