@@ -8,10 +8,11 @@
 // is drawn again whenever it is unlocked or blitted to, as a hardware overlay would show it at
 // once, and after each paint of that window. An overlay keyed to a destination colour (DDOVER_KEYDEST
 // with the colour key the primary surface was given, or DDOVER_KEYDESTOVERRIDE) shows, as on
-// hardware, only where the window shows that colour: what the window shows is read back from the X
-// server (XGetImage) when the overlay is placed and after each paint of the window, and its shown
-// frames wait while the window paints. A display mode change loses every surface, as in DirectDraw;
-// Restore gives back a cleared surface at the same address.
+// hardware, only where the window shows that colour, its child windows' too: what the window shows
+// (with its children) is read back from the X server (XGetImage) when the overlay is placed and
+// after each paint of the window or a child, and its shown frames wait while the window paints. A
+// display mode change loses every surface, as in DirectDraw; Restore gives back a cleared surface
+// at the same address.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -164,7 +165,7 @@ namespace DirectX {
 				foreach( IntPtr p in directDrawObjects )
 					for( IDirectDrawSurface7* s = (( IDirectDraw7* ) p )->firstSurface; s != null; s = s->next ) {
 						IDirectDrawSurface7* dest = s->overlayDest;
-						if( dest == null || s->lost != 0 || dest->lost != 0 || dest->clipper == null || dest->clipper->Control != _control )
+						if( dest == null || s->lost != 0 || dest->lost != 0 || dest->clipper == null || dest->clipper->Control == null || !( dest->clipper->Control == _control || dest->clipper->Control.Contains( _control )))
 							continue;
 						shown = true;
 						s->painting = _present ? 0 : 1;
@@ -205,6 +206,14 @@ namespace DirectX {
 				image.UnlockBits( bits );
 				using( Graphics g = Graphics.FromHwnd( control.Handle ))
 					g.DrawImage( image, new Rectangle( r.X - origin.X, r.Y - origin.Y, r.Width, r.Height ));
+				// A child window lies over what is drawn into its parent: where it shows the key
+				// colour (the mask, read with the children), the overlay shows in it too.
+				foreach( Control child in control.Controls )
+					if( child.Visible && child.IsHandleCreated && child.RectangleToScreen( child.ClientRectangle ).IntersectsWith( r ))
+						using( Graphics g = Graphics.FromHwnd( child.Handle )) {
+							Point at = child.PointToScreen( Point.Empty );
+							g.DrawImage( image, new Rectangle( r.X - at.X, r.Y - at.Y, r.Width, r.Height ));
+						}
 			}
 		}
 
