@@ -328,9 +328,12 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 
 			if (_modeToSwitchTo == WORK_MODE.INSTANT_SEARCH)
 			{
-				//if local server, square time to current				
+				//if local server, square time to current; a remote recorder's present is the time its
+				// last live frame carried (as each live frame moves the instant tracker, Interop), in its zone
 				if (this.views[screens[_screen].ViewNumber].ChannelAttr.Server == "127.0.0.1")
 					this.screens[_screen].timeSearchInstant.TimeSearchInstant.InstantTime = DateTime.Now;
+				else if (this.views[_channel].ChannelAttr.LastFrameTime != ENV_CONSTS.UTC_START_DATE)
+					this.screens[_screen].timeSearchInstant.TimeSearchInstant.InstantTime = this.screens[_screen].timeSearchInstant.TimeSearchInstant.TimeZone.ToLocalTime(this.views[_channel].ChannelAttr.LastFrameTime);
 
 				// start instant search
 				if (this.screens[_screen].timeSearchInstant != null)

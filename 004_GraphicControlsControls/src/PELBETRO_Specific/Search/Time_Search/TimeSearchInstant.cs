@@ -349,11 +349,17 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search
             using (Pen p = new Pen(columnWithTimeSeparatorColor))
             using (SolidBrush text = new SolidBrush(ForeColor))
             {
+                // A mark whose text would run into the one before it, or out of the control, keeps
+                // its line only.
+                float free = 0;
                 for (int pos = FirstPosition; pos <= FirstPosition + c_InstantSpan; pos += 15)
                 {
                     gr.DrawLine(p, XFromPosition(pos), grid.Top, XFromPosition(pos), grid.Bottom);
-                    gr.DrawString(currentDate.AddMinutes(pos).ToString(timeFormat.Length > 0 ? timeFormat : "HH:mm", currentUICulture),
-                        Font, text, XFromPosition(pos), 0);
+                    string mark = currentDate.AddMinutes(pos).ToString(timeFormat.Length > 0 ? timeFormat : "HH:mm", currentUICulture);
+                    if (XFromPosition(pos) < free || XFromPosition(pos) + gr.MeasureString(mark, Font).Width > ClientSize.Width)
+                        continue;
+                    gr.DrawString(mark, Font, text, XFromPosition(pos), 0);
+                    free = XFromPosition(pos) + gr.MeasureString(mark, Font).Width;
                 }
             }
             using (Pen p = new Pen(rowPenColor))
