@@ -73,14 +73,19 @@ namespace Tests
 				// The left half painted in the colour key (COLORREF 0x010101), the right half blue.
 				UserControl control = new UserControl { Dock = DockStyle.Fill };
 				control.Paint += (s, e) => { e.Graphics.Clear(Color.Blue); e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(1, 1, 1)), 0, 0, 40, 40); };
+				// A child window on the blue half, painted in the colour key too.
+				Panel child = new Panel { Location = new Point(60, 10), Size = new Size(15, 20), BackColor = Color.FromArgb(1, 1, 1) };
+				control.Controls.Add(child);
 				form.Controls.Add(control);
 				form.Show();
 				control.Refresh();
+				child.Refresh();
 
 				DDWrapper dd = ShowRedOverlay(control);
-				// The red overlay over the key, the window's blue beside it.
+				// The red overlay over the key, the child's too, the window's blue beside them.
 				AssertColour(Color.Red, ScreenPixel(control, 20, 20));
-				AssertColour(Color.Blue, ScreenPixel(control, 60, 20));
+				AssertColour(Color.Blue, ScreenPixel(control, 50, 20));
+				AssertColour(Color.Red, ScreenPixel(control, 67, 20));
 				dd.cy();
 			}
 		}

@@ -649,6 +649,26 @@ namespace Tests
 		}
 
 		[Fact]
+		public void TimeLine_ACameraOnTheTwelfthScreen_ItsRowScrolledTo_IsSelectedByAClick()
+		{
+			// Camera 2 on the twelfth of the 16 screens; the time line draws 8 rows at a time.
+			Display display = window.Field<Display>("displaySearch");
+			Assert.Equal(DISPLAY_LAYOUT.CHANNELS_16, window.Get(f => display.DisplayLayout));
+			EnterSearch(2, 11);
+			TimeSearch timeSearch = window.Field<TimeSearch>("timeSearch");
+			VScrollBar bar = window.Get(f => timeSearch.Controls.OfType<VScrollBar>().Single());
+			Assert.True(window.Get(f => bar.Visible), "the rows do not scroll");
+			// The bar's lower part clicked brings rows 9 to 16; the fourth row's name clicked.
+			System.Drawing.Point below = window.Get(f => bar.PointToScreen(new System.Drawing.Point(bar.Width / 2, bar.Height - 25)));
+			MainWindow.Mouse("mousemove {0} {1} click 1", below.X, below.Y);
+			Assert.True(window.Until(f => bar.Value == 8), "scrolled to " + window.Get(f => bar.Value));
+			var grid = window.Get(f => (System.Drawing.Rectangle)typeof(TimeSearch).GetProperty("GridRectangle", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(timeSearch));
+			System.Drawing.Point name = window.Get(f => timeSearch.PointToScreen(new System.Drawing.Point(10, grid.Top + grid.Height * 7 / 16)));
+			MainWindow.Mouse("mousemove {0} {1} click 1", name.X, name.Y);
+			Assert.True(window.Until(f => (timeSearch.SelectedChannelsMask & (1ul << 11)) != 0), "selected: " + window.Get(f => timeSearch.SelectedChannelsMask));
+		}
+
+		[Fact]
 		public void SpeedSlider_AndItsLabel_LieOverTheTimeLine()
 		{
 			EnterSearch(2);
