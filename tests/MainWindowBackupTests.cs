@@ -203,6 +203,8 @@ namespace Tests
 			try
 			{
 				Assert.True(window.Get(f => form.Visible && form.SnapshotBackupEnabled && Field<Control>(form, "panelBackupSnapShot").Visible));
+				// The view's frame is the snapshot it shows.
+				Assert.True(window.Until(f => Field<GraphicControls.Controls.Misc.PictureBoxEnhanced>(form, "pictureBoxSnapshotImage").Image != null), "the snapshot does not load");
 				// Sized to the search tab: on the work-mode tabs, each shown button inside it and
 				// under no other control.
 				Control tabs = window.Field<Control>("tabControlWorkMode");
@@ -754,20 +756,17 @@ namespace Tests
 			// hides some; they are shown again at the end.
 			var setupTabs = window.Field<GraphicControls.Controls.TabControls.TabControl>("tabControlSetup");
 			var setupPages = window.Get(f => setupTabs.TabPages.Cast<GraphicControls.Controls.TabControls.TabPage>().ToArray());
-			EnterSearch();
-			// A clip of camera 1, from 40 to 20 minutes ago, exported by the recorder.
+			// A clip of camera 1, from 40 to 20 minutes ago, made with the backup form into the
+			// test's folder (a Windows path, as the form's "..." gives it).
 			double end = Math.Floor((DateTime.UtcNow - ENV_CONSTS.UTC_START_DATE).TotalSeconds / 60) * 60 - 1200;
-			CSDumpDataSession export = new CSDumpDataSession();
-			export.Init();
-			export.sessionId = -1;
-			export.channelMask = 1;
-			export.beginTime = (int)end - 1200;
-			export.endTime = (int)end;
-			StringUtils.CopyStringToSbyteArray("127.0.0.3", export.server);
-			StringUtils.CopyStringToSbyteArray(Path.Combine(folder, "Clip"), export.destinationName);
-			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_DUMP_FORM_NEW_TCDB_SESSION, export);
+			DumpForm form = OpenDumpForm();
+			ListView sessions = window.Get(f => Field<ListView>(form, "listViewDumpSessions"));
+			AddSession(form, end - 1200, end, EXPORT_DESTINATION.LOCAL, "Clip.i3d");
+			Assert.True(window.Until(f => sessions.Items.Count == 1), "the session is not listed");
+			window.Do(f => Click(form, "buttonStartStreamBackup_Click", Field<object>(form, "buttonStart")));
 			string clip = Path.Combine(folder, "Clip.i3d");
 			Assert.True(window.Until(f => Directory.Exists(clip) && Directory.GetFiles(clip, "*.bak").Sum(b => File.ReadAllLines(b).Length) == 3 + 20, 30), "the clip was not written");
+			ClearDumpForm(form, sessions);
 
 			// The clip found in the Archive tab's folder tree (each folder of its path opened from
 			// the file system's root) and double-clicked becomes the search source.
@@ -787,10 +786,14 @@ namespace Tests
 			Assert.True(window.Until(f => window.Field<SEARCH_SOURCE>("searchSource") == SEARCH_SOURCE.BACKUP && !window.Field<bool>("isLoadingSearchOffline")), "the clip is not the search source; dialogs: " + string.Join(" | ", window.Dialogs));
 			try
 			{
-				// The clip's cameras are on the views as it opens, camera 1 on the first: a minute
-				// of the clip plays there; a minute the recorder has but the clip has not does not.
+				// The clip's cameras are on the views as it opens, camera 1 on the first, and it
+				// plays there from the clip's start; the time line has the clip's span on its row
+				// only. A minute of the clip plays there; a minute the recorder has but the clip
+				// has not does not.
 				Display display = window.Field<Display>("displaySearch");
 				Assert.True(window.Get(f => (display.DisplayChannelMask & 1) != 0 && display.Views[0].ChannelAttr.Index == 0), "camera 1 is not placed");
+				long first = long.Parse(File.ReadAllLines(Directory.GetFiles(clip, "*.bak").Single())[3].Split(',')[1]);
+				Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds >= first && display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds < first + 1200), "the clip does not play from its start (" + first + ") as it opens: " + window.Get(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds));
 				var timeSearch = window.Field<GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search.TimeSearch>("timeSearch");
 				var calendar = window.Field<GraphicControls.Controls.Misc.Calendar>("calendar");
 				Func<double, bool> plays = at =>

@@ -226,6 +226,10 @@ namespace ClientInterface
 								
 								mainForm.dumpForm.TimeSearchPlaybackTrackerPositionInUTCSeconds = _frameTime;
 							}
+							// The full-screen view's frame asked as the form opened in snapshot mode
+							// is its snapshot.
+							if (mainForm.dumpForm.SnapshotBackupEnabled && mainForm.displaySearch.FullScreenView != null && mainForm.displaySearch.FullScreenViewIndex == _channelIndex)
+								mainForm.dumpForm.AddSnapshotImage((byte*) _videoData, video_size, video_size, scale_size, mainForm.displaySearch.FullScreenView.ChannelAttr.Index, (VIDEO_DATA_RESOLUTION) _resolution, _frameTime, _frameIndex);
 						}
 						break;
 

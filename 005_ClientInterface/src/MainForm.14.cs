@@ -711,6 +711,7 @@ namespace ClientInterface
 				// The loading flag is set before the folder check, so it is already set even if
 				// the request below returns early for a missing folder.
 				isLoadingSearchOffline = true;
+				isRequestAutoPlayOffline = true;
 			}
 
 

@@ -394,6 +394,17 @@ namespace ClientInterface
 				return;
 			}
 			timeSearch.SetChannelRecordIntervals(_intervals);
+			// A backup clip just opened plays its cameras (the views it has recordings of) from its
+			// start, once the recordings of its day have come.
+			ulong recorded = 0;
+			for (int view = 0; view < _intervals.di.Length && view < 64; view++)
+				if ((_intervals.channel_mask & (1UL << view)) != 0 && _intervals.di[view].ti.Length > 0)
+					recorded |= 1UL << view;
+			if (isRequestAutoPlayOffline && !isLoadingSearchOffline && usingSearchOffline && recorded != 0)
+			{
+				isRequestAutoPlayOffline = false;
+				AutoPlayForOfflineSearchMT(recorded);
+			}
 			EnableUserInput();
 		}
 

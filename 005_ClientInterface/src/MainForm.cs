@@ -754,6 +754,8 @@ namespace ClientInterface
 
 		bool		bFullTreeLoaded							= false;
 		bool		isLoadingSearchOffline					= false;
+		/// <summary>A backup clip asked for: its cameras play once its recordings have come.</summary>
+		bool		isRequestAutoPlayOffline				= false;
 		/// <summary>
 		/// activeServer and activeServerOld start as "". Comparing the two shows whether the active
 		/// server changed.

@@ -65,6 +65,22 @@ namespace Recorder
 		}
 
 		/// <summary>
+		/// End of what the recorder has recorded: now; for a backup folder, the end of its last minute.
+		/// </summary>
+		public DateTime RecordedTo
+		{
+			get { return m_backupMinutes == null ? DateTime.UtcNow : m_backupMinutes.Count > 0 ? m_backupMinutes.Max(m => m.Item2).AddMinutes(1) : RecordedFrom; }
+		}
+
+		/// <summary>
+		/// Whether the channel has video at all (a backup folder's: the channels it exported).
+		/// </summary>
+		public bool HasChannel(int _channel)
+		{
+			return m_backupMinutes != null ? m_backupMinutes.Any(m => m.Item1 == _channel) : _channel >= 0 && _channel < ChannelCount;
+		}
+
+		/// <summary>
 		/// Whether the channel has video at this time (it records from RecordedFrom until now).
 		/// </summary>
 		public bool IsRecorded(int _channel, DateTime _time)

@@ -143,8 +143,10 @@ namespace CPPWrapper
                 case CS_MSG.CSID_SEARCH_COMMON_MSG:
                 case CS_MSG.CLIENT_SEARCH_SEARCH_BACKWARD:
                 case CS_MSG.CSM_SEARCH_SNAPSHOT_SEARCH:
-                    // The time line's tracker moved (or its channels got data): playback goes on
-                    // from there in its direction, and the frames at the new time are shown.
+                case CS_MSG.CSM_DUMP_FORM_CLOSE_EXPORTS:
+                    // The time line's tracker moved (or its channels got data, or the backup form
+                    // closed over the frame it showed): playback goes on from there in its
+                    // direction, and the frames at the new time are shown.
                     if (search == null)
                         return;
                     lock (m_lock)
@@ -274,17 +276,18 @@ namespace CPPWrapper
             intervals.mode = _search.mode;
             DateTime dayStart = TimeOf(_search.begin_position), dayEnd = TimeOf(_search.end_position);
             DateTime from = recorder.RecordedFrom > dayStart ? recorder.RecordedFrom : dayStart;
-            DateTime to = DateTime.UtcNow < dayEnd ? DateTime.UtcNow : dayEnd;
+            DateTime to = recorder.RecordedTo < dayEnd ? recorder.RecordedTo : dayEnd;
             for (int view = 0; view < recorder.ChannelCount; view++)
             {
                 if ((_search.channel_mask & (1ul << view)) == 0)
                     continue;
                 int ch = ChannelOfView(_session, view);
                 intervals.channel_mask |= 1ul << view;
-                List<RecordEvent> events = from < to ? recorder.Events(ch, from, to) : new List<RecordEvent>();
-                intervals.Init(view, from < to ? events.Count + 1 : 0);
+                bool recorded = from < to && recorder.HasChannel(ch);
+                List<RecordEvent> events = recorded ? recorder.Events(ch, from, to) : new List<RecordEvent>();
+                intervals.Init(view, recorded ? events.Count + 1 : 0);
                 intervals.di[view].time = _search.begin_position;
-                if (from >= to)
+                if (!recorded)
                     continue;
                 Interval(intervals.di[view].ti[0], from, to, (int)RECORD_TYPE.CONTINUOUS);
                 for (int i = 0; i < events.Count; i++)
@@ -439,7 +442,7 @@ namespace CPPWrapper
                         response = CS_MSG.CS_SEARCH_RESPONSE_JUMP_START;
                         break;
                     default:
-                        m_playback.Position = Math.Min(_search.end_position, SecondsOf(DateTime.UtcNow));
+                        m_playback.Position = Math.Min(_search.end_position, SecondsOf(recorder.RecordedTo));
                         response = CS_MSG.CS_SEARCH_RESPONSE_JUMP_END;
                         break;
                 }
@@ -472,7 +475,7 @@ namespace CPPWrapper
                 double step = playback.KeyFramesOnly ? Math.Max(1.0, playback.Speed) : playback.Speed / FRAME_RATE;
                 playback.Position += playback.Direction * step;
                 DateTime at = TimeOf(playback.Position);
-                ended = at < playback.Session.Recorder.RecordedFrom || at > DateTime.UtcNow;
+                ended = at < playback.Session.Recorder.RecordedFrom || at > playback.Session.Recorder.RecordedTo;
                 if (ended)
                     playback.Direction = 0;
                 session = playback.Session;

@@ -794,7 +794,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 					return path;
 				}
 
-				return textSnapshotFileName.Text;
+				// The box holds a Windows path (as "..." gives it); the image is saved by GDI+,
+				// which takes no MONO_IOMAP, so its folders are parted by the system's separator.
+				return textSnapshotFileName.Text.Replace('\\', System.IO.Path.DirectorySeparatorChar);
 			}
 		}
 		
