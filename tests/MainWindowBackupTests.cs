@@ -205,6 +205,13 @@ namespace Tests
 				Assert.True(window.Get(f => form.Visible && form.SnapshotBackupEnabled && Field<Control>(form, "panelBackupSnapShot").Visible));
 				// The view's frame is the snapshot it shows.
 				Assert.True(window.Until(f => Field<GraphicControls.Controls.Misc.PictureBoxEnhanced>(form, "pictureBoxSnapshotImage").Image != null), "the snapshot does not load");
+				// Saved to a file named as "..." names it (a Windows path), it is written there.
+				window.Do(f =>
+				{
+					Field<Control>(form, "textSnapshotFileName").Text = folder.Replace('/', '\\') + "\\Snap.jpg";
+					Click(form, "buttonSaveSnapshotBackup_Click", Field<object>(form, "buttonSaveSnapshotBackup"));
+				});
+				Assert.True(window.Until(f => File.Exists(Path.Combine(folder, "Snap.jpg"))), "the snapshot is not written; dialogs: " + string.Join(" | ", window.Dialogs));
 				// Sized to the search tab: on the work-mode tabs, each shown button inside it and
 				// under no other control.
 				Control tabs = window.Field<Control>("tabControlWorkMode");
