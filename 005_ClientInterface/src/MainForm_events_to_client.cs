@@ -244,15 +244,6 @@ namespace ClientInterface
 			dumpForm.SnapshotBackupEnabled = snapshotBackupEnabled;
 			// The tracker is set to the frame position only when a snapshot backup is possible.
 			setTrackerPosToFrame = dumpForm.SnapshotBackupEnabled;
-			if (snapshotBackupEnabled)
-			{
-				// The snapshot is the full-screen view's last frame, asked again at its time and
-				// index; it reaches the form as it opens (Interop.DisplayCallBack).
-				msg.channel_mask = 1UL << displaySearch.FullScreenViewIndex;
-				msg.begin_position = (int)displaySearch.FullScreenView.ChannelAttr.LastFrameTimeInUtcSeconds;
-				msg.index = displaySearch.FullScreenView.ChannelAttr.LastFrameIndex;
-				I3Wrapper.ParameterFromCSharp(CS_MSG.MSG_SEARCH_PRECISE_POSITION, msg);
-			}
 
 			dumpForm.ZoomRect = displaySearch.GetZoomRect();
 			dumpFormClicked++;

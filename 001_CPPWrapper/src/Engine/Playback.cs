@@ -145,8 +145,8 @@ namespace CPPWrapper
                 case CS_MSG.CSM_SEARCH_SNAPSHOT_SEARCH:
                 case CS_MSG.CSM_DUMP_FORM_CLOSE_EXPORTS:
                     // The time line's tracker moved (or its channels got data, or the backup form
-                    // closed over the frame it showed): playback goes on from there in its
-                    // direction, and the frames at the new time are shown.
+                    // opened in snapshot mode asks for the frame shown): playback goes on from
+                    // there in its direction, and the frames at the new time are shown.
                     if (search == null)
                         return;
                     lock (m_lock)
@@ -161,6 +161,15 @@ namespace CPPWrapper
                             m_playback.ChannelMask = search.channel_mask;
                     }
                     SendPlaybackFrames(session, search.begin_position, search.channel_mask, 0);
+                    return;
+                case CS_MSG.CSM_HIDE_ON_START_SEARCH:
+                    // The backup form opened over the search display or closed: the views' frames
+                    // again where playback stands.
+                    Playback standing;
+                    lock (m_lock)
+                        standing = m_playback;
+                    if (standing != null && standing.Session == session)
+                        SendPlaybackFrames(session, standing.Position, standing.ChannelMask, 0);
                     return;
                 case CS_MSG.SEARCH_REQ_FLAY:
                     // Leaving search pauses a running playback, coming back lets it play on.
