@@ -304,7 +304,6 @@ namespace CSEnvironment
 		VIDEO_RESOLUTION_UNKNOWN = VIDEO_RESOLUTION_NONE,
 		NOT_STARTED = VIDEO_RESOLUTION_NONE,
 		NOT_CONNECTED = VIDEO_RESOLUTION_NONE,
-		ERASED = VIDEO_RESOLUTION_NONE,
 
 		#region IP camera resolutions (1 to 63)
 		RESOLUTION_AUTO = 1,
@@ -426,6 +425,11 @@ namespace CSEnvironment
 		/// is not drawn, and the frame's resolution takes its place.
 		/// </summary>
 		NO_VIDEO,
+		/// <summary>
+		/// A placed view whose screen was cleared as its views were put back (a recorder's, after a
+		/// backup clip), until its next frame.
+		/// </summary>
+		ERASED,
 		/// <summary>Any resolution; like INVALID, nothing is drawn for it.</summary>
 		VDR_ANY = 254,
 		#endregion
