@@ -699,7 +699,9 @@ namespace Tests
 			window.Do(f => picker.Paint += paint);
 			try
 			{
-				System.Threading.Thread.Sleep(1500);
+				// The time is set once the window has taken up its clock's moves from entering search
+				// (a move taken up later puts the box back at the clock's time).
+				Assert.True(window.ClockTakenUp());
 				window.Do(f => painted = 0);
 				window.Call("SetCurrentTime", at, false);
 				Assert.True(window.Until(f => painted > 0), "the box is not painted again");

@@ -383,7 +383,12 @@ namespace Tests
 					Point from = window.Get(f => page.Controls.Find("channelSourceButton" + camera, true)[0].PointToScreen(new Point(5, 5)));
 					MainWindow.Mouse("mousemove {0} {1} mousedown 1", from.X, from.Y);
 					MainWindow.Mouse("mousemove {0} {1}", from.X - 2, from.Y + 1);
-					MainWindow.Mouse("mousemove {0} {1}", map.X + map.Width * (1 + 2 * camera) / 4, map.Y + map.Height * (1 + 2 * camera) / 4);
+					Point to = new Point(map.X + map.Width * (1 + 2 * camera) / 4, map.Y + map.Height * (1 + 2 * camera) / 4);
+					// Released once the item is drawn under the pointer, as a user sees it there (on a
+					// loaded machine the first move can come before the item follows the mouse).
+					MainWindow.Mouse("mousemove {0} {1}", to.X, to.Y);
+					for (int tries = 0; tries < 3 && !window.Until(f => Application.OpenForms.Cast<Form>().Any(d => d.GetType().Name == "DragNDropEMapItemForm" && d.Visible && d.Bounds.Contains(to)), 3); tries++)
+						MainWindow.Mouse("mousemove {0} {1}", to.X + tries + 1, to.Y);
 					MainWindow.Mouse("mouseup 1");
 				}
 				string made = Maps(window.Get(f => page.GetSettings()));
