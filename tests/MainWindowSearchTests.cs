@@ -637,6 +637,8 @@ namespace Tests
 			double at = Math.Floor((DateTime.UtcNow.AddMinutes(-10) - ENV_CONSTS.UTC_START_DATE).TotalSeconds / 60) * 60;
 			Display display = PlaceAt(at);
 			EnterSearch(1, 1);
+			// The drop's intervals reply moves the clock: taken up before the tracker is sent.
+			Assert.True(window.ClockTakenUp(), "the clock's change is not taken up");
 			TimeSearch timeSearch = window.Field<TimeSearch>("timeSearch");
 			var panorama = window.Field<GraphicControls.Controls.Buttons.ButtonToggle>("buttonPanorama");
 			window.Do(f => { timeSearch.SelectedChannelsMask = 3; timeSearch.GenerateOnTrackerChangedEvent(); });
