@@ -603,13 +603,13 @@ namespace Tests
 			double at = Math.Floor((DateTime.UtcNow.AddMinutes(-10) - ENV_CONSTS.UTC_START_DATE).TotalSeconds / 60) * 60;
 			Display display = PlaceAt(at);
 			var panorama = window.Field<GraphicControls.Controls.Buttons.ButtonToggle>("buttonPanorama");
-			// Coloured pixels of the display: the test picture's (its captions are white on black).
-			Func<int> coloured = () =>
+			// Coloured pixels of a part of the display: the test picture's (its captions are white on black).
+			Func<System.Drawing.Rectangle, int> coloured = r =>
 			{
 				System.Drawing.Bitmap shot = OnScreen(display);
 				int n = 0;
-				for (int y = 0; y < shot.Height; y += 4)
-					for (int x = 0; x < shot.Width; x += 4)
+				for (int y = r.Top; y < r.Bottom; y += 4)
+					for (int x = r.Left; x < r.Right; x += 4)
 					{
 						System.Drawing.Color c = shot.GetPixel(x, y);
 						if (Math.Abs(c.R - c.G) > 40 || Math.Abs(c.G - c.B) > 40)
@@ -619,9 +619,10 @@ namespace Tests
 			};
 			try
 			{
+				// Stopped, each of its tiles shows a picture.
 				window.Do(f => panorama.Active = true);
 				Assert.True(window.Until(f => display.UsedPanorama), "no panorama");
-				Assert.True(window.Until(f => coloured() > 100), "the panorama shows no picture");
+				Assert.True(window.Until(f => Enumerable.Range(0, display.MaxPanomara).All(tile => coloured(display.Screens[tile].BackgroundRect) > 100)), "a tile of the panorama shows no picture");
 			}
 			finally
 			{

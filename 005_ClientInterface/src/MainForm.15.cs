@@ -479,7 +479,11 @@ namespace ClientInterface
                         // trackBarSearchDelay must stay within ushort range, because the cast
                         // would wrap larger values.
                         cm.frame_delay = (ushort)this.trackBarSearchDelay.Value;
-                        I3Wrapper.ParameterFromCSharp((CS_MSG)CPPWrapper.MSG.CS_MSG_SEARCH_COMMON, cm);
+                        // Each request brings one frame, which a panorama puts on its next tile:
+                        // stopped, the panorama asks once for each of its tiles.
+                        int requests = (this.displaySearch.UsedPanorama && this.searchState == CSEnvironment.SEARCH_STATE.SEARCH_STATE_NONE) ? Math.Max(1, this.displaySearch.MaxPanomara) : 1;
+                        for (int i = 0; i < requests; i++)
+                            I3Wrapper.ParameterFromCSharp((CS_MSG)CPPWrapper.MSG.CS_MSG_SEARCH_COMMON, cm);
                         break;
                     }
                 case TIME_SEARCH_ACTION.TIME_SEARCH_ACTION_BOOKMARK_ADDED:
