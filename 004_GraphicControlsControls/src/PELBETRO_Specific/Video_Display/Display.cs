@@ -844,9 +844,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
                 OverlayRestore();
             }
 
-            // Passing a null form keeps the earlier form and handlers; calling Init twice with a
-            // form attaches the handlers again.
-            if (_mainForm != null)
+            // Passing a null form, or the form given before (the window calls Init again each time
+            // it goes back to its start view), keeps the earlier form and handlers.
+            if (_mainForm != null && _mainForm != mainForm)
             {
 				mainForm = _mainForm;
 				mainForm.Resize += new EventHandler(mainForm_Resize);
