@@ -292,6 +292,22 @@ namespace Tests
 		}
 
 		[Fact]
+		public void Disconnects_LeaveEachDisplayDrawnOnceAtEachLayoutOfTheWindow()
+		{
+			// Each display draws its overlay again when the window is laid out (its FPS label does
+			// so every second): once, however often a disconnect has taken the window back to its
+			// start view.
+			for (int i = 0; i < 2; i++)
+			{
+				Assert.True(w.ConnectLobby());
+				DisconnectAndRemove();
+			}
+			object layout = typeof(Control).GetField("LayoutEvent", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+			Assert.Equal(2, w.Get(f => ((System.ComponentModel.EventHandlerList)typeof(System.ComponentModel.Component).GetProperty("Events", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f))[layout]
+				.GetInvocationList().Count(d => d.Target is Display)));
+		}
+
+		[Fact]
 		public void TheTreesRowsFollowEachOtherAfterACollapsedSiteTakesItsCameras()
 		{
 			AddSite("Parking", "127.0.0.2", "1234");
