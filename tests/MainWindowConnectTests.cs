@@ -305,6 +305,10 @@ namespace Tests
 			object layout = typeof(Control).GetField("LayoutEvent", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
 			Assert.Equal(2, w.Get(f => ((System.ComponentModel.EventHandlerList)typeof(System.ComponentModel.Component).GetProperty("Events", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f))[layout]
 				.GetInvocationList().Count(d => d.Target is Display)));
+			// The live display's motion-box timer ticks its handler once.
+			Display live = w.Field<Display>("displayLive");
+			System.Windows.Forms.Timer timer = w.Get(f => (System.Windows.Forms.Timer)typeof(Display).GetField("timerInvalidate", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(live));
+			Assert.Single(((EventHandler)typeof(System.Windows.Forms.Timer).GetField("Tick", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(timer)).GetInvocationList());
 		}
 
 		[Fact]

@@ -885,7 +885,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
                 // we have to have a timer for pan/tilt coordinates update in Display in LIVE mode.
                 // LIVE client should not ask a server for pan/tilt position every time, thus reducing server load.
                 timerInvalidate.Interval = (this.onServerSide == true) ? TIMER_PANTILT_INTERVAL : TIMER_PANTILT_INTERVAL * MOTION_DURATION_COUNT;
-                // Each LIVE Init adds one more Tick handler.
+                timerInvalidate.Tick -= new EventHandler(timerInvalidate_Tick);
                 timerInvalidate.Tick += new EventHandler(timerInvalidate_Tick);
                 timerInvalidate.Start();
 			}
