@@ -137,11 +137,15 @@ namespace ClientInterface
 
 		/// <summary>
 		/// Shows the frames drawn in the last second (Interop.DisplayCallBack counts them) and
-		/// starts counting again.
+		/// starts counting again. The counter is hidden (Init), and its text is then left as it is:
+		/// under Mono a label's new text lays out its parent, the whole window, whose displays draw
+		/// their video again each second, which on a busy machine left the window (and the save
+		/// dialog of the backup form, whose loop it runs) a key or two a second.
 		/// </summary>
 		private void timerFPS_Tick(object sender, System.EventArgs e)
 		{
-			labelFPS.Text = FPS.ToString();
+			if (labelFPS.Visible)
+				labelFPS.Text = FPS.ToString();
 			FPS = 0;
 		}
 
