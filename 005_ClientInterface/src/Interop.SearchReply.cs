@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 using CSEnvironment;
 using CPPWrapper;
@@ -63,18 +64,24 @@ namespace ClientInterface
 					// as a search names it) of each with motion.
 					CSAllDayInterval found = (CSAllDayInterval) _param;
 					System.Collections.ArrayList channels = new System.Collections.ArrayList(), sensors = new System.Collections.ArrayList(), motions = new System.Collections.ArrayList();
+					// Only the sensors and motions the panel does not offer yet: adding rebuilds the
+					// band's list, which drops its ticks unseen (a tick made before a late answer was
+					// then left out of the next tick's search).
+					ServerSensorsMotions offered = (ServerSensorsMotions) ServersSensorsMotionsList.ServerItems[0];
 					for (int ch = 0; ch < found.di.Length; ch++)
 					{
 						if ((found.channel_mask & (1UL << ch)) == 0 || found.di[ch] == null || found.di[ch].ti.Length == 0)
 							continue;
 						channels.Add( new ChannelItem( ch, RECORD_TYPE.ALL ) );
-						if (Array.Exists( found.di[ch].ti, t => (t.type & (int) RECORD_TYPE.SENSOR) != 0 ))
+						if (Array.Exists( found.di[ch].ti, t => (t.type & (int) RECORD_TYPE.SENSOR) != 0 ) && !offered.SensorItems.Cast<SensorMotionItem>().Any( s => s.ChannelId == ch ))
 							sensors.Add( new SensorMotionItem( ch, ch, RECORD_TYPE.SENSOR, false ) );
-						if (Array.Exists( found.di[ch].ti, t => (t.type & (int) RECORD_TYPE.MOTION) != 0 ))
+						if (Array.Exists( found.di[ch].ti, t => (t.type & (int) RECORD_TYPE.MOTION) != 0 ) && !offered.MotionItems.Cast<SensorMotionItem>().Any( m => m.ChannelId == ch ))
 							motions.Add( new SensorMotionItem( ch, ch, RECORD_TYPE.MOTION, true ) );
 					}
-					mainForm.csmSearch.AddSensorsToServer( (SensorMotionItem[]) sensors.ToArray( typeof(SensorMotionItem) ) );
-					mainForm.csmSearch.AddMotionsToServer( (SensorMotionItem[]) motions.ToArray( typeof(SensorMotionItem) ) );
+					if (sensors.Count > 0)
+						mainForm.csmSearch.AddSensorsToServer( (SensorMotionItem[]) sensors.ToArray( typeof(SensorMotionItem) ) );
+					if (motions.Count > 0)
+						mainForm.csmSearch.AddMotionsToServer( (SensorMotionItem[]) motions.ToArray( typeof(SensorMotionItem) ) );
 					mainForm.csmSearch.AddChannels( (ChannelItem[]) channels.ToArray( typeof(ChannelItem) ) );
 					break;
 
@@ -89,13 +96,19 @@ namespace ClientInterface
 							continue;
 						if (result.di[ch].ti.Length > 0)
 							cameras.Add( new ChannelItem( ch, RECORD_TYPE.ALL ) );
+						// The camera's sensor and its motion, each one item shared by its rows: an item
+						// loads its labels from the resources (a reply took seconds on a loaded machine).
+						SensorMotionItem[] labelled = new SensorMotionItem[2];
 						foreach (CSTimeInterval t in result.di[ch].ti)
 						{
-							bool sensor = (t.type & (int) RECORD_TYPE.SENSOR) != 0;
+							int sensor = (t.type & (int) RECORD_TYPE.SENSOR) != 0 ? 1 : 0;
 							// The item has its labels ("Motion", "Channel") before the row reads its text.
-							SensorMotionItem item = new SensorMotionItem( ch, ch, sensor ? RECORD_TYPE.SENSOR : RECORD_TYPE.MOTION, true );
-							item.CurrentUICulture = mainForm.csmSearchResult.CurrentUICulture;
-							items.Add( new CSMListViewItem( t.begin, t.end, item ) );
+							if (labelled[sensor] == null)
+							{
+								labelled[sensor] = new SensorMotionItem( ch, ch, sensor == 1 ? RECORD_TYPE.SENSOR : RECORD_TYPE.MOTION, true );
+								labelled[sensor].CurrentUICulture = mainForm.csmSearchResult.CurrentUICulture;
+							}
+							items.Add( new CSMListViewItem( t.begin, t.end, labelled[sensor], GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search.SEARCH_MODE.BY_SENSOR_MOTION, mainForm.csmSearchResult.CurrentUICulture ) );
 						}
 					}
 					mainForm.csmSearchResult.Clear();

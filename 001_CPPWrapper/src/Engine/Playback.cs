@@ -97,6 +97,12 @@ namespace CPPWrapper
                     // own); the others come as views.
                     CSSearchSensorList events = _param as CSSearchSensorList;
                     bool byChannel = _message == CS_MSG.CLIENT_SEARCH_SEARCH_BY_CHANNEL || _message == CS_MSG.CLIENT_SEARCH_SEARCH_BY_VIEW || _message == CS_MSG.CLIENT_SEARCH_REFRESH_RESULT_HIGHLIGHT;
+                    // A later search of the panel already waits (a tick after this one): its answer,
+                    // all that is then checked, takes the place of this one's in the list, so this
+                    // one is not answered (on a loaded machine the list showed it for seconds).
+                    lock (m_lock)
+                        if (byChannel && m_requests.Any(r => r.Message == CS_MSG.CLIENT_SEARCH_SEARCH_BY_CHANNEL || r.Message == CS_MSG.CLIENT_SEARCH_SEARCH_BY_VIEW || r.Message == CS_MSG.CLIENT_SEARCH_REFRESH_RESULT_HIGHLIGHT))
+                            return;
                     // A search by the checked sensors and motions with no camera checked (yet, or
                     // any more) looks through the cameras of the display's views; its answer (mode
                     // 1) names the cameras it found, which the panel's other list then offers.
