@@ -381,11 +381,15 @@ namespace Tests
 				for (int camera = 0; camera < 2; camera++)
 				{
 					Point from = window.Get(f => page.Controls.Find("channelSourceButton" + camera, true)[0].PointToScreen(new Point(5, 5)));
+					// The second is pressed and moved while the window is busy, as on a slow machine:
+					// the first move it handles comes with the pointer already on the map.
+					if (camera == 1)
+						window.Form.BeginInvoke((MethodInvoker)(() => Thread.Sleep(2500)));
 					MainWindow.Mouse("mousemove {0} {1} mousedown 1", from.X, from.Y);
 					MainWindow.Mouse("mousemove {0} {1}", from.X - 2, from.Y + 1);
 					Point to = new Point(map.X + map.Width * (1 + 2 * camera) / 4, map.Y + map.Height * (1 + 2 * camera) / 4);
-					// Released once the item is drawn under the pointer, as a user sees it there (on a
-					// loaded machine the first move can come before the item follows the mouse).
+					// Released once the item is drawn under the pointer, as a user sees it there (a move
+					// that comes before the item's window takes the mouse leaves the item where it is).
 					MainWindow.Mouse("mousemove {0} {1}", to.X, to.Y);
 					for (int tries = 0; tries < 3 && !window.Until(f => Application.OpenForms.Cast<Form>().Any(d => d.GetType().Name == "DragNDropEMapItemForm" && d.Visible && d.Bounds.Contains(to)), 3); tries++)
 						MainWindow.Mouse("mousemove {0} {1}", to.X + tries + 1, to.Y);

@@ -178,7 +178,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.E_Map
                 return;
 
             // Placed when shown, so the grab point lies under the cursor.
-            DesktopLocation = new Point(sourcePoint.X - offset.X, sourcePoint.Y - offset.Y);
+            DesktopLocation = new Point(Control.MousePosition.X - offset.X, Control.MousePosition.Y - offset.Y);
             // The mouse is captured once the window is up (the constructor's SetCapture comes
             // while it is hidden, and under Mono that Windows call changes nothing).
             BeginInvoke((MethodInvoker)delegate { Capture = dragging; });

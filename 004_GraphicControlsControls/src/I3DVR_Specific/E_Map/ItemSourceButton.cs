@@ -79,6 +79,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.E_Map
             // start a drag.
             if (dragPos == new Point(e.X, e.Y))
                 return;
+            // The item is held at the press point: on a slow machine the first move handled can
+            // come with the pointer already far from the button.
+            Point grab = dragPos == Point.Empty ? new Point(e.X, e.Y) : dragPos;
             dragPos = Point.Empty;
 
             if (e.Button == MouseButtons.Left)
@@ -86,8 +89,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.E_Map
                 // Drags start only in edit mode; in other modes a left-drag does nothing.
                 if (e.Button == MouseButtons.Left && (int)eMapControl.Mode == (int)EMAP_MODE.EDIT)
                 {
-                    this.dndEMapItem = new DragNDropEMapItemForm(new Point(e.X, e.Y),
-                        this.PointToScreen(new Point(e.X, e.Y)),
+                    this.dndEMapItem = new DragNDropEMapItemForm(grab, this.PointToScreen(grab),
                         this.SelectedImage, this.item,
                         this.itemsSourcePanel,
                         this.eMapControl.RectangleToScreen(
