@@ -41,6 +41,19 @@ namespace CPPWrapper
         /// <summary>The interface's paused search state (SEARCH_STATE.PAUSE), as SEARCH_REQ_FLAY carries it.</summary>
         const int SEARCH_STATE_PAUSE = 3;
 
+        /// <summary>The playback standing in the session, or null when none does.</summary>
+        static Playback PlaybackOf(Session _session)
+        {
+            lock (m_lock)
+                return m_playback != null && m_playback.Session == _session ? m_playback : null;
+        }
+
+        /// <summary>A search of the index search panel's checked cameras, sensors and motions.</summary>
+        static bool IsPanelSearch(CS_MSG _message)
+        {
+            return _message == CS_MSG.CLIENT_SEARCH_SEARCH_BY_CHANNEL || _message == CS_MSG.CLIENT_SEARCH_SEARCH_BY_VIEW || _message == CS_MSG.CLIENT_SEARCH_REFRESH_RESULT_HIGHLIGHT;
+        }
+
         static DateTime TimeOf(double _seconds)
         {
             return UTC_START.AddSeconds(_seconds);
@@ -80,10 +93,8 @@ namespace CPPWrapper
                         return;
                     m_day.mode = search.mode;
                     Reply(CS_MSG.CS_SEARCH_RESPONSE_TIME_INTERVAL_UPDATE, DayIntervals(session, m_day), CS_RETURN_VALUE.SUCCESS);
-                    Playback shown;
-                    lock (m_lock)
-                        shown = m_playback;
-                    if (shown != null && shown.Session == session)
+                    Playback shown = PlaybackOf(session);
+                    if (shown != null)
                         SendPlaybackFrames(session, shown.Position, m_day.channel_mask, 0);
                     return;
                 case CS_MSG.CS_SEARCH_SENSOR_LIST_BY_CHANNEL:
@@ -96,12 +107,12 @@ namespace CPPWrapper
                     // changes (all that is checked: the results list takes them in place of its
                     // own); the others come as views.
                     CSSearchSensorList events = _param as CSSearchSensorList;
-                    bool byChannel = _message == CS_MSG.CLIENT_SEARCH_SEARCH_BY_CHANNEL || _message == CS_MSG.CLIENT_SEARCH_SEARCH_BY_VIEW || _message == CS_MSG.CLIENT_SEARCH_REFRESH_RESULT_HIGHLIGHT;
+                    bool byChannel = IsPanelSearch(_message);
                     // A later search of the panel already waits (a tick after this one): its answer,
                     // all that is then checked, takes the place of this one's in the list, so this
                     // one is not answered (on a loaded machine the list showed it for seconds).
                     lock (m_lock)
-                        if (byChannel && m_requests.Any(r => r.Message == CS_MSG.CLIENT_SEARCH_SEARCH_BY_CHANNEL || r.Message == CS_MSG.CLIENT_SEARCH_SEARCH_BY_VIEW || r.Message == CS_MSG.CLIENT_SEARCH_REFRESH_RESULT_HIGHLIGHT))
+                        if (byChannel && m_requests.Any(r => IsPanelSearch(r.Message)))
                             return;
                     // A search by the checked sensors and motions with no camera checked (yet, or
                     // any more) looks through the cameras of the display's views; its answer (mode
@@ -171,10 +182,8 @@ namespace CPPWrapper
                 case CS_MSG.CSM_HIDE_ON_START_SEARCH:
                     // The backup form opened over the search display or closed: the views' frames
                     // again where playback stands.
-                    Playback standing;
-                    lock (m_lock)
-                        standing = m_playback;
-                    if (standing != null && standing.Session == session)
+                    Playback standing = PlaybackOf(session);
+                    if (standing != null)
                         SendPlaybackFrames(session, standing.Position, standing.ChannelMask, 0);
                     return;
                 case CS_MSG.SEARCH_REQ_FLAY:
