@@ -97,6 +97,8 @@ namespace Tests
 			double utc = (at.ToUniversalTime() - ENV_CONSTS.UTC_START_DATE).TotalSeconds;
 			Assert.True(window.Until(f => window.Field<SEARCH_STATE>("searchState") != SEARCH_STATE.SEARCH_STATE_NONE && search.Views[view].ChannelAttr.LastFrameTimeInUtcSeconds > utc, 20),
 				"does not play: " + window.Field<SEARCH_STATE>("searchState") + ", frame " + window.Get(f => search.Views[view].ChannelAttr.LastFrameTimeInUtcSeconds) + " for " + utc);
+			// It plays in real time, and the speed slider says so (1X, its step 6).
+			Assert.Equal(6, window.Get(f => window.Field<System.Windows.Forms.TrackBar>("trackBarSearchDelay").Value));
 		}
 
 		[Fact]

@@ -190,11 +190,11 @@ namespace CSEnvironment
 	}
 
 	/// <summary>
-	/// Steps of the search frame delay slider (1 to 13; the lowest delay plays in real time).
+	/// Steps of the search frame delay slider (1 to 13; step 6 plays in real time, 1X).
 	/// </summary>
 	public enum PLAY_STEP : int
 	{
-		REALTIME = 1,
+		REALTIME = 6,
 	}
 
 	/// <summary>
