@@ -460,7 +460,10 @@ namespace ClientInterface
           return;
         }
 
-        displaySearch.EnableChannel(_channelNode, calvizaHistory.Channel);
+        // The camera goes to the screen of its number when the grid shows it, else to one the
+        // grid shows: a screen outside it gets no picture, full screen or not.
+        int nScreens = GraphicControls.Controls.PELBETRO_Specific.Video_Display.Display.GetNumbersOfChannelFromLayout(displaySearch.FullScreen ? displaySearch.DisplayLayoutOld : displaySearch.DisplayLayout);
+        displaySearch.EnableChannel(_channelNode, nScreens > 0 ? calvizaHistory.Channel % nScreens : calvizaHistory.Channel);
 
         int nViewNumber = displaySearch.GetViewNumber(calvizaHistory.ServerIP, calvizaHistory.Channel);
         // One bit per view. View 3, for example, gives mask 0x8. A view number of 64 or more would
