@@ -87,6 +87,15 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ACamerasBox_TicksWithOneClick()
+		{
+			// One click of the mouse on the box of a line not selected yet, as the user clicks.
+			System.Drawing.Point box = window.Get(f => { var r = motions.GetItemRectangle(Motion(2)); return motions.PointToScreen(new System.Drawing.Point(r.X + 6, r.Y + r.Height / 2)); });
+			MainWindow.Mouse("mousemove {0} {1} click 1", box.X, box.Y);
+			Assert.True(window.Until(f => motions.GetItemChecked(Motion(2)), 3), "not ticked, selected " + window.Get(f => motions.SelectedIndex));
+		}
+
+		[Fact]
 		public void ACheckedMotion_IsSearchedOnItsOwnCameraOnly()
 		{
 			window.Do(f => motions.SetItemChecked(Motion(2), true));

@@ -1030,6 +1030,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search
             // checkedListBox2
             // 
             this.checkedListBox2.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this.checkedListBox2.CheckOnClick = true;
             this.checkedListBox2.Dock = System.Windows.Forms.DockStyle.Fill;
             this.checkedListBox2.HorizontalScrollbar = true;
             this.checkedListBox2.IntegralHeight = false;
@@ -1072,6 +1073,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search
             // checkedListBox1
             // 
             this.checkedListBox1.BorderStyle = System.Windows.Forms.BorderStyle.None;
+            this.checkedListBox1.CheckOnClick = true;
             this.checkedListBox1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.checkedListBox1.HorizontalScrollbar = true;
             this.checkedListBox1.IntegralHeight = false;
