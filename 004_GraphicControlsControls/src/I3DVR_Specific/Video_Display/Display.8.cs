@@ -49,6 +49,10 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display {
 				if( true == channelPopup.Visible)
 				{
 					channelPopup.Visible = false;
+					// The pointer came onto the display while the menu was open, when
+					// OnMouseEnter leaves the focus to the menu; the display takes it now, as
+					// its entry would have, so that the wheel reaches it.
+					this.Focus();
 					// Force display update
 					Invalidate(false);
 					return;
