@@ -102,6 +102,39 @@ namespace Tests
 		}
 
 		[Fact]
+		public void CalvizaCommand_ForACameraOffTheVisibleTiles_ShowsItPlaying()
+		{
+			// The Lobby active, in search on 4 divisions; then camera 9 of half an hour ago.
+			window.Do(f => MainWindowConnectTests.Invoke(tree, "AddOrUpdateSite", "ABC1234", "Lobby", LOBBY, 17221, "admin", "1234"));
+			window.Do(f => tree.ConnectToServer(LOBBY, false, false, true));
+			var button = window.Field<GraphicControls.Controls.Buttons.ButtonToggleMulti>("buttonSearchMode");
+			Assert.True(window.Until(f => window.Field<string>("activeServer") == LOBBY && button.Enabled, 30), "the Lobby is not active");
+			window.Do(f => button.Active = true);
+			Assert.True(window.Until(f => f.WorkMode == WORK_MODE.SEARCH));
+			MainWindow.Settle();
+			Display search = window.Field<Display>("displaySearch");
+			DISPLAY_LAYOUT before = window.Get(f => search.DisplayLayout);
+			try
+			{
+				window.Call("menuItemDIV4_Click", window.Form, EventArgs.Empty);
+				DateTime at = HalfAnHourAgo();
+				Send(string.Format("calviza,ABC1234,09,{0:MM,dd,yyyy,HH,mm,ss},-1,-1,-1", at));
+				double utc = (at.ToUniversalTime() - ENV_CONSTS.UTC_START_DATE).TotalSeconds;
+				Func<int> view = () => search.GetViewNumber(LOBBY, 8);
+				Assert.True(window.Until(f => view() >= 0 && search.FullScreen && search.FullScreenViewIndex == view() && window.Field<SEARCH_STATE>("searchState") != SEARCH_STATE.SEARCH_STATE_NONE
+					&& search.Views[view()].ChannelAttr.LastFrameTimeInUtcSeconds > utc, 30), "view " + window.Get(f => view()) + ", " + window.Field<SEARCH_STATE>("searchState"));
+				// Its picture (blue) is on the screen, not the black of a screen outside the grid.
+				System.Threading.Thread.Sleep(1000);
+				System.Drawing.Color shown = window.Get(f => ScreenAtCentreOf(search));
+				Assert.True(shown.B > 60, "the view shows " + shown);
+			}
+			finally
+			{
+				window.Do(f => search.DisplayLayout = before);
+			}
+		}
+
+		[Fact]
 		public void KSearchCommand_AfterACalvizaOneOnTheSameRecorder_ShowsItsCameraAtItsOwnTime()
 		{
 			ParkingActive();
