@@ -317,8 +317,12 @@ namespace Tests
 			PaintEventHandler paint = (s, e) => painted++;
 			try
 			{
-				// The hour of the end time box clicked, then 05 typed: the box takes it and paints
-				// it.
+				// The destination list opened with its button, then (the list still open) the hour
+				// of the end time box clicked and 05 typed: the box takes it and paints it.
+				Control drop = window.Get(f => Field<Control>(Field<object>(Field<object>(form, "dumpExportDestination"), "comboBoxExportDestination"), "buttonComboBox"));
+				System.Drawing.Point button = window.Get(f => drop.PointToScreen(new System.Drawing.Point(drop.Width / 2, drop.Height / 2)));
+				MainWindow.Mouse("mousemove {0} {1} click 1", button.X, button.Y);
+				Assert.True(window.Until(f => Application.OpenForms.OfType<GraphicControls.Controls.ComboBoxes.ComboBoxFlat.ComboPopUp>().Any(p => p.Visible), 3), "the destination list does not open");
 				System.Drawing.Point hour = window.Get(f => time.PointToScreen(new System.Drawing.Point(8, time.Height / 2)));
 				MainWindow.Mouse("mousemove {0} {1}", hour.X, hour.Y);
 				MainWindow.Mouse("click 1");

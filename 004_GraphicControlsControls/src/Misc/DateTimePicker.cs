@@ -46,6 +46,16 @@ namespace GraphicControls.Controls.Misc
                 OnKeyDown(new KeyEventArgs(Keys.Right));
         }
 
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            // A click takes the focus, as the Windows control does. Under Mono (no window manager)
+            // a click only moves the focus inside a window that holds it: once a closed message box
+            // or drop-down list took it away, the clicked field was highlighted but got no keys.
+            if (!Focused)
+                Focus();
+            base.OnMouseDown(e);
+        }
+
         protected override void OnDropDown(EventArgs eventargs)
         {
             droppedDown = true;
