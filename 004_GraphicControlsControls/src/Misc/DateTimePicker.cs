@@ -37,6 +37,16 @@ namespace GraphicControls.Controls.Misc
             Invalidate();
         }
 
+        protected override void OnFontChanged(EventArgs e)
+        {
+            base.OnFontChanged(e);
+            // The base gives the drop-down calendar the picker's font. The calendar lays each day
+            // out in a cell as high as the font's Height, and libgdiplus draws no line that does
+            // not fit: at 8.25 pt a day needs 14 pixels in a cell of 13, and the calendar opened
+            // blank. At 8 pt the days fit.
+            CalendarFont = new Font(Font.FontFamily, 8F);
+        }
+
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
             base.OnKeyPress(e);
