@@ -37,6 +37,16 @@ namespace GraphicControls.Controls.Misc
             Invalidate();
         }
 
+        protected override void OnFontChanged(EventArgs e)
+        {
+            base.OnFontChanged(e);
+            // The base gives the drop-down calendar the picker's font. The calendar lays each day
+            // out in a cell as high as the font's Height, and libgdiplus draws no line that does
+            // not fit: at 8.25 pt a day needs 14 pixels in a cell of 13, and the calendar opened
+            // blank. At 8 pt the days fit.
+            CalendarFont = new Font(Font.FontFamily, 8F);
+        }
+
         protected override void OnKeyPress(KeyPressEventArgs e)
         {
             base.OnKeyPress(e);
@@ -44,6 +54,16 @@ namespace GraphicControls.Controls.Misc
             // Mono's picker stayed on the field, and the next digits replaced it.
             if (!char.IsLetterOrDigit(e.KeyChar) && Text.IndexOf(e.KeyChar) >= 0)
                 OnKeyDown(new KeyEventArgs(Keys.Right));
+        }
+
+        protected override void OnMouseDown(MouseEventArgs e)
+        {
+            // A click takes the focus, as the Windows control does. Under Mono (no window manager)
+            // a click only moves the focus inside a window that holds it: once a closed message box
+            // or drop-down list took it away, the clicked field was highlighted but got no keys.
+            if (!Focused)
+                Focus();
+            base.OnMouseDown(e);
         }
 
         protected override void OnDropDown(EventArgs eventargs)
