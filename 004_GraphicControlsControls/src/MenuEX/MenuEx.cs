@@ -88,6 +88,9 @@ namespace GraphicControls.Controls.MenuEX
 		private void OnDrawItem(object sender, DrawItemEventArgs e)
 		{
 			MenuItem item = (MenuItem)sender;
+			// Mono's menus ask a hidden item to draw too, in an empty box below the last shown one.
+			if (!item.Visible)
+				return;
 			if (menuPainter != null)
 			{
 				menuPainter.PaintItem(item, e, ImageOf(item), imageSize);
