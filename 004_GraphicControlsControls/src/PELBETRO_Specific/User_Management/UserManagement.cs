@@ -462,6 +462,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.User_Management
 			using (Form dialog = new Form())
 			{
 				UserForm userForm = new UserForm();
+				userForm.CurrentUICulture = this.cultureInfo;
 				userForm.SetServerTypeInfo(this.isRealDataCaptureVersion, this.isLiteVersion, this.isULVersion);
 				userForm.CreateNewUser = _user == null;
 				userForm.Init(permissionList, _user == null ? string.Empty : _user.NodeText, _user == null ? string.Empty : _user.NodePassword, false);
