@@ -220,6 +220,7 @@ namespace ClientInterface
 					break;
 				case CS_MSG.CS_SETUP_RESPONSE_GET_USER:
 					userManagement.LoadSettings((CSUserManagement)_param);
+					ReloadPermissionTreeFunction();
 					userManagement.LastLoadedOrSavedSettings = _param;
 					userManagement.HasChanged = false;
 					break;
