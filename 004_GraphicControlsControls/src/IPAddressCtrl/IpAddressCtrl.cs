@@ -163,21 +163,28 @@ namespace GraphicControls.Controls.IPAddressCtrl
 			LayoutFields();
 		}
 
-		protected override void OnSizeChanged(EventArgs e)
+		protected override void OnLayout(LayoutEventArgs e)
 		{
-			base.OnSizeChanged(e);
+			base.OnLayout(e);
 			LayoutFields();
 		}
 		#endregion
 
-		/// <summary>Places fields and dots side by side, vertically centred.</summary>
+		/// <summary>
+		/// Places fields and dots side by side, vertically centred; the fields share the width the
+		/// dots leave.
+		/// </summary>
 		private void LayoutFields()
 		{
 			if (fields[FieldCount - 1] == null)
 				return;
 			int x = 1;
+			int dotsWidth = 0;
+			foreach (DotCtrl dot in dots)
+				dotsWidth += dot.Width;
 			for (int i = 0; i < FieldCount; i++)
 			{
+				fields[i].Width = (ClientSize.Width - 2 - dotsWidth) / FieldCount;
 				fields[i].Location = new Point(x, Math.Max(0, (ClientSize.Height - fields[i].Height) / 2));
 				x += fields[i].Width;
 				if (i < FieldCount - 1)
