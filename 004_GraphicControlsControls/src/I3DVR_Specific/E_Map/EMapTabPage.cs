@@ -521,6 +521,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.E_Map
 
 			UpdateItemDestinationImage(DestButtonItem);
 			Controls.Add(DestButtonItem);
+			// Added to a shown page (a drop, a Reload) the button got no paint of its own under Mono
+			// and stayed a blank box until the page was shown again: it is drawn here.
+			DestButtonItem.Refresh();
 
 			DestButtonItem.OnDestinationButtonChangedState += new DestinationButtonChangedStateEventHandler(eMapControl.InternalOnDestinationButtonChangedState);
 			
