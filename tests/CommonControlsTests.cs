@@ -33,6 +33,21 @@ namespace Tests
 		}
 
 		[Fact]
+		public void IpAddressFitsItsFourFieldsInItsBoxAlsoWhenScaled()
+		{
+			using (Form form = new Form())
+			{
+				// The IP camera dialog's 114x20 box, which the dialog's auto scaling widens.
+				IpAddressCtrl ip = new IpAddressCtrl();
+				ip.BorderStyle = BorderStyle.Fixed3D;
+				ip.Size = new System.Drawing.Size(114, 20);
+				form.Controls.Add(ip);
+				form.Scale(new System.Drawing.SizeF(1.28f, 1f));
+				Assert.InRange(ip.Controls.Find("fieldCtrl3", false)[0].Right, 1, ip.ClientSize.Width);
+			}
+		}
+
+		[Fact]
 		public void TextBoxBehaviorsRefuseWhatTheirRulesForbid()
 		{
 			using (TextBoxAlphanumeric name = new TextBoxAlphanumeric())

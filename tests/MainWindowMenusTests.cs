@@ -32,6 +32,24 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ToolsMenu_TheHiddenDeleteTemporaryFilesIsNotDrawn()
+		{
+			MenuItem hidden = window.Field<MenuItem>("menuItemDeleteTempFiles");
+			Assert.False(hidden.Visible);
+			using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(200, 20))
+			{
+				// Mono asks a hidden item to draw too, in an empty box below the shown ones.
+				window.Do(f =>
+				{
+					using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bitmap))
+						typeof(MenuItem).GetMethod("OnDrawItem", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(hidden,
+							new object[] { new DrawItemEventArgs(g, System.Drawing.SystemFonts.MenuFont, new System.Drawing.Rectangle(0, 10, 200, 0), 6, DrawItemState.None) });
+				});
+				Assert.Equal(0, Enumerable.Range(0, 200 * 20).Count(i => bitmap.GetPixel(i % 200, i / 200).A != 0));
+			}
+		}
+
+		[Fact]
 		public void KeyboardAndVolume_StartTheirPrograms_AMissingOneIsNoCrash()
 		{
 			// The programs in the working folder, as the shell finds them first: each notes its start.

@@ -412,6 +412,30 @@ namespace Tests
 		}
 
 		/// <summary>
+		/// The rights the users page offers a new user (the recorder's list, loaded with the page)
+		/// carry the hardware page's camera names.
+		/// </summary>
+		[Fact]
+		public void UsersPage_OffersTheRightsUnderTheHardwarePagesCameraNames()
+		{
+			var hardware = window.Field<GraphicControls.Controls.PELBETRO_Specific.Hardware_Setup.HardwareSetup>("hardwareSetup");
+			var page = window.Field<GraphicControls.Controls.PELBETRO_Specific.User_Management.UserManagement>("userManagement");
+			DataGridView grid = window.Get(f => (DataGridView)hardware.Controls.Find("dataGridViewChannels", true)[0]);
+			string before = window.Get(f => (string)grid.Rows[2].Cells[1].Value);
+			try
+			{
+				window.Do(f => grid.Rows[2].Cells[1].Value = "Till");
+				Reload("userManagement", "buttonUserManagementSetupReload_Click");
+				TreeNode permissions = window.Get(f => (TreeNode)page.GetType().GetField("permissions", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(page));
+				Assert.Equal("Till:NTSC", window.Get(f => ((GraphicControls.Controls.PELBETRO_Specific.User_Management.TreeNodeUM)permissions.Nodes[0].Nodes[0].Nodes[2]).NodeText));
+			}
+			finally
+			{
+				window.Do(f => grid.Rows[2].Cells[1].Value = before);
+			}
+		}
+
+		/// <summary>
 		/// A user added on the users page (its Add opens the user form: name, password twice, live
 		/// on the second camera, OK) and saved logs in to the recorder and is given that camera
 		/// only; the page reloaded after the save still offers the recorder's rights. Then the
@@ -431,6 +455,7 @@ namespace Tests
 			{
 				window.Form.BeginInvoke((MethodInvoker)(() => click.Invoke(add, new object[] { EventArgs.Empty })));
 				Assert.True(window.Until(f => Application.OpenForms.Cast<Form>().Any(userForm)), "no user form");
+				Assert.Equal("User", window.Get(f => Application.OpenForms.Cast<Form>().First(userForm).Text));
 				window.Do(f =>
 				{
 					Form dialog = Application.OpenForms.Cast<Form>().First(userForm);
