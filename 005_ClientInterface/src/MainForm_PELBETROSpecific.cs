@@ -440,8 +440,8 @@ namespace ClientInterface
                     {
                         if (String.Compare(e.Name, activeServer) != 0)
                         {
-                            // This lookup assumes settings exist for e.Name. If they do not, the
-                            // cast yields null and ssm.timeZone throws.
+                            // Settings exist for every name the engine answers: a connected
+                            // recorder, and 127.0.0.1 only while a backup clip is open.
                             MainForm.SearchModeSettings ssm = serverSearchModeSettings[e.Name] as MainForm.SearchModeSettings;
                             ApplyTimeZoneForActiveServer(ssm.timeZone);
                         }

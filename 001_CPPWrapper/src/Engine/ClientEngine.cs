@@ -423,12 +423,13 @@ namespace CPPWrapper
         /// interface (CS_RESPONSE_ACTIVE_SERVER), which then loads that recorder's setup pages;
         /// once those loads are answered the engine reports CS_ALL_SETTINGS_LOADED. A recorder
         /// that is not connected is not answered; the interface's offline source, a backup clip,
-        /// is its pseudo-server 127.0.0.1: it is answered, the recorders staying as they are.
+        /// is its pseudo-server 127.0.0.1: it is answered while a clip is open, the recorders
+        /// staying as they are.
         /// </summary>
         static void SetActiveServer(CSServerStruct _servers)
         {
             string server = Text(_servers.lgnStruct[0].server_name);
-            if (server == "127.0.0.1")
+            if (server == "127.0.0.1" && m_offline != null)
                 Reply(CS_MSG.CS_RESPONSE_ACTIVE_SERVER, LoginMessage(server, 0), CS_RETURN_VALUE.SUCCESS);
             lock (m_lock)
             {
