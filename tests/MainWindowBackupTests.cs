@@ -113,6 +113,9 @@ namespace Tests
 				Field<CheckedListBox>(_form, "checkedListBoxChannels").SetItemChecked(0, true);
 				Field<GraphicControls.Controls.Misc.DateTimePickerExtended>(_form, "dateTimeEnd").UTCInDouble = _end;
 				Field<GraphicControls.Controls.Misc.DateTimePickerExtended>(_form, "dateTimeStart").UTCInDouble = _start;
+				// Again, as the form keeps the end after the start: an end not after the start the
+				// form opened at (the search time) was moved to just after it.
+				Field<GraphicControls.Controls.Misc.DateTimePickerExtended>(_form, "dateTimeEnd").UTCInDouble = _end;
 				object destination = Field<object>(_form, "dumpExportDestination");
 				destination.GetType().GetProperty("ExportDestination", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(destination, _destination);
 				if (_name != null)
