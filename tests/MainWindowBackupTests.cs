@@ -113,6 +113,9 @@ namespace Tests
 				Field<CheckedListBox>(_form, "checkedListBoxChannels").SetItemChecked(0, true);
 				Field<GraphicControls.Controls.Misc.DateTimePickerExtended>(_form, "dateTimeEnd").UTCInDouble = _end;
 				Field<GraphicControls.Controls.Misc.DateTimePickerExtended>(_form, "dateTimeStart").UTCInDouble = _start;
+				// Again, as the form keeps the end after the start: an end not after the start the
+				// form opened at (the search time) was moved to just after it.
+				Field<GraphicControls.Controls.Misc.DateTimePickerExtended>(_form, "dateTimeEnd").UTCInDouble = _end;
 				object destination = Field<object>(_form, "dumpExportDestination");
 				destination.GetType().GetProperty("ExportDestination", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(destination, _destination);
 				if (_name != null)
@@ -839,6 +842,10 @@ namespace Tests
 				});
 			}
 			Assert.Equal(SEARCH_SOURCE.SERVER, window.Field<SEARCH_SOURCE>("searchSource"));
+			// Live then keeps the recorder active, whose cameras the live display takes.
+			window.Call("menuItemLiveMode_Click", window.Form, EventArgs.Empty);
+			Assert.True(window.Until(f => f.WorkMode == WORK_MODE.LIVE));
+			Assert.False(window.Until(f => window.Field<string>("activeServer") != "127.0.0.3", 3), "the active server is " + window.Field<string>("activeServer"));
 		}
 	}
 }
