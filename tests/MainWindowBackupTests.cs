@@ -842,7 +842,9 @@ namespace Tests
 				});
 			}
 			Assert.Equal(SEARCH_SOURCE.SERVER, window.Field<SEARCH_SOURCE>("searchSource"));
-			// Live then keeps the recorder active, whose cameras the live display takes.
+			// Live then keeps the recorder active, whose cameras the live display takes: clicked once
+			// the window has taken the engine's answers to the return, as a user sees it.
+			MainWindow.Settle();
 			window.Call("menuItemLiveMode_Click", window.Form, EventArgs.Empty);
 			Assert.True(window.Until(f => f.WorkMode == WORK_MODE.LIVE));
 			Assert.False(window.Until(f => window.Field<string>("activeServer") != "127.0.0.3", 3), "the active server is " + window.Field<string>("activeServer"));
