@@ -460,10 +460,7 @@ namespace ClientInterface
           return;
         }
 
-        // The camera goes to the screen of its number when the grid shows it, else to one the
-        // grid shows: a screen outside it gets no picture, full screen or not.
-        int nScreens = GraphicControls.Controls.PELBETRO_Specific.Video_Display.Display.GetNumbersOfChannelFromLayout(displaySearch.FullScreen ? displaySearch.DisplayLayoutOld : displaySearch.DisplayLayout);
-        displaySearch.EnableChannel(_channelNode, nScreens > 0 ? calvizaHistory.Channel % nScreens : calvizaHistory.Channel);
+        displaySearch.EnableChannel(_channelNode, ShownScreenOf(calvizaHistory.Channel));
 
         int nViewNumber = displaySearch.GetViewNumber(calvizaHistory.ServerIP, calvizaHistory.Channel);
         // One bit per view. View 3, for example, gives mask 0x8. A view number of 64 or more would
@@ -501,6 +498,17 @@ namespace ClientInterface
         timerCALVIZA_SetPosition.Interval = 2000;
         timerCALVIZA_SetPosition.Start();
       }
+    }
+
+    /// <summary>
+    /// The search display's screen for a remote command's camera: the screen of its number when
+    /// the grid (the one before full screen) shows it, else one the grid shows; a screen outside
+    /// it gets no picture, full screen or not.
+    /// </summary>
+    private int ShownScreenOf(int nChannel)
+    {
+      int nScreens = GraphicControls.Controls.PELBETRO_Specific.Video_Display.Display.GetNumbersOfChannelFromLayout(displaySearch.FullScreen ? displaySearch.DisplayLayoutOld : displaySearch.DisplayLayout);
+      return nScreens > 0 ? nChannel % nScreens : nChannel;
     }
 
     private void FinishCALVIZASearchCommand()
@@ -973,10 +981,7 @@ namespace ClientInterface
           return;
         }
 
-        // The camera goes to the screen of its number when the grid shows it, else to one the
-        // grid shows: a screen outside it gets no picture, full screen or not.
-        int nScreens = GraphicControls.Controls.PELBETRO_Specific.Video_Display.Display.GetNumbersOfChannelFromLayout(displaySearch.FullScreen ? displaySearch.DisplayLayoutOld : displaySearch.DisplayLayout);
-        displaySearch.EnableChannel(_channelNode, nScreens > 0 ? kSearchHistory.Channel % nScreens : kSearchHistory.Channel);
+        displaySearch.EnableChannel(_channelNode, ShownScreenOf(kSearchHistory.Channel));
 
         int nViewNumber = displaySearch.GetViewNumber(kSearchHistory.ServerIP, kSearchHistory.Channel);
         timeSearch.SelectedChannelsMask = ((ulong)1) << nViewNumber;
