@@ -339,6 +339,35 @@ namespace Tests
 		}
 
 		[Fact]
+		public void BackupForm_TheDestinationClickedInItsList_IsPicked()
+		{
+			DumpForm form = OpenDumpForm();
+			object destination = window.Get(f => Field<object>(form, "dumpExportDestination"));
+			PropertyInfo chosen = destination.GetType().GetProperty("ExportDestination", BindingFlags.Instance | BindingFlags.NonPublic);
+			try
+			{
+				// The list opened with its button; the pointer swept onto CD/DVD while the window
+				// was busy (Mono moves the highlight to where the pointer came in, after the later
+				// moves), then clicked there.
+				Control drop = window.Get(f => Field<Control>(Field<object>(destination, "comboBoxExportDestination"), "buttonComboBox"));
+				System.Drawing.Point button = window.Get(f => drop.PointToScreen(new System.Drawing.Point(drop.Width / 2, drop.Height / 2)));
+				MainWindow.Mouse("mousemove {0} {1} click 1", button.X, button.Y);
+				Assert.True(window.Until(f => Application.OpenForms.OfType<GraphicControls.Controls.ComboBoxes.ComboBoxFlat.ComboPopUp>().Any(p => p.Visible), 3), "the destination list does not open");
+				ListBox list = window.Get(f => Field<ListBox>(Application.OpenForms.OfType<GraphicControls.Controls.ComboBoxes.ComboBoxFlat.ComboPopUp>().Single(), "comboListBox"));
+				System.Drawing.Point top = window.Get(f => list.PointToScreen(new System.Drawing.Point(list.Width / 2, 2)));
+				System.Drawing.Point cd = window.Get(f => list.PointToScreen(new System.Drawing.Point(list.Width / 2, list.GetItemRectangle(1).Top + list.ItemHeight / 2)));
+				window.Do(f => MainWindow.Mouse("mousemove {0} {1} mousemove {2} {3}", top.X, top.Y, cd.X, cd.Y));
+				MainWindow.Mouse("click 1");
+				Assert.True(window.Until(f => (EXPORT_DESTINATION)chosen.GetValue(destination) == EXPORT_DESTINATION.CD_DVD, 3), "the destination is " + window.Get(f => chosen.GetValue(destination)));
+			}
+			finally
+			{
+				window.Do(f => chosen.SetValue(destination, EXPORT_DESTINATION.LOCAL));
+				ClearDumpForm(form, window.Get(f => Field<ListView>(form, "listViewDumpSessions")));
+			}
+		}
+
+		[Fact]
 		public void BackupForm_ClosedAfterItsButtonOpenedIt_TakesADiscWrittenForAScheduledRun()
 		{
 			// The backup form opened with its button (a modal dialog, which the harness closes).

@@ -45,6 +45,7 @@ namespace GraphicControls.Controls.ComboBoxes.ComboBoxFlat
                 // tests bit 63.
                 if (((1L << nSelIndex) & (long)enableItemMask) == 0)
 				{
+					this.SelectedIndex = nSelIndex;
 					ComboPopUp comboPopUp = (ComboPopUp)this.FindForm();
 					comboPopUp.RaiseSelectionChanged();
 					comboPopUp.Close();
