@@ -207,11 +207,20 @@ namespace Tests
 			Assert.Equal(100, ((CSDumpDataSessionStatusExtended)Next(CS_MSG.CS_DUMP_DATA_SESSION_FINISH).Item2).status);
 			Assert.Single(System.IO.Directory.GetFiles(folder, "*.bak"));
 
+			// As the window opens a clip: its pseudo-server 127.0.0.1 asked for first, answered as
+			// the clip opens, before the source.
+			CSServerStruct offline = new CSServerStruct();
+			offline.Init(1);
+			offline.Init(0, 0);
+			CSEnvironment.StringUtils.CopyStringToSbyteArray("127.0.0.1", offline.lgnStruct[0].server_name);
+			I3Wrapper.ParameterFromCSharp(CS_MSG.CS_MSG_SET_DEFAULT_LOGIN_REQ, offline, 0);
 			CSSearchSource source = new CSSearchSource();
 			source.Init();
 			source.dataSource = 1;
 			CSEnvironment.StringUtils.CopyStringToSbyteArray(folder, source.directory);
 			I3Wrapper.ParameterFromCSharp(CS_MSG.CS_Change_Search_Source, source, 0);
+			Tuple<CS_MSG, object, CS_RETURN_VALUE> active = Next(CS_MSG.CS_RESPONSE_ACTIVE_SERVER);
+			Assert.Equal("127.0.0.1", active == null ? null : Text(((CSLoginMessageStruct)active.Item2).server));
 			Assert.NotNull(Next(CS_MSG.CS_SEARCH_RESPONSE_SELECT_SOURCE));
 			CSSearch_CommonMsg msg = new CSSearch_CommonMsg();
 			msg.Init();

@@ -169,6 +169,10 @@ namespace CPPWrapper
                         }
                         offline = new Session { Server = folder, Recorder = recorder, User = new RecorderUser { Name = Environment.UserName, Permissions = "admin" } };
                     }
+                    // The window asks for its pseudo-server 127.0.0.1 just before it opens a clip;
+                    // with no clip open yet that went unanswered (SetActiveServer): it is now.
+                    if (offline != null && m_offline == null)
+                        Reply(CS_MSG.CS_RESPONSE_ACTIVE_SERVER, LoginMessage("127.0.0.1", 0), CS_RETURN_VALUE.SUCCESS);
                     lock (m_lock)
                     {
                         m_offline = offline;

@@ -423,8 +423,8 @@ namespace CPPWrapper
         /// interface (CS_RESPONSE_ACTIVE_SERVER), which then loads that recorder's setup pages;
         /// once those loads are answered the engine reports CS_ALL_SETTINGS_LOADED. A recorder
         /// that is not connected is not answered; the interface's offline source, a backup clip,
-        /// is its pseudo-server 127.0.0.1: it is answered while a clip is open, the recorders
-        /// staying as they are.
+        /// is its pseudo-server 127.0.0.1: it is answered while a clip is open (asked before the
+        /// clip opens, as the clip opens), the recorders staying as they are.
         /// </summary>
         static void SetActiveServer(CSServerStruct _servers)
         {
