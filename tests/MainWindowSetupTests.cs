@@ -544,8 +544,9 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// The site page's note, saved twice (with a Reload between), comes back whole; then the
-		/// first note is saved back.
+		/// The site page's note, saved twice (with a Reload between), comes back whole; the user
+		/// form the users page's Add opens after the saves (which give the window the page's
+		/// language) has its title; then the first note is saved back.
 		/// </summary>
 		[Fact]
 		public void SitePage_NoteSavedTwiceComesBackWhole()
@@ -563,6 +564,12 @@ namespace Tests
 				reloaded = (CSSiteSetupInfo)Reload("siteInformation", "buttonSiteInfoSetupReload_Click", reload);
 			}
 			Assert.Equal("Front entrance", StringUtils.CopySbyteArrayToString(reloaded.csSiteInfo.note));
+			var users = window.Field<GraphicControls.Controls.PELBETRO_Specific.User_Management.UserManagement>("userManagement");
+			Button add = window.Get(f => (Button)users.Controls.Find("buttonAdd", true)[0]);
+			int closed = window.Dialogs.Length;
+			window.Form.BeginInvoke((MethodInvoker)(() => typeof(Button).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(add, new object[] { EventArgs.Empty })));
+			Assert.True(window.Until(f => window.Dialogs.Length > closed), "no user form");
+			Assert.StartsWith("User: User ", window.Dialogs[closed]);
 			window.Do(f => { page.LoadSettings(found); page.LastLoadedOrSavedSettings = reloaded; });
 			window.Call("buttonSite_ServerInfoSetupSave_Click", save, EventArgs.Empty);
 		}
