@@ -546,7 +546,7 @@ namespace Tests
 		/// <summary>
 		/// The site page's note, saved twice (with a Reload between), comes back whole; the user
 		/// form the users page's Add opens after the saves (which give the window the page's
-		/// language) has its title; then the first note is saved back.
+		/// language) has its title and its OK and Cancel; then the first note is saved back.
 		/// </summary>
 		[Fact]
 		public void SitePage_NoteSavedTwiceComesBackWhole()
@@ -570,6 +570,7 @@ namespace Tests
 			window.Form.BeginInvoke((MethodInvoker)(() => typeof(Button).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(add, new object[] { EventArgs.Empty })));
 			Assert.True(window.Until(f => window.Dialogs.Length > closed), "no user form");
 			Assert.StartsWith("User: User ", window.Dialogs[closed]);
+			Assert.EndsWith(" OK Cancel", window.Dialogs[closed]);
 			window.Do(f => { page.LoadSettings(found); page.LastLoadedOrSavedSettings = reloaded; });
 			window.Call("buttonSite_ServerInfoSetupSave_Click", save, EventArgs.Empty);
 		}
