@@ -204,7 +204,6 @@ namespace Resources
 					public const String STR_LBL_PERMISSIONS = "labelPermissions";
 					public const String STR_LBL_OLD_PASSWORD = "labelOldPassword";
 					public const String STR_BTN_CANCEL = "buttonCancel";
-					public const String STR_BTN_OK = "buttonOk";
 
 					public const String STR_LBL_PERMISSION_USER = "labelPermissionUser";
 
