@@ -473,6 +473,51 @@ namespace Tests
 			Assert.True(window.Until(f => live.Views[1].ChannelAttr.LastFrameTimeInUtcSeconds > now() - 5), "not live again");
 		}
 
+		[Fact]
+		public void InstantPlayback_AClickOnItsTimeLinesBar_PlaysTheViewFromThatTime()
+		{
+			Display live = window.Field<Display>("displayLive");
+			window.DropCamera(live, 2, 1);
+			int view = window.Get(f => live.GetViewNumber("127.0.0.3", 2));
+			Func<double> last = () => window.Get(f => live.Views[view].ChannelAttr.LastFrameTimeInUtcSeconds);
+			Func<double> now = () => (DateTime.UtcNow - ENV_CONSTS.UTC_START_DATE).TotalSeconds;
+			Assert.True(window.Until(f => view >= 0 && last() > now() - 5), "no live video");
+
+			// The view's menu's first row picked (Instant Playback, then Live Mode).
+			Action<ClientInterface.MainForm> pickFirstRow = f =>
+			{
+				typeof(Display).GetField("activeScreen", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(live, live.Views[view].ScreenNumber);
+				Form popup = (Form)typeof(Display).GetField("channelPopup", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(live);
+				FieldInfo selected = popup.GetType().GetField("SelectedAction");
+				selected.SetValue(popup, Enum.Parse(selected.FieldType, "SWITCH_SEARCH_LIVE"));
+				typeof(Display).GetMethod("channelPopup_Picked", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(live, new object[] { popup, EventArgs.Empty });
+			};
+			// Instant Playback: the view plays its last recorded minute, behind live.
+			window.Do(pickFirstRow);
+			TimeSearchInstant bar = window.Get(f => live.Screens[live.Views[view].ScreenNumber].timeSearchInstant.TimeSearchInstant);
+			Assert.True(window.Until(f => bar.Visible && last() < now() - 2 && last() >= Math.Floor(now() / 60) * 60 - 60), "no instant playback: " + (now() - last()) + " s behind");
+
+			// A left click on the bar half an hour earlier, with the X server's pointer: the view
+			// plays from the start of that minute.
+			int minute = window.Get(f => Math.Max(0, bar.PlaybackTrackerPosition - 30));
+			double from = window.Get(f => bar.PlaybackTrackerPositionInUTCSeconds) - (window.Get(f => bar.PlaybackTrackerPosition) - minute) * 60;
+			System.Drawing.Point at = window.Get(f =>
+			{
+				System.Drawing.Rectangle grid = (System.Drawing.Rectangle)typeof(TimeSearchInstant).GetProperty("GridRectangle", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(bar, null);
+				float x = (float)typeof(TimeSearchInstant).GetMethod("XFromPosition", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(bar, new object[] { minute });
+				return bar.PointToScreen(new System.Drawing.Point((int)x + Math.Max(1, grid.Width / 120), grid.Top + grid.Height / 2));
+			});
+			MainWindow.Mouse("mousemove {0} {1} click 1", at.X, at.Y);
+			try
+			{
+				Assert.True(window.Until(f => last() >= from && last() < from + 20), "played " + (last() - from) + " s after the clicked minute's start");
+			}
+			finally
+			{
+				window.Do(pickFirstRow);
+			}
+		}
+
 		/// <summary>Camera 3's objects (motions) of the span whose box meets one of the areas (640x480 frame).</summary>
 		static int[] ObjectsIn(int _from, int _to, params System.Drawing.Rectangle[] _areas)
 		{
