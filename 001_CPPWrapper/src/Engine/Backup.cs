@@ -187,11 +187,18 @@ namespace CPPWrapper
                 case CS_MSG.CS_STOP_TRANSFER_IFRAMES:
                 case CS_MSG.CS_RESUME_VIDEO_TRANSFER:
                     CSSearch_CommonMsg instant = (CSSearch_CommonMsg)_param;
-                    bool off = _message == CS_MSG.CS_Search_Off || _message == CS_MSG.CS_STOP_TRANSFER_IFRAMES || _message == CS_MSG.CS_RESUME_VIDEO_TRANSFER;
+                    // A view plays from the time asked, also to go on from its last frame
+                    // (CS_RESUME_VIDEO_TRANSFER); stopping the transfer holds its picture.
+                    bool off = _message == CS_MSG.CS_Search_Off;
+                    bool hold = _message == CS_MSG.CS_STOP_TRANSFER_IFRAMES;
                     lock (m_lock)
                         for (int v = 0; v < m_views.Length && v < 64; v++)
                             if (m_views[v] != null && (instant.channel_mask & (1ul << v)) != 0)
-                                m_views[v].InstantPosition = off ? (double?)null : instant.begin_position;
+                            {
+                                m_views[v].Held = hold;
+                                if (!hold)
+                                    m_views[v].InstantPosition = off ? (double?)null : instant.begin_position;
+                            }
                     // A view switched to instant playback is told its recorded minutes of the span
                     // it asks (its day), where its instant timeline finds the last one.
                     if (_message == CS_MSG.CS_Search && _session != null)

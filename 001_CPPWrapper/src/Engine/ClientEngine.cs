@@ -68,6 +68,8 @@ namespace CPPWrapper
             public int Channel;
             /// <summary>Time played back in the view (instant playback); null for live video.</summary>
             public double? InstantPosition;
+            /// <summary>The instant playback stands (its transfer stopped): the time does not move on.</summary>
+            public bool Held;
         }
 
         static readonly object m_lock = new object();
@@ -528,9 +530,9 @@ namespace CPPWrapper
                             if (view == null)
                                 continue;
                             // A view in instant playback shows its recorded time, which moves on
-                            // with the video.
+                            // with the video unless it is held.
                             live.Add(Tuple.Create(i, view, view.InstantPosition.HasValue ? UTC_START.AddSeconds(view.InstantPosition.Value) : now));
-                            if (view.InstantPosition.HasValue)
+                            if (view.InstantPosition.HasValue && !view.Held)
                                 view.InstantPosition += 1.0 / FRAME_RATE;
                         }
                 }
