@@ -871,6 +871,14 @@ namespace Tests
 				});
 			}
 			Assert.Equal(SEARCH_SOURCE.SERVER, window.Field<SEARCH_SOURCE>("searchSource"));
+			// The recorder's views come back as they were: camera 1 on the first, the others empty,
+			// given no frame (no caption on black) and no recordings on their time line rows.
+			MainWindow.Settle();
+			Display views = window.Field<Display>("displaySearch");
+			var timeLine = window.Field<GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search.TimeSearch>("timeSearch");
+			Assert.True(window.Get(f => views.DisplayChannelMask == 1 && views.Views[0].ChannelAttr.Server == "127.0.0.3"), "camera 1 is not back");
+			Func<string> filled = () => window.Get(f => string.Join(" ", views.Views.Skip(1).Where(v => v.IsViewable || v.ChannelAttr.LastFrameTimeInUtcSeconds != 0).Select(v => v.ScreenNumber + 1)));
+			Assert.False(window.Until(f => filled() != "" || timeLine.IsRecordedData() != 1, 3), "tiles with no camera filled: " + filled() + "; rows with recordings: " + window.Get(f => timeLine.IsRecordedData()).ToString("x"));
 			// Live then keeps the recorder active, whose cameras the live display takes: clicked once
 			// the window has taken the engine's answers to the return, as a user sees it.
 			MainWindow.Settle();

@@ -341,6 +341,8 @@ namespace CPPWrapper
                 if ((_search.channelMask & (1ul << view)) == 0)
                     continue;
                 int ch = _byChannel ? view : ChannelOfView(_session, view);
+                if (ch < 0)
+                    continue;
                 events.channel_mask |= 1ul << ch;
                 List<RecordEvent> day = recorder.Events(ch, dayStart, dayStart.AddDays(1)).Where(e => ((int)e.Type & _search.type) != 0 && (!_byChannel || (e.Type != RECORD_TYPE.SENSOR && !_byMotion) || (_search.sensorMask & (1ul << ch)) != 0)).ToList();
                 events.Init(ch, day.Count);
@@ -536,14 +538,19 @@ namespace CPPWrapper
 
         /// <summary>
         /// The recorder channel a view of the display shows (the search masks count views): the
-        /// camera last placed on it from this recorder (CS_Active_Channel_Request), else the
-        /// channel of the same number.
+        /// camera last placed on it from this recorder (CS_Active_Channel_Request), none (-1) when
+        /// the display left the view empty, else the channel of the same number.
         /// </summary>
         static int ChannelOfView(Session _session, int _view)
         {
             lock (m_lock)
-                if (_view < m_views.Length && m_views[_view] != null && m_views[_view].Server == _session.Server)
-                    return m_views[_view].Channel;
+                if (_view < m_views.Length)
+                {
+                    if (m_views[_view] == null)
+                        return -1;
+                    if (m_views[_view].Server == _session.Server)
+                        return m_views[_view].Channel;
+                }
             return _view;
         }
 
