@@ -104,6 +104,32 @@ namespace Tests
 		}
 
 		[Fact]
+		public void TheActiveRecorderStaysActiveThroughSearchSetupAndLive()
+		{
+			// Both recorders connected, the Parking (connected last) active; the mode buttons of
+			// the tool bar clicked in turn, each mode entered before the next click: leaving
+			// Search made the Lobby active.
+			AddSite("Lobby", "127.0.0.3", "1234");
+			AddSite("Parking", "127.0.0.2", "1234");
+			Connect("127.0.0.3");
+			Assert.True(w.Until(f => tree.GetChannelTreeNodes("127.0.0.3").Count > 0));
+			Connect("127.0.0.2");
+			Assert.True(w.Until(f => w.Field<string>("activeServer") == "127.0.0.2" && !w.Field<GraphicControls.Controls.Misc.ConnectingProgressForm>("connectingProgressForm").IsShow, 30));
+			foreach (string mode in new[] { "Search", "Setup", "Search", "Live", "Search", "Setup", "Live" })
+			{
+				Control button = w.Field<Control>("button" + mode + "Mode");
+				Assert.True(w.Until(f => button.Enabled, 30), mode + " button off");
+				System.Drawing.Point p = w.Get(f => button.PointToScreen(new System.Drawing.Point(button.Width / 2, button.Height / 2)));
+				MainWindow.Mouse("mousemove {0} {1} click 1", p.X, p.Y);
+				CSEnvironment.WORK_MODE wanted = mode == "Search" ? CSEnvironment.WORK_MODE.SEARCH : mode == "Setup" ? CSEnvironment.WORK_MODE.SETUP : CSEnvironment.WORK_MODE.LIVE;
+				Assert.True(w.Until(f => f.WorkMode == wanted), mode + " not entered");
+				MainWindow.Settle();
+				Assert.Equal("127.0.0.2", w.Field<string>("activeServer"));
+			}
+			DisconnectAndRemove();
+		}
+
+		[Fact]
 		public void ARecorderOfNineChannelsOrFewerLeavesTheSearchDisplayAtNineViewsAndTheNextRecorderConnects()
 		{
 			// The last recorder disconnected sets the search display by its channel count: the

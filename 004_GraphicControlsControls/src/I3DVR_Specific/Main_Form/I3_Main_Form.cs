@@ -246,7 +246,6 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Main_Form {
 		SEARCH_SOURCE_REMOTE		= DEFAULT,
 		SEARCH_FROM_CURR_SERVER		= DEFAULT,
 		LOCAL_SEARCH				= DEFAULT,
-		NVR							= DEFAULT,
 		NETWORK						= DEFAULT,
 		CAMERA						= DEFAULT,
 		CP							= DEFAULT,
@@ -254,6 +253,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Main_Form {
 		SS_NONE						= DEFAULT,
 		// A backup clip opened from a folder.
 		SEARCH_SOURCE_BACKUP		= BACKUP,
+		// The source the WorkMode setter puts back to DEFAULT on leaving search.
+		NVR							= BACKUP,
 		SEARCH_SOURCE_NORMAL		= BACKUP,
 		SEARCH_OFFLINE				= BACKUP,
 		REMOTE_SEARCH				= BACKUP,
