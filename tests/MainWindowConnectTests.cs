@@ -117,15 +117,51 @@ namespace Tests
 			Assert.True(w.Until(f => w.Field<string>("activeServer") == "127.0.0.2" && !w.Field<GraphicControls.Controls.Misc.ConnectingProgressForm>("connectingProgressForm").IsShow, 30));
 			foreach (string mode in new[] { "Search", "Setup", "Search", "Live", "Search", "Setup", "Live" })
 			{
-				Control button = w.Field<Control>("button" + mode + "Mode");
-				Assert.True(w.Until(f => button.Enabled, 30), mode + " button off");
-				System.Drawing.Point p = w.Get(f => button.PointToScreen(new System.Drawing.Point(button.Width / 2, button.Height / 2)));
-				MainWindow.Mouse("mousemove {0} {1} click 1", p.X, p.Y);
-				CSEnvironment.WORK_MODE wanted = mode == "Search" ? CSEnvironment.WORK_MODE.SEARCH : mode == "Setup" ? CSEnvironment.WORK_MODE.SETUP : CSEnvironment.WORK_MODE.LIVE;
-				Assert.True(w.Until(f => f.WorkMode == wanted), mode + " not entered");
-				MainWindow.Settle();
+				EnterMode(mode, mode == "Search" ? CSEnvironment.WORK_MODE.SEARCH : mode == "Setup" ? CSEnvironment.WORK_MODE.SETUP : CSEnvironment.WORK_MODE.LIVE);
 				Assert.Equal("127.0.0.2", w.Field<string>("activeServer"));
 			}
+			DisconnectAndRemove();
+		}
+
+		/// <summary>A mode button of the tool bar clicked with the mouse, and the mode entered.</summary>
+		void EnterMode(string _mode, CSEnvironment.WORK_MODE _wanted)
+		{
+			Control button = w.Field<Control>("button" + _mode + "Mode");
+			Assert.True(w.Until(f => button.Enabled, 30), _mode + " button off");
+			System.Drawing.Point p = w.Get(f => button.PointToScreen(new System.Drawing.Point(button.Width / 2, button.Height / 2)));
+			MainWindow.Mouse("mousemove {0} {1} click 1", p.X, p.Y);
+			Assert.True(w.Until(f => f.WorkMode == _wanted), _mode + " not entered");
+			MainWindow.Settle();
+		}
+
+		[Fact]
+		public void SearchAfterAnotherRecorderWasPickedInLiveShowsNoneOfTheOthersCameras()
+		{
+			// The Lobby's camera 2 dropped on the first search tile; back in Live the Parking
+			// picked, then Search: its display has no camera, and the time line no row in use
+			// (the Lobby's row stayed, and asked the Parking for its camera 1 under "C1").
+			AddSite("Lobby", "127.0.0.3", "1234");
+			AddSite("Parking", "127.0.0.2", "1234");
+			Connect("127.0.0.3");
+			Assert.True(w.Until(f => tree.GetChannelTreeNodes("127.0.0.3").Count > 0));
+			Connect("127.0.0.2");
+			Assert.True(w.Until(f => w.Field<string>("activeServer") == "127.0.0.2" && !w.Field<GraphicControls.Controls.Misc.ConnectingProgressForm>("connectingProgressForm").IsShow, 30));
+			w.Do(f => servers.SelectItemByTag("127.0.0.3"));
+			Assert.True(w.Until(f => w.Field<string>("activeServer") == "127.0.0.3"));
+			EnterMode("Search", CSEnvironment.WORK_MODE.SEARCH);
+			Display search = w.Field<Display>("displaySearch");
+			GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search.TimeSearch timeSearch = w.Field<GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search.TimeSearch>("timeSearch");
+			w.DropCamera(search, 1, 0);
+			MainWindow.Settle();
+			Assert.Equal(1ul, w.Get(f => timeSearch.SearchVisibleChannelsMask));
+
+			EnterMode("Live", CSEnvironment.WORK_MODE.LIVE);
+			w.Do(f => servers.SelectItemByTag("127.0.0.2"));
+			Assert.True(w.Until(f => w.Field<string>("activeServer") == "127.0.0.2"));
+			EnterMode("Search", CSEnvironment.WORK_MODE.SEARCH);
+			Assert.Equal(0, w.Get(f => search.NumberEnabledViews));
+			Assert.Equal(0ul, w.Get(f => timeSearch.SearchVisibleChannelsMask));
+			EnterMode("Live", CSEnvironment.WORK_MODE.LIVE);
 			DisconnectAndRemove();
 		}
 

@@ -245,6 +245,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search
             channels = new Channel[numberOfChannels];
             for (int row = 0; row < numberOfChannels; row++)
             {
+                channelEnabled[row] = false;
                 channels[row] = new Channel(this, row);
                 channels[row].ChannelName = channelNames[row];
             }
