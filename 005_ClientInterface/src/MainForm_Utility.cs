@@ -1127,7 +1127,7 @@ namespace ClientInterface
             {
                 // In search mode the caption shows whether playback comes from the recorder itself
                 // or from another search source.
-                if (searchSource == SEARCH_SOURCE.NVR)
+                if (searchSource == SEARCH_SOURCE.DEFAULT)
                     menuItemMsg.Text = strRemoteSearchDefaultMode;
                 else
                     menuItemMsg.Text = strRemoteSearchSourceMode;
