@@ -109,18 +109,24 @@ namespace Tests
 			// Both recorders connected, the Parking (connected last) active; the mode buttons of
 			// the tool bar clicked in turn, each mode entered before the next click: leaving
 			// Search made the Lobby active.
-			AddSite("Lobby", "127.0.0.3", "1234");
-			AddSite("Parking", "127.0.0.2", "1234");
-			Connect("127.0.0.3");
-			Assert.True(w.Until(f => tree.GetChannelTreeNodes("127.0.0.3").Count > 0));
-			Connect("127.0.0.2");
-			Assert.True(w.Until(f => w.Field<string>("activeServer") == "127.0.0.2" && !w.Field<GraphicControls.Controls.Misc.ConnectingProgressForm>("connectingProgressForm").IsShow, 30));
+			ConnectLobbyAndParking();
 			foreach (string mode in new[] { "Search", "Setup", "Search", "Live", "Search", "Setup", "Live" })
 			{
 				EnterMode(mode, mode == "Search" ? CSEnvironment.WORK_MODE.SEARCH : mode == "Setup" ? CSEnvironment.WORK_MODE.SETUP : CSEnvironment.WORK_MODE.LIVE);
 				Assert.Equal("127.0.0.2", w.Field<string>("activeServer"));
 			}
 			DisconnectAndRemove();
+		}
+
+		/// <summary>The Lobby and the Parking added and connected, the Parking (connected last) active.</summary>
+		void ConnectLobbyAndParking()
+		{
+			AddSite("Lobby", "127.0.0.3", "1234");
+			AddSite("Parking", "127.0.0.2", "1234");
+			Connect("127.0.0.3");
+			Assert.True(w.Until(f => tree.GetChannelTreeNodes("127.0.0.3").Count > 0));
+			Connect("127.0.0.2");
+			Assert.True(w.Until(f => w.Field<string>("activeServer") == "127.0.0.2" && !w.Field<GraphicControls.Controls.Misc.ConnectingProgressForm>("connectingProgressForm").IsShow, 30));
 		}
 
 		/// <summary>A mode button of the tool bar clicked with the mouse, and the mode entered.</summary>
@@ -140,12 +146,7 @@ namespace Tests
 			// The Lobby's camera 2 dropped on the first search tile; back in Live the Parking
 			// picked, then Search: its display has no camera, and the time line no row in use
 			// (the Lobby's row stayed, and asked the Parking for its camera 1 under "C1").
-			AddSite("Lobby", "127.0.0.3", "1234");
-			AddSite("Parking", "127.0.0.2", "1234");
-			Connect("127.0.0.3");
-			Assert.True(w.Until(f => tree.GetChannelTreeNodes("127.0.0.3").Count > 0));
-			Connect("127.0.0.2");
-			Assert.True(w.Until(f => w.Field<string>("activeServer") == "127.0.0.2" && !w.Field<GraphicControls.Controls.Misc.ConnectingProgressForm>("connectingProgressForm").IsShow, 30));
+			ConnectLobbyAndParking();
 			w.Do(f => servers.SelectItemByTag("127.0.0.3"));
 			Assert.True(w.Until(f => w.Field<string>("activeServer") == "127.0.0.3"));
 			EnterMode("Search", CSEnvironment.WORK_MODE.SEARCH);
