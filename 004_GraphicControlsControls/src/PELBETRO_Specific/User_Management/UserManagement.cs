@@ -69,11 +69,6 @@ namespace GraphicControls.Controls.PELBETRO_Specific.User_Management
 		private const string CHANNELS_NODE = "Channels";
 		private const string DUMP_NODE = "Dump data";
 
-		/// <summary>
-		/// The page's texts (the user form's OK and Cancel among them).
-		/// </summary>
-		private const string STRING_RESOURCE_FILE_NAME = "Resources.Resources.Main_Panel.Setup_Mode.User_Management_Setup.UserManagementSetup";
-
 		#endregion
 
 		#region Start/End
@@ -483,12 +478,12 @@ namespace GraphicControls.Controls.PELBETRO_Specific.User_Management
 				System.Windows.Forms.Button buttonOk = new System.Windows.Forms.Button();
 				buttonOk.Name = "buttonOk";
 				buttonOk.Bounds = new Rectangle(userForm.Width - 176, userForm.Height + 8, 80, 24);
-				buttonOk.Text = ResourceHelper.LoadString(global::Resources.ResourcesInterface.Assembly, STRING_RESOURCE_FILE_NAME, "buttonOk", this.cultureInfo);
+				buttonOk.Text = ResourceHelper.LoadString(global::Resources.ResourcesInterface.Assembly, global::Resources.RESOURCES.MAIN_PANEL.SETUP_MODE.USER_MANAGEMENT_SETUP.STRING_RESOURCE_FILE_NAME, "buttonOk", this.cultureInfo);
 				buttonOk.Click += new EventHandler(userForm.buttonOk_Click);
 				System.Windows.Forms.Button buttonCancel = new System.Windows.Forms.Button();
 				buttonCancel.Name = "buttonCancel";
 				buttonCancel.Bounds = new Rectangle(userForm.Width - 88, userForm.Height + 8, 80, 24);
-				buttonCancel.Text = ResourceHelper.LoadString(global::Resources.ResourcesInterface.Assembly, STRING_RESOURCE_FILE_NAME, "buttonCancel", this.cultureInfo);
+				buttonCancel.Text = ResourceHelper.LoadString(global::Resources.ResourcesInterface.Assembly, global::Resources.RESOURCES.MAIN_PANEL.SETUP_MODE.USER_MANAGEMENT_SETUP.STRING_RESOURCE_FILE_NAME, "buttonCancel", this.cultureInfo);
 				buttonCancel.DialogResult = DialogResult.Cancel;
 				dialog.Text = userForm.Text;
 				dialog.FormBorderStyle = FormBorderStyle.FixedDialog;
