@@ -486,9 +486,11 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// The schedule page shows the recorder's days; its grid selected and set to motion
-		/// recording (the record type box) is saved and back on Reload; then the first schedule
-		/// is saved back.
+		/// The schedule page shows the recorder's days; its grid selected and set to sensor and
+		/// motion recording (the record type boxes) is saved and back on Reload; so is the sensor
+		/// left of it after Sunday is made continuous, all selected (all three boxes ticked) and
+		/// motion unticked (the grid has no colour for continuous and sensor); then the first
+		/// schedule is saved back.
 		/// </summary>
 		[Fact]
 		public void SchedulePage_TimeSetToARecordTypeIsSavedAndReloaded()
@@ -497,13 +499,23 @@ namespace Tests
 			CSRecordSchedule found = (CSRecordSchedule)Reload("scheduleSetup", "buttonScheduleSetupReload_Click");
 			Control grid = window.Get(f => page.Controls.Find("schedule", true)[0]);
 			CheckBox motion = window.Get(f => (CheckBox)page.Controls.Find("checkBoxRecordType4", true)[0]);
+			CheckBox sensor = window.Get(f => (CheckBox)page.Controls.Find("checkBoxRecordType2", true)[0]);
+			window.Do(f => grid.GetType().GetMethod("buttonSelectAll_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { grid, EventArgs.Empty }));
+			Assert.True(window.Until(f => motion.Enabled), "no time selected");
+			window.Do(f => typeof(CheckBox).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(motion, new object[] { EventArgs.Empty }));
+			window.Do(f => typeof(CheckBox).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(sensor, new object[] { EventArgs.Empty }));
+			window.Call("buttonScheduleSetupSave_Click", window.Form, EventArgs.Empty);
+			CSRecordSchedule reloaded = (CSRecordSchedule)Reload("scheduleSetup", "buttonScheduleSetupReload_Click");
+			CSDayRecordSchedule monday = reloaded.adrs[0].drs[1];
+			Assert.Equal("Monday 0-86399:6", StringUtils.CopySbyteArrayToString(monday.name) + " " + string.Join(",", monday.ti.Select(t => t.begin + "-" + t.end + ":" + t.type).ToArray()));
+			reloaded.adrs[0].drs[0].ti[0].type = 1;
+			window.Do(f => page.LoadSettings(reloaded));
 			window.Do(f => grid.GetType().GetMethod("buttonSelectAll_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { grid, EventArgs.Empty }));
 			Assert.True(window.Until(f => motion.Enabled), "no time selected");
 			window.Do(f => typeof(CheckBox).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(motion, new object[] { EventArgs.Empty }));
 			window.Call("buttonScheduleSetupSave_Click", window.Form, EventArgs.Empty);
-			CSRecordSchedule reloaded = (CSRecordSchedule)Reload("scheduleSetup", "buttonScheduleSetupReload_Click");
-			CSDayRecordSchedule monday = reloaded.adrs[0].drs[1];
-			Assert.Equal("Monday 0-86399:4", StringUtils.CopySbyteArrayToString(monday.name) + " " + string.Join(",", monday.ti.Select(t => t.begin + "-" + t.end + ":" + t.type).ToArray()));
+			reloaded = (CSRecordSchedule)Reload("scheduleSetup", "buttonScheduleSetupReload_Click");
+			Assert.Equal("0-86399:2 0-86399:2", string.Join(" ", reloaded.adrs[0].drs.Take(2).Select(d => string.Join(",", d.ti.Select(t => t.begin + "-" + t.end + ":" + t.type).ToArray())).ToArray()));
 			window.Do(f => { page.LoadSettings(found); page.LastLoadedOrSavedSettings = reloaded; });
 			window.Call("buttonScheduleSetupSave_Click", window.Form, EventArgs.Empty);
 		}

@@ -102,14 +102,19 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Schedule
 
 		/// <summary>
 		/// The selected time takes the record types ticked: continuous recording, or recording on
-		/// sensor and/or motion, not both.
+		/// sensor and/or motion, not both. While the clicked box's kind keeps a tick, the other
+		/// kind's boxes are unticked, also when the box is unticked (time over ranges of both
+		/// kinds shows both ticked).
 		/// </summary>
 		private void checkBoxRecordType_Click(object sender, EventArgs e)
 		{
 			int mask = 0;
+			bool clickedKindTicked = false;
+			foreach (System.Windows.Forms.CheckBox checkBox in this.checkBoxRecordTypes)
+				clickedKindTicked |= checkBox.Checked && ((int)checkBox.Tag == 1) == ((int)((System.Windows.Forms.CheckBox)sender).Tag == 1);
 			foreach (System.Windows.Forms.CheckBox checkBox in this.checkBoxRecordTypes)
 			{
-				if (checkBox != sender && ((System.Windows.Forms.CheckBox)sender).Checked && ((int)checkBox.Tag == 1 || (int)((System.Windows.Forms.CheckBox)sender).Tag == 1))
+				if (checkBox != sender && clickedKindTicked && ((int)checkBox.Tag == 1 || (int)((System.Windows.Forms.CheckBox)sender).Tag == 1))
 					checkBox.Checked = false;
 				if (checkBox.Checked)
 					mask |= (int)checkBox.Tag;
