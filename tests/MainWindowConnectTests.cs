@@ -100,6 +100,12 @@ namespace Tests
 
 			w.Do(f => servers.SelectItemByTag("127.0.0.3"));
 			Assert.True(w.Until(f => w.Field<string>("activeServer") == "127.0.0.3"));
+
+			// A click on the Parking's + marks it, and makes it active too (it only opened it).
+			System.Drawing.Point p = w.Get(f => { TreeNode node = (TreeNode)Invoke(tree, "FindServer", "127.0.0.2"); node.EnsureVisible(); int y = node.Bounds.Y + node.Bounds.Height / 2;
+				return View.PointToScreen(new System.Drawing.Point(Enumerable.Range(0, node.Bounds.X).First(x => View.HitTest(x, y).Location == TreeViewHitTestLocations.PlusMinus), y)); });
+			MainWindow.Mouse("mousemove {0} {1} click 1", p.X, p.Y);
+			Assert.True(w.Until(f => w.Field<string>("activeServer") == "127.0.0.2"));
 			DisconnectAndRemove();
 		}
 

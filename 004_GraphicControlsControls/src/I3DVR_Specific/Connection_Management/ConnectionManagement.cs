@@ -1020,6 +1020,10 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 
 		private void treeViewServers_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
 		{
+			// The node a left click marks is the selected one, also when the click is on its +
+			// (which does not select it): the site buttons and the active site go with it.
+			if (e.Button == MouseButtons.Left)
+				treeViewServers.SelectedNode = e.Node;
 			ChannelTreeNode node = e.Node as ChannelTreeNode;
 			if (node == null || !(node.Parent is GroupTreeNode) ||
 				((GroupTreeNode)node.Parent).NodeDesctiption != NODE_DESCRIPTION.CONTROL_GROUP)
