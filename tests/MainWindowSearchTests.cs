@@ -77,9 +77,17 @@ namespace Tests
 		[Fact]
 		public void EnteringSearch_MarksTheRecordedDaysOnTheCalendar()
 		{
-			// The Lobby has recorded since 24 hours before it started: from yesterday on.
-			EnterSearch(2);
+			// Search entered with no camera placed stands at the day's start (its clock, taken up a
+			// second later), where a camera dropped then shows its picture at once.
+			window.Do(f => window.Field<GraphicControls.Controls.Buttons.ButtonToggleMulti>("buttonSearchMode").Active = true);
+			Assert.True(window.Until(f => f.WorkMode == WORK_MODE.SEARCH) && window.ClockTakenUp(), "search not entered");
 			var calendar = window.Field<GraphicControls.Controls.Misc.Calendar>("calendar");
+			var clock = window.Field<GraphicControls.Controls.Misc.DateTimePickerExtended>("timeCurrent");
+			Assert.Equal(0, window.Get(f => clock.UTCInDouble - calendar.ValueInUtcSeconds));
+			Display display = window.Field<Display>("displaySearch");
+			window.DropCamera(display, 2, 0);
+			Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds == calendar.ValueInUtcSeconds), "the camera's frame is " + window.Get(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds - calendar.ValueInUtcSeconds) + " s after the day's start");
+			// The Lobby has recorded since 24 hours before it started: from yesterday on.
 			FieldInfo recorded = typeof(GraphicControls.Controls.Misc.Calendar).GetField("recordedDatesArray", BindingFlags.Instance | BindingFlags.NonPublic);
 			Func<DateTime, bool> marked = day => ((System.Collections.ArrayList)recorded.GetValue(calendar)).Cast<DateTime>().Any(d => d.Date == day);
 			DateTime first = calendar.TimeZone.ToLocalTime(Recorder.RecorderServer.Find("127.0.0.3", 17221).RecordedFrom).Date;

@@ -539,12 +539,15 @@ namespace CPPWrapper
         /// <summary>
         /// The recorder channel a view of the display shows (the search masks count views): the
         /// camera last placed on it from this recorder (CS_Active_Channel_Request), none (-1) when
-        /// the display left the view empty, else the channel of the same number.
+        /// the display left the view empty beside a camera it placed, else the channel of the same
+        /// number: before any camera list, and while the display shows no camera at all (entering
+        /// search, the window asks the position of the recorder's channels and takes its time and
+        /// tracker from their frames).
         /// </summary>
         static int ChannelOfView(Session _session, int _view)
         {
             lock (m_lock)
-                if (_view < m_views.Length)
+                if (_view < m_views.Length && m_views.Any(v => v != null))
                 {
                     if (m_views[_view] == null)
                         return -1;
