@@ -519,6 +519,13 @@ namespace Tests
 			try
 			{
 				Assert.True(window.Until(f => last() >= from && last() < from + 20), "played " + (last() - from) + " s after the clicked minute's start");
+				// Search and back: the view plays on from where Search found it.
+				window.Do(f => window.Field<GraphicControls.Controls.Buttons.ButtonToggleMulti>("buttonSearchMode").Active = true);
+				Assert.True(window.Until(f => f.WorkMode == WORK_MODE.SEARCH));
+				MainWindow.Settle();
+				window.Do(f => window.Field<GraphicControls.Controls.Buttons.ButtonToggleMulti>("buttonLiveMode").Active = true);
+				Assert.True(window.Until(f => f.WorkMode == WORK_MODE.LIVE));
+				Assert.False(window.Until(f => last() < from || last() > from + 60, 3), "back in Live it plays " + (last() - from) + " s after the clicked minute's start");
 			}
 			finally
 			{

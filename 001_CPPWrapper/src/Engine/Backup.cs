@@ -188,12 +188,14 @@ namespace CPPWrapper
                 case CS_MSG.CS_RESUME_VIDEO_TRANSFER:
                     CSSearch_CommonMsg instant = (CSSearch_CommonMsg)_param;
                     // A view plays from the time asked, also to go on from its last frame
-                    // (CS_RESUME_VIDEO_TRANSFER); stopping the transfer holds its picture.
+                    // (CS_RESUME_VIDEO_TRANSFER); stopping the transfer holds its picture. A view
+                    // switched to instant playback again while it plays back (the live display
+                    // back from search) stays where it stood.
                     bool off = _message == CS_MSG.CS_Search_Off;
                     bool hold = _message == CS_MSG.CS_STOP_TRANSFER_IFRAMES;
                     lock (m_lock)
                         for (int v = 0; v < m_views.Length && v < 64; v++)
-                            if (m_views[v] != null && (instant.channel_mask & (1ul << v)) != 0)
+                            if (m_views[v] != null && (instant.channel_mask & (1ul << v)) != 0 && !(_message == CS_MSG.CS_Search && m_views[v].InstantPosition.HasValue))
                             {
                                 m_views[v].Held = hold;
                                 if (!hold)

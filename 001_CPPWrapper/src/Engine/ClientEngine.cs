@@ -75,6 +75,8 @@ namespace CPPWrapper
         static readonly object m_lock = new object();
         static readonly Dictionary<string, Session> m_sessions = new Dictionary<string, Session>();
         static View[] m_views = new View[0];
+        /// <summary>The live display's views as it last named them, kept while the search display's stand in their place.</summary>
+        static View[] m_liveViews = new View[0];
         static Session m_activeSession;
         static int m_workMode;
 
@@ -152,6 +154,7 @@ namespace CPPWrapper
                     s.Recorder.Logout(s.User.Name);
                 m_sessions.Clear();
                 m_views = new View[0];
+                m_liveViews = new View[0];
                 m_activeSession = null;
                 shutdown = m_shutdown || m_requests.Any(r => r.Message == CS_MSG.CS_SHUTDOWN_SYSTEM);
                 m_shutdown = false;
@@ -412,6 +415,7 @@ namespace CPPWrapper
                     return;
                 m_sessions.Remove(server);
                 m_views = m_views.Select(v => v != null && v.Server == server ? null : v).ToArray();
+                m_liveViews = m_liveViews.Select(v => v != null && v.Server == server ? null : v).ToArray();
                 if (m_activeSession == session)
                     m_activeSession = m_sessions.Values.LastOrDefault();
             }
@@ -480,7 +484,9 @@ namespace CPPWrapper
 
         /// <summary>
         /// The views of the live display and the recorder channel each shows (entry i is view i; a
-        /// channel id below 0 leaves the view empty).
+        /// channel id below 0 leaves the view empty). A live view that goes on showing the same
+        /// camera keeps its instant playback, also through a visit of the search display, whose
+        /// views take the live ones' place meanwhile.
         /// </summary>
         static void SetActiveChannels(CSClientChannelAll _channels)
         {
@@ -492,7 +498,16 @@ namespace CPPWrapper
                     views[i] = new View { Server = Text(c.server), Channel = c.server_channel_id };
             }
             lock (m_lock)
+            {
+                if (m_workMode != WORK_MODE_SEARCH && m_workMode != WORK_MODE_SETUP)
+                {
+                    for (int i = 0; i < views.Length && i < m_liveViews.Length; i++)
+                        if (views[i] != null && m_liveViews[i] != null && m_liveViews[i].Server == views[i].Server && m_liveViews[i].Channel == views[i].Channel)
+                            views[i] = m_liveViews[i];
+                    m_liveViews = views;
+                }
                 m_views = views;
+            }
         }
 
         /// <summary>
