@@ -108,6 +108,50 @@ namespace Tests
 			}
 		}
 
+		/// <summary>
+		/// Search's full screen with no camera placed: the layout popup's button in the display's
+		/// corner, pressed with the mouse, opens the popup; a division picked there lays out the
+		/// display and keeps the button; its single view brings the window back.
+		/// </summary>
+		[Fact]
+		public void SearchFullScreen_TheCornerLayoutPopupLaysOutTheDisplayAndLeadsBack()
+		{
+			Display search = w.Field<Display>("displaySearch");
+			DISPLAY_LAYOUT before = w.Get(f => search.DisplayLayout);
+			var corner = w.Field<ButtonImageListPopup>("buttonDisplayLayoutSearch");
+			var popup = typeof(ButtonImageListPopup).GetField("popup", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+			System.Action<int> pick = item =>
+			{
+				Assert.True(w.Get(f => corner.Visible && corner.Enabled && new Rectangle(Point.Empty, search.ClientSize).Contains(corner.Bounds)),
+					"the corner button: " + w.Get(f => corner.Enabled + " " + corner.Bounds + " in " + search.ClientSize));
+				Point at = w.Get(f => corner.PointToScreen(new Point(corner.Width / 2, corner.Height / 2)));
+				MainWindow.Mouse("mousemove {0} {1} click 1", at.X, at.Y);
+				Assert.True(w.Until(f => popup.GetValue(corner) != null), "no popup");
+				at = w.Get(f => { Control image = ((Form)popup.GetValue(corner)).Controls[item]; return image.PointToScreen(new Point(image.Width / 2, image.Height / 2)); });
+				MainWindow.Mouse("mousemove {0} {1} click 1", at.X, at.Y);
+			};
+			System.Action<ButtonToggleMulti> enter = mode => { w.Do(f => mode.Active = true); MainWindow.Settle(); };
+			Assert.True(w.ConnectLobby());
+			try
+			{
+				enter(w.Field<ButtonToggleMulti>("buttonSearchMode"));
+				Assert.True(w.Until(f => f.WorkMode == WORK_MODE.SEARCH));
+				w.Call("buttonLayoutLive_Toggled", w.Field<Control>("buttonFSLive"), System.EventArgs.Empty);
+				Assert.True(w.Get(f => f.Menu == null));
+				pick((int)DISPLAY_LAYOUT.CHANNELS_4);
+				Assert.True(w.Until(f => search.DisplayLayout == DISPLAY_LAYOUT.CHANNELS_4));
+				pick((int)DISPLAY_LAYOUT.LAYOUT_MAX);
+				Assert.True(w.Until(f => f.Menu != null && !corner.Visible));
+			}
+			finally
+			{
+				if (w.Field<bool>("fullScreen"))
+					w.Call("buttonDisplayLayoutSearchSwitchFromFS_Click", w.Form, System.EventArgs.Empty);
+				w.Do(f => search.DisplayLayout = before);
+				w.DisconnectLobby();
+			}
+		}
+
 		[Fact]
 		public void TheViewsOfARecorderDisconnectedBesideAnotherAreBlank()
 		{

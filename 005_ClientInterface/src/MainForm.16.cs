@@ -510,7 +510,8 @@ namespace ClientInterface
 
         /// <summary>
         /// Enabling takes effect only when at least one view is enabled, so an empty display keeps
-        /// the controls disabled. Disabling always applies.
+        /// the controls disabled. Disabling always applies, but to the display's layout popup in full
+        /// screen: it is the way back from there.
         /// </summary>
         private void SearchEnablePlayback(bool _enable)
         {
@@ -544,7 +545,7 @@ namespace ClientInterface
 		        this.buttonSearchJumpStart.Enabled = false;
 
 		        this.buttonLayoutSearch.Enabled = false;
-		        this.buttonDisplayLayoutSearch.Enabled = false;
+		        this.buttonDisplayLayoutSearch.Enabled = this.fullScreen;
 				this.menuItemDIV.Enabled = false;
 	        }
         }
