@@ -111,7 +111,8 @@ namespace Tests
 		/// <summary>
 		/// Search's full screen with no camera placed: the layout popup's button in the display's
 		/// corner, pressed with the mouse, opens the popup; a division picked there lays out the
-		/// display and keeps the button; its single view brings the window back.
+		/// display and keeps the button; its single view brings the window back. After a visit to
+		/// Live the next full screen has the button in the corner again.
 		/// </summary>
 		[Fact]
 		public void SearchFullScreen_TheCornerLayoutPopupLaysOutTheDisplayAndLeadsBack()
@@ -136,12 +137,18 @@ namespace Tests
 			{
 				enter(w.Field<ButtonToggleMulti>("buttonSearchMode"));
 				Assert.True(w.Until(f => f.WorkMode == WORK_MODE.SEARCH));
-				w.Call("buttonLayoutLive_Toggled", w.Field<Control>("buttonFSLive"), System.EventArgs.Empty);
-				Assert.True(w.Get(f => f.Menu == null));
-				pick((int)DISPLAY_LAYOUT.CHANNELS_4);
-				Assert.True(w.Until(f => search.DisplayLayout == DISPLAY_LAYOUT.CHANNELS_4));
-				pick((int)DISPLAY_LAYOUT.LAYOUT_MAX);
-				Assert.True(w.Until(f => f.Menu != null && !corner.Visible));
+				for (int visit = 0; visit < 2; visit++)
+				{
+					w.Call("buttonLayoutLive_Toggled", w.Field<Control>("buttonFSLive"), System.EventArgs.Empty);
+					Assert.True(w.Get(f => f.Menu == null));
+					pick((int)DISPLAY_LAYOUT.CHANNELS_4);
+					Assert.True(w.Until(f => search.DisplayLayout == DISPLAY_LAYOUT.CHANNELS_4));
+					pick((int)DISPLAY_LAYOUT.LAYOUT_MAX);
+					Assert.True(w.Until(f => f.Menu != null && !corner.Visible));
+					enter(w.Field<ButtonToggleMulti>("buttonLiveMode"));
+					enter(w.Field<ButtonToggleMulti>("buttonSearchMode"));
+					Assert.True(w.Until(f => f.WorkMode == WORK_MODE.SEARCH));
+				}
 			}
 			finally
 			{

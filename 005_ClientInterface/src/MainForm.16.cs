@@ -715,11 +715,13 @@ namespace ClientInterface
 	        }
 	        
 	        // The way back as in live: the layout popup, in the full-screen display's corner, for
-	        // HDD and the single system.
+	        // HDD and the single system. It is placed once shown: showing it lays it out by its
+	        // distance to the display's right edge, which under Mono (a hidden control is left where
+	        // it was as the display shrinks) can put it off the full-screen display.
 	        if (dvrSystem == DVR_SYSTEM.HDD || dvrSystem == DVR_SYSTEM.SINGLE_SYSTEM)
 	        {
-		        this.buttonDisplayLayoutSearch.Location = new Point(this.displaySearch.Width - this.buttonDisplayLayoutSearch.Width, 0);
 		        this.buttonDisplayLayoutSearch.Visible = true;
+		        this.buttonDisplayLayoutSearch.Location = new Point(this.displaySearch.Width - this.buttonDisplayLayoutSearch.Width, 0);
 	        }
 	        else if (dvrSystem == DVR_SYSTEM.DVD)
 	        {
