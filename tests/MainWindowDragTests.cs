@@ -112,19 +112,21 @@ namespace Tests
 		/// Search's full screen with no camera placed: the layout popup's button in the display's
 		/// corner, pressed with the mouse, opens the popup; a division picked there lays out the
 		/// display and keeps the button; its single view brings the window back. After a visit to
-		/// Live the next full screen has the button in the corner again.
+		/// Live the next full screen has the button in the corner again; so has Live's full screen
+		/// after a visit to Search.
 		/// </summary>
 		[Fact]
-		public void SearchFullScreen_TheCornerLayoutPopupLaysOutTheDisplayAndLeadsBack()
+		public void FullScreen_TheCornerLayoutPopupLaysOutTheDisplayAndLeadsBack()
 		{
 			Display search = w.Field<Display>("displaySearch");
 			DISPLAY_LAYOUT before = w.Get(f => search.DisplayLayout);
 			var corner = w.Field<ButtonImageListPopup>("buttonDisplayLayoutSearch");
 			var popup = typeof(ButtonImageListPopup).GetField("popup", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+			Display display = search;
 			System.Action<int> pick = item =>
 			{
-				Assert.True(w.Get(f => corner.Visible && corner.Enabled && new Rectangle(Point.Empty, search.ClientSize).Contains(corner.Bounds)),
-					"the corner button: " + w.Get(f => corner.Enabled + " " + corner.Bounds + " in " + search.ClientSize));
+				Assert.True(w.Get(f => corner.Visible && corner.Enabled && new Rectangle(Point.Empty, display.ClientSize).Contains(corner.Bounds)),
+					"the corner button: " + w.Get(f => corner.Enabled + " " + corner.Bounds + " in " + display.ClientSize));
 				Point at = w.Get(f => corner.PointToScreen(new Point(corner.Width / 2, corner.Height / 2)));
 				MainWindow.Mouse("mousemove {0} {1} click 1", at.X, at.Y);
 				Assert.True(w.Until(f => popup.GetValue(corner) != null), "no popup");
@@ -146,6 +148,14 @@ namespace Tests
 					pick((int)DISPLAY_LAYOUT.LAYOUT_MAX);
 					Assert.True(w.Until(f => f.Menu != null && !corner.Visible));
 					enter(w.Field<ButtonToggleMulti>("buttonLiveMode"));
+					Assert.True(w.Until(f => f.WorkMode == WORK_MODE.LIVE));
+					corner = w.Field<ButtonImageListPopup>("buttonDisplayLayoutLive");
+					display = w.Field<Display>("displayLive");
+					w.Call("buttonLayoutLive_Toggled", w.Field<Control>("buttonFSLive"), System.EventArgs.Empty);
+					pick((int)DISPLAY_LAYOUT.DISPLAY_LAYOUT_FULL);
+					Assert.True(w.Until(f => f.Menu != null && !corner.Visible));
+					corner = w.Field<ButtonImageListPopup>("buttonDisplayLayoutSearch");
+					display = search;
 					enter(w.Field<ButtonToggleMulti>("buttonSearchMode"));
 					Assert.True(w.Until(f => f.WorkMode == WORK_MODE.SEARCH));
 				}
@@ -153,7 +163,7 @@ namespace Tests
 			finally
 			{
 				if (w.Field<bool>("fullScreen"))
-					w.Call("buttonDisplayLayoutSearchSwitchFromFS_Click", w.Form, System.EventArgs.Empty);
+					w.Call(w.Get(f => f.WorkMode) == WORK_MODE.LIVE ? "buttonDisplayLayoutLiveSwitchFromFS_Click" : "buttonDisplayLayoutSearchSwitchFromFS_Click", w.Form, System.EventArgs.Empty);
 				w.Do(f => search.DisplayLayout = before);
 				w.DisconnectLobby();
 			}

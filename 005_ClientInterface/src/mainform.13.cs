@@ -478,7 +478,6 @@ namespace ClientInterface
                     displayLive.Size = this.Size;
                     panel_Live_Top.Size = this.Size;
 
-                    buttonDisplayLayoutLive.Location = new Point(displayLive.Width - this.buttonDisplayLayoutLive.Size.Width, 0);
                     // In single-view layout the popup shows the previous grid layout, so choosing
                     // it returns to that grid.
                     if (displayLive.DisplayLayout == DISPLAY_LAYOUT.DISPLAY_LAYOUT_FULL)
@@ -493,6 +492,10 @@ namespace ClientInterface
                         buttonDisplayLayoutLive.Visible = true;
                     else if(this.dvrSystem == DVR_SYSTEM.DVR_SYSTEM_PSA)
                         buttonDisplayLayoutLiveSwitchFromFS.Visible = true;
+                    // Placed once shown: showing it lays it out by its distance to the display's right
+                    // edge, which under Mono (a hidden control is left where it was as the display
+                    // shrinks) can put it off the full-screen display.
+                    buttonDisplayLayoutLive.Location = new Point(displayLive.Width - this.buttonDisplayLayoutLive.Size.Width, 0);
 
                     this.ResumeLayout(false);
                     displayLive.UpdateOverlayToPrimaryScreen();
