@@ -500,19 +500,23 @@ namespace Tests
 			Control grid = window.Get(f => page.Controls.Find("schedule", true)[0]);
 			CheckBox motion = window.Get(f => (CheckBox)page.Controls.Find("checkBoxRecordType4", true)[0]);
 			CheckBox sensor = window.Get(f => (CheckBox)page.Controls.Find("checkBoxRecordType2", true)[0]);
-			window.Do(f => grid.GetType().GetMethod("buttonSelectAll_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { grid, EventArgs.Empty }));
-			Assert.True(window.Until(f => motion.Enabled), "no time selected");
-			window.Do(f => typeof(CheckBox).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(motion, new object[] { EventArgs.Empty }));
-			window.Do(f => typeof(CheckBox).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(sensor, new object[] { EventArgs.Empty }));
+			Action selectAll = () =>
+			{
+				window.Do(f => grid.GetType().GetMethod("buttonSelectAll_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { grid, EventArgs.Empty }));
+				Assert.True(window.Until(f => motion.Enabled), "no time selected");
+			};
+			Action<CheckBox> click = box => window.Do(f => typeof(CheckBox).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { EventArgs.Empty }));
+			selectAll();
+			click(motion);
+			click(sensor);
 			window.Call("buttonScheduleSetupSave_Click", window.Form, EventArgs.Empty);
 			CSRecordSchedule reloaded = (CSRecordSchedule)Reload("scheduleSetup", "buttonScheduleSetupReload_Click");
 			CSDayRecordSchedule monday = reloaded.adrs[0].drs[1];
 			Assert.Equal("Monday 0-86399:6", StringUtils.CopySbyteArrayToString(monday.name) + " " + string.Join(",", monday.ti.Select(t => t.begin + "-" + t.end + ":" + t.type).ToArray()));
 			reloaded.adrs[0].drs[0].ti[0].type = 1;
 			window.Do(f => page.LoadSettings(reloaded));
-			window.Do(f => grid.GetType().GetMethod("buttonSelectAll_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid, new object[] { grid, EventArgs.Empty }));
-			Assert.True(window.Until(f => motion.Enabled), "no time selected");
-			window.Do(f => typeof(CheckBox).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(motion, new object[] { EventArgs.Empty }));
+			selectAll();
+			click(motion);
 			window.Call("buttonScheduleSetupSave_Click", window.Form, EventArgs.Empty);
 			reloaded = (CSRecordSchedule)Reload("scheduleSetup", "buttonScheduleSetupReload_Click");
 			Assert.Equal("0-86399:2 0-86399:2", string.Join(" ", reloaded.adrs[0].drs.Take(2).Select(d => string.Join(",", d.ti.Select(t => t.begin + "-" + t.end + ":" + t.type).ToArray())).ToArray()));

@@ -109,12 +109,13 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Schedule
 		private void checkBoxRecordType_Click(object sender, EventArgs e)
 		{
 			int mask = 0;
+			bool clickedContinuous = (int)((System.Windows.Forms.CheckBox)sender).Tag == 1;
 			bool clickedKindTicked = false;
 			foreach (System.Windows.Forms.CheckBox checkBox in this.checkBoxRecordTypes)
-				clickedKindTicked |= checkBox.Checked && ((int)checkBox.Tag == 1) == ((int)((System.Windows.Forms.CheckBox)sender).Tag == 1);
+				clickedKindTicked |= checkBox.Checked && ((int)checkBox.Tag == 1) == clickedContinuous;
 			foreach (System.Windows.Forms.CheckBox checkBox in this.checkBoxRecordTypes)
 			{
-				if (checkBox != sender && clickedKindTicked && ((int)checkBox.Tag == 1 || (int)((System.Windows.Forms.CheckBox)sender).Tag == 1))
+				if (checkBox != sender && clickedKindTicked && ((int)checkBox.Tag == 1 || clickedContinuous))
 					checkBox.Checked = false;
 				if (checkBox.Checked)
 					mask |= (int)checkBox.Tag;
