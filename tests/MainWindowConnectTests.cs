@@ -106,7 +106,27 @@ namespace Tests
 				return View.PointToScreen(new System.Drawing.Point(Enumerable.Range(0, node.Bounds.X).First(x => View.HitTest(x, y).Location == TreeViewHitTestLocations.PlusMinus), y)); });
 			MainWindow.Mouse("mousemove {0} {1} click 1", p.X, p.Y);
 			Assert.True(w.Until(f => w.Field<string>("activeServer") == "127.0.0.2"));
+
+			// In Search a click on the Lobby's name is refused (the message), and the tree is left
+			// on the Parking: back in Live one click on the Lobby's name makes it active (the tree
+			// stayed on the Lobby, and the click changed nothing).
+			EnterMode("Search", CSEnvironment.WORK_MODE.SEARCH);
+			ClickName("127.0.0.3");
+			Assert.True(w.Until(f => !w.Field<GraphicControls.Controls.PELBETRO_Specific.Dump_Form.SimpleMsgBox>("msgBox").IsClose), "no refusal");
+			w.Do(f => w.Field<GraphicControls.Controls.PELBETRO_Specific.Dump_Form.SimpleMsgBox>("msgBox").Close());
+			EnterMode("Live", CSEnvironment.WORK_MODE.LIVE);
+			Assert.Equal("127.0.0.2", w.Field<string>("activeServer"));
+			ClickName("127.0.0.3");
+			Assert.True(w.Until(f => w.Field<string>("activeServer") == "127.0.0.3"), "active after the Lobby's click: " + w.Field<string>("activeServer"));
 			DisconnectAndRemove();
+		}
+
+		/// <summary>A site's name clicked with the mouse.</summary>
+		void ClickName(string _address)
+		{
+			System.Drawing.Point p = w.Get(f => { TreeNode node = (TreeNode)Invoke(tree, "FindServer", _address); node.EnsureVisible();
+				return View.PointToScreen(new System.Drawing.Point(node.Bounds.X + node.Bounds.Width / 2, node.Bounds.Y + node.Bounds.Height / 2)); });
+			MainWindow.Mouse("mousemove {0} {1} click 1", p.X, p.Y);
 		}
 
 		[Fact]

@@ -248,7 +248,8 @@ namespace ClientInterface
         private void onActiveServerChanged(object sender, GraphicControls.Controls.PELBETRO_Specific.Connection_Management.ServerTreeNode e)
         {
             // Changing the active server is refused while archive playback holds data; the user is
-            // told to stop playback first and nothing else changes.
+            // told to stop playback first, the tree goes back to the active server and nothing else
+            // changes.
             if (workMode == WORK_MODE.ARCHIVE_MODE && this.searchState != SEARCH_STATE.NO_ARCHIVE_DATA)
             {
                 // Only one message box is kept open; the previous one is closed before a new one
@@ -260,6 +261,10 @@ namespace ClientInterface
                 this.msgBox.Show();
                 this.msgBox.TopMost = true;
 
+                // The tree's selection goes back to the active server, each site in its own colours
+                // (the clicked one was marked by the click).
+                this.outlookTitlebarWorkMode.ConnectionManagement.ActiveServer = this.activeServer;
+                this.outlookTitlebarWorkMode.ConnectionManagement.RefreshTreeControl();
                 return;
             }
             if (this.bookMarkForm.Visible == true)
