@@ -188,6 +188,14 @@ namespace Tests
 			EnterMode("Search", CSEnvironment.WORK_MODE.SEARCH);
 			Assert.Equal(0, w.Get(f => search.NumberEnabledViews));
 			Assert.Equal(0ul, w.Get(f => timeSearch.SearchVisibleChannelsMask));
+
+			// The Lobby's camera dropped now is refused as the live display refuses it (it was
+			// placed, and showed the Parking's camera of the view's number).
+			int dialogs = w.Dialogs.Length;
+			w.DropCamera(search, 1, 0);
+			Assert.Equal(-1, w.Get(f => search.GetViewNumber("127.0.0.3", 1)));
+			Assert.Equal(0, w.Get(f => search.NumberEnabledViews));
+			Assert.True(w.Until(f => w.Dialogs.Skip(dialogs).Any(d => d.StartsWith("Active Server:"))), string.Join(" | ", w.Dialogs.Skip(dialogs)));
 			EnterMode("Live", CSEnvironment.WORK_MODE.LIVE);
 			DisconnectAndRemove();
 		}

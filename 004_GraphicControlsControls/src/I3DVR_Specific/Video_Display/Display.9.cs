@@ -399,7 +399,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 				#region Only channels in the Active Server of this Client's Display can be Dragged and Dropped.
 				// A substring test, not equality: the dragged IP only has to contain the active
 				// server string.
-				if(this.workMode == WORK_MODE.AS_SERVER_WORK_MODE &&
+				if((this.workMode == WORK_MODE.AS_SERVER_WORK_MODE || this.workMode == WORK_MODE.AS_PLAYBACK_MODE) &&
 					(newServerIp.IndexOf(this.strActiveServer) == -1))
 				{
 					string nameOfServer = string.Empty;
