@@ -63,25 +63,25 @@ namespace Tests
 			Display display = window.Field<Display>("displaySearch");
 			var tree = window.Field<GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar.OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement;
 			Assert.True(window.Until(f => tree.GetChannelTreeNode("127.0.0.3", 0) != null), "no camera in the tree");
-			DropCamera1();
+			DropCamera();
 		}
 
-		/// <summary>Camera 1 of the Lobby dragged from the site tree onto the first screen of the search display.</summary>
-		void DropCamera1()
+		/// <summary>Camera _camera + 1 of the Lobby (camera 1) dragged from the site tree onto screen _screen of the search display (the first).</summary>
+		void DropCamera(int _camera = 0, int _screen = 0)
 		{
 			Display display = window.Field<Display>("displaySearch");
 			var tree = window.Field<GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar.OutlookTitlebarPanel>("outlookTitlebarWorkMode").ConnectionManagement;
 			window.Do(f =>
 			{
-				TreeNode node = tree.GetChannelTreeNode("127.0.0.3", 0);
+				TreeNode node = tree.GetChannelTreeNode("127.0.0.3", _camera);
 				var view = (GraphicControls.Controls.Misc.TreeView)node.TreeView;
 				view.SelectedNodes.Clear();
 				view.SelectedNodes.Add(node);
-				System.Drawing.Rectangle r = display.Screens[0].BackgroundRect;
+				System.Drawing.Rectangle r = display.Screens[_screen].BackgroundRect;
 				System.Drawing.Point p = display.PointToScreen(new System.Drawing.Point(r.X + r.Width / 2, r.Y + r.Height / 2));
 				window.Call("DragDropTreeControl", display, new DragEventArgs(new DataObject(node), 0, p.X, p.Y, DragDropEffects.All, DragDropEffects.Copy));
 			});
-			Assert.True(window.Until(f => (display.DisplayChannelMask & 1) != 0), "camera 1 is not on the search display");
+			Assert.True(window.Until(f => (display.DisplayChannelMask & (1UL << _camera)) != 0), "camera " + (_camera + 1) + " is not on the search display");
 		}
 
 		/// <summary>
@@ -799,16 +799,18 @@ namespace Tests
 			// hides some; they are shown again at the end.
 			var setupTabs = window.Field<GraphicControls.Controls.TabControls.TabControl>("tabControlSetup");
 			var setupPages = window.Get(f => setupTabs.TabPages.Cast<GraphicControls.Controls.TabControls.TabPage>().ToArray());
-			// A clip of camera 1, from 40 to 20 minutes ago, made with the backup form into the
-			// test's folder (a Windows path, as the form's "..." gives it).
+			// A clip of cameras 1 and 2 (camera 2 on the third screen), from 40 to 20 minutes ago,
+			// made with the backup form into the test's folder (a Windows path, as the form's "..."
+			// gives it).
 			double end = Math.Floor((DateTime.UtcNow - ENV_CONSTS.UTC_START_DATE).TotalSeconds / 60) * 60 - 1200;
-			DumpForm form = OpenDumpForm();
+			DumpForm form = OpenDumpForm(() => DropCamera(1, 2));
 			ListView sessions = window.Get(f => Field<ListView>(form, "listViewDumpSessions"));
+			window.Do(f => Field<CheckedListBox>(form, "checkedListBoxChannels").SetItemChecked(1, true));
 			AddSession(form, end - 1200, end, EXPORT_DESTINATION.LOCAL, "Clip.i3d");
 			Assert.True(window.Until(f => sessions.Items.Count == 1), "the session is not listed");
 			window.Do(f => Click(form, "buttonStartStreamBackup_Click", Field<object>(form, "buttonStart")));
 			string clip = Path.Combine(folder, "Clip.i3d");
-			Assert.True(window.Until(f => Directory.Exists(clip) && Directory.GetFiles(clip, "*.bak").Sum(b => File.ReadAllLines(b).Length) == 3 + 20, 30), "the clip was not written");
+			Assert.True(window.Until(f => Directory.Exists(clip) && Directory.GetFiles(clip, "*.bak").Sum(b => File.ReadAllLines(b).Length) == 3 + 2 * 20, 30), "the clip was not written");
 			ClearDumpForm(form, sessions);
 
 			// The clip found in the Archive tab's folder tree (each folder of its path opened from
@@ -829,15 +831,17 @@ namespace Tests
 			Assert.True(window.Until(f => window.Field<SEARCH_SOURCE>("searchSource") == SEARCH_SOURCE.BACKUP && !window.Field<bool>("isLoadingSearchOffline")), "the clip is not the search source; dialogs: " + string.Join(" | ", window.Dialogs));
 			try
 			{
-				// The clip's cameras are on the views as it opens, camera 1 on the first, and it
-				// plays there from the clip's start; the time line has the clip's span on its row
-				// only. A minute of the clip plays there; a minute the recorder has but the clip
-				// has not does not.
+				// The clip's cameras are on the views as it opens, camera 1 on the first, and both
+				// play there from the clip's start (their rows selected), also with the recorder's
+				// camera 1 on the first view and none on the second before; the time line has the
+				// clip's span on their rows only. A minute of the clip plays there; a minute the
+				// recorder has but the clip has not does not.
 				Display display = window.Field<Display>("displaySearch");
+				var timeSearch = window.Field<GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search.TimeSearch>("timeSearch");
 				Assert.True(window.Get(f => (display.DisplayChannelMask & 1) != 0 && display.Views[0].ChannelAttr.Index == 0), "camera 1 is not placed");
 				long first = long.Parse(File.ReadAllLines(Directory.GetFiles(clip, "*.bak").Single())[3].Split(',')[1]);
-				Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds >= first && display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds < first + 1200), "the clip does not play from its start (" + first + ") as it opens: " + window.Get(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds));
-				var timeSearch = window.Field<GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search.TimeSearch>("timeSearch");
+				Func<int, bool> fromStart = v => display.Views[v].ChannelAttr.LastFrameTimeInUtcSeconds >= first && display.Views[v].ChannelAttr.LastFrameTimeInUtcSeconds < first + 1200;
+				Assert.True(window.Until(f => fromStart(0) && fromStart(1) && timeSearch.SelectedChannelsMask == 3), "the clip does not play from its start (" + first + ") as it opens: " + window.Get(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds + " " + display.Views[1].ChannelAttr.LastFrameTimeInUtcSeconds + ", rows " + timeSearch.SelectedChannelsMask));
 				var calendar = window.Field<GraphicControls.Controls.Misc.Calendar>("calendar");
 				Func<double, bool> plays = at =>
 				{
@@ -871,14 +875,16 @@ namespace Tests
 				});
 			}
 			Assert.Equal(SEARCH_SOURCE.SERVER, window.Field<SEARCH_SOURCE>("searchSource"));
-			// The recorder's views come back as they were: camera 1 on the first, the others empty,
-			// given no frame (no caption on black) and no recordings on their time line rows.
+			// The recorder's views come back as they were: cameras 1 and 2 on the first and third,
+			// the others empty, given no frame (no caption on black) and no recordings on their
+			// time line rows.
 			MainWindow.Settle();
 			Display views = window.Field<Display>("displaySearch");
 			var timeLine = window.Field<GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search.TimeSearch>("timeSearch");
-			Assert.True(window.Get(f => views.DisplayChannelMask == 1 && views.Views[0].ChannelAttr.Server == "127.0.0.3"), "camera 1 is not back");
-			Func<string> filled = () => window.Get(f => string.Join(" ", views.Views.Skip(1).Where(v => v.IsViewable || v.ChannelAttr.LastFrameTimeInUtcSeconds != 0).Select(v => v.ScreenNumber + 1)));
-			Assert.False(window.Until(f => filled() != "" || timeLine.IsRecordedData() != 1, 3), "tiles with no camera filled: " + filled() + "; rows with recordings: " + window.Get(f => timeLine.IsRecordedData()).ToString("x"));
+			int third = window.Get(f => views.Screens[2].ViewNumber);
+			Assert.True(window.Get(f => views.DisplayChannelMask == 3 && views.Views[0].ChannelAttr.Server == "127.0.0.3" && views.Views[third].ChannelAttr.Server == "127.0.0.3"), "cameras 1 and 2 are not back");
+			Func<string> filled = () => window.Get(f => string.Join(" ", views.Views.Where((v, i) => i != 0 && i != third && (v.IsViewable || v.ChannelAttr.LastFrameTimeInUtcSeconds != 0)).Select(v => v.ScreenNumber + 1)));
+			Assert.False(window.Until(f => filled() != "" || timeLine.IsRecordedData() != 5, 3), "tiles with no camera filled: " + filled() + "; rows with recordings: " + window.Get(f => timeLine.IsRecordedData()).ToString("x"));
 			// Live then keeps the recorder active, whose cameras the live display takes: clicked once
 			// the window has taken the engine's answers to the return, as a user sees it.
 			MainWindow.Settle();

@@ -401,12 +401,14 @@ namespace ClientInterface
 			}
 			timeSearch.SetChannelRecordIntervals(_intervals);
 			// A backup clip just opened plays its cameras (the views it has recordings of) from its
-			// start, once the recordings of its day have come.
+			// start, once the recordings of its day have come for all its views, as the source change
+			// asks them: the days asked while it loaded, for the rows of the recorder's cameras, are
+			// answered after the loading too, with only some of its views.
 			ulong recorded = 0;
 			for (int view = 0; view < _intervals.di.Length && view < 64; view++)
 				if ((_intervals.channel_mask & (1UL << view)) != 0 && _intervals.di[view].ti.Length > 0)
 					recorded |= 1UL << view;
-			if (isRequestAutoPlayOffline && !isLoadingSearchOffline && usingSearchOffline && recorded != 0)
+			if (isRequestAutoPlayOffline && !isLoadingSearchOffline && usingSearchOffline && recorded != 0 && (~_intervals.channel_mask & ((1UL << _intervals.di.Length) - 1)) == 0)
 			{
 				isRequestAutoPlayOffline = false;
 				AutoPlayForOfflineSearchMT(recorded);
