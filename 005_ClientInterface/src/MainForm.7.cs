@@ -411,6 +411,7 @@ namespace ClientInterface
 			if (isRequestAutoPlayOffline && !isLoadingSearchOffline && usingSearchOffline && recorded != 0 && (~_intervals.channel_mask & ((1UL << _intervals.di.Length) - 1)) == 0)
 			{
 				isRequestAutoPlayOffline = false;
+				timerCurrentTimeChanged.Enabled = false;
 				AutoPlayForOfflineSearchMT(recorded);
 			}
 			EnableUserInput();
