@@ -41,13 +41,14 @@ namespace CPPWrapper
         }
 
         /// <summary>
-        /// Loops over the current nConnectedServer, which was set by Init, and only then takes the
-        /// native count. If the native count is larger, the extra entries are not copied. If it is
-        /// smaller, entries past it are still read.
+        /// Loops over the native server count, reallocating the entries through Init when the
+        /// current array is too small to hold them, and then takes the native count.
         /// </summary>
         unsafe public void Import(I3TransferRateParams* pTRParams)
         {
-            for (int index = 0; index < nConnectedServer; ++index)
+            if (pICTRParams == null || pICTRParams.Length < pTRParams->nConnectedServer)
+                Init(pTRParams->nConnectedServer);
+            for (int index = 0; index < pTRParams->nConnectedServer; ++index)
             {
                 pICTRParams[index].nSelectedChannelsMask = pTRParams->pICTRParams[index].nSelectedChannelsMask;
                 Program.Char8ToC(pTRParams->pICTRParams[index].server_name, pICTRParams[index].server_name);
