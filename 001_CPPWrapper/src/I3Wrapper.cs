@@ -368,8 +368,8 @@ namespace CPPWrapper
         }
 
         /// <summary>
-        /// Works out the size as 80 for the first entry plus 68 for each extra one, e.g. 3 names
-        /// give 80 + 2 * 68 = 216. Zero names give 80 as well.
+        /// Works out the size as 80 for the first entry plus 72 for each extra one, e.g. 3 names
+        /// give 80 + 2 * 72 = 224. Zero names give 80 as well.
         /// </summary>
         public uint SizeOfUnmanagedStruct()
         {
@@ -381,7 +381,7 @@ namespace CPPWrapper
             {
                 _num = _length - 1;
             }
-            return ((uint)(_num)) * 68u + 80u;
+            return ((uint)(_num)) * 72u + 80u;
         }
     }
 
