@@ -456,6 +456,7 @@ namespace CPPWrapper {
 			EnableWiper = (*((byte*)_pPTZ_CommonMsg + 30) == 0) ? false : true;
 			EnableLight = (*((byte*)_pPTZ_CommonMsg + 31) == 0) ? false : true;
 			PTZSpeed = *((int*)((sbyte*)_pPTZ_CommonMsg + 168));
+			ZoomFocusSpeed = *((int*)((sbyte*)_pPTZ_CommonMsg + 172));
 			EnablePTZSpeed = (*((byte*)_pPTZ_CommonMsg + 32) == 0)?false:true;
 			EnablePantilt = (*((byte*)_pPTZ_CommonMsg + 33) == 0) ? false : true;
 			EnableFocus = (*((byte*)_pPTZ_CommonMsg + 34) == 0) ? false : true;
