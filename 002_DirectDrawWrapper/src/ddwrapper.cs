@@ -267,8 +267,8 @@ namespace DirectDrawWrapper {
 							if( nNextRow >= nHeight ) {
 								nNextY = 0;
 							} else {
-								// This is an offset of Width*2 bytes, not lPitch.
-								nNextY = nToatalWidth;
+								// This is an offset of one source row, lPitch bytes.
+								nNextY = _srcSurfDesc.lPitch;
 							}
 
 							y3Below = *( pInput + nNextY + 6 );
