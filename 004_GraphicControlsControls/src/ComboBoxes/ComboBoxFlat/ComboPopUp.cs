@@ -238,7 +238,7 @@ namespace GraphicControls.Controls.ComboBoxes.ComboBoxFlat
 				
 			}
 			else
-				comboListBox.PostMessage(ref m);
+				comboListBox.PostMessage(ref message);
 		}
 
 		/// <summary>
