@@ -63,14 +63,6 @@ namespace GraphicControls.Utils
 			process.StartInfo = psi;
 			if (process.Start())
 			{
-				if ((_input != null) && (_input != ""))
-				{
-					process.StandardInput.Write(_input);
-					// Closing standard input signals end of input so programs that read until end
-					// of input can finish.
-					process.StandardInput.Close();
-				}
-
 				//we need to asynchronousely read the streams to read the contents.
 				//instead we are creating new threads to read until complete.
 				Thread errThread = new Thread(new ThreadStart(GetError));
@@ -83,6 +75,14 @@ namespace GraphicControls.Utils
 				//start the threads
 				errThread.Start();
 				outThread.Start();
+
+				if ((_input != null) && (_input != ""))
+				{
+					process.StandardInput.Write(_input);
+					// Closing standard input signals end of input so programs that read until end
+					// of input can finish.
+					process.StandardInput.Close();
+				}
 
 				//reset the counter
 				int cnt = 0;
@@ -111,10 +111,10 @@ namespace GraphicControls.Utils
 				}
 
 				//at the end test whether the process exited and explicitly kill
-				if (!process.HasExited)
+				if (!process.WaitForExit(Math.Max(0, ((_waitTime > 0) ? _waitTime : 60000) - cnt)))
 				{
 					process.Kill();
-					result = "\r\nError: Hung process terminated ...\r\n";
+					result += "\r\nError: Hung process terminated ...\r\n";
 				}
 				
 				//cleanup the process
@@ -140,7 +140,7 @@ namespace GraphicControls.Utils
 			{
 				string error = "";
 				//readend is synchronous so the thread will stay here until done.
-				//but it will never returns instead hungs see process.HasExited in the calling method
+				//but it will never returns instead hungs see process.WaitForExit in the calling method
 				lock (process.StandardError)
 				{
 					error = process.StandardError.ReadToEnd();
@@ -168,7 +168,7 @@ namespace GraphicControls.Utils
 			{
 				string output = "";
 				//readend is synchronous so the thread will stay here until done.
-				//but it will never returns instead hungs see process.HasExited in the calling method
+				//but it will never returns instead hungs see process.WaitForExit in the calling method
 				lock (process.StandardOutput)
 				{
 					output = process.StandardOutput.ReadToEnd();
