@@ -199,14 +199,14 @@ namespace GraphicControls.Controls.Misc {
             get { return this.listComboBox.Visible; }
             set {
                 if (this.listComboBox.Visible != value) {
-                    // Hiding takes the list away first and then shrinks; showing grows first and
-                    // then reveals it. Either way the list height is read before the resize, and 2
-                    // extra pixels are removed or added.
+                    // Hiding takes the list away first and then shrinks by the list height; showing
+                    // grows by the dropdown height first and then reveals it.
                     if (!value) {
                         this.listComboBox.Visible = value;
-                        this.Size = new System.Drawing.Size(this.Width, this.Height - listComboBox.Height - 2);
+                        this.Size = new System.Drawing.Size(this.Width, this.Height - listComboBox.Height);
                     } else {
-                        this.Size = new System.Drawing.Size(this.Width, this.Height + listComboBox.Height + 2);
+                        this.originalHeight = this.Height;
+                        this.Size = new System.Drawing.Size(this.Width, this.Height + dropdownHeight);
                         this.listComboBox.Visible = value;
                     }
                     //adjust text
@@ -481,13 +481,13 @@ namespace GraphicControls.Controls.Misc {
                 // Trailing characters are dropped one at a time until the measured width is below
                 // the label's client width. The last three left are then swapped for "...", e.g.
                 // "Camera Entrance" cut to "Camera Entr" shows as "Camera E...".
-                while (Math.Ceiling(grfx.MeasureString(itemText, this.labelComboBox.Font).Width) >= this.labelComboBox.ClientRectangle.Width) {
+                while (itemText.Length > 0 && Math.Ceiling(grfx.MeasureString(itemText, this.labelComboBox.Font).Width) >= this.labelComboBox.ClientRectangle.Width) {
                     itemText = itemText.Remove(itemText.Length - 1, 1);
                     concat = true;
                 }
 
                 if (concat) {
-                    itemText = itemText.Remove(itemText.Length - 3, 3) + "...";
+                    itemText = itemText.Substring(0, Math.Max(0, itemText.Length - 3)) + "...";
                 }
                 this.labelComboBox.Text = itemText;
             }
