@@ -416,10 +416,11 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Capture_Card_Setup.Video_Se
             }
             else if (captureCardModel == CSEnvironment.CAPTURE_CARD_MODEL.CC_DVR4XX) 
             {
-                // The moved input's chip must hold at least one valid input; a zero count throws
-                // DivideByZeroException. Example: 30 fps shared by 4 inputs on a chip gives 30 / 4
-                // = 7.
-                int maxFPSForThisChip = (int)Math.Floor((double)(numberOfFramesPerChip / videnInputCntInEachChip[(int)trackBar.Tag % this.NumberOfVideoChips]));
+                // A chip with no valid input caps the moved input at the full chip rate. Example:
+                // 30 fps shared by 4 inputs on a chip gives 30 / 4 = 7.
+                int videoInputCntOnThisChip = videnInputCntInEachChip[(int)trackBar.Tag % this.NumberOfVideoChips];
+                int maxFPSForThisChip = videoInputCntOnThisChip > 0 ?
+                    (int)Math.Floor((double)(numberOfFramesPerChip / videoInputCntOnThisChip)) : numberOfFramesPerChip;
 
                 if (trackBar.Value > maxFPSForThisChip) 
                 {                    
@@ -719,12 +720,14 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Capture_Card_Setup.Video_Se
                             trackBarSetupVideoInputFPS[videoInput].Value = 
                                 (int)Math.Floor((double)(totalMaxFPS*2/activeVICnt));
                             // Every fourth active input takes totalMaxFPS / 2 minus the sum of the
-                            // three before it, so each group of four adds up to half the total.
+                            // three before it, so each group of four adds up to half the total,
+                            // but never less than the even share.
                             // Example with 16 active inputs and 120 total: 240 / 16 = 15, three
                             // inputs sum to 45, and the fourth gets 60 - 45 = 15.
                             if (videoInputCntInLastFourChips % 4 == 0) 
                             {
-                                trackBarSetupVideoInputFPS[videoInput].Value = totalMaxFPS/2 - fpsSum; 
+                                trackBarSetupVideoInputFPS[videoInput].Value = 
+                                    Math.Max(totalMaxFPS/2 - fpsSum, trackBarSetupVideoInputFPS[videoInput].Value); 
                                 fpsSum = 0;
                             }
                             else 
@@ -755,10 +758,10 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Capture_Card_Setup.Video_Se
         {
             for (int videoInput = 0; videoInput < numberOfVideoInputs; videoInput++)
             {
-                // Sliders are restored from CapturingFPS rather than RecordingFPS. A value outside
+                // Sliders are restored from RecordingFPS. A value outside
                 // the slider's Minimum to Maximum range throws ArgumentOutOfRangeException.
-                trackBarSetupVideoInputFPS[videoInput].Value = videoInputSettings[videoInput].CapturingFPS;
-                labelTrSetupVideoInputFPS[videoInput].Text = videoInputSettings[videoInput].CapturingFPS.ToString();
+                trackBarSetupVideoInputFPS[videoInput].Value = videoInputSettings[videoInput].RecordingFPS;
+                labelTrSetupVideoInputFPS[videoInput].Text = videoInputSettings[videoInput].RecordingFPS.ToString();
             }
         }
           
