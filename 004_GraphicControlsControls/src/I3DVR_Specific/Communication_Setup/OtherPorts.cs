@@ -629,6 +629,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Communication_Setup
             }
             catch (Exception)
             {
+                MessageBox.Show(this, sInvalidPortNotify, sInvalidPortTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
             }
 
             DialogResult = DialogResult.OK;
