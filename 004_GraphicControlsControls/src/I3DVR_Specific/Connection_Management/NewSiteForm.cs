@@ -659,7 +659,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			}
 			else
 			{
-				this.currentServer = Util.GetIPAddressFromDNS(serverIp);
+				this.currentServer = Util.CombineIpAndPort(Util.GetIPAddressFromDNS(ServerIP), port);
 			}
 		}
 
@@ -1066,7 +1066,12 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Connection_Management
 			get
 			{
 				string strPath = "";
-				this.GetPath(dropDownTreeView.SelectedNode, ref strPath);
+				TreeNode selectedNode = dropDownTreeView.SelectedNode;
+				if (selectedNode == null && dropDownTreeView.Nodes.Count > 0)
+					selectedNode = dropDownTreeView.Nodes[0];
+				if (selectedNode == null)
+					return strPath;
+				this.GetPath(selectedNode, ref strPath);
     			
 				// Reverses GetPath's order. For example, "B/A/All" splits to B, A, All and is
 				// rebuilt as "/All/A/B".
