@@ -686,6 +686,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form {
 			// The handler is reattached before the index is restored, so the tab page follows the
 			// restored selection.
 			this.comboBoxExportDestination.SelectedIndexChanged += new System.EventHandler(this.comboBoxExportDestination_SelectedIndexChanged);
+			if (n >= this.comboBoxExportDestination.Items.Count) {
+				n = this.comboBoxExportDestination.Items.Count - 1;
+			}
 			this.comboBoxExportDestination.SelectedIndex = n;
 		}
 
