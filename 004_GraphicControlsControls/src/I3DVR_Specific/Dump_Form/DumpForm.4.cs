@@ -357,10 +357,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
             {
                 if (checkedListBoxChannels.CheckedIndices.Contains(i))
                 {
-                    // Here the bit is the list position i, not the channel Index that
-                    // ValidateAndCreateDumpSession and LoadDumpSessionSettings use. The two give
-                    // the same mask only when each item's Index equals its position.
-                    channelMask |= ((ulong)1 << i);
+                    // Here the bit is the channel Index, the same one that
+                    // ValidateAndCreateDumpSession and LoadDumpSessionSettings use.
+                    channelMask |= ((ulong)1 << ((CheckedListBoxItem)checkedListBoxChannels.Items[i]).Index);
                 }
             }
 
