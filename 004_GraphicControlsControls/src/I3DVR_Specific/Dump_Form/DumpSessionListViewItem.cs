@@ -397,7 +397,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 		public bool IsPanicBackup
 		{
 			get { return (sessionType == 1); }
-			set { sessionType = 0; }
+			set { sessionType = value ? 1 : 0; }
 		}
 
 		public string Description
