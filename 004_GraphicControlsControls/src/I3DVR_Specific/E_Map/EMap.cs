@@ -54,7 +54,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.E_Map
 						&& img.Height > 480 )
 					{
 						bgImage = new Bitmap(img, new Size(640,
-							(img.Width/640)*480));
+							(img.Height*640)/img.Width));
 					}
 					else
 					{
