@@ -1163,7 +1163,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.IP_Camera_Setup
 			csIPInstall.nPort = textBoxPort.Int;
 			StringUtils.CopyStringToSbyteArray(textBoxSubnetMask.Text, csIPInstall.sVsSubnet);
 			StringUtils.CopyStringToSbyteArray(textBoxGateway.Text, csIPInstall.sVsGateway);
-			StringUtils.CopyStringToSbyteArray(textBoxPassword.Text, csIPInstall.sVsLocation);
+			StringUtils.CopyStringToSbyteArray(textBoxChannelName.Text, csIPInstall.sVsLocation);
 
 			I3Wrapper.ParameterFromCSharp(CS_MSG.CSM_UPDATE_CAMERA_INSTALL_INFO_R, csIPInstall, 0);
 
@@ -2144,8 +2144,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.IP_Camera_Setup
 				return;
 			}
 
-			// Convert.ToInt32 throws FormatException when the port box is empty or not a number.
-			int nIPPort = Convert.ToInt32(textBoxPort.Text);
+			// An empty or non-numeric port box gives 0.
+			int nIPPort;
+			Int32.TryParse(textBoxPort.Text, out nIPPort);
 			// port check
 			if (comboBoxIPCameraModel.SelectedIndex == (int)IP_CAMERA_MODEL_TYPE.MESSOA)
 			{
