@@ -423,9 +423,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.IP_Camera_Setup
 		{
 			// check OldPassword and make sure OldPassword is correct
 
-			if (string.Compare(OldPassword, textBoxOldPassword.Text, true) != 0)
+			if (string.CompareOrdinal(OldPassword, textBoxOldPassword.Text) != 0)
 			{
-				// The old-password check above ignores case, so "Admin1" matches "admin1". It runs
+				// The old-password check above is case-sensitive, so "Admin1" does not match "admin1". It runs
 				// in every mode: in ADD mode the old-password box is hidden and stays empty, so
 				// OldPassword must be left empty for OK to succeed.
 				MessageBox.Show(this, strOldPasswordNotCorrect, strModifyUser, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
