@@ -152,15 +152,18 @@ namespace GraphicControls.Controls.PELBETRO_Specific.IntelliZone_Setup
 			comboBoxCurrentChannel.SelectedIndexChanged += EventUpdateCurrentChannel;
 
 			ulong mask = 0;
+			int nPosition = 0;
 			for (int i=0; i<64; i++)
 			{
-				if (motionTrackingSetting.motionTrackingChannelSetting[i].bMotionTrackingEnabled)
+				if (motionTrackingSetting.motionTrackingChannelSetting[i].bMotionTrackingSupport)
 				{
 					// The cast to ulong is needed: with an int, C# uses only the low five bits of
 					// the shift count, so 1 << 32 would give 1 and channels above 32 would alias
-					// lower bits. Bit i stands for channel index i, e.g. channel #5 sets bit 4
-					// (0x10).
-					mask |= ((ulong) 1 << i);
+					// lower bits. Bit n stands for the n-th supported channel, which is the item
+					// at list position n.
+					if (motionTrackingSetting.motionTrackingChannelSetting[i].bMotionTrackingEnabled)
+						mask |= ((ulong) 1 << nPosition);
+					nPosition++;
 				}
 			}
 			comboBoxEnableCameraList.CheckedIndicesMask = mask;
@@ -1001,6 +1004,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.IntelliZone_Setup
 				// pass over the 64 channels.
 				this.motionTrackingSetting.CloneFrom(value);
 				ulong mask = 0;
+				int nPosition = 0;
 
 				// Both handlers are detached before the lists are rebuilt. Otherwise Items.Clear
 				// and SelectedIndex = -1 could run UpdateCurrentChannel, which would save the old
@@ -1014,11 +1018,13 @@ namespace GraphicControls.Controls.PELBETRO_Specific.IntelliZone_Setup
 					if (this.motionTrackingSetting.motionTrackingChannelSetting[i].bMotionTrackingSupport)
 					{
 						comboBoxEnableCameraList.Items.Add("Channel #" + (i+1));
+						if (this.motionTrackingSetting.motionTrackingChannelSetting[i].bMotionTrackingEnabled)
+							mask |= ((ulong) 1 << nPosition);
+						nPosition++;
 					}
 					if (this.motionTrackingSetting.motionTrackingChannelSetting[i].bMotionTrackingEnabled)
 					{
 						comboBoxCurrentChannel.Items.Add((i+1).ToString());
-						mask |= ((ulong) 1 << i);
 					}
 				}
 				comboBoxEnableCameraList.CheckedIndicesMask = mask;
@@ -1124,11 +1130,18 @@ namespace GraphicControls.Controls.PELBETRO_Specific.IntelliZone_Setup
 			// does not run a save and load for each change.
 			comboBoxCurrentChannel.SelectedIndexChanged -= EventUpdateCurrentChannel;
 			comboBoxCurrentChannel.Items.Clear();
+			int nPosition = 0;
 			for (int i=0; i<64; i++)
 			{
 				// Every one of the 64 enabled flags is rewritten from the mask, so a channel whose
-				// bit is clear becomes disabled even if it was enabled before.
-				motionTrackingSetting.motionTrackingChannelSetting[i].bMotionTrackingEnabled = ((mask & ((ulong) 1 << i)) != 0);
+				// bit is clear becomes disabled even if it was enabled before. Bit n belongs to the
+				// n-th supported channel, which is the item at list position n.
+				bool bSupport = motionTrackingSetting.motionTrackingChannelSetting[i].bMotionTrackingSupport;
+				motionTrackingSetting.motionTrackingChannelSetting[i].bMotionTrackingEnabled = bSupport && ((mask & ((ulong) 1 << nPosition)) != 0);
+				if (bSupport)
+				{
+					nPosition++;
+				}
 				if (motionTrackingSetting.motionTrackingChannelSetting[i].bMotionTrackingEnabled)
 				{
 					comboBoxCurrentChannel.Items.Add((i+1).ToString());
