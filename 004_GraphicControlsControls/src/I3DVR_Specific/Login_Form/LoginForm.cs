@@ -38,9 +38,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Login_Form
         private GraphicControls.Controls.Buttons.Button buttonLogin;
 		private System.Windows.Forms.Label labelDescription;
 		/// <summary>
-		/// Set only after a listener has received the login request. It is cleared only on the
-		/// WRONG_LOGIN action, so the host must report a failed attempt through
-		/// DisplayWrongLoginMessage before another Login click gets through.
+		/// Set only after a listener has received the login request. It is cleared on the SHOW,
+		/// SHOW_DIALOG and WRONG_LOGIN actions, so while the form stays shown the host must report
+		/// a failed attempt through DisplayWrongLoginMessage before another Login click gets through.
 		/// </summary>
 		private bool buttonClicked = false; //True when login button is clicked (used to forbid multiple logins)
 		private ThreadLoginFormEventDelegate SetLoginFormDelegate;
@@ -436,12 +436,14 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Login_Form
 					// Effacer les previous texts
 					this.textBoxUserName.Text = "";
 					this.textBoxPassword.Text = "";
+					this.buttonClicked= false;
 
 					base.Show();
 					break;
 				}
 				case (LOGIN_FORM_ACTION.SHOW_DIALOG):
 				{
+					this.buttonClicked= false;
 					// Blocks until the form is closed.
 					base.ShowDialog( e.Owner );
 					break;
