@@ -752,6 +752,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search
 				}
 				det.SetItemChecked(i, isSelect);
 			}
+			triggerUpdate = true;
 		}
 
 		private bool triggerUpdate = true;
