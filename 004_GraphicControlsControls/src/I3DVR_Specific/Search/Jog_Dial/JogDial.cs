@@ -571,6 +571,10 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Search.Jog_Dial
                     }
                 }
             }
+            else
+            {
+                return;
+            }
             this.isShuffleRotating = false;
             this.Cursor = Cursors.Default;
             // Without the lock or a right-button release, the dial springs back to the centre
