@@ -44,8 +44,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Storage.Format_Form
 		/// recordable and overwrite sit one byte apart (264, 265) and are then padded to 268, so
 		/// the native side uses one-byte booleans here.
 		/// </summary>
-		[MarshalAs(UnmanagedType.Bool), FieldOffset(264)] internal bool		recordable;
-		[MarshalAs(UnmanagedType.Bool), FieldOffset(265)] internal bool		overwrite;
+		[MarshalAs(UnmanagedType.U1), FieldOffset(264)] internal bool		recordable;
+		[MarshalAs(UnmanagedType.U1), FieldOffset(265)] internal bool		overwrite;
 		[MarshalAs(UnmanagedType.I4), FieldOffset(268)]	internal int		begin_time;	//time_t type
 		[MarshalAs(UnmanagedType.I4), FieldOffset(272)]	internal int		end_time;	//time_t type
 		/// <summary>
