@@ -67,7 +67,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Storage.Storage_Usage
 			progressBar.Size						= new System.Drawing.Size( this.Width, 24 );
 			progressBar.TabIndex                    = 0;
 			// The bar shows full until the first figures arrive.
-			progressBar.ValuePrecise                = 100f;
+			progressBar.ValuePrecise                = this.usagePercentage = 100f;
 			progressBar.BorderColor					= System.Drawing.Color.Black;
 			progressBar.BackgroundColor				= System.Drawing.Color.White;
 			progressBar.ForegroundColor				= System.Drawing.Color.Olive;
