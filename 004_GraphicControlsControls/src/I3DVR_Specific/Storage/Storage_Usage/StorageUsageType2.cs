@@ -83,6 +83,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Storage.Storage_Usage
 			this.progressBar.ShowProgressText = true;
 			this.progressBar.SmoothGradientStep = false;
             this.Controls.AddRange(new System.Windows.Forms.Control[] { this.progressBar });
+            this.OnResize(EventArgs.Empty);
 		}
 		
 		private void InitializeComponent()
