@@ -479,6 +479,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.System_Setup
 		{
 			if(_csActivateSensor == null)
 			{
+				_csActivateSensor = new CSActivateSensorBackup();
 				_csActivateSensor.Init(_sensor.Length,0);
 			}
 			// This reads the selected wait time as text, so an item must be selected.
