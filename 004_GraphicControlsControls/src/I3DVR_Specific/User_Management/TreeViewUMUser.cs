@@ -33,6 +33,11 @@ namespace GraphicControls.Controls.PELBETRO_Specific.User_Management
                 CheckItemRecursive = false;
                 if (settingSelectedPermissions == false)
                 {
+                    // Permission nodes are cleared first so only the groups still checked are merged.
+                    CheckItemRecursive = true;
+                    ResetAllCheckedPermissionNodes();
+                    ResetAllPermissionPrivileges();
+                    CheckItemRecursive = false;
                     // Every checked group is merged, not just the one that changed, so the result
                     // is the union of all checked groups. Permissions already set by one group are
                     // only ever raised by the next, never lowered.
