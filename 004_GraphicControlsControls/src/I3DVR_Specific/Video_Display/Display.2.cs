@@ -251,7 +251,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 				// On entering panorama, the current views are deep-copied, and then every view is
 				// forced viewable at default resolution with its channel index equal to its slot
 				// and its zoom state reset.
-				if ( value )
+				if ( value && !tempUsedPanorama )
 				{
 					viewsBeforePanarama = new View_Descriptor[views.Length];
 					for ( int i = 0; i < views.Length; i++ )
