@@ -629,7 +629,11 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display {
                 countNonDefaults++;
 
             //noise reduction
-            if ((m_NoiseReductionLevel != IMAGE_FILTER_DEFAULT_VALUES[4]) && (m_RotateLevel != IMAGE_FILTER_DEFAULT_VALUES[5]))
+            if (m_NoiseReductionLevel != IMAGE_FILTER_DEFAULT_VALUES[4])
+                countNonDefaults++;
+
+            //rotate
+            if (m_RotateLevel != IMAGE_FILTER_DEFAULT_VALUES[5])
                 countNonDefaults++;
 
             //deskew
