@@ -443,9 +443,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display {
             {
                 using ( Graphics graphics = this.CreateGraphics() )
                 {
-                    // The rubber band is redrawn only when both coordinates changed, so a purely
-                    // horizontal or vertical move leaves it as it was.
-                    if( smartSearchRectEndPoint.X != e.X && smartSearchRectEndPoint.Y != e.Y )
+                    // The rubber band is redrawn whenever either coordinate changed, so a purely
+                    // horizontal or vertical move also updates it.
+                    if( smartSearchRectEndPoint.X != e.X || smartSearchRectEndPoint.Y != e.Y )
                     {
                         smartSearchRectEndPoint.X = e.X;
                         smartSearchRectEndPoint.Y = e.Y;
