@@ -23,6 +23,11 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 		{
 			base.OnResize (e);
 
+			if (this.ClientRectangle.Width <= 0 || this.ClientRectangle.Height <= 0)
+			{
+				return;
+			}
+
 			// The offscreen buffer is rebuilt at the new client size; the old one is disposed
 			// first so bitmaps are not left waiting for finalization.
 			offscreenBitmap.Dispose();
@@ -925,7 +930,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 				}
 				else
 				{
-					if(string.Compare(this.views[this.screens[i].ViewNumber].ChannelAttr.Server, serverip) == 0)
+					if(this.screens[i].ViewNumber != -1 &&
+						string.Compare(this.views[this.screens[i].ViewNumber].ChannelAttr.Server, serverip) == 0)
 					{
 						bSupportSOLBENEX[i] = false;
 					}
@@ -943,7 +949,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 				}
 				else
 				{
-					if(string.Compare(this.views[this.screens[i].ViewNumber].ChannelAttr.Server, serverip) == 0)
+					if(this.screens[i].ViewNumber != -1 &&
+						string.Compare(this.views[this.screens[i].ViewNumber].ChannelAttr.Server, serverip) == 0)
 					{
 						bVLDetection[i] = false;
 					}
