@@ -966,6 +966,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
                 // drags are bounded by the displayed picture.
                 trackers.SetClientSizeInfo(this.RectangleToScreen(this.ClientRectangle), leftMargin);
                 // Rebuilds every zone from its stored thousandths for the new frame size.
+                UpdateCurChannel();
                 ReloadChannel(this.ActiveChannel);
             }
         }
