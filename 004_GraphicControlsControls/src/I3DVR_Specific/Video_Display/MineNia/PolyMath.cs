@@ -318,12 +318,14 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display.MineNia
                 return false;
             }
             int sectL = 0;
-            // Each vertex lying on the ray's line was counted by both edges that meet there, so
+            // Each vertex lying on the ray was counted by both edges that meet there, so
             // one is taken off per vertex; the closing vertex is visited once because the loop
             // stops before index tNum - 1.
             for (int i = 0; i < tNum - 1; i++)
             {
-                if (IsOnLine(pointInfiLine, point, arrayPoints[i]))
+                if (IsOnLine(pointInfiLine, point, arrayPoints[i])
+                    && arrayPoints[i].X >= Math.Min(point.X, pointInfiLine.X) && arrayPoints[i].X <= Math.Max(point.X, pointInfiLine.X)
+                    && arrayPoints[i].Y >= Math.Min(point.Y, pointInfiLine.Y) && arrayPoints[i].Y <= Math.Max(point.Y, pointInfiLine.Y))
                 {
                     sectL++;
                 }
