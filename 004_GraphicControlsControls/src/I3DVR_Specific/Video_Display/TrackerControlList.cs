@@ -390,6 +390,15 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 				{
 					if ( ViewInfoOnly )
 					{
+						if ( m_curTrackerIndex > -1 )
+						{
+							m_trackerArray.Insert( m_curTrackerIndex, _tc );
+						}
+						m_bIsMouseDown = false;
+						m_curPoint.X = -1;
+						m_curPoint.Y = -1;
+						m_curTrackerIndex = -1;
+						m_curHandleIndex = -1;
 						return;
 					}
 					switch ( m_curHandleIndex )
