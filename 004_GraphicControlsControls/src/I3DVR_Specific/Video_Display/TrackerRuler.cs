@@ -352,7 +352,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
             int lineAgrad = -B*px + A*py;
             // Foot of the perpendicular from the click onto the line, used to check that it falls
             // between the two ends.
-            double intersecty = ((A*lineAgrad - B*C)) / (A*A + B*B);
+            double intersecty = ((double)(A*lineAgrad - B*C)) / (A*A + B*B);
             double intersectx = (-C - B*intersecty) / A;
             // A product that is zero or negative means the foot lies between the ends on that
             // axis, so the line distance counts too.
@@ -525,7 +525,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 					switch (m_curHandleIndex)
 					{
 						case 0:
-							m_startPoint.X = m_rpCurPos.Begin.X;
+							m_startPoint.X = m_rpCurPos.Begin.X + m_leftMargin;
 							m_startPoint.Y = m_rpCurPos.Begin.Y;
 							m_curPoint.X = m_rpCurPos.End.X;
 							m_curPoint.Y = m_rpCurPos.End.Y;
@@ -533,7 +533,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 						case 1:
 							m_startPoint.X = m_rpCurPos.Begin.X;
 							m_startPoint.Y = m_rpCurPos.Begin.Y;
-							m_curPoint.X = m_rpCurPos.End.X;
+							m_curPoint.X = m_rpCurPos.End.X + m_leftMargin;
 							m_curPoint.Y = m_rpCurPos.End.Y;
 							break;
 						case 2:
@@ -578,7 +578,10 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
                     }
                     else if (m_IsRulerSelected == true)
                     {
-                        DrawCurTracker(p.X, p.Y);
+                        if (m_curHandleIndex == 0)
+                            DrawCurTracker(m_startPoint.X + CONST_X, m_startPoint.Y + CONST_Y);
+                        else
+                            DrawCurTracker(m_curPoint.X + CONST_X, m_curPoint.Y + CONST_Y);
                     }
                 }
 
@@ -721,6 +724,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
                             curpos.End.Y = p.Y - CONST_Y;
                             break;
                         case 2:
+                            curpos.Begin = m_startPoint;
                             curpos.End.X = p.X - CONST_X;
                             curpos.End.Y = p.Y - CONST_Y;
                             break;
