@@ -158,7 +158,14 @@ namespace GraphicControls.Controls.PELBETRO_Specific.VisionCount_Setup
 
 				// A missing day file is made by copying the template, found relative to the
 				// working directory.
-				System.IO.File.Copy(@"MineNia\objectdetection.mdb", dbName, true);
+				try
+				{
+					System.IO.File.Copy(@"MineNia\objectdetection.mdb", dbName, true);
+				}
+				catch(System.Exception ex)
+				{
+					System.Console.WriteLine(ex.Message);
+				}
 				
 				isDBExists= System.IO.File.Exists(dbName);
 
