@@ -1205,6 +1205,7 @@ new ThreadCalendarEventDelegate(SetCalendar);
         {
             // The region is set only once the handle exists; a BackgroundImage assigned later is
             // only resized by ResizeSkinnedCalendar.
+            base.OnHandleCreated(e);
             InitTrans();
         }
 
