@@ -894,8 +894,8 @@ namespace GraphicControls.Controls.Misc
             
             for (int i = 0; i < controlStatusOnOff.Length; i++)
             {
-                if (controlStatusOnOff[index] == true)
-                    controlmask |= 1 << index;
+                if (controlStatusOnOff[i] == true)
+                    controlmask |= 1 << i;
             }
 
             if (this.OnCSCOperationChangedHandler != null)
@@ -1250,7 +1250,7 @@ namespace GraphicControls.Controls.Misc
         /// Takes the per-control setup from the spec file. The array is stored as given and is
         /// later indexed by control number, so it needs one entry per control, 32 in all. Button
         /// slots on the current page are then redrawn from controlStatusOnOff. Enabled comes from
-        /// the setup entry with the same slot number, so a disabled control cannot be pressed.
+        /// the setup entry of the control shown in each slot, so a disabled control cannot be pressed.
         /// </summary>
         public void ControlSetup(object sender, ThreadCSCControlSetupEventArgs[] _controlSetupArgs)
         {
@@ -1269,8 +1269,8 @@ namespace GraphicControls.Controls.Misc
                 this.buttonControls[i].AllowToggleWhenEnableFalse = true;
                 this.buttonControls[i].Enabled = true;
                 this.buttonControls[i].Invalidate();
-                this.buttonControls[i].AllowToggleWhenEnableFalse = _controlSetupArgs[i].con_enable;		// Enable control only if spec. file control is ON (in addition to Active status)
-                this.buttonControls[i].Enabled = _controlSetupArgs[i].con_enable;
+                this.buttonControls[i].AllowToggleWhenEnableFalse = _controlSetupArgs[baseNum].con_enable;		// Enable control only if spec. file control is ON (in addition to Active status)
+                this.buttonControls[i].Enabled = _controlSetupArgs[baseNum].con_enable;
                 baseNum++;
             }
             //啟動時，要把 spec file記錄的 control狀態呈現出來
@@ -1327,7 +1327,7 @@ namespace GraphicControls.Controls.Misc
             else
             {
                 int controlmask = 0; 
-                for (int i = 0; i < MAX_TOGGLE_CHANNEL; i++)
+                for (int i = 0; i < controlStatusOnOff.Length; i++)
                 {
                     if (controlStatusOnOff[i] == true)
                         controlmask |= 1 << i;
