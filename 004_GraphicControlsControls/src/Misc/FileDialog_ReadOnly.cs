@@ -410,6 +410,11 @@ namespace GraphicControls.Controls.Misc
 					// are gone after this.
 					InstallKeyboardHook(false);
 
+					if (ListViewHookHandle != IntPtr.Zero)
+						User32.SetWindowLong(hwndListView, -4, ListViewHookHandle.ToInt32());
+					if (ShellDefHookHandle != IntPtr.Zero)
+						User32.SetWindowLong(hwndShDefView, -4, ShellDefHookHandle.ToInt32());
+
 					ListViewProcHandle.Free();
 					ListViewHookHandle = IntPtr.Zero;
 
