@@ -271,8 +271,8 @@ namespace GraphicControls.Controls.Misc {
         /// <summary>
         /// Walks down from the matching root one path segment at a time. Each node is expanded so
         /// that BeforeExpand fills its children, and the deepest node whose text matches
-        /// case-insensitively is selected. Segments start after the three characters of the drive
-        /// root, so "D:\Clips\Cam1" gives "Clips" and then "Cam1".
+        /// case-insensitively is selected. Segments start after the path of the matching root, so
+        /// "D:\Clips\Cam1" gives "Clips" and then "Cam1".
         /// </summary>
         private void SetInitPath(string initPath) {
             // Da kommt ein voller Pfad
@@ -282,7 +282,8 @@ namespace GraphicControls.Controls.Misc {
             // "c:"
             string drive = initPath.Substring(0, 2);
             for (int cp = 0; cp < tvFolderBrw.Nodes.Count; cp++) {
-                if ( String.Compare(tvFolderBrw.Nodes[cp].FullPath, drive, true) == 0 ) {
+                if ( String.Compare(tvFolderBrw.Nodes[cp].FullPath, drive, true) == 0 ||
+                     ( String.Compare(drive, "D:", true) == 0 && tvFolderBrw.Nodes[cp].Text == @"D:\i3dvr Backup" ) ) {
                     selNode = tvFolderBrw.Nodes[cp];
                     break;
                 }
@@ -291,6 +292,8 @@ namespace GraphicControls.Controls.Misc {
             if (selNode.Text != "leer") {
                 // fange right 3 chars ab
                 int nextSlash = 3;
+                if (initPath.Length > selNode.FullPath.Length && String.Compare(initPath, 0, selNode.FullPath + "\\", 0, selNode.FullPath.Length + 1, true) == 0)
+                    nextSlash = selNode.FullPath.Length + 1;
                 int foundSlash;
                 int lenString;
                 bool loopCntrl = true;
@@ -319,8 +322,8 @@ namespace GraphicControls.Controls.Misc {
                             loopCntrl = false;
                     }
                 } // while
+                tvFolderBrw.SelectedNode = selNode;
             } // selNode=Drive
-            tvFolderBrw.SelectedNode = selNode;
 		}
 
         private void StartBgTimer() {
