@@ -138,10 +138,11 @@ namespace GraphicControls.Controls.Misc
 				{
 					// Set image list
 					this.SmallImageList.Images.Clear();
-					// Starts from the full strip size. AddStrip then cuts the strip into images as
-					// wide as the height set here, so a narrower height must be set after this
-					// setter.
-					this.SymbolImageSize = this.symbolImage.Size;
+					// Starts from the full strip size, or from square images of the strip height
+					// when the strip is wider than an image list allows. AddStrip then cuts the
+					// strip into images as wide as the height set here, so a narrower height must
+					// be set after this setter.
+					this.SymbolImageSize = this.symbolImage.Width > 256 ? new Size(this.symbolImage.Height, this.symbolImage.Height) : this.symbolImage.Size;
 					this.SmallImageList.ColorDepth = System.Windows.Forms.ColorDepth.Depth24Bit;
 					this.SmallImageList.Images.AddStrip(this.symbolImage);
 					this.Invalidate();
@@ -391,8 +392,11 @@ namespace GraphicControls.Controls.Misc
 			}
 			catch(Exception)
 			{
-				// Any unparsable value sorts as smaller, whichever side it is on.
-				return -1;
+				// An unparsable value sorts before a parsable one; two unparsable values are equal.
+				int value;
+				bool xValid = Int32.TryParse(x, System.Globalization.NumberStyles.Number, null, out value);
+				bool yValid = Int32.TryParse(y, System.Globalization.NumberStyles.Number, null, out value);
+				return xValid == yValid ? 0 : (xValid ? 1 : -1);
 			}
 		}
 	}	
@@ -407,8 +411,12 @@ namespace GraphicControls.Controls.Misc
 			}
 			catch(Exception)
 			{
-				// Dates that fail to parse sort as smaller. Parsing uses the current culture.
-				return -1;
+				// A date that fails to parse sorts before one that parses; two that fail are equal.
+				// Parsing uses the current culture.
+				DateTime value;
+				bool xValid = DateTime.TryParse(x, out value);
+				bool yValid = DateTime.TryParse(y, out value);
+				return xValid == yValid ? 0 : (xValid ? 1 : -1);
 			}
 		}
 	}
