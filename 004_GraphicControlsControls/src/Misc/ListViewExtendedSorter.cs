@@ -63,11 +63,11 @@ namespace GraphicControls.Controls.Misc
 
                 if (listView.SortColumn >= ((ListViewItem)x).SubItems.Count)
                 {
-                    return -1;
+                    return (listView.SortColumn >= ((ListViewItem)y).SubItems.Count) ? 0 : -1;
                 }
                 if (listView.SortColumn >= ((ListViewItem)y).SubItems.Count)
                 {
-                    return -1;
+                    return 1;
                 }
 
                 // Execute comparison
