@@ -156,6 +156,7 @@ namespace GraphicControls.Controls.Misc
     {
         private Bitmap			m_SplashImage;
         private SplashFormWave m_SplashFormWave;
+        private ManualResetEvent m_FormCreated = new ManualResetEvent(false);
         private Thread			m_WorkerThread;
 
         /// <summary>
@@ -177,6 +178,7 @@ namespace GraphicControls.Controls.Misc
         private void Show()
         {
             m_SplashFormWave = new SplashFormWave(m_SplashImage);
+            m_FormCreated.Set();
             m_SplashFormWave.ShowDialog();
         }
 
@@ -185,6 +187,7 @@ namespace GraphicControls.Controls.Misc
         /// </summary>
         public void Close()
         {
+            m_FormCreated.WaitOne();
             m_SplashFormWave.HideSplash = true;
             // Blocks the caller until the splash form has closed and its thread has finished.
             m_WorkerThread.Join();
@@ -198,6 +201,7 @@ namespace GraphicControls.Controls.Misc
     {
         private Bitmap			m_SplashImage;
         private SplashForm m_SplashForm;
+        private ManualResetEvent m_FormCreated = new ManualResetEvent(false);
         private Thread			m_WorkerThread;
 
         /// <summary>
@@ -217,6 +221,7 @@ namespace GraphicControls.Controls.Misc
         private void Show()
         {
             m_SplashForm = new SplashForm(m_SplashImage);
+            m_FormCreated.Set();
             m_SplashForm.ShowDialog();
         }
 
@@ -225,7 +230,8 @@ namespace GraphicControls.Controls.Misc
         /// </summary>
         public void Close()
         {
-            // Sets the form's flag, then blocks until the splash thread ends.
+            // Waits for the form to exist, sets its flag, then blocks until the splash thread ends.
+            m_FormCreated.WaitOne();
             m_SplashForm.HideSplash = true;
             m_WorkerThread.Join();
         }
