@@ -234,6 +234,14 @@ namespace GraphicControls.Controls.Misc
 				}
 			}
 
+			// Passing the end time without a jump means the change is already behind us,
+			// so fast polling stops without reporting anything.
+			if ( doDayLightCheck && nowOld < timeDaylightChanges.End && now >= timeDaylightChanges.End )
+			{
+				doDayLightCheck = false;
+				dayLightTimer.Interval = DAYLIGHT_LONG_CHECK_INTERVAL;
+			}
+
 			if ( now < timeDaylightChanges.End && doDayLightCheck == false )
 			{
 				// pre-check for exact time change
