@@ -96,24 +96,29 @@ namespace GraphicControls.Controls.Misc
         };
 
         /// <summary>
-        /// Returns the display part of the first entry that contains nameOfTime, for example "Tokyo
+        /// Returns the display part of the entry whose name equals nameOfTime, else of the first entry
+        /// that contains nameOfTime, for example "Tokyo
         /// Standard Time" gives "(GMT+09:00) Osaka, Sapporo, Tokyo". Returns string.Empty when
         /// nothing matches. A null name throws.
         /// </summary>
         public static string GetTimeByLookupNameOfTime(string nameOfTime)
         {
+            string firstMatch = null;
             foreach (string time in timeZoneTable)
             {
-                // This is a substring match, not an equality test. Where one name is contained in
-                // another, table order decides which entry wins.
+                // This is a substring match. Where one name is contained in another, an entry whose
+                // name equals nameOfTime wins; otherwise table order decides which entry wins.
                 if (time.IndexOf(nameOfTime) > -1)
                 {
                     // pos is never -1, because every entry has a "(".
                     int pos = time.IndexOf("(");
-                    return time.Substring(pos, time.Length - pos);
+                    if (time.Substring(3, pos - 3).Trim() == nameOfTime)
+                        return time.Substring(pos, time.Length - pos);
+                    if (firstMatch == null)
+                        firstMatch = time.Substring(pos, time.Length - pos);
                 }
             }
-            return string.Empty;
+            return firstMatch ?? string.Empty;
         }
 
         /// <summary>
