@@ -294,7 +294,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.CheckConfiguration
 			ShowInfoLine("{0} : {1} \t {2}", strVideoChipset, "ATI Technologies", (_result & CONFIGURATION_FLAGS.VIDEO_CHIPSET) !=0 ? true : false, arrRed, arrBlue);
 
 			// Does your machine meet the minimum requirement?
-			string strEnding = "\r\nYour machine meets the required specs to run the software.";
+			CONFIGURATION_FLAGS required = CONFIGURATION_FLAGS.CPU_SPEED | CONFIGURATION_FLAGS.PHYSICAL_MEMORY | CONFIGURATION_FLAGS.VIDEO_MEMORY | CONFIGURATION_FLAGS.VIDEO_CHIPSET;
+			string strEnding = "\r\n" + ((_result & required) == required ? strMeetMinimumHW : strUpgradeRecommended);
 			arrRed.Add(richTextBoxResult.Text.Length);
 			arrRed.Add(strEnding.Length);
 
