@@ -287,6 +287,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.CopyTo
                 {
                     _numberOfItems--;
                     checkBoxItem[_numberOfItems].Visible = false;
+                    checkBoxItem[_numberOfItems].Enabled = false;
                 }
                 if (checkBoxItem.Length > 0)
                 {
