@@ -81,6 +81,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 						case DUMP_ACTION.SCHEDULE_DUMP_SESSION_FINISHED:
 								ScheduleBackupFinished( e.dumpSession);
 							break;
+						case DUMP_ACTION.REMOVE_SCHEDULE_DUMP_SESSION:
+								scheduleDumpSessions.RemoveByDisplayID( e.dumpSession.DisplayID);
+							break;
 						
 						
 						case DUMP_ACTION.SET_DUMP_SESSION_PROGRESS:
