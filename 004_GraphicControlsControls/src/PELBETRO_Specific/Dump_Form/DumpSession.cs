@@ -115,9 +115,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
                 }
             }
             sessions.Add(i, _dumpSession);
-            // This returns the count minus one, which equals the key used only when the new entry
-            // went at the end.
-            return sessions.Count - 1;
+            // This returns the key used, whether it filled a gap or went at the end.
+            return i;
         }
 
         /// <summary>
