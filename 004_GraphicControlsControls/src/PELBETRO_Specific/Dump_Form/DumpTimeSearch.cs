@@ -322,8 +322,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
                 double totalSeconds;
                 System.TimeSpan interval = endDate.Subtract(beginDate);
                 totalSeconds = interval.TotalSeconds;
-                if (playbackTrackerPosition == ENV_CONSTS.UTC_START_DATE.AddSeconds(value.Subtract(beginDate).TotalSeconds / totalSeconds * trackBarTimeSearch.Maximum)) return;
-                playbackTrackerPosition = ENV_CONSTS.UTC_START_DATE.AddSeconds(value.Subtract(beginDate).TotalSeconds / totalSeconds * trackBarTimeSearch.Maximum);
+                if (playbackTrackerPosition == value) return;
+                playbackTrackerPosition = value;
                 // Setting Value raises ValueChanged on the slider, which recomputes
                 // playbackTrackerPosition from the slider.
                 trackBarTimeSearch.Value = (int)((value.Subtract(beginDate).TotalSeconds / totalSeconds) * trackBarTimeSearch.Maximum);
