@@ -20,5 +20,19 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Hardware_Setup
 				index = -1;
 			}
 		}
+
+		protected override void OnTextChanged(EventArgs e)
+		{
+			try
+			{
+				// Text that does not parse as an integer gives -1.
+				index = Convert.ToInt32(Text);
+			}
+			catch
+			{
+				index = -1;
+			}
+			base.OnTextChanged(e);
+		}
 	}
 }
