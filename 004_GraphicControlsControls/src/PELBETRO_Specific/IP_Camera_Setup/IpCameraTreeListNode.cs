@@ -144,7 +144,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.IP_Camera_Setup
 				_clone.Resolution,
 				ANALOG_VIDEO_INPUT_STANDARD.NONE,
 				_clone.SupportedResMask,
-				_clone.CapturingFPS, //capturing fps
+				_clone.FrameTypeBBP ? _clone.NumericFPS : _clone.CapturingFPS, //capturing fps
 				_clone.UserName, //user name
 				_clone.Password, //password
 				_clone.LocationName, //location name
@@ -407,16 +407,15 @@ namespace GraphicControls.Controls.PELBETRO_Specific.IP_Camera_Setup
 		}
 		public VIDEO_DATA_RESOLUTION FrameResolution //used for capture cards setup page.
 		{
-			// This reads the control in the first sub-item. In the single-input layout, that is
-			// the address text, not the resolution combo box.
-			get { return ((CameraResolution)((ComboBox)SubItems[0].ItemControl).Tag).Resolution; }
+			// This reads and sets the selection of the resolution combo box.
+			get { return Resolution; }
 			set
 			{
-				foreach (ComboItem it in ((ComboBox)SubItems[0].ItemControl).Items)
+				foreach (ComboItem it in comboBoxResolution.Items)
 				{
 					if (((CameraResolution)it.Tag).Resolution == value)
 					{
-						((ComboBox)SubItems[0].ItemControl).SelectedItem = it;
+						comboBoxResolution.SelectedItem = it;
 						break;
 					}
 				}
