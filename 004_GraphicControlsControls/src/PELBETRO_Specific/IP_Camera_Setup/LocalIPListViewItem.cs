@@ -48,6 +48,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.IP_Camera_Setup
 		public void CopyFrom(LocalIPListViewItem _clone)
 		{
 			model	=	_clone.Model;
+			mac		=	_clone.MACAddress;
 			ip		=	_clone.IPAddress;
 			port	=	_clone.Port;
 			mask	=	_clone.mask;
