@@ -1014,9 +1014,10 @@ namespace GraphicControls.Controls.PELBETRO_Specific.PAC_Database_Download
 			// "ABCDEFGH.mdb" lives in ABCD\ABCDEFG\. Names shorter than 7 characters throw from
 			// Substring.
 			string curFile = strPath + "\\" + strFileDB.Substring(0, 4) + "\\" + strFileDB.Substring(0, 7) + "\\" + strFileDB;
+			bool bInside = IsSingleFolderName(strpacID) && IsInsideFolder(curFile, strPath);
 
 			// After a failed download the partial file is removed even when it is not listed.
-			if( bFailedOfDownload )
+			if( bFailedOfDownload && bInside )
 			{
 				try
 				{
@@ -1033,6 +1034,11 @@ namespace GraphicControls.Controls.PELBETRO_Specific.PAC_Database_Download
 			{
 				if(string.Compare( strFileDB, localDatabaselistBox.Items[i].ToString()) == 0 )
 				{
+					if( !bInside )
+					{
+						localDatabaselistBox.SetSelected(i, false);
+						break;
+					}
 					if( System.IO.File.Exists(curFile) )
 					{
 						try
@@ -1041,7 +1047,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.PAC_Database_Download
 						}
 						catch(Exception)
 						{
-							continue;
+							localDatabaselistBox.SetSelected(i, false);
+							break;
 						}
 					}
 					localDatabaselistBox.Items.RemoveAt(i);
