@@ -587,7 +587,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Schedule
                         {
                             if (slotNew.Column > slotLast.Column)
                             {
-                                for (int i = slotLast.Column; i < slotNew.Column; i++)
+                                for (int i = slotLast.Column; i <= slotNew.Column; i++)
                                 {
                                     SelectMerged(timeSlotSchedule[i], slotLast.Selected);
                                 }
@@ -1785,7 +1785,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Schedule
                         Pen activityPen = null;
                         SolidBrush activityBrush = null;
 
-                        // Only types 1, 2, 4 and 6 have a colour.
+                        // Only types 1, 2, 4 and 6 have a colour; other runs are not drawn.
                         switch (cellMatrix[j, recordStart].RecordType)
                         {
                             case 1:
@@ -1807,11 +1807,11 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Schedule
                         }
                         // A run narrower than one pixel is drawn as a 1-px vertical line, so very
                         // short runs stay visible when zoomed out.
-                        if (temp.Width < 1)
+                        if (activityBrush != null && temp.Width < 1)
                         {
                             g.DrawLine(activityPen, rect.X, rect.Y, rect.X, rect.Y + rect.Height - 1);
                         }
-                        else
+                        else if (activityBrush != null)
                         {
                             g.FillRectangle(activityBrush, rect);
                         }
