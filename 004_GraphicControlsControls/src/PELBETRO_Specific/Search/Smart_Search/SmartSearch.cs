@@ -1116,8 +1116,23 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Search.Smart_Search
             // Both panels are cleared together because they always hold the same number of items.
             if (panelImageItems.Controls.Count > 0)
             {
+                Control[] oldImageItems = new Control[panelImageItems.Controls.Count];
+                panelImageItems.Controls.CopyTo(oldImageItems, 0);
+                Control[] oldTextItems = new Control[panelTextItems.Controls.Count];
+                panelTextItems.Controls.CopyTo(oldTextItems, 0);
+
                 panelImageItems.Controls.Clear();
                 panelTextItems.Controls.Clear();
+
+                foreach (Control oldItem in oldImageItems)
+                {
+                    oldItem.Dispose();
+                }
+
+                foreach (Control oldItem in oldTextItems)
+                {
+                    oldItem.Dispose();
+                }
             }
 
             this.progressBar.Value = 0;
