@@ -81,10 +81,10 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Storage.Storage_Setup
                 // Gives about ten ticks across the slider's range. For example, free 5000 and
                 // minimum 1000 give a tick every 400. A range under 10 gives 0.
                 trackBarReservedSpace.TickFrequency = ((int)(freeSpace - minimumReservedSpace)) / 10;
-                // Clamps the saved reserve to free space so it never exceeds Maximum. It does not
-                // raise a value below Minimum, and TrackBar throws on that. The comparison is
-                // against the Int64 freeSpace, but both results are narrowed to int.
-                trackBarReservedSpace.Value = (int)reservedSpace > freeSpace ? (int)freeSpace : (int)reservedSpace;
+                // Clamps the saved reserve into the range from Minimum to Maximum, because TrackBar
+                // throws on a value outside it. The comparisons are against the Int64 sizes, but
+                // the results are narrowed to int.
+                trackBarReservedSpace.Value = (int)reservedSpace > freeSpace ? (int)freeSpace : ((int)reservedSpace < minimumReservedSpace ? (int)minimumReservedSpace : (int)reservedSpace);
                 // Called directly so the reserve label and reservedSpace match the clamped slider
                 // value. Setting Value in code does not raise Scroll.
                 trackBarReservedSpace_Scroll(this, EventArgs.Empty);
@@ -679,10 +679,12 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Storage.Storage_Setup
                 checkBoxUseForRecording.Checked = _storageHardDisk.Recordable;
                 if (checkBoxUseForRecording.Enabled == false)
                     checkBoxUseForRecording.Enabled = true;
+                trackBarReservedSpace.Visible = true;
+                labelReservedSpace.Visible = true;
                 trackBarReservedSpace.TickFrequency = ((int)(freeSpace - minimumReservedSpace)) / 10;
                 // The same clamp as at construction. Minimum and Maximum are set first, so Value
                 // is checked against the new range.
-                trackBarReservedSpace.Value = (int)reservedSpace > freeSpace ? (int)freeSpace : (int)reservedSpace;
+                trackBarReservedSpace.Value = (int)reservedSpace > freeSpace ? (int)freeSpace : ((int)reservedSpace < minimumReservedSpace ? (int)minimumReservedSpace : (int)reservedSpace);
                 trackBarReservedSpace_Scroll(this, EventArgs.Empty);
             }
             else
