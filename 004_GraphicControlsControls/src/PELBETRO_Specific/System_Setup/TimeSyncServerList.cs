@@ -130,7 +130,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.System_Setup
         {
             try 
             {
-                using( StreamWriter sw = new StreamWriter( @"D:\server_list1.txt" ) ) 
+                using( StreamWriter sw = new StreamWriter( @"D:\server_list.txt" ) ) 
                 {
                     // The load code copies only the lines after this header.
                     sw.WriteLine( "[NTP Server List]" );
@@ -141,7 +141,10 @@ namespace GraphicControls.Controls.PELBETRO_Specific.System_Setup
                     }
                 }
             }
-            catch { }
+            catch( Exception ex )
+            {
+                MessageBox.Show( this, "The server list could not be saved: " + ex.Message, this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error );
+            }
         }
 
         /// <summary>
