@@ -82,8 +82,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.User_Management
                 // last ':' to the end of the new node's Text, appended after a space.
                 if (nodeName == "Channels")
                 {
-                    // If Text has no ':', the scan stops at -1 and the copy loop below starts
-                    // there; an empty Text gives -1 too, and the loop then runs no times.
+                    // If Text has no ':', the scan stops at -1 and the copy loop below runs no
+                    // times; an empty Text gives -1 too, with the same result.
                     int nameLength = tempNode.Text.Length - 1;
 				
                     // Get the last index of ':' 
@@ -92,7 +92,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.User_Management
 
 
                     System.Text.StringBuilder digitalSign = new StringBuilder();
-                    for (int n = nameLength; n < tempNode.Text.Length; n++)
+                    for (int n = nameLength; nameLength >= 0 && n < tempNode.Text.Length; n++)
                         digitalSign.Append( tempNode.Text[n] );
 
                     // Example: Text "Cam1:NTSC" gives suffix ":NTSC" and "Cam1 :NTSC".
@@ -149,7 +149,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.User_Management
 
 
                     System.Text.StringBuilder digitalSign = new StringBuilder();
-                    for (int n = nameLength; n < tempNode.Text.Length; n++)
+                    for (int n = nameLength; nameLength >= 0 && n < tempNode.Text.Length; n++)
                         digitalSign.Append(tempNode.Text[n]);
 
                     // Same suffix rule as the overload above; the "Ext Spot" rename below runs
