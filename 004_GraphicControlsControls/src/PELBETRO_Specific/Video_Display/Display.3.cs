@@ -324,10 +324,10 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 		{
 			if((views[_channel].WorkMode == WORK_MODE.VIDEO_PLAYBACK) && (workMode == WORK_MODE.VIDEO_LIVE_STREAMING))
 			{
-                screens[views[_channel].ScreenNumber].timeSearchInstant.OnDisplayInstantSearchChangedEventHandler -= new DisplayInstantSearchChangedEventHandler(timeSearchInstant_OnInstantSearchChangedHandler);
-                screens[views[_channel].ScreenNumber].timeSearchInstant.TimeSearchInstant.PlaybackTrackerPosition = TimeSearchInstant.PlaybackTrackerPositionDefault;
 				if(screens[views[_channel].ScreenNumber].timeSearchInstant != null)
 				{
+					screens[views[_channel].ScreenNumber].timeSearchInstant.OnDisplayInstantSearchChangedEventHandler -= new DisplayInstantSearchChangedEventHandler(timeSearchInstant_OnInstantSearchChangedHandler);
+					screens[views[_channel].ScreenNumber].timeSearchInstant.TimeSearchInstant.PlaybackTrackerPosition = TimeSearchInstant.PlaybackTrackerPositionDefault;
 					// Select is called on the bar before it is hidden.
 					screens[views[_channel].ScreenNumber].timeSearchInstant.Select();
 					screens[views[_channel].ScreenNumber].timeSearchInstant.Visible = false;
@@ -928,8 +928,17 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 
 				// At most 64 screens are processed, matching the largest layout, CHANNELS_64; with
 				// 100 screens only indices 0..63 get pointers.
-				for (int nCnt = 0; nCnt < (64 > screens.Length ? screens.Length : 64); nCnt++)
-					CalcPointers(nCnt, displayLayout, ddVars.overlaySD, ddVars.offscreenSD);
+				try
+				{
+					for (int nCnt = 0; nCnt < (64 > screens.Length ? screens.Length : 64); nCnt++)
+						CalcPointers(nCnt, displayLayout, ddVars.overlaySD, ddVars.offscreenSD);
+				}
+				catch
+				{
+					ddWrapper.UnlockSurface(SURFACE_TYPE.OVERLAY, ddVars.OverlayRect);
+					ddWrapper.UnlockSurface(SURFACE_TYPE.OFFSCREEN, ddVars.OffscreenRect);
+					throw;
+				}
 
 				ddWrapper.UnlockSurface(SURFACE_TYPE.OVERLAY, ddVars.OverlayRect);
 				ddWrapper.UnlockSurface(SURFACE_TYPE.OFFSCREEN, ddVars.OffscreenRect);
