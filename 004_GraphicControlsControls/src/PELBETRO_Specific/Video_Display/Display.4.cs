@@ -119,6 +119,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 					else
 					{
 						tempFont								=	(Font)screens[_screenNumber].TextFont.Clone();
+						newFontSize								=	screens[_screenNumber].TextFont.Size;
 					}
 					
 					SizeF tempStringSize						=	g.MeasureString( str, tempFont );
