@@ -383,7 +383,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 															 _videoData,
 															 Rectangle.FromLTRB(0, 0, w, h),
 															 Rectangle.FromLTRB(0, 0, views[_channelIndex].ChannelAttr.Resolution.Width, views[_channelIndex].ChannelAttr.Resolution.Height),
-															 ddVars.offscreenSD.lPitch,
+															 ddVars.overlaySD.lPitch,
 															 views[_channelIndex].ChannelAttr.Resolution.Width << 1);
 								else
 									BltByHand(screens[_screen].SurfacePointer, _videoData, colorConversion, _format,
