@@ -509,13 +509,11 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
         {
             if (this.InvokeRequired)
             {
+                IntPtr frame = (IntPtr)bufferFrame;
                 if (SetDisplayDelegate != null)
-                    Invoke(SetDisplayDelegate,
-                        new object[]
+                    Invoke((MethodInvoker)delegate
                         {
-                            this,
-                            new ThreadDisplayEventArgs(DISPLAY_ACTION.SET_FS_IMAGE_BUFFER, type,
-                                                           (int)bufferFrame, _video_size)
+                            ProccesingFirstTime(type, (byte*)frame, _video_size);
                         });
             }
             else
