@@ -417,10 +417,10 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
             Rectangle rcFullSizeMarginCut = _rcFullSize;
             MarginCut(_videoStandard, _rcFullSize, ref rcFullSizeMarginCut);
             _rc = System.Drawing.Rectangle.FromLTRB(
-                rcFullSizeMarginCut.Left + rcFullSizeMarginCut.Width * _rc.Left / _rcFullSize.Width,
-                rcFullSizeMarginCut.Top + rcFullSizeMarginCut.Height * _rc.Top / _rcFullSize.Height,
-                rcFullSizeMarginCut.Left + rcFullSizeMarginCut.Width * _rc.Right / _rcFullSize.Width,
-                rcFullSizeMarginCut.Top + rcFullSizeMarginCut.Height * _rc.Bottom / _rcFullSize.Height
+                rcFullSizeMarginCut.Left + rcFullSizeMarginCut.Width * (_rc.Left - _rcFullSize.Left) / _rcFullSize.Width,
+                rcFullSizeMarginCut.Top + rcFullSizeMarginCut.Height * (_rc.Top - _rcFullSize.Top) / _rcFullSize.Height,
+                rcFullSizeMarginCut.Left + rcFullSizeMarginCut.Width * (_rc.Right - _rcFullSize.Left) / _rcFullSize.Width,
+                rcFullSizeMarginCut.Top + rcFullSizeMarginCut.Height * (_rc.Bottom - _rcFullSize.Top) / _rcFullSize.Height
             );
 
             return true;
