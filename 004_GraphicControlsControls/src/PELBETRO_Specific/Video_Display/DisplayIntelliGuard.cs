@@ -688,6 +688,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
                 // The tracker list receives the screen bounds and the margin before the reload, so
                 // the rebuilt rectangles and any new drawing share the same geometry.
                 trackers.SetClientSizeInfo(this.RectangleToScreen(this.ClientRectangle), width);
+                UpdateCurChannel();
                 ReloadChannel(this.ActiveChannel);
             }
         }
