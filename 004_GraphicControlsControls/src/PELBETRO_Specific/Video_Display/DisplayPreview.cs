@@ -1091,7 +1091,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
             this.offscreenGrfx.Dispose();
             GC.Collect();
 
-            this.offscreenBitmap = new Bitmap(this.ClientRectangle.Width, this.ClientRectangle.Height);
+            this.offscreenBitmap = new Bitmap(Math.Max(1, this.ClientRectangle.Width), Math.Max(1, this.ClientRectangle.Height));
             this.offscreenGrfx = System.Drawing.Graphics.FromImage(offscreenBitmap);
         }
 
