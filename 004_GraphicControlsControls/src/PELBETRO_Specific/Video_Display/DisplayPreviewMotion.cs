@@ -1116,6 +1116,16 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
         /// </summary>
         public void UpdateAllChannelControls(ArrayList _vctEnabledControl)
         {
+            for (int k = 0; k < trackers.Count; k++)
+            {
+                TrackerControl t = trackers[k];
+
+                if (t.MOTION_CONTROL_NUMBER > 0 && !_vctEnabledControl.Contains(t.MOTION_CONTROL_NUMBER - 1))
+                {
+                    t.MOTION_CONTROL_NUMBER = 0;
+                }
+            }
+
             for (int i = 0; i < 64; i++)
             {
                 if (AllChannelTrackers[i] != null)
