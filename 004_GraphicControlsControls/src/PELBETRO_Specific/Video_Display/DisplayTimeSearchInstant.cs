@@ -32,7 +32,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 
         private int channel;
 		private int channelNummber;
-        private float timeSearchWidthPercentage;
+        private float timeSearchWidthPercentage = 60;
 
         private TimeSearchInstant timeSearchInstant;
         private System.Windows.Forms.Button buttonPlayFW;
