@@ -129,6 +129,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 				if (bgImage != null)
 				{
 					bgImage.Dispose();
+					bgImage = null;
 				}
 				// A zero-sized client area cannot back a Bitmap, so no image is made; the old one
 				// is already disposed.
