@@ -601,9 +601,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display.MineNia
 
                         if (HitTest == (int)HIT_POINT.hitPoint)
                         {
-                            if (m_polyPoint[m_pointNum - 1] == m_polyPoint[0] && m_pointNum >= 4)
+                            if ((m_polyPoint[m_pointNum - 1] == m_polyPoint[0] && m_pointNum >= 4) || m_pointNum >= 40)
                             {
-                                // Already make closed path.
+                                // Already make closed path, or no slot is left for the rubber-band point.
                                 bStop = true;
                                 break;
                             }
@@ -738,9 +738,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display.MineNia
 
                         if (HitTest == (int)HIT_POINT.hitPoint)
                         {
-                            if (m_polyPoint[m_pointNum - 1] == m_polyPoint[0] && m_pointNum >= 4)
+                            if ((m_polyPoint[m_pointNum - 1] == m_polyPoint[0] && m_pointNum >= 4) || m_pointNum >= 40)
                             {
-                                // Already make closed path.
+                                // Already make closed path, or no slot is left for the rubber-band point.
                                 break;
                             }
 
