@@ -316,6 +316,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display.MineNia
                         // Width or height can go negative when an edge is dragged past the
                         // opposite one; Draw normalizes it later.
                         m_rectShape = new Rectangle(ptTopLeft.X, ptTopLeft.Y, ptBottowRight.X - ptTopLeft.X, ptBottowRight.Y - ptTopLeft.Y);
+                        SetHandleRectangles();
 
                         // In RGB mode the parent is not refreshed here, so the caller must
                         // repaint.
@@ -411,6 +412,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display.MineNia
                 // Drawing rewrites the stored rectangle in normalized form, so Rect may change
                 // after a paint.
                 MineNiaDefine.NormalizeRectangle(ref m_rectShape);
+                SetHandleRectangles();
 
                 _g.DrawRectangle(pen, m_rectShape);
             }
