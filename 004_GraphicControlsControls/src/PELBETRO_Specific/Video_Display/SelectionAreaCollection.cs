@@ -133,8 +133,13 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 				{
 					// Stores a copy shared by all areas through the static image reference, so the
 					// caller can change or dispose its own bitmap.
+					Bitmap oldImage = backgroundImage;
 					backgroundImage = (Bitmap)value.Clone();
 					SelectionArea.RefToBackgroundImage = backgroundImage;
+					if (oldImage != null)
+					{
+						oldImage.Dispose();
+					}
 				}
 				else
 				{
@@ -175,7 +180,10 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 
 		private void selectionArea_Disposed(object sender, EventArgs e)
 		{
-			Remove((SelectionArea)sender);
+			if (List.Contains(sender))
+			{
+				Remove((SelectionArea)sender);
+			}
 		}
 
 		private void SelectionAreaPropertiesHasChanged(object sender, EventArgs e)
