@@ -441,8 +441,17 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 				{
           if (ViewInfoOnly == true) //just move the origin of the tracker
           {
-            // Returning here skips the state reset at the end of the method. If a tracker was
-            // removed above, it is not added back.
+            // A tracker removed above is put back at its old index, and the state is reset before
+            // returning.
+            if (m_curTrackerIndex > -1)
+            {
+              m_trackerArray.Insert(m_curTrackerIndex, tc);
+            }
+            m_bIsMouseDown = false;
+            m_curPoint.X = -1;
+            m_curPoint.Y = -1;
+            m_curTrackerIndex = -1;
+            m_curHandleIndex = -1;
             return;
           }
 
