@@ -74,6 +74,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 			// its own instance. The source view must have a non-null ChannelAttr or this throws.
 			this.ChannelAttr = new ChannelNodeEventArgs(_view.ChannelAttr.Index,_view.ChannelAttr.Name,_view.ChannelAttr.Description,_view.ChannelAttr.Server,_view.ChannelAttr.Resolution,_view.ChannelAttr.LastFrameTime,_view.ChannelAttr.LastFrameIndex,_view.ChannelAttr.NameOfServer);			
 			this.InstantSearchSupport = _view.InstantSearchSupport;
+			this.IsViewable = _view.IsViewable;
 			this.IntelliZoneSupport = _view.IntelliZoneSupport;
 			this.PresetTouringSupport = _view.PresetTouringSupport;
 			this.PTZSupport = _view.PTZSupport;
