@@ -367,7 +367,7 @@ namespace GraphicControls.Controls.Sliders
 		}
 		
 		[Category("Appearance")]
-		[DefaultValue(true)]
+		[DefaultValue(false)]
 		[Description("Enables/disables transparent color for the background image")]
         public bool TransparencyEnabled
 		{
@@ -502,7 +502,7 @@ namespace GraphicControls.Controls.Sliders
             set
             {
                 // NormalImage is mandatory. The old image is disposed, and the new one is shown at
-                // once only in the Normal state.
+                // once unless the disabled image is being shown.
                 if (value == null)
                 {
                     throw new ArgumentException("Mandatory image property 'NormalImage' for GraphicButton can not be null");
@@ -513,7 +513,7 @@ namespace GraphicControls.Controls.Sliders
                 }
                 normalImage = value;
 
-                if (drawState == DrawState.Normal)
+                if (drawState != DrawState.Disabled || disabledImage == null)
                 {
                     BackgroundImage = normalImage;
                 }
@@ -550,6 +550,10 @@ namespace GraphicControls.Controls.Sliders
                 else
                 {
                     disabledImage = null;
+                    if (drawState == DrawState.Disabled)
+                    {
+                        BackgroundImage = normalImage;
+                    }
                 }
             }
             get
