@@ -319,7 +319,7 @@ namespace ClientInterface
                             }
 
                             cm.channel_mask = this.timeSearch.SelectedChannelsMask;
-                            cm.mode = 2;
+                            cm.mode = (this.timeSearch.GlobalTracker) ? ((byte)1) : ((byte)2);
                             I3Wrapper.ParameterFromCSharp((CS_MSG)CPPWrapper.MSG.CS_MSG_SEARCH_COMMON, cm);
                             this.displaySearch.ImageProcessingClean();
                         }
