@@ -695,10 +695,25 @@ namespace ClientInterface
 					{
 						// The first address resolved for the server's computer name is used. If
 						// the share path names either the server's host name or that address, the
-						// mapping is refused and a message is shown instead.
-						IPAddress serverIpAddress = new IPAddress(Dns.GetHostEntry(serverInformation.SystemComputerName).AddressList[0].GetAddressBytes());
+						// mapping is refused and a message is shown instead. If no address is
+						// resolved, only the host name is checked.
+						IPAddress serverIpAddress = null;
+						try
+						{
+							IPAddress[] serverAddresses = Dns.GetHostEntry(serverInformation.SystemComputerName).AddressList;
+							if (serverAddresses.Length > 0)
+							{
+								serverIpAddress = new IPAddress(serverAddresses[0].GetAddressBytes());
+							}
+						}
+						catch (SocketException)
+						{
+						}
+						catch (ArgumentException)
+						{
+						}
 						if (e.NetworkStorage.ShareName.ToLower().IndexOf(serverInformation.SystemComputerName.ToLower()) != -1 ||
-							e.NetworkStorage.ShareName.ToLower().IndexOf(serverIpAddress.ToString()) != -1)
+							(serverIpAddress != null && e.NetworkStorage.ShareName.ToLower().IndexOf(serverIpAddress.ToString()) != -1))
 						{
 							storageSetup.ResetMappingNetworkStorage();
 							OnManageSubWindowCreated(this, strNetworkStorageTitle);
