@@ -117,7 +117,7 @@ namespace ClientInterface
             {
                 int nChannel = (int)hde.Key;
                 ChannelVSCTracker chTracker = (ChannelVSCTracker)hde.Value;
-                ArrayList arrChTracker = new ArrayList();
+                ArrayList arrChTracker = chTracker.vctAreaTracker;
                 bool bFound = false;
 
                 CSVSCConfigurationChannelSetup csVSCConfigurationChannelSetup = new CSVSCConfigurationChannelSetup();
@@ -269,8 +269,8 @@ namespace ClientInterface
 
                 arrVSCDiverThru.Sort();
                 arrVSCChannels.Sort();
-                QTimePanel.RequestSetEnabledChannels( arrVSCDiverThru );
-                QTimePanel.RequestSetEnabledDiverThruChannels( arrVSCChannels );
+                QTimePanel.RequestSetEnabledChannels( arrVSCChannels );
+                QTimePanel.RequestSetEnabledDiverThruChannels( arrVSCDiverThru );
                 // This runs only after the send, so later saves compare against what was actually
                 // sent.
                 visionCountSetup.LastLoadedOrSavedSettings = csVSC_ChannelSettings;
