@@ -211,9 +211,10 @@ namespace ClientInterface
                 strConnectionFailed = strConnectionFailed + strSvr + ", ";
                 int dltIndex = arrAllServerIP.IndexOf(strSvr);
                 // The entry is blanked rather than removed so the indexes of the remaining servers
-                // stay as they were when passed back to ConnectMultiServer. IndexOf returns -1 if
-                // strSvr is not in the list, and indexing with -1 throws.
-                arrAllServerIP[dltIndex] = "";
+                // stay as they were when passed back to ConnectMultiServer. If strSvr is not in
+                // the list, no entry is blanked.
+                if (dltIndex >= 0)
+                    arrAllServerIP[dltIndex] = "";
 
                 // Only when this call returns true is the batch treated as finished: the list is
                 // cleared, the summary shown and input re-enabled. On false those steps are left
