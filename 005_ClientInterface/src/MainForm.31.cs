@@ -512,8 +512,8 @@ namespace ClientInterface
 		private void buttonLiveMode_Click(object sender, EventArgs e)
 		{
 			// The Toggled handler is detached for the whole method so that setting Active here
-			// does not run buttonLiveMode_Toggled again. It is reattached only at the end, so the
-			// early returns at 506 and 509 leave it detached.
+			// does not run buttonLiveMode_Toggled again. It is reattached at the end and before
+			// each early return.
 			this.buttonLiveMode.Toggled -= new EventHandler(buttonLiveMode_Toggled);
 
 			if (workMode == WORK_MODE.MODE_LIVE)
@@ -533,10 +533,16 @@ namespace ClientInterface
 			if(SearchSource != SEARCH_SOURCE.SEARCH_ONLINE)
 			{
 				if (!CheckBeforeChangeSearchSource())
+				{
+					this.buttonLiveMode.Toggled += new EventHandler(buttonLiveMode_Toggled);
 					return;
+				}
 
 				if (isLoadingSearchOffline)
+				{
+					this.buttonLiveMode.Toggled += new EventHandler(buttonLiveMode_Toggled);
 					return;
+				}
 
 				RequestChangeSearchSource(SEARCH_SOURCE.SEARCH_ONLINE);
 				GraphicControls.Win32.User32.SetTimeZoneInformation_Privilege(ref remoteTimeZoneWhenStartUp);
