@@ -207,13 +207,12 @@ namespace ClientInterface
 			System.Collections.ArrayList contlList = hardwareSetup.GetVctEnabledControl();
 
             // remove channels that not available, because card reselected
-            for (int i = 0; i < contlList.Count; i++)
+            for (int i = contlList.Count - 1; i >= 0; i--)
             {
-                // ArrayList.Remove(i) removes the first element equal to the boxed value i, not
-                // the element at index i. Removing an element also shifts later ones down, so the
-                // loop does not visit every following entry.
-                if (i >= nTotalSenCon)
-                    contlList.Remove(i);
+                // Entries are control numbers; those the card does not have are removed, walking
+                // backwards so removals do not shift the entries still to be visited.
+                if ((int)contlList[i] >= nTotalSenCon)
+                    contlList.RemoveAt(i);
             }
 
 			// Updates channel combo box in control table at System Setup.
@@ -223,10 +222,10 @@ namespace ClientInterface
 			System.Collections.ArrayList senList = hardwareSetup.GetVctEnabledSensor();
 
             // remove channels that not available, because card reselected
-            for (int i = 0; i < senList.Count; i++)
+            for (int i = senList.Count - 1; i >= 0; i--)
             {
-                if (i >= nTotalSenCon)
-                    senList.Remove(i);
+                if ((int)senList[i] >= nTotalSenCon)
+                    senList.RemoveAt(i);
             }
 
 			// Update affected pages.
