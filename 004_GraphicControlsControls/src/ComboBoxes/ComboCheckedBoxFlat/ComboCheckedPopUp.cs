@@ -160,7 +160,10 @@ namespace GraphicControls.Controls.ComboBoxes.ComboCheckedBoxFlat
 				Close();
 			}
 			else
-				comboCheckedListBox.PostMessage(ref m);
+			{
+				Message message = Message.Create(comboCheckedListBox.Handle, m.Msg, m.WParam, m.LParam);
+				comboCheckedListBox.PostMessage(ref message);
+			}
 		}
 
 		private void comboCheckedListBox_KeyUp(object sender, KeyEventArgs e)
