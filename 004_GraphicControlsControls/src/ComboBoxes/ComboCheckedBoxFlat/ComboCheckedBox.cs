@@ -301,7 +301,7 @@ namespace GraphicControls.Controls.ComboBoxes.ComboCheckedBoxFlat
 			using(System.Drawing.Graphics gfx = CreateGraphics())
 			{
 				while(
-					(Math.Ceiling(gfx.MeasureString(tempText, textBoxCombo.Font).Width) >= textBoxCombo.ClientRectangle.Width) && (textBoxCombo.ClientRectangle.Width > 0)
+					(tempText.Length > 0) && (Math.Ceiling(gfx.MeasureString(tempText, textBoxCombo.Font).Width) >= textBoxCombo.ClientRectangle.Width) && (textBoxCombo.ClientRectangle.Width > 0)
 					)
 				{
 	                tempText = tempText.Remove(tempText.Length - 1, 1);
@@ -312,7 +312,7 @@ namespace GraphicControls.Controls.ComboBoxes.ComboCheckedBoxFlat
 
 			if(removeThreeMore)
 			{
-                tempText = tempText.Remove(tempText.Length - 3, 3) + "...";
+                tempText = tempText.Substring(0, Math.Max(0, tempText.Length - 3)) + "...";
 			}
 
 			return tempText;
