@@ -249,7 +249,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 				}
 				else
 				{
-                    if(String.Compare((views[screens[i].ViewNumber].ChannelAttr).Server , serverip)==0)
+                    if(screens[i].ViewNumber != -1 && String.Compare((views[screens[i].ViewNumber].ChannelAttr).Server , serverip)==0)
 						bSupportVSC[i] = false;
 				}
 			}
@@ -265,7 +265,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 				}
 				else
 				{
-					if(String.Compare((views[screens[i].ViewNumber].ChannelAttr).Server , serverip)==0)
+					if(screens[i].ViewNumber != -1 && String.Compare((views[screens[i].ViewNumber].ChannelAttr).Server , serverip)==0)
 						bVSCDetection[i] = false;
 				}
 			}
