@@ -1048,6 +1048,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
                 // The tracker list gets the client area in screen coordinates and the left margin,
                 // so it can limit drags to that area.
                 trackers.SetClientSizeInfo(this.RectangleToScreen(this.ClientRectangle), specifyleft);
+                UpdateCurChannel();
                 ReloadChannel(ActiveChannel);
             }
         }
