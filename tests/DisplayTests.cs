@@ -148,6 +148,19 @@ namespace Tests
 		}
 
 		[Fact]
+		public void FrameLandsAfterTheDisplayWasSqueezedToNoHeight()
+		{
+			using (Form form = new Form())
+			{
+				PaintedDisplay d = PaintedDisplay.Open(form);
+				d.Size = new Size(300, 0);
+				d.Size = form.ClientSize;
+				d.SendRedFrame(1);
+				Assert.True(d.IsRedAtCentreOf(d.Paint(), 1));
+			}
+		}
+
+		[Fact]
 		public void DigitalZoomStaysInsideTheFrame()
 		{
 			using (Form form = new Form())
