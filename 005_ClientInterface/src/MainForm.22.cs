@@ -324,9 +324,10 @@ namespace ClientInterface
                 strConnectionFailed = strConnectionFailed + activeServer + ", ";
                 int key = arrAllServerIP.IndexOf(activeServer);
                 // The entry is blanked rather than removed so the positions of the other servers
-                // in the list stay the same. This assumes activeServer is present in the list;
-                // otherwise IndexOf gives -1.
-                arrAllServerIP[key] = "";
+                // in the list stay the same. If activeServer is not in the list, no entry is
+                // blanked.
+                if (key >= 0)
+                    arrAllServerIP[key] = "";
 
                 // Connecting carries on with the remaining sites. When the call returns true, the
                 // same wrap-up as the timer tick follows.
