@@ -695,6 +695,13 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 
         public void UpdateAllChannelControls(ArrayList _vctEnabledControl)
         {
+            for (int m = 0; m < this.trackers.Count; m++)
+            {
+                TrackerControl track = this.trackers[m];
+                if (track.MOTION_CONTROL_NUMBER > 0 && !_vctEnabledControl.Contains(track.MOTION_CONTROL_NUMBER - 1))
+                    track.MOTION_CONTROL_NUMBER = 0;
+            }
+
             // Channels 0..63 match the 64-bit channel mask. Entries with keys outside this range
             // are not touched.
             for (int chansel = 0; chansel < 64; chansel++)
