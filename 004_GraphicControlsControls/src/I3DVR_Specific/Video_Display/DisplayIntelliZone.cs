@@ -751,6 +751,13 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
         \***********************************************************/
         public void UpdateAllChannelControls(ArrayList _vctEnabledControl)
         {
+            for (int j = 0; j < trackers.Count; j++)
+            {
+                TrackerControlIZ tracker = trackers[j];
+                if (tracker.ControlOutput > 0 && !_vctEnabledControl.Contains(tracker.ControlOutput - 1))
+                    tracker.ControlOutput = 0;
+            }
+
             // Only channels 0 to 63 are checked, matching readyDetectionZone.
             for (int i = 0; i < 64; i++)
             {
