@@ -47,8 +47,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 
 			int selIndex;
 			// The previous selection is kept across a rebuild, and a missing selection (-1)
-			// becomes 0. If e-mail was selected and e-mail backup is now disabled, index 1 no
-			// longer exists after the rebuild.
+			// becomes 0. An index past the rebuilt list (e-mail, once e-mail backup is disabled)
+			// becomes the last entry.
 			selIndex = (comboBoxSnapshotExportDestination.SelectedIndex > 0)? comboBoxSnapshotExportDestination.SelectedIndex: 0;
 
 			// The handler is detached while the list is rebuilt, so that clearing it and restoring
@@ -66,6 +66,10 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 
 			// The restored index assumes local is always first and e-mail second. That is the
 			// order the items are added above.
+			if (selIndex >= comboBoxSnapshotExportDestination.Items.Count)
+			{
+				selIndex = comboBoxSnapshotExportDestination.Items.Count - 1;
+			}
 			comboBoxSnapshotExportDestination.SelectedIndex = selIndex;
 			comboBoxSnapshotExportDestination.SelectedIndexChanged += new EventHandler(this.comboBoxSnapshotExportDestination_SelectedIndexChanged);
 		}
