@@ -275,6 +275,27 @@ namespace Tests
 			}
 		}
 
+		[Fact]
+		public void UserForm_AGroupUncheckedTakesBackItsPermissions()
+		{
+			int all = (int)(PERMISSION_PRIVILEGE.DISABLE | PERMISSION_PRIVILEGE.VIEW | PERMISSION_PRIVILEGE.PTZ);
+			using (UserForm form = new UserForm())
+			{
+				TreeViewUM tree = Find<TreeViewUM>(form, "treeViewUM");
+				TreeNodeUM group = new TreeNodeUM("Operators", CS_UM_NODE_TYPE.GROUP, PERMISSION_PRIVILEGE.DISABLE, 0, false, false, true);
+				group.Nodes.Add(new TreeNodeUM("Live", CS_UM_NODE_TYPE.PERMISSION_GROUP, PERMISSION_PRIVILEGE.PTZ, all, true, true, true));
+				TreeNodeUM live = new TreeNodeUM("Live", CS_UM_NODE_TYPE.PERMISSION_GROUP, PERMISSION_PRIVILEGE.DISABLE, all, true, false, true);
+				tree.Nodes.Add(group);
+				tree.Nodes.Add(live);
+
+				// The user put in the group gets its permissions, and loses them when taken out.
+				group.Checked = true;
+				Assert.Equal(new object[] { true, PERMISSION_PRIVILEGE.PTZ }, new object[] { live.Checked, live.NodePrivilege });
+				group.Checked = false;
+				Assert.Equal(new object[] { false, PERMISSION_PRIVILEGE.DISABLE }, new object[] { live.Checked, live.NodePrivilege });
+			}
+		}
+
 
 		[Fact]
 		public void HardwareSetup_LoadEditReadBackAndAssociations()
