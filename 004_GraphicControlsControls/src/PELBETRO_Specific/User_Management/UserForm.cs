@@ -301,7 +301,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.User_Management
                             if (_node2.Text[index] == ':') break;
                         }
                         string str = "";
-                        for (int inde = index; inde < _node2.Text.Length; ++inde)
+                        for (int inde = index; index >= 0 && inde < _node2.Text.Length; ++inde)
                         {
                             str = str + _node2.Text[inde];
                         }
@@ -326,7 +326,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.User_Management
                                 if (_node2.Text[index] == ':') break;
                             }
                             string str = "";
-                            for (int inde = index; inde < _node2.Text.Length; ++inde)
+                            for (int inde = index; index >= 0 && inde < _node2.Text.Length; ++inde)
                             {
                                 str = str + _node2.Text[inde];
                             }
@@ -597,7 +597,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.User_Management
                             if (_node2.Text[index] == ':') break;
                         }
                         string str = "";
-                        for (int inde = index; inde < _node2.Text.Length; ++inde)
+                        for (int inde = index; index >= 0 && inde < _node2.Text.Length; ++inde)
                         {
                             str = str + _node2.Text[inde];
                         }
