@@ -296,6 +296,32 @@ namespace Tests
 			}
 		}
 
+		[Fact]
+		public void UserManagement_LoadsAChannelWithoutASignal()
+		{
+			int all = (int)(PERMISSION_PRIVILEGE.DISABLE | PERMISSION_PRIVILEGE.VIEW | PERMISSION_PRIVILEGE.PTZ);
+			CSTreeNodeUM users = new CSTreeNodeUM(Text("UserRoot", 64), null, null, CS_UM_NODE_TYPE.ROOT, 0, 0, false);
+			CSTreeNodeUM user = new CSTreeNodeUM(Text("guard", 64), null, Text("", 64), CS_UM_NODE_TYPE.USER, 0, 0, true);
+			CSTreeNodeUM live = new CSTreeNodeUM(Text("Live", 64), null, null, CS_UM_NODE_TYPE.PERMISSION_GROUP, (int)PERMISSION_PRIVILEGE.PTZ, all, true);
+			CSTreeNodeUM channels = new CSTreeNodeUM(Text("Channels", 64), null, null, CS_UM_NODE_TYPE.PERMISSION_GROUP, (int)PERMISSION_PRIVILEGE.PTZ, all, true);
+			users.Nodes.Add(user);
+			user.Nodes.Add(live);
+			live.Nodes.Add(channels);
+			// An IP camera's channel carries no ":NTSC" or ":PAL" after its name.
+			channels.Nodes.Add(new CSTreeNodeUM(Text("IP Cam", 64), null, null, CS_UM_NODE_TYPE.PERMISSION, (int)PERMISSION_PRIVILEGE.VIEW, all, true));
+			CSUserManagement settings = new CSUserManagement();
+			settings.Init();
+			settings.users = users;
+
+			using (UserManagement page = new UserManagement())
+			{
+				page.SetSupportedChannels(1);
+				page.LoadSettings(settings);
+				page.ActiveUser = "guard";
+				Assert.Equal(new PERMISSION_PRIVILEGE[] { PERMISSION_PRIVILEGE.VIEW }, page.LiveModeChannels);
+			}
+		}
+
 
 		[Fact]
 		public void HardwareSetup_LoadEditReadBackAndAssociations()
