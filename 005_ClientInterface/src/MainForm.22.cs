@@ -117,7 +117,7 @@ namespace ClientInterface
             {
                 int nChannel = (int)hde.Key;
                 ChannelVSCTracker chTracker = (ChannelVSCTracker)hde.Value;
-                ArrayList arrChTracker = new ArrayList();
+                ArrayList arrChTracker = chTracker.vctAreaTracker;
                 bool bFound = false;
 
                 CSVSCConfigurationChannelSetup csVSCConfigurationChannelSetup = new CSVSCConfigurationChannelSetup();
@@ -269,8 +269,8 @@ namespace ClientInterface
 
                 arrVSCDiverThru.Sort();
                 arrVSCChannels.Sort();
-                QTimePanel.RequestSetEnabledChannels( arrVSCDiverThru );
-                QTimePanel.RequestSetEnabledDiverThruChannels( arrVSCChannels );
+                QTimePanel.RequestSetEnabledChannels( arrVSCChannels );
+                QTimePanel.RequestSetEnabledDiverThruChannels( arrVSCDiverThru );
                 // This runs only after the send, so later saves compare against what was actually
                 // sent.
                 visionCountSetup.LastLoadedOrSavedSettings = csVSC_ChannelSettings;
@@ -324,9 +324,10 @@ namespace ClientInterface
                 strConnectionFailed = strConnectionFailed + activeServer + ", ";
                 int key = arrAllServerIP.IndexOf(activeServer);
                 // The entry is blanked rather than removed so the positions of the other servers
-                // in the list stay the same. This assumes activeServer is present in the list;
-                // otherwise IndexOf gives -1.
-                arrAllServerIP[key] = "";
+                // in the list stay the same. If activeServer is not in the list, no entry is
+                // blanked.
+                if (key >= 0)
+                    arrAllServerIP[key] = "";
 
                 // Connecting carries on with the remaining sites. When the call returns true, the
                 // same wrap-up as the timer tick follows.

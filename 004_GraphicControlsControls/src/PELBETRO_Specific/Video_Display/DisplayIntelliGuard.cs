@@ -688,12 +688,20 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
                 // The tracker list receives the screen bounds and the margin before the reload, so
                 // the rebuilt rectangles and any new drawing share the same geometry.
                 trackers.SetClientSizeInfo(this.RectangleToScreen(this.ClientRectangle), width);
+                UpdateCurChannel();
                 ReloadChannel(this.ActiveChannel);
             }
         }
 
         public void UpdateAllChannelControls(ArrayList _vctEnabledControl)
         {
+            for (int m = 0; m < this.trackers.Count; m++)
+            {
+                TrackerControl track = this.trackers[m];
+                if (track.MOTION_CONTROL_NUMBER > 0 && !_vctEnabledControl.Contains(track.MOTION_CONTROL_NUMBER - 1))
+                    track.MOTION_CONTROL_NUMBER = 0;
+            }
+
             // Channels 0..63 match the 64-bit channel mask. Entries with keys outside this range
             // are not touched.
             for (int chansel = 0; chansel < 64; chansel++)
