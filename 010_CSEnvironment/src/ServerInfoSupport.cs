@@ -17,7 +17,7 @@ namespace CSEnvironment
 		public int nMaxSensorSupport;
 		public bool isPAL;
 		/// <summary>-1 until the recorder reports its type.</summary>
-		public SERVER_TYPE serverType = unchecked((SERVER_TYPE)(-1));
+		public SERVER_TYPE serverType = (SERVER_TYPE)(-1);
 		public bool bDisplaySpotMonitor;
 		public IOCARD_MODEL mIOCardType = IOCARD_MODEL.IOCARD_NULL;
 		public CAPTURE_CARD_SERIES m_CaptureCardSeries = CAPTURE_CARD_SERIES.CAPTURE_CARD_SERIES_1;

@@ -191,7 +191,7 @@ namespace CPPWrapper
                     if (search != null)
                         lock (m_lock)
                             if (m_playback != null)
-                                m_playback.Paused = search.mode == (byte)SEARCH_STATE_PAUSE;
+                                m_playback.Paused = search.mode == SEARCH_STATE_PAUSE;
                     return;
                 case CS_MSG.CS_SEARCH_REQUEST_PLAY_FW:
                 case CS_MSG.CS_SEARCH_REQUEST_PLAY_BW:
