@@ -97,16 +97,14 @@ namespace CPPWrapper
         }
 
         /// <summary>
-        /// Restarting the operating system belongs to the client engine, which is not written yet;
-        /// until then this does nothing.
+        /// The client does not restart the operating system: this does nothing.
         /// </summary>
         public static void OSDSystemReboot()
         {
         }
 
         /// <summary>
-        /// Shutting the operating system down belongs to the client engine, which is not written
-        /// yet; until then this does nothing.
+        /// The client does not shut the operating system down: this does nothing.
         /// </summary>
         public static void OSDSystemShutdown()
         {

@@ -310,7 +310,7 @@ namespace CPPWrapper
         }
 
         /// <summary>
-        /// Requests of the later jobs (search, logs, backup, PTZ ...); requests nothing handles are
+        /// Requests of search, logs, backup, PTZ and the rest; requests nothing handles are
         /// dropped, as a recorder drops a request it does not know.
         /// </summary>
         static partial void HandleMore(CS_MSG _message, object _param, int _extra);

@@ -65,7 +65,7 @@ namespace CPPWrapper
         }
 
         /// <summary>
-        /// Requests of the search, log, storage, bookmark and PTZ jobs.
+        /// Requests of search, logs, storage, bookmarks and PTZ.
         /// </summary>
         static partial void HandleMore(CS_MSG _message, object _param, int _extra)
         {
