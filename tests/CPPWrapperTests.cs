@@ -141,16 +141,16 @@ namespace Tests
 			WithBlock(68 + 3 * NODE, block =>
 			{
 				byte* b = (byte*)block;
-				Module1.fs(Text("10.0.0.7", 64), (sbyte*)b);
+				Module1.CopyToNative(Text("10.0.0.7", 64), (sbyte*)b);
 				*(int*)(b + 64) = 3;
 				string[] names = { "Live", "Camera 1", "Search" };
 				int[] parents = { -1, 0, -1 };
 				for (int i = 0; i < 3; i++)
 				{
 					byte* n = b + 68 + i * NODE;
-					Module1.fs(Text(names[i], 64), (sbyte*)n);
-					Module1.fs(new sbyte[64], (sbyte*)(n + 64));
-					Module1.fs(Text(i == 1 ? "pw" : "", 64), (sbyte*)(n + 128));
+					Module1.CopyToNative(Text(names[i], 64), (sbyte*)n);
+					Module1.CopyToNative(new sbyte[64], (sbyte*)(n + 64));
+					Module1.CopyToNative(Text(i == 1 ? "pw" : "", 64), (sbyte*)(n + 128));
 					*(int*)(n + 192) = (int)(i == 1 ? CS_UM_NODE_TYPE.CS_UM_NODE_CAMERA : CS_UM_NODE_TYPE.PERMISSION_GROUP);
 					*(int*)(n + 196) = i;
 					*(int*)(n + 200) = 0xFF;

@@ -51,7 +51,7 @@ namespace Tests
 					for (int x = 0; x < 8; x++)
 						AssertColour(colours[(y / 2) * 4 + x / 2], screen.GetPixel(x, y));
 			Assert.True(dd.UnlockSurface(SURFACE_TYPE.PRIMARY, onScreen));
-			dd.cy();
+			dd.Dispose();
 
 			// the RGB path converts the same frame straight into a bitmap
 			using (Bitmap bmp = new Bitmap(4, 2, PixelFormat.Format24bppRgb))
@@ -86,7 +86,7 @@ namespace Tests
 				AssertColour(Color.Red, ScreenPixel(control, 20, 20));
 				AssertColour(Color.Blue, ScreenPixel(control, 50, 20));
 				AssertColour(Color.Red, ScreenPixel(control, 67, 20));
-				dd.cy();
+				dd.Dispose();
 			}
 		}
 
@@ -108,7 +108,7 @@ namespace Tests
 				dialog.Shown += (s, e) => dialog.BeginInvoke((MethodInvoker)delegate { seen = ScreenPixel(control, 20, 20); dialog.Close(); });
 				dialog.ShowDialog(form);
 				AssertColour(Color.Red, seen);
-				dd.cy();
+				dd.Dispose();
 			}
 		}
 
@@ -160,7 +160,7 @@ namespace Tests
 			Assert.True(dd.LockSurface(SURFACE_TYPE.OVERLAY, rect, sd));
 			Assert.True(dd.UnlockSurface(SURFACE_TYPE.OVERLAY, rect));
 			Assert.True(dd.UpdateOverlayToPrimary(rect, rect, false));
-			dd.cy();
+			dd.Dispose();
 		}
 	}
 }

@@ -53,24 +53,24 @@ namespace CPPWrapper
         unsafe public void Import(SiteInfo* _pSiteInfo)
             {
             byte* p = (byte*)_pSiteInfo;
-            Module1.fq((sbyte*)p, this.server);
-            Module1.fq((sbyte*)(p + 64), this.user_name);
-            Module1.fq((sbyte*)(p + 128), this.id);
-            Module1.fq((sbyte*)(p + 160), this.ip);
-            Module1.fq((sbyte*)(p + 224), this.servername);
-            Module1.fq((sbyte*)(p + 244), this.version);
-            Module1.fq((sbyte*)(p + 308), this.model);
-            Module1.fq((sbyte*)(p + 372), this.location);
-            Module1.fq((sbyte*)(p + 500), this.distributor);
+            Module1.CopyFromNative((sbyte*)p, this.server);
+            Module1.CopyFromNative((sbyte*)(p + 64), this.user_name);
+            Module1.CopyFromNative((sbyte*)(p + 128), this.id);
+            Module1.CopyFromNative((sbyte*)(p + 160), this.ip);
+            Module1.CopyFromNative((sbyte*)(p + 224), this.servername);
+            Module1.CopyFromNative((sbyte*)(p + 244), this.version);
+            Module1.CopyFromNative((sbyte*)(p + 308), this.model);
+            Module1.CopyFromNative((sbyte*)(p + 372), this.location);
+            Module1.CopyFromNative((sbyte*)(p + 500), this.distributor);
             // Day and month are single bytes at 564 and 565, and the year is a two-byte value at
             // 566, so pacId starts at 568.
             this.nDay = *(p + 564);
             this.nMonth = *(p + 565);
             this.nYear = *(short*)(p + 566);
-            Module1.fq((sbyte*)(p + 568), this.pacId);
+            Module1.CopyFromNative((sbyte*)(p + 568), this.pacId);
             // The note is read from 604, so the 36 bytes from 568 count as the pacId span even
             // though the pacId buffer holds 32.
-            Module1.fq((sbyte*)(p + 604), this.note);
+            Module1.CopyFromNative((sbyte*)(p + 604), this.note);
             }
 
         /// <summary>
@@ -121,8 +121,8 @@ namespace CPPWrapper
             {
             byte* p = (byte*)_pDisplayInfo;
             this.displayIDnLocation = ((*p) == 0 ? false : true);
-            Module1.fq((sbyte*)(p + 1), this.language);
-            Module1.fq((sbyte*)(p + 9), this.MACAddress);
+            Module1.CopyFromNative((sbyte*)(p + 1), this.language);
+            Module1.CopyFromNative((sbyte*)(p + 9), this.MACAddress);
             }
 
         public UInt32 SizeOfUnmanagedStruct()
@@ -161,8 +161,8 @@ namespace CPPWrapper
             {
             byte* p = (byte*)_pDisplayInfo;
             this.csDisplayInfo.displayIDnLocation = ((*p) == 0 ? false : true);
-            Module1.fq((sbyte*)(p + 1), this.csDisplayInfo.language);
-            Module1.fq((sbyte*)(p + 9), this.csDisplayInfo.MACAddress);
+            Module1.CopyFromNative((sbyte*)(p + 1), this.csDisplayInfo.language);
+            Module1.CopyFromNative((sbyte*)(p + 9), this.csDisplayInfo.MACAddress);
             }
 
         unsafe public void Import(SiteInfo* _pSiteInfo)
@@ -330,8 +330,8 @@ namespace CPPWrapper
             {
             byte* p = (byte*)_pLogDayFileContent;
             this.day = *(Int32*)p;
-            Module1.fq((sbyte*)(p + 4), this.dayLogFileName);
-            Module1.fq((sbyte*)(p + 20), this.exportLogFileNameWithPath);
+            Module1.CopyFromNative((sbyte*)(p + 4), this.dayLogFileName);
+            Module1.CopyFromNative((sbyte*)(p + 20), this.exportLogFileNameWithPath);
             }
 
         public UInt32 SizeOfUnmanagedStruct()
@@ -372,7 +372,7 @@ namespace CPPWrapper
             {
             byte* p = (byte*)_pMultiLogDayFileContent;
             this.mutltiFileNameSize = *(Int32*)p;
-            Module1.fq((sbyte*)(p + 4), this.multiLogDayFileName);
+            Module1.CopyFromNative((sbyte*)(p + 4), this.multiLogDayFileName);
             }
 
         /// <summary>
@@ -459,11 +459,11 @@ namespace CPPWrapper
                 this.logUserAccess[i].parameter = *(Int32*)(l + 264);
                 this.logUserAccess[i].time = *(Int32*)(l + 268);
                 this.logUserAccess[i].ope_extra = *(Int32*)(l + 196);
-                Module1.fq((sbyte*)(l + 200), this.logUserAccess[i].opeStr_extra);
-                Module1.fq((sbyte*)(l + 4), this.logUserAccess[i].user_name);
-                Module1.fq((sbyte*)(l + 68), this.logUserAccess[i].address);
-                Module1.fq((sbyte*)(l + 132), this.logUserAccess[i].operation);
-                Module1.fq((sbyte*)(l + 276), this.logUserAccess[i].description);
+                Module1.CopyFromNative((sbyte*)(l + 200), this.logUserAccess[i].opeStr_extra);
+                Module1.CopyFromNative((sbyte*)(l + 4), this.logUserAccess[i].user_name);
+                Module1.CopyFromNative((sbyte*)(l + 68), this.logUserAccess[i].address);
+                Module1.CopyFromNative((sbyte*)(l + 132), this.logUserAccess[i].operation);
+                Module1.CopyFromNative((sbyte*)(l + 276), this.logUserAccess[i].description);
                 }
             }
         }
@@ -561,7 +561,7 @@ namespace CPPWrapper
                         // day, then a 16-byte name. Day 2 therefore starts at m + 48.
                         byte* ld = m + 8 + (20 * k);
                         this.yearFileList[i].monthFileList[j].dayFile[k].day = *(Int32*)ld;
-                        Module1.fq((sbyte*)(ld + 4), this.yearFileList[i].monthFileList[j].dayFile[k].filename);
+                        Module1.CopyFromNative((sbyte*)(ld + 4), this.yearFileList[i].monthFileList[j].dayFile[k].filename);
                         }
                     }
                 }

@@ -94,7 +94,7 @@ namespace CPPWrapper
                 byte* VSCParams = (byte*)pVSCParams + p * 1384;
                 // Copies the server IP into the first 128 bytes; bytes 136..139 are never written,
                 // so the native side keeps whatever was there.
-                Module1.fs(pAllSettings[p].chServerIP, (SByte*)VSCParams);
+                Module1.CopyToNative(pAllSettings[p].chServerIP, (SByte*)VSCParams);
                 *(Int32*)(VSCParams + 128) = pAllSettings[p].nChannelID;
                 *(Int32*)(VSCParams + 132) = pAllSettings[p].nVideoSourceIndex;
                 *(bool*)(VSCParams + 140) = pAllSettings[p].bEnable;
@@ -130,7 +130,7 @@ namespace CPPWrapper
                     *(Int32*)(pChannelAreaParams + 336) = pAllSettings[p].csVSC_ChannelAreaParams[i].csVSC_Overlay.nPercentStartY;
                     *(Int32*)(pChannelAreaParams + 340) = pAllSettings[p].csVSC_ChannelAreaParams[i].csVSC_Overlay.nPercentSizeW;
                     *(Int32*)(pChannelAreaParams + 344) = pAllSettings[p].csVSC_ChannelAreaParams[i].csVSC_Overlay.nPercentSizeH;
-                    Module1.fs(pAllSettings[p].csVSC_ChannelAreaParams[i].chPolygonUserName, (SByte*)(pChannelAreaParams + 348));
+                    Module1.CopyToNative(pAllSettings[p].csVSC_ChannelAreaParams[i].chPolygonUserName, (SByte*)(pChannelAreaParams + 348));
                     *(Int32*)(pChannelAreaParams + 380) = pAllSettings[p].csVSC_ChannelAreaParams[i].nTransactionChannelID;
                     *(Int32*)(pChannelAreaParams + 384) = pAllSettings[p].csVSC_ChannelAreaParams[i].nAlarmConditionMinutes;
                     *(Int32*)(pChannelAreaParams + 388) = pAllSettings[p].csVSC_ChannelAreaParams[i].nAlarmConditionSeconds;
@@ -149,7 +149,7 @@ namespace CPPWrapper
                 // Must match the stride in Export, or channels after the first are read from the
                 // wrong offsets.
                 byte* VSCParams = (byte*)pVSCParams + p * 1384;
-                Module1.fq((SByte*)VSCParams, pAllSettings[p].chServerIP);
+                Module1.CopyFromNative((SByte*)VSCParams, pAllSettings[p].chServerIP);
                 pAllSettings[p].nChannelID = *(Int32*)(VSCParams + 128);
                 pAllSettings[p].nVideoSourceIndex = *(Int32*)(VSCParams + 132);
                 // Any nonzero byte counts as true, not only 1.
@@ -181,7 +181,7 @@ namespace CPPWrapper
                     pAllSettings[p].csVSC_ChannelAreaParams[i].csVSC_Overlay.nPercentStartY = *(Int32*)(pChannelAreaParams + 336);
                     pAllSettings[p].csVSC_ChannelAreaParams[i].csVSC_Overlay.nPercentSizeW = *(Int32*)(pChannelAreaParams + 340);
                     pAllSettings[p].csVSC_ChannelAreaParams[i].csVSC_Overlay.nPercentSizeH = *(Int32*)(pChannelAreaParams + 344);
-                    Module1.fq((SByte*)(pChannelAreaParams + 348), pAllSettings[p].csVSC_ChannelAreaParams[i].chPolygonUserName);
+                    Module1.CopyFromNative((SByte*)(pChannelAreaParams + 348), pAllSettings[p].csVSC_ChannelAreaParams[i].chPolygonUserName);
                     pAllSettings[p].csVSC_ChannelAreaParams[i].nTransactionChannelID = *(Int32*)(pChannelAreaParams + 380);
                     pAllSettings[p].csVSC_ChannelAreaParams[i].nAlarmConditionMinutes = *(Int32*)(pChannelAreaParams + 384);
                     pAllSettings[p].csVSC_ChannelAreaParams[i].nAlarmConditionSeconds = *(Int32*)(pChannelAreaParams + 388);

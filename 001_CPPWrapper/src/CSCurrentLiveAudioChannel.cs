@@ -18,13 +18,13 @@ namespace CPPWrapper
         public unsafe void Import(CurrentLiveAudioChannel* pParams)
         {
             nChannelID = *(Int32*)pParams;
-            Module1.fq((SByte*)((byte*)pParams + 4), server_name);
+            Module1.CopyFromNative((SByte*)((byte*)pParams + 4), server_name);
         }
 
         public unsafe void Export(CurrentLiveAudioChannel* pParams)
         {
             *(Int32*)pParams = nChannelID;
-            Module1.fs(server_name, (SByte*)((byte*)pParams + 4));
+            Module1.CopyToNative(server_name, (SByte*)((byte*)pParams + 4));
         }
         /// <summary>
         /// 4-byte ID plus 64-byte name = 68 bytes.

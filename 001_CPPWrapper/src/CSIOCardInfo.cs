@@ -52,7 +52,7 @@ namespace CPPWrapper
         /// </summary>
         unsafe public void Import(DLLIMPORT.IOCardInfoAll* pIOCardInfoAll)
         {
-            Module1.fq(pIOCardInfoAll->serverIP, serverIP);
+            Module1.CopyFromNative(pIOCardInfoAll->serverIP, serverIP);
             for (int i = 0; i < ioCardInfo.Length; ++i)
             {
                 ioCardInfo[i].cardType = pIOCardInfoAll->ioCardInfo[i].cardType;
@@ -62,13 +62,13 @@ namespace CPPWrapper
                 ioCardInfo[i].externalMonitorSupported = pIOCardInfoAll->ioCardInfo[i].externalMonitorSupported != 0;
                 ioCardInfo[i].PTZSupported = pIOCardInfoAll->ioCardInfo[i].PTZSupported != 0;
                 ioCardInfo[i].watchDogSupported = pIOCardInfoAll->ioCardInfo[i].watchDogSupported != 0;
-                Module1.fq(pIOCardInfoAll->ioCardInfo[i].COMPortName, ioCardInfo[i].COMPortName);
+                Module1.CopyFromNative(pIOCardInfoAll->ioCardInfo[i].COMPortName, ioCardInfo[i].COMPortName);
             }
         }
 
         unsafe public void Export(DLLIMPORT.IOCardInfoAll* pIOCardInfoAll)
         {
-            Module1.fs(serverIP, pIOCardInfoAll->serverIP);
+            Module1.CopyToNative(serverIP, pIOCardInfoAll->serverIP);
             for (int i = 0; i < ioCardInfo.Length; ++i)
             {
                 pIOCardInfoAll->ioCardInfo[i].cardType = ioCardInfo[i].cardType;
@@ -77,7 +77,7 @@ namespace CPPWrapper
                 pIOCardInfoAll->ioCardInfo[i].externalMonitorSupported = (byte)(ioCardInfo[i].externalMonitorSupported ? 1 : 0);
                 pIOCardInfoAll->ioCardInfo[i].PTZSupported = (byte)(ioCardInfo[i].PTZSupported ? 1 : 0);
                 pIOCardInfoAll->ioCardInfo[i].watchDogSupported = (byte)(ioCardInfo[i].watchDogSupported ? 1 : 0);
-                Module1.fs(ioCardInfo[i].COMPortName, pIOCardInfoAll->ioCardInfo[i].COMPortName);
+                Module1.CopyToNative(ioCardInfo[i].COMPortName, pIOCardInfoAll->ioCardInfo[i].COMPortName);
             }
         }
 

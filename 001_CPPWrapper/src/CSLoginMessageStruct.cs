@@ -35,7 +35,7 @@ namespace CPPWrapper
         public unsafe void Import(LoginMessageStruct* _pLoginMsgStruct)
         {
             model = *(Int32*)_pLoginMsgStruct;
-            Module1.fq((SByte*)((byte*)_pLoginMsgStruct + 4), server);
+            Module1.CopyFromNative((SByte*)((byte*)_pLoginMsgStruct + 4), server);
         }
 
         /// <summary>

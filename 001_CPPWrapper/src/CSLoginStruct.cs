@@ -35,10 +35,10 @@ namespace CPPWrapper
         public unsafe void Import(LoginStruct* _pLoginStruct)
         {
             byte* pLogin = (byte*)_pLoginStruct;
-            Module1.fq((SByte*)pLogin, username);
-            Module1.fq((SByte*)(pLogin + 64), password);
-            Module1.fq((SByte*)(pLogin + 128), server);
-            Module1.fq((SByte*)(pLogin + 192), serverID);
+            Module1.CopyFromNative((SByte*)pLogin, username);
+            Module1.CopyFromNative((SByte*)(pLogin + 64), password);
+            Module1.CopyFromNative((SByte*)(pLogin + 128), server);
+            Module1.CopyFromNative((SByte*)(pLogin + 192), serverID);
             port = *(Int32*)(pLogin + 320);
             nCompatibleVersion = *(Int32*)(pLogin + 324);
             nVideoMode = *(Int32*)(pLogin + 328);

@@ -33,7 +33,7 @@ namespace CPPWrapper
             size = podDBQueryResult->size;
             for (int i = 0; i < size; ++i)
             {
-                Module1.fq(podDBQueryResult->sqlQuery + i * 512, sqlQuery[i].text);
+                Module1.CopyFromNative(podDBQueryResult->sqlQuery + i * 512, sqlQuery[i].text);
             }
         }
 
@@ -46,7 +46,7 @@ namespace CPPWrapper
             podDBQueryResult->size = size;
             for (int i = 0; i < size; ++i)
             {
-                Module1.fs(sqlQuery[i].text, podDBQueryResult->sqlQuery + i * 512);
+                Module1.CopyToNative(sqlQuery[i].text, podDBQueryResult->sqlQuery + i * 512);
             }
         }
 

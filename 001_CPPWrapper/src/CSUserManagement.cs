@@ -19,7 +19,7 @@ namespace CPPWrapper
         {
             CSTreeNodeUM root = new CSTreeNodeUM();
             root.NodeType = CS_UM_NODE_TYPE.ROOT;
-            Module1.fq((sbyte*)_pAllPermission, server);
+            Module1.CopyFromNative((sbyte*)_pAllPermission, server);
 
             int count = *(int*)((byte*)_pAllPermission + 64);
             CSTreeNodeUM[] nodes = new CSTreeNodeUM[count];

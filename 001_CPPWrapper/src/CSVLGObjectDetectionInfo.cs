@@ -67,7 +67,7 @@ namespace CPPWrapper
         {
             // -1 marks a channel that has not been assigned yet.
             nChannelID = -1;
-            // 128 bytes matches the native server address buffer that fq and fs copy.
+            // 128 bytes matches the native server address buffer that CopyFromNative and CopyToNative copy.
             serverIP = new sbyte[128];
 
             area = new CSVLGAreaInfo[3];
@@ -170,7 +170,7 @@ namespace CPPWrapper
         unsafe public void Import(DLLIMPORT.SOLBENEXObjectDetectionInfo* pSOLBENEXDetectionInfo)
         {
             nChannelID = pSOLBENEXDetectionInfo->nChannelID;
-            Module1.fq(pSOLBENEXDetectionInfo->serverIP, serverIP);
+            Module1.CopyFromNative(pSOLBENEXDetectionInfo->serverIP, serverIP);
 
             for (int i = 0; i < 3; i++)
             {
@@ -199,7 +199,7 @@ namespace CPPWrapper
             {
                 gate[i].gateObjectCount = pSOLBENEXDetectionInfo->gate[i].gateObjectCount;
                 // Gate names go through the same fixed-buffer copy as the server address.
-                Module1.fq(pSOLBENEXDetectionInfo->gate[i].gateName, gate[i].gateName);
+                Module1.CopyFromNative(pSOLBENEXDetectionInfo->gate[i].gateName, gate[i].gateName);
 
                 gate[i].areaInfo.isTrigger = (pSOLBENEXDetectionInfo->gate[i].areaInfo.isTrigger == 0) ? false : true;
                 gate[i].areaInfo.numberofobject = pSOLBENEXDetectionInfo->gate[i].areaInfo.numberofobject;
@@ -328,7 +328,7 @@ namespace CPPWrapper
         unsafe public void Export(DLLIMPORT.SOLBENEXObjectDetectionInfo* pSOLBENEXDetectionInfo)
         {
             pSOLBENEXDetectionInfo->nChannelID = nChannelID;
-            Module1.fs(serverIP, pSOLBENEXDetectionInfo->serverIP);
+            Module1.CopyToNative(serverIP, pSOLBENEXDetectionInfo->serverIP);
 
             for (int i = 0; i < 3; i++)
             {
@@ -358,7 +358,7 @@ namespace CPPWrapper
             {
                 pSOLBENEXDetectionInfo->gate[i].gateObjectCount = gate[i].gateObjectCount;
                 // The 30-byte name buffer must fit the native gateName field.
-                Module1.fs(gate[i].gateName, pSOLBENEXDetectionInfo->gate[i].gateName);
+                Module1.CopyToNative(gate[i].gateName, pSOLBENEXDetectionInfo->gate[i].gateName);
 
                 pSOLBENEXDetectionInfo->gate[i].areaInfo.isTrigger = (gate[i].areaInfo.isTrigger ? (byte)1 : (byte)0);
                 pSOLBENEXDetectionInfo->gate[i].areaInfo.numberofobject = gate[i].areaInfo.numberofobject;

@@ -32,7 +32,7 @@ namespace CPPWrapper
                 vscActiveInfo[h].nChannelID = *(Int32*)pVSCStatusConfig;
                 // The flag follows the 128-byte IP, so it sits at byte 132.
                 vscActiveInfo[h].isActive = *(pVSCStatusConfig + 132) != 0;
-                Module1.fq((SByte*)(pVSCStatusConfig + 4), vscActiveInfo[h].serverIP);
+                Module1.CopyFromNative((SByte*)(pVSCStatusConfig + 4), vscActiveInfo[h].serverIP);
                 pVSCStatusConfig += 136;
             }
         }
@@ -43,7 +43,7 @@ namespace CPPWrapper
             {
                 *(Int32*)pVSCStatusConfig = vscActiveInfo[h].nChannelID;
                 *(bool*)(pVSCStatusConfig + 132) = vscActiveInfo[h].isActive;
-                Module1.fs(vscActiveInfo[h].serverIP, (SByte*)(pVSCStatusConfig + 4));
+                Module1.CopyToNative(vscActiveInfo[h].serverIP, (SByte*)(pVSCStatusConfig + 4));
                 pVSCStatusConfig += 136;
             }
         }

@@ -29,7 +29,7 @@ namespace CPPWrapper
             ChannelID = *(Int32*)(pParams + 8);
             numberCar = *(Int32*)pParams;
             stayPeriod = *(Int32*)(pParams + 4);
-            Module1.fq((SByte*)(pParams + 12), serverIP);
+            Module1.CopyFromNative((SByte*)(pParams + 12), serverIP);
         }
 
         public unsafe void Export(tagVSCDriveThroughtToSideBar* pVSCDriveThroughtToSideBar)
@@ -38,7 +38,7 @@ namespace CPPWrapper
             *(Int32*)(pParams + 8) = ChannelID;
             *(Int32*)pParams = numberCar;
             *(Int32*)(pParams + 4) = stayPeriod;
-            Module1.fs(serverIP, (SByte*)(pParams + 12));
+            Module1.CopyToNative(serverIP, (SByte*)(pParams + 12));
         }
     };
 }

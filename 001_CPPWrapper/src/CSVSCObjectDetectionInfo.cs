@@ -45,7 +45,7 @@ namespace CPPWrapper
         {
             nChannelID = *(Int32*)pVSCDetectionInfo;
             isActive = *((byte*)pVSCDetectionInfo + 4) != 0;
-            Module1.fq((SByte*)((byte*)pVSCDetectionInfo + 5), serverIP);
+            Module1.CopyFromNative((SByte*)((byte*)pVSCDetectionInfo + 5), serverIP);
             // Each tracker block is 50 x 36 = 1800 bytes of boxes plus a 4-byte count, so 1804 in
             // all.
             byte* pDetect = (byte*)pVSCDetectionInfo + 136;
@@ -66,7 +66,7 @@ namespace CPPWrapper
                     detectResult[h].humanBlock[i].humanRegion.bottom = *(Int32*)(objectDetectInfo + 8);
                     // The 16-byte label fills bytes 16..31 of each 36-byte box, just before the
                     // two flag bytes.
-                    Module1.fq((SByte*)(objectDetectInfo + 16), detectResult[h].humanBlock[i].humanLabel);
+                    Module1.CopyFromNative((SByte*)(objectDetectInfo + 16), detectResult[h].humanBlock[i].humanLabel);
                     objectDetectInfo += 36;
                 }
                 // Three blocks end at 136 + 3 x 1804 = 5548, the value of SizeOfUnmanageStruct.
@@ -77,7 +77,7 @@ namespace CPPWrapper
         {
             *(Int32*)pVSCDetectionInfo = nChannelID;
             *(bool*)((byte*)pVSCDetectionInfo + 4) = isActive;
-            Module1.fs(serverIP, (SByte*)((byte*)pVSCDetectionInfo + 5));
+            Module1.CopyToNative(serverIP, (SByte*)((byte*)pVSCDetectionInfo + 5));
             // Must match the offsets used by Import so a round trip keeps every field.
             byte* pDetect = (byte*)pVSCDetectionInfo + 136;
             for (Int32 h = 0; h < 3; ++h)
@@ -92,7 +92,7 @@ namespace CPPWrapper
                     *(Int32*)(objectDetectInfo + 4) = detectResult[h].humanBlock[i].humanRegion.top;
                     *(Int32*)(objectDetectInfo + 12) = detectResult[h].humanBlock[i].humanRegion.right;
                     *(Int32*)(objectDetectInfo + 8) = detectResult[h].humanBlock[i].humanRegion.bottom;
-                    Module1.fs(detectResult[h].humanBlock[i].humanLabel, (SByte*)(objectDetectInfo + 16));
+                    Module1.CopyToNative(detectResult[h].humanBlock[i].humanLabel, (SByte*)(objectDetectInfo + 16));
                     objectDetectInfo += 36;
                 }
                 pDetect += 1804;

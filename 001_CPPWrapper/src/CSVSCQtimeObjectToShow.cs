@@ -60,7 +60,7 @@ namespace CPPWrapper
             pickEnter = *(Int32*)(pParams + 28);
             pickExit = *(Int32*)(pParams + 32);
             numberHuman = *(Int32*)(pParams + 36);
-            Module1.fq((SByte*)(pParams + 40), serverIP);
+            Module1.CopyFromNative((SByte*)(pParams + 40), serverIP);
         }
 
         public unsafe void Export(tagVSCObjectLeaveToShow* pVSCQtimeObjectToShow)
@@ -77,7 +77,7 @@ namespace CPPWrapper
             *(Int32*)(pParams + 32) = pickExit;
             *(Int32*)(pParams + 36) = numberHuman;
             // Copies the 128-byte server IP into the record from byte 40 on.
-            Module1.fs(serverIP, (SByte*)(pParams + 40));
+            Module1.CopyToNative(serverIP, (SByte*)(pParams + 40));
         }
     };
 }

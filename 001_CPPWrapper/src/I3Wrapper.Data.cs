@@ -26,7 +26,7 @@ namespace CPPWrapper
             I3CriticalSection* i3cs2;
             try
             {
-                i3cs2 = (i3cs1 != null) ? Module1.ic(i3cs1, 4000u) : null;
+                i3cs2 = (i3cs1 != null) ? Module1.ConstructCriticalSection(i3cs1, 4000u) : null;
             }
             catch
             {

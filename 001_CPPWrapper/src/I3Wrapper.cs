@@ -34,14 +34,14 @@ namespace CPPWrapper
             // Offsets are fixed by the native layout, not by the order of the managed fields, so
             // reordering fields here changes nothing, while changing a number corrupts the native
             // struct.
-            Module1.fs(this.server, ((sbyte*)(pServerTypeInfo + 0)));
+            Module1.CopyToNative(this.server, ((sbyte*)(pServerTypeInfo + 0)));
             *((int*)((sbyte*)pServerTypeInfo + 64)) = this.serverType;
             *((byte*)((sbyte*)pServerTypeInfo + 68)) = ((byte)(this.bDisplaySpotMonitor ? 1 : 0));
         }
 
         public unsafe void Import(ServerTypeInfo* pServerTypeInfo)
         {
-            Module1.fq(((sbyte*)(pServerTypeInfo)), this.server);
+            Module1.CopyFromNative(((sbyte*)(pServerTypeInfo)), this.server);
             this.serverType = *((int*)((sbyte*)pServerTypeInfo + 64));
             this.bDisplaySpotMonitor = *((byte*)((sbyte*)pServerTypeInfo + 68)) != 0;
         }
@@ -105,7 +105,7 @@ namespace CPPWrapper
         /// </summary>
         public unsafe void Import(ServerHaspKeyInfo* _pHaspHLKeyInfo)
         {
-            Module1.fq(((sbyte*)(_pHaspHLKeyInfo)), this.serverIP);
+            Module1.CopyFromNative(((sbyte*)(_pHaspHLKeyInfo)), this.serverIP);
             this.haspID = *((ulong*)((sbyte*)_pHaspHLKeyInfo + 64));
             this.haspKey.audio_id = *((int*)((sbyte*)_pHaspHLKeyInfo + 80));
             this.haspKey.ip_camera_id = *((int*)((sbyte*)_pHaspHLKeyInfo + 84));
@@ -304,7 +304,7 @@ namespace CPPWrapper
     }
 
     /// <summary>
-    /// Both int arrays come from native memory via Module1.ih, so the garbage collector never frees
+    /// Both int arrays come from native memory via Module1.malloc, so the garbage collector never frees
     /// them.
     /// </summary>
     public class CSNameList
@@ -325,16 +325,16 @@ namespace CPPWrapper
             // 1073741823 is the largest count whose byte size, count * 4, still fits in a uint;
             // above that the request saturates to uint.MaxValue rather than wrapping around.
             if (((uint)(_numberOfNames)) > 1073741823u)
-                this.channelInput = ((int*)(Module1.ih(uint.MaxValue)));
+                this.channelInput = ((int*)(Module1.malloc(uint.MaxValue)));
             else
             {
-                this.channelInput = ((int*)(Module1.ih(((uint)(_numberOfNames)) << 2)));
+                this.channelInput = ((int*)(Module1.malloc(((uint)(_numberOfNames)) << 2)));
             }
             if (((uint)(_numberOfNames)) > 1073741823u)
-                this.port = ((int*)(Module1.ih(uint.MaxValue)));
+                this.port = ((int*)(Module1.malloc(uint.MaxValue)));
             else
             {
-                this.port = ((int*)(Module1.ih(((uint)(_numberOfNames)) << 2)));
+                this.port = ((int*)(Module1.malloc(((uint)(_numberOfNames)) << 2)));
             }
             // Only port is zeroed; channelInput stays uninitialised until Import fills it.
             int _num = 0;
@@ -358,7 +358,7 @@ namespace CPPWrapper
                 I3NameList* pnl = ((I3NameList*)((sbyte*)_pNameList + 72));
                 do
                 {
-                    Module1.fq(((sbyte*)(pnl)) - 64, this.nameList[_num].text);
+                    Module1.CopyFromNative(((sbyte*)(pnl)) - 64, this.nameList[_num].text);
                     *((this.channelInput) + _num) = *((int*)((sbyte*)(pnl + 0)));
                     *((this.port) + _num) = *((int*)((sbyte*)pnl + 4));
                     _num++; 
@@ -520,7 +520,7 @@ namespace CPPWrapper
                     BookmarkInfoParam* pbip = ((BookmarkInfoParam*)((sbyte*)(_pAllBookmarks) + *((int*)((sbyte*)(pabi) + 0))));
                     this.bookmarks[_num].time = *((int*)((sbyte*)(pbip + 0)));
                     this.bookmarks[_num].channelMask = *((ulong*)((sbyte*)pbip + 8));
-                    Module1.fq(((sbyte*)pbip + 20), this.bookmarks[_num].description);
+                    Module1.CopyFromNative(((sbyte*)pbip + 20), this.bookmarks[_num].description);
                     _num++; 
                     pabi = ((AllBookmarkInfo*)((sbyte*)pabi + 4));
                 } while (_num < *((int*)((sbyte*)(_pAllBookmarks + 0))));

@@ -18,7 +18,7 @@ namespace CPPWrapper
         /// <summary>
         /// Native to managed: fills _dst from _src.
         /// </summary>
-        public static unsafe void fq(sbyte* _src, sbyte[] _dst)
+        public static unsafe void CopyFromNative(sbyte* _src, sbyte[] _dst)
         {
             int i = 0;
             for (; i < _dst.Length && _src[i] != 0; i++)
@@ -30,7 +30,7 @@ namespace CPPWrapper
         /// <summary>
         /// Managed to native: writes _src.Length bytes at _dst.
         /// </summary>
-        public static unsafe void fs(sbyte[] _src, sbyte* _dst)
+        public static unsafe void CopyToNative(sbyte[] _src, sbyte* _dst)
         {
             int i = 0;
             for (; i < _src.Length && _src[i] != 0; i++)
@@ -41,42 +41,42 @@ namespace CPPWrapper
 
         public static unsafe void StrCpy(sbyte* _src, sbyte[] _dst)
         {
-            fq(_src, _dst);
+            CopyFromNative(_src, _dst);
         }
 
         public static unsafe void StrCpy(sbyte[] _src, sbyte* _dst)
         {
-            fs(_src, _dst);
+            CopyToNative(_src, _dst);
         }
 
         public static unsafe void str_to_charArray(sbyte* _src, sbyte[] _dst)
         {
-            fq(_src, _dst);
+            CopyFromNative(_src, _dst);
         }
 
         public static unsafe void charArray_to_str(sbyte[] _src, sbyte* _dst)
         {
-            fs(_src, _dst);
+            CopyToNative(_src, _dst);
         }
 
         /// <summary>
         /// Native allocation (malloc): the block is not moved or freed by the garbage collector.
         /// </summary>
-        public static unsafe void* ih(uint _bytes)
+        public static unsafe void* malloc(uint _bytes)
         {
             return Marshal.AllocHGlobal(new IntPtr((long)_bytes)).ToPointer();
         }
 
         /// <summary>
-        /// operator new: raw native memory for an object that ic or another constructor fills.
+        /// operator new: raw native memory for an object that ConstructCriticalSection or another constructor fills.
         /// </summary>
         public static unsafe void* @new(uint _bytes)
         {
-            return ih(_bytes);
+            return malloc(_bytes);
         }
 
         /// <summary>
-        /// operator delete: frees memory from @new or ih. A null pointer is ignored, as delete
+        /// operator delete: frees memory from @new or malloc. A null pointer is ignored, as delete
         /// ignores it.
         /// </summary>
         public static unsafe void delete(void* _p)
@@ -89,7 +89,7 @@ namespace CPPWrapper
         /// Constructs a critical section in place with the given spin count. The lock itself is a
         /// managed object, kept alive by the GC handle stored in the native block.
         /// </summary>
-        public static unsafe I3CriticalSection* ic(I3CriticalSection* _cs, uint _spinCount)
+        public static unsafe I3CriticalSection* ConstructCriticalSection(I3CriticalSection* _cs, uint _spinCount)
         {
             _cs->lockHandle = GCHandle.ToIntPtr(GCHandle.Alloc(new object()));
             _cs->spinCount = _spinCount;
@@ -119,12 +119,12 @@ namespace CPPWrapper
     {
         public static unsafe void PtrToStrA(sbyte* _src, sbyte[] _dst)
         {
-            Module1.fq(_src, _dst);
+            Module1.CopyFromNative(_src, _dst);
         }
 
         public static unsafe void StrAToPtr(sbyte[] _src, sbyte* _dst)
         {
-            Module1.fs(_src, _dst);
+            Module1.CopyToNative(_src, _dst);
         }
 
         /// <summary>
@@ -153,7 +153,7 @@ namespace CPPWrapper
     {
         public static unsafe void MoveMemoryFromSByteArray(sbyte* _src, sbyte[] _dst)
         {
-            Module1.fq(_src, _dst);
+            Module1.CopyFromNative(_src, _dst);
         }
     }
 
@@ -161,7 +161,7 @@ namespace CPPWrapper
     {
         public static unsafe void strncpy(sbyte* _src, sbyte[] _dst)
         {
-            Module1.fq(_src, _dst);
+            Module1.CopyFromNative(_src, _dst);
         }
 
         /// <summary>
@@ -181,12 +181,12 @@ namespace CPPWrapper
     {
         public static unsafe void StringToBytes(sbyte[] _src, sbyte* _dst)
         {
-            Module1.fs(_src, _dst);
+            Module1.CopyToNative(_src, _dst);
         }
 
         public static unsafe void BytesToString(sbyte* _src, sbyte[] _dst)
         {
-            Module1.fq(_src, _dst);
+            Module1.CopyFromNative(_src, _dst);
         }
     }
 
@@ -197,7 +197,7 @@ namespace CPPWrapper
         /// </summary>
         public static unsafe void Char8ToC(sbyte* _src, sbyte[] _dst)
         {
-            Module1.fq(_src, _dst);
+            Module1.CopyFromNative(_src, _dst);
         }
 
         /// <summary>
@@ -205,7 +205,7 @@ namespace CPPWrapper
         /// </summary>
         public static unsafe void CharToC8(sbyte[] _src, sbyte* _dst)
         {
-            Module1.fs(_src, _dst);
+            Module1.CopyToNative(_src, _dst);
         }
     }
 

@@ -661,9 +661,9 @@ namespace CPPWrapper
         public unsafe CSTreeNodeUM(sbyte* _nodeText, sbyte* _nodeDescription, sbyte* _nodePassword, CS_UM_NODE_TYPE _nodeType, int _nodePrivilege, int _nodePrivilegeMask, bool _checked)
             : this(new sbyte[64], new sbyte[64], new sbyte[64], _nodeType, _nodePrivilege, _nodePrivilegeMask, _checked)
         {
-            Module1.fq(_nodeText, NodeText);
-            Module1.fq(_nodeDescription, NodeDescription);
-            Module1.fq(_nodePassword, NodePassword);
+            Module1.CopyFromNative(_nodeText, NodeText);
+            Module1.CopyFromNative(_nodeDescription, NodeDescription);
+            Module1.CopyFromNative(_nodePassword, NodePassword);
         }
 
         public CSTreeNodeUM()

@@ -342,7 +342,7 @@ namespace DirectDrawWrapper {
 		return;
 	}
 
-	public void cy() {
+	public void Dispose() {
 		GC.SuppressFinalize( this );
 		ReleaseDirectDraw();
 	}
