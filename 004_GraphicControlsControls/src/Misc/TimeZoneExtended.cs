@@ -172,7 +172,7 @@ namespace GraphicControls.Controls.Misc
 			if (st.wYear != 0)
 				return new DateTime(year, st.wMonth, st.wDay, st.wHour, st.wMinute, st.wSecond);
 			DateTime first = new DateTime(year, st.wMonth, 1, st.wHour, st.wMinute, st.wSecond);
-			int offset = ((int)st.wDayOfWeek - (int)first.DayOfWeek + 7) % 7;
+			int offset = (st.wDayOfWeek - (int)first.DayOfWeek + 7) % 7;
 			DateTime date = first.AddDays(offset + 7 * (st.wDay - 1));
 			while (date.Month != st.wMonth)
 				date = date.AddDays(-7);

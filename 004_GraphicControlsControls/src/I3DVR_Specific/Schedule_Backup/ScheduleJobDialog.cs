@@ -404,7 +404,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Schedule_Backup
 			}
 			else
 			{
-				DumpSessionListViewItem session = new DumpSessionListViewItem((DumpForm)null, -1, string.Empty, false, false,
+				DumpSessionListViewItem session = new DumpSessionListViewItem(null, -1, string.Empty, false, false,
 					string.Empty, ChannelMask, dumpExportDestination.DestinationName, dumpExportDestination.NumberOfCopies,
 					fccHandler != 0 ? EXPORT_FORMAT.AVI : EXPORT_FORMAT.I3DVR, dumpExportDestination.ExportDestination, fccHandler,
 					TimeOfDayInUTCSeconds(timeBegin.Value), TimeOfDayInUTCSeconds(timeEnd.Value), DUMP_SESSION_STATUS.NONE);
