@@ -91,7 +91,7 @@ namespace Recorder
 		{
 			lock (m_lock)
 			{
-				if (m_ptzOwner != _channel)
+				if (m_ptzChannel != _channel)
 					return false;
 				_change(PtzCameraOf(_channel));
 			}
@@ -205,7 +205,7 @@ namespace Recorder
 		public void RecordPatternMove(int _channel, string _move)
 		{
 			lock (m_lock)
-				if (m_ptzOwner == _channel && PtzCameraOf(_channel).RecordingPattern >= 0)
+				if (m_ptzChannel == _channel && PtzCameraOf(_channel).RecordingPattern >= 0)
 					PtzCameraOf(_channel).RecordedMoves.Add(_move);
 		}
 

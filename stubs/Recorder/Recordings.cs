@@ -49,7 +49,7 @@ namespace Recorder
 
 		readonly List<Bookmark> m_bookmarks = new List<Bookmark>();
 		readonly List<string> m_ptzCommands = new List<string>();
-		int m_ptzOwner = -1;
+		int m_ptzChannel = -1;
 
 		/// <summary>
 		/// Start of what every channel has recorded.
@@ -202,9 +202,9 @@ namespace Recorder
 		{
 			lock (m_lock)
 			{
-				if (m_ptzOwner >= 0 && m_ptzOwner != _channel)
+				if (m_ptzChannel >= 0 && m_ptzChannel != _channel)
 					return false;
-				m_ptzOwner = _channel;
+				m_ptzChannel = _channel;
 				m_ptzUser = _user;
 			}
 			WriteLog(_user, "PTZ started on camera " + (_channel + 1));
@@ -215,9 +215,9 @@ namespace Recorder
 		{
 			lock (m_lock)
 			{
-				if (m_ptzOwner != _channel)
+				if (m_ptzChannel != _channel)
 					return;
-				m_ptzOwner = -1;
+				m_ptzChannel = -1;
 			}
 			WriteLog(_user, "PTZ stopped on camera " + (_channel + 1));
 		}
@@ -229,7 +229,7 @@ namespace Recorder
 		{
 			lock (m_lock)
 			{
-				if (m_ptzOwner != _channel)
+				if (m_ptzChannel != _channel)
 					return false;
 				m_ptzCommands.Add((_channel + 1) + ": " + _command);
 				return true;
@@ -251,7 +251,7 @@ namespace Recorder
 		{
 			int channel;
 			lock (m_lock)
-				channel = m_ptzUser == _user ? m_ptzOwner : -1;
+				channel = m_ptzUser == _user ? m_ptzChannel : -1;
 			if (channel >= 0)
 				StopPtz(channel, _user);
 		}
