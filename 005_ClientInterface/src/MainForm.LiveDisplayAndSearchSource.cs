@@ -319,7 +319,7 @@ namespace ClientInterface
 				if (lastIframeTimeInUTCSec!=0)
 				{
 					stSearchInfo.begin_position = lastIframeTimeInUTCSec;
-					stSearchInfo.index = (byte)( displayLive.Views[e.InstantSearchTracker.Channel].ChannelAttr.LastFrameIndex);
+					stSearchInfo.index = displayLive.Views[e.InstantSearchTracker.Channel].ChannelAttr.LastFrameIndex;
 
 					if(e.Action == DISPLAY_INSTANT_SEARCH_ACTION.FORCE_TO_START_SMART_SEARCH)
 						stSearchInfo.precise_position = true;

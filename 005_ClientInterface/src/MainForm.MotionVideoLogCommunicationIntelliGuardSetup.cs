@@ -238,12 +238,11 @@ namespace ClientInterface
 				}
 				else
 				{
-					// The page values are narrowed by casts. Resolution is cut to a byte, and the
-					// frame rates become uint, so a negative value would wrap.
+					// The page's resolution is narrowed to a byte by its cast.
 					unmanagedCaptureCardVideoInputSettings.videoInput[i].resolution				= (byte)recordingVideoInputSettings[i].Resolution;
-					unmanagedCaptureCardVideoInputSettings.videoInput[i].capturingFPS			= (int)recordingVideoInputSettings[i].CapturingFPS;
-					unmanagedCaptureCardVideoInputSettings.videoInput[i].recordingFPS			= (int)recordingVideoInputSettings[i].RecordingFPS;
-					unmanagedCaptureCardVideoInputSettings.videoInput[i].emergencyFPS			= (int)recordingVideoInputSettings[i].EmergencyFPS;
+					unmanagedCaptureCardVideoInputSettings.videoInput[i].capturingFPS			= recordingVideoInputSettings[i].CapturingFPS;
+					unmanagedCaptureCardVideoInputSettings.videoInput[i].recordingFPS			= recordingVideoInputSettings[i].RecordingFPS;
+					unmanagedCaptureCardVideoInputSettings.videoInput[i].emergencyFPS			= recordingVideoInputSettings[i].EmergencyFPS;
 				}
 				unmanagedCaptureCardVideoInputSettings.videoInput[i].brightness					= captureCardVideoInputSettings[i].Brightness;
 				unmanagedCaptureCardVideoInputSettings.videoInput[i].contrast					= captureCardVideoInputSettings[i].Contrast;

@@ -79,7 +79,7 @@ namespace ClientInterface
 		private ScheduleDumpSessionListViewItem ScheduleDumpSessionOf(CSScheduledDumpDataSession _job)
 		{
 			CSDumpDataSession d = _job.dumpDataSession;
-			DumpSessionListViewItem session = new DumpSessionListViewItem((DumpForm)null, d.sessionId, StringUtils.CopySbyteArrayToString(d.description), false, false,
+			DumpSessionListViewItem session = new DumpSessionListViewItem(null, d.sessionId, StringUtils.CopySbyteArrayToString(d.description), false, false,
 				StringUtils.CopySbyteArrayToString(d.server), d.channelMask, StringUtils.CopySbyteArrayToString(d.destinationName), d.numberOfCopies,
 				(EXPORT_FORMAT)d.exportFormat, (EXPORT_DESTINATION)d.destinationType, d.fccHandler, d.beginTime, d.endTime, (DUMP_SESSION_STATUS)d.ddStatus);
 			session.DisplayID = d.displayId;
