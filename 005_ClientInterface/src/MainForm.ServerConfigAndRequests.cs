@@ -296,8 +296,8 @@ namespace ClientInterface
             this.dumpForm.VideoStandard = this.videoStandard;
             this.visionCountSetup.VideoStandard = this.videoStandard;            
 
-            // These comparisons must run before the displays receive the new standard at 285 and
-            // 288. Otherwise an overlay built for the old standard would never be destroyed.
+            // These comparisons must run before the displays receive the new standard below.
+            // Otherwise an overlay built for the old standard would never be destroyed.
             if ( this.displaySearch.VideoStandard != this.videoStandard )
             {
                 this.displaySearch.OverlayDestroy();
@@ -683,8 +683,8 @@ namespace ClientInterface
 
         private void OnReloadMotionSetupPageHandler(object sender)
         {
-            // Reloads only if enabled channels changed. The user-management reload at 688 has no
-            // such check.
+            // Reloads only if enabled channels changed. The user-management reload
+            // (OnReloadUMSetupPageHandler) has no such check.
             if (this.bEnabledChannelChanged)
             {
                 this.buttonMotionSetupReload_Click(this, System.EventArgs.Empty);
