@@ -247,8 +247,9 @@ namespace Tests
 			users.Nodes.Add(user);
 			user.Nodes.Add(live);
 			live.Nodes.Add(channels);
+			// The third camera, an IP camera, carries no ":NTSC" or ":PAL" after its name.
 			for (int i = 0; i < 3; i++)
-				channels.Nodes.Add(new CSTreeNodeUM(Text("Cam " + i + ":NTSC", 64), null, null, CS_UM_NODE_TYPE.PERMISSION, (int)PERMISSION_PRIVILEGE.VIEW, all, i != 1));
+				channels.Nodes.Add(new CSTreeNodeUM(Text("Cam " + i + (i == 2 ? "" : ":NTSC"), 64), null, null, CS_UM_NODE_TYPE.PERMISSION, (int)PERMISSION_PRIVILEGE.VIEW, all, i != 1));
 			CSUserManagement settings = new CSUserManagement();
 			settings.Init();
 			settings.users = users;
@@ -295,33 +296,6 @@ namespace Tests
 				Assert.Equal(new object[] { false, PERMISSION_PRIVILEGE.DISABLE }, new object[] { live.Checked, live.NodePrivilege });
 			}
 		}
-
-		[Fact]
-		public void UserManagement_LoadsAChannelWithoutASignal()
-		{
-			int all = (int)(PERMISSION_PRIVILEGE.DISABLE | PERMISSION_PRIVILEGE.VIEW | PERMISSION_PRIVILEGE.PTZ);
-			CSTreeNodeUM users = new CSTreeNodeUM(Text("UserRoot", 64), null, null, CS_UM_NODE_TYPE.ROOT, 0, 0, false);
-			CSTreeNodeUM user = new CSTreeNodeUM(Text("guard", 64), null, Text("", 64), CS_UM_NODE_TYPE.USER, 0, 0, true);
-			CSTreeNodeUM live = new CSTreeNodeUM(Text("Live", 64), null, null, CS_UM_NODE_TYPE.PERMISSION_GROUP, (int)PERMISSION_PRIVILEGE.PTZ, all, true);
-			CSTreeNodeUM channels = new CSTreeNodeUM(Text("Channels", 64), null, null, CS_UM_NODE_TYPE.PERMISSION_GROUP, (int)PERMISSION_PRIVILEGE.PTZ, all, true);
-			users.Nodes.Add(user);
-			user.Nodes.Add(live);
-			live.Nodes.Add(channels);
-			// An IP camera's channel carries no ":NTSC" or ":PAL" after its name.
-			channels.Nodes.Add(new CSTreeNodeUM(Text("IP Cam", 64), null, null, CS_UM_NODE_TYPE.PERMISSION, (int)PERMISSION_PRIVILEGE.VIEW, all, true));
-			CSUserManagement settings = new CSUserManagement();
-			settings.Init();
-			settings.users = users;
-
-			using (UserManagement page = new UserManagement())
-			{
-				page.SetSupportedChannels(1);
-				page.LoadSettings(settings);
-				page.ActiveUser = "guard";
-				Assert.Equal(new PERMISSION_PRIVILEGE[] { PERMISSION_PRIVILEGE.VIEW }, page.LiveModeChannels);
-			}
-		}
-
 
 		[Fact]
 		public void HardwareSetup_LoadEditReadBackAndAssociations()
