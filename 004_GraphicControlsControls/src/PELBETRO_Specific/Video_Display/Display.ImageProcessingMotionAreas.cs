@@ -509,11 +509,13 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
         {
             if (this.InvokeRequired)
             {
-                IntPtr frame = (IntPtr)bufferFrame;
                 if (SetDisplayDelegate != null)
-                    Invoke((MethodInvoker)delegate
+                    Invoke(SetDisplayDelegate,
+                        new object[]
                         {
-                            ProccesingFirstTime(type, (byte*)frame, _video_size);
+                            this,
+                            new ThreadDisplayEventArgs(DISPLAY_ACTION.SET_FS_IMAGE_BUFFER, type,
+                                                           (IntPtr)bufferFrame, _video_size)
                         });
             }
             else

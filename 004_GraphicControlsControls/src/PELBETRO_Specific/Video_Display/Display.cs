@@ -961,11 +961,11 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
                     OverlayRestore();
                     break;
                 case DISPLAY_ACTION.SET_FS_IMAGE_BUFFER:
-                    // value2 carries the frame buffer address as an int and is turned back into a
+                    // value2 carries the frame buffer address as an IntPtr and is turned back into a
                     // byte pointer here.
                     ProccesingFirstTime(
                         (VIDEO_DATA_RESOLUTION)e.value1,
-                        (byte*)((int)e.value2),
+                        (byte*)((IntPtr)e.value2),
                         e.videoDataSize);
                     break;
                 case DISPLAY_ACTION.CLEAR_ALL_INSTANT_SEARCH_INTERVALS:
