@@ -23,15 +23,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Hardware_Setup
 
 		protected override void OnTextChanged(EventArgs e)
 		{
-			try
-			{
-				// Text that does not parse as an integer gives -1.
-				index = Convert.ToInt32(Text);
-			}
-			catch
-			{
+			// Text that does not parse as an integer gives -1, as in the constructor.
+			if (!Int32.TryParse(Text, out index))
 				index = -1;
-			}
 			base.OnTextChanged(e);
 		}
 	}
