@@ -322,8 +322,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display.MineNia
                             {
                             case (int)HIT_POINT.hitBegin:
                                 pre.Begin = pt ;
-                                // The centres are recomputed from m_curPos, not from pre, so they
-                                // follow one mouse move behind the endpoint.
+                                // The centres are recomputed from m_curPos here, and again from
+                                // the new position once pre is accepted below.
                                 ChangeLeftandRightCenter();
                                 break;
                             case (int)HIT_POINT.hitEnd:
@@ -373,6 +373,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display.MineNia
                                     if( IsValidPos( pre ) )
                                     {
                                         m_curPos = pre;
+                                        ChangeLeftandRightCenter();
                                     }
                                 }
                             }
