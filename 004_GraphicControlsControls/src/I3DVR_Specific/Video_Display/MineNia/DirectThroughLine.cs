@@ -207,6 +207,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display.MineNia
         /// Runs a modal message loop with mouse capture until left button up, right button down or
         /// Escape. HitTest picks what moves. Returns false when nothing was hit, the current
         /// position is already outside the valid rectangle, or the allowed rectangle is empty.
+        /// Right button down and Escape put the line back where it was and also return false.
         /// </summary>
         private bool TrackHandle( Control _parent, Point point, int HitTest, int wMargin, int hMargin, bool isRBGMode )
         {
@@ -272,6 +273,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display.MineNia
                     // DirectThroughLinePos is a struct, so old is a snapshot of the position at
                     // the start of the drag.
                     DirectThroughLinePos old = m_curPos;
+                    int oldLeft = m_lineLengthLeft;
+                    int oldRight = m_lineLengthRight;
                     bool bCanceled = false;
                     bool bTracking = false;
 
@@ -388,11 +391,12 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display.MineNia
                             if( ( int )msg.wParam == (int)Keys.Escape)
                             {
                                 bTracking = true;
-
+                                bCanceled = true;
                             }
                             break;
                         case (int)Messages.WM_RBUTTONDOWN:
                             bTracking = true;
+                            bCanceled = true;
                             break;
                         default:
                             // Other messages are dispatched so the rest of the UI keeps processing
@@ -403,7 +407,12 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display.MineNia
                     }
                     User32.ReleaseCapture();
                     if( bCanceled )
+                    {
                         m_curPos = old;
+                        m_lineLengthLeft = oldLeft;
+                        m_lineLengthRight = oldRight;
+                        ChangeLeftandRightCenter();
+                    }
                     return !bCanceled;
                 }
             default:
