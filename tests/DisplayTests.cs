@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using CSEnvironment;
 using GraphicControls.Controls.PELBETRO_Specific.Video_Display;
+using GraphicControls.Controls.PELBETRO_Specific.Video_Display.MineNia;
 using Xunit;
 
 namespace Tests
@@ -57,6 +58,13 @@ namespace Tests
 			Resize resize = new Resize(4, 1, InterpolationMethod.NearestNeighbor);
 			Assert.Equal(new byte[] { 10, 20 }, Run(new byte[] { 10, 20 }, 2, 1, p => resize.Apply((byte*)p, 2, 1)));
 			Assert.Equal(new byte[] { 10, 10, 10, 10, 10, 10, 20, 20, 20, 20, 20, 20 }, resize.Buffer);
+		}
+
+		[Fact]
+		public void DirectThroughLineKeepsItsScreenSize()
+		{
+			// the screen size that handle drags are clamped to: the default from the two-point constructor too
+			Assert.Equal(new Size(432, 288), new DirectThroughLine(new Point(10, 10), new Point(50, 10)).ScreenSize);
 		}
 	}
 

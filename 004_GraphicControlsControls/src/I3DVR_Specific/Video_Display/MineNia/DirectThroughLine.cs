@@ -81,6 +81,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display.MineNia
             SetDefaults();
             m_curPos.Init( Begin, End );
             m_sizeMin = new Size( DEFAULT_MIN_SIZE_X, DEFAULT_MIN_SIZE_Y );
+            m_screenSize = new Size( 432, 288 );
         }
 
         //Properties:
