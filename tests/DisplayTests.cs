@@ -65,6 +65,10 @@ namespace Tests
 		{
 			// the screen size that handle drags are clamped to: the default from the two-point constructor too
 			Assert.Equal(new Size(432, 288), new DirectThroughLine(new Point(10, 10), new Point(50, 10)).ScreenSize);
+			// and a clone keeps the size it was set to
+			DirectThroughLine line = new DirectThroughLine();
+			line.ScreenSize = new Size(720, 480);
+			Assert.Equal(new Size(720, 480), line.Clone().ScreenSize);
 		}
 	}
 

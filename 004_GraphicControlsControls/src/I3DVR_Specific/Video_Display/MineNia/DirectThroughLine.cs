@@ -900,6 +900,7 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display.MineNia
             rect.m_handleColor = m_handleColor;
             rect.m_handleSize = m_handleSize;
             rect.m_sizeMin = m_sizeMin;
+            rect.m_screenSize = m_screenSize;
             rect.m_validRect = m_validRect;
             rect.m_isMovingDirect = m_isMovingDirect;
             rect.m_curPos.Begin = m_curPos.Begin ;
