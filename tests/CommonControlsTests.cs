@@ -172,6 +172,28 @@ namespace Tests
 		}
 
 		[Fact]
+		public void DateTimePickerSkipsTheMissingHourWhenDaylightStartsAndEndsAtDifferentHours()
+		{
+			// Central Europe: UTC+1, daylight +1h from the last Sunday of March 2:00 to the last Sunday of October 3:00
+			TIME_ZONE_INFORMATION cet = new TIME_ZONE_INFORMATION();
+			cet.Bias = -60;
+			cet.DaylightBias = -60;
+			cet.DaylightDate.wMonth = 3; cet.DaylightDate.wDay = 5; cet.DaylightDate.wHour = 2;
+			cet.StandardDate.wMonth = 10; cet.StandardDate.wDay = 5; cet.StandardDate.wHour = 3;
+			using (DateTimePickerExtended picker = new DateTimePickerExtended())
+			{
+				picker.TimeZone = TimeZoneExtended.GetTimeZoneExtendedFromStruct(cet);
+				picker.UTCInDateTime = new DateTime(2010, 3, 28, 0, 30, 0);
+				Assert.Equal(new DateTime(2010, 3, 28, 1, 30, 0), picker.LocalTime);
+				// the user steps the hour up to 2:30, which does not exist that day
+				System.Windows.Forms.DateTimePicker time = (System.Windows.Forms.DateTimePicker)picker.Controls.Find("timePicker", false)[0];
+				time.Value = time.Value.AddHours(1);
+				Assert.Equal(new DateTime(2010, 3, 28, 3, 30, 0), picker.LocalTime);
+				Assert.Equal(new DateTime(2010, 3, 28, 1, 30, 0), picker.UTCInDateTime);
+			}
+		}
+
+		[Fact]
 		public void RangeControlsKeepTheirValueInsideTheRange()
 		{
 			using (GraphicControls.Controls.Misc.NumericUpDown fps = new GraphicControls.Controls.Misc.NumericUpDown())

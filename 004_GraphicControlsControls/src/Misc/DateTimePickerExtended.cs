@@ -438,7 +438,7 @@ namespace GraphicControls.Controls.Misc
 					// direction of the step so it lands outside it.
 					if (value.TimeOfDay.TotalSeconds < daylightChanged.Start.TimeOfDay.TotalSeconds + delta)
 					{
-						if (value.Hour >= daylightChanged.End.Hour)
+						if (value.Hour >= daylightChanged.Start.Hour)
 						{
 							if (oldValue.TimeOfDay.TotalSeconds < timePicker.Value.TimeOfDay.TotalSeconds)
 							{ //In this case we are going to hit Day Light change (increase seconds). Need to jump it.
