@@ -172,6 +172,20 @@ namespace Tests
 		}
 
 		[Fact]
+		public void DateTimePickerReadsBackEitherPassOfTheRepeatedHour()
+		{
+			using (DateTimePickerExtended picker = new DateTimePickerExtended())
+			{
+				picker.TimeZone = TimeZoneExtended.GetTimeZoneExtendedFromStruct(Eastern());
+				// 5:30 and 6:30 UTC on 7 November 2010 both show 1:30, the first still in daylight time
+				picker.UTCInDateTime = new DateTime(2010, 11, 7, 5, 30, 0);
+				Assert.Equal(new DateTime(2010, 11, 7, 5, 30, 0), picker.UTCInDateTime);
+				picker.UTCInDateTime = new DateTime(2010, 11, 7, 6, 30, 0);
+				Assert.Equal(new DateTime(2010, 11, 7, 6, 30, 0), picker.UTCInDateTime);
+			}
+		}
+
+		[Fact]
 		public void DateTimePickerSkipsTheMissingHourWhenDaylightStartsAndEndsAtDifferentHours()
 		{
 			// Central Europe: UTC+1, daylight +1h from the last Sunday of March 2:00 to the last Sunday of October 3:00

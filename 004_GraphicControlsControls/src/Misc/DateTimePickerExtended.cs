@@ -259,11 +259,11 @@ namespace GraphicControls.Controls.Misc
 				{
 					if (isDaylightSavingTime)
 					{
-						DayLightMask = (int)DAY_LIGHT_STATE.AFTER_DAY_LIGHT_CHANGE;
+						DayLightMask = (int)DAY_LIGHT_STATE.BEFORE_DAY_LIGHT_CHANGE;
 					}
 					else
 					{
-						DayLightMask = (int)DAY_LIGHT_STATE.BEFORE_DAY_LIGHT_CHANGE;
+						DayLightMask = (int)DAY_LIGHT_STATE.AFTER_DAY_LIGHT_CHANGE;
 					}
 				}
 			}
