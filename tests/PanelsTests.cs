@@ -8,6 +8,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using GraphicControls.Controls.PELBETRO_Specific.Channel_Support_Form;
 using GraphicControls.Controls.PELBETRO_Specific.Connection_Management;
 using GraphicControls.Controls.PELBETRO_Specific.Dump_Form;
 using GraphicControls.Controls.PELBETRO_Specific.Log_View;
@@ -333,6 +334,33 @@ namespace Tests
 			session.SessionStatus = DUMP_SESSION_STATUS.FINISHED;
 			Assert.Equal(0f, session.Progress);
 			Assert.Equal(DUMP_SESSION_STATUS.FINISHED, session.SessionStatus);
+		}
+
+		#endregion
+
+		#region Channel support
+
+		private static Control ChannelSupportButton(ChannelSupport _dlg, string _text)
+		{
+			foreach (Control c in _dlg.Controls)
+				if (c.Text == _text)
+					return c;
+			return null;
+		}
+
+		[Fact]
+		public void ChannelSupport_StartsFromThePalModeItIsGiven()
+		{
+			using (ChannelSupport dlg = new ChannelSupport())
+			{
+				ChannelSupportEventArgs format = null;
+				dlg.videoFormatEvent += delegate(object s, ChannelSupportEventArgs e) { format = e; };
+				dlg.SetInitData(16, true, true);
+				dlg.Show();
+				((Button)ChannelSupportButton(dlg, "OK")).PerformClick();
+				Assert.True(format.PALMODE);
+				Assert.Equal(16, format.NUMOFCHANNELS);
+			}
 		}
 
 		#endregion

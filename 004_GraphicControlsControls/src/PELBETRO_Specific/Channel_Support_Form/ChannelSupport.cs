@@ -338,8 +338,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Channel_Support_Form
 				nNumberChannel = chanNum;
 			}
 
-            // The format always comes from the radio buttons here, replacing the palmode given to
-            // SetInitData.
+            // The format always comes from the radio buttons here, which SetDisplayData set to the
+            // palmode given to SetInitData.
             if (radioButtonPAL.Checked == true)
             {
                 isPal = true;
@@ -386,6 +386,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Channel_Support_Form
         }
         public void SetDisplayData()
 		{
+            radioButtonNTSC.Checked = !isPal;
+            radioButtonPAL.Checked = isPal;
             // Format-only mode hides every channel button and retitles the dialog.
             if (bOnlyPal)
             {
