@@ -363,6 +363,25 @@ namespace Tests
 			}
 		}
 
+		[Fact]
+		public void ChannelSupport_ReportsTheCountTheUserPicks()
+		{
+			using (ChannelSupport dlg = new ChannelSupport())
+			{
+				ChannelSupportEventArgs count = null;
+				dlg.channelSupportEvent += delegate(object s, ChannelSupportEventArgs e) { count = e; };
+				dlg.SetInitData(16, true);
+				dlg.Show();
+				// The count given is the one checked; the user picks 10 instead.
+				Assert.True(((RadioButton)ChannelSupportButton(dlg, "16 channels")).Checked);
+				Assert.False(((RadioButton)ChannelSupportButton(dlg, "10 channels")).Checked);
+				((RadioButton)ChannelSupportButton(dlg, "10 channels")).PerformClick();
+				((Button)ChannelSupportButton(dlg, "OK")).PerformClick();
+				Assert.Equal(10, count.NUMOFCHANNELS);
+				Assert.True(count.PALMODE);
+			}
+		}
+
 		#endregion
 
 		#region Object search

@@ -35,7 +35,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Channel_Support_Form
 		/// </summary>
 		private System.ComponentModel.Container components = null;
         /// <summary>
-        /// Zero or less means the count is taken from the radio buttons when the dialog closes.
+        /// The count is taken from the radio buttons when the dialog closes, unless only the format
+        /// is asked for and this is positive.
         /// </summary>
         int nNumberChannel;
 
@@ -284,9 +285,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Channel_Support_Form
 
         private void ChannelSupport_Closed(object sender, System.EventArgs e)
         {
-			// Radio buttons are read only when no positive count came in through SetInitData. A
-			// positive count is passed on unchanged whatever the user picked.
-			if (nNumberChannel <= 0)
+			// Radio buttons are read unless the channel buttons are hidden for format-only mode and
+			// a positive count came in through SetInitData, which is then passed on unchanged.
+			if (nNumberChannel <= 0 || !bOnlyPal)
 			{
 				int chanNum = 0;
 				if(radioButton4Channels.Checked == true) 
@@ -418,11 +419,12 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Channel_Support_Form
                 radioButtonNTSC.Visible = false;
                 radioButtonPAL.Visible = false;
 
-                // Only 10 and 16 are offered, with 10 preselected, so an unchanged dialog yields
-                // 10 when the count is read from the buttons.
+                // Only 10 and 16 are offered, with 16 preselected for a count of 16 and 10
+                // otherwise, so an unchanged dialog yields 16 or 10.
                 radioButton16Channels.Visible = true;
                 radioButton10Channels.Location = radioButton13Channels.Location;
                 radioButton10Channels.Checked = true;
+                radioButton16Channels.Checked = (nNumberChannel == 16);
                 radioButton10Channels.Visible = true;
 
                 Text = "Channel Support";
