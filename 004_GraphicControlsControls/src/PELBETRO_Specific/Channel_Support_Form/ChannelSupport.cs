@@ -35,7 +35,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Channel_Support_Form
 		/// </summary>
 		private System.ComponentModel.Container components = null;
         /// <summary>
-        /// Zero or less means the count is taken from the radio buttons when the dialog closes.
+        /// The count is taken from the radio buttons when the dialog closes, unless only the format
+        /// is asked for and this is positive.
         /// </summary>
         int nNumberChannel;
 
@@ -284,9 +285,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Channel_Support_Form
 
         private void ChannelSupport_Closed(object sender, System.EventArgs e)
         {
-			// Radio buttons are read only when no positive count came in through SetInitData. A
-			// positive count is passed on unchanged whatever the user picked.
-			if (nNumberChannel <= 0)
+			// Radio buttons are read unless the channel buttons are hidden for format-only mode and
+			// a positive count came in through SetInitData, which is then passed on unchanged.
+			if (nNumberChannel <= 0 || !bOnlyPal)
 			{
 				int chanNum = 0;
 				if(radioButton4Channels.Checked == true) 
@@ -338,8 +339,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Channel_Support_Form
 				nNumberChannel = chanNum;
 			}
 
-            // The format always comes from the radio buttons here, replacing the palmode given to
-            // SetInitData.
+            // The format always comes from the radio buttons here, which SetDisplayData set to the
+            // palmode given to SetInitData.
             if (radioButtonPAL.Checked == true)
             {
                 isPal = true;
@@ -386,6 +387,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Channel_Support_Form
         }
         public void SetDisplayData()
 		{
+            radioButtonNTSC.Checked = !isPal;
+            radioButtonPAL.Checked = isPal;
             // Format-only mode hides every channel button and retitles the dialog.
             if (bOnlyPal)
             {
@@ -416,11 +419,12 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Channel_Support_Form
                 radioButtonNTSC.Visible = false;
                 radioButtonPAL.Visible = false;
 
-                // Only 10 and 16 are offered, with 10 preselected, so an unchanged dialog yields
-                // 10 when the count is read from the buttons.
+                // Only 10 and 16 are offered, with 16 preselected for a count of 16 and 10
+                // otherwise, so an unchanged dialog yields 16 or 10.
                 radioButton16Channels.Visible = true;
                 radioButton10Channels.Location = radioButton13Channels.Location;
                 radioButton10Channels.Checked = true;
+                radioButton16Channels.Checked = (nNumberChannel == 16);
                 radioButton10Channels.Visible = true;
 
                 Text = "Channel Support";
