@@ -231,6 +231,38 @@ namespace Tests
 		}
 
 		[Fact]
+		public void BackupForm_SnapshotToEMail_ThenEMailBackupOff_IsToALocalFileAgain()
+		{
+			// As above, the form offering camera 1's frame as a snapshot.
+			Display display = window.Field<Display>("displaySearch");
+			DumpForm form = OpenDumpForm(() =>
+			{
+				window.Call("calendar_OnDateChangedHandler", null, null);
+				var timeSearch = window.Field<GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search.TimeSearch>("timeSearch");
+				Assert.True(window.Until(f => timeSearch.IsRecordedData() != 0));
+				window.Do(f => timeSearch.GenerateOnTrackerChangedEvent());
+				Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds > 0));
+				window.Do(f => display.FullScreenView = display.Views[0]);
+			});
+			var destination = window.Get(f => Field<GraphicControls.Controls.ComboBoxes.ComboBoxFlat.ComboBox>(form, "comboBoxSnapshotExportDestination"));
+			try
+			{
+				// E-mail picked, then e-mail backup turned off, as offline search does: local
+				// storage, the one destination left, is picked, with the file name picking it gives
+				// (its folder, the JPEG format's) and without the e-mail label.
+				window.Do(f => destination.SelectedIndex = 1);
+				window.Do(f => form.EnableEmailBackup = false);
+				Assert.Equal(new object[] { 1, 0, @"D:\i3dvr Backup\Snapshot.jpg", false }, window.Get(f => new object[] { destination.Items.Count, destination.SelectedIndex,
+					Field<Control>(form, "textSnapshotFileName").Text, Field<Control>(form, "labelSnapshotEmailAddress").Visible }));
+			}
+			finally
+			{
+				window.Do(f => form.EnableEmailBackup = true);
+				ClearDumpForm(form, window.Get(f => Field<ListView>(form, "listViewDumpSessions")));
+			}
+		}
+
+		[Fact]
 		public void BackupForm_ToCdDvd_AsksForADiscUntilOneWithRoomIsIn_ThenWritesTheSessionOnIt()
 		{
 			DumpForm form = OpenDumpForm();

@@ -48,7 +48,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 			int selIndex;
 			// The previous selection is kept across a rebuild, and a missing selection (-1)
 			// becomes 0. An index past the rebuilt list (e-mail, once e-mail backup is disabled)
-			// becomes the last entry.
+			// becomes the last entry, and that entry's destination handler runs, so the e-mail
+			// address and label give way to the local file name.
 			selIndex = (comboBoxSnapshotExportDestination.SelectedIndex > 0)? comboBoxSnapshotExportDestination.SelectedIndex: 0;
 
 			// The handler is detached while the list is rebuilt, so that clearing it and restoring
@@ -69,6 +70,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Dump_Form
 			if (selIndex >= comboBoxSnapshotExportDestination.Items.Count)
 			{
 				selIndex = comboBoxSnapshotExportDestination.Items.Count - 1;
+				comboBoxSnapshotExportDestination.SelectedIndex = selIndex;
+				comboBoxSnapshotExportDestination_SelectedIndexChanged(this, EventArgs.Empty);
 			}
 			comboBoxSnapshotExportDestination.SelectedIndex = selIndex;
 			comboBoxSnapshotExportDestination.SelectedIndexChanged += new EventHandler(this.comboBoxSnapshotExportDestination_SelectedIndexChanged);
