@@ -147,6 +147,39 @@ namespace Tests
 			}
 		}
 
+		/// <summary>
+		/// The second of two channel groups of a DotNetMagic tree dropped on screen 0: its
+		/// channels 2 and 3 come to screens 0 and 1, not the first group's.
+		/// </summary>
+		[Fact]
+		public void ADroppedChannelGroupPlacesItsOwnChannels()
+		{
+			using (Form form = new Form())
+			using (Crownwood.DotNetMagic.Controls.TreeControl tree = new Crownwood.DotNetMagic.Controls.TreeControl())
+			{
+				PaintedDisplay d = PaintedDisplay.Open(form);
+				Crownwood.DotNetMagic.Controls.Node root = new Crownwood.DotNetMagic.Controls.Node("Root");
+				tree.Nodes.Add(root);
+				Crownwood.DotNetMagic.Controls.Node[] groups = new Crownwood.DotNetMagic.Controls.Node[2];
+				for (int g = 0; g < 2; g++)
+				{
+					groups[g] = new Crownwood.DotNetMagic.Controls.Node("Group " + g);
+					groups[g].Tag = new GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar.TagEx(GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar.NODE_DESCRIPTION.CHANNEL_GROUP, 0);
+					root.Nodes.Add(groups[g]);
+					for (int ch = 2 * g; ch < 2 * g + 2; ch++)
+					{
+						Crownwood.DotNetMagic.Controls.Node channel = new Crownwood.DotNetMagic.Controls.Node("C" + ch);
+						channel.Tag = new GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar.TagEx(GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar.NODE_DESCRIPTION.CHANNEL_NODE, ch);
+						groups[g].Nodes.Add(channel);
+					}
+				}
+				Rectangle r = d.Screens[0].BackgroundRect;
+				Point at = d.PointToScreen(new Point(r.X + r.Width / 2, r.Y + r.Height / 2));
+				d.DoDragDropTreeNode(d, new DragEventArgs(new DataObject(groups[1]), 0, at.X, at.Y, DragDropEffects.All, DragDropEffects.All));
+				Assert.Equal(new[] { 0, 1 }, new[] { d.Views[2].ScreenNumber, d.Views[3].ScreenNumber });
+			}
+		}
+
 		[Fact]
 		public void FrameLandsAfterTheDisplayWasSqueezedToNoHeight()
 		{

@@ -270,10 +270,9 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
 
 				if ((overNode.Tag as TagEx).NodeDescription == NODE_DESCRIPTION.CHANNEL_GROUP)
 				{
-					// Walks the fixed tree path Nodes[0].Nodes[0] of the tree that owns the
-					// dragged node, not the dragged group itself; only visible children are
+					// Walks the dragged group's own children; only visible children are
 					// dropped.
-					foreach(Crownwood.DotNetMagic.Controls.Node overChildNode in overNode.TreeControl.Nodes[0].Nodes[0].Nodes)
+					foreach(Crownwood.DotNetMagic.Controls.Node overChildNode in overNode.Nodes)
 					{
 						if(overChildNode.IsVisible)
 						{
