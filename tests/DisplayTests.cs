@@ -212,5 +212,25 @@ namespace Tests
 				Assert.Equal(frame, d.GetZoomRect());
 			}
 		}
+
+		/// <summary>
+		/// A 1280x720 channel full screen on a display twice as wide as high: the source is fitted
+		/// to 1440x720 and capped to 1280 wide, its height kept, not raised to 960.
+		/// </summary>
+		[Fact]
+		public unsafe void FullScreenSourceWiderThanTheCapKeepsItsHeight()
+		{
+			using (Form form = new Form())
+			{
+				PaintedDisplay d = PaintedDisplay.Open(form);
+				form.ClientSize = d.Size = new Size(600, 300);
+				byte[] frame = new byte[1280 * 720 * 2];
+				fixed (byte* p = frame)
+					d.BltMT(0, p, new Size(1280, 720), VIDEO_DATA_RESOLUTION.LIVE_720P, RAW_VIDEO_DATA_FOURCC.RVD_YUV422_YUYV, true, 0, 0, false, 1);
+				d.SwitchFullScreen(d.Views[0].ScreenNumber);
+				object dd = typeof(Display).GetField("ddVars", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(d);
+				Assert.Equal(new Size(1280, 720), ((Rectangle)dd.GetType().GetField("SourceRect").GetValue(dd)).Size);
+			}
+		}
 	}
 }

@@ -560,11 +560,11 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Video_Display
                 OverlayUpdate(false);
             }
 
-            // Caps the source size at 1280x960. When either side exceeds the cap both are set, so
-            // a 1920x480 source becomes 1280x960. The position is left unchanged.
+            // Caps the source size at 1280x960. Each side is clamped on its own, so a 1920x480
+            // source becomes 1280x480. The position is left unchanged.
             if (ddVars.SourceRect.Width > 1280 || ddVars.SourceRect.Height > 960) {
-                ddVars.SourceRect.Width = 1280;
-                ddVars.SourceRect.Height = 960;
+                ddVars.SourceRect.Width = Math.Min(ddVars.SourceRect.Width, 1280);
+                ddVars.SourceRect.Height = Math.Min(ddVars.SourceRect.Height, 960);
             }
         
             if (bltMethod == BLT_METHOD.OVERLAY && bATIx1000VGACard == true) {
