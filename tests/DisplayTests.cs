@@ -159,6 +159,39 @@ namespace Tests
 			}
 		}
 
+		/// <summary>
+		/// The second of two channel groups of a DotNetMagic tree dropped on screen 0: its
+		/// channels 2 and 3 come to screens 0 and 1, not the first group's.
+		/// </summary>
+		[Fact]
+		public void ADroppedChannelGroupPlacesItsOwnChannels()
+		{
+			using (Form form = new Form())
+			using (Crownwood.DotNetMagic.Controls.TreeControl tree = new Crownwood.DotNetMagic.Controls.TreeControl())
+			{
+				PaintedDisplay d = PaintedDisplay.Open(form);
+				Crownwood.DotNetMagic.Controls.Node root = new Crownwood.DotNetMagic.Controls.Node("Root");
+				tree.Nodes.Add(root);
+				Crownwood.DotNetMagic.Controls.Node[] groups = new Crownwood.DotNetMagic.Controls.Node[2];
+				for (int g = 0; g < 2; g++)
+				{
+					groups[g] = new Crownwood.DotNetMagic.Controls.Node("Group " + g);
+					groups[g].Tag = new GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar.TagEx(GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar.NODE_DESCRIPTION.CHANNEL_GROUP, 0);
+					root.Nodes.Add(groups[g]);
+					for (int ch = 2 * g; ch < 2 * g + 2; ch++)
+					{
+						Crownwood.DotNetMagic.Controls.Node channel = new Crownwood.DotNetMagic.Controls.Node("C" + ch);
+						channel.Tag = new GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar.TagEx(GraphicControls.Controls.PELBETRO_Specific.OutlookTitlebar.NODE_DESCRIPTION.CHANNEL_NODE, ch);
+						groups[g].Nodes.Add(channel);
+					}
+				}
+				Rectangle r = d.Screens[0].BackgroundRect;
+				Point at = d.PointToScreen(new Point(r.X + r.Width / 2, r.Y + r.Height / 2));
+				d.DoDragDropTreeNode(d, new DragEventArgs(new DataObject(groups[1]), 0, at.X, at.Y, DragDropEffects.All, DragDropEffects.All));
+				Assert.Equal(new[] { 0, 1 }, new[] { d.Views[2].ScreenNumber, d.Views[3].ScreenNumber });
+			}
+		}
+
 		[Fact]
 		public void FrameLandsAfterTheDisplayWasSqueezedToNoHeight()
 		{
@@ -189,6 +222,26 @@ namespace Tests
 				for (int i = 0; i < 80; i++)
 					d.Wheel(5, 5, -120);
 				Assert.Equal(frame, d.GetZoomRect());
+			}
+		}
+
+		/// <summary>
+		/// A 1280x720 channel full screen on a display twice as wide as high: the source is fitted
+		/// to 1440x720 and capped to 1280 wide, its height kept, not raised to 960.
+		/// </summary>
+		[Fact]
+		public unsafe void FullScreenSourceWiderThanTheCapKeepsItsHeight()
+		{
+			using (Form form = new Form())
+			{
+				PaintedDisplay d = PaintedDisplay.Open(form);
+				form.ClientSize = d.Size = new Size(600, 300);
+				byte[] frame = new byte[1280 * 720 * 2];
+				fixed (byte* p = frame)
+					d.BltMT(0, p, new Size(1280, 720), VIDEO_DATA_RESOLUTION.LIVE_720P, RAW_VIDEO_DATA_FOURCC.RVD_YUV422_YUYV, true, 0, 0, false, 1);
+				d.SwitchFullScreen(d.Views[0].ScreenNumber);
+				object dd = typeof(Display).GetField("ddVars", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(d);
+				Assert.Equal(new Size(1280, 720), ((Rectangle)dd.GetType().GetField("SourceRect").GetValue(dd)).Size);
 			}
 		}
 	}
