@@ -401,6 +401,16 @@ namespace Tests
 				window.Do(f => page.LoadSettings(found));
 				Reload("eMapSetup", "buttonEMapSetupReload_Click");
 				Assert.Equal(made, Maps(window.Get(f => page.GetSettings())));
+				// The first camera dragged from the map to the strip between the map and the items
+				// panel stays on the map, at its right edge.
+				Point placed = new Point(map.X + map.Width / 4 + 5, map.Y + map.Height / 4 + 5);
+				Point strip = window.Get(f => { Control c = page.Controls.Find("itemsSourcePanel", true)[0]; return new Point((map.Right + c.Parent.RectangleToScreen(c.Bounds).X) / 2, map.Y + map.Height / 2); });
+				MainWindow.Mouse("mousemove {0} {1} mousedown 1", placed.X, placed.Y);
+				MainWindow.Mouse("mousemove {0} {1}", placed.X - 2, placed.Y + 1);
+				MainWindow.Mouse("mousemove {0} {1}", strip.X, strip.Y);
+				window.Until(f => Application.OpenForms.Cast<Form>().Any(d => d.GetType().Name == "DragNDropEMapItemForm" && d.Visible && d.Bounds.Contains(strip)), 3);
+				MainWindow.Mouse("mouseup 1");
+				Assert.Matches(": 0/1@7[0-9],7[0-9] 0/0@9[0-9],4[0-9]$", Maps(window.Get(f => page.GetSettings())));
 			}
 			finally
 			{

@@ -87,13 +87,14 @@ namespace GraphicControls.Controls.PELBETRO_Specific.E_Map
 					// be within the TabPage
 					Point		relativePoint	= ((EMapTabPage)e.SourceControl).PointToClient( e.DragNDropPoint );
 					Size		relativeSize	= ((EMapTabPage)e.SourceControl).ClientSize;
-					// The width is widened by the source panel's width so that a drag ending over
-					// the panel is clamped rather than rejected.
-					relativeSize.Width		   += eMapControl.ItemsSourcePanel.ClientSize.Width;
+					// A drag ending over the source panel (from 1 px before its client area, as the
+					// panel counts it) is not clamped: the page refuses it and the panel takes the
+					// item back. Short of the panel (the tab control's border, the gap) it is.
+					int			panelLeft		= ((EMapTabPage)e.SourceControl).PointToClient( eMapControl.ItemsSourcePanel.PointToScreen( new Point( -1, 0 ) ) ).X;
 					
 					// Coordinates are clamped to 0 through size minus 3, for example a width of
 					// 400 gives at most 397, so the drop point stays inside the page area.
-					if (relativePoint.X > relativeSize.Width - 3)
+					if (relativePoint.X > relativeSize.Width - 3 && relativePoint.X < panelLeft)
 						relativePoint.X		 = relativeSize.Width - 3;
 					else if (relativePoint.X < 0)
 						relativePoint.X		 = 0;
