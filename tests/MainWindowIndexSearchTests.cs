@@ -87,6 +87,18 @@ namespace Tests
 		}
 
 		[Fact]
+		public void TheMotionBand_TakesTheSearchModeItIsGiven()
+		{
+			var csmSearch = window.Field<CSMSearch>("csmSearch");
+			var band = (SensorMotionSearch)csmSearch.GetType().GetField("motionSearch", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(csmSearch);
+			window.Do(f => band.SearchMode = SEARCH_MODE.BY_CHANNEL);
+			Assert.Equal(SEARCH_MODE.BY_CHANNEL, window.Get(f => band.SearchMode));
+			window.Do(f => band.SearchMode = SEARCH_MODE.BY_SENSOR_MOTION);
+			Assert.Equal(SEARCH_MODE.BY_SENSOR_MOTION, window.Get(f => band.SearchMode));
+			Assert.True(window.Get(f => Motion(2)) >= 0, "the motions are not offered again");
+		}
+
+		[Fact]
 		public void ACamerasBox_TicksWithOneClick()
 		{
 			// One click of the mouse on the box of a line not selected yet, as the user clicks.

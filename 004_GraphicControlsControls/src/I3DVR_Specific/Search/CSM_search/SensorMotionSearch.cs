@@ -148,8 +148,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search
 		}
 
 		/// <summary>
-		/// The setter stores the value and then toggles, so the mode ends up opposite to the one
-		/// assigned, and the lists are rebuilt.
+		/// Another mode than the present one is switched to as the mode button does (the lists
+		/// are rebuilt and the host is told); the present one changes nothing.
 		/// </summary>
 		public SEARCH_MODE SearchMode
 		{
@@ -159,8 +159,8 @@ namespace GraphicControls.Controls.PELBETRO_Specific.Search.CSM_search
 			}
 			set
 			{
-				searchMode = value;
-				buttonSearchMode_Click(this, EventArgs.Empty);
+				if (searchMode != value)
+					buttonSearchMode_Click(this, EventArgs.Empty);
 			}
 		}
 
