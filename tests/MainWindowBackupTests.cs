@@ -189,12 +189,11 @@ namespace Tests
 				ClearDumpForm(form, sessions);
 			}
 		}
-		[Fact]
-		public void BackupForm_OfAPausedFullScreenFrame_LiesOnTheWorkModeTabs_WithEveryButtonInFront()
+		/// <summary>Camera 1's frame at the tracker, its view full screen: the form offers the snapshot.</summary>
+		DumpForm OpenSnapshotDumpForm()
 		{
-			// Camera 1's frame at the tracker, its view full screen: the form offers the snapshot.
 			Display display = window.Field<Display>("displaySearch");
-			DumpForm form = OpenDumpForm(() =>
+			return OpenDumpForm(() =>
 			{
 				window.Call("calendar_OnDateChangedHandler", null, null);
 				var timeSearch = window.Field<GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search.TimeSearch>("timeSearch");
@@ -203,6 +202,12 @@ namespace Tests
 				Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds > 0));
 				window.Do(f => display.FullScreenView = display.Views[0]);
 			});
+		}
+
+		[Fact]
+		public void BackupForm_OfAPausedFullScreenFrame_LiesOnTheWorkModeTabs_WithEveryButtonInFront()
+		{
+			DumpForm form = OpenSnapshotDumpForm();
 			try
 			{
 				Assert.True(window.Get(f => form.Visible && form.SnapshotBackupEnabled && Field<Control>(form, "panelBackupSnapShot").Visible));
@@ -233,17 +238,7 @@ namespace Tests
 		[Fact]
 		public void BackupForm_SnapshotToEMail_ThenEMailBackupOff_IsToALocalFileAgain()
 		{
-			// As above, the form offering camera 1's frame as a snapshot.
-			Display display = window.Field<Display>("displaySearch");
-			DumpForm form = OpenDumpForm(() =>
-			{
-				window.Call("calendar_OnDateChangedHandler", null, null);
-				var timeSearch = window.Field<GraphicControls.Controls.PELBETRO_Specific.Search.Time_Search.TimeSearch>("timeSearch");
-				Assert.True(window.Until(f => timeSearch.IsRecordedData() != 0));
-				window.Do(f => timeSearch.GenerateOnTrackerChangedEvent());
-				Assert.True(window.Until(f => display.Views[0].ChannelAttr.LastFrameTimeInUtcSeconds > 0));
-				window.Do(f => display.FullScreenView = display.Views[0]);
-			});
+			DumpForm form = OpenSnapshotDumpForm();
 			var destination = window.Get(f => Field<GraphicControls.Controls.ComboBoxes.ComboBoxFlat.ComboBox>(form, "comboBoxSnapshotExportDestination"));
 			try
 			{
