@@ -408,7 +408,8 @@ namespace Tests
 				MainWindow.Mouse("mousemove {0} {1} mousedown 1", placed.X, placed.Y);
 				MainWindow.Mouse("mousemove {0} {1}", placed.X - 2, placed.Y + 1);
 				MainWindow.Mouse("mousemove {0} {1}", strip.X, strip.Y);
-				window.Until(f => Application.OpenForms.Cast<Form>().Any(d => d.GetType().Name == "DragNDropEMapItemForm" && d.Visible && d.Bounds.Contains(strip)), 3);
+				for (int tries = 0; tries < 3 && !window.Until(f => Application.OpenForms.Cast<Form>().Any(d => d.GetType().Name == "DragNDropEMapItemForm" && d.Visible && d.Bounds.Contains(strip)), 3); tries++)
+					MainWindow.Mouse("mousemove {0} {1}", strip.X + tries + 1, strip.Y);
 				MainWindow.Mouse("mouseup 1");
 				Assert.Matches(": 0/1@7[0-9],7[0-9] 0/0@9[0-9],4[0-9]$", Maps(window.Get(f => page.GetSettings())));
 			}
