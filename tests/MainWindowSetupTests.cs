@@ -378,6 +378,17 @@ namespace Tests
 					((Button)page.Controls.Find("buttonAdd", true)[0]).PerformClick();
 				});
 				Rectangle map = window.Get(f => { Control c = page.Controls.Find("tabPageEMap0", true)[0]; return c.RectangleToScreen(c.ClientRectangle); });
+				Action<Point, Point> drag = (from, to) =>
+				{
+					MainWindow.Mouse("mousemove {0} {1} mousedown 1", from.X, from.Y);
+					MainWindow.Mouse("mousemove {0} {1}", from.X - 2, from.Y + 1);
+					// Released once the item is drawn under the pointer, as a user sees it there (a move
+					// that comes before the item's window takes the mouse leaves the item where it is).
+					MainWindow.Mouse("mousemove {0} {1}", to.X, to.Y);
+					for (int tries = 0; tries < 3 && !window.Until(f => Application.OpenForms.Cast<Form>().Any(d => d.GetType().Name == "DragNDropEMapItemForm" && d.Visible && d.Bounds.Contains(to)), 3); tries++)
+						MainWindow.Mouse("mousemove {0} {1}", to.X + tries + 1, to.Y);
+					MainWindow.Mouse("mouseup 1");
+				};
 				for (int camera = 0; camera < 2; camera++)
 				{
 					Point from = window.Get(f => page.Controls.Find("channelSourceButton" + camera, true)[0].PointToScreen(new Point(5, 5)));
@@ -385,15 +396,7 @@ namespace Tests
 					// the first move it handles comes with the pointer already on the map.
 					if (camera == 1)
 						window.Form.BeginInvoke((MethodInvoker)(() => Thread.Sleep(2500)));
-					MainWindow.Mouse("mousemove {0} {1} mousedown 1", from.X, from.Y);
-					MainWindow.Mouse("mousemove {0} {1}", from.X - 2, from.Y + 1);
-					Point to = new Point(map.X + map.Width * (1 + 2 * camera) / 4, map.Y + map.Height * (1 + 2 * camera) / 4);
-					// Released once the item is drawn under the pointer, as a user sees it there (a move
-					// that comes before the item's window takes the mouse leaves the item where it is).
-					MainWindow.Mouse("mousemove {0} {1}", to.X, to.Y);
-					for (int tries = 0; tries < 3 && !window.Until(f => Application.OpenForms.Cast<Form>().Any(d => d.GetType().Name == "DragNDropEMapItemForm" && d.Visible && d.Bounds.Contains(to)), 3); tries++)
-						MainWindow.Mouse("mousemove {0} {1}", to.X + tries + 1, to.Y);
-					MainWindow.Mouse("mouseup 1");
+					drag(from, new Point(map.X + map.Width * (1 + 2 * camera) / 4, map.Y + map.Height * (1 + 2 * camera) / 4));
 				}
 				string made = Maps(window.Get(f => page.GetSettings()));
 				Assert.Matches("^Floor 1, " + System.Text.RegularExpressions.Regex.Escape(picture) + ": 0/0@2[0-9],2[0-9] 0/1@7[0-9],7[0-9]$", made);
@@ -405,12 +408,7 @@ namespace Tests
 				// panel stays on the map, at its right edge.
 				Point placed = new Point(map.X + map.Width / 4 + 5, map.Y + map.Height / 4 + 5);
 				Point strip = window.Get(f => { Control c = page.Controls.Find("itemsSourcePanel", true)[0]; return new Point((map.Right + c.Parent.RectangleToScreen(c.Bounds).X) / 2, map.Y + map.Height / 2); });
-				MainWindow.Mouse("mousemove {0} {1} mousedown 1", placed.X, placed.Y);
-				MainWindow.Mouse("mousemove {0} {1}", placed.X - 2, placed.Y + 1);
-				MainWindow.Mouse("mousemove {0} {1}", strip.X, strip.Y);
-				for (int tries = 0; tries < 3 && !window.Until(f => Application.OpenForms.Cast<Form>().Any(d => d.GetType().Name == "DragNDropEMapItemForm" && d.Visible && d.Bounds.Contains(strip)), 3); tries++)
-					MainWindow.Mouse("mousemove {0} {1}", strip.X + tries + 1, strip.Y);
-				MainWindow.Mouse("mouseup 1");
+				drag(placed, strip);
 				Assert.Matches(": 0/1@7[0-9],7[0-9] 0/0@9[0-9],4[0-9]$", Maps(window.Get(f => page.GetSettings())));
 			}
 			finally
